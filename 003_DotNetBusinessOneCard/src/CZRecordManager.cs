@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Data;
+using System.Reflection;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+	/// <summary>
+	/// CZRecord
+	/// </summary>
+	public class CZRecordManager : BaseManager, IBaseManager
+	{
+		#region 构造函数
+		public CZRecordManager()
+		{
+			CurrentTableName = CZRecordEntity.TableName;
+			PrimaryKey = "Id";
+		}
+
+		/// <summary>
+		/// Sets only the table name; PrimaryKey is left as BaseManager has it, unlike the
+		/// parameterless constructor.
+		/// </summary>
+		public CZRecordManager(string tableName)
+		{
+			CurrentTableName = tableName;
+		}
+
+		public CZRecordManager(IDbHelper dbHelper)
+			: this()
+		{
+			DbHelper = dbHelper;
+		}
+
+		public CZRecordManager(BaseUserInfo userInfo)
+			: this()
+		{
+			UserInfo = userInfo;
+		}
+
+		public CZRecordManager(IDbHelper dbHelper, BaseUserInfo userInfo)
+			: this(dbHelper)
+		{
+			UserInfo = userInfo;
+		}
+
+		public CZRecordManager(IDbHelper dbHelper, BaseUserInfo userInfo, string tableName)
+			: this(dbHelper, userInfo)
+		{
+			CurrentTableName = tableName;
+		}
+
+		public CZRecordManager(IDbHelper dbHelper, BaseUserInfo userInfo, DataTable dtOptionInfo)
+			: this(dbHelper, userInfo)
+		{
+			this.dtOptionInfo = dtOptionInfo;
+		}
+		#endregion
+
+		/// <summary>
+		/// 添加记录
+		/// </summary>
+		/// <param name="cZRecordEntity"></param>
+		/// <returns></returns>
+		public string Add(DotNet.Business.OneCard.CZRecordEntity cZRecordEntity)
+		{
+			return AddEntity(cZRecordEntity);
+		}
+
+		/// <summary>
+		/// 添加记录
+		/// </summary>
+		/// <param name="cZRecordEntity"></param>
+		/// <param name="identity">自动用CurrentTableName_SEQ增长后的值插入到Id字段,Id字段需自己创建,CurrentTableName_SEQ为Oracle数据库创建的序列，DB2数据库创建的Identity</param>
+		/// <param name="returnId">是否返回插入记录的Id值（用于插入记录的Id自增）</param>
+		/// <returns>插入当前记录的Id值,不返回</returns>
+		public string Add(DotNet.Business.OneCard.CZRecordEntity cZRecordEntity, bool identity, bool returnId)
+		{
+			this.Identity = identity;
+			this.ReturnId = returnId;
+			return AddEntity(cZRecordEntity);
+		}
+
+		/// <summary>
+		/// 更新记录
+		/// </summary>
+		/// <param name="cZRecordEntity"></param>
+		/// <returns></returns>
+		public int Update(DotNet.Business.OneCard.CZRecordEntity cZRecordEntity)
+		{
+			return UpdateEntity(cZRecordEntity);
+		}
+
+		/// <summary>
+		/// 根据Id取得实体
+		/// </summary>
+		/// <param name="id"></param>
+		/// <returns></returns>
+		public CZRecordEntity GetEntity(string id)
+		{
+			// id must be a decimal integer string; int.Parse throws on null or other text.
+			return GetEntity(int.Parse(id));
+		}
+
+		/// <summary>
+		/// 根据Id取得实体
+		/// </summary>
+		/// <param name="id"></param>
+		/// <returns></returns>
+		public CZRecordEntity GetEntity(int id)
+		{
+			DataTable dtSource = GetDataTable(new KeyValuePair<string, object>(CZRecordEntity.FieldId, id));
+			DotNet.Business.OneCard.CZRecordEntity entityT = new DotNet.Business.OneCard.CZRecordEntity(dtSource);
+			return entityT;
+		}
+
+		/// <summary>
+		/// 根据Code取得实体
+		/// </summary>
+		/// <param name="code"></param>
+		/// <returns></returns>
+		public CZRecordEntity GetEntityByCode(string code)
+		{
+			DataTable dtSource = GetDataTable(new KeyValuePair<string, object>(CZRecordEntity.FieldCode, code));
+			DotNet.Business.OneCard.CZRecordEntity entityT = new DotNet.Business.OneCard.CZRecordEntity(dtSource);
+			return entityT;
+		}
+
+		#region 共用方法CRUD
+		/// <summary>
+		/// 添加记录
+		/// </summary>
+		/// <param name="cZRecordEntity"></param>
+		/// <returns></returns>
+		public string AddEntity(DotNet.Business.OneCard.CZRecordEntity cZRecordEntity)
+		{
+			string strReturn = string.Empty;
+
+			// SortCode is replaced by the next value from BaseClass.GetSequence(CurrentTableName)
+			// when it is null or 0; any other value is kept.
+			if (!(cZRecordEntity.SortCode.HasValue && (cZRecordEntity.SortCode != 0 || cZRecordEntity.SortCode == null)))
+			{
+				cZRecordEntity.SortCode = BaseClass.GetSequence(CurrentTableName);
+			}
+
+			// Identity and ReturnId must be set before this point, because the builder takes them
+			// when it is created; the three-argument Add sets them.
+			SQLBuilder sqlBuilder = new SQLBuilder(DbHelper,Identity,ReturnId);
+			sqlBuilder.BeginInsert(CurrentTableName, CZRecordEntity.FieldId);
+
+			// Without Identity the caller supplies the Id, and it is written as given.
+			if (!Identity)
+			{
+				sqlBuilder.SetValue(CZRecordEntity.FieldId, cZRecordEntity.Id);
+			}
+			else
+			{
+				// On Oracle or DB2 without ReturnId, the database fills the Id during the INSERT
+				// from SEQ_ plus the upper-cased table name (a table named "abc" gives SEQ_ABC).
+				// The new Id is not read back, so the method returns an empty string.
+				if(!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DB2))
+				{
+					if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
+					{
+						sqlBuilder.SetFormula(CZRecordEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
+					}
+					if (DbHelper.CurrentDbType == CurrentDbType.DB2)
+					{
+						sqlBuilder.SetFormula(CZRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
+					}
+				}
+				else
+				{
+					// With ReturnId on Oracle or DB2, the Id is fetched from the sequence before
+					// the INSERT so it can be returned. An Id the entity already holds is kept and
+					// not returned.
+					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DB2))
+					{
+						//为了兼容Oracle 11g 判断id列值空，取sequence值。
+						if (!cZRecordEntity.Id.HasValue)
+						{
+							if (string.IsNullOrEmpty(strReturn))
+							{
+								BaseSequenceManager sequenceManager = new BaseSequenceManager(DbHelper,Identity);
+								strReturn = sequenceManager.GetSequence(CurrentTableName);
+							}
+							// This assumes the sequence value fits in an int; int.Parse throws
+							// otherwise.
+							cZRecordEntity.Id = int.Parse(strReturn);
+						}
+						sqlBuilder.SetValue(CZRecordEntity.FieldId, cZRecordEntity.Id);
+					}
+				}
+			}
+
+			SetEntity(sqlBuilder,cZRecordEntity);
+
+			// Without UserInfo, the user columns are left out. The time columns are still set from
+			// the database clock.
+			if (UserInfo != null)
+			{
+				sqlBuilder.SetValue(CZRecordEntity.FieldCreateUserId, UserInfo.Id);
+				sqlBuilder.SetValue(CZRecordEntity.FieldCreateBy, UserInfo.RealName);
+			}
+			sqlBuilder.SetDBNow(CZRecordEntity.FieldCreateOn);
+
+			// On insert, the modified fields are the same as the create fields.
+			if (UserInfo != null)
+			{
+				sqlBuilder.SetValue(CZRecordEntity.FieldModifiedUserId, UserInfo.Id);
+				sqlBuilder.SetValue(CZRecordEntity.FieldModifiedBy, UserInfo.RealName);
+			}
+			sqlBuilder.SetDBNow(CZRecordEntity.FieldModifiedOn);
+
+			// On SQL Server and MySQL, EndInsert returns the identity value the database produced.
+			// For other Identity cases, strReturn keeps the Oracle or DB2 sequence value, or stays
+			// empty.
+			if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
+			{
+				strReturn = sqlBuilder.EndInsert().ToString();
+			}
+			else
+			{
+				sqlBuilder.EndInsert();
+			}
+
+			return strReturn;
+		}
+
+		/// <summary>
+		/// All amount and quantity columns listed in SetEntity are overwritten from the entity,
+		/// including ones the caller left unset. The create columns are never touched here.
+		/// </summary>
+		public int UpdateEntity(DotNet.Business.OneCard.CZRecordEntity cZRecordEntity)
+		{
+			SQLBuilder sqlBuilder = new SQLBuilder(DbHelper);
+			sqlBuilder.BeginUpdate(CurrentTableName);
+
+			SetEntity(sqlBuilder,cZRecordEntity);
+
+			if (UserInfo != null)
+			{
+				sqlBuilder.SetValue(CZRecordEntity.FieldModifiedUserId, UserInfo.Id);
+				sqlBuilder.SetValue(CZRecordEntity.FieldModifiedBy, UserInfo.RealName);
+			}
+			sqlBuilder.SetDBNow(CZRecordEntity.FieldModifiedOn);
+			// Only the row whose Id matches the entity's Id is updated; the return value is the
+			// affected row count.
+			sqlBuilder.SetWhere(CZRecordEntity.FieldId, cZRecordEntity.Id);
+			return sqlBuilder.EndUpdate();
+		}
+
+		private void SetEntity(SQLBuilder sqlBuilder, DotNet.Business.OneCard.CZRecordEntity cZRecordEntity)
+		{			
+			sqlBuilder.SetValue(CZRecordEntity.FieldName, cZRecordEntity.Name);
+			sqlBuilder.SetValue(CZRecordEntity.FieldCode, cZRecordEntity.Code);
+			sqlBuilder.SetValue(CZRecordEntity.FieldCZType, cZRecordEntity.CZType);
+			sqlBuilder.SetValue(CZRecordEntity.FieldOriZL, cZRecordEntity.OriZL);
+			sqlBuilder.SetValue(CZRecordEntity.FieldPrice, cZRecordEntity.Price);
+			sqlBuilder.SetValue(CZRecordEntity.FieldOriMoney, cZRecordEntity.OriMoney);
+			sqlBuilder.SetValue(CZRecordEntity.FieldOperator, cZRecordEntity.Operator);
+			sqlBuilder.SetValue(CZRecordEntity.FieldDKMoney, cZRecordEntity.DKMoney);
+			sqlBuilder.SetValue(CZRecordEntity.FieldYHMoney, cZRecordEntity.YHMoney);
+			sqlBuilder.SetValue(CZRecordEntity.FieldZl, cZRecordEntity.Zl);
+			sqlBuilder.SetValue(CZRecordEntity.FieldMoney, cZRecordEntity.Money);
+			sqlBuilder.SetValue(CZRecordEntity.FieldDKZL, cZRecordEntity.DKZL);
+			sqlBuilder.SetValue(CZRecordEntity.FieldEnabled, cZRecordEntity.Enabled);
+			sqlBuilder.SetValue(CZRecordEntity.FieldDeletionStateCode, cZRecordEntity.DeletionStateCode);
+			sqlBuilder.SetValue(CZRecordEntity.FieldSortCode, cZRecordEntity.SortCode);
+			sqlBuilder.SetValue(CZRecordEntity.FieldDescription, cZRecordEntity.Description);
+			sqlBuilder.SetValue(CZRecordEntity.FieldOrderno, cZRecordEntity.Orderno);			
+		}
+
+		public int Delete(int id)
+		{
+			return Delete(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(CZRecordEntity.FieldId, id) });
+		}
+
+		/// <summary>
+		/// 更新日志（将修改字段与旧值，用|连接返回）
+		/// </summary>
+		/// <param name="newEntity">新的实体</param>
+		/// <returns></returns>
+		public string GetUpdateLog(CZRecordEntity newEntity)
+		{
+			// The stored row is reloaded by the new entity's Id, so the Id must already be set.
+			CZRecordEntity oldEntity = GetEntity(newEntity.Id.ToString());
+			StringBuilder updateLogs = new StringBuilder();
+			// An empty string means Equals found no difference. Otherwise every public property,
+			// changed or not, is passed to BuildUpdateLog.
+			if (oldEntity.GetType() == newEntity.GetType() && !oldEntity.Equals(newEntity))
+			{
+				PropertyInfo[] properties = typeof(CZRecordEntity).GetProperties();
+				for (int i = 0; i < properties.Length; i++) // 遍历所有属性
+				{
+					// 得到属性的值
+					object oldValue = properties[i].GetValue(oldEntity, null);
+					object newValue = properties[i].GetValue(newEntity, null);
+					// 比较之
+					updateLogs.Append(BuildUpdateLog(properties[i].Name, newEntity.GetPropertyName(properties[i].Name), oldValue, newValue));
+				}
+			}
+
+			return updateLogs.ToString();
+		}
+
+		/// <summary>
+		/// 更新日志（将修改字段与旧值，用|连接返回）
+		/// </summary>
+		/// <param name="id">实体Id</param>
+		/// <param name="parameter">修改的字段与内容</param>
+		/// <returns></returns>
+		public string GetUpdateLog(string id, KeyValuePair<string, object> parameter)
+		{
+			CZRecordEntity newEntity = new CZRecordEntity();
+			// The old value is read from the database by column key, and the entity is used only
+			// for the display name.
+			object oldValue = GetProperty(id, parameter.Key);
+			object newValue = parameter.Value;
+			return BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), oldValue, newValue);
+		}
+
+		/// <summary>
+		/// 更新日志（将修改字段与旧值，用|连接返回）
+		/// </summary>
+		/// <param name="id">实体Id</param>
+		/// <param name="parameters">修改的字段与内容</param>
+		/// <returns></returns>
+		public string GetUpdateLog(string id, List<KeyValuePair<string, object>> parameters)
+		{
+			CZRecordEntity oldEntity = GetEntity(id);
+			StringBuilder updateLogs = new StringBuilder();
+			foreach (KeyValuePair<string, object> parameter in parameters)
+			{
+				// Each Key must be an exact public property name of CZRecordEntity; otherwise
+				// GetProperty returns null and the call throws.
+				object oldValue = oldEntity.GetType().GetProperty(parameter.Key).GetValue(oldEntity, null);
+				object newValue = parameter.Value;
+				updateLogs.Append(BuildUpdateLog(parameter.Key, oldEntity.GetPropertyName(parameter.Key), oldValue, newValue));
+			}
+
+			return updateLogs.ToString();
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,22 @@
+using System.ServiceModel;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// 人员信息
+    /// </summary>
+    [ServiceContract]
+    public interface IBaseStaffNewService : IBaseStaffNewServiceAuto
+    {
+        /// <summary>
+        /// 修改,并向tcardno写数据
+        /// </summary>
+        int Update(BaseUserInfo userInfo, BaseStaffNewEntity entity, tCardNoAndPeopleEntity tCardNoAndPeopleEntity, out string statusCode, out string statusMessage);
+
+        /// <summary>
+        /// 删除某条数据
+        /// </summary>
+        int Delete(BaseUserInfo userInfo, BaseStaffNewEntity entity);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.ServiceModel;
+using DotNet.Business;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// 日志记录
+    /// </summary>
+    [ServiceContract]
+    public interface ILogRecordService : ILogRecordServiceAuto
+    {
+        void Add(BaseUserInfo userInfo, string TabCode, string TabNM, string LogText, int Type);
+        void Add(BaseUserInfo userInfo, string terminal, string TabCode, string TabNM, string LogText, int Type);        
+    }
+}

@@ -1,0 +1,89 @@
+using System.Data;
+using System.Collections.Generic;
+using System.ServiceModel;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// 月票补费：数据操作契约。
+    /// 创建：WCF Service 代码自动生成工具。
+    /// 日期：2019-04-14 20:25:56。
+    /// </summary>
+    [ServiceContract]
+    public interface ITicketAddDaysServiceAuto
+    {
+        [OperationContract(Name = "GetDataTable1")]
+        System.Data.DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values);
+        [OperationContract(Name = "GetDataTable2")]
+        System.Data.DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
+        [OperationContract(Name = "GetDataTable3")]
+        System.Data.DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
+        [OperationContract(Name = "GetDataTableByPage1")]
+        System.Data.DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null);
+
+        [OperationContract(Name = "GetEntity1")]
+        TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity GetEntity(BaseUserInfo userInfo, string id);
+        [OperationContract(Name = "GetEntityByCode1")]
+        TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity GetEntityByCode(BaseUserInfo userInfo, string code);
+        [OperationContract(Name = "GetIdByCode1")]
+        string GetIdByCode(BaseUserInfo userInfo, string code);
+        [OperationContract(Name = "GetNameByCode1")]
+        string GetNameByCode(BaseUserInfo userInfo, string code);
+        [OperationContract(Name = "GetNameById1")]
+        string GetNameById(BaseUserInfo userInfo, string Id);
+        [OperationContract(Name = "Add1")]
+        string Add(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity entity, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "Update1")]
+        int Update(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity entity, out string statusCode, out string statusMessage);
+
+        #region 属性操作 —— 简化单一的更新操作，提高性能
+        [OperationContract(Name = "GetProperty1")]
+        string GetProperty(BaseUserInfo userInfo, string id, string targetField);
+        [OperationContract(Name = "GetProperty2")]
+        string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameters, string targetField);
+        [OperationContract(Name = "GetProperty3")]
+        string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
+        [OperationContract(Name = "SetProperty1")]
+        int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters);
+        [OperationContract(Name = "SetProperty2")]
+        int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
+        [OperationContract(Name = "SetProperty3")]
+        int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
+        [OperationContract(Name = "SetProperty4")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
+        [OperationContract(Name = "SetProperty5")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
+        [OperationContract(Name = "SetProperties1")]
+        int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues);
+        [OperationContract(Name = "SetProperties2")]
+        int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues);
+        [OperationContract(Name = "GetProperties1")]
+        string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField);
+        [OperationContract(Name = "GetProperties2")]
+        string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField);
+        #endregion
+
+        #region 删除对象 —— 公开的方法会检查业务是否允许删除
+        [OperationContract(Name = "SetDeleted1")]
+        int SetDeleted(BaseUserInfo userInfo, string id);
+        [OperationContract(Name = "SetDeleted2")]
+        int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
+        [OperationContract(Name = "SetDeleted3")]
+        int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
+        [OperationContract(Name = "SetDeletedByCode1")]
+        int SetDeletedByCode(BaseUserInfo userInfo, string code);
+        #endregion
+
+        #region 批量操作
+        [OperationContract(Name = "BatchAdd1")]
+        string BatchAdd(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity[] entities, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "BatchUpdate1")]
+        int BatchUpdate(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysEntity[] entities, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "BatchSetDelete1")]
+        int BatchSetDelete(BaseUserInfo userInfo, string[] ids);
+        [OperationContract(Name = "BatchSetDeleteByCodes1")]
+        int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes);
+        #endregion
+    }
+}

@@ -1,0 +1,193 @@
+using System;
+using System.Data;
+using DotNet.Business;
+using System.ServiceModel;
+
+using DotNet.Utilities;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// tActivitySessionLock
+    /// </summary>
+	[ServiceContract]
+	public interface ItActivitySessionLockServiceAuto
+	{	
+		#region 获取数据实体
+		[OperationContract(Name = "GetDataTable1")]
+		DataTable GetDataTable(BaseUserInfo userInfo,
+			string fieldName, 
+			string[] values);
+
+		[OperationContract(Name = "GetDataTable2")]
+		DataTable GetDataTable(BaseUserInfo userInfo,
+			List<KeyValuePair<string, Object>> parameters, 
+			string selectField = null,
+			string sort = null);
+
+		[OperationContract(Name = "GetDataTable3")]
+		DataTable GetDataTable(BaseUserInfo userInfo,
+			string selectField = null, 
+			string whereSql = null,
+			string sort = null);
+
+		[OperationContract(Name = "GetDataTableByPage1")]
+		DataTable GetDataTableByPage(BaseUserInfo userInfo,
+			out int recordCount, 
+			string sort, 
+			int pageIndex, 
+			int pageSize, 
+			string selectField = null,
+			string whereSql = null,
+			string group = null);
+
+		[OperationContract(Name = "GetEntity1")]
+		tActivitySessionLockEntity GetEntity(BaseUserInfo userInfo, string id);
+
+		[OperationContract(Name = "GetEntityByCode1")]
+		tActivitySessionLockEntity GetEntityByCode(BaseUserInfo userInfo,
+			string code);
+
+		[OperationContract(Name = "GetIdByCode1")]
+		string GetIdByCode(BaseUserInfo userInfo,
+			string code);
+
+		[OperationContract(Name = "GetNameByCode1")]
+		string GetNameByCode(BaseUserInfo userInfo, 
+            string code);
+
+		[OperationContract(Name = "GetNameById1")]
+		string GetNameById(BaseUserInfo userInfo, 
+            string Id);
+		#endregion
+
+		#region 保存数据实体
+
+		[OperationContract(Name = "Add1")]
+		string Add(BaseUserInfo userInfo,
+			tActivitySessionLockEntity entity,
+			out string statusCode, 
+			out string statusMessage);
+
+		[OperationContract(Name = "Update1")]
+		int Update(BaseUserInfo userInfo, tActivitySessionLockEntity entity,
+			 out string statusCode, 
+			out string statusMessage);
+
+		#endregion
+
+
+		#region 获取一列数据
+
+		[OperationContract(Name = "GetProperty1")]
+		string GetProperty(BaseUserInfo userInfo, 
+			string id,
+			string targetField);
+
+		[OperationContract(Name = "GetProperty2")]
+		string GetProperty(BaseUserInfo userInfo, 
+			KeyValuePair<string, Object> parameters, 
+			string targetField);
+
+		[OperationContract(Name = "GetProperty3")]
+		string GetProperty(BaseUserInfo userInfo, 
+			List<KeyValuePair<string, Object>> parameters, 
+			string targetField);
+
+
+		[OperationContract(Name = "SetProperty1")]
+		int SetProperty(BaseUserInfo userInfo, string id,
+			List<KeyValuePair<string, Object>> parameters);
+
+		[OperationContract(Name = "SetProperty2")]
+		int SetProperty(BaseUserInfo userInfo, 
+			KeyValuePair<string, Object> whereParameter, 
+			List<KeyValuePair<string, Object>> parameters);
+
+		[OperationContract(Name = "SetProperty3")]
+		int SetProperty(BaseUserInfo userInfo,
+			List<KeyValuePair<string, Object>> whereParameters, 
+			List<KeyValuePair<string, Object>> parameters);
+
+
+		[OperationContract(Name = "SetProperty4")]
+		int SetProperty(BaseUserInfo userInfo, 
+			string name, 
+			Object[] values, 
+			KeyValuePair<string, Object> parameter);
+
+		[OperationContract(Name = "SetProperty5")]
+		int SetProperty(BaseUserInfo userInfo, 
+			string name,
+			Object[] values, 
+			List<KeyValuePair<string, Object>> parameters);
+
+		[OperationContract(Name = "SetProperties1")]
+		int SetBatchProperties(BaseUserInfo userInfo, 
+			string[] ids, 
+			string updateField,
+			string[] updateValues);
+
+		[OperationContract(Name = "SetProperties2")]
+		int SetBatchPropertiesByCode(BaseUserInfo userInfo,
+			string[] codes,
+			string updateField, 
+			string[] updateValues);
+		#endregion
+
+
+		//根据条件获取列值
+		[OperationContract(Name = "GetProperties1")]
+		string[] GetProperties(BaseUserInfo userInfo,
+			string fieldName,
+			 string[] values,
+			string targetField);
+
+		[OperationContract(Name = "GetProperties2")]
+		string[] GetProperties(
+			BaseUserInfo userInfo,
+			List<KeyValuePair<string, Object>> whereParameters,
+			string targetField);
+ 
+
+
+		[OperationContract(Name = "SetDeleted1")]
+		 int SetDeleted(BaseUserInfo userInfo, string id);
+
+		[OperationContract(Name = "SetDeleted2")]
+		int SetDeleted(BaseUserInfo userInfo, 
+			KeyValuePair<string, Object> parameter);
+
+		[OperationContract(Name = "SetDeleted3")]
+		int SetDeleted(BaseUserInfo userInfo, 
+			List<KeyValuePair<string, Object>> parameters);
+
+		[OperationContract(Name = "SetDeletedByCode1")]
+		int SetDeletedByCode(BaseUserInfo userInfo, 
+			string code);
+
+		[OperationContract(Name = "BatchAdd1")]
+		string BatchAdd(BaseUserInfo userInfo, 
+			tActivitySessionLockEntity[] entities,
+			out string statusCode, 
+			out string statusMessage);
+
+		[OperationContract(Name = "BatchUpdate1")]
+		int BatchUpdate(BaseUserInfo userInfo, 
+			tActivitySessionLockEntity[] entities, 
+			out string statusCode, 
+			out string statusMessage);
+
+
+
+		[OperationContract(Name = "BatchSetDelete1")]
+		int BatchSetDelete(BaseUserInfo userInfo, 
+			string[] ids);
+
+		[OperationContract(Name = "BatchSetDeleteByCodes1")]
+		int BatchSetDeleteByCodes(BaseUserInfo userInfo, 
+			string[] codes);
+	}
+}

@@ -1,0 +1,130 @@
+using System.ServiceModel;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using DotNet.Business;
+
+using DotNet.Utilities;
+using System.Data.Common;
+
+namespace DotNet.Business.OneCard
+{
+    [ServiceContract]
+    public interface ItActivitySessionSeatService : ItActivitySessionSeatServiceAuto
+    {
+        string Update(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
+          List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode, out string statusMessage);
+
+        int Update3(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, out string statusCode,
+         out string statusMessage);
+
+
+        string Update2(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
+            List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode,
+            out string statusMessage);
+
+        string Add(BaseUserInfo userInfo, List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
+            List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode,
+            out string statusMessage);
+
+
+        string Add(BaseUserInfo userInfo, List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
+           List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+            List<tActivitySessionTicketInUseEntity> tActivitySessionTicketEntityLst,
+           out string statusCode,
+           out string statusMessage);
+        string Add(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
+         List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+           List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst,
+         out string statusCode,
+         out string statusMessage);
+
+       
+        string Add(BaseUserInfo userInfo, tActivitySessionEntity tPlaceAreaEntity, List<tActivitySessionTicketGroupEntity> tActivitySessionTicketGroupEntityLst,
+            List<tActivitySessionTicketEntity> tActivitySessionTicketEntityLst,
+            List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst, List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+            out string statusCode,
+            out string statusMessage);
+
+        string Add(BaseUserInfo userInfo, tActivitySessionAreaEntity tPlaceAreaEntity, List<tActivitySessionSeatEntity> tPlaceAreaSeatEntityLst,
+           
+            out string statusCode,
+            out string statusMessage);
+
+
+        string Add(BaseUserInfo userInfo, tActivitySessionEntity tPlaceAreaEntity,
+            List<tActivitySessionTicketInUseEntity> tActivitySessionTicketEntityLst,
+            List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst, List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+            out string statusCode,
+            out string statusMessage);
+
+        string BatchAdd(BaseUserInfo userInfo, tActivityEntity tActivityEntity,
+            List<tActivitySessionEntity> tActivitySessionEntityNewLst,
+            List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
+            List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+            List<tActivitySessionTicketInUseEntity> tActivitySessionTicketEntityLst,
+            out string statusCode,
+            out string statusMessage);
+
+        /// <summary>
+        /// 复制添加
+        /// </summary>
+        /// <param name="userInfo"></param>
+        /// <param name="tActivitySessionEntityNewLst"></param>
+        /// <param name="tActivitySessionAreaEntityLst"></param>
+        /// <param name="tActivitySessionSeatEntityLst"></param>
+        /// <param name="tActivitySessionTicketInUseEntityLst"></param>
+        /// <param name="statusCode"></param>
+        /// <param name="statusMessage"></param>
+        /// <returns></returns>
+        string CopyAdd(BaseUserInfo userInfo,
+            List<tActivitySessionEntity> tActivitySessionEntityNewLst,
+            List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
+            List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
+            List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst,
+            out string statusCode,
+            out string statusMessage);
+
+
+        string BatchSqlList(BaseUserInfo userInfo, List<string> tPlaceAreaSeatEntityLst,
+
+            out string statusCode,
+            out string statusMessage);
+
+        string BatchSqlList(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, List<string> tPlaceAreaSeatEntityLst,
+           out string statusCode,
+           out string statusMessage);
+
+        /// <summary>
+        /// 排座票
+        /// </summary>
+        /// <param name="userInfo"></param>
+        /// <param name="tPlaceSeatTypeTicketEntityLst"></param>
+        /// <param name="tActivitySessionTicketInUseEntityLst"></param>
+        /// <param name="statusCode"></param>
+        /// <param name="statusMessage"></param>
+        /// <returns></returns>
+        string Add(BaseUserInfo userInfo,
+                List<tPlaceSeatTypeTicketEntity> tPlaceSeatTypeTicketEntityLst,
+                List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst,
+                out string statusCode,
+                out string statusMessage);
+
+
+        /// <summary>
+        /// 修改座位锁定状态
+        /// </summary>
+        /// <param name="userInfo"></param>
+        /// <param name="tActivitySessionEntity"></param>
+        /// <param name="SeatIdList"></param>
+        /// <param name="SeatState"></param>
+        /// <param name="statusCode"></param>
+        /// <param name="statusMessage"></param>
+        /// <returns></returns>
+        string SetSeatState(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, List<string> SeatIdList, int SeatState,
+                        out string statusCode,
+                        out string statusMessage);
+
+    }
+}

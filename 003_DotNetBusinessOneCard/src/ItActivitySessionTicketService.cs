@@ -1,0 +1,14 @@
+using System.ServiceModel;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+	/// <summary>
+	/// 场次票团购门票表
+	/// </summary>
+	[ServiceContract]
+	public interface ItActivitySessionTicketService : ItActivitySessionTicketServiceAuto
+	{
+        int BatchAddUpdate(BaseUserInfo userInfo, tActivitySessionTicketEntity[] entities, out string statusCode, out string statusMessage);
+	}
+}

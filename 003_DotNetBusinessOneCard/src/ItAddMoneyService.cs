@@ -1,0 +1,16 @@
+using System.ServiceModel;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+	/// <summary>
+	/// 账户充值记录
+	/// </summary>
+	[ServiceContract]	
+	public interface ItAddMoneyService : ItAddMoneyServiceAuto
+	{
+        string AddByCheck(BaseUserInfo userInfo, tAddMoneyEntity entity, out string statusCode, out string statusMessage);
+
+        int UpdateByCheck(BaseUserInfo userInfo, tAddMoneyEntity entity, out string statusCode, out string statusMessage);
+	}
+}

@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using System.Data;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// 产品信息
+    /// 服务接口
+    /// </summary>
+    [System.ServiceModel.ServiceContractAttribute()]
+    public interface IproductdetailService : IproductdetailServiceAuto
+    {
+        #region Add2(按规则生成编码)  
+
+        /// <summary>
+        /// 添加新记录(按规则生成编码) 
+        /// </summary>
+        /// <param name="userInfo">用户</param>
+        /// <param name="entity">实体对象</param>
+        /// <returns>主键</returns>
+        string Add2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
+        #endregion
+
+        #region Update2(传入一个参数)  
+        /// <summary>
+        /// 更新记录(传入一个参数) 
+        /// </summary>
+        /// <param name="userInfo">用户</param>
+        /// <param name="entity">实体对象</param>
+        /// <returns>影响行数</returns>
+        int Update2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
+        #endregion
+
+        #region SetDeleted2(传入一个参数)  
+        /// <summary>
+        ///  设置删除状态
+        /// <para>传入当前对象的主键作为更新条件</para>
+        /// <para>更新的内容为设为已删除状态</para>
+        /// </summary>
+        /// <param name="userInfo">用户</param>
+        /// <param name="id">主键</param>
+        /// <returns>影响行数</returns>
+        int SetDeleted2(BaseUserInfo userInfo, string id);
+        #endregion
+    }
+
+    /// <summary>
+    /// 产品信息
+    /// 服务接口(基础操作)
+    /// ( auto )
+    /// </summary>
+    [System.ServiceModel.ServiceContractAttribute()]
+    public interface IproductdetailServiceAuto
+    {
+        [System.ServiceModel.OperationContract(Name = "GetDataTable1")]
+        DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values);
+
+        [System.ServiceModel.OperationContract(Name = "GetDataTable2")]
+        DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
+
+        [System.ServiceModel.OperationContract(Name = "GetDataTable3")]
+        DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
+
+        [System.ServiceModel.OperationContract(Name = "GetDataTableByPage1")]
+        DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null);
+
+        [System.ServiceModel.OperationContract(Name = "GetEntity1")]
+        productdetailEntity GetEntity(BaseUserInfo userInfo, string id);
+
+        [System.ServiceModel.OperationContract(Name = "GetEntityByCode1")]
+        productdetailEntity GetEntityByCode(BaseUserInfo userInfo, string code);
+
+        [System.ServiceModel.OperationContract(Name = "GetIdByCode1")]
+        string GetIdByCode(BaseUserInfo userInfo, string code);
+
+        [System.ServiceModel.OperationContract(Name = "GetNameByCode1")]
+        string GetNameByCode(BaseUserInfo userInfo, string code);
+
+        [System.ServiceModel.OperationContract(Name = "GetNameById1")]
+        string GetNameById(BaseUserInfo userInfo, string Id);
+
+        [System.ServiceModel.OperationContract(Name = "Add1")]
+        string Add(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
+
+        [System.ServiceModel.OperationContract(Name = "Update1")]
+        int Update(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
+
+        [System.ServiceModel.OperationContract(Name = "GetProperty1")]
+        string GetProperty(BaseUserInfo userInfo, string id, string targetField);
+
+        [System.ServiceModel.OperationContract(Name = "GetProperty2")]
+        string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameters, string targetField);
+
+        [System.ServiceModel.OperationContract(Name = "GetProperty3")]
+        string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperty1")]
+        int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperty2")]
+        int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperty3")]
+        int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperty4")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperty5")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperties1")]
+        int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues);
+
+        [System.ServiceModel.OperationContract(Name = "SetProperties2")]
+        int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues);
+
+        [System.ServiceModel.OperationContract(Name = "GetProperties1")]
+        string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField);
+
+        [System.ServiceModel.OperationContract(Name = "GetProperties2")]
+        string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField);
+
+        [System.ServiceModel.OperationContract(Name = "SetDeleted1")]
+        int SetDeleted(BaseUserInfo userInfo, string id);
+
+        [System.ServiceModel.OperationContract(Name = "SetDeleted2")]
+        int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
+
+        [System.ServiceModel.OperationContract(Name = "SetDeleted3")]
+        int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
+
+        [System.ServiceModel.OperationContract(Name = "SetDeletedByCode1")]
+        int SetDeletedByCode(BaseUserInfo userInfo, string code);
+
+        [System.ServiceModel.OperationContract(Name = "BatchAdd1")]
+        string BatchAdd(BaseUserInfo userInfo, productdetailEntity[] entities, out string statusCode, out string statusMessage);
+
+        [System.ServiceModel.OperationContract(Name = "BatchUpdate1")]
+        int BatchUpdate(BaseUserInfo userInfo, productdetailEntity[] entities, out string statusCode, out string statusMessage);
+
+        [System.ServiceModel.OperationContract(Name = "BatchSetDelete1")]
+        int BatchSetDelete(BaseUserInfo userInfo, string[] ids);
+
+        [System.ServiceModel.OperationContract(Name = "BatchSetDeleteByCodes1")]
+        int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes);
+    }
+}

@@ -1,0 +1,1503 @@
+namespace DotNet.Business.Ticket
+{
+    using DotNet.Utilities;
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Reflection;
+    using System.ServiceModel;
+
+    [ServiceBehavior(IncludeExceptionDetailInFaults=true)]
+    public class FavoriteService : MarshalByRefObject, IFavoriteService, IFavoriteServiceAuto
+    {
+        private string serviceName = "Favorite";
+        private readonly string UserCenterDbConnection = BaseSystemInfo.UserCenterDbConnection;
+        private readonly string BusinessDbConnection = BaseSystemInfo.BusinessDbConnection;
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            DataTable table2 = new DataTable(FavoriteEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable01，返回DT：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            table2 = manager.GetDataTable(fieldName, values, FavoriteEntity.FieldSortCode);
+                            table2.TableName = FavoriteEntity.TableName;
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return table2;
+        }
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            if (string.IsNullOrEmpty(sort))
+            {
+                sort = FavoriteEntity.FieldSortCode;
+            }
+            DataTable table2 = new DataTable(FavoriteEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            table2 = manager.GetDataTable(selectField, whereSql, sort);
+                            table2.TableName = FavoriteEntity.TableName;
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return table2;
+        }
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            if (string.IsNullOrEmpty(sort))
+            {
+                sort = FavoriteEntity.FieldSortCode;
+            }
+            DataTable table2 = new DataTable(FavoriteEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            table2 = manager.GetDataTable(selectField, parameters, sort);
+                            table2.TableName = FavoriteEntity.TableName;
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return table2;
+        }
+
+        public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            DataTable dataTable = new DataTable(FavoriteEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTableByPage01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(helper2, out recordCount, FavoriteEntity.TableName, FavoriteEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            dataTable.TableName = FavoriteEntity.TableName;
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return dataTable;
+        }
+
+        public FavoriteEntity GetEntity(BaseUserInfo userInfo, string id)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            FavoriteEntity entity = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetEntity01，获取实体 Id：" + id, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            entity = manager.GetEntity(id);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entity;
+        }
+
+        public FavoriteEntity GetEntityByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            FavoriteEntity entity = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetEntityByCode，获取实体 Code：" + code, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            entity = manager.GetEntityByCode(code);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entity;
+        }
+
+        public string GetIdByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetIdByCode，根据 Code：" + code + "，获取 Id", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, code), FavoriteEntity.FieldId);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldId, id), targetField);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            str = manager.GetProperty(parameter, targetField);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            str = manager.GetProperty(parameters, targetField);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        string updateLog;
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            updateLog = manager.GetUpdateLog(id, parameters);
+                            num2 = manager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty01，更新数据 (Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string id = manager.GetProperty(whereParameter, FavoriteEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            num2 = manager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty02，更新(Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string[] properties = manager.GetProperties(whereParameters, FavoriteEntity.FieldId);
+                            foreach (string str2 in properties)
+                            {
+                                string updateLog = manager.GetUpdateLog(str2, parameters);
+                                manager.SetProperty(str2, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty03，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                            }
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string[] properties = manager.GetProperties(name, values, FavoriteEntity.FieldId);
+                            foreach (string str2 in properties)
+                            {
+                                string updateLog = manager.GetUpdateLog(str2, parameter);
+                                manager.SetProperty(str2, parameter);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty04，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : ((string[]) values);
+                            manager.SetProperty(ids, parameters);
+                            foreach (string str2 in ids)
+                            {
+                                string updateLog = manager.GetUpdateLog(str2, parameters);
+                                manager.SetProperty(str2, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty05，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            int num5;
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            if (ids.Length != updateValues.Length)
+                            {
+                                exception = new Exception("源键值数组与更新键值数组数量不符");
+                                BaseExceptionManager.LogException(helper, userInfo, exception);
+                                throw exception;
+                            }
+                            helper2.BeginTransaction();
+                            for (num5 = 0; num5 < ids.Length; num5++)
+                            {
+                                string id = ids[num5];
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
+                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
+                            }
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            helper2.BeginTransaction();
+                            int num4 = 0;
+                            foreach (string str in codes)
+                            {
+                                manager.SetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[num4]));
+                                num4++;
+                            }
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string[] properties = new string[0];
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            properties = manager.GetProperties(fieldName, values, targetField);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return properties;
+        }
+
+        public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string[] properties = new string[0];
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField, MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            properties = manager.GetProperties(whereParameters, targetField);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return properties;
+        }
+
+        public string Add(BaseUserInfo userInfo, FavoriteEntity entity, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            str = manager.AddEntity(entity);
+                            statusCode = StatusCode.OKAdd.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "Add，新增实体(Id:" + str + ")", MethodBase.GetCurrentMethod());
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int Update(BaseUserInfo userInfo, FavoriteEntity entity, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    string updateLog = string.Empty;
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            num2 = manager.UpdateEntity(entity);
+                            statusCode = StatusCode.OKUpdate.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                        BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "Update，更新日志(Id:" + entity.Id.ToString() + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, string id)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted01，设置删除标志(Id:" + id + ")", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(id, false);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted02，设置删除标志，条件：" + parameter.Key + "=" + parameter.Value.ToString(), MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(parameter);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted03，设置删除标志：" + ConvertUtil.ParametersToString(parameters), MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(parameters, false);
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeletedByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string idByCode = manager.GetIdByCode(code);
+                            num2 = manager.SetDeleted(idByCode, false);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeletedByCode，设置删除标志(Id:" + idByCode + ")", MethodBase.GetCurrentMethod());
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public string BatchAdd(BaseUserInfo userInfo, FavoriteEntity[] entities, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            string str = string.Empty;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        FavoriteEntity[] entityArray;
+                        int num3;
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            entityArray = entities;
+                            for (num3 = 0; num3 < entityArray.Length; num3++)
+                            {
+                                FavoriteEntity entity = entityArray[num3];
+                                str = manager.AddEntity(entity);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchAdd，批量新增实体(Id:" + str + ")", MethodBase.GetCurrentMethod());
+                            }
+                            statusCode = StatusCode.OKAdd.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int BatchUpdate(BaseUserInfo userInfo, FavoriteEntity[] entities, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        FavoriteEntity[] entityArray;
+                        int num3;
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            entityArray = entities;
+                            for (num3 = 0; num3 < entityArray.Length; num3++)
+                            {
+                                FavoriteEntity entity = entityArray[num3];
+                                num2 = manager.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                            }
+                            statusCode = StatusCode.OKUpdate.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids), MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            helper2.BeginTransaction();
+                            num2 = manager.SetDeleted(ids, false);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            string[] properties = manager.GetProperties(FavoriteEntity.FieldCode, (string[]) codes, FavoriteEntity.FieldId);
+                            helper2.BeginTransaction();
+                            num2 = manager.SetDeleted(properties, false);
+                            helper2.CommitTransaction();
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchDeleteByCodes，批量设置删除标志 Ids：" + string.Join(",", properties), MethodBase.GetCurrentMethod());
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int BatchAdd(BaseUserInfo userInfo, string[] ids)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
+            {
+                Exception exception;
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量插入数据", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            num2 = manager.BatchAdd(ids);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            exception = exception2;
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    exception = exception3;
+                    BaseExceptionManager.LogException(helper, userInfo, exception);
+                    throw exception;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+    }
+}
