@@ -1,0 +1,38 @@
+#!/usr/bin/env bash
+# Builds and tests the whole system: installs what is missing, starts MariaDB on this machine,
+# loads db/schema.sql into a fresh database, then runs every test under Mono.
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+
+need=()
+command -v mono >/dev/null 2>&1 || need+=(mono-complete)
+command -v mariadbd >/dev/null 2>&1 || [ -x /usr/sbin/mariadbd ] || need+=(mariadb-server)
+command -v xvfb-run >/dev/null 2>&1 || need+=(xvfb)
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+
+# MariaDB on this machine, with the project's database and user
+DB_NAME=${DB_NAME:-enterprise}
+DB_USER=${DB_USER:-enterprise}
+DB_PASS=${DB_PASS:-enterprise}
+if ! mysqladmin ping --silent >/dev/null 2>&1; then
+  mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
+  [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null
+  (mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+  for i in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
+fi
+mysql -uroot <<SQL
+DROP DATABASE IF EXISTS \`$DB_NAME\`;
+CREATE DATABASE \`$DB_NAME\` CHARACTER SET utf8mb4;
+CREATE USER IF NOT EXISTS '$DB_USER'@'localhost' IDENTIFIED BY '$DB_PASS';
+CREATE USER IF NOT EXISTS '$DB_USER'@'127.0.0.1' IDENTIFIED BY '$DB_PASS';
+GRANT ALL ON \`$DB_NAME\`.* TO '$DB_USER'@'localhost';
+GRANT ALL ON \`$DB_NAME\`.* TO '$DB_USER'@'127.0.0.1';
+SQL
+if [ -f db/schema.sql ]; then mysql -uroot "$DB_NAME" < db/schema.sql; fi
+
+dotnet build Enterprise.sln
+dotnet test Enterprise.sln --no-build
