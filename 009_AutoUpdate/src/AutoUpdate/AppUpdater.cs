@@ -61,7 +61,7 @@ namespace AutoUpdate
                 //只处理位于应用程序目录内的文件
                 if (!IsInsideAppPath(sectionName))
                 {
-                    Log.Error("更新文件路径无效: " + sectionName, null);
+                    Log.Error("更新文件路径无效", sectionName);
                     continue;
                 }
 
