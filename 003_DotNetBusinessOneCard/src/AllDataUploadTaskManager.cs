@@ -177,20 +177,20 @@ namespace DotNet.Business.OneCard
                 // the upper-cased table name. For table "t" that is SEQ_T.NEXTVAL, so the sequence
                 // must exist under exactly that name. The key is not returned, and this method
                 // returns an empty string.
-                if (!this.ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!this.ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         strSql.SetFormula(AllDataUploadTaskEntity.FieldId, @"SEQ_" + CurrentTableName.ToUpper() + @".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         strSql.SetFormula(AllDataUploadTaskEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper()); //Sql2012的新功能
                     }
                 }
                 else
                 {
-                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // When the key is wanted back, it is drawn from BaseSequenceManager before
                         // the insert. The draw happens only when the entity has no Id; an Id

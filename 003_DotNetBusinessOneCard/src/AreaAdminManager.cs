@@ -173,20 +173,20 @@ namespace DotNet.Business.OneCard
                 // On Oracle or SQL Server without returnId, the key comes from sequence SEQ_ plus
                 // the upper-cased table name inside the INSERT, and the method returns an empty
                 // string.
-                if (!this.ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!this.ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         strSql.SetFormula(AreaAdminEntity.FieldId, @"SEQ_" + CurrentTableName.ToUpper() + @".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         strSql.SetFormula(AreaAdminEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper()); //Sql2012的新功能
                     }
                 }
                 else
                 {
-                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // The key is fetched ahead of the insert only when Id is null. The fetched
                         // value is parsed to an int, which throws on non-numeric text, and is

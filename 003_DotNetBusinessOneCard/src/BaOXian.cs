@@ -1,4 +1,4 @@
-using DORVAFEN.Utilities;
+using DotNet.Utilities;
 using System;
 using System.Collections.Generic;
 

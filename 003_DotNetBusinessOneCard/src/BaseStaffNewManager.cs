@@ -250,7 +250,7 @@ namespace DotNet.Business.OneCard
             // Only SQL Server and Access with identity keys read the generated key back from
             // EndInsert. Every other path returns either the sequence value fetched above or an
             // empty string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SQLServer || DbHelper.CurrentDbType == CurrentDbType.Access))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.Access))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

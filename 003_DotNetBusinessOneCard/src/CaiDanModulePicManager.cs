@@ -243,7 +243,7 @@ namespace DotNet.Business.OneCard
             // Only SQL Server and Access with identity keys return the generated key from
             // EndInsert. Every other path returns the sequence value fetched above or an empty
             // string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SQLServer || DbHelper.CurrentDbType == CurrentDbType.Access))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.Access))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

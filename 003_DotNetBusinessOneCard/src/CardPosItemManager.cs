@@ -211,7 +211,7 @@ namespace DotNet.Business.OneCard
             else
             {
                 // 返回序列
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
                         sqlBuilder.SetFormula(CardPosItemEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
 
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(CardPosItemEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     // sqlLite 不存在自增字段
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // An Id already set on the entity wins over a new sequence value.
                         if (cardPosItemEntity.Id == null)

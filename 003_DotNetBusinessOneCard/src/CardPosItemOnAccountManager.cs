@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
             else
             {
                 // 返回序列
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -210,7 +210,7 @@ namespace DotNet.Business.OneCard
                         sqlBuilder.SetFormula(CardPosItemOnAccountEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
 
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(CardPosItemOnAccountEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     // sqlLite 不存在自增字段
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (cardPosItemOnAccountEntity.Id == null)
                         {

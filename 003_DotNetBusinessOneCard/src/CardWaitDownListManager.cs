@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
 
             // On SQL Server and MySQL the generated key comes back from the insert itself, so it
             // becomes the return value.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsSql || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

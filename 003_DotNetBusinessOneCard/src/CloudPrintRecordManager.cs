@@ -98,18 +98,18 @@ namespace DotNet.Business.OneCard
             {
                 sqlBuilder.SetValue(CloudPrintRecordEntity.FieldId, cloudPrintRecordEntity.Id, null);
             }
-            else if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)))
+            else if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
             {
                 if (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                 {
                     sqlBuilder.SetFormula(CloudPrintRecordEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                 }
-                if (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                 {
                     sqlBuilder.SetFormula(CloudPrintRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                 }
             }
-            else if ((base.Identity && (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+            else if ((base.Identity && (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
             {
                 // An Id already present on the entity is inserted as is, and the method still
                 // returns an empty string.
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(CloudPrintRecordEntity.FieldModifiedOn);
             // On Access and SqlMobile the generated id comes back from EndInsert itself.
-            if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Access) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlMobile)))
+            if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Access) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServerCe)))
             {
                 arg = sqlBuilder.EndInsert().ToString();
             }

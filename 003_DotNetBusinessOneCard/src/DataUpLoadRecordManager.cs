@@ -97,18 +97,18 @@ namespace DotNet.Business.OneCard
             {
                 sqlBuilder.SetValue(DataUpLoadRecordEntity.FieldId, dataUpLoadRecordEntity.Id, null);
             }
-            else if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)))
+            else if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
             {
                 if (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                 {
                     sqlBuilder.SetFormula(DataUpLoadRecordEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                 }
-                if (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                 {
                     sqlBuilder.SetFormula(DataUpLoadRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                 }
             }
-            else if ((base.Identity && (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+            else if ((base.Identity && (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
             {
                 // An Id already present on the entity is inserted unchanged, and the method
                 // returns an empty string.
@@ -141,7 +141,7 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(DataUpLoadRecordEntity.FieldModifiedOn);
             // On Access and SqlMobile the generated id comes back from EndInsert itself.
-            if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Access) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlMobile)))
+            if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Access) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServerCe)))
             {
                 arg = sqlBuilder.EndInsert().ToString();
             }

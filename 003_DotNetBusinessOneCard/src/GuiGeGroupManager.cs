@@ -122,18 +122,18 @@ namespace DotNet.Business.OneCard
                 // Without ReturnId, Oracle and SQL Server compute the key inside the INSERT from a
                 // sequence named SEQ_ plus the upper-cased table name. For example, table
                 // "guigegroup" uses SEQ_GUIGEGROUP.
-                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     if (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(GuiGeGroupEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(GuiGeGroupEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                     }
                 }
-                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     // With ReturnId on Oracle or SQL Server, the id is fetched before the insert
                     // so it can be returned. An Id the caller already set is used as is.

@@ -117,18 +117,18 @@ namespace DotNet.Business.OneCard
             {
                 // On Oracle or SQL Server without ReturnId, the INSERT pulls the key from
                 // SEQ_<TABLE>. For example, "guige" becomes SEQ_GUIGE.NEXTVAL.
-                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     if (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(GuiGeEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(GuiGeEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                     }
                 }
-                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     // When ReturnId is set, the key is reserved ahead of the insert through
                     // BaseSequenceManager, so the caller can learn it.

@@ -23,9 +23,9 @@ namespace DotNet.Business.OneCard
         System.Data.DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null);
 
         [OperationContract(Name = "GetEntity1")]
-        TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity GetEntity(BaseUserInfo userInfo, string id);
+        DotNet.Business.OneCard.TicketAddDaysRecordEntity GetEntity(BaseUserInfo userInfo, string id);
         [OperationContract(Name = "GetEntityByCode1")]
-        TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code);
+        DotNet.Business.OneCard.TicketAddDaysRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code);
         [OperationContract(Name = "GetIdByCode1")]
         string GetIdByCode(BaseUserInfo userInfo, string code);
         [OperationContract(Name = "GetNameByCode1")]
@@ -33,9 +33,9 @@ namespace DotNet.Business.OneCard
         [OperationContract(Name = "GetNameById1")]
         string GetNameById(BaseUserInfo userInfo, string Id);
         [OperationContract(Name = "Add1")]
-        string Add(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity entity, out string statusCode, out string statusMessage);
+        string Add(BaseUserInfo userInfo, DotNet.Business.OneCard.TicketAddDaysRecordEntity entity, out string statusCode, out string statusMessage);
         [OperationContract(Name = "Update1")]
-        int Update(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity entity, out string statusCode, out string statusMessage);
+        int Update(BaseUserInfo userInfo, DotNet.Business.OneCard.TicketAddDaysRecordEntity entity, out string statusCode, out string statusMessage);
 
         #region 属性操作 —— 简化单一的更新操作，提高性能
         [OperationContract(Name = "GetProperty1")]
@@ -77,9 +77,9 @@ namespace DotNet.Business.OneCard
 
         #region 批量操作
         [OperationContract(Name = "BatchAdd1")]
-        string BatchAdd(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity[] entities, out string statusCode, out string statusMessage);
+        string BatchAdd(BaseUserInfo userInfo, DotNet.Business.OneCard.TicketAddDaysRecordEntity[] entities, out string statusCode, out string statusMessage);
         [OperationContract(Name = "BatchUpdate1")]
-        int BatchUpdate(BaseUserInfo userInfo, TalriNo_DALRETRA.Business.MySqlEntity.OneCard.TicketAddDaysRecordEntity[] entities, out string statusCode, out string statusMessage);
+        int BatchUpdate(BaseUserInfo userInfo, DotNet.Business.OneCard.TicketAddDaysRecordEntity[] entities, out string statusCode, out string statusMessage);
         [OperationContract(Name = "BatchSetDelete1")]
         int BatchSetDelete(BaseUserInfo userInfo, string[] ids);
         [OperationContract(Name = "BatchSetDeleteByCodes1")]

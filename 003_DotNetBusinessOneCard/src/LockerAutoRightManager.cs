@@ -121,18 +121,18 @@ namespace DotNet.Business.OneCard
             {
                 // On Oracle or SQL Server without ReturnId, the key is taken from SEQ_ plus the
                 // upper-cased table name inside the INSERT itself.
-                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                if (!base.ReturnId && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     if (base.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(LockerAutoRightEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(LockerAutoRightEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                     }
                 }
-                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                else if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     // Reserves a key in advance only when the entity has no Id, so that a ReturnId
                     // caller receives it.

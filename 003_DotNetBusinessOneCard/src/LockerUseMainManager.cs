@@ -177,7 +177,7 @@ namespace DotNet.Business.OneCard
             else
             {
                 // 如果主键不需要返回值，并且在Oracle数据库情况下
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Sqlite))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLite))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
                         // case, e.g. table "abc" uses SEQ_ABC.NEXTVAL inside the insert itself.
                         sqlBuilder.SetFormula(LockerUseMainEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    else if (this.DbHelper.CurrentDbType == CurrentDbType.Sqlite)
+                    else if (this.DbHelper.CurrentDbType == CurrentDbType.SQLite)
                     {
                         // 取不重复的编号
                         sqlBuilder.SetFormula(LockerUseMainEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
                     // Reached when an Oracle or Sqlite caller wants the key back, or for any other
                     // database; for other databases no Id value is set, leaving it to the
                     // database.
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Sqlite))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLite))
                     {
                         // Only a null Id is fetched from the sequence; an Id the caller already
                         // set is kept.

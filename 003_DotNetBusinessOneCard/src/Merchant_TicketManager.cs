@@ -168,7 +168,7 @@ namespace DotNet.Business.OneCard
             else
             {
                 // 如果主键不需要返回值，并且在Oracle数据库情况下
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Sqlite))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLite))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -176,7 +176,7 @@ namespace DotNet.Business.OneCard
                         // "abc" uses SEQ_ABC.NEXTVAL.
                         sqlBuilder.SetFormula(Merchant_TicketEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    else if (this.DbHelper.CurrentDbType == CurrentDbType.Sqlite)
+                    else if (this.DbHelper.CurrentDbType == CurrentDbType.SQLite)
                     {
                         // 取不重复的编号
                         sqlBuilder.SetFormula(Merchant_TicketEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
@@ -184,7 +184,7 @@ namespace DotNet.Business.OneCard
                 }
                 else
                 {
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Sqlite))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLite))
                     {
                         // Only a null Id is filled from the sequence; a caller's Id is kept.
                         if (merchantInfoEntity.Id == null)

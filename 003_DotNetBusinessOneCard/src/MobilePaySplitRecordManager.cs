@@ -182,13 +182,13 @@ namespace DotNet.Business.OneCard
                 // Oracle or SQL Server with no id to return: the database fills the key from a
                 // sequence named "SEQ_" plus the upper-case table name, so that sequence must
                 // exist.
-                if ((!this.ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                if ((!this.ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(MobilePaySplitRecordEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(MobilePaySplitRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
                     // Oracle or SQL Server with an id to return: the key is fetched first so it is
                     // known before the insert. For MySQL or SQLite, nothing is set here and the
                     // key comes back from the insert.
-                    if (Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                    if (Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                     {
                         if (mobilePaySplitRecordEntity.Id == null)
                         {

@@ -179,20 +179,20 @@ namespace DotNet.Business.OneCard
             else
             {
                 // Identity is false here, so this whole branch is unreachable from AddEntity.
-                if ((!this.ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                if ((!this.ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(POSInStockSheetDetailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(POSInStockSheetDetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else
                 {
-                    if (Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                    if (Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                     {
                         if (string.IsNullOrEmpty(pOSInStockSheetDetailEntity.Id))
                         {

@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
                 // sequence. Its name is built as "SEQ_" plus the upper-cased table name, e.g.
                 // table PosSheet uses SEQ_POSSHEET. In this path the method returns an empty
                 // string.
-                if ((this.ReturnId == false) && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if ((this.ReturnId == false) && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                         // upper-cased name.
                         sqlBuilder.SetFormula(POSInStockSheetEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         // SQL Server syntax (NEXT VALUE FOR), which needs a database version that
                         // supports sequences.
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
                 }
                 else
                 {
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // When the caller wants the Id back, it is drawn from BaseSequenceManager
                         // before the insert, so the value is known without reading it back.

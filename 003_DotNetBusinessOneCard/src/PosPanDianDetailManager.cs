@@ -196,20 +196,20 @@ namespace DotNet.Business.OneCard
                 // Without ReturnId on Oracle or SQL Server, the database sequence named "SEQ_"
                 // plus the upper-cased table name supplies the Id, e.g. table PanDian uses
                 // SEQ_PANDIAN. The method returns an empty string.
-                if ((this.ReturnId == false) && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if ((this.ReturnId == false) && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(PosPanDianDetailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(PosPanDianDetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else
                 {
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // Only a null Id triggers a draw. An existing Id, zero included, is
                         // inserted as is.

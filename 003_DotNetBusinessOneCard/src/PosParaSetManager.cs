@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
                 // The database sequence assigns the key inside the insert, so the key is not
                 // returned. For example, for table PosParaSet: SEQ_POSPARASET.NEXTVAL on Oracle
                 // and NEXT VALUE FOR SEQ_POSPARASET on SQL Server.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     ///自动增加并且不返回最新一条数据 Orace和 SQLServer用序列号实现
                     //自动把ID加1
@@ -173,7 +173,7 @@ namespace DotNet.Business.OneCard
                         strSql.SetFormula(PosParaSetEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
 
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         strSql.SetFormula(PosParaSetEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
 
@@ -182,7 +182,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     ///如果是自动增量而且插入编号为空 Oracle和SQLServer通过获取插入当前记录
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A preset Id is kept, and the returned string then stays empty.
                         if (posParaSetEntity.Id == null)

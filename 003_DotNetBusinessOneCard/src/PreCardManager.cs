@@ -172,14 +172,14 @@ namespace DotNet.Business.OneCard
                 // Identity without ReturnId on Oracle or DM: the database fills the key from a
                 // sequence named after the table. For a table named "precard", Oracle gets
                 // SEQ_PRECARD.NEXTVAL. No id comes back, so the result is an empty string.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     // Oracle非SEQ_方式以外的所有情况（使用SQLSERVER的自增标识列、Access的自动编号列和Oracle的程序自增）
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(PreCardEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         sqlBuilder.SetFormula(PreCardEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
                     // Identity with ReturnId on Oracle or DM: the program fetches the next
                     // sequence value itself, so the id is known before the insert and can be
                     // returned.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         // Oracle的程序赋值方式
                         if (preCardEntity.Id == null)

@@ -163,14 +163,14 @@ namespace DotNet.Business.OneCard
                 // Identity without ReturnId on Oracle or DM: the database assigns the key via SEQ_
                 // plus the upper-cased table name. For a table named "product", Oracle gets
                 // SEQ_PRODUCT.NEXTVAL. Nothing is returned.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     // Oracle非SEQ_方式以外的所有情况（使用SQLSERVER的自增标识列、Access的自动编号列和Oracle的程序自增）
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(ProductEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         sqlBuilder.SetFormula(ProductEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -179,7 +179,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Identity with ReturnId on Oracle or DM: the key is fetched from the sequence
                     // manager before inserting, so it can be returned.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         // Oracle的程序赋值方式
                         if (productEntity.Id == null)

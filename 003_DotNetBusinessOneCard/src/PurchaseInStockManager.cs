@@ -162,13 +162,13 @@ namespace DotNet.Business.OneCard
                 // When no key is asked for back on Oracle or SQL Server, the database sequence
                 // SEQ_<TABLE> fills the key inside the INSERT itself, so no extra round trip is
                 // needed. For a table "orders" the SQL Server form is "NEXT VALUE FOR SEQ_ORDERS".
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(PurchaseInStockEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(PurchaseInStockEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
                     // On Oracle or SQL Server with ReturnId set, the key is fetched from
                     // BaseSequenceManager before the insert so that it can be returned. An Id the
                     // caller already set is kept.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // newId is always empty at this point, so a null Id always triggers a
                         // sequence fetch.
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(PurchaseInStockEntity.FieldModifiedOn);
             // 返回主键
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsAccess || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Access || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 newId = sqlBuilder.EndInsert().ToString();
             }

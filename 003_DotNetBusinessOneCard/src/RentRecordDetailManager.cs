@@ -153,20 +153,20 @@ namespace DotNet.Business.OneCard
             }
             else
             {
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(RentRecordDetailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(RentRecordDetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else
                 {
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (string.IsNullOrEmpty(rentRecordDetailEntity.Id))
                         {
@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(RentRecordDetailEntity.FieldModifiedOn);
             // 返回主键
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsAccess || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Access || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 newId = sqlBuilder.EndInsert().ToString();
             }

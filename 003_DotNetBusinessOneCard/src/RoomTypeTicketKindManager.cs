@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(RoomTypeTicketKindEntity.FieldModifiedOn);
 
             // EndInsert
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsAccess || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Access || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

@@ -1,4 +1,4 @@
-using DORVAFEN.Utilities;
+using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
 {

@@ -191,13 +191,13 @@ namespace DotNet.Business.OneCard
                 // fills the Id from a sequence named after the table. For a table "abc" this gives
                 // SEQ_ABC.NEXTVAL or NEXT VALUE FOR SEQ_ABC. The method then returns an empty
                 // string.
-                if (((!ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer))))
+                if (((!ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer))))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(SystemInfoEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(SystemInfoEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Here the Id has to be known before the insert so that it can be returned. It
                     // is drawn from the sequence manager only when the entity has none.
-                    if ((Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer))))
+                    if ((Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer))))
                     {
                         if (systemInfoEntity.Id == null)
                         {

@@ -177,13 +177,13 @@ namespace DotNet.Business.OneCard
             {
                 // The database picks the Id from sequence SEQ_<TABLE> (upper-cased), and the Id is
                 // not returned.
-                if (((!ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer))))
+                if (((!ReturnId) && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer))))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(SystemInitEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(SystemInitEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -192,7 +192,7 @@ namespace DotNet.Business.OneCard
                 {
                     // The Id is fetched before the insert only when the entity has none, so a
                     // caller-supplied Id is kept but not returned.
-                    if ((Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SQLServer))))
+                    if ((Identity && ((DbHelper.CurrentDbType == CurrentDbType.Oracle) || (DbHelper.CurrentDbType == CurrentDbType.SqlServer))))
                     {
                         if (systemInitEntity.Id == null)
                         {

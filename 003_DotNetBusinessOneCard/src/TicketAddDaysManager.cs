@@ -144,7 +144,7 @@ namespace DotNet.Business.OneCard
             {
                 // On Oracle or SQL Server without a returned key, the database sequence fills the
                 // key inside the insert.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -152,7 +152,7 @@ namespace DotNet.Business.OneCard
                         // TicketAddDays gives SEQ_TICKETADDDAYS.NEXTVAL.
                         sqlBuilder.SetFormula(TicketAddDaysEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(TicketAddDaysEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -161,7 +161,7 @@ namespace DotNet.Business.OneCard
                 {
                     // The key is fetched before the insert so it can be returned without reading
                     // it back.
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (ticketAddDaysEntity.Id == null)
                         {

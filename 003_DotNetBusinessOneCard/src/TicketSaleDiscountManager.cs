@@ -234,7 +234,7 @@ namespace DotNet.Business.OneCard
 			
             // Only MsSql and MySql return the generated key from EndInsert. Every other path
             // returns an empty string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsSql || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 id = sqlBuilder.EndInsert().ToString();
             }

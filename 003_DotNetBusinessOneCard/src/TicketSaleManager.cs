@@ -213,7 +213,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(TicketSaleEntity.FieldModifiedOn);			
 			
             // Only MsSql and MySql hand back the generated key. Every other path returns empty.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsSql || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 id = sqlBuilder.EndInsert().ToString();
             }

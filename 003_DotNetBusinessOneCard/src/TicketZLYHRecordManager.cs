@@ -203,13 +203,13 @@ namespace DotNet.Business.OneCard
                 // With identity keys and no id returned, Oracle and SQL Server fill Id inside the
                 // INSERT from a sequence named SEQ_ plus the upper-cased table name, so that
                 // sequence must exist.
-                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(TicketZLYHRecordEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(TicketZLYHRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
                     // Reached when identity keys are used and the id must be returned, or when the
                     // database is neither Oracle nor SQL Server; in that case nothing here sets Id
                     // and it is left to the database.
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A caller-supplied Id is kept; only a null Id draws the next value from
                         // the sequence table.

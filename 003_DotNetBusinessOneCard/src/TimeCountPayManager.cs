@@ -204,13 +204,13 @@ namespace DotNet.Business.OneCard
             {
                 // Oracle uses SEQ_<TABLE>.NEXTVAL and SQL Server uses NEXT VALUE FOR SEQ_<TABLE>,
                 // built from the upper-cased table name; the database must define that sequence.
-                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(TimeCountPayEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(TimeCountPayEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Only Oracle and SQL Server reach this id assignment; any other database type
                     // with identity keys writes no Id here.
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // An Id already set by the caller is kept; only a null Id draws from the
                         // sequence table.

@@ -165,13 +165,13 @@ namespace DotNet.Business.OneCard
                 // On Oracle or Db2 without a returned key, the database sequence fills Id inside
                 // the INSERT, and the method returns an empty string. For a table named "t", the
                 // sequence used is "SEQ_T".
-                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Db2))
+                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DB2))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(cardBiaoXianEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.Db2)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.DB2)
                     {
                         sqlBuilder.SetFormula(cardBiaoXianEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -181,7 +181,7 @@ namespace DotNet.Business.OneCard
                     // When the key must be returned on Oracle or Db2, the next sequence value is
                     // fetched first and written as a plain value. The string is kept in identity
                     // and becomes the return value.
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Db2))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DB2))
                     {
                         // An Id already set by the caller is kept, and no sequence value is
                         // consumed. In that case the method still returns an empty string.

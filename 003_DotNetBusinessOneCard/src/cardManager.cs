@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard {
 			// SQL Server and Access produce the key only while inserting, so the value returned by
 			// EndInsert becomes the method's result; for other databases that return value is
 			// discarded.
-			if (Identity == true && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MsAccess)) {
+			if (Identity == true && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.Access)) {
 				identity = sqlBuilder.EndInsert().ToString();
 			} else {
 				sqlBuilder.EndInsert();

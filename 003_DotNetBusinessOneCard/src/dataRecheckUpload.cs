@@ -1,4 +1,4 @@
-using DORVAFEN.Utilities;
+using DotNet.Utilities;
 using System.Collections.Generic;
 
 namespace DotNet.Business.OneCard

@@ -171,7 +171,7 @@ namespace DotNet.Business.OneCard
                 // SEQ_<TABLE> produce the key inside the insert, so the new key is never known
                 // here. For example, for table people: Oracle gets SEQ_PEOPLE.NEXTVAL and SQL
                 // Server gets NEXT VALUE FOR SEQ_PEOPLE.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     ///自动增加并且不返回最新一条数据 Orace和 SQLServer用序列号实现
                     //自动把ID加1
@@ -180,7 +180,7 @@ namespace DotNet.Business.OneCard
                         strSql.SetFormula(DotNet.Business.OneCard.peopleEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
 
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         strSql.SetFormula(DotNet.Business.OneCard.peopleEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
 
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     ///如果是自动增量而且插入编号为空 Oracle和SQLServer通过获取插入当前记录
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // An Id already on the entity is written as is and no sequence is read, so
                         // the returned id stays empty in that case.

@@ -165,7 +165,7 @@ namespace DotNet.Business.OneCard
                 // The key comes from SEQ_<TABLE> inside the statement, so it is not returned. For
                 // example, for table photo: SEQ_PHOTO.NEXTVAL on Oracle and NEXT VALUE FOR
                 // SEQ_PHOTO on SQL Server.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     ///自动增加并且不返回最新一条数据 Orace和 SQLServer用序列号实现
                     //自动把ID加1
@@ -174,7 +174,7 @@ namespace DotNet.Business.OneCard
                         strSql.SetFormula(DotNet.Business.OneCard.photoEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
 
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         strSql.SetFormula(DotNet.Business.OneCard.photoEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
 
@@ -183,7 +183,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     ///如果是自动增量而且插入编号为空 Oracle和SQLServer通过获取插入当前记录
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // An Id already present is used as is and leaves the returned id empty.
                         if (photoEntity.Id == null)

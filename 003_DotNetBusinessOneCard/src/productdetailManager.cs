@@ -164,14 +164,14 @@ namespace DotNet.Business.OneCard
                 // Identity without ReturnId on Oracle or DM: the key comes from a table-named
                 // sequence inside the SQL. For a table named "productdetail", DM gets NEXT VALUE
                 // FOR SEQ_PRODUCTDETAIL. No id is returned.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     // Oracle非SEQ_方式以外的所有情况（使用SQLSERVER的自增标识列、Access的自动编号列和Oracle的程序自增）
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(productdetailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         sqlBuilder.SetFormula(productdetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -180,7 +180,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Identity with ReturnId on Oracle or DM: the program fetches the next
                     // sequence value first, so the new id is known and returned.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         // Oracle的程序赋值方式
                         if (productdetailEntity.Id == null)

@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
 			
 			// Identity is false here, so this branch never runs and the returned value is the Id
 			// from above.
-			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
 			{
 				result = sqlBuilder.EndInsert().ToString();
 			}

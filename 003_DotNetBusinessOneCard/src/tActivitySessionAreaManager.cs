@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(DotNet.Business.OneCard.tActivitySessionAreaEntity.FieldModifiedOn);
 
             // EndInsert
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsAccess || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Access || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

@@ -135,13 +135,13 @@ namespace DotNet.Business.OneCard
                 // When the database must make the key and the caller does not need it back, the
                 // Oracle or SQL Server sequence named SEQ_ plus the upper-case table name is used
                 // inside the INSERT itself.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tActivitySessionSeatEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tActivitySessionSeatEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
                     // When the key must be returned on Oracle or SQL Server, it is fetched from
                     // BaseSequenceManager before the insert, because a sequence expression inside
                     // the statement would not report the value.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))//主键是自动增加并且不是直接插入数据库，需要手工生成主键
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))//主键是自动增加并且不是直接插入数据库，需要手工生成主键
                     {
                         if (string.IsNullOrEmpty(tActivitySessionSeatEntity.Id))
                         {

@@ -182,13 +182,13 @@ namespace DotNet.Business.OneCard
 			{
 				// Without a returned Id, Oracle and SQL Server take the key from a sequence named
 				// SEQ_ plus the upper-cased table name. That sequence must exist in the database.
-				if (ReturnId == false && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+				if (ReturnId == false && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tActivitySessionTicketEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+					if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tActivitySessionTicketEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
 					}
@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
 				{
 					// When the Id must be returned, the key is drawn from the sequence manager
 					// first, so the value can be written into the insert and handed back.
-					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						if (string.IsNullOrEmpty(tActivitySessionTicketEntity.Id))
 						{

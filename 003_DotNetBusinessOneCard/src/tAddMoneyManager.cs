@@ -172,20 +172,20 @@ namespace DotNet.Business.OneCard
 			{
 				// Without a returned Id, Oracle and SQL Server use the SEQ_ sequence for the
 				// table, such as SEQ_ plus the upper-cased table name.
-				if (ReturnId == false && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+				if (ReturnId == false && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tAddMoneyEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+					if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tAddMoneyEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
 					}
 				}
 				else
 				{
-					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						// Only a null Id is filled from the sequence manager. The sequence text
 						// must parse as an integer, or int.Parse throws.

@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
                 // Identity without ReturnId on Oracle or SQL Server lets the database fill the key
                 // from the SEQ_<TABLE> sequence inside the INSERT, so the new key is not known
                 // here.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     // 使用序列
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
                         // name must match the upper-cased table name.
                         sqlBuilder.SetFormula(tAllcardEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tAllcardEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -171,7 +171,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Here ReturnId is set: the key is fetched before the INSERT so it can be
                     // handed back to the caller.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // 获取序列
                         if (!tAllcardEntity.Id.HasValue)

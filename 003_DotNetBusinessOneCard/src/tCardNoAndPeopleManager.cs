@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
                         // sequence with that upper-cased name must exist.
                         builder.SetFormula(tCardNoAndPeopleEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         // With a table named "card", this becomes "NEXT VALUE FOR SEQ_CARD".
                         builder.SetFormula(tCardNoAndPeopleEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
@@ -174,7 +174,7 @@ namespace DotNet.Business.OneCard
                 {
                     // Reaching here, Identity is already true, so only the database type decides
                     // whether the key is fetched before the insert.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A caller-supplied Id is kept; a new key is fetched only when Id is null.
                         if (tCardNoAndPeopleEntity.Id == null)

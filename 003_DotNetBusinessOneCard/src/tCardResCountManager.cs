@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
 
             // Only SQL Server and MySql identity inserts take the generated key from EndInsert.
             // Other paths ignore its result.
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

@@ -171,7 +171,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(tcardsaledEntity.FieldModifiedOn);
 
             // Only these two database types return the generated key from EndInsert.
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

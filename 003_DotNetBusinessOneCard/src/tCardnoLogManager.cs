@@ -156,14 +156,14 @@ namespace DotNet.Business.OneCard
                         // named "log" uses "SEQ_LOG.NEXTVAL ".
                         builder.SetFormula(tCardnoLogEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         builder.SetFormula(tCardnoLogEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else
                 {
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A caller-supplied Id is kept; a new key is fetched only when Id is null.
                         if (tCardnoLogEntity.Id == null)

@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
 			// Only MySQL and Access identity inserts return the generated key from EndInsert. On
 			// the pre-fetched sequence path, newId already holds the id. On every other path an
 			// empty string is returned.
-			if (Identity  && (DbHelper.CurrentDbType == CurrentDbType.MySql || DbHelper.CurrentDbType == CurrentDbType.MsAccess))
+			if (Identity  && (DbHelper.CurrentDbType == CurrentDbType.MySql || DbHelper.CurrentDbType == CurrentDbType.Access))
 			{
 				newId = sqlBuilder.EndInsert().ToString();
 			}

@@ -150,14 +150,14 @@ namespace DotNet.Business.OneCard
             // 主键设置ReturnValueId指定为以插入的Id
             else
             {
-                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     // 1.如果Oracle数据库，使用序列作为主键
 				    if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tFenSoldalixRecordEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
 				    }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tFenSoldalixRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -165,7 +165,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
 				    // 2.如果SqlServer就插入手工单号，先获取最大单号，加1
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (string.IsNullOrEmpty(tFenSoldalixRecordEntity.Id))
                         {
@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(tFenSoldalixRecordEntity.FieldModifiedOn);
 			
 			//主键设置返回以插入的Id  用于返回主键
-            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Mysql || this.DbHelper.CurrentDbType == CurrentDbType.Access))
+            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MySql || this.DbHelper.CurrentDbType == CurrentDbType.Access))
             {
                 identityId = sqlBuilder.EndInsert().ToString();
             }

@@ -142,14 +142,14 @@ namespace DotNet.Business.OneCard
                 // database sequence named SEQ_ plus the upper-cased table name, for example
                 // SEQ_TFORMSETSTYLE. That sequence must exist, and no Id is returned to the
                 // caller.
-                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     // 1.如果Oracle数据库，使用序列作为主键
 				    if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tFormSetStyleEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
 				    }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tFormSetStyleEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
 				    // 2.如果SqlServer就插入手工单号，先获取最大单号，加1，转换成整数
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A preset Id is kept, and the returned string then stays empty for this
                         // path.
@@ -193,7 +193,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(tFormSetStyleEntity.FieldModifiedOn);
 			
 			//主键设置返回以插入的Id  用于返回主键
-            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Mysql || this.DbHelper.CurrentDbType == CurrentDbType.Access))
+            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MySql || this.DbHelper.CurrentDbType == CurrentDbType.Access))
             {
                 identityId = sqlBuilder.EndInsert().ToString();
             }

@@ -156,7 +156,7 @@ namespace DotNet.Business.OneCard
             {
                 // Identity without a returned key on Oracle or SQL Server lets the database
                 // sequence fill the key inside the insert itself.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
                         // t_HealthCode gives SEQ_T_HEALTHCODE.NEXTVAL.
                         sqlBuilder.SetFormula(tHealthCodeEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tHealthCodeEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -173,7 +173,7 @@ namespace DotNet.Business.OneCard
                 {
                     // When the key must be returned on Oracle or SQL Server, it is fetched before
                     // the insert so it is known without reading it back.
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (tHealthCodeEntity.Id == null)
                         {

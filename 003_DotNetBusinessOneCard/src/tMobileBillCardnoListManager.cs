@@ -181,7 +181,7 @@ namespace DotNet.Business.OneCard
             {
                 sqlBuilder.SetValue(tMobileBillCardnoListEntity.FieldId, tMobileBillCardnoListEntity.Id);
             }
-            else if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+            else if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
             {
                 // oracle用序列开自增字段,sql使用自动增长(整型,标识增量加1)
                 if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
@@ -190,7 +190,7 @@ namespace DotNet.Business.OneCard
                     // "SEQ_BILL.NEXTVAL ". A sequence with that name must exist.
                     sqlBuilder.SetFormula(tMobileBillCardnoListEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                 }
-                if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                 {
                     // SQL Server sequence syntax; it needs a SEQ_<TABLE> sequence object, with the
                     // table name in upper case.
@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
             {
                 // With ReturnId on Oracle/SQL Server, the id is fetched before the insert so the
                 // caller can get it back. An Id the caller already set is kept.
-                if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (!tMobileBillCardnoListEntity.Id.HasValue)
                     {

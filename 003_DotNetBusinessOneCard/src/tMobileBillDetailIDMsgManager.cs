@@ -180,7 +180,7 @@ namespace DotNet.Business.OneCard
             {
                 sqlBuilder.SetValue(tMobileBillDetailIDMsgEntity.FieldId, tMobileBillDetailIDMsgEntity.Id);
             }
-            else if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+            else if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
             {
                 // oracle用序列开自增字段,sql使用自动增长(整型,标识增量加1)
                 if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
                     // "SEQ_MSG.NEXTVAL ". That sequence must exist.
                     sqlBuilder.SetFormula(tMobileBillDetailIDMsgEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                 }
-                if (this.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                 {
                     // On SQL Server the key comes from a sequence object named SEQ_<TABLE> in
                     // upper case.
@@ -200,7 +200,7 @@ namespace DotNet.Business.OneCard
             {
                 // With ReturnId on Oracle/SQL Server, the id is taken from the sequence manager
                 // before the insert so it can be returned. An Id that is already set is kept.
-                if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (!tMobileBillDetailIDMsgEntity.Id.HasValue)
                     {

@@ -161,13 +161,13 @@ namespace DotNet.Business.OneCard
 				// Identity on and no id wanted back: the database sequence SEQ_<TABLE> fills the
 				// key inside the INSERT, so this method never sees the value. For a table "t_x",
 				// Oracle gets SEQ_T_X.NEXTVAL.
-				if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+				if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tMobileBillDetailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+					if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tMobileBillDetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
 					}
@@ -176,7 +176,7 @@ namespace DotNet.Business.OneCard
 				{
 					// Here the id is fetched before the insert, so it can be both written and
 					// returned; an Id the caller already set is kept.
-					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+					if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						if (tMobileBillDetailEntity.Id == null)
 						{

@@ -165,13 +165,13 @@ namespace DotNet.Business.OneCard
 				// On Oracle and MSSQL without ReturnId the key comes from a database sequence
 				// named SEQ_ plus the upper-cased table name, e.g. SEQ_TPLACEAREASEAT for table
 				// tPlaceAreaSeat; that sequence has to exist in the database.
-				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MSSQL))
+				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tPlaceAreaSeatEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (this.DbHelper.CurrentDbType == CurrentDbType.MSSQL)
+					if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tPlaceAreaSeatEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
 					}
@@ -180,7 +180,7 @@ namespace DotNet.Business.OneCard
 				{
 					// When the Id must be returned, it is taken from the sequence manager before
 					// the insert so the caller learns it without reading it back.
-					if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MSSQL))
+					if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						if (string.IsNullOrEmpty(tPlaceAreaSeatEntity.Id))
 						{

@@ -158,13 +158,13 @@ namespace DotNet.Business.OneCard
 			{
 				// On Oracle and MSSQL without ReturnId the key is SEQ_ plus the upper-cased table
 				// name, e.g. SEQ_TPLACESEATTYPE for tPlaceSeatType, and that sequence must exist.
-				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MSSQL))
+				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tPlaceSeatTypeEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (this.DbHelper.CurrentDbType == CurrentDbType.MSSQL)
+					if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tPlaceSeatTypeEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
 					}
@@ -172,7 +172,7 @@ namespace DotNet.Business.OneCard
 				else
 				{
 					// To return the Id, it is taken from the sequence manager ahead of the insert.
-					if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.MSSQL))
+					if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						if (string.IsNullOrEmpty(tPlaceSeatTypeEntity.Id))
 						{

@@ -157,13 +157,13 @@ namespace DotNet.Business.OneCard
                 // With identity keys and no returned id, Oracle and DM draw the key inside the
                 // INSERT from a sequence named SEQ_ plus the upper-cased table name, e.g.
                 // SEQ_TPLACESEATTYPETICKET.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         q.SetFormula(tPlaceSeatTypeTicketEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         q.SetFormula(tPlaceSeatTypeTicketEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -172,7 +172,7 @@ namespace DotNet.Business.OneCard
                 {
                     // When the id must be returned on Oracle or DM, the key is fetched before the
                     // insert so it is known to the caller.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         if (string.IsNullOrEmpty(tPlaceSeatTypeTicketEntity.Id))
                         {

@@ -146,13 +146,13 @@ namespace DotNet.Business.OneCard
             {
                 // With identity keys and no returned id, Oracle and DM draw the key inside the
                 // INSERT from SEQ_ plus the upper-cased table name.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         q.SetFormula(tPosDownTaskEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         q.SetFormula(tPosDownTaskEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -161,7 +161,7 @@ namespace DotNet.Business.OneCard
                 {
                     // When the id must be returned on Oracle or DM, the key is fetched first; the
                     // sequence value must parse as int.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         if (!tPosDownTaskEntity.Id.HasValue)
                         {

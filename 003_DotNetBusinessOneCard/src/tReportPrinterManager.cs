@@ -152,13 +152,13 @@ namespace DotNet.Business.OneCard
                 // For Oracle and SQL Server, when no id needs returning, the key is filled inside
                 // the INSERT by the database sequence, e.g. table "tReportPrinter" uses
                 // SEQ_TREPORTPRINTER.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tReportPrinterEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tReportPrinterEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -167,7 +167,7 @@ namespace DotNet.Business.OneCard
                 {
                     if (Identity)
                     {
-                        if (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                        if (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                         {
                             // When the Id must be known up front, it is fetched from the sequence
                             // manager before the insert and written back onto the entity, so the

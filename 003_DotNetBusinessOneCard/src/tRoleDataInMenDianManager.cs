@@ -151,13 +151,13 @@ namespace DotNet.Business.OneCard
             {
                 // With identity on and no id needed back, Oracle and SQL Server take the key from
                 // SEQ_ plus the upper-cased table name inside the INSERT itself.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tRoleDataInMenDianEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tRoleDataInMenDianEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -166,7 +166,7 @@ namespace DotNet.Business.OneCard
                 {
                     if (Identity)
                     {
-                        if (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                        if (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                         {
                             // A caller-set Id is kept; only a null Id is replaced by a value from
                             // the sequence manager, and that value is written onto the entity.

@@ -230,7 +230,7 @@ namespace DotNet.Business.OneCard
                 sqlBuilder.SetValue(tRoomLoginPeopleEntity.FieldModifiedBy, this.UserInfo.RealName);
             }
             sqlBuilder.SetDBNow(tRoomLoginPeopleEntity.FieldModifiedOn);
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 primaryKeyValue = sqlBuilder.EndInsert().ToString();
             }

@@ -255,7 +255,7 @@ namespace DotNet.Business.OneCard
             // 修改日期
             sqlBuilder.SetDBNow(tRoomUseInBookLstEntity.FieldModifiedOn);
             //MSSQL自增类型主键直接取返回的自增主键值
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsSql || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 // Only this path takes the key from the insert result; every other path returns
                 // the Id set on the entity or generated above.

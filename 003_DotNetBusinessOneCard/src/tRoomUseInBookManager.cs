@@ -252,7 +252,7 @@ namespace DotNet.Business.OneCard
             // 修改日期
             sqlBuilder.SetDBNow(tRoomUseInBookEntity.FieldModifiedOn);
             //MSSQL自增类型主键直接取返回的自增主键值
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsSql || DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

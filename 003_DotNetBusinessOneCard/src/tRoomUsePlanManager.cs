@@ -200,13 +200,13 @@ namespace DotNet.Business.OneCard
                 // Without ReturnId, Oracle and SQL Server take the key from a sequence named SEQ_
                 // plus the upper-cased table name (table tRoomUsePlan gives SEQ_TROOMUSEPLAN), and
                 // the caller does not learn the value.
-                if(!ReturnId && (DbHelper.CurrentDbType==CurrentDbType.Oracle || DbHelper.CurrentDbType==CurrentDbType.SQLServer))
+                if(!ReturnId && (DbHelper.CurrentDbType==CurrentDbType.Oracle || DbHelper.CurrentDbType==CurrentDbType.SqlServer))
                 {
                     if(DbHelper.CurrentDbType==CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tRoomUsePlanEntity.FieldId,"SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }   
-                    if(DbHelper.CurrentDbType==CurrentDbType.SQLServer)
+                    if(DbHelper.CurrentDbType==CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tRoomUsePlanEntity.FieldId,"NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }              
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
                 {
                     // With ReturnId the sequence value is fetched before the insert so it can be
                     // written into the row and also returned.
-                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         if (string.IsNullOrEmpty(tRoomUsePlanEntity.Id))
                         {
@@ -252,7 +252,7 @@ namespace DotNet.Business.OneCard
             // Only Access and MySQL with Identity on take the key from EndInsert; every other path
             // returns the key worked out before the insert, or an empty string if none was.
             if (this.Identity && 
-               (DbHelper.CurrentDbType == CurrentDbType.MsAccess || 
+               (DbHelper.CurrentDbType == CurrentDbType.Access || 
                 DbHelper.CurrentDbType == CurrentDbType.MySql))
             {                
                 result = sqlBuilder.EndInsert().ToString();

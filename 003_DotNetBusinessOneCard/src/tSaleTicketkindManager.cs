@@ -190,20 +190,20 @@ namespace DotNet.Business.OneCard
             {
                 // Without ReturnId, Oracle and SQL Server fill the key from the sequence SEQ_ plus
                 // the upper-cased table name, so the method returns an empty string.
-                if(!ReturnId && (DbHelper.CurrentDbType==CurrentDbType.Oracle || DbHelper.CurrentDbType==CurrentDbType.SQLServer))
+                if(!ReturnId && (DbHelper.CurrentDbType==CurrentDbType.Oracle || DbHelper.CurrentDbType==CurrentDbType.SqlServer))
                 {
                     if(DbHelper.CurrentDbType==CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tSaleTicketkindEntity.FieldId,"SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }   
-                    if(DbHelper.CurrentDbType==CurrentDbType.SQLServer)
+                    if(DbHelper.CurrentDbType==CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tSaleTicketkindEntity.FieldId,"NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }              
                 }
                 else
                 {
-                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // A key is fetched only when the entity carries no Id; a supplied Id is
                         // kept as is.
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
             // Only Access and MySQL with Identity on return the key produced by the insert; other
             // paths return the pre-computed key or an empty string.
             if (this.Identity && 
-               (DbHelper.CurrentDbType == CurrentDbType.MsAccess || 
+               (DbHelper.CurrentDbType == CurrentDbType.Access || 
                 DbHelper.CurrentDbType == CurrentDbType.MySql))
             {                
                 result = sqlBuilder.EndInsert().ToString();

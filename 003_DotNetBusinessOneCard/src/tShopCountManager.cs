@@ -263,7 +263,7 @@ namespace DotNet.Business.OneCard
             // A new row gets matching create and modify stamps, so "never edited" can be seen by
             // comparing them.
             sqlBuilder.SetDBNow(tShopCountEntity.FieldModifiedOn);
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MsAccess || DbHelper.CurrentDbType == CurrentDbType.MsSql))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Access || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
             {
                 newId = sqlBuilder.EndInsert().ToString();
             }

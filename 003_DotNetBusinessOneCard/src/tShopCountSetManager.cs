@@ -204,7 +204,7 @@ namespace DotNet.Business.OneCard
 			}
 			sqlBuilder.SetDBNow(tShopCountSetEntity.FieldModifiedOn);
 
-			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
 			{
 				// Only identity inserts on SQL Server or MySQL read the key back from EndInsert;
 				// elsewhere the returned id is whatever was set above, or empty.

@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
 			// Only identity inserts on SQL Server or MySQL read the key back from EndInsert; on
 			// Oracle or SQLite the id from the sequence is not copied into the returned string, so
 			// it stays empty.
-			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
 			{
 				id = sqlBuilder.EndInsert().ToString();
 			}

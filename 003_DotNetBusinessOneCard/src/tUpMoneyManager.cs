@@ -182,13 +182,13 @@ namespace DotNet.Business.OneCard
 			else
 			{
 				// 数据库触发器的Oracle返回Id
-				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer2012))
+				if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 				{
 					if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(tUpMoneyEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
 					}
-					if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer2012)
+					if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
 					{
 						sqlBuilder.SetFormula(tUpMoneyEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
 					}
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
 					// Reached when the Id is wanted back on Oracle or SQL Server 2012: the
 					// sequence value is fetched before the INSERT and written as an ordinary
 					// value. newId is only filled when the entity arrived without an Id.
-					if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer2012))
+					if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
 					{
 						if (tUpMoneyEntity.Id == null)
 						{
@@ -235,7 +235,7 @@ namespace DotNet.Business.OneCard
 			sqlBuilder.SetDBNow(tUpMoneyEntity.FieldModifiedOn);
 			
 			// Identity 开启，且返回Id
-			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
 			{
 				newId = sqlBuilder.EndInsert().ToString();
 			}

@@ -95,9 +95,9 @@ namespace DotNet.Business.OneCard
                 // With ReturnId on Oracle or SQL Server, the key is fetched before the insert.
                 // With Identity on any other database, no Id is written and the database supplies
                 // the key.
-                if (base.ReturnId || ((base.DbHelper.CurrentDbType != CurrentDbType.Oracle) && (base.DbHelper.CurrentDbType != CurrentDbType.MsSql)))
+                if (base.ReturnId || ((base.DbHelper.CurrentDbType != CurrentDbType.Oracle) && (base.DbHelper.CurrentDbType != CurrentDbType.SqlServer)))
                 {
-                    if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)))
+                    if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                     {
                         nullable = tYunPosComsumeEquipmentEntity.Id;
                         if (!nullable.HasValue)
@@ -122,7 +122,7 @@ namespace DotNet.Business.OneCard
                     {
                         sqlBuilder.SetFormula(tYunPosComsumeEquipmentEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tYunPosComsumeEquipmentEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                     }

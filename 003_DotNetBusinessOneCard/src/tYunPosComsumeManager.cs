@@ -90,9 +90,9 @@ namespace DotNet.Business.OneCard
             {
                 // The inner block runs only with ReturnId on Oracle or SQL Server. With Identity
                 // on any other database, no Id is written and the key is left to the database.
-                if (base.ReturnId || ((base.DbHelper.CurrentDbType != CurrentDbType.Oracle) && (base.DbHelper.CurrentDbType != CurrentDbType.MsSql)))
+                if (base.ReturnId || ((base.DbHelper.CurrentDbType != CurrentDbType.Oracle) && (base.DbHelper.CurrentDbType != CurrentDbType.SqlServer)))
                 {
-                    if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)))
+                    if (base.Identity && ((base.DbHelper.CurrentDbType == CurrentDbType.Oracle) || (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                     {
                         nullable = tYunPosComsumeEntity.Id;
                         if (!nullable.HasValue)
@@ -117,7 +117,7 @@ namespace DotNet.Business.OneCard
                     {
                         sqlBuilder.SetFormula(tYunPosComsumeEntity.FieldId, "SEQ_" + base.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (base.DbHelper.CurrentDbType == CurrentDbType.MsSql)
+                    if (base.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tYunPosComsumeEntity.FieldId, "NEXT VALUE FOR SEQ_" + base.CurrentTableName.ToUpper());
                     }

@@ -185,13 +185,13 @@ namespace DotNet.Business.OneCard
                 // With Identity on, Oracle and Oledb have no auto-increment column, so the key
                 // comes from a sequence named SEQ_ plus the upper-cased table name; that sequence
                 // must exist or the insert fails.
-                if ( !ReturnId && ( DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Oledb ) )
+                if ( !ReturnId && ( DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.OleDb ) )
                 {	//如果是oracle则把序列sequence加入SQL中，为了性能就采用Oracle的缓存sequence机制
                     if ( DbHelper.CurrentDbType == CurrentDbType.Oracle )
                     {
                         sqlBuilder.SetFormula( tbackticketEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL " );
                     }
-                    if ( DbHelper.CurrentDbType == CurrentDbType.Oledb )
+                    if ( DbHelper.CurrentDbType == CurrentDbType.OleDb )
                     {
                         sqlBuilder.SetFormula( tbackticketEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper() );
                     }
@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
                     // With ReturnId set on Oracle or Oledb, the key is fetched first through
                     // BaseSequenceManager so the caller can get it back; on SQL Server or MySql
                     // nothing is written for the key and the database assigns it.
-                    if ( Identity && ( DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Oledb ) )
+                    if ( Identity && ( DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.OleDb ) )
                     {
                         if ( tbackticketEntity.Id == null )
                         {

@@ -104,20 +104,20 @@ namespace DotNet.Business.OneCard
                 // no value is known afterwards.
                 if (!this.ReturnId
                  && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle
-                 || this.DbHelper.CurrentDbType == CurrentDbType.Oledb))
+                 || this.DbHelper.CurrentDbType == CurrentDbType.OleDb))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(DotNet.Business.OneCard.tbticketsaleListIDEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.Oledb)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.OleDb)
                     {
                         sqlBuilder.SetFormula(DotNet.Business.OneCard.tbticketsaleListIDEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper() + "");
                     }                    
                 }
                 else
                 {
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle|| this.DbHelper.CurrentDbType == CurrentDbType.Oledb))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle|| this.DbHelper.CurrentDbType == CurrentDbType.OleDb))
                     {
                         // An Id already on the entity wins over a new sequence value.
                         if (!tbticketsaleListIDEntity.Id.HasValue)
@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(DotNet.Business.OneCard.tbticketsaleListIDEntity.FieldModifiedOn);
             // Only the MsSql or MySql identity path reads the key back from EndInsert.
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 res = sqlBuilder.EndInsert().ToString();
             }

@@ -184,13 +184,13 @@ namespace DotNet.Business.OneCard
                 // Without a returned id on Oracle or SQL Server, the database fills the key from
                 // sequence SEQ_ plus the upper-case table name, so that sequence must exist; id
                 // stays empty and the method returns an empty string.
-                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(tbticketsaleEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         sqlBuilder.SetFormula(tbticketsaleEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper());
                     }
@@ -200,7 +200,7 @@ namespace DotNet.Business.OneCard
                     // With ReturnId on Oracle or SQL Server the next key is fetched first and
                     // written into the entity, so the caller gets it back both in the entity and
                     // as the return value.
-                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {   
                         // An Id already on the entity wins and no sequence value is used; id then
                         // stays empty, so the method returns an empty string even though the row

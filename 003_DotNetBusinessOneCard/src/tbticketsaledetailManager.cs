@@ -120,13 +120,13 @@ namespace DotNet.Business.OneCard
                 // SEQ_TB_X.NEXTVAL on Oracle.
                 if (!this.ReturnId
                  && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle
-                 || this.DbHelper.CurrentDbType == CurrentDbType.Oledb))
+                 || this.DbHelper.CurrentDbType == CurrentDbType.OleDb))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(DotNet.Business.OneCard.tbticketsaledetailEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.Oledb)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.OleDb)
                     {
                         sqlBuilder.SetFormula(DotNet.Business.OneCard.tbticketsaledetailEntity.FieldId, "NEXT VALUE FOR SEQ_" + this.CurrentTableName.ToUpper() + "");
                     }                    
@@ -136,7 +136,7 @@ namespace DotNet.Business.OneCard
                     // When ReturnId is set on Oracle or Oledb, the id is fetched before the insert
                     // so it can be returned. On MsSql or MySql nothing is set here, and the
                     // database generates Id.
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle|| this.DbHelper.CurrentDbType == CurrentDbType.Oledb))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle|| this.DbHelper.CurrentDbType == CurrentDbType.OleDb))
                     {
                         // A caller-supplied Id is kept; only a missing one is taken from the
                         // sequence, and in that case res becomes the value returned.
@@ -173,7 +173,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(DotNet.Business.OneCard.tbticketsaledetailEntity.FieldModifiedOn);
             // Only here does EndInsert's result become the returned id. On the other paths res is
             // either empty or holds the sequence value.
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 res = sqlBuilder.EndInsert().ToString();
             }

@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
 			// Only MySQL and Access identity inserts return the key from EndInsert. On the
 			// pre-fetched sequence path, newId already holds the id. Every other path returns an
 			// empty string.
-			if (Identity  && (DbHelper.CurrentDbType == CurrentDbType.MySql || DbHelper.CurrentDbType == CurrentDbType.MsAccess))
+			if (Identity  && (DbHelper.CurrentDbType == CurrentDbType.MySql || DbHelper.CurrentDbType == CurrentDbType.Access))
 			{
 				newId = sqlBuilder.EndInsert().ToString();
 			}

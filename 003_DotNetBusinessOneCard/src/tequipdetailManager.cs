@@ -200,13 +200,13 @@ namespace DotNet.Business.OneCard
 			else
 			{
 				//系统构造自增主键
-				if(!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM) )
+				if(!this.ReturnId && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm) )
 				{
 					if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
 					{
 						sqlBuilder.SetFormula(DotNet.Business.OneCard.tequipdetailEntity.FieldId, "SEQ_"+this.CurrentTableName.ToUpper()+".NEXTVAL ");
 					}
-					if (this.DbHelper.CurrentDbType == CurrentDbType.DM)
+					if (this.DbHelper.CurrentDbType == CurrentDbType.Dm)
 					{
 						sqlBuilder.SetFormula(DotNet.Business.OneCard.tequipdetailEntity.FieldId, "NEXT VALUE FOR SEQ_"+this.CurrentTableName.ToUpper());
 					}
@@ -214,7 +214,7 @@ namespace DotNet.Business.OneCard
 				else
 				{
 					//自增，不返回主键
-					if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM) )
+					if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm) )
 					{
 						// For Oracle or DM with ReturnId, a caller-supplied Id is kept. Otherwise
 						// a sequence value is fetched first and written back to the entity, so the

@@ -225,7 +225,7 @@ namespace DotNet.Business.OneCard
                 /// 如果没有返回值是自动增加的话
                 
                 if (!this.ReturnId && 
-                    (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     // 采用SEQ程序自动增加
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
@@ -236,7 +236,7 @@ namespace DotNet.Business.OneCard
                         // table name passed to the constructors.
                         sqlBuilder.SetFormula(ticketmoneyListCurEntity.FieldId, "SEQ_" + this.CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         // SQL Server takes the same route with NEXT VALUE FOR on a sequence named
                         // the same way. An identity column alone is not enough here, because an
@@ -247,7 +247,7 @@ namespace DotNet.Business.OneCard
                 else
                 {
                     // 自动增加数据类型返回功能
-                    if (this.Identity && ((this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLServer)))
+                    if (this.Identity && ((this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)))
                     {
                         // With ReturnId set on Oracle or SQL Server, the key is drawn ahead of the
                         // insert so the caller gets it back. An Id already set on the entity is

@@ -208,7 +208,7 @@ namespace DotNet.Business.OneCard
             else
             {
                 // 如果是在Oracle或SQLServer数据库里，使用序列取得主键
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                 {
                     if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
                         // Renaming the table means renaming the sequence.
                         sqlBuilder.SetFormula(ticketmoneyListEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.SQLServer)
+                    if (DbHelper.CurrentDbType == CurrentDbType.SqlServer)
                     {
                         // Same naming rule as on Oracle: "NEXT VALUE FOR SEQ_" plus the
                         // upper-cased table name.
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard
                     // When the Id must be returned on Oracle or SQL Server, the key is drawn
                     // before the insert and written as a plain value, so the caller knows it
                     // without a second query.
-                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SQLServer))
+                    if (this.Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.SqlServer))
                     {
                         // 需要返回主键时，先取得序列号
                         if (ticketmoneyListEntity.Id == null)

@@ -156,13 +156,13 @@ namespace DotNet.Business.OneCard
                 // sequence inside the INSERT itself, so the new value is never read back and
                 // result stays empty. The sequence name is built from the upper-cased table name,
                 // so a manager built with another table name needs its own sequence.
-                if ((ReturnId == false) && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM))
+                if ((ReturnId == false) && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(ticketpaywayEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         sqlBuilder.SetFormula(ticketpaywayEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -171,7 +171,7 @@ namespace DotNet.Business.OneCard
                 {
                     #region 获取当前最大ID
                     //如果要自动生成ID，并且返回自动生成的ID,并且是自增列       
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         if (!ticketpaywayEntity.Id.HasValue)
                         {
@@ -210,7 +210,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(ticketpaywayEntity.FieldModifiedOn);
             // Only MsSql and MySql with Identity take the key from EndInsert; every other path
             // returns either the pre-fetched Oracle/DM id or an empty string.
-            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }
@@ -242,13 +242,13 @@ namespace DotNet.Business.OneCard
             }
             else
             {
-                if ((ReturnId == false) && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM))
+                if ((ReturnId == false) && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm))
                 {
                     if (this.DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
                         sqlBuilder.SetFormula(ticketpaywayEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (this.DbHelper.CurrentDbType == CurrentDbType.DM)
+                    if (this.DbHelper.CurrentDbType == CurrentDbType.Dm)
                     {
                         sqlBuilder.SetFormula(ticketpaywayEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
                 {
                     #region 获取当前最大ID
                     //如果要自动生成ID，并且返回自动生成的ID,并且是自增列       
-                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.DM))
+                    if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.Dm))
                     {
                         if (!ticketpaywayEntity.Id.HasValue)
                         {
@@ -297,7 +297,7 @@ namespace DotNet.Business.OneCard
                 sqlBuilder.SetValue(ticketpaywayEntity.FieldModifiedBy, this.UserInfo.RealName);
             }
             sqlBuilder.SetDBNow(ticketpaywayEntity.FieldModifiedOn);
-            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.MsSql || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+            if (Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

@@ -159,13 +159,13 @@ namespace DotNet.Business.Ticket
                 // On Oracle or Firebird without ReturnId, the database takes the key from a
                 // sequence named SEQ_ plus the upper-cased table name. For example, table "ab"
                 // gives SEQ_AB.NEXTVAL, and that sequence must exist.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                 {
-                    if (DbHelper.CurrentDbType == CurrentDbType.ORACLE)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
 						sqlBuilder.SetFormula(MemberEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.FIREBIRD)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Firebird)
                     {
 						sqlBuilder.SetFormula(MemberEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -175,7 +175,7 @@ namespace DotNet.Business.Ticket
                     // On Oracle or Firebird with ReturnId, the key is fetched first so it can be
                     // returned. If the caller already set Id, that Id is written and the method
                     // returns an empty string.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                     {
                         if (memberEntity.Id == null)
                         {
@@ -211,7 +211,7 @@ namespace DotNet.Business.Ticket
 			sqlBuilder.SetDBNow(MemberEntity.FieldModifiedOn);
             // Only for MSSQL or MySQL with Identity is EndInsert's result used as the new key.
             // Other cases return the sequence value fetched above or an empty string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MSSQL || DbHelper.CurrentDbType == CurrentDbType.MYSQL))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 newID = sqlBuilder.EndInsert().ToString();
             }

@@ -159,13 +159,13 @@ namespace DotNet.Business.Ticket
                 // On Oracle or Firebird without ReturnId, the key is computed in the SQL from SEQ_
                 // plus the upper-cased table name. For example, table "ab" gives SEQ_AB.NEXTVAL,
                 // so that sequence must exist in the database.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                 {
-                    if (DbHelper.CurrentDbType == CurrentDbType.ORACLE)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
 						sqlBuilder.SetFormula(OrderBillEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.FIREBIRD)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Firebird)
                     {
 						sqlBuilder.SetFormula(OrderBillEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -175,7 +175,7 @@ namespace DotNet.Business.Ticket
                     // On Oracle or Firebird with ReturnId, the key is read from the sequence
                     // before the insert so it can be returned. An Id the caller already set is
                     // kept, and the result is then an empty string.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                     {
                         if (orderBillEntity.Id == null)
                         {
@@ -212,7 +212,7 @@ namespace DotNet.Business.Ticket
 			sqlBuilder.SetDBNow(OrderBillEntity.FieldModifiedOn);
             // EndInsert's result becomes the key only for MSSQL or MySQL with Identity. Otherwise
             // the result is the sequence value fetched above or an empty string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MSSQL || DbHelper.CurrentDbType == CurrentDbType.MYSQL))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 newID = sqlBuilder.EndInsert().ToString();
             }

@@ -158,13 +158,13 @@ namespace DotNet.Business.Ticket
                 // On Oracle or Firebird without ReturnId, the key comes from sequence SEQ_ plus
                 // the upper-cased table name. For example, table "ab" gives SEQ_AB.NEXTVAL, and
                 // that sequence must exist.
-                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                if (!ReturnId && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                 {
-                    if (DbHelper.CurrentDbType == CurrentDbType.ORACLE)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Oracle)
                     {
 						sqlBuilder.SetFormula(PictureEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
-                    if (DbHelper.CurrentDbType == CurrentDbType.FIREBIRD)
+                    if (DbHelper.CurrentDbType == CurrentDbType.Firebird)
                     {
 						sqlBuilder.SetFormula(PictureEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
@@ -174,7 +174,7 @@ namespace DotNet.Business.Ticket
                     // On Oracle or Firebird with ReturnId, the key is taken from the sequence
                     // before the insert so it can be returned. A preset Id is kept, and an empty
                     // string is returned.
-                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.ORACLE || DbHelper.CurrentDbType == CurrentDbType.FIREBIRD))
+                    if (Identity && (DbHelper.CurrentDbType == CurrentDbType.Oracle || DbHelper.CurrentDbType == CurrentDbType.Firebird))
                     {
                         if (pictureEntity.Id == null)
                         {
@@ -209,7 +209,7 @@ namespace DotNet.Business.Ticket
 			sqlBuilder.SetDBNow(PictureEntity.FieldModifiedOn);
             // Only MSSQL or MySQL with Identity return the generated key from EndInsert. Other
             // cases return the sequence value above or an empty string.
-            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.MSSQL || DbHelper.CurrentDbType == CurrentDbType.MYSQL))
+            if (Identity && (DbHelper.CurrentDbType == CurrentDbType.SqlServer || DbHelper.CurrentDbType == CurrentDbType.MySql))
             {
                 newID = sqlBuilder.EndInsert().ToString();
             }

@@ -2,7 +2,7 @@ using System;
 
 using DotNet.Utilities;
 
-namespace DotNet.Business.Ticket
+namespace DotNet.Business
 {
 	/// <summary>
 	/// 基类

@@ -1,0 +1,322 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using DotNet.Utilities;
+
+namespace DotNet.Business
+{
+    /// <summary>
+    /// 管理类基类:对当前表(CurrentTableName)的通用读写,每个 *Manager 继承它
+    /// </summary>
+    public class BaseManager : IBaseManager
+    {
+        /// <summary>
+        /// 数据库连接
+        /// </summary>
+        public IDbHelper DbHelper { get; set; }
+
+        /// <summary>
+        /// 当前操作员
+        /// </summary>
+        public BaseUserInfo UserInfo { get; set; }
+
+        /// <summary>
+        /// 当前表名
+        /// </summary>
+        public string CurrentTableName { get; set; }
+
+        /// <summary>
+        /// 主键字段
+        /// </summary>
+        public string PrimaryKey { get; set; } = "Id";
+
+        /// <summary>
+        /// 主键是否自增
+        /// </summary>
+        public bool Identity { get; set; }
+
+        /// <summary>
+        /// 插入后是否返回新主键
+        /// </summary>
+        public bool ReturnId { get; set; } = true;
+
+        /// <summary>
+        /// 选项数据
+        /// </summary>
+        protected DataTable dtOptionInfo;
+
+        /// <summary>
+        /// 删除标记字段
+        /// </summary>
+        public static string FieldDeletionStateCode = "DeletionStateCode";
+
+        #region 条件
+        /// <summary>
+        /// 由条件参数生成 WHERE 子句(字段 = 参数,null 为 IS NULL,数组为 IN),参数加入 dbParameters
+        /// </summary>
+        protected string GetWhereString(List<KeyValuePair<string, object>> parameters, List<IDbDataParameter> dbParameters)
+        {
+            List<string> conditions = new List<string>();
+            if (parameters != null)
+            {
+                foreach (KeyValuePair<string, object> parameter in parameters)
+                {
+                    if (parameter.Value == null || parameter.Value == DBNull.Value)
+                    {
+                        conditions.Add(parameter.Key + " IS NULL");
+                    }
+                    else if (parameter.Value is Array)
+                    {
+                        List<string> names = new List<string>();
+                        foreach (object value in (IEnumerable)parameter.Value)
+                        {
+                            names.Add(this.AddParameter(dbParameters, value));
+                        }
+                        conditions.Add(names.Count == 0 ? "1 = 0" : parameter.Key + " IN (" + string.Join(", ", names) + ")");
+                    }
+                    else
+                    {
+                        conditions.Add(parameter.Key + " = " + this.AddParameter(dbParameters, parameter.Value));
+                    }
+                }
+            }
+            return conditions.Count == 0 ? string.Empty : " WHERE " + string.Join(" AND ", conditions);
+        }
+
+        private string AddParameter(List<IDbDataParameter> dbParameters, object value)
+        {
+            string name = "P" + dbParameters.Count;
+            dbParameters.Add(this.DbHelper.MakeParameter(name, value));
+            return this.DbHelper.GetParameter(name);
+        }
+
+        private static List<KeyValuePair<string, object>> ToList(KeyValuePair<string, object> parameter)
+        {
+            return new List<KeyValuePair<string, object>> { parameter };
+        }
+        #endregion
+
+        #region 读取
+        /// <summary>
+        /// 按条件取数据表
+        /// </summary>
+        public DataTable GetDataTable(List<KeyValuePair<string, object>> parameters, string order = null)
+        {
+            return this.GetDataTable(null, parameters, order);
+        }
+
+        public DataTable GetDataTable(KeyValuePair<string, object> parameter, string order = null)
+        {
+            return this.GetDataTable(null, ToList(parameter), order);
+        }
+
+        public DataTable GetDataTable(string selectField, List<KeyValuePair<string, object>> parameters, string order)
+        {
+            List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
+            string sql = "SELECT " + (string.IsNullOrEmpty(selectField) ? "*" : selectField) + " FROM " + this.CurrentTableName
+                + this.GetWhereString(parameters, dbParameters)
+                + (string.IsNullOrEmpty(order) ? string.Empty : " ORDER BY " + order);
+            return this.DbHelper.Fill(sql, dbParameters.ToArray());
+        }
+
+        /// <summary>
+        /// 取字段值在给定数组中的记录(IN)
+        /// </summary>
+        public DataTable GetDataTable(string name, object[] values, string order = null)
+        {
+            return this.GetDataTable(null, ToList(new KeyValuePair<string, object>(name, values)), order);
+        }
+
+        /// <summary>
+        /// 按 SQL 条件取数据表
+        /// </summary>
+        public DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null)
+        {
+            string sql = "SELECT " + (string.IsNullOrEmpty(selectField) ? "*" : selectField) + " FROM " + this.CurrentTableName
+                + (string.IsNullOrEmpty(whereSql) ? string.Empty : " WHERE " + whereSql)
+                + (string.IsNullOrEmpty(order) ? string.Empty : " ORDER BY " + order);
+            return this.DbHelper.Fill(sql);
+        }
+
+        /// <summary>
+        /// 取一个字段的值(首条记录),没有记录返回 null
+        /// </summary>
+        public string GetProperty(List<KeyValuePair<string, object>> parameters, string targetField)
+        {
+            DataTable dataTable = this.GetDataTable(targetField, parameters, null);
+            return dataTable.Rows.Count == 0 ? null : BaseBusinessLogic.ConvertToString(dataTable.Rows[0][0]);
+        }
+
+        public string GetProperty(KeyValuePair<string, object> parameter, string targetField)
+        {
+            return this.GetProperty(ToList(parameter), targetField);
+        }
+
+        public string GetProperty(string id, string targetField)
+        {
+            return this.GetProperty(new KeyValuePair<string, object>(this.PrimaryKey, id), targetField);
+        }
+
+        /// <summary>
+        /// 取符合条件的所有记录的一个字段
+        /// </summary>
+        public string[] GetProperties(List<KeyValuePair<string, object>> parameters, string targetField)
+        {
+            DataTable dataTable = this.GetDataTable(targetField, parameters, null);
+            string[] result = new string[dataTable.Rows.Count];
+            for (int i = 0; i < result.Length; i++)
+            {
+                result[i] = BaseBusinessLogic.ConvertToString(dataTable.Rows[i][0]);
+            }
+            return result;
+        }
+
+        public string[] GetProperties(string name, object[] values, string targetField)
+        {
+            return this.GetProperties(ToList(new KeyValuePair<string, object>(name, values)), targetField);
+        }
+
+        /// <summary>
+        /// 是否存在符合条件的记录
+        /// </summary>
+        public bool Exists(List<KeyValuePair<string, object>> parameters)
+        {
+            List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
+            string sql = "SELECT COUNT(*) FROM " + this.CurrentTableName + this.GetWhereString(parameters, dbParameters);
+            return Convert.ToInt32(this.DbHelper.ExecuteScalar(sql, dbParameters.ToArray())) > 0;
+        }
+
+        public bool Exists(KeyValuePair<string, object> parameter)
+        {
+            return this.Exists(ToList(parameter));
+        }
+
+        /// <summary>
+        /// 执行查询,返回首行首列
+        /// </summary>
+        public object ExecuteScalar(string sql)
+        {
+            return this.DbHelper.ExecuteScalar(sql);
+        }
+        #endregion
+
+        #region 修改
+        /// <summary>
+        /// 按条件修改字段,返回影响行数
+        /// </summary>
+        public int SetProperty(List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
+        {
+            List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
+            List<string> sets = new List<string>();
+            foreach (KeyValuePair<string, object> parameter in parameters)
+            {
+                sets.Add(parameter.Key + " = " + this.AddParameter(dbParameters, parameter.Value));
+            }
+            string sql = "UPDATE " + this.CurrentTableName + " SET " + string.Join(", ", sets) + this.GetWhereString(whereParameters, dbParameters);
+            return this.DbHelper.ExecuteNonQuery(sql, dbParameters.ToArray());
+        }
+
+        public int SetProperty(KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
+        {
+            return this.SetProperty(ToList(whereParameter), parameters);
+        }
+
+        public int SetProperty(KeyValuePair<string, object> whereParameter, KeyValuePair<string, object> parameter)
+        {
+            return this.SetProperty(ToList(whereParameter), ToList(parameter));
+        }
+
+        public int SetProperty(string id, List<KeyValuePair<string, object>> parameters)
+        {
+            return this.SetProperty(new KeyValuePair<string, object>(this.PrimaryKey, id), parameters);
+        }
+
+        public int SetProperty(string id, KeyValuePair<string, object> parameter)
+        {
+            return this.SetProperty(id, ToList(parameter));
+        }
+
+        public int SetProperty(object[] ids, List<KeyValuePair<string, object>> parameters)
+        {
+            return this.SetProperty(new KeyValuePair<string, object>(this.PrimaryKey, ids), parameters);
+        }
+
+        /// <summary>
+        /// 置删除标记(DeletionStateCode = 1),记录仍在表中
+        /// </summary>
+        public int SetDeleted(List<KeyValuePair<string, object>> parameters)
+        {
+            return this.SetProperty(parameters, ToList(new KeyValuePair<string, object>(FieldDeletionStateCode, 1)));
+        }
+
+        public int SetDeleted(KeyValuePair<string, object>[] parameters)
+        {
+            return this.SetDeleted(new List<KeyValuePair<string, object>>(parameters));
+        }
+
+        public int SetDeleted(string id)
+        {
+            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)));
+        }
+
+        public int SetDeleted(object[] ids)
+        {
+            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, ids)));
+        }
+
+        /// <summary>
+        /// 物理删除符合条件的记录
+        /// </summary>
+        public int Delete(List<KeyValuePair<string, object>> parameters)
+        {
+            List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
+            string sql = "DELETE FROM " + this.CurrentTableName + this.GetWhereString(parameters, dbParameters);
+            return this.DbHelper.ExecuteNonQuery(sql, dbParameters.ToArray());
+        }
+
+        public int Delete(KeyValuePair<string, object> parameter)
+        {
+            return this.Delete(ToList(parameter));
+        }
+        #endregion
+
+        #region 消息与日志
+        /// <summary>
+        /// 状态码对应的提示信息
+        /// </summary>
+        public string GetStateMessage(string statusCode)
+        {
+            switch (statusCode)
+            {
+                case "OK":
+                    return "操作成功。";
+                case "OKAdd":
+                    return "添加成功。";
+                case "OKUpdate":
+                    return "更新成功。";
+                case "OKDelete":
+                    return "删除成功。";
+                case "Error":
+                    return "操作失败。";
+                default:
+                    return statusCode;
+            }
+        }
+
+        /// <summary>
+        /// 字段修改日志:值有变化时返回"名称:旧值 → 新值;",否则返回空串
+        /// </summary>
+        public string BuildUpdateLog(string fieldName, string fieldDescription, object oldValue, object newValue)
+        {
+            string oldText = oldValue == null ? string.Empty : oldValue.ToString();
+            string newText = newValue == null ? string.Empty : newValue.ToString();
+            if (oldText == newText)
+            {
+                return string.Empty;
+            }
+            return (string.IsNullOrEmpty(fieldDescription) ? fieldName : fieldDescription) + ":" + oldText + " → " + newText + ";";
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Data;
+
+namespace DotNet.Business
+{
+    /// <summary>
+    /// 管理类接口:对当前表的通用读写
+    /// </summary>
+    public interface IBaseManager
+    {
+        DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null);
+        string GetProperty(string id, string targetField);
+        int SetProperty(string id, List<KeyValuePair<string, object>> parameters);
+        int SetDeleted(string id);
+        int Delete(KeyValuePair<string, object> parameter);
+    }
+}
