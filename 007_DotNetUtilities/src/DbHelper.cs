@@ -47,10 +47,18 @@ namespace DotNet.Utilities
             {
                 this.ConnectionString = connectionString;
                 this.dbConnection = this.GetInstance().CreateConnection();
-                this.dbConnection.ConnectionString = connectionString;
+                this.dbConnection.ConnectionString = this.PrepareConnectionString(connectionString);
                 this.dbConnection.Open();
             }
             return this.dbConnection;
+        }
+
+        /// <summary>
+        /// 打开前对连接字符串的调整(由各数据库类型按需覆盖)
+        /// </summary>
+        protected virtual string PrepareConnectionString(string connectionString)
+        {
+            return connectionString;
         }
 
         public void Close()

@@ -26,14 +26,20 @@ namespace DotNet.Utilities
             return MySqlConnector.MySqlConnectorFactory.Instance;
         }
 
+        /// <summary>
+        /// 事务只由 BeginTransaction 控制:连接不加入环境事务(服务调用中的 Transaction.Current),
+        /// 否则语句要等环境事务结束才提交
+        /// </summary>
+        protected override string PrepareConnectionString(string connectionString)
+        {
+            MySqlConnector.MySqlConnectionStringBuilder builder = new MySqlConnector.MySqlConnectionStringBuilder(connectionString);
+            builder.AutoEnlist = false;
+            return builder.ConnectionString;
+        }
+
         public override string GetDBNow()
         {
             return "NOW()";
-        }
-
-        public override string GetParameter(string parameter)
-        {
-            return "?" + parameter;
         }
     }
 }
