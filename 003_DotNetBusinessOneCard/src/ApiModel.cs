@@ -1,4 +1,4 @@
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using System;
 using System.Collections.Generic;
 

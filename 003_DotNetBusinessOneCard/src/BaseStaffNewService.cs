@@ -1295,7 +1295,7 @@ namespace DotNet.Business.OneCard
                             userCenterDbHelper.Open(BusinessDbConnection);
                             BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
                             value = BaseStaffNewManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + value + ")");
                         }
@@ -1356,7 +1356,7 @@ namespace DotNet.Business.OneCard
                             BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(dbHelper, userInfo);
                             log = BaseStaffNewManager.GetUpdateLog(entity);
                             count = BaseStaffNewManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         }
@@ -1641,7 +1641,7 @@ namespace DotNet.Business.OneCard
                                 value = BaseStaffNewManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + value + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
                             userCenterDbHelper.CommitTransaction();
                         }
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
                                 string log = BaseStaffNewManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
                             userCenterDbHelper.CommitTransaction();
                         }
@@ -1895,7 +1895,7 @@ namespace DotNet.Business.OneCard
                                 count = tCardNoAndPeopleManager.UpdateEntity(tCardNoAndPeopleEntity);
                             }
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
 
                         }

@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
                             CardPosItemOnAccountManager manager = new CardPosItemOnAccountManager(dbHelper, userInfo);
                             logText = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModify.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
                         }
@@ -1675,7 +1675,7 @@ namespace DotNet.Business.OneCard
                                 logText = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
-                            statusCode = StatusCode.OKModify.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

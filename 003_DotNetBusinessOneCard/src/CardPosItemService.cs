@@ -1567,12 +1567,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             CardPosItemManager CardPosItemMg = new CardPosItemManager(dbHelper, userInfo);
                             result = CardPosItemMg.AddEntity(entity);
-                            if (ConvertUtil.ToInt(result) > 0) //如果新增了一条数据，则录入消费项目对应的科目清单信息
+                            if (ConvertUtil.ToInt32(result) > 0) //如果新增了一条数据，则录入消费项目对应的科目清单信息
                             {
                                 CardPosItemOnAccountManager CardPosItemOnAccountMg = new CardPosItemOnAccountManager(dbHelper, userInfo);
                                 for (int i = 0; i < CardPosItemOnAccountEntityLst.Count; i++)
                                 {
-                                    CardPosItemOnAccountEntityLst[i].CardPosItemID = ConvertUtil.ToInt(result); //给消费项目对应的科目附上消费项目Id
+                                    CardPosItemOnAccountEntityLst[i].CardPosItemID = ConvertUtil.ToInt32(result); //给消费项目对应的科目附上消费项目Id
                                     CardPosItemOnAccountMg.AddEntity(CardPosItemOnAccountEntityLst[i]);
                                 }
                             }

@@ -2078,7 +2078,7 @@ namespace DotNet.Business.OneCard
 
                             DataTable dt = helper.Fill(sql);
 
-                            result = ConvertUtil.ToInt(dt.Rows[0][0].ToString()).ToString().PadLeft(6, '0');
+                            result = ConvertUtil.ToInt32(dt.Rows[0][0].ToString()).ToString().PadLeft(6, '0');
 
                             return result;
                         }

@@ -1281,7 +1281,7 @@ namespace DotNet.Business.OneCard
 							businessDbHelper.Open(BusinessDbConnection);
 							CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
 							value = manager.AddEntity(entity);
-							statusCode = StatusCode.OKInsert.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + value + ")");
 						}
@@ -1611,7 +1611,7 @@ namespace DotNet.Business.OneCard
 								value = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + value + "）");
 							}
-						    statusCode = StatusCode.OKInsert.ToString();
+						    statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
 						}

@@ -1292,7 +1292,7 @@ namespace DotNet.Business.OneCard
                             CateringTableRcordManager manager = new CateringTableRcordManager(dbHelper, userInfo);
                             strLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strLog);
                         }
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
                                 string strLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

@@ -1168,7 +1168,7 @@ namespace DotNet.Business.OneCard
 							tFaceFingerInfoDownLoadManager tFaceFingerInfoDownLoadManager = new tFaceFingerInfoDownLoadManager(dbHelper, userInfo);
 							logs = tFaceFingerInfoDownLoadManager.GetUpdateLog(entity);
 							result = tFaceFingerInfoDownLoadManager.UpdateEntity(entity);
-							statusCode = DotNet.Utilities.StatusCode.OKEdit.ToString();
+							statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
 							statusMessage = tFaceFingerInfoDownLoadManager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logs);
 						}
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
 								string logs = tFaceFingerInfoDownLoadManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logs);
 							}
-							statusCode = DotNet.Utilities.StatusCode.OKEdit.ToString();
+							statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
 							statusMessage = tFaceFingerInfoDownLoadManager.GetStateMessage(statusCode);
 							dbHelper.CommitTransaction();
 						}
@@ -1634,7 +1634,7 @@ namespace DotNet.Business.OneCard
 							dbHelper.BeginTransaction();
 							tFaceFingerInfoDownLoadManager tFaceFingerInfoDownLoadManager = new tFaceFingerInfoDownLoadManager(dbHelper, userInfo);
 							result = tFaceFingerInfoDownLoadManager.Add(tFaceFingerInfoDownLoadEntity);
-							tFaceMachineTaskEntity.T_FaceFingerInfo_DownLoadID = DotNet.Utilities.ConvertUtil.ToInt(result);
+							tFaceMachineTaskEntity.T_FaceFingerInfo_DownLoadID = DotNet.Utilities.ConvertUtil.ToInt32(result);
 							tFaceMachineTaskManager tFaceMachineTaskManager = new tFaceMachineTaskManager(dbHelper, userInfo);
 							tFaceMachineTaskManager.Add(tFaceMachineTaskEntity);
 							statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
@@ -1689,7 +1689,7 @@ namespace DotNet.Business.OneCard
 							}
 							tFaceMachineTaskManager tFaceMachineTaskManager = new tFaceMachineTaskManager(dbHelper, userInfo);
 							tFaceMachineTaskManager.Update(tFaceMachineTaskEntity);
-							statusCode = DotNet.Utilities.StatusCode.OKEdit.ToString();
+							statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
 							statusMessage = tFaceMachineTaskManager.GetStateMessage(statusCode);
 							dbHelper.CommitTransaction();
 						}

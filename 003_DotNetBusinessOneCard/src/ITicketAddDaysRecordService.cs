@@ -1,6 +1,6 @@
 namespace DotNet.Business.OneCard
 {
-    using DotNet.Model;
+    using DotNet.Business.OneCard;
     using DotNet.Utilities;
     using System.Collections.Generic;
     using System.Data;

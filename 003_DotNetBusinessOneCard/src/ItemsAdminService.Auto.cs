@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.Linq;
 using System.Reflection;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

@@ -1085,7 +1085,7 @@ namespace DotNet.Business.OneCard
                             ItemsUploadTaskManager objLogic = new ItemsUploadTaskManager(helper, userInfo);
                             updateLog = objLogic.GetUpdateLog(entity);
                             result = objLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.Update.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = objLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1366,7 +1366,7 @@ namespace DotNet.Business.OneCard
                                 string upLog = objLogic.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id  + "，" + upLog ) ;
                             }
-                            statusCode = StatusCode.Update.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = objLogic.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }

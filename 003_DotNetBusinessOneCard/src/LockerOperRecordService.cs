@@ -1256,7 +1256,7 @@ namespace DotNet.Business.OneCard
                             LockerOperRecordManager lockerOperRecordManager = new LockerOperRecordManager(bussinessDbHelper, userInfo);
                             strUpdateLog = lockerOperRecordManager.GetUpdateLog(entity);
                             myResult = lockerOperRecordManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = lockerOperRecordManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strUpdateLog);
                         }
@@ -1580,7 +1580,7 @@ namespace DotNet.Business.OneCard
                                 string strUpdateLog =  lockerOperRecordManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = lockerOperRecordManager.GetStateMessage(statusCode);
                             bussinessDbHelper.CommitTransaction();
                         }

@@ -1315,7 +1315,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
                             LockerUseDetaiManager manager = new LockerUseDetaiManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.RecordAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1378,7 +1378,7 @@ namespace DotNet.Business.OneCard
                             LockerUseDetaiManager manager = new LockerUseDetaiManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.RecordUpdated.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1664,7 +1664,7 @@ namespace DotNet.Business.OneCard
                                 result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.RecordAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1732,7 +1732,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.RecordUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

@@ -1872,7 +1872,7 @@ namespace DotNet.Business.OneCard
                             else
                             {
                                 var applyCode = LockerUseMainManager.Add(LockerUseMainEntity);
-                                tequipdetailEntity.RentPlanID = DotNet.Utilities.ConvertUtil.ToInt(applyCode);
+                                tequipdetailEntity.RentPlanID = DotNet.Utilities.ConvertUtil.ToInt32(applyCode);
                             }
 
                             var tequipdetailManager = new tequipdetailManager(businessDbHelper, userInfo);
@@ -1931,7 +1931,7 @@ namespace DotNet.Business.OneCard
                             else
                             {
                                 var applyCode = LockerUseMainManager.Add(LockerUseMainEntity);
-                                tequipdetailEntity.RentPlanID = DotNet.Utilities.ConvertUtil.ToInt(applyCode);
+                                tequipdetailEntity.RentPlanID = DotNet.Utilities.ConvertUtil.ToInt32(applyCode);
                                 LockerUseDetaiEntity.Code = applyCode;
                             }
 

@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
                             returnValue = manager.UpdateEntity(entity);
 
                             //状态码
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -2122,7 +2122,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //状态码 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -2320,12 +2320,12 @@ namespace DotNet.Business.OneCard
                             RentPlanID= manager.AddEntity(LockersRightEntity);
 
                             tPosDownTaskManager tPosDownTaskManager = new tPosDownTaskManager(db, userInfo);
-                            tPosDownTaskEntity.MainID = ConvertUtil.ToInt(RentPlanID);
+                            tPosDownTaskEntity.MainID = ConvertUtil.ToInt32(RentPlanID);
                             returnValue = tPosDownTaskManager.Add(tPosDownTaskEntity);
 
                             //更新设备状态
                             tequipdetailManager tequipdetailManager = new tequipdetailManager(db, userInfo);
-                            tequipdetailEntity.RentPlanID = ConvertUtil.ToInt(RentPlanID);
+                            tequipdetailEntity.RentPlanID = ConvertUtil.ToInt32(RentPlanID);
                             tequipdetailManager.Update(tequipdetailEntity);
 
                             #region 状态信息
@@ -2399,7 +2399,7 @@ namespace DotNet.Business.OneCard
 
                             db.CommitTransaction();
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             #endregion
                         }
@@ -2460,7 +2460,7 @@ namespace DotNet.Business.OneCard
 
                             db.CommitTransaction();
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             #endregion
                         }
@@ -2532,7 +2532,7 @@ namespace DotNet.Business.OneCard
                             if (tPayInfoEntity!=null)
                             {
                                 tPayInfoManager jeffManager = new tPayInfoManager(db, userInfo);
-                                tPayInfoEntity.Orderno = ConvertUtil.ToInt(strRurn);
+                                tPayInfoEntity.Orderno = ConvertUtil.ToInt32(strRurn);
                                 jeffManager.Add(tPayInfoEntity);
                             }
                            
@@ -2540,18 +2540,18 @@ namespace DotNet.Business.OneCard
                             ticketpaywayManager ticketpaywayManager = new ticketpaywayManager(db, userInfo);
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
-                                ticketpaywayEntityLst[i].Orderno = ConvertUtil.ToInt(strRurn);
+                                ticketpaywayEntityLst[i].Orderno = ConvertUtil.ToInt32(strRurn);
                                 ticketpaywayManager.Add(ticketpaywayEntityLst[i]);
                             }
 
                             //插入租赁订单
-                            LockersRightEntity.Orderno = ConvertUtil.ToInt(strRurn);
+                            LockersRightEntity.Orderno = ConvertUtil.ToInt32(strRurn);
                             string strtRurn = LockersRightManager.AddEntity(LockersRightEntity);
 
                             //更新设备信息
                             returntequipdetailEntity.Status = 1;
                             returntequipdetailEntity.Cardno = LockersRightEntity.Cardno;
-                            returntequipdetailEntity.RentPlanID = ConvertUtil.ToInt(strtRurn);
+                            returntequipdetailEntity.RentPlanID = ConvertUtil.ToInt32(strtRurn);
                             returntequipdetailEntity.BControlDevno = "";
                             tequipdetailManager.Update(returntequipdetailEntity);
                             
@@ -2563,7 +2563,7 @@ namespace DotNet.Business.OneCard
                             tequipfortentity.DownType = 1;
                             tequipfortentity.IsDown = 0;
                             tequipfortentity.Trytimes = 0;
-                            tequipfortentity.Enabled = ConvertUtil.ToInt(strtRurn);
+                            tequipfortentity.Enabled = ConvertUtil.ToInt32(strtRurn);
                             tPosDownTaskManager.Add(tequipfortentity);
  
 
@@ -2671,7 +2671,7 @@ namespace DotNet.Business.OneCard
 
                             #region 状态信息
                             //状态码
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
                             statusMessage = jxzManager.GetStateMessage(statusCode);
@@ -2753,7 +2753,7 @@ namespace DotNet.Business.OneCard
 
                             // 新增
                             LockersRightManager manager = new LockersRightManager(db, userInfo);
-                            entity.TicketmoneyList_Id = ConvertUtil.ToInt(ticketmoneyListMr);
+                            entity.TicketmoneyList_Id = ConvertUtil.ToInt32(ticketmoneyListMr);
                             returnValue = manager.AddEntity(entity);
 
                             //状态码
@@ -2838,11 +2838,11 @@ namespace DotNet.Business.OneCard
 
                             //插入押金充值记录
                             string ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList);
-                            entity.TicketmoneyList_Id2 = ConvertUtil.ToInt(ticketmoneyListTemp);
+                            entity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListTemp);
 
                             //插入押金消费记录
                             ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList2);
-                            entity.TicketmoneyList_Id3 = ConvertUtil.ToInt(ticketmoneyListTemp);
+                            entity.TicketmoneyList_Id3 = ConvertUtil.ToInt32(ticketmoneyListTemp);
 
                             //更新卡号
                             cardManager cardManager = new cardManager(db, userInfo);
@@ -2859,7 +2859,7 @@ namespace DotNet.Business.OneCard
 
                             #region 状态信息
                             //状态码
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
                             statusMessage = jxzManager.GetStateMessage(statusCode);
@@ -2944,11 +2944,11 @@ namespace DotNet.Business.OneCard
 
                             //插入押金充值记录
                             string ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList);
-                            LockersRightBackDetailEntity.TicketmoneyList_Id1 = ConvertUtil.ToInt(ticketmoneyListTemp);
+                            LockersRightBackDetailEntity.TicketmoneyList_Id1 = ConvertUtil.ToInt32(ticketmoneyListTemp);
 
                             //插入押金消费记录
                             ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList2);
-                            LockersRightBackDetailEntity.TicketmoneyList_Id2 = ConvertUtil.ToInt(ticketmoneyListTemp);
+                            LockersRightBackDetailEntity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListTemp);
 
                             //更新卡号
                             cardManager cardManager = new cardManager(db, userInfo);

@@ -1424,7 +1424,7 @@ namespace DotNet.Business.OneCard
 							var dbManager = new MerchantInfoManager(dbHelper, userInfo);
 							strValue = dbManager.AddEntity(entity);
 
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = dbManager.GetStateMessage(statusCode);
 
 							BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + strValue + ")");
@@ -1493,7 +1493,7 @@ namespace DotNet.Business.OneCard
 
 							num = dbManager.UpdateEntity(entity);
 
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = dbManager.GetStateMessage(statusCode);
 
 							BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id + "），" + strLog);
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + strValue + "）");
                             }
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
 
                             dbHelper.CommitTransaction();
@@ -1882,7 +1882,7 @@ namespace DotNet.Business.OneCard
                                                             "Id：" + entity.Id + "，" + logOld);
                             }
 
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
 
                             dbHelper.CommitTransaction();
@@ -2081,7 +2081,7 @@ namespace DotNet.Business.OneCard
                             var dbManager = new MerchantInfoManager(dbHelper, userInfo);
                             returnValue = dbManager.AddEntity(entity);
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -2147,7 +2147,7 @@ namespace DotNet.Business.OneCard
                             var dbManager = new MerchantInfoManager(dbHelper, userInfo);
                             iNum = dbManager.UpdateEntity(entity);
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id + "），");
                         }

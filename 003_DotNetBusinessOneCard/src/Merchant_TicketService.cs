@@ -1392,7 +1392,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             Merchant_TicketManager manager = new Merchant_TicketManager(dbHelper, userInfo);
                             returnValue = manager.AddEntity(entity);
-                            statusCode = StatusCode.Ok.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
 
@@ -1456,7 +1456,7 @@ namespace DotNet.Business.OneCard
                             Merchant_TicketManager manager = new Merchant_TicketManager(dbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             returnValue = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OkModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 
@@ -1751,7 +1751,7 @@ namespace DotNet.Business.OneCard
                                 rev = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + rev + "）");
                             }
-                            statusCode = StatusCode.Ok.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1821,7 +1821,7 @@ namespace DotNet.Business.OneCard
                                 rev = manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OkModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -2018,7 +2018,7 @@ namespace DotNet.Business.OneCard
                             Merchant_TicketManager manager = new Merchant_TicketManager(dbHelper, userInfo);
                             returnValue = manager.AddEntity(entity);
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.Ok.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
 
@@ -2084,7 +2084,7 @@ namespace DotNet.Business.OneCard
                             Merchant_TicketManager manager = new Merchant_TicketManager(dbHelper, userInfo);
                             returnValue = manager.UpdateEntity(entity);
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OkModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），");
 

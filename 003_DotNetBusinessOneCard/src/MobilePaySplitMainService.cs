@@ -1693,7 +1693,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            statusCode = StatusCode.ExceptionError.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             if (businessDbHelper.InTransaction)
                                 businessDbHelper.RollbackTransaction();
 

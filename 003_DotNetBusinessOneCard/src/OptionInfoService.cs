@@ -1120,7 +1120,7 @@ namespace DotNet.Business.OneCard
                                 businessDb.Open(BusinessDbConnection);
                                 OptionInfoManager manager = new OptionInfoManager(businessDb, userInfo);
                                 key = manager.AddEntity(entity);
-                                statusCode = StatusCode.OKAdded.ToString();
+                                statusCode = StatusCode.OKAdd.ToString();
                                 statusMessage = manager.GetStateMessage(statusCode);
 								
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(),
@@ -1180,7 +1180,7 @@ namespace DotNet.Business.OneCard
                             OptionInfoManager manager = new OptionInfoManager(businessDb, userInfo);
 							log = manager.GetUpdateLog(entity);
                             rowsAffected = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 							
 							BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), 
@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard
 									"Id（" + key + "）");
                                
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 							
                             businessDb.CommitTransaction();
@@ -1515,7 +1515,7 @@ namespace DotNet.Business.OneCard
 									+ entity.Id + "，" + log);
 								
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDb.CommitTransaction();
                         }

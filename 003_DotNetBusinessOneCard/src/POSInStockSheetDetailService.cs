@@ -1177,7 +1177,7 @@ namespace DotNet.Business.OneCard
                         upadteLog = manager.GetUpdateLog(entity);
                         result = manager.UpdateEntity(entity);
 
-                        statusCode = StatusCode.OKModified.ToString();
+                        statusCode = StatusCode.OKUpdate.ToString();
                         statusMessage = manager.GetStateMessage(statusCode);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + upadteLog);
                     }
@@ -1486,7 +1486,7 @@ namespace DotNet.Business.OneCard
                             upadteLog = manager.GetUpdateLog(entity);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + upadteLog);
                         }
-                        statusCode = StatusCode.OKModified.ToString();
+                        statusCode = StatusCode.OKUpdate.ToString();
                         statusMessage = manager.GetStateMessage(statusCode);
                         helperBusiness.CommitTransaction();
                     }

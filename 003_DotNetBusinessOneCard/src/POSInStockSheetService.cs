@@ -9,7 +9,7 @@ using System.Web;
 using Newtonsoft.Json;
 
 using DotNet.Utilities;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {
@@ -1299,7 +1299,7 @@ namespace DotNet.Business.OneCard
                             POSInStockSheetManager manager = new POSInStockSheetManager(businessDbHelper, userInfo);
                             entityLog = manager.GetUpdateLog(entity);
                             value = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + entityLog);
                         }
@@ -1629,7 +1629,7 @@ namespace DotNet.Business.OneCard
                                 string entityLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + entityLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

@@ -1958,7 +1958,7 @@ namespace DotNet.Business.OneCard
                             PosPanDianDetailManager PosPanDianDetailManager = new PosPanDianDetailManager(dbHelperBusiness, userInfo);
                             foreach (PosPanDianDetailEntity _PosPanDianDetailEntity in PosPanDianDetailEntityLst) 
                             {
-                                _PosPanDianDetailEntity.MainID = ConvertUtil.ToInt(servicePrimaryKey);
+                                _PosPanDianDetailEntity.MainID = ConvertUtil.ToInt32(servicePrimaryKey);
                                 PosPanDianDetailManager.Add(_PosPanDianDetailEntity);
                             }
 
@@ -2031,7 +2031,7 @@ namespace DotNet.Business.OneCard
                             PosPanDianDetailManager PosPanDianDetailManager = new PosPanDianDetailManager(dbHelperBusiness, userInfo);
                             foreach (PosPanDianDetailEntity _PosPanDianDetailEntity in PosPanDianDetailEntityLst)
                             {
-                                _PosPanDianDetailEntity.MainID = ConvertUtil.ToInt(servicePrimaryKey);
+                                _PosPanDianDetailEntity.MainID = ConvertUtil.ToInt32(servicePrimaryKey);
                                 PosPanDianDetailManager.Add(_PosPanDianDetailEntity);
                             }
 

@@ -1199,7 +1199,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             PosParaSetManager posParaSetManager = new PosParaSetManager(dbHelperBusiness, userInfo);
                             id = posParaSetManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = posParaSetManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
                         }
@@ -1256,7 +1256,7 @@ namespace DotNet.Business.OneCard
                             PosParaSetManager posParaSetManager = new PosParaSetManager(dbHelperBusiness, userInfo);
                             updateLog = posParaSetManager.GetUpdateLog(entity);
                             returnValue = posParaSetManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = posParaSetManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
                                 id = posParaSetManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = posParaSetManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }
@@ -1578,7 +1578,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = posParaSetManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = posParaSetManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

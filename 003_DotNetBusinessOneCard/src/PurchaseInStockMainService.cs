@@ -2038,7 +2038,7 @@ namespace DotNet.Business.OneCard
                             PurchaseInStockManager detailManager = new PurchaseInStockManager(dbHelper, userInfo);
                             foreach (PurchaseInStockEntity detail in PurchaseInStockEntityLst)
                             {
-                                detail.MainID = ConvertUtil.ToInt(returnValue);
+                                detail.MainID = ConvertUtil.ToInt32(returnValue);
                                 detailManager.Add(detail);
                             }
                             ticketkindShopStockManager stockManager = new ticketkindShopStockManager(dbHelper, userInfo);

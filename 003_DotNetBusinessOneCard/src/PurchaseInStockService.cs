@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             PurchaseInStockManager manager = new PurchaseInStockManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.ObjectAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(),"新增，Id（" + result  + ")");
                         }
@@ -1352,7 +1352,7 @@ namespace DotNet.Business.OneCard
                             PurchaseInStockManager manager = new PurchaseInStockManager(businessDbHelper, userInfo);
                             propertyValue = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.ObjectUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + propertyValue);
                         }
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
                                 result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.ObjectAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1687,7 +1687,7 @@ namespace DotNet.Business.OneCard
                                 string propertyValue = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + propertyValue);
                             }
-                            statusCode = StatusCode.ObjectUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

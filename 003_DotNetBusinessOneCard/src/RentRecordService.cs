@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
                             uplog = manager.GetUpdateLog(entity);
 
                             returnValue = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             // 在用户中心记录用户活动日志
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + uplog);
@@ -1827,7 +1827,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + uplog);
                             }
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

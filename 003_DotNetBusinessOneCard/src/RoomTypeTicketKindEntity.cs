@@ -1,5 +1,5 @@
 using DotNet.Business;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using System;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.Text;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

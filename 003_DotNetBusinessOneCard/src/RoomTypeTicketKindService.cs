@@ -1314,7 +1314,7 @@ namespace DotNet.Business.OneCard
                             RoomTypeTicketKindManager roomTypeTicketKindManager = new RoomTypeTicketKindManager(dbHelper, userInfo);
                             sqlModify = roomTypeTicketKindManager.GetUpdateLog(entity);
                             result = roomTypeTicketKindManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = roomTypeTicketKindManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + sqlModify);
                         }
@@ -1656,7 +1656,7 @@ namespace DotNet.Business.OneCard
                                 string sqlModify = roomTypeTicketKindManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + sqlModify);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = roomTypeTicketKindManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

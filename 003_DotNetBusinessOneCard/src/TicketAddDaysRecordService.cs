@@ -1,6 +1,6 @@
 namespace DotNet.Business.OneCard
 {
-    using DotNet.Model;
+    using DotNet.Business.OneCard;
     using DotNet.Utilities;
     using System;
     using System.Collections.Generic;
@@ -1200,7 +1200,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             strResult = service.AddEntity(entity);
-                            statusCode = StatusCode.OKInsert.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = service.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + strResult + ")");
                         }
@@ -1509,7 +1509,7 @@ namespace DotNet.Business.OneCard
                                 strResult =  service.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + strResult + "）");
                             }
-                            statusCode = StatusCode.OKInsert.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = service.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1768,7 +1768,7 @@ namespace DotNet.Business.OneCard
                                 hService.DeleteEntity(tCardResCountHisEntityLst[i].Id.ToString());
                             }
 
-                            statusCode = StatusCode.OKInsert.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             dbHelper.CommitTransaction();
                             return result;
                         }

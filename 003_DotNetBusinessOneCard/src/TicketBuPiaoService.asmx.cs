@@ -1283,7 +1283,7 @@ namespace DotNet.Business.OneCard
 
                             DotNet.Business.OneCard.TicketBuPiaoManager objContentManager = new DotNet.Business.OneCard.TicketBuPiaoManager(dbHelperBusiness, userInfo);
                             result = objContentManager.AddEntity(entity);
-                            statusCode = StatusCode.InforSaved.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = objContentManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
                                 result = objContentManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.InforSaved.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = objContentManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

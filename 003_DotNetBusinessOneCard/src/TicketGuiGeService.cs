@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
 using DotNet.Utilities;
-using DotNet.BusinessInterface.OneCard;
 using DotNet.Business.OneCard;
-using DotNet.Model;
-using DotNet.Model.OneCard;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {

@@ -1176,7 +1176,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             TicketSaleDiscountManager ticketSaleDiscountManager = new TicketSaleDiscountManager(dbHelper, userInfo);
                             id = ticketSaleDiscountManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = ticketSaleDiscountManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
                         }
@@ -1236,7 +1236,7 @@ namespace DotNet.Business.OneCard
                             TicketSaleDiscountManager ticketSaleDiscountManager = new TicketSaleDiscountManager(dbHelper, userInfo);
                             updateLog = ticketSaleDiscountManager.GetUpdateLog(entity);
                             count = ticketSaleDiscountManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = ticketSaleDiscountManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1499,7 +1499,7 @@ namespace DotNet.Business.OneCard
                                 id = ticketSaleDiscountManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = ticketSaleDiscountManager.GetStateMessage(statusCode);
 
                             dbHelper.CommitTransaction();
@@ -1563,7 +1563,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = ticketSaleDiscountManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = ticketSaleDiscountManager.GetStateMessage(statusCode);
 
                             dbHelper.CommitTransaction();

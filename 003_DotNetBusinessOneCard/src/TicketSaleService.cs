@@ -4,9 +4,9 @@ using System.Data;
 using System.Reflection;
 using System.ServiceModel;
 using DotNet.Business;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {
@@ -1457,7 +1457,7 @@ namespace DotNet.Business.OneCard
                             logText = ticketSaleManager.GetUpdateLog(entity);
 
                             returnValue = ticketSaleManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = ticketSaleManager.GetStateMessage(statusCode);
 
                             #region 记录日志
@@ -1841,7 +1841,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                                 #endregion
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = ticketSaleManager.GetStateMessage(statusCode);
 
                             businessDbHelper.CommitTransaction();

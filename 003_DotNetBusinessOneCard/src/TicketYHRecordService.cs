@@ -1251,7 +1251,7 @@ namespace DotNet.Business.OneCard
                             businessDb.Open(BusinessDbConnection);
                             TicketYHRecordManager manager = new TicketYHRecordManager(businessDb, userInfo);
                             returnValue = manager.AddEntity(entity);
-                            statusCode = StatusCode.InsertSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
                             TicketYHRecordManager manager = new TicketYHRecordManager(businessDb, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             returnValue = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1588,7 +1588,7 @@ namespace DotNet.Business.OneCard
                                 returnValue = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
-                            statusCode = StatusCode.InsertSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDb.CommitTransaction();
                         }
@@ -1653,7 +1653,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDb.CommitTransaction();
                         }

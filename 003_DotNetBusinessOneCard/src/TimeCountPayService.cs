@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard
 							// 执行指令
 							TimeCountPayManager timeCountPayManager = new TimeCountPayManager(businessHelper, userInfo);
 							returnValue = timeCountPayManager.AddEntity(entity);
-							statusCode = StatusCode.SavedSucceed.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = timeCountPayManager.GetStateMessage(statusCode);
 
 							BaseLogManager.Instance.Add(helper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
@@ -1519,7 +1519,7 @@ namespace DotNet.Business.OneCard
 							TimeCountPayManager timeCountPayManager = new TimeCountPayManager(businessHelper, userInfo);
 							log = timeCountPayManager.GetUpdateLog(entity);
 							returnValue = timeCountPayManager.UpdateEntity(entity);
-							statusCode = StatusCode.UpdateSucceed.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = timeCountPayManager.GetStateMessage(statusCode);
 
 							BaseLogManager.Instance.Add(helper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
@@ -1834,7 +1834,7 @@ namespace DotNet.Business.OneCard
 								returnValue = timeCountPayManager.AddEntity(entity);
 								BaseLogManager.Instance.Add(helper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
 							}
-							statusCode = StatusCode.SavedSucceed.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = timeCountPayManager.GetStateMessage(statusCode);
 
 							businessHelper.CommitTransaction();
@@ -1908,7 +1908,7 @@ namespace DotNet.Business.OneCard
 								string log = timeCountPayManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(helper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
-							statusCode = StatusCode.UpdateSucceed.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = timeCountPayManager.GetStateMessage(statusCode);
 
 							businessHelper.CommitTransaction();

@@ -1,8 +1,8 @@
 namespace DotNet.Business.OneCard
 {
     using DotNet.Business;
-    using DotNet.Model;
-    using DotNet.BusinessWCF.Helper;
+    using DotNet.Business.OneCard;
+    using DotNet.Utilities;
     using DotNet.Utilities;
     using System;
     using System.Collections.Generic;

@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DotNet.Utilities;
 using DotNet.Business.OneCard;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using System.Data.Common;
 
 namespace DotNet.Business.OneCard

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

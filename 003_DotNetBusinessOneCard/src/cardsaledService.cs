@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
 
                             updateLog = cardsaledManager.GetUpdateLog(entity);
                             returnValue = (int)cardsaledManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = cardsaledManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 
@@ -1748,7 +1748,7 @@ namespace DotNet.Business.OneCard
                                 updateLog = cardsaledManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = cardsaledManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DotNet.Utilities;
-using DotNet.Business.PublicSell;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {

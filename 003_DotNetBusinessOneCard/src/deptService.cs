@@ -1093,7 +1093,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             deptManager manager = new deptManager(dbHelper, userInfo);
                             newId = manager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + newId + ")");
                         }
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
                             deptManager manager = new deptManager(dbHelper, userInfo);
                             changeLog = manager.GetUpdateLog(entity);
                             affected = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + changeLog);
                         }
@@ -1417,7 +1417,7 @@ namespace DotNet.Business.OneCard
                                 newId = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + newId + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
                                 string changeLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + changeLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

@@ -1350,7 +1350,7 @@ namespace DotNet.Business.OneCard
                             m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
                             updateLog = m3detailManager.GetUpdateLog(entity);
                             result = m3detailManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m3detailManager.GetStateMessage(statusCode);
                             //生成数据修改日志
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
@@ -1685,7 +1685,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = m3detailManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m3detailManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

@@ -1373,7 +1373,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBus.Open(BusinessDbConnection);
                             productdetailManager dataLogic = new productdetailManager(dbHelperBus, userInfo);
                             returnValue = dataLogic.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(),"新增，Id（" + returnValue +")");
                         }
@@ -1437,7 +1437,7 @@ namespace DotNet.Business.OneCard
                         //####################
                             updateString = dataLogic.GetUpdateLog(entity);                            
                             returnValue = dataLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" 
                                 + entity.Id.ToString() + "），" + updateString);
@@ -1725,7 +1725,7 @@ namespace DotNet.Business.OneCard
                                 returnValue = dataLogic.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue +"）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             dbHelperBus.CommitTransaction();
                         }
@@ -1796,7 +1796,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："
                                     + entity.Id + "，" +  updateString);                            
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             dbHelperBus.CommitTransaction();
                         }
@@ -1989,7 +1989,7 @@ namespace DotNet.Business.OneCard
                             prodataLogic.Update(proEntiyt);
 
                             dbHelperBus.CommitTransaction();
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -2055,7 +2055,7 @@ namespace DotNet.Business.OneCard
                             //####################
                             updateString = updateString + ", " + dataLogic.GetUpdateLog(entity);                            
                             dbHelperBus.CommitTransaction();
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（"
                                 + entity.Id.ToString() + "），" + updateString);

@@ -1273,7 +1273,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             sightareamainManager sightareamainManager = new sightareamainManager(businessDbHelper, userInfo);
                             result = sightareamainManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
                             sightareamainManager sightareamainManager = new sightareamainManager(businessDbHelper, userInfo);
                             updateLog = sightareamainManager.GetUpdateLog(entity);
                             result = sightareamainManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1610,7 +1610,7 @@ namespace DotNet.Business.OneCard
                                 result = sightareamainManager.AddEntity(itemsightareamainEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1675,7 +1675,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = sightareamainManager.GetUpdateLog(itemsightareamainEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + itemsightareamainEntity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1851,7 +1851,7 @@ namespace DotNet.Business.OneCard
                             entity.Code = Common.GetValidMaxCodeUnDel(businessDbHelper, "sightarea_main", "code").ToString();//获取新增的门区编码
                             result = sightareamainManager.AddEntity(entity);
                             businessDbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1941,7 +1941,7 @@ namespace DotNet.Business.OneCard
                                 sightareadetail_Manager.Add(sightareadetailEntity_1);
                             }
                             businessDbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = sightareamainManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }

@@ -6,8 +6,8 @@ using System.Reflection;
 using System.ServiceModel;
 
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard

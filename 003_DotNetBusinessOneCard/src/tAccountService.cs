@@ -1364,7 +1364,7 @@ namespace DotNet.Business.OneCard
                             tAccountManager manager = new tAccountManager(helperControl, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);                            
                         }
@@ -1708,7 +1708,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);                                
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             helperControl.CommitTransaction();
                         }
@@ -1957,7 +1957,7 @@ namespace DotNet.Business.OneCard
                                 helperControl.ExecuteNonQuery("update t_Account set bPosBag2=0 where id <>" + entity.Id);
                             helperControl.CommitTransaction();
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)

@@ -6,7 +6,7 @@ using System.Reflection;
 using System.ServiceModel;
 
 using DotNet.Business;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Newtonsoft.Json;
 

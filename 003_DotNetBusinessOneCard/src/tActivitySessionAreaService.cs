@@ -3,8 +3,8 @@ using System.Data;
 using System.Collections.Generic;
 using System.ServiceModel;
 using DotNet.Business;
-using DotNet.Model;
-using DotNet.IService;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -1278,7 +1278,7 @@ namespace DotNet.Business.OneCard
                             tActivitySessionAreaManager tActivitySessionAreaManager = new tActivitySessionAreaManager(businessDbHelper, userInfo);
 
                             strReturn = tActivitySessionAreaManager.AddEntity(entity);
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tActivitySessionAreaManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + strReturn + ")");
                         }
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
                             strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(entity);
 
                             intReturn = tActivitySessionAreaManager.UpdateEntity(entity);
-                            statusCode = StatusCode.ModifySucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivitySessionAreaManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strUpdateLog);
                         }
@@ -1616,7 +1616,7 @@ namespace DotNet.Business.OneCard
                                 strReturn = tActivitySessionAreaManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + strReturn + "）");
                             }
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tActivitySessionAreaManager.GetStateMessage(statusCode);
 
                             businessDbHelper.CommitTransaction();
@@ -1682,7 +1682,7 @@ namespace DotNet.Business.OneCard
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }
-                            statusCode = StatusCode.ModifySucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivitySessionAreaManager.GetStateMessage(statusCode);
 
                             businessDbHelper.CommitTransaction();

@@ -1400,7 +1400,7 @@ namespace DotNet.Business.OneCard
 
                             tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
                             returnValue = m_tActivitySessionManager.AddEntity(entity);
-                            statusCode = StatusCode.New.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
 
@@ -1465,7 +1465,7 @@ namespace DotNet.Business.OneCard
 
                             updateLog = m_tActivitySessionManager.GetUpdateLog(entity);
                             returnValue = m_tActivitySessionManager.UpdateEntity(entity);
-                            statusCode = StatusCode.Update.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 
@@ -1773,7 +1773,7 @@ namespace DotNet.Business.OneCard
                                 returnValue = m_tActivitySessionManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
-                            statusCode = StatusCode.New.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
                             helperSub.CommitTransaction();
                         }
@@ -1843,7 +1843,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.Update.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
                             helperSub.CommitTransaction();
                         }

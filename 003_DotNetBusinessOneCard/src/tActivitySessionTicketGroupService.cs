@@ -1303,7 +1303,7 @@ namespace DotNet.Business.OneCard
                             tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(entity);
                             returnValue = tActivitySessionTicketGroupManagerDbLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode); 
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1639,7 +1639,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
 

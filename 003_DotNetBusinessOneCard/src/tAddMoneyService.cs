@@ -1247,7 +1247,7 @@ namespace DotNet.Business.OneCard
                             tAddMoneyManager manager = new tAddMoneyManager(dbHelper, userInfo);
                             strV = manager.AddEntity(entity);
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + strV + ")");
                         }
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
                             updateLog = manager.GetUpdateLog(entity);
                             intV = manager.UpdateEntity(entity);
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString()+ "），" + updateLog);
                         }
@@ -1579,7 +1579,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + strV + "）");
                             }
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1643,7 +1643,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1816,7 +1816,7 @@ namespace DotNet.Business.OneCard
                             tAddMoneyManager manager = new tAddMoneyManager(dbHelper, userInfo);
                             strV = manager.AddEntity(entity);
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + strV + ")");
                         }
@@ -1879,7 +1879,7 @@ namespace DotNet.Business.OneCard
                             intV = manager.UpdateEntity(entity);
                             dbHelper.CommitTransaction();
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }

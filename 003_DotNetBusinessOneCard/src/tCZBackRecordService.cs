@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
                             tCZBackRecordManager manager = new tCZBackRecordManager(helper, userInfo);
                             modifyLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             // 记录访问日志
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + modifyLog);
@@ -1663,7 +1663,7 @@ namespace DotNet.Business.OneCard
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + modifyLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }

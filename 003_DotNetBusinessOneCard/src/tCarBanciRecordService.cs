@@ -1610,7 +1610,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tCarBanciRecordManager tCarBanciRecordManager = new tCarBanciRecordManager(businessDbHelper, userInfo);
                             result = tCarBanciRecordManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tCarBanciRecordManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(
@@ -1683,7 +1683,7 @@ namespace DotNet.Business.OneCard
                             tCarBanciRecordManager tCarBanciRecordManager = new tCarBanciRecordManager(businessDbHelper, userInfo);
                             updateNote = tCarBanciRecordManager.GetUpdateLog(entity);
                             result = tCarBanciRecordManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tCarBanciRecordManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(
                                 userCenterDbHelper,
@@ -2035,7 +2035,7 @@ namespace DotNet.Business.OneCard
                                     "Id（" + result + "）");
                             }
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tCarBanciRecordManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -2116,7 +2116,7 @@ namespace DotNet.Business.OneCard
                                     "Id：" + entity.Id + "，" + updateNote);
                             }
 
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tCarBanciRecordManager.GetStateMessage(statusCode);
                             // 处理结束,提交事务
                             businessDbHelper.CommitTransaction();

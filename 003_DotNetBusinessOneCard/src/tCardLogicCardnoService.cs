@@ -1313,7 +1313,7 @@ namespace DotNet.Business.OneCard
 							businessDbHelper.Open(BusinessDbConnection);
 							tCardLogicCardnoManager manager = new tCardLogicCardnoManager(businessDbHelper, userInfo);
 							result = manager.AddEntity(entity);
-							statusCode = StatusCode.OKNewAdd.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + result + ")");
 						}
@@ -1373,7 +1373,7 @@ namespace DotNet.Business.OneCard
 							tCardLogicCardnoManager manager = new tCardLogicCardnoManager(businessDbHelper, userInfo);
 							changeLog = manager.GetUpdateLog(entity);
 							result = manager.UpdateEntity(entity);
-							statusCode = StatusCode.OKModify.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（"
                             	+ entity.Id.ToString() + "），" + changeLog);
@@ -1653,7 +1653,7 @@ namespace DotNet.Business.OneCard
 								result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + result + "）");
 							}
-							statusCode = StatusCode.OKNewAdd.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							businessDbHelper.CommitTransaction();
 						}
@@ -1718,7 +1718,7 @@ namespace DotNet.Business.OneCard
 								string changeLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + changeLog);
 							}
-							statusCode = StatusCode.OKModify.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							businessDbHelper.CommitTransaction();
 						}

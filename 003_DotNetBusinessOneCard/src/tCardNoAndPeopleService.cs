@@ -1227,7 +1227,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             tCardNoAndPeopleManager manager = new tCardNoAndPeopleManager(businessDbHelper, userInfo);
                             resultCode= manager.AddEntity(entity);
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "新增，Id（" + resultCode + ")");
                         }
@@ -1287,7 +1287,7 @@ namespace DotNet.Business.OneCard
                             tCardNoAndPeopleManager manager = new tCardNoAndPeopleManager(businessDbHelper, userInfo);
                             propertyValue = manager.GetUpdateLog(entity);
                             resultCode = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + propertyValue);
                         }
@@ -1558,7 +1558,7 @@ namespace DotNet.Business.OneCard
                                resultCode= manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + resultCode + "）");
                             }
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
                                 string propertyValue = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + propertyValue);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1794,7 +1794,7 @@ namespace DotNet.Business.OneCard
                             CardStockEntity.Orderno = 0;
                             CardStockManager.Update(CardStockEntity);
                             businessDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -1848,7 +1848,7 @@ namespace DotNet.Business.OneCard
                             CardStockEntity.Orderno = 0;
                             CardStockManager.Update(CardStockEntity);
                             businessDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {

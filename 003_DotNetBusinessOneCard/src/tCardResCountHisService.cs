@@ -1571,7 +1571,7 @@ namespace DotNet.Business.OneCard
                             helperBusiness.Open(BusinessDbConnection);
                             tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
                             returnValue = tCardResCountHisManagerDataBase.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1644,7 +1644,7 @@ namespace DotNet.Business.OneCard
                             tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
                             logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(entity);
                             returnValue = tCardResCountHisManagerDataBase.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1996,7 +1996,7 @@ namespace DotNet.Business.OneCard
                                     serviceName, "批量新增实体", MethodBase.GetCurrentMethod(),
                                     "Id（" + returnValue + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
                             helperBusiness.CommitTransaction();
                         }
@@ -2075,7 +2075,7 @@ namespace DotNet.Business.OneCard
                                     serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + logInfo);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
                             helperBusiness.CommitTransaction();
                         }

@@ -1125,7 +1125,7 @@ namespace DotNet.Business.OneCard
                             tCardnoLogManager manager = new tCardnoLogManager(dbHelperBusin, userInfo);
                             strId = manager.AddEntity(entity);
 
-                            statusCode = StatusCode.ADD_SUCCESS.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + strId + ")");
                         }
@@ -1181,7 +1181,7 @@ namespace DotNet.Business.OneCard
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
 
-                            statusCode = StatusCode.UPDATE_SUCCESS.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1433,7 +1433,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + strId + "）");
                             }
 
-                            statusCode = StatusCode.ADD_SUCCESS.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperBusin.CommitTransaction();
                         }
@@ -1492,7 +1492,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 
-                            statusCode = StatusCode.UPDATE_SUCCESS.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperBusin.CommitTransaction();
                         }

@@ -1266,7 +1266,7 @@ namespace DotNet.Business.OneCard
                             tDebtRecordManager tDebtRecordManager = new tDebtRecordManager(businessHelper, userInfo);
                             
                             strOut = tDebtRecordManager.AddEntity(entity);
-                            statusCode = StatusCode.InsertSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tDebtRecordManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + strOut + ")");
                         }
@@ -1327,7 +1327,7 @@ namespace DotNet.Business.OneCard
                             tDebtRecordManager tDebtRecordManager = new tDebtRecordManager(businessHelper, userInfo);
                             updateLog = tDebtRecordManager.GetUpdateLog(entity);
                             count = tDebtRecordManager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tDebtRecordManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1605,7 +1605,7 @@ namespace DotNet.Business.OneCard
                                 num = tDebtRecordManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + num + "）");
                             }
-                            statusCode = StatusCode.InsertSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tDebtRecordManager.GetStateMessage(statusCode);
                             businessHelper.CommitTransaction();
                         }
@@ -1669,7 +1669,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tDebtRecordManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tDebtRecordManager.GetStateMessage(statusCode);
                             businessHelper.CommitTransaction();
                         }

@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
                             ticketpaywayManager ticketpaywayManager = new ticketpaywayManager(businessHelper, userInfo);
 
                             ticketpaywayManager.UpdateEntity(ticketpaywayEntity);
-                            statusCode = StatusCode.InsertSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tDebtRecordManager.GetStateMessage(statusCode);
                             businessHelper.CommitTransaction();
                         }
@@ -111,7 +111,7 @@ namespace DotNet.Business.OneCard
                             foreach(tDebtPersonEntity item in tDebtPersonEntityLst)
                                 tDebtPerson.Update(item);
                             businessHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {

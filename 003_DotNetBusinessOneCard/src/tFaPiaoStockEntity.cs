@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Web.Script.Serialization;
 using DotNet.Utilities;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 namespace DotNet.Business.OneCard
 {
 	/// <summary>

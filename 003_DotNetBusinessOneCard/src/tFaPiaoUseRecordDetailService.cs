@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using DotNet.Utilities;
 using DotNet.Business.OneCard;
-using DotNet.Business.Common;
+using DotNet.Business.OneCard;
 using DotNet.Business;
 
 namespace DotNet.Business.OneCard

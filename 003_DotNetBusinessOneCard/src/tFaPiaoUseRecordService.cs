@@ -1425,7 +1425,7 @@ namespace DotNet.Business.OneCard
                             tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             updateLog = dataObject.GetUpdateLog(entity);
                             result = dataObject.UpdateEntity(entity);
-                            statusCode = StatusCode.Yes.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = dataObject.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1783,7 +1783,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = dataObject.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.Yes.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = dataObject.GetStateMessage(statusCode);
                             // 提交事务
                             dbHelper.CommitTransaction();
@@ -2045,10 +2045,10 @@ namespace DotNet.Business.OneCard
                             tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper, userInfo);
                             for (int i = 0; i < tFaPiaoUseRecordDetailEntityLst.Count; i++)
                             {
-                                tFaPiaoUseRecordDetailEntityLst[i].ParentID = DotNet.Utilities.ConvertUtil.ToInt(result);
+                                tFaPiaoUseRecordDetailEntityLst[i].ParentID = DotNet.Utilities.ConvertUtil.ToInt32(result);
                                 tFaPiaoUseRecordDetailManager.Add(tFaPiaoUseRecordDetailEntityLst[i]);
                             }
-                            statusCode = StatusCode.Yes.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = tFaPiaoUseRecordManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -2114,7 +2114,7 @@ namespace DotNet.Business.OneCard
                             cardManager cardManager = new cardManager(dbHelper, userInfo);
                             for (int i = 0; i < cardEntityLst.Count; i++)cardManager.UpdateEntity(cardEntityLst[i]);
                             
-                            statusCode = StatusCode.Yes.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = tFaPiaoUseRecordManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

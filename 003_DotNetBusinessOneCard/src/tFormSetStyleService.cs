@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard
                             objectVal = tFormSetStyleManager.GetUpdateLog(entity);
                             returnValue = tFormSetStyleManager.UpdateEntity(entity);
 
-                            statusCode = StatusCode.OKModify.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tFormSetStyleManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + objectVal);
@@ -1758,7 +1758,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + modifyLog);
                             }
 
-                            statusCode = StatusCode.OKModify.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tFormSetStyleManager.GetStateMessage(statusCode);
 
                             dbHelperInventory.CommitTransaction();

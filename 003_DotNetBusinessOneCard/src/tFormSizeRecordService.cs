@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
                             tFormSizeRecordManager manager = new tFormSizeRecordManager(dbHelper, userInfo);
                             dbLog= manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "更新",
                         System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + dbLog);
@@ -1987,7 +1987,7 @@ namespace DotNet.Business.OneCard
                         System.Reflection.MethodBase.GetCurrentMethod(),  "Id："+entity.Id+"，"+dbLog);
                             }
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

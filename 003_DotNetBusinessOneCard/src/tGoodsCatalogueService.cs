@@ -1170,7 +1170,7 @@ namespace DotNet.Business.OneCard
                             helper.Open(BusinessDbConnection);
                             tGoodsCatalogueManager goodsCatalogueManager = new tGoodsCatalogueManager(helper, userInfo);
                             ret = goodsCatalogueManager.AddEntity(entity);
-                            statusCode = StatusCode.OKForAdd.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = goodsCatalogueManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(),
@@ -1227,7 +1227,7 @@ namespace DotNet.Business.OneCard
                             tGoodsCatalogueManager goodsCatalogueManager = new tGoodsCatalogueManager(helper, userInfo);
                             log = goodsCatalogueManager.GetUpdateLog(entity);
                             ret = goodsCatalogueManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKForModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = goodsCatalogueManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(),
@@ -1487,7 +1487,7 @@ namespace DotNet.Business.OneCard
                                     "Id（" + ret + "）");
                             }
 
-                            statusCode = StatusCode.OKForAdd.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = goodsCatalogueManager.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }
@@ -1549,7 +1549,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + log);
                             }
-                            statusCode = StatusCode.OKForModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = goodsCatalogueManager.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }

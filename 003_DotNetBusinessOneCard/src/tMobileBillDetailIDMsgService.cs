@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailIDMsgManager manager = new tMobileBillDetailIDMsgManager(helperBusiness, userInfo);
 							returnValue = manager.AddEntity(entity);
 
-							statusCode = StatusCode.OKNewAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
 						}
@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
 							logText = manager.GetUpdateLog(entity);
 							returnValue = manager.UpdateEntity(entity);
 
-							statusCode = StatusCode.OKModified.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
 							    returnValue = manager.AddEntity(entity);
 							    BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
-							statusCode = StatusCode.OKNewAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             helperBusiness.CommitTransaction();
 						}
@@ -1750,7 +1750,7 @@ namespace DotNet.Business.OneCard
 						        
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id +"，" + logText);
                             }
-							statusCode = StatusCode.OKModified.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							helperBusiness.CommitTransaction();
 						}

@@ -1351,7 +1351,7 @@ namespace DotNet.Business.OneCard
 							tMobileBillMainManager manager = new tMobileBillMainManager(helper, userInfo);
 							log = manager.GetUpdateLog(entity);
 							result = manager.UpdateEntity(entity);
-							statusCode = StatusCode.OKModified.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString()+"），"+log);
 						}
@@ -1686,7 +1686,7 @@ namespace DotNet.Business.OneCard
 								result = manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："+entity.Id + "，"+ log);
 							}
-							statusCode = StatusCode.OKModified.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							helper.CommitTransaction();
 						}
@@ -1866,21 +1866,21 @@ namespace DotNet.Business.OneCard
                            tMobileBillDetailManager det=new tMobileBillDetailManager(helper,userInfo);
                            for(int i=0;i<tMobileBillDetailEntityLst.Count;i++)
                            {
-                                tMobileBillDetailEntityLst[i].MainID = ConvertUtil.ToInt(tMobileBillMainID);
+                                tMobileBillDetailEntityLst[i].MainID = ConvertUtil.ToInt32(tMobileBillMainID);
                                 det.Add(tMobileBillDetailEntityLst[i]);
                            }
 
                            tMobileBillDetailIDMsgManager detMsg=new tMobileBillDetailIDMsgManager(helper,userInfo);
                            for(int i=0;i<tMobileBillDetailIDMsgEntityLst.Count;i++)
                            {
-                                tMobileBillDetailIDMsgEntityLst[i].MainID = ConvertUtil.ToInt(tMobileBillMainID);
+                                tMobileBillDetailIDMsgEntityLst[i].MainID = ConvertUtil.ToInt32(tMobileBillMainID);
                                 detMsg.Add(tMobileBillDetailIDMsgEntityLst[i]);
                            }
 
                            tMobileBillCardnoListManager detCard=new tMobileBillCardnoListManager(helper,userInfo);
                            for(int i=0;i<tMobileBillCardnoListEntityLst.Count;i++)
                            {
-                                tMobileBillCardnoListEntityLst[i].MainID = ConvertUtil.ToInt(tMobileBillMainID);
+                                tMobileBillCardnoListEntityLst[i].MainID = ConvertUtil.ToInt32(tMobileBillMainID);
                                 detCard.Add(tMobileBillCardnoListEntityLst[i]);
                            }
 
@@ -1957,14 +1957,14 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailManager det = new tMobileBillDetailManager(helper, userInfo);
                             for (int i = 0; i < tMobileBillDetailEntityLst.Count; i++)
                             {
-                                tMobileBillDetailEntityLst[i].MainID = ConvertUtil.ToInt(tMobileBillMainID);
+                                tMobileBillDetailEntityLst[i].MainID = ConvertUtil.ToInt32(tMobileBillMainID);
                                 det.Add(tMobileBillDetailEntityLst[i]);
                             }
 
                             CloudPrintRecordManager cloudPrint=new CloudPrintRecordManager(helper,userInfo);
                             for (int i = 0; i < CloudPrintRecordEntityLst.Count; i++)
                             {
-                                CloudPrintRecordEntityLst[i].Enabled = ConvertUtil.ToInt(tMobileBillMainID);
+                                CloudPrintRecordEntityLst[i].Enabled = ConvertUtil.ToInt32(tMobileBillMainID);
                                 cloudPrint.Add(CloudPrintRecordEntityLst[i]);
                             }
 
@@ -2028,7 +2028,7 @@ namespace DotNet.Business.OneCard
                             {
                                 det.Update(tMobileBillDetailEntityLst[i]);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             helper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2105,7 +2105,7 @@ namespace DotNet.Business.OneCard
                                 helper.ExecuteNonQuery(string.Format("update tMobileBillMain set TableID={0} where BatchBZ={1}  and TableID={2}", CanYinTableEntityNew.Id, helper.GetParameter("BatchBZ"), CanYinTableEntityOld.Id),
                                     new IDbDataParameter[] { helper.MakeParameter("BatchBZ", CanYinTableEntityNew.BatchBZ ?? string.Empty) });
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             helper.CommitTransaction();
                         }
                         catch (Exception ex)

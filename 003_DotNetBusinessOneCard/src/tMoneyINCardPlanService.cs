@@ -1297,7 +1297,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             tMoneyINCardPlanManager dataBaseLogic = new tMoneyINCardPlanManager(businessDbHelper, userInfo);
                             newId = dataBaseLogic.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataBaseLogic.GetStateMessage(statusCode);
                             // 插入日志
                             BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "新增，Id（" + newId + ")");
@@ -1358,7 +1358,7 @@ namespace DotNet.Business.OneCard
                             tMoneyINCardPlanManager dataBaseLogic = new tMoneyINCardPlanManager(businessDbHelper, userInfo);
                             updateLog = dataBaseLogic.GetUpdateLog(entity);
                             num = dataBaseLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataBaseLogic.GetStateMessage(statusCode);
                             // 插入日志
                             BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
@@ -1637,7 +1637,7 @@ namespace DotNet.Business.OneCard
                                 // 插入日志
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + newId + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataBaseLogic.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
 
@@ -1702,7 +1702,7 @@ namespace DotNet.Business.OneCard
                                 // 插入日志
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataBaseLogic.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

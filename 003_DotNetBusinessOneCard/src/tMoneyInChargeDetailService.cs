@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard
 						    dbHelperBusiness.Open(BusinessDbConnection);
 						    tMoneyInChargeDetailManager manager = new tMoneyInChargeDetailManager(dbHelperBusiness , userInfo);
 							retVal = manager.AddEntity(entity);
-							statusCode = StatusCode.SaveSucceed.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode ) ;
 							BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod() , "新增，Id（" + retVal + ")");
 					    }
@@ -1314,7 +1314,7 @@ namespace DotNet.Business.OneCard
 						    // 生成更新日志
 							updateLog = manager.GetUpdateLog(entity);
 							retVal = manager.UpdateEntity(entity);
-							statusCode = StatusCode.UpdateSucceed.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode ) ;
 							BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 					    }
@@ -1581,7 +1581,7 @@ namespace DotNet.Business.OneCard
 							    retVal = manager.AddEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod() , "Id（" + retVal + "）");
 						    }
-							statusCode = StatusCode.SaveSucceed.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode ) ;
 						    dbHelperBusiness.CommitTransaction();
 					    }
@@ -1644,7 +1644,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = manager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod() , "Id：" + entity.Id +"，" + updateLog);
 						    }
-							statusCode = StatusCode.UpdateSucceed.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode ) ;
 						    dbHelperBusiness.CommitTransaction();
 					    }

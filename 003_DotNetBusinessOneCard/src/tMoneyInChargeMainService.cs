@@ -1860,7 +1860,7 @@ namespace DotNet.Business.OneCard
                             result = tMoneyInChargeMainManager.AddEntity(entity);
                             foreach (tMoneyInChargeDetailEntity tMoneyInChargeDetailEntity in tMoneyInChargeDetailEntityLst)
                             {
-                                tMoneyInChargeDetailEntity.MainID = ConvertUtil.ToInt(result);
+                                tMoneyInChargeDetailEntity.MainID = ConvertUtil.ToInt32(result);
                                 tMoneyInChargeDetailManager tMoneyInChargeDetailManager = new tMoneyInChargeDetailManager(bizDb, userInfo);
                                 tMoneyInChargeDetailManager.AddEntity(tMoneyInChargeDetailEntity);
                             }

@@ -1340,7 +1340,7 @@ namespace DotNet.Business.OneCard
                             tNeedAuditBillManager dataLogic = new tNeedAuditBillManager(dbHelperBusiness, userInfo);
                             theUpdateLog = dataLogic.GetUpdateLog(entity);
                             returnValue = dataLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + theUpdateLog);
                         }
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
                                 theUpdateLog = dataLogic.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + theUpdateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

@@ -2036,7 +2036,7 @@ namespace DotNet.Business.OneCard
 
                             for (int i = 0; i < tMobileBillDetailEntityLst.Count; i++)
                             {
-                                tMobileBillDetailEntityLst[i].MainID = DotNet.Utilities.ConvertUtil.ToInt(MainID);
+                                tMobileBillDetailEntityLst[i].MainID = DotNet.Utilities.ConvertUtil.ToInt32(MainID);
                                 string detailid = tMobileBillDetailManager.Add(tMobileBillDetailEntityLst[i]);
                                 tMobileBillDetailEntityLst[i].Id = Convert.ToInt32(detailid);
                                 for (int k = 0; k < tMobileBillDetailIDMsgEntityLst.Count; k++)
@@ -2057,7 +2057,7 @@ namespace DotNet.Business.OneCard
                                 for (int i = 0; i < CloudPrintRecordEntityLst.Count; i++)
                                 {
                                     CloudPrintRecordEntityLst[i].Enabled =
-                                      DotNet.Utilities.ConvertUtil.ToInt(MainID);
+                                      DotNet.Utilities.ConvertUtil.ToInt32(MainID);
                                     cloudPrintRecordManager.Add(CloudPrintRecordEntityLst[i]);
                                 }
                             }
@@ -2107,7 +2107,7 @@ namespace DotNet.Business.OneCard
                                
                                     if (dbHelper.ExecuteNonQuery(strUpdate) == 0)
                                     {
-                                        statusCode = StatusCode.CommonError.ToString();
+                                        statusCode = StatusCode.Error.ToString();
                                         statusMessage = "占用库存失败";
                                         break;
                                     }
@@ -2142,7 +2142,7 @@ namespace DotNet.Business.OneCard
 
                                         if (dbHelper.ExecuteNonQuery(strUpdate) == 0)
                                         {
-                                            statusCode = StatusCode.CommonError.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "占用库存失败";
                                             break;
                                         }
@@ -2177,7 +2177,7 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailIDMsgManager tMobileBillDetailIDMsgManager = new tMobileBillDetailIDMsgManager(dbHelper, userInfo);
                             for (int i = 0; i < tMobileBillDetailIDMsgEntityLst.Count; i++)
                             {
-                                tMobileBillDetailIDMsgEntityLst[i].MainID = DotNet.Utilities.ConvertUtil.ToInt(MainID);
+                                tMobileBillDetailIDMsgEntityLst[i].MainID = DotNet.Utilities.ConvertUtil.ToInt32(MainID);
                                 string idmsgid = tMobileBillDetailIDMsgManager.Add(tMobileBillDetailIDMsgEntityLst[i]);
                                 tMobileBillDetailIDMsgEntityLst[i].Id = Convert.ToInt32(idmsgid);
 

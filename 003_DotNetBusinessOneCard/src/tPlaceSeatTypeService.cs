@@ -1305,7 +1305,7 @@ namespace DotNet.Business.OneCard
                             db.Open(BusinessDbConnection);
                             tPlaceSeatTypeManager manager = new tPlaceSeatTypeManager(db, userInfo);
                             returnValue = manager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -1366,7 +1366,7 @@ namespace DotNet.Business.OneCard
                             tPlaceSeatTypeManager manager = new tPlaceSeatTypeManager(db, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             returnValue = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
                                 returnValue = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             db.CommitTransaction();
                         }
@@ -1712,7 +1712,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             db.CommitTransaction();
                         }

@@ -1351,7 +1351,7 @@ namespace DotNet.Business.OneCard
 							updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(entity);
 
 							returnValue = tPlaceSeatTypeTicketManager.UpdateEntity(entity);
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = tPlaceSeatTypeTicketManager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 						}
@@ -1698,7 +1698,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = tPlaceSeatTypeTicketManager.GetStateMessage(statusCode);
 							dbHelper.CommitTransaction();
 						}

@@ -1395,7 +1395,7 @@ namespace DotNet.Business.OneCard
                             tRentBackRecordDetailManager tRentBackRecordDetailManager = new tRentBackRecordDetailManager(dbBusiness, userInfo);
                             result = tRentBackRecordDetailManager.AddEntity(entity);
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tRentBackRecordDetailManager.GetStateMessage(statusCode);
 
                             #region 写日志
@@ -1465,7 +1465,7 @@ namespace DotNet.Business.OneCard
                             entryDetail = tRentBackRecordDetailManager.GetUpdateLog(entity);
                             result = tRentBackRecordDetailManager.UpdateEntity(entity);
 
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tRentBackRecordDetailManager.GetStateMessage(statusCode);
 
                             #region 写日志
@@ -1772,7 +1772,7 @@ namespace DotNet.Business.OneCard
                                 #endregion
                             }
 
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tRentBackRecordDetailManager.GetStateMessage(statusCode);
                             dbBusiness.CommitTransaction();
                         }
@@ -1848,7 +1848,7 @@ namespace DotNet.Business.OneCard
 
                                 #endregion
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tRentBackRecordDetailManager.GetStateMessage(statusCode);
                             dbBusiness.CommitTransaction();
                         }

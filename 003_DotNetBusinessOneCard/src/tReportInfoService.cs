@@ -1291,7 +1291,7 @@ namespace DotNet.Business.OneCard
                             tReportInfoManager dal = new tReportInfoManager(dbHelper, userInfo);
                             log = dal.GetUpdateLog(entity);
                             returnValue = dal.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dal.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         }
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
                                 string log = dal.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dal.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1926,7 +1926,7 @@ namespace DotNet.Business.OneCard
 
 
                             dbHelper.CommitTransaction();
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dal.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         }

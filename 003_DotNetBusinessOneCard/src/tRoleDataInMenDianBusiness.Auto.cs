@@ -1,5 +1,5 @@
-using DotNet.DataAccess;
-using DotNet.Model;
+using DotNet.Utilities;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using System.Collections.Generic;
 using System.Data;

@@ -1361,7 +1361,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             tRoomLoginPeopleManager currentManager = new tRoomLoginPeopleManager(dbHelperBusiness, userInfo);
                             result = currentManager.AddEntity(entity);
-                            statusCode = StatusCode.Success.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1728,7 +1728,7 @@ namespace DotNet.Business.OneCard
                                 result = currentManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.Success.ToString();
+                            statusCode = StatusCode.OK.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

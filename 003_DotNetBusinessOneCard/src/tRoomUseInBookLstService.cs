@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
-using DotNet.I_Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
                             dbHelperForBusiness.Open(BusinessDbConnection);
                             tRoomUseInBookLstManager manager = new tRoomUseInBookLstManager(dbHelperForBusiness, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.InsertSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1370,7 +1370,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInBookLstManager manager = new tRoomUseInBookLstManager(dbHelperForBusiness, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1652,7 +1652,7 @@ namespace DotNet.Business.OneCard
                                 result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.InsertSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperForBusiness.CommitTransaction();
                         }
@@ -1716,7 +1716,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperForBusiness.CommitTransaction();
                         }

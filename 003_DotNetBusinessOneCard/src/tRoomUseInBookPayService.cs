@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInBookPayManager manager = new tRoomUseInBookPayManager(dbHelperBusiness, userInfo);
                             update = manager.GetUpdateLog(entity);
                             returnStr = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + update);
                         }
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard
                                 var update = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + update);
                             }
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

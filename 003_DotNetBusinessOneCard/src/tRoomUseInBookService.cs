@@ -6,8 +6,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Business;
 namespace DotNet.Business.OneCard
 {
@@ -1205,7 +1205,7 @@ namespace DotNet.Business.OneCard
                             dbBusiness.Open(this.BusinessDbConnection);
                             tRoomUseInBookManager oldManager = new tRoomUseInBookManager(dbBusiness, userInfo);
 							result = oldManager.AddEntity(entity);
-							statusCode = StatusCode.Added.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = oldManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1261,7 +1261,7 @@ namespace DotNet.Business.OneCard
 							tRoomUseInBookManager oldManager = new tRoomUseInBookManager(dbBusiness, userInfo);
 							tempLog = oldManager.GetUpdateLog(entity);
 							result = oldManager.UpdateEntity(entity);
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = oldManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + tempLog);
                         }
@@ -1528,7 +1528,7 @@ namespace DotNet.Business.OneCard
 								result = oldManager.AddEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
 							}
-							statusCode = StatusCode.Added.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = oldManager.GetStateMessage(statusCode);
 							dbBusiness.CommitTransaction();
 						}
@@ -1589,7 +1589,7 @@ namespace DotNet.Business.OneCard
 								string tempLog = oldManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + tempLog );
 							}
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = oldManager.GetStateMessage(statusCode);
 							dbBusiness.CommitTransaction();
 						}

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using System.ServiceModel;
 using System.Reflection;
 namespace DotNet.Business.OneCard
@@ -1286,7 +1286,7 @@ namespace DotNet.Business.OneCard
 							tRoomUseInDateManager tRoomUseInDateManager = new tRoomUseInDateManager(dbHelper, userInfo);
 							updateLog = tRoomUseInDateManager.GetUpdateLog(entity);
 							returnValue = tRoomUseInDateManager.UpdateEntity(entity);
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = tRoomUseInDateManager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 						}
@@ -1611,7 +1611,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = tRoomUseInDateManager.GetStateMessage(statusCode);
 							dbHelper.CommitTransaction();
 						}

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.ServiceModel;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -1246,7 +1246,7 @@ namespace DotNet.Business.OneCard
                             bhelper.Open(BusinessDbConnection);
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             result = tRoomUseInDetailManager.AddEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.OKAdded.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1304,7 +1304,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             entityLog = tRoomUseInDetailManager.GetUpdateLog(entity);
                             result = tRoomUseInDetailManager.UpdateEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.OKUpdated.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + entityLog);
                         }
@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
                                 result = tRoomUseInDetailManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = DotNet.Utilities.StatusCode.OKAdded.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             bhelper.CommitTransaction();
                         }
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
                                 string entityLog = tRoomUseInDetailManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + entityLog);
                             }
-                            statusCode = DotNet.Utilities.StatusCode.OKUpdated.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             bhelper.CommitTransaction();
                         }

@@ -1,7 +1,7 @@
 using System;
 using System.ServiceModel;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

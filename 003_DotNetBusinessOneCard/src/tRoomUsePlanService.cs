@@ -1113,7 +1113,7 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(businessDBHelper, userInfo);
                             result = tRoomUsePlanProvider.AddEntity(entity);
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUsePlanProvider.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1165,7 +1165,7 @@ namespace DotNet.Business.OneCard
                             tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(businessDBHelper, userInfo);
                             updateLog = tRoomUsePlanProvider.GetUpdateLog(entity);
                             result = tRoomUsePlanProvider.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUsePlanProvider.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1408,7 +1408,7 @@ namespace DotNet.Business.OneCard
                                 result = tRoomUsePlanProvider.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUsePlanProvider.GetStateMessage(statusCode);
                             businessDBHelper.CommitTransaction();
                         }
@@ -1466,7 +1466,7 @@ namespace DotNet.Business.OneCard
                                 result = tRoomUsePlanProvider.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUsePlanProvider.GetStateMessage(statusCode);
                             businessDBHelper.CommitTransaction();
                         }
@@ -1655,7 +1655,7 @@ namespace DotNet.Business.OneCard
                                 iDbHelper.ExecuteNonQuery(HotelLogin.批量更新[i]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -1719,7 +1719,7 @@ namespace DotNet.Business.OneCard
                                 iDbHelper.ExecuteNonQuery(批量更新[i]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
                                 RentRecordListProvider.Update(entity);
 
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -1838,18 +1838,18 @@ namespace DotNet.Business.OneCard
                                 {
                                     tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
                                     string tpaidformainEntityId = tpaidformainProvider.Add(Rent_Back.tpaidformainEntity);
-                                    Rent_Back.RentRecordEntity.BackMoneyOrderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                    Rent_Back.RentRecordEntity.BackMoneyOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
 
                                     if (Rent_Back.cardEntity != null)
                                     {
                                         cardManager cardProvider = new cardManager(iDbHelper, userInfo);
-                                        Rent_Back.cardEntity.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                        Rent_Back.cardEntity.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         cardProvider.Update(Rent_Back.cardEntity);
                                     }
                                     if (Rent_Back.tbackticketEntity != null)
                                     {
                                         tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
-                                        Rent_Back.tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                        Rent_Back.tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         tbackticketProvider.Add(Rent_Back.tbackticketEntity);
                                     }
 
@@ -1857,14 +1857,14 @@ namespace DotNet.Business.OneCard
                                     {
                                         ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
 
-                                        bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                        bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
 
                                         string ticketpaywayEntityId = ticketpaywayProvider.Add(bmp.ticketpaywayEntity);
                                         if (bmp.tPayInfoEntity != null)
                                         {
                                             tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
-                                            bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt(ticketpaywayEntityId);
-                                            bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                            bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
+                                            bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                             tPayInfoProvider.Add(bmp.tPayInfoEntity);
                                         }
                                     }
@@ -1891,7 +1891,7 @@ namespace DotNet.Business.OneCard
 
 
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -1962,7 +1962,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2030,7 +2030,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2104,7 +2104,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2157,7 +2157,7 @@ namespace DotNet.Business.OneCard
 
                             iDbHelper.ExecuteNonQuery("update card set Yajin=Yajin+" + 押金 + "  where id = " + cardEntity.Id);
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2213,23 +2213,23 @@ namespace DotNet.Business.OneCard
                                 string tpaidformainEntityId = tpaidformainProvider.Add(detail.tpaidformainEntity);
 
                                 cardManager cardProvider = new cardManager(iDbHelper, userInfo);
-                                detail.押金票号.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                detail.押金票号.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                 cardProvider.Update(detail.押金票号);
 
                                 tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
-                                detail.退款票号.OperateID = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                detail.退款票号.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                 tbackticketProvider.Add(detail.退款票号);
 
                                 foreach (Rent_BackMoneyPayway bmp in detail.退款方式)
                                 {
                                     ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
-                                    bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                    bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                     string ticketpaywayEntityId = ticketpaywayProvider.Add(bmp.ticketpaywayEntity);
                                     if (bmp.tPayInfoEntity != null)
                                     {
                                         tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
-                                        bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt(ticketpaywayEntityId);
-                                        bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt(tpaidformainEntityId);
+                                        bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
+                                        bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         tPayInfoProvider.Add(bmp.tPayInfoEntity);
                                     }
                                 }
@@ -2245,7 +2245,7 @@ namespace DotNet.Business.OneCard
                                 ticketmoneyListProvider.Add(entity);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2298,7 +2298,7 @@ namespace DotNet.Business.OneCard
                             //退款单
                             tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(Rent_Back.tpaidformainEntity);
-                            int billid = DotNet.Utilities.ConvertUtil.ToInt(result);
+                            int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                             RentRecordEntity.BackMoneyOrderno = billid;
 
                             tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
@@ -2318,7 +2318,7 @@ namespace DotNet.Business.OneCard
                                 {
                                     tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
                                     bmp.tPayInfoEntity.Orderno = billid;
-                                    bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt(ticketpaywayEntityId);
+                                    bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                     tPayInfoProvider.Add(bmp.tPayInfoEntity);
                                 }
                             }
@@ -2335,7 +2335,7 @@ namespace DotNet.Business.OneCard
                                 RentRecordListProvider.Update(entity);
 
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2424,7 +2424,7 @@ namespace DotNet.Business.OneCard
                                 tRoomUseInDetailProvider.Update(tRoomUseInDetailEntityLst[k]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2488,7 +2488,7 @@ namespace DotNet.Business.OneCard
                                 iDbHelper.ExecuteNonQuery(UpdateLst[i]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2549,7 +2549,7 @@ namespace DotNet.Business.OneCard
                             if (!string.IsNullOrEmpty(UpdateSql))
                                 iDbHelper.ExecuteNonQuery(UpdateSql);
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2602,7 +2602,7 @@ namespace DotNet.Business.OneCard
 
                             tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(Hotel_OrderBack.tpaidformainEntity);
-                            int billid = DotNet.Utilities.ConvertUtil.ToInt(result);
+                            int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
 
                             //保存主表
                             tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
@@ -2664,13 +2664,13 @@ namespace DotNet.Business.OneCard
                                 if (entity.tPayInfoEntity != null)
                                 {
                                     entity.tPayInfoEntity.Orderno = billid;
-                                    entity.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt(payid);
+                                    entity.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(payid);
                                     tPayInfoProvider.Add(entity.tPayInfoEntity);
                                 }
                             }
 
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2755,7 +2755,7 @@ namespace DotNet.Business.OneCard
                                 //退款单
                                 tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
                                 result = tpaidformainProvider.AddEntity(entity.tpaidformainEntity);
-                                int billid = DotNet.Utilities.ConvertUtil.ToInt(result);
+                                int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                                 entity.tpaidformainEntity.Id = billid;
 
                                 ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
@@ -2767,7 +2767,7 @@ namespace DotNet.Business.OneCard
                                 {
                                     tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
                                     entity.tPayInfoEntity.Orderno = billid;
-                                    entity.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt(ticketpaywayEntityId);
+                                    entity.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                     tPayInfoProvider.Add(entity.tPayInfoEntity);
                                 }
 
@@ -2794,7 +2794,7 @@ namespace DotNet.Business.OneCard
                                 iDbHelper.ExecuteNonQuery(批量更新[i]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2856,7 +2856,7 @@ namespace DotNet.Business.OneCard
                             //退款单
                             tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(tpaidformainEntity);
-                            int billid = DotNet.Utilities.ConvertUtil.ToInt(result);
+                            int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                             tpaidformainEntity.Id = billid;
 
                             if (Dictionary_Pay != null)
@@ -2873,7 +2873,7 @@ namespace DotNet.Business.OneCard
                                     if (entry != null)
                                     {
                                         entry.Orderno = billid;
-                                        entry.Payid = DotNet.Utilities.ConvertUtil.ToInt(result);
+                                        entry.Payid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                                         result = tPayInfoProvider.Add(entry);
                                         entry.Id =  Convert.ToInt32(result);
 
@@ -2884,7 +2884,7 @@ namespace DotNet.Business.OneCard
                             if (tbackticketEntity != null)
                             {
                                 tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
-                                tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt(billid);
+                                tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(billid);
                                 tbackticketProvider.Add(tbackticketEntity);
                             }
                             //保存主表
@@ -2925,7 +2925,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.AddSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -2999,7 +2999,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -3061,7 +3061,7 @@ namespace DotNet.Business.OneCard
                                 iDbHelper.ExecuteNonQuery(UpdateLst[i]);
                             }
                             iDbHelper.CommitTransaction();
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {

@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
                             tSaleTicketkindManager tSaleTicketkindManager = new tSaleTicketkindManager(businessDB, userInfo);
                             logText = tSaleTicketkindManager.GetUpdateLog(entity); 
                             result = tSaleTicketkindManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tSaleTicketkindManager.GetStateMessage(statusCode);
                             //记录访问日志
                             BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
@@ -1649,7 +1649,7 @@ namespace DotNet.Business.OneCard
                                 string logText = tSaleTicketkindManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tSaleTicketkindManager.GetStateMessage(statusCode);
                             businessDB.CommitTransaction();
                         }

@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
                             tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
 
                             result = tShopCountSetManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"新增，Id（" + result + ")");
                         }
@@ -1388,7 +1388,7 @@ namespace DotNet.Business.OneCard
                             updateLog = tShopCountSetManager.GetUpdateLog(entity);
 
                             result = tShopCountSetManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1668,7 +1668,7 @@ namespace DotNet.Business.OneCard
                                 result = tShopCountSetManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"Id（" + result + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
 
                             compDbHelper.CommitTransaction();
@@ -1735,7 +1735,7 @@ namespace DotNet.Business.OneCard
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
 
                             compDbHelper.CommitTransaction();

@@ -5,7 +5,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Reflection;
 
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

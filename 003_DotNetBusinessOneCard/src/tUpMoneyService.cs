@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
                             tUpMoneyManager thisManager = new tUpMoneyManager(dbHelperBusiness, userInfo);
                             logText = thisManager.GetUpdateLog(entity);
                             result = thisManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
                         }
@@ -1673,7 +1673,7 @@ namespace DotNet.Business.OneCard
                                 string logText = thisManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id+"，"+logText);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
                             
                             // 批量处理，带事物提交。

@@ -2172,7 +2172,7 @@ namespace DotNet.Business.OneCard
                                     new IDbDataParameter[] { dbHelperBusiness.MakeParameter("code", payentity.Code ?? string.Empty), dbHelperBusiness.MakeParameter("cardno", VipCard.Cardno ?? string.Empty) });
                                 if (ticketmoneyListdt == null || ticketmoneyListdt.Rows.Count == 0)
                                 {
-                                    statusCode = StatusCode.ERROREmpty.ToString();
+                                    statusCode = StatusCode.Error.ToString();
                                     statusMessage = "原交易不存在";
                                     return "ERROR";
                                 }
@@ -2307,7 +2307,7 @@ namespace DotNet.Business.OneCard
                                 else
                                 {
                                     dbHelperBusiness.RollbackTransaction();
-                                    statusCode = StatusCode.ERRORExec.ToString();
+                                    statusCode = StatusCode.Error.ToString();
                                     statusMessage = "更新卡余额失败";
                                 }
                             }

@@ -1252,7 +1252,7 @@ namespace DotNet.Business.OneCard
 						tZLYouHuiPlanAllowTimesManager manager = new tZLYouHuiPlanAllowTimesManager(helper,userInfo);
 						logText = manager.GetUpdateLog(entity);
 						result = manager.UpdateEntity(entity);
-						statusCode = StatusCode.OKModified.ToString();
+						statusCode = StatusCode.OKUpdate.ToString();
 						statusMessage = manager.GetStateMessage(statusCode);
 						BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
 					}
@@ -1572,7 +1572,7 @@ namespace DotNet.Business.OneCard
                             string logText = manager.GetUpdateLog(entity);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
 						}
-						statusCode = StatusCode.OKModified.ToString();
+						statusCode = StatusCode.OKUpdate.ToString();
 						statusMessage = manager.GetStateMessage(statusCode);
 						helper.CommitTransaction();
 					}

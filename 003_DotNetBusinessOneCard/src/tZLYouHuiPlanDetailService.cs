@@ -1259,7 +1259,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                             result = tZLYouHuiPlanDetailManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tZLYouHuiPlanDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
                             tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                             updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(entity);
                             result = tZLYouHuiPlanDetailManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tZLYouHuiPlanDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1594,7 +1594,7 @@ namespace DotNet.Business.OneCard
                                 result = tZLYouHuiPlanDetailManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tZLYouHuiPlanDetailManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1659,7 +1659,7 @@ namespace DotNet.Business.OneCard
                                 updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："+entity.Id+"，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tZLYouHuiPlanDetailManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

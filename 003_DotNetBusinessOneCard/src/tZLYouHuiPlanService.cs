@@ -1816,14 +1816,14 @@ namespace DotNet.Business.OneCard
 
                             foreach (tZLYouHuiPlanAllowTimesEntity tZLYouHuiPlanAllowTimesEntity  in tZLYouHuiPlanAllowTimesEntityLst)
                             {
-                                tZLYouHuiPlanAllowTimesEntity.MainID  = ConvertUtil.ToInt(value);
+                                tZLYouHuiPlanAllowTimesEntity.MainID  = ConvertUtil.ToInt32(value);
                                 tZLYouHuiPlanAllowTimesManager tZLYouHuiPlanAllowTimesManager = new tZLYouHuiPlanAllowTimesManager(dbHelper, userInfo);
                                 tZLYouHuiPlanAllowTimesManager.AddEntity(tZLYouHuiPlanAllowTimesEntity);
                             }
 
                             foreach (tZLYouHuiPlanDetailEntity tMoneyInChargeDetailEntity in tMoneyInChargeDetailEntityLst)
                             {
-                                tMoneyInChargeDetailEntity.MainID  = ConvertUtil.ToInt(value);
+                                tMoneyInChargeDetailEntity.MainID  = ConvertUtil.ToInt32(value);
                                 tZLYouHuiPlanDetailManager tMoneyInChargeDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                                 tMoneyInChargeDetailManager.AddEntity(tMoneyInChargeDetailEntity);
                             }

@@ -4,8 +4,8 @@ using System.ServiceModel;
 using System.Data;
 using System.Reflection;
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Business;
 
 namespace DotNet.Business.OneCard

@@ -32,7 +32,7 @@ namespace DotNet.Business.OneCard
                     {
                         if (LockCardCheck.Contains(tbticketsaleEntity.Tb_ticketsale_id))
                         {
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             statusMessage = "正在生成中";
                             IsLock = false;
                             return result;
@@ -48,13 +48,13 @@ namespace DotNet.Business.OneCard
                     var systemInfo = new SystemInfoEntity(dt.Rows[0]);
                     if (tbticketsaleEntity.State == 0)
                     {
-                        statusCode = StatusCode.ERROR.ToString();
+                        statusCode = StatusCode.Error.ToString();
                         statusMessage = "预订单状态无效，无法生成售票单";
                         return result;
                     }
                     if (!(tbticketsaleEntity.Ifpay2 == 1))
                     {
-                        statusCode = StatusCode.ERROR.ToString();
+                        statusCode = StatusCode.Error.ToString();
                         statusMessage = "预订单未支付，无法生成售票单";
                         return result;
                     }
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
                         if (newId != StatusCode.OK.ToString())
                         {
                             statusMessage = "添加票号打印设备[" + tbeqq.EquipNM + "]失败，请联系系统维护人员";
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             return result;
                         }
                     }
@@ -136,7 +136,7 @@ namespace DotNet.Business.OneCard
                     DataTable dta6 = DBServiceHelper.businessDbHelper.Fill(sqla);
                     if (dta6.Rows.Count > 0)
                     {
-                        Paidtype = ConvertUtil.ToInt(dta6.Rows[0]["code"].ToString());
+                        Paidtype = ConvertUtil.ToInt32(dta6.Rows[0]["code"].ToString());
                     }
                     int JobType = 0;
                     int billtype = 0;
@@ -376,13 +376,13 @@ namespace DotNet.Business.OneCard
                         socialMoneyRecordEntity = DBServiceHelper.SocialMoneyRecordService.GetEntity(UserInfo, tbticketsaleEntity.DepositOperateid);
                         if (!string.IsNullOrEmpty(socialMoneyRecordEntity.Orderno))
                         {
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             statusMessage = "扣预存记录已经被使用，无法用于新的售票,请重新付款";
                             return result;
                         }
                         if (!(socialMoneyRecordEntity.State == 1))
                         {
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             statusMessage = "扣预存未支付成功,请重新付款";
                             return result;
                         }
@@ -485,7 +485,7 @@ namespace DotNet.Business.OneCard
                                 if (newId != StatusCode.OK.ToString())
                                 {
                                     statusMessage = "添加票类[" + tticketkindEntity.Name + "]失败，请联系系统维护人员";
-                                    statusCode = StatusCode.ERROR.ToString();
+                                    statusCode = StatusCode.Error.ToString();
                                     return result;
                                 }
                                 else
@@ -550,7 +550,7 @@ namespace DotNet.Business.OneCard
                                 if (newId != StatusCode.OK.ToString())
                                 {
                                     statusMessage = "添加票类[" + tticketkindEntity.Name + "]失败，请联系系统维护人员";
-                                    statusCode = StatusCode.ERROR.ToString();
+                                    statusCode = StatusCode.Error.ToString();
                                     return result;
                                 }
                                 else
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
                             else
                             {
                                 statusMessage = "商品[" + tbticketsaledetailEntity.GoodsName + "]未配置线下票类";
-                                statusCode = StatusCode.ERROR.ToString();
+                                statusCode = StatusCode.Error.ToString();
                                 return result;
                             }
                         }
@@ -670,14 +670,14 @@ namespace DotNet.Business.OneCard
                                         if (!(!DSCommon.isblacklist(sidno)))
                                         {
                                             statusMessage = "证件号码[" + sidno + "]限制售票";
-                                            statusCode = StatusCode.ERROR.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             return result;
                                         }
 
                                         var tCardNoAndPeopleEntity = new tCardNoAndPeopleEntity();
                                         tCardNoAndPeopleEntity.Cardno = ticksld.Code;
                                         tCardNoAndPeopleEntity.Kind_No = tticketkindEntity.Id;
-                                        tCardNoAndPeopleEntity.PeopleID = ConvertUtil.ToInt(empdt.Rows[0]["id"].ToString());
+                                        tCardNoAndPeopleEntity.PeopleID = ConvertUtil.ToInt32(empdt.Rows[0]["id"].ToString());
                                         tCardNoAndPeopleEntity.Name = empdt.Rows[0]["name"].ToString();
                                         tCardNoAndPeopleEntity.DisCount = 1;
                                         tCardNoAndPeopleEntity.TicketSaleDiscountID = 0;
@@ -722,13 +722,13 @@ namespace DotNet.Business.OneCard
                                                 if (!(!DSCommon.isblacklist(sidno2)))
                                                 {
                                                     statusMessage = "证件号码[" + sidno2 + "]限制售票";
-                                                    statusCode = StatusCode.ERROR.ToString();
+                                                    statusCode = StatusCode.Error.ToString();
                                                     return result;
                                                 }
                                                 var tCardNoAndPeopleEntity2 = new tCardNoAndPeopleEntity();
                                                 tCardNoAndPeopleEntity2.Cardno = ticksld.Code;
                                                 tCardNoAndPeopleEntity2.Kind_No = tticketkindEntity.Id;
-                                                tCardNoAndPeopleEntity2.PeopleID = ConvertUtil.ToInt(empdt.Rows[0]["id"].ToString());
+                                                tCardNoAndPeopleEntity2.PeopleID = ConvertUtil.ToInt32(empdt.Rows[0]["id"].ToString());
                                                 tCardNoAndPeopleEntity2.Name = empdt.Rows[0]["name"].ToString();
                                                 tCardNoAndPeopleEntity2.DisCount = 1;
                                                 tCardNoAndPeopleEntity2.TicketSaleDiscountID = 0;
@@ -855,7 +855,7 @@ namespace DotNet.Business.OneCard
                                     if (opCard == null)
                                     {
                                         statusMessage = "订单[" + tbticketsaleEntity.Tb_ticketsale_id + "]没有对应的消费卡使用记录";
-                                        statusCode = StatusCode.ERROR.ToString();
+                                        statusCode = StatusCode.Error.ToString();
                                         return result;
                                     }
                                 }
@@ -972,7 +972,7 @@ namespace DotNet.Business.OneCard
                                 ticktmoneylist.Rectype = 2;
                                 ticktmoneylist.CardSerialno = 1;
                                 ticktmoneylist.Kind_no = tticketkindEntity.Id;
-                                ticktmoneylist.PosItemType = ConvertUtil.ToInt(item["AccountID"].ToString());
+                                ticktmoneylist.PosItemType = ConvertUtil.ToInt32(item["AccountID"].ToString());
                                 ticktmoneylist.BeforeMoney = 0;
                                 ticktmoneylist.Rec_money = ConvertUtil.ToDecimal(item["AddMoney"].ToString()) * onlygive;
                                 ticktmoneylist.LastMoney = ConvertUtil.ToDecimal(item["AddMoney"].ToString()) * onlygive;
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
                                 if (tcardEntity.VIPMode != tticketkindEntity.VIPMode)
                                 {
                                     statusMessage = "订单[" + tbticketsaleEntity.Tb_ticketsale_id + "]绑定的线下产品品类与线上的品类不一致";
-                                    statusCode = StatusCode.ERROR.ToString();
+                                    statusCode = StatusCode.Error.ToString();
                                     return result;
                                 }
                             }
@@ -1458,7 +1458,7 @@ namespace DotNet.Business.OneCard
                                         //售票的时候，修改售票数
                                         if (!(dtref != null && dtref.Rows.Count > 0))
                                         {
-                                            statusCode = StatusCode.ERROR.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "门票[" + tcardEntity.KindName + "]未关联座位类型，无法生成售票单.请在对应排班里座位类型关联票类";
 
                                             return result;
@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
                         if (dtr11.Rows.Count == 0)
                         {
                             statusMessage = "酒店预订单ID[" + tRoomUseInBookEntity.Id + "]不存在tb_ticketsale_detail，无法做支付后处理";
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             return result;
                         }
                         //查询副单
@@ -1708,7 +1708,7 @@ namespace DotNet.Business.OneCard
                         if (dtr111 == null || dtr111.Rows.Count == 0)
                         {
                             statusMessage = "酒店预订单ID[" + tRoomUseInBookEntity.Id + "]不存在tb_ticketsale_List，无法做支付后处理";
-                            statusCode = StatusCode.ERROR.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             return result;
                         }
 
@@ -1767,7 +1767,7 @@ namespace DotNet.Business.OneCard
                                     if (string.IsNullOrEmpty(hroomtypeid))
                                     {
                                         statusMessage = "不存在编号为[" + ticksaleentityref.Ticketno + "]的酒店房型，无法做支付后处理";
-                                        statusCode = StatusCode.ERROR.ToString();
+                                        statusCode = StatusCode.Error.ToString();
                                         return result;
                                     }
                                     else
@@ -1844,7 +1844,7 @@ namespace DotNet.Business.OneCard
                         tpaidformainEntity.JobType = JobType;
 
                         result = tpaidformainmanager.AddEntity(tpaidformainEntity).ToString();
-                        int intret = ConvertUtil.ToInt(result);
+                        int intret = ConvertUtil.ToInt32(result);
 
                         tbticketsaleManager tbticketsalemanager = new tbticketsaleManager(helper, UserInfo);
                         tbticketsaleEntity.Orderno = intret;

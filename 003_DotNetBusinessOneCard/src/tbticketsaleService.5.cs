@@ -7,7 +7,7 @@ using System.ServiceModel.Channels;
 using System.Collections.Generic;
 using System.Data;
 using DotNet.Utilities;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using System.Transactions;
 using DotNet.Business.OneCard;
 namespace DotNet.Business.OneCard
@@ -246,7 +246,7 @@ namespace DotNet.Business.OneCard
                                 tQuanYuTongSheetDetailManager tQuanYuTongSheetDetailManager = new tQuanYuTongSheetDetailManager(currentDB, userInfo);
                                 for (int i = 0; i < tQuanYuTongSheetDetailEntityLst.Count; i++)
                                 {
-                                    tQuanYuTongSheetDetailEntityLst[i].ParentID = ConvertUtil.ToInt(ParentyID);
+                                    tQuanYuTongSheetDetailEntityLst[i].ParentID = ConvertUtil.ToInt32(ParentyID);
                                     tQuanYuTongSheetDetailManager.Add(tQuanYuTongSheetDetailEntityLst[i]);
                                 }
                             }

@@ -95,7 +95,7 @@ namespace DotNet.Business.OneCard
                                 id = tbticketsaleManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tbticketsaleManager.GetStateMessage(statusCode);
                             businessDB.CommitTransaction();
                         }
@@ -158,7 +158,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tbticketsaleManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tbticketsaleManager.GetStateMessage(statusCode);
                             businessDB.CommitTransaction();
                         }
@@ -499,7 +499,7 @@ namespace DotNet.Business.OneCard
 
 
                             id = Returnid;
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tbticketsaleManager.GetStateMessage(statusCode);
                             businessDB.CommitTransaction();
                         }
@@ -560,7 +560,7 @@ namespace DotNet.Business.OneCard
                                 businessDB.ExecuteNonQuery(@"update tpaidfor_main set GetTicketTime =" + businessDB.GetParameter("GetTicketTime") + "  where  id =" + businessDB.GetParameter("id"), new IDbDataParameter[] { businessDB.MakeParameter("GetTicketTime", tbticketsaleEntity.GetTicketTime.ToString()), businessDB.MakeParameter("id", tbticketsaleEntity.Orderno.ToString()) });
                             }
                             businessDB.CommitTransaction();
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
@@ -640,7 +640,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             businessDB.CommitTransaction();
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = UpdatetbticketsaleManager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)

@@ -1380,7 +1380,7 @@ namespace DotNet.Business.OneCard
                             tcardpriceManager tcardpriceManager = new tcardpriceManager(dataBaseBusiness, userInfo);
                            
                             result = tcardpriceManager.AddEntity(entity);
-                            statusCode = StatusCode.OKNewAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tcardpriceManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
 
@@ -1451,7 +1451,7 @@ namespace DotNet.Business.OneCard
 
                             result = tcardpriceManager.UpdateEntity(entity);
 
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tcardpriceManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(),
@@ -1765,7 +1765,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
 
-                            statusCode = StatusCode.OKNewAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tcardpriceManager.GetStateMessage(statusCode);
                             dataBaseBusiness.CommitTransaction();
                         }
@@ -1841,7 +1841,7 @@ namespace DotNet.Business.OneCard
                                    + entity.Id + "，" + logstring);
                             }
 
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tcardpriceManager.GetStateMessage(statusCode);
                             dataBaseBusiness.CommitTransaction();
                         }

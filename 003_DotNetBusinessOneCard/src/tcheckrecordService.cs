@@ -1257,7 +1257,7 @@ namespace DotNet.Business.OneCard
                             tcheckrecordManager tcheckrecordManager = new tcheckrecordManager(dbHelper, userInfo);
                             updateLog = tcheckrecordManager.GetUpdateLog(entity);
                             result = tcheckrecordManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tcheckrecordManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tcheckrecordManager.GetUpdateLog(t);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + t.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tcheckrecordManager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

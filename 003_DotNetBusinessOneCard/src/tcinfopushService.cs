@@ -1298,7 +1298,7 @@ namespace DotNet.Business.OneCard
                             helper1.Open(BusinessDbConnection);
                             tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
                             result = manager.AddEntity(entity);
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
                             tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
 							log = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
 						}
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
 
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
                             helper1.CommitTransaction();
                         }
@@ -1680,7 +1680,7 @@ namespace DotNet.Business.OneCard
 								BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："+ entity.Id+"，" + log);
                             }
 
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
 							helper1.CommitTransaction();
                             

@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             tequipdetailManager manager = new tequipdetailManager(dbHelper, userInfo);
                             strReturn = manager.AddEntity(entity);
-                            statusCode = StatusCode.NewEntity.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "新增实体",
@@ -1455,7 +1455,7 @@ namespace DotNet.Business.OneCard
                             tequipdetailManager manager = new tequipdetailManager(dbHelper, userInfo);
                             strUpdateLog = manager.GetUpdateLog(entity);
                             intReturn = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strUpdateLog);
                         }
@@ -1749,7 +1749,7 @@ namespace DotNet.Business.OneCard
                                     MethodBase.GetCurrentMethod(), "Id（" + strReturn + "）");
                             }
 
-                            statusCode = StatusCode.NewEntity.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -1817,7 +1817,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体",
                                     MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -2007,7 +2007,7 @@ namespace DotNet.Business.OneCard
                             intReturn = managers.UpdateEntity(cardEntity);
                             dbHelper.CommitTransaction();
 
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strUpdateLog);
 

@@ -1651,7 +1651,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            statusCode = StatusCode.NG.ToString();
+                            statusCode = StatusCode.Error.ToString();
                             BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }

@@ -4,6 +4,7 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using Utilities = DotNet.Utilities;
+using DotNet.Utilities;
 namespace DotNet.Business.OneCard
 {
 	/// <summary>

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Reflection;
 using System.ServiceModel;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -2064,7 +2064,7 @@ namespace DotNet.Business.OneCard
 								tShopSplitRulesManager tShopSplitRulesManager = new tShopSplitRulesManager(dbBusiness, userInfo);
                                 for (int i = 0; i < tShopSplitRulesEntityLst.Count; i++)
                                 {
-                                    tShopSplitRulesEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+                                    tShopSplitRulesEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
                                     tShopSplitRulesManager.AddEntity(tShopSplitRulesEntityLst[i]);
                                 }
                             }
@@ -2077,7 +2077,7 @@ namespace DotNet.Business.OneCard
                             tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(dbBusiness, userInfo);
                             for (int i=0;i< tShopCountSetEntityLst.Count;i++)
                             {
-                                tShopCountSetEntityLst[i].KindNO = ConvertUtil.ToInt(returnValue);
+                                tShopCountSetEntityLst[i].KindNO = ConvertUtil.ToInt32(returnValue);
                                 tShopCountSetManager.AddEntity(tShopCountSetEntityLst[i]);
                             }
 
@@ -2085,35 +2085,35 @@ namespace DotNet.Business.OneCard
 							sightareadetailManager sightareadetailManager = new sightareadetailManager(dbBusiness, userInfo);
 							for (int i = 0; i < sightareadetailEntityLst.Count; i++)
 							{
-								sightareadetailEntityLst[i].Kind_No = ConvertUtil.ToInt(returnValue);
+								sightareadetailEntityLst[i].Kind_No = ConvertUtil.ToInt32(returnValue);
 								sightareadetailManager.AddEntity(sightareadetailEntityLst[i]);
 							}
 							//价格设置
 							CardTypePriceManager CardTypePriceManager = new CardTypePriceManager(dbBusiness, userInfo);
 							for (int i = 0; i < CardTypePriceEntityLst.Count; i++)
 							{
-								CardTypePriceEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								CardTypePriceEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								CardTypePriceManager.AddEntity(CardTypePriceEntityLst[i]);
 							}
 							//优惠
 							CardTypeDiscountManager CardTypeDiscountManager = new CardTypeDiscountManager(dbBusiness, userInfo);
 							for (int i = 0; i < CardTypeDiscountEntityLst.Count; i++)
 							{
-								CardTypeDiscountEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								CardTypeDiscountEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								CardTypeDiscountManager.AddEntity(CardTypeDiscountEntityLst[i]);
 							}
 							//控制规则
 							tTicketControlRoleManager tTicketControlRoleManager = new tTicketControlRoleManager(dbBusiness, userInfo);
 							for (int i = 0; i < tTicketControlRoleEntityLst.Count; i++)
 							{
-								tTicketControlRoleEntityLst[i].KindNo = ConvertUtil.ToInt(returnValue);
+								tTicketControlRoleEntityLst[i].KindNo = ConvertUtil.ToInt32(returnValue);
 								tTicketControlRoleManager.AddEntity(tTicketControlRoleEntityLst[i]);
 							}
 							//属性
 							ticketkindspeManager ticketkindspeManager = new ticketkindspeManager(dbBusiness, userInfo);
 							for (int i = 0; i < ticketkindspeEntityLst.Count; i++)
 							{
-								ticketkindspeEntityLst[i].Kind_no = ConvertUtil.ToInt(returnValue);
+								ticketkindspeEntityLst[i].Kind_no = ConvertUtil.ToInt32(returnValue);
 								ticketkindspeManager.AddEntity(ticketkindspeEntityLst[i]);
 							}
 							dbBusiness.CommitTransaction();
@@ -2182,7 +2182,7 @@ namespace DotNet.Business.OneCard
 							ticketkindShopManager ticketkindShopManager = new ticketkindShopManager(dbBusiness, userInfo);
 							for (int i = 0; i < ticketkindShopEntityLst.Count; i++)
 							{
-								ticketkindShopEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								ticketkindShopEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
                                 if (ticketkindShopEntityLst[i].Id == null || (ticketkindShopEntityLst[i].Id != null && ticketkindShopEntityLst[i].Id.ToString() == "0"))
                                 {
                                     ticketkindShopManager.AddEntity(ticketkindShopEntityLst[i]);
@@ -2198,12 +2198,12 @@ namespace DotNet.Business.OneCard
 							ticketkindShopStockManager ticketkindShopStockManager = new ticketkindShopStockManager(dbBusiness, userInfo);
 							for (int i = 0; i < 商品库存更新Lst.Count; i++)
 							{
-								商品库存更新Lst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								商品库存更新Lst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								ticketkindShopStockManager.Update(商品库存更新Lst[i]);
 							}
 							for (int i = 0; i < 商品库存新增Lst.Count; i++)
 							{
-								商品库存新增Lst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								商品库存新增Lst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								ticketkindShopStockManager.AddEntity(商品库存新增Lst[i]);
 							}
 							for (int i = 0; i < UpdateLst.Count; i++)
@@ -2214,7 +2214,7 @@ namespace DotNet.Business.OneCard
                             tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(dbBusiness, userInfo);
                             for (int i = 0; i < tShopCountSetEntityLst.Count; i++)
                             {
-                                tShopCountSetEntityLst[i].KindNO = ConvertUtil.ToInt(returnValue);
+                                tShopCountSetEntityLst[i].KindNO = ConvertUtil.ToInt32(returnValue);
                                 tShopCountSetManager.AddEntity(tShopCountSetEntityLst[i]);
                             }
                             dbBusiness.CommitTransaction();
@@ -2285,9 +2285,9 @@ namespace DotNet.Business.OneCard
                                     }
                                     item.ticketkindEntity.SortCode = ConvertUtil.ToInt32(sortCode);
                                     returnValue = manager.AddEntity(item.ticketkindEntity);
-                                    item.ticketkindShopEntity.Kindno = ConvertUtil.ToInt(returnValue);
+                                    item.ticketkindShopEntity.Kindno = ConvertUtil.ToInt32(returnValue);
                                     ticketkindShopManager.AddEntity(item.ticketkindShopEntity);
-                                    item.ticketkindShopStockEntity.Kindno = ConvertUtil.ToInt(returnValue);
+                                    item.ticketkindShopStockEntity.Kindno = ConvertUtil.ToInt32(returnValue);
                                     ticketkindShopStockManager.AddEntity(item.ticketkindShopStockEntity);
                                 }
                                 else
@@ -2687,14 +2687,14 @@ namespace DotNet.Business.OneCard
                             sightareadetailManager sightareadetailManager = new sightareadetailManager(dbBusiness, userInfo);
 							for (int i = 0; i < sightareadetailEntityLst.Count; i++)
 							{
-								sightareadetailEntityLst[i].Kind_No = ConvertUtil.ToInt(entity.Id.ToString());
+								sightareadetailEntityLst[i].Kind_No = ConvertUtil.ToInt32(entity.Id.ToString());
 								sightareadetailManager.AddEntity(sightareadetailEntityLst[i]);
 							}
                             //价格设置
                             CardTypePriceManager CardTypePriceManager = new CardTypePriceManager(dbBusiness, userInfo);
 							for (int i = 0; i < CardTypePriceEntityLst.Count; i++)
 							{
-								CardTypePriceEntityLst[i].Kindno = ConvertUtil.ToInt(entity.Id.ToString());
+								CardTypePriceEntityLst[i].Kindno = ConvertUtil.ToInt32(entity.Id.ToString());
 								CardTypePriceManager.AddEntity(CardTypePriceEntityLst[i]);
 							}
 							for (int i = 0; i < UpdateLst.Count; i++)
@@ -2713,21 +2713,21 @@ namespace DotNet.Business.OneCard
 							CardTypeDiscountManager CardTypeDiscountManager = new CardTypeDiscountManager(dbBusiness, userInfo);
 							for (int i = 0; i < CardTypeDiscountEntityLst.Count; i++)
 							{
-								CardTypeDiscountEntityLst[i].Kindno = ConvertUtil.ToInt(entity.Id.ToString());
+								CardTypeDiscountEntityLst[i].Kindno = ConvertUtil.ToInt32(entity.Id.ToString());
 								CardTypeDiscountManager.AddEntity(CardTypeDiscountEntityLst[i]);
 							}
 							//控制规则
 							tTicketControlRoleManager tTicketControlRoleManager = new tTicketControlRoleManager(dbBusiness, userInfo);
 							for (int i = 0; i < tTicketControlRoleEntityLst.Count; i++)
 							{
-								tTicketControlRoleEntityLst[i].KindNo = ConvertUtil.ToInt(entity.Id.ToString());
+								tTicketControlRoleEntityLst[i].KindNo = ConvertUtil.ToInt32(entity.Id.ToString());
 								tTicketControlRoleManager.AddEntity(tTicketControlRoleEntityLst[i]);
 							}
 							//属性
 							ticketkindspeManager ticketkindspeManager = new ticketkindspeManager(dbBusiness, userInfo);
 							for (int i = 0; i < ticketkindspeEntityLst.Count; i++)
 							{
-								ticketkindspeEntityLst[i].Kind_no = ConvertUtil.ToInt(entity.Id.ToString());
+								ticketkindspeEntityLst[i].Kind_no = ConvertUtil.ToInt32(entity.Id.ToString());
 								ticketkindspeManager.AddEntity(ticketkindspeEntityLst[i]);
 							}					
 							if (tShopSplitRulesEntityLst != null && tShopSplitRulesEntityLst.Count>0)
@@ -2735,7 +2735,7 @@ namespace DotNet.Business.OneCard
 								tShopSplitRulesManager tShopSplitRulesManager = new tShopSplitRulesManager(dbBusiness, userInfo);
                                 for (int i = 0; i < tShopSplitRulesEntityLst.Count; i++)
                                 {
-                                    tShopSplitRulesEntityLst[i].Kindno = ConvertUtil.ToInt(entity.Id.ToString());
+                                    tShopSplitRulesEntityLst[i].Kindno = ConvertUtil.ToInt32(entity.Id.ToString());
                                     tShopSplitRulesManager.AddEntity(tShopSplitRulesEntityLst[i]);
                                 }
                             }
@@ -2806,21 +2806,21 @@ namespace DotNet.Business.OneCard
 							ticketkindShopManager ticketkindShopManager = new ticketkindShopManager(dbBusiness, userInfo);
 							for (int i = 0; i < ticketkindShopEntityAddLst.Count; i++)
 							{
-								ticketkindShopEntityAddLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								ticketkindShopEntityAddLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								ticketkindShopManager.AddEntity(ticketkindShopEntityAddLst[i]);
 							}							
 
 							TicketGuiGeManager TicketGuiGeManager = new TicketGuiGeManager(dbBusiness, userInfo);
 							for (int i = 0; i < TicketGuiGeEntityLst.Count; i++)
 							{
-								TicketGuiGeEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								TicketGuiGeEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								TicketGuiGeManager.AddEntity(TicketGuiGeEntityLst[i]);
 							}
 
 							TicketGuiGeDetailManager TicketGuiGeDetailManager = new TicketGuiGeDetailManager(dbBusiness, userInfo);
 							for (int i = 0; i < TicketGuiGeDetailEntityLst.Count; i++)
 							{
-								TicketGuiGeDetailEntityLst[i].Kindno = ConvertUtil.ToInt(returnValue);
+								TicketGuiGeDetailEntityLst[i].Kindno = ConvertUtil.ToInt32(returnValue);
 								TicketGuiGeDetailManager.AddEntity(TicketGuiGeDetailEntityLst[i]);
 							}
 							dbBusiness.CommitTransaction();

@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
 
                             ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体"
                                 , MethodInfo.GetCurrentMethod(), "新增，Id（" + result + ")");
@@ -1374,7 +1374,7 @@ namespace DotNet.Business.OneCard
                             ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
                             logInfo = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新"
                                 , MethodInfo.GetCurrentMethod()
@@ -1659,7 +1659,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体"
                                     , MethodInfo.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             cmdBusVender.CommitTransaction();
                         }
@@ -1728,7 +1728,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体"
                                     , MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logInfo);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             cmdBusVender.CommitTransaction();
                         }

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using DotNet.Utilities;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {

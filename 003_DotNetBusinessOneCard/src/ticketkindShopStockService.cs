@@ -1247,7 +1247,7 @@ namespace DotNet.Business.OneCard
 							db.Open(BusinessDbConnection);
 							ticketkindShopStockManager dalticketkindShopStock = new ticketkindShopStockManager(db, userInfo);
 							value = dalticketkindShopStock.AddEntity(entity);
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = dalticketkindShopStock.GetStateMessage(statusCode);
 							BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + value + ")");
 						}
@@ -1306,7 +1306,7 @@ namespace DotNet.Business.OneCard
 
 							value = dalticketkindShopStock.UpdateEntity(entity);
 
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = dalticketkindShopStock.GetStateMessage(statusCode);
 
 							BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
@@ -1583,7 +1583,7 @@ namespace DotNet.Business.OneCard
 
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + value + "）");
 							}
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = dalticketkindShopStock.GetStateMessage(statusCode);
 
 							//事务提交
@@ -1650,7 +1650,7 @@ namespace DotNet.Business.OneCard
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
 
-							statusCode = StatusCode.OKUpdated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = dalticketkindShopStock.GetStateMessage(statusCode);
 
 							//事务提交
@@ -1827,7 +1827,7 @@ namespace DotNet.Business.OneCard
                             }
 							//事务提交
 							db.CommitTransaction();
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dalticketkindShopStock.GetStateMessage(statusCode);
 						}
 						catch (Exception ex)

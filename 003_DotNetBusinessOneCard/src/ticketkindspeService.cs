@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard
                             ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
 
                             result = bllWork.AddEntity(entity);
-                            statusCode = StatusCode.SaveSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                     
@@ -1320,7 +1320,7 @@ namespace DotNet.Business.OneCard
 
                             updateLog = bllWork.GetUpdateLog(entity);
                             result = bllWork.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog );
                         }
@@ -1587,7 +1587,7 @@ namespace DotNet.Business.OneCard
                                 result=bllWork.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（"+ result+"）" );
                             }
-                            statusCode = StatusCode.SaveSuccess.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
                             dbHelperWork.CommitTransaction();
                         }
@@ -1652,7 +1652,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = bllWork.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："+ entity.Id + "，" +updateLog);
                             }
-                            statusCode = StatusCode.UpdateSuccess.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
                             dbHelperWork.CommitTransaction();
                         }

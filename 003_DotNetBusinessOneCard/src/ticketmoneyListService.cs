@@ -4,7 +4,7 @@ using System.Reflection;
 using System.Data;
 using System.ServiceModel;
 using DotNet.Utilities;
-using DotNet.Business.OneCard.Entities;
+using DotNet.Business.OneCard;
 
 namespace DotNet.Business.OneCard
 {
@@ -1392,7 +1392,7 @@ namespace DotNet.Business.OneCard
                             ticketmoneyListManager manager = new ticketmoneyListManager(dbHelper, userInfo);
                             log = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），"
                                 + log);
@@ -1742,7 +1742,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "Id：" + entity.Id + "，" + log); //Id是不会变的
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
@@ -2215,7 +2215,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "Id：" + entity.Id + "，" + log); //Id是不会变的
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }

@@ -1223,7 +1223,7 @@ namespace DotNet.Business.OneCard
                             tpaidfordetailManager dbManager = new tpaidfordetailManager(businessDB, userInfo);
                             logString = dbManager.GetUpdateLog(entity);
                             returnValue = dbManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logString);
                         }
@@ -1537,7 +1537,7 @@ namespace DotNet.Business.OneCard
                                 string logString = dbManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logString);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dbManager.GetStateMessage(statusCode);
                             businessDB.CommitTransaction();
                         }
@@ -2612,7 +2612,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             businessDB.CommitTransaction();
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             return true;
                         }
                         catch (Exception exceptionForBusinessDB)

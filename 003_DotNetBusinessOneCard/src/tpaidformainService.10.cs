@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
                             #region 票务消费单
                             tpaidformainManager tpaidformainMana = new tpaidformainManager(dbBusiness, userInfo);
                             rValue = tpaidformainMana.AddEntity(tpaidformainEntity);
-                            int newOrderno = ConvertUtil.ToInt(rValue);
+                            int newOrderno = ConvertUtil.ToInt32(rValue);
                             tpaidformainEntity.Id = newOrderno;
                             #endregion
 
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard
                                     if (tpayinfoList != null)
                                     {
                                         tpayinfoList.Orderno = newOrderno;
-                                        tpayinfoList.Payid = ConvertUtil.ToInt(tempRValue);//将子话单号设置为退款渠道
+                                        tpayinfoList.Payid = ConvertUtil.ToInt32(tempRValue);//将子话单号设置为退款渠道
                                         tempRValue = tpayinfoMana.Add(tpayinfoList);
                                         tpayinfoList.Id = Convert.ToInt32(tempRValue);
                                     }
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                                     myTemp.BuildDate = item.SaleDate;
                                     myTemp.Enabled = 1;
                                     myTemp.DeletionStateCode = 0;
-                                    myTemp.BuildUserID = ConvertUtil.ToInt(userInfo.Id);
+                                    myTemp.BuildUserID = ConvertUtil.ToInt32(userInfo.Id);
                                     cardRecycleStockMana.AddEntity(myTemp);
                                 }
 

@@ -42,7 +42,7 @@ namespace DotNet.Business.OneCard
 							BusinessDbHelperOpen.BeginTransaction();
 							tpaidformainManager tpaidformainManager = new tpaidformainManager(BusinessDbHelperOpen, userInfo);
 							resultValue = tpaidformainManager.AddEntity(tpaidformainEntity);
-							var Orderno = ConvertUtil.ToInt(resultValue);
+							var Orderno = ConvertUtil.ToInt32(resultValue);
 							tpaidformainEntity.Id = Orderno;
 
 							ticketpaywayManager ticketpaywayManager = new ticketpaywayManager(BusinessDbHelperOpen, userInfo);

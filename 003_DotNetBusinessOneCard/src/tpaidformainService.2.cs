@@ -821,7 +821,7 @@ namespace DotNet.Business.OneCard
                             logText = manager.GetUpdateLog(entity);
 
                             result = manager.UpdateEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.OKModified.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Business.SYSLib;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Newtonsoft.Json;
 
@@ -129,7 +129,7 @@ namespace DotNet.Business.OneCard
                             result = tpaidformainManager.AddEntity(tpaidformainEntity);
                             // The new order's key becomes the order number on every child row
                             // below, so the order must be added first.
-                            int id = ConvertUtil.ToInt(result);
+                            int id = ConvertUtil.ToInt32(result);
                             //保存团队活动的信息
                             if (tActivitySessionSeatLst.Count > 0)
                             {

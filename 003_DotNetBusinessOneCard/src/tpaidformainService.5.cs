@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
@@ -74,7 +74,7 @@ namespace DotNet.Business.OneCard
 							// the method's result.
 							result = tpaidformainManager.AddEntity(tpaidformainEntity);
 							// This key is stamped as Orderno on every row written below.
-							int Orderno = ConvertUtil.ToInt(result);
+							int Orderno = ConvertUtil.ToInt32(result);
                             //update移动记录
                             if (SocialMoneyRecordEntity!=null)
                             {
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
 									// updated below.
 									if (tPayInfoEntity != null && ticketpaywayEntityLst[i].TPayWayid == tPayInfoEntity.PayType)
 									{
-										tPayInfoEntity.Payid = ConvertUtil.ToInt(paywayId);
+										tPayInfoEntity.Payid = ConvertUtil.ToInt32(paywayId);
 									}
 								}
 							}
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
 							// statusCode is set only after a successful commit. On every other
 							// path it stays empty.
 							dbHelper.CommitTransaction();
-							statusCode = StatusCode.OKAdded.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 						}
 						catch (Exception ex)
 						{

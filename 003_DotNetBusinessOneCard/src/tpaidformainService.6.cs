@@ -131,7 +131,7 @@ namespace DotNet.Business.OneCard
                         tpaidformainManager tpaidformainManager = new tpaidformainManager(dbHelperBusiness, userInfo);
                         strReturn = tpaidformainManager.AddEntity(tpaidformainEntity);
 
-                        int insertId = DotNet.Utilities.ConvertUtil.ToInt(strReturn);
+                        int insertId = DotNet.Utilities.ConvertUtil.ToInt32(strReturn);
                         tpaidformainEntity.Id = insertId;
 
                         //保存disp_Stock
@@ -569,7 +569,7 @@ namespace DotNet.Business.OneCard
                         if (string.IsNullOrEmpty(statusCode))
                         {
                             dbHelperBusiness.CommitTransaction();
-                            statusCode = StatusCode.Success.ToString();
+                            statusCode = StatusCode.OK.ToString();
                         }
                         else
                         {

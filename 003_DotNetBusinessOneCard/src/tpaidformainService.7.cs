@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using DotNet.Business;
 using System.Data;
@@ -125,7 +125,7 @@ namespace DotNet.Business.OneCard
                             //tpaidformain-主表保存
                             tpaidformainManager manger = new tpaidformainManager(dbHelperBusiness, userInfo);
                             returnValue = manger.AddEntity(tpaidformainEntity);
-                            int gNO = DotNet.Utilities.ConvertUtil.ToInt(returnValue);
+                            int gNO = DotNet.Utilities.ConvertUtil.ToInt32(returnValue);
                             tpaidformainEntity.Id = gNO;
                             #endregion
                             if (CardStockEntityLst.Count > 0)
@@ -748,34 +748,34 @@ namespace DotNet.Business.OneCard
                                             if (c.tpaidformainEntity != null)
                                             {
                                                 var s = manger.Add(c.tpaidformainEntity);
-                                                c.RentRecordEntity.BackMoneyOrderno = ConvertUtil.ToInt(s);
+                                                c.RentRecordEntity.BackMoneyOrderno = ConvertUtil.ToInt32(s);
                                                 if (c.cardEntity != null)
                                                 {
-                                                    c.cardEntity.BackTicketOrderno = ConvertUtil.ToInt(s);
+                                                    c.cardEntity.BackTicketOrderno = ConvertUtil.ToInt32(s);
                                                     cardManager.Update(c.cardEntity);
                                                 }
                                                 if(c.tbackticketEntity!=null)
                                                 {
                                                   var tbackticketManager = new tbackticketManager(dbHelperBusiness, userInfo);
-                                                    c.tbackticketEntity.OperateID = ConvertUtil.ToInt(s);
+                                                    c.tbackticketEntity.OperateID = ConvertUtil.ToInt32(s);
                                                     tbackticketManager.Add(c.tbackticketEntity);
                                                 }
                                                 foreach (var p in c.退款方式)
                                                 {
-                                                    p.ticketpaywayEntity.Orderno = ConvertUtil.ToInt(s);
+                                                    p.ticketpaywayEntity.Orderno = ConvertUtil.ToInt32(s);
                                                     var t = ticketpaywayManager.Add(p.ticketpaywayEntity);
                                                     if (p.tPayInfoEntity != null)
                                                     {
                                                         var tpayInfomanager = new tPayInfoManager(dbHelperBusiness, userInfo);
-                                                        p.tPayInfoEntity.Payid = ConvertUtil.ToInt(t);
-                                                        p.tPayInfoEntity.Orderno = ConvertUtil.ToInt(s);
+                                                        p.tPayInfoEntity.Payid = ConvertUtil.ToInt32(t);
+                                                        p.tPayInfoEntity.Orderno = ConvertUtil.ToInt32(s);
                                                         tpayInfomanager.Add(p.tPayInfoEntity);
                                                     }
                                                 }
                                             }
                                         }
                                         var RentRecordManager = new RentRecordManager(dbHelperBusiness, userInfo);
-                                        c.RentRecordEntity.BackBillOrderno = ConvertUtil.ToInt(gNO);
+                                        c.RentRecordEntity.BackBillOrderno = ConvertUtil.ToInt32(gNO);
                                         RentRecordManager.Update(c.RentRecordEntity);
                                         var RentRecordDetailManager = new RentRecordDetailManager(dbHelperBusiness, userInfo);
                                         foreach (var p in c.RentRecordDetailEntityLst)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using DotNet.Utilities;
-using DotNet.Model;
+using DotNet.Business.OneCard;
 using DotNet.Business;
 namespace DotNet.Business.OneCard
 {
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
                             // method's return value and, as OrderNo, the link stamped on every row
                             // written below, so it must run first.
                             strRet = tpaidformainManager.AddEntity(tpaidformainEntity);
-                            int OrderNo = ConvertUtil.ToInt(strRet);
+                            int OrderNo = ConvertUtil.ToInt32(strRet);
 
                             #endregion
 
@@ -238,7 +238,7 @@ namespace DotNet.Business.OneCard
                             // top-up. Its key becomes OrdernoCZCancel and the OperateID of every
                             // row below.
                             string strRetOrderCZBackID = tpaidformainManager.AddEntity(tpaidformainEntity);
-                            int OrderCZBackID = ConvertUtil.ToInt(strRetOrderCZBackID);
+                            int OrderCZBackID = ConvertUtil.ToInt32(strRetOrderCZBackID);
                             #endregion
 
                             #region 录入充值退款表
@@ -251,7 +251,7 @@ namespace DotNet.Business.OneCard
                             // Unlike ChongZhi, this method returns the refund record's key and not
                             // the order key.
                             strRet = tCZBackRecordMgr.AddEntity(tCZBackRecordEntity);
-                            int CZBackRecordID = ConvertUtil.ToInt(strRet);
+                            int CZBackRecordID = ConvertUtil.ToInt32(strRet);
                             #endregion
                             #region 保存待审核单
                             // The audit bill is optional. When present, it points at the refund
@@ -322,7 +322,7 @@ namespace DotNet.Business.OneCard
                                 if (entity_tpay != null)
                                 {
                                     entity_tpay.Orderno = OrderCZBackID;
-                                    entity_tpay.Payid = ConvertUtil.ToInt(strRetID);
+                                    entity_tpay.Payid = ConvertUtil.ToInt32(strRetID);
                                     tPayInfoMgr.Add(entity_tpay);
                                 }
                             }
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
                             // A rejection writes a new order that reverses the refund. Its key is
                             // returned and stamped on every row below.
                             strRet = tpaidformainManager.AddEntity(tpaidformainEntity);
-                            int OrderCZBackID = ConvertUtil.ToInt(strRet);
+                            int OrderCZBackID = ConvertUtil.ToInt32(strRet);
                             #endregion
 
                             #region 更新充值退款表
@@ -580,7 +580,7 @@ namespace DotNet.Business.OneCard
                                 if (entity_tpay != null)
                                 {
                                     entity_tpay.Orderno = OrderCZBackID;
-                                    entity_tpay.Payid = ConvertUtil.ToInt(strRetID);
+                                    entity_tpay.Payid = ConvertUtil.ToInt32(strRetID);
                                     tPayInfoMgr.Add(entity_tpay);
                                 }
                             }
@@ -648,7 +648,7 @@ namespace DotNet.Business.OneCard
                             // The order written here is the balance transfer-in order. Its key is
                             // stored as OrdernoIN on the balance refund record.
                             string strRetOrderID = tpaidformainManager.AddEntity(tpaidformainEntity);
-                            int OrderCZBackID = ConvertUtil.ToInt(strRetOrderID);
+                            int OrderCZBackID = ConvertUtil.ToInt32(strRetOrderID);
                             #endregion
 
                             #region 录入预存款退款表
@@ -659,7 +659,7 @@ namespace DotNet.Business.OneCard
                             // The return value is the balance refund record's key. The audit bill
                             // and the account records below refer to that key.
                             strRet = tAccountBackMoneyMgr.AddEntity(tAccountBackMoneyEntity);
-                            int AccountBackRecordID = ConvertUtil.ToInt(strRet);
+                            int AccountBackRecordID = ConvertUtil.ToInt32(strRet);
                             #endregion
                             #region 保存待审核单
                             if (tNeedAuditBillEntity != null)
@@ -707,7 +707,7 @@ namespace DotNet.Business.OneCard
                                 if (entity_tpay != null)
                                 {
                                     entity_tpay.Orderno = OrderCZBackID;
-                                    entity_tpay.Payid = ConvertUtil.ToInt(strRetID);
+                                    entity_tpay.Payid = ConvertUtil.ToInt32(strRetID);
                                     tPayInfoMgr.Add(entity_tpay);
                                 }
                             }
@@ -774,7 +774,7 @@ namespace DotNet.Business.OneCard
                             // OrdernoIN set by YuErBack. strRet is never assigned, so the method
                             // returns empty.
                             string strRetOrderID = tpaidformainManager.AddEntity(tpaidformainEntity);
-                            int OrderCZBackID = ConvertUtil.ToInt(strRetOrderID);
+                            int OrderCZBackID = ConvertUtil.ToInt32(strRetOrderID);
                             #endregion
 
                             #region 更新预存款退款表
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
 
                             // This links the stock movement to the ledger row of this check-in,
                             // not to an order.
-                            tCardFTInPosItemEntity.OperateID = ConvertUtil.ToInt(strRet);
+                            tCardFTInPosItemEntity.OperateID = ConvertUtil.ToInt32(strRet);
                             tCardFTInPosItemManager tCardFTInPosItemManager = new tCardFTInPosItemManager(helper, userInfo);
                             tCardFTInPosItemManager.AddEntity(tCardFTInPosItemEntity);
 

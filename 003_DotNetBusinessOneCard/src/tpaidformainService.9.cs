@@ -47,14 +47,14 @@ namespace DotNet.Business.OneCard
 
                             if (tCardFTInPosItemEntity != null)
                             {
-                                tCardFTInPosItemEntity.OperateID = ConvertUtil.ToInt(result);
+                                tCardFTInPosItemEntity.OperateID = ConvertUtil.ToInt32(result);
                                 tCardFTInPosItemManager tCardFTInPosItemManager = new tCardFTInPosItemManager(dbHelper, userInfo);
                                 tCardFTInPosItemManager.AddEntity(tCardFTInPosItemEntity);
                             }
 
                             //更新审核状态
                             tNeedAuditBillManager tNeedAuditBillManager = new tNeedAuditBillManager(dbHelper, userInfo);
-                            tNeedAuditBillEntity.BillID2 = ConvertUtil.ToInt(result);
+                            tNeedAuditBillEntity.BillID2 = ConvertUtil.ToInt32(result);
                             if (tNeedAuditBillEntity.Id < 1 || null == tNeedAuditBillEntity.Id)
                             {
                                 tNeedAuditBillManager.Add(tNeedAuditBillEntity);
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
                             tpaidformainManager tpaidformainManager = new tpaidformainManager(dbHelper, userInfo);
                             result = tpaidformainManager.AddEntity(tpaidformainEntity);
 
-                            int intOrderno = ConvertUtil.ToInt(result);
+                            int intOrderno = ConvertUtil.ToInt32(result);
 
                             TicketBuPiaoManager TicketBuPiaoManager = new TicketBuPiaoManager(dbHelper, userInfo);
                             TicketBuPiaoEntity.Orderno2 = intOrderno;

@@ -1236,7 +1236,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(this.BusinessDbConnection);
                             tturnontdetailManager tturnontdetailManager = new tturnontdetailManager(dbHelperBusiness, userInfo);
                             returnValue = tturnontdetailManager.AddEntity(entity);
-                            statusCode = StatusCode.SaveSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tturnontdetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -1293,7 +1293,7 @@ namespace DotNet.Business.OneCard
                             tturnontdetailManager tturnontdetailManager = new tturnontdetailManager(dbHelperBusiness, userInfo);
                             updateLog = tturnontdetailManager.GetUpdateLog(entity);
                             returnValue = tturnontdetailManager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tturnontdetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1556,7 +1556,7 @@ namespace DotNet.Business.OneCard
                                 returnValue = tturnontdetailManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
-                            statusCode = StatusCode.SaveSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tturnontdetailManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tturnontdetailManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tturnontdetailManager.GetStateMessage(statusCode);
                             dbHelperBusiness.CommitTransaction();
                         }

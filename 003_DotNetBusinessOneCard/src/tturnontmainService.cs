@@ -1243,7 +1243,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             tturnontmainManager thisManager = new tturnontmainManager(businessDbHelper, userInfo);
                             val = thisManager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + val + ")");
@@ -1302,7 +1302,7 @@ namespace DotNet.Business.OneCard
                             tturnontmainManager thisManager = new tturnontmainManager(businessDbHelper, userInfo);
                             log = thisManager.GetUpdateLog(entity);
                             val = thisManager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
 
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
@@ -1572,7 +1572,7 @@ namespace DotNet.Business.OneCard
                                 val = thisManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + val + "）");
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
@@ -1636,7 +1636,7 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："
                                 + entity.Id + "，" + log);
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = thisManager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

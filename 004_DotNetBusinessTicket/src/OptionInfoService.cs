@@ -1145,7 +1145,7 @@ namespace DotNet.Business.Ticket
                             helper.Open(this.BusinessDbConnection);
                             OptionInfoManager manager = new OptionInfoManager(helper, userInfo);
                             objectId = manager.AddEntity(entity);
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "Add，新增实体(Id:" + objectId + ")", MethodBase.GetCurrentMethod());
                         }
@@ -1203,7 +1203,7 @@ namespace DotNet.Business.Ticket
                             OptionInfoManager manager = new OptionInfoManager(helper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             rowsAffected = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.Ticket
                                 objectId = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchAdd，批量新增实体(Id:" + objectId + ")", MethodBase.GetCurrentMethod());
                             }
-                            statusCode = StatusCode.OKAdded.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }
@@ -1541,7 +1541,7 @@ namespace DotNet.Business.Ticket
                                 String updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
-                            statusCode = StatusCode.OKUpdated.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             helper.CommitTransaction();
                         }

@@ -1110,7 +1110,7 @@ namespace DotNet.Business.Ticket
                             // 开始新增业务
                             result = orderBillManager.AddEntity(entity);
                             // 设置状态码
-                            statusCode = StatusCode.Added.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             // 返回状态码消息
                             statusMessage = orderBillManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "Add，新增实体(Id:" + result + ")", MethodInfo.GetCurrentMethod());
@@ -1433,7 +1433,7 @@ namespace DotNet.Business.Ticket
                             }
 
                             // 设置状态码
-                            statusCode = StatusCode.Added.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             // 返回状态码消息
                             statusMessage = orderBillManager.GetStateMessage(statusCode);
                             dbBusiness.CommitTransaction();

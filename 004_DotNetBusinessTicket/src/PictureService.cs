@@ -1321,7 +1321,7 @@ namespace DotNet.Business.Ticket
                             log = manager.GetUpdateLog(entity);
 
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.Ticket
                                 string log = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + log, MethodInfo.GetCurrentMethod());
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 
                             // 提交事务

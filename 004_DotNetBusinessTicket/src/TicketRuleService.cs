@@ -1227,7 +1227,7 @@ namespace DotNet.Business.Ticket
                             TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
                             updateLog = dataBaseLogLogic.GetUpdateLog(entity);
                             result = dataBaseLogLogic.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
                         }
                         catch (Exception exception)
@@ -1566,7 +1566,7 @@ namespace DotNet.Business.Ticket
                                 string updateLog = dataBaseLogLogic.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }

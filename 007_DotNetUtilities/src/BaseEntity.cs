@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-namespace DotNet.Utilities
+namespace DotNet.Business
 {
     /// <summary>
     /// 实体基类

@@ -51,6 +51,11 @@ namespace DotNet.Business
         /// </summary>
         public static string FieldDeletionStateCode = "DeletionStateCode";
 
+        /// <summary>
+        /// 有效标记字段
+        /// </summary>
+        public static string FieldEnabled = "Enabled";
+
         #region 条件
         /// <summary>
         /// 由条件参数生成 WHERE 子句(字段 = 参数,null 为 IS NULL,数组为 IN),参数加入 dbParameters
@@ -101,23 +106,53 @@ namespace DotNet.Business
         /// <summary>
         /// 按条件取数据表
         /// </summary>
-        public DataTable GetDataTable(List<KeyValuePair<string, object>> parameters, string order = null)
+        /// <param name="parameters">条件</param>
+        /// <param name="topLimit">最多取几条,0 为不限</param>
+        /// <param name="order">排序</param>
+        public DataTable GetDataTable(List<KeyValuePair<string, object>> parameters, int topLimit = 0, string order = null)
         {
-            return this.GetDataTable(null, parameters, order);
+            return this.GetDataTable(null, parameters, order, topLimit);
         }
 
-        public DataTable GetDataTable(KeyValuePair<string, object> parameter, string order = null)
+        public DataTable GetDataTable(KeyValuePair<string, object> parameter, int topLimit = 0, string order = null)
         {
-            return this.GetDataTable(null, ToList(parameter), order);
+            return this.GetDataTable(null, ToList(parameter), order, topLimit);
+        }
+
+        public DataTable GetDataTable(KeyValuePair<string, object>[] parameters, int topLimit = 0, string order = null)
+        {
+            return this.GetDataTable(null, new List<KeyValuePair<string, object>>(parameters), order, topLimit);
         }
 
         public DataTable GetDataTable(string selectField, List<KeyValuePair<string, object>> parameters, string order)
         {
+            return this.GetDataTable(selectField, parameters, order, 0);
+        }
+
+        private DataTable GetDataTable(string selectField, List<KeyValuePair<string, object>> parameters, string order, int topLimit)
+        {
             List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
-            string sql = "SELECT " + (string.IsNullOrEmpty(selectField) ? "*" : selectField) + " FROM " + this.CurrentTableName
+            string columns = string.IsNullOrEmpty(selectField) ? "*" : selectField;
+            if (topLimit > 0 && this.DbHelper.CurrentDbType == CurrentDbType.SqlServer)
+            {
+                columns = "TOP " + topLimit + " " + columns;
+            }
+            string sql = "SELECT " + columns + " FROM " + this.CurrentTableName
                 + this.GetWhereString(parameters, dbParameters)
                 + (string.IsNullOrEmpty(order) ? string.Empty : " ORDER BY " + order);
+            if (topLimit > 0 && this.DbHelper.CurrentDbType != CurrentDbType.SqlServer)
+            {
+                sql += " LIMIT " + topLimit;
+            }
             return this.DbHelper.Fill(sql, dbParameters.ToArray());
+        }
+
+        /// <summary>
+        /// 按 SQL 语句取数据表
+        /// </summary>
+        public DataTable GetDataTableBySql(string sql)
+        {
+            return this.DbHelper.Fill(sql);
         }
 
         /// <summary>
@@ -193,6 +228,14 @@ namespace DotNet.Business
         }
 
         /// <summary>
+        /// 取指定表的下一个排序号
+        /// </summary>
+        public int GetSequence(string tableName)
+        {
+            return BaseClass.GetSequence(tableName);
+        }
+
+        /// <summary>
         /// 执行查询,返回首行首列
         /// </summary>
         public object ExecuteScalar(string sql)
@@ -245,24 +288,36 @@ namespace DotNet.Business
         /// <summary>
         /// 置删除标记(DeletionStateCode = 1),记录仍在表中
         /// </summary>
-        public int SetDeleted(List<KeyValuePair<string, object>> parameters)
+        /// <param name="parameters">条件</param>
+        /// <param name="changeEnabled">同时置为无效(Enabled = 0)</param>
+        public int SetDeleted(List<KeyValuePair<string, object>> parameters, bool changeEnabled = false)
         {
-            return this.SetProperty(parameters, ToList(new KeyValuePair<string, object>(FieldDeletionStateCode, 1)));
+            List<KeyValuePair<string, object>> values = ToList(new KeyValuePair<string, object>(FieldDeletionStateCode, 1));
+            if (changeEnabled)
+            {
+                values.Add(new KeyValuePair<string, object>(FieldEnabled, 0));
+            }
+            return this.SetProperty(parameters, values);
         }
 
-        public int SetDeleted(KeyValuePair<string, object>[] parameters)
+        public int SetDeleted(KeyValuePair<string, object>[] parameters, bool changeEnabled = false)
         {
-            return this.SetDeleted(new List<KeyValuePair<string, object>>(parameters));
+            return this.SetDeleted(new List<KeyValuePair<string, object>>(parameters), changeEnabled);
         }
 
-        public int SetDeleted(string id)
+        public int SetDeleted(KeyValuePair<string, object> parameter, bool changeEnabled = false)
         {
-            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)));
+            return this.SetDeleted(ToList(parameter), changeEnabled);
         }
 
-        public int SetDeleted(object[] ids)
+        public int SetDeleted(string id, bool changeEnabled = false)
         {
-            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, ids)));
+            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)), changeEnabled);
+        }
+
+        public int SetDeleted(object[] ids, bool changeEnabled = false)
+        {
+            return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, ids)), changeEnabled);
         }
 
         /// <summary>
@@ -278,6 +333,11 @@ namespace DotNet.Business
         public int Delete(KeyValuePair<string, object> parameter)
         {
             return this.Delete(ToList(parameter));
+        }
+
+        public int Delete(KeyValuePair<string, object>[] parameters)
+        {
+            return this.Delete(new List<KeyValuePair<string, object>>(parameters));
         }
         #endregion
 
@@ -299,6 +359,14 @@ namespace DotNet.Business
                     return "删除成功。";
                 case "Error":
                     return "操作失败。";
+                case "ValueNull":
+                    return "值不能为空。";
+                case "UnknowCode":
+                    return "编号不存在。";
+                case "DeviceOutService":
+                    return "设备已停用。";
+                case "VipSaveFail":
+                    return "会员保存失败。";
                 default:
                     return statusCode;
             }

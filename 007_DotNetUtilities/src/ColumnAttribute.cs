@@ -1,6 +1,6 @@
 using System;
 
-namespace DotNet.Utilities
+namespace DotNet.Business
 {
     /// <summary>
     /// 实体属性对应的数据库列(列名、中文名)

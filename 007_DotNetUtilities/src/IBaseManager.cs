@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 
-namespace DotNet.Business
+namespace DotNet.Utilities
 {
     /// <summary>
     /// 管理类接口:对当前表的通用读写
@@ -11,7 +11,7 @@ namespace DotNet.Business
         DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null);
         string GetProperty(string id, string targetField);
         int SetProperty(string id, List<KeyValuePair<string, object>> parameters);
-        int SetDeleted(string id);
+        int SetDeleted(string id, bool changeEnabled = false);
         int Delete(KeyValuePair<string, object> parameter);
     }
 }

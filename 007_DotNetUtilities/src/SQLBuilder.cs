@@ -68,11 +68,18 @@ namespace DotNet.Utilities
         /// <summary>
         /// 设置字段的值(以参数传入,null 写为 NULL)
         /// </summary>
-        public void SetValue(string targetFiled, object targetValue)
+        /// <param name="targetFiled">字段</param>
+        /// <param name="targetValue">值</param>
+        /// <param name="targetFiledName">参数名,缺省与字段同名</param>
+        public void SetValue(string targetFiled, object targetValue, string targetFiledName = null)
         {
+            if (string.IsNullOrEmpty(targetFiledName))
+            {
+                targetFiledName = targetFiled;
+            }
             this.fields.Add(targetFiled);
-            this.values.Add(this.dbHelper.GetParameter(targetFiled));
-            this.dbParameters.Add(this.dbHelper.MakeParameter(targetFiled, targetValue));
+            this.values.Add(this.dbHelper.GetParameter(targetFiledName));
+            this.dbParameters.Add(this.dbHelper.MakeParameter(targetFiledName, targetValue));
         }
 
         /// <summary>
@@ -95,16 +102,24 @@ namespace DotNet.Utilities
         /// <summary>
         /// 添加一个相等条件(以参数传入)
         /// </summary>
-        public void SetWhere(string targetFiled, object targetValue)
+        /// <param name="targetFiled">字段</param>
+        /// <param name="targetValue">值</param>
+        /// <param name="targetFiledName">参数名,缺省为 W_字段</param>
+        /// <param name="relation">与前一条件的关系(AND / OR)</param>
+        public void SetWhere(string targetFiled, object targetValue, string targetFiledName = null, string relation = " AND ")
         {
-            string parameterName = "W_" + targetFiled;
+            string parameterName = string.IsNullOrEmpty(targetFiledName) ? "W_" + targetFiled : targetFiledName;
+            string condition;
             if (targetValue == null)
             {
-                this.wheres.Add(targetFiled + " IS NULL");
-                return;
+                condition = targetFiled + " IS NULL";
             }
-            this.wheres.Add(targetFiled + " = " + this.dbHelper.GetParameter(parameterName));
-            this.whereParameters.Add(this.dbHelper.MakeParameter(parameterName, targetValue));
+            else
+            {
+                condition = targetFiled + " = " + this.dbHelper.GetParameter(parameterName);
+                this.whereParameters.Add(this.dbHelper.MakeParameter(parameterName, targetValue));
+            }
+            this.wheres.Add(this.wheres.Count == 0 ? condition : relation + condition);
         }
 
         /// <summary>
@@ -155,7 +170,7 @@ namespace DotNet.Utilities
             }
             if (this.wheres.Count > 0)
             {
-                sql.Append(" WHERE ").Append(string.Join(" AND ", this.wheres));
+                sql.Append(" WHERE ").Append(string.Join(string.Empty, this.wheres));
             }
             List<IDbDataParameter> parameters = new List<IDbDataParameter>(this.dbParameters);
             parameters.AddRange(this.whereParameters);

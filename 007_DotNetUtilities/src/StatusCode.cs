@@ -14,6 +14,16 @@ namespace DotNet.Utilities
         /// <summary>删除成功</summary>
         OKDelete,
         /// <summary>出错</summary>
-        Error
+        Error,
+        /// <summary>值为空</summary>
+        ValueNull,
+        /// <summary>编号不明</summary>
+        UnknowCode,
+        /// <summary>设备已停用</summary>
+        DeviceOutService,
+        /// <summary>会员保存失败</summary>
+        VipSaveFail,
+        /// <summary>其他</summary>
+        Other
     }
 }
