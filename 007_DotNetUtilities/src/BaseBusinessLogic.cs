@@ -62,6 +62,30 @@ namespace DotNet.Utilities
         }
 
         /// <summary>
+        /// 转为单精度数,NULL 或空串返回 null
+        /// </summary>
+        public static float? ConvertToFloat(object targetValue)
+        {
+            if (targetValue == null || targetValue == DBNull.Value || targetValue.ToString().Length == 0)
+            {
+                return null;
+            }
+            return Convert.ToSingle(targetValue);
+        }
+
+        /// <summary>
+        /// 转为字节数组(图片等二进制列),NULL 返回 null
+        /// </summary>
+        public static byte[] ConvertToByte(object targetValue)
+        {
+            if (targetValue == null || targetValue == DBNull.Value)
+            {
+                return null;
+            }
+            return (byte[])targetValue;
+        }
+
+        /// <summary>
         /// 新的主键(GUID)
         /// </summary>
         public static string NewGuid()

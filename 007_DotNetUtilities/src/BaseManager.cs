@@ -213,6 +213,14 @@ namespace DotNet.Business
         }
 
         /// <summary>
+        /// 按编号(Code)取主键
+        /// </summary>
+        public string GetIdByCode(string code)
+        {
+            return this.GetProperty(new KeyValuePair<string, object>("Code", code), this.PrimaryKey);
+        }
+
+        /// <summary>
         /// 是否存在符合条件的记录
         /// </summary>
         public bool Exists(List<KeyValuePair<string, object>> parameters)
@@ -370,6 +378,11 @@ namespace DotNet.Business
                 default:
                     return statusCode;
             }
+        }
+
+        public string BuildUpdateLog(string fieldName, object oldValue, object newValue)
+        {
+            return this.BuildUpdateLog(fieldName, fieldName, oldValue, newValue);
         }
 
         /// <summary>

@@ -24,5 +24,25 @@ namespace DotNet.Utilities
         /// 业务数据库连接
         /// </summary>
         public static string BusinessDbConnection = string.Empty;
+
+        /// <summary>
+        /// 当前用户(服务端自身调用时使用)
+        /// </summary>
+        public static BaseUserInfo UserInfo = new BaseUserInfo();
+
+        /// <summary>
+        /// 服务所在的程序集(也是服务工厂所在的命名空间)
+        /// </summary>
+        public static string Service = "DotNet.Business.Ticket";
+
+        /// <summary>
+        /// 服务工厂类名
+        /// </summary>
+        public static string ServiceFactory = "TicketServiceFactory";
+
+        /// <summary>
+        /// 是否启用健康码登记
+        /// </summary>
+        public static bool bHealthCode = false;
     }
 }
