@@ -109,7 +109,7 @@ namespace Enterprise.Tests.Framework
                 BaseManager manager = AreaManager(dbHelper);
 
                 Assert.Equal(1, manager.SetDeleted(kept.ToString()));
-                Assert.Equal(1, manager.SetDeleted(new KeyValuePair<string, object>("Name", "disabled"), true));
+                Assert.Equal(1, manager.SetDeleted(new[] { new KeyValuePair<string, object>("Code", code), new KeyValuePair<string, object>("Name", "disabled") }, true));
                 Assert.Equal(1, manager.Delete(new KeyValuePair<string, object>("Id", removed)));
 
                 DataTable rows = manager.GetDataTable(new KeyValuePair<string, object>("Code", code), 0, "Id");
