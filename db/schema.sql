@@ -34,6 +34,29 @@ CREATE TABLE BaseSequence (
   CreateOn DATETIME
 ) DEFAULT CHARSET=utf8mb4;
 
+-- Users of the user center (BaseUserEntity)
+
+CREATE TABLE BaseUser (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Code VARCHAR(255),
+  UserName VARCHAR(255),
+  RealName VARCHAR(255),
+  QuickQuery VARCHAR(255),
+  RoleId VARCHAR(255),
+  SecurityLevel INT,
+  UserPassword VARCHAR(255),
+  LogOnCount INT,
+  IsStaff INT,
+  UserOnLine INT,
+  IsVisible INT,
+  IsAdmin INT,
+  Title VARCHAR(255),
+  Enabled INT,
+  DeletionStateCode INT,
+  Description VARCHAR(255),
+  CreateOn DATETIME
+) DEFAULT CHARSET=utf8mb4;
+
 -- 003 OneCard
 
 CREATE TABLE AreaAdmin (
@@ -53,3 +76,4 @@ CREATE TABLE AreaAdmin (
   ModifiedUserId VARCHAR(255),
   ModifiedBy VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
+

@@ -244,6 +244,14 @@ namespace DotNet.Business
         }
 
         /// <summary>
+        /// 执行 SQL,返回影响行数
+        /// </summary>
+        public int ExecuteNonQuery(string sql)
+        {
+            return this.DbHelper.ExecuteNonQuery(sql);
+        }
+
+        /// <summary>
         /// 执行查询,返回首行首列
         /// </summary>
         public object ExecuteScalar(string sql)
