@@ -187,7 +187,7 @@ namespace DotNet.Business.OneCard
 						try
 						{
 							dbHelper.Open(BusinessDbConnection);
-							dtResult = DbLogic.GetDataTableByPage(dbHelper, out recordCount, tFaceFingerInfoDownLoadEntity.TableName, tFaceFingerInfoDownLoadEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+							dtResult = DotNet.Utilities.DbLogic.GetDataTableByPage(dbHelper, out recordCount, tFaceFingerInfoDownLoadEntity.TableName, tFaceFingerInfoDownLoadEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
 							dtResult.TableName = tFaceFingerInfoDownLoadEntity.TableName;
 						}
 						catch (System.Exception ex)

@@ -43,7 +43,7 @@ namespace DotNet.Business.OneCard
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             DataTable returnDataTable = new DataTable(RoomTypeSpecialPriceEntity.TableName);
@@ -119,7 +119,7 @@ namespace DotNet.Business.OneCard
                 sort = RoomTypeSpecialPriceEntity.FieldSortCode;
             }
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             DataTable returnDataTable = new DataTable(RoomTypeSpecialPriceEntity.TableName);
@@ -194,7 +194,7 @@ namespace DotNet.Business.OneCard
                 sort = RoomTypeSpecialPriceEntity.FieldSortCode;
             }
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             DataTable returnDataTable = new DataTable(RoomTypeSpecialPriceEntity.TableName);
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             DataTable returnDataTable = new DataTable(RoomTypeSpecialPriceEntity.TableName);
@@ -337,7 +337,7 @@ namespace DotNet.Business.OneCard
 
             RoomTypeSpecialPriceEntity returnEntity = null;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
 
             RoomTypeSpecialPriceEntity returnEntity = null;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -475,7 +475,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -546,7 +546,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -617,7 +617,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -760,7 +760,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -830,7 +830,7 @@ namespace DotNet.Business.OneCard
 
             String returnString;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -903,7 +903,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -974,7 +974,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1048,7 +1048,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1128,7 +1128,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1214,7 +1214,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1306,7 +1306,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1403,7 +1403,7 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int returnInt = 0;
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1489,7 +1489,7 @@ namespace DotNet.Business.OneCard
 
             string[] returnStringArray;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1559,7 +1559,7 @@ namespace DotNet.Business.OneCard
 
             string[] returnStringArray;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1631,7 +1631,7 @@ namespace DotNet.Business.OneCard
             string returnString = String.Empty;
             statusCode = String.Empty;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
             statusCode = String.Empty;
             string updateLog = String.Empty;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1787,7 +1787,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1856,7 +1856,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1925,7 +1925,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -1994,7 +1994,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -2066,7 +2066,7 @@ namespace DotNet.Business.OneCard
             string returnString = string.Empty;
             statusCode = String.Empty;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -2143,7 +2143,7 @@ namespace DotNet.Business.OneCard
             int returnInt = 0;
             statusCode = String.Empty;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -2228,7 +2228,7 @@ namespace DotNet.Business.OneCard
 
             int returnInt = 0;
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))
@@ -2303,7 +2303,7 @@ namespace DotNet.Business.OneCard
             string[] ids = null;
 
 
-            string methodDb = BaseSystemInfo.UserCenterDbType;
+            CurrentDbType methodDb = BaseSystemInfo.UserCenterDbType;
             //日志过滤时，直接调用框架中获取的称谓
             string temp_ServiceName = serviceName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(methodDb, null))

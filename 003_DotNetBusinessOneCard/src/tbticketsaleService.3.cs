@@ -2652,7 +2652,7 @@ namespace DotNet.Business.OneCard
                         {
                             helper.CommitTransaction();
                             statusCode = StatusCode.OK.ToString();
-                            statusMessage = tbticketsalemanager.GetStateMessage();
+                            statusMessage = tbticketsalemanager.GetStateMessage(statusCode);
                         }
                         else
                         {

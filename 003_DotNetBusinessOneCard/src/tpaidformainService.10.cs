@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
                                         int tempInt = dbBusiness.ExecuteNonQuery(myTempSql);
                                         if (tempInt == 0)
                                         {
-                                            statusCode = StatusCode.消费卡余额更新失败.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "消费卡余额更新失败,请重新操作";
                                             if (dbBusiness.InTransaction)
                                             {
@@ -377,7 +377,7 @@ namespace DotNet.Business.OneCard
                                         int tempInt = dbBusiness.ExecuteNonQuery(myTempSql);
                                         if (tempInt == 0)
                                         {
-                                            statusCode = StatusCode.消费卡余额更新失败.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "消费卡余额更新失败,请重新操作";
                                             if (dbBusiness.InTransaction)
                                             {
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
                             }
                             #endregion
                             dbBusiness.CommitTransaction();
-                            statusCode = StatusCode.退票成功.ToString();
+                            statusCode = StatusCode.OK.ToString();
                         }
                         catch (Exception ex)
                         {

@@ -147,6 +147,36 @@ namespace DotNet.Business
             return this.DbHelper.Fill(sql, dbParameters.ToArray());
         }
 
+        #region 实体列表
+        /// <summary>
+        /// 数据表的每一行构造一个实体(实体须有以 DataRow 为参数的构造器)
+        /// </summary>
+        public List<T> GetList<T>(DataTable dataTable)
+        {
+            List<T> list = new List<T>();
+            foreach (DataRow dataRow in dataTable.Rows)
+            {
+                list.Add((T)Activator.CreateInstance(typeof(T), dataRow));
+            }
+            return list;
+        }
+
+        public List<T> GetList<T>(string name, object[] values, string order = null)
+        {
+            return this.GetList<T>(this.GetDataTable(name, values, order));
+        }
+
+        public List<T> GetList<T>(string selectField, string whereSql, string order)
+        {
+            return this.GetList<T>(this.GetDataTable(selectField, whereSql, order));
+        }
+
+        public List<T> GetList<T>(string selectField, List<KeyValuePair<string, object>> parameters, string order)
+        {
+            return this.GetList<T>(this.GetDataTable(selectField, parameters, order));
+        }
+        #endregion
+
         /// <summary>
         /// 按 SQL 语句取数据表
         /// </summary>
@@ -286,12 +316,12 @@ namespace DotNet.Business
             return this.SetProperty(ToList(whereParameter), ToList(parameter));
         }
 
-        public int SetProperty(string id, List<KeyValuePair<string, object>> parameters)
+        public int SetProperty(object id, List<KeyValuePair<string, object>> parameters)
         {
             return this.SetProperty(new KeyValuePair<string, object>(this.PrimaryKey, id), parameters);
         }
 
-        public int SetProperty(string id, KeyValuePair<string, object> parameter)
+        public int SetProperty(object id, KeyValuePair<string, object> parameter)
         {
             return this.SetProperty(id, ToList(parameter));
         }
@@ -349,6 +379,14 @@ namespace DotNet.Business
         public int Delete(KeyValuePair<string, object> parameter)
         {
             return this.Delete(ToList(parameter));
+        }
+
+        /// <summary>
+        /// 按主键物理删除
+        /// </summary>
+        public int Delete(string id)
+        {
+            return this.Delete(new KeyValuePair<string, object>(this.PrimaryKey, id));
         }
 
         public int Delete(KeyValuePair<string, object>[] parameters)

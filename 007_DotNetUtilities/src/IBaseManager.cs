@@ -10,7 +10,7 @@ namespace DotNet.Utilities
     {
         DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null);
         string GetProperty(string id, string targetField);
-        int SetProperty(string id, List<KeyValuePair<string, object>> parameters);
+        int SetProperty(object id, List<KeyValuePair<string, object>> parameters);
         int SetDeleted(string id, bool changeEnabled = false);
         int Delete(KeyValuePair<string, object> parameter);
     }
