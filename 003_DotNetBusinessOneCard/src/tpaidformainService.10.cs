@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
                             #region 票务消费单
                             tpaidformainManager tpaidformainMana = new tpaidformainManager(dbBusiness, userInfo);
                             rValue = tpaidformainMana.AddEntity(tpaidformainEntity);
-                            int newOrderno = ConvertUtil.ToInt(rValue);
+                            int newOrderno = ConvertUtil.ToInt32(rValue);
                             tpaidformainEntity.Id = newOrderno;
                             #endregion
 
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard
                                     if (tpayinfoList != null)
                                     {
                                         tpayinfoList.Orderno = newOrderno;
-                                        tpayinfoList.Payid = ConvertUtil.ToInt(tempRValue);//将子话单号设置为退款渠道
+                                        tpayinfoList.Payid = ConvertUtil.ToInt32(tempRValue);//将子话单号设置为退款渠道
                                         tempRValue = tpayinfoMana.Add(tpayinfoList);
                                         tpayinfoList.Id = Convert.ToInt32(tempRValue);
                                     }
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
                                         int tempInt = dbBusiness.ExecuteNonQuery(myTempSql);
                                         if (tempInt == 0)
                                         {
-                                            statusCode = StatusCode.消费卡余额更新失败.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "消费卡余额更新失败,请重新操作";
                                             if (dbBusiness.InTransaction)
                                             {
@@ -377,7 +377,7 @@ namespace DotNet.Business.OneCard
                                         int tempInt = dbBusiness.ExecuteNonQuery(myTempSql);
                                         if (tempInt == 0)
                                         {
-                                            statusCode = StatusCode.消费卡余额更新失败.ToString();
+                                            statusCode = StatusCode.Error.ToString();
                                             statusMessage = "消费卡余额更新失败,请重新操作";
                                             if (dbBusiness.InTransaction)
                                             {
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                                     myTemp.BuildDate = item.SaleDate;
                                     myTemp.Enabled = 1;
                                     myTemp.DeletionStateCode = 0;
-                                    myTemp.BuildUserID = ConvertUtil.ToInt(userInfo.Id);
+                                    myTemp.BuildUserID = ConvertUtil.ToInt32(userInfo.Id);
                                     cardRecycleStockMana.AddEntity(myTemp);
                                 }
 
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
                             }
                             #endregion
                             dbBusiness.CommitTransaction();
-                            statusCode = StatusCode.退票成功.ToString();
+                            statusCode = StatusCode.OK.ToString();
                         }
                         catch (Exception ex)
                         {
