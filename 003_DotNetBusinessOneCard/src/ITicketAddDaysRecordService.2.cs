@@ -21,6 +21,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">外部系统返回状态代码</param>
         /// <param name="statusMessage">外部系统返回状态信息</param>
         /// <returns></returns>
+        [OperationContract(Name = "AddWithCards")]
         string Add(BaseUserInfo userInfo, List<TicketAddDaysRecordEntity> TicketAddDaysRecordEntityLst, List<cardEntity> cardEntityLst, List<tCardResCountEntity> tCardResCountEntityLst, List<tCardResCountHisEntity> tCardResCountHisEntityLst, out string statusCode, out string statusMessage);
     }
 }

@@ -10,7 +10,7 @@ namespace DotNet.Business.OneCard
 	/// 批次设置表
 	/// </summary>
     [ServiceContract(SessionMode = SessionMode.NotAllowed)]
-    public interface IticketkindShopService
+    public interface IticketkindShopService : IticketkindShopServiceAuto
     {
         #region  GetDataTable 取数据表
         /// <summary>
@@ -345,6 +345,9 @@ namespace DotNet.Business.OneCard
         #endregion
     }
 
+    // The interface below repeats IticketkindShopServiceAuto.cs, which is the copy built (it carries the
+    // operation names); this copy stays written but is not compiled.
+#if IticketkindShopServiceAuto_REPEATED
     #region 自动接口
     /// <summary>
 	/// ticketkindShop
@@ -667,4 +670,5 @@ namespace DotNet.Business.OneCard
         #endregion
     }
     #endregion
+#endif
 }

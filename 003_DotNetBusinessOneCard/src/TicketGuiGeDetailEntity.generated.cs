@@ -1,6 +1,7 @@
 namespace DotNet.Business.OneCard
 {
     using System;
+    using DotNet.Utilities;
 
     /// <summary>
     /// One priced combination of options for a product. Kindno holds the product's key, GuiGeTeam

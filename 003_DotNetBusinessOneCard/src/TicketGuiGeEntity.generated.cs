@@ -1,6 +1,7 @@
 namespace DotNet.Business.OneCard
 {
     using System;
+    using DotNet.Utilities;
 
     /// <summary>
     /// One option a product can be sold with. Kindno holds the product's key and GroupID the group

@@ -10,7 +10,7 @@ namespace DotNet.Business.OneCard
     /// <summary>
     /// tCardResCountHis业务逻辑类tCardResCountHisManager 的摘要说明。
     /// </summary>
-    public class tCardResCountHisManager : BaseManager, DotNet.Utilities.IBaseManager
+    public class tCardResCountHisManager : BaseManager, IBaseManager
     {
         #region 构造函数
         /// <summary>

@@ -113,7 +113,7 @@ namespace DotNet.Business.OneCard
         {
             // Filters on the Id column only. The entity is then built from whatever rows come
             // back, including none.
-            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(tFaceFingerInfoDownLoadEntity.FieldId, id));
+            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tFaceFingerInfoDownLoadEntity.FieldId, id));
             tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity = new tFaceFingerInfoDownLoadEntity(dtInfo);
             return tFaceFingerInfoDownLoadEntity;
         }
@@ -126,7 +126,7 @@ namespace DotNet.Business.OneCard
         {
             // Code is not the key, so several rows may match. The entity is built from the whole
             // returned table.
-            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(tFaceFingerInfoDownLoadEntity.FieldCode, code));
+            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tFaceFingerInfoDownLoadEntity.FieldCode, code));
             tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity = new tFaceFingerInfoDownLoadEntity(dtInfo);
             return tFaceFingerInfoDownLoadEntity;
         }

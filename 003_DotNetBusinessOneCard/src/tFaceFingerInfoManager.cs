@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实例。</returns>
         public tFaceFingerInfoEntity GetEntity(int id)
         {
-            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(tFaceFingerInfoEntity.FieldId, id));
+            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tFaceFingerInfoEntity.FieldId, id));
             tFaceFingerInfoEntity tFaceFingerInfoEntity = new tFaceFingerInfoEntity(dtInfo);
             return tFaceFingerInfoEntity;
         }
@@ -118,7 +118,7 @@ namespace DotNet.Business.OneCard
         public tFaceFingerInfoEntity GetEntityByCode(string code)
         {
             // Code is not unique by key, so the entity is built from every row that matches.
-            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(tFaceFingerInfoEntity.FieldCode, code));
+            DataTable dtInfo = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tFaceFingerInfoEntity.FieldCode, code));
             tFaceFingerInfoEntity tFaceFingerInfoEntity = new tFaceFingerInfoEntity(dtInfo);
             return tFaceFingerInfoEntity;
         }

@@ -11,7 +11,7 @@ namespace DotNet.Business.OneCard
     /// <summary>
     /// tcardprice业务逻辑类tcardpriceManager 的摘要说明。
     /// </summary>
-    public class tcardpriceManager : BaseManager, DotNet.Utilities.IBaseManager
+    public class tcardpriceManager : BaseManager, IBaseManager
     {
         #region 构造函数
         /// <summary>
