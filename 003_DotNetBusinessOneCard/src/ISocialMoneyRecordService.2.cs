@@ -18,6 +18,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">外部系统返回状态代码</param>
         /// <param name="statusMessage">外部系统返回状态信息</param>
         /// <returns></returns>
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, SocialMoneyRecordEntity entity, tbticketsaleEntity tbticketsaleEntity, out string statusCode, out string statusMessage);
     }
 }

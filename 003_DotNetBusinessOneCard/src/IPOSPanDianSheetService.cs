@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.ServiceModel;
+using DotNet.Utilities;
+
+namespace DotNet.Business.OneCard
+{
+    /// <summary>
+    /// The operations of POSPanDianSheetService beyond its generated ones.
+    /// </summary>
+    [ServiceContract]
+    public interface IPOSPanDianSheetService : IPOSPanDianSheetServiceAuto
+    {
+        [OperationContract(Name = "GetDataTable")]
+        DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null);
+    }
+}
