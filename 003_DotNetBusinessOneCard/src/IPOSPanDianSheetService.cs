@@ -12,7 +12,5 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface IPOSPanDianSheetService : IPOSPanDianSheetServiceAuto
     {
-        [OperationContract(Name = "GetDataTable")]
-        DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null);
     }
 }

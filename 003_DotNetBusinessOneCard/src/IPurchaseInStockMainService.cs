@@ -20,6 +20,7 @@ namespace DotNet.Business.OneCard
         /// <param name="POSInStockSheetDetailEntityLst">盘点单明细实体列表</param>
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "Update2")]
         void Update(BaseUserInfo userInfo, POSPanDianSheetEntity POSInStockSheetEntity, List<POSPanDianSheetDetailEntity> POSInStockSheetDetailEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// 添加盘点单和明细表
@@ -30,6 +31,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
         /// <returns>主键</returns>
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, POSPanDianSheetEntity POSInStockSheetEntity, List<POSPanDianSheetDetailEntity> POSInStockSheetDetailEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// 采购入库单
@@ -40,6 +42,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
         /// <returns>主键</returns>
+        [OperationContract(Name = "Add3")]
         string Add(BaseUserInfo userInfo, POSInStockSheetEntity POSInStockSheetEntity, List<POSInStockSheetDetailEntity> POSInStockSheetDetailEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// 修改采购入库单和明细表
@@ -49,6 +52,7 @@ namespace DotNet.Business.OneCard
         /// <param name="POSInStockSheetDetailEntityLst">采购入库单明细实体列表</param>
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "Update3")]
         void Update(BaseUserInfo userInfo, POSInStockSheetEntity POSInStockSheetEntity, List<POSInStockSheetDetailEntity> POSInStockSheetDetailEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// POS机，采购入库
@@ -60,6 +64,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
         /// <returns>主键</returns>
+        [OperationContract(Name = "Add4")]
         string Add(BaseUserInfo userInfo, PurchaseInStockMainEntity PurchaseInStockMainEntity, List<PurchaseInStockEntity> PurchaseInStockEntityLst, List<ticketkindShopStockEntity> ticketkindShopEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// POS机，采购入库
@@ -70,6 +75,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ticketkindEntityLst">卡类型实体列表</param>
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "Update4")]
         void Update(BaseUserInfo userInfo, PurchaseInStockMainEntity PurchaseInStockMainEntity, List<PurchaseInStockEntity> PurchaseInStockEntityLst, List<ticketkindEntity> ticketkindEntityLst, out string statusCode, out string statusMessage);
         /// <summary>
         /// 删除采购入库单
@@ -78,6 +84,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ID">采购入库单编号</param>
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "Deleted1")]
         void Deleted(BaseUserInfo userInfo, string ID, out string statusCode, out string statusMessage);
         /// <summary>
         /// POS机，采购入库，直接入门店库房
@@ -87,6 +94,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ticketkindShopEntityLst">门店库存实体列表</param>
         /// <param name="statusCode">状态代码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "Update5")]
         void Update(BaseUserInfo userInfo, PurchaseInStockMainEntity PurchaseInStockMainEntity, List<ticketkindShopStockEntity> ticketkindShopEntityLst, out string statusCode, out string statusMessage);
     }
 }

@@ -12,19 +12,5 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface IRentRecordListService : IRentRecordListServiceAuto
     {
-        [OperationContract(Name = "GetDataTableByPage")]
-        System.Data.DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null);
-
-        [OperationContract(Name = "Add")]
-        string Add(BaseUserInfo userInfo, RentRecordListEntity entity, out string statusCode, out string statusMessage);
-
-        [OperationContract(Name = "Update")]
-        int Update(BaseUserInfo userInfo, RentRecordListEntity entity, out string statusCode, out string statusMessage);
-
-        [OperationContract(Name = "BatchAdd")]
-        string BatchAdd(BaseUserInfo userInfo, RentRecordListEntity[] entities, out string statusCode, out string statusMessage);
-
-        [OperationContract(Name = "BatchUpdate")]
-        int BatchUpdate(BaseUserInfo userInfo, RentRecordListEntity[] entities, out string statusCode, out string statusMessage);
     }
 }

@@ -12,10 +12,5 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface IRoomTypeTicketKindService : IRoomTypeTicketKindServiceAuto
     {
-        [OperationContract(Name = "SetProperty")]
-        int SetProperty(BaseUserInfo userInfo, string name, Object[] values, KeyValuePair<string, object> parameter);
-
-        [OperationContract(Name = "SetProperty_2")]
-        int SetProperty(BaseUserInfo userInfo, string name, Object[] values, List<KeyValuePair<string, object>> parameters);
     }
 }

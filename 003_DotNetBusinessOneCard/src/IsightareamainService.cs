@@ -1,3 +1,4 @@
+using System.ServiceModel;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -20,6 +21,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "AddNew1")]
         string AddNew(BaseUserInfo userInfo, sightareamainEntity entity, out string statusCode, out string statusMessage);
         #endregion
 
@@ -32,6 +34,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Copy1")]
         string Copy(BaseUserInfo userInfo, string id, out string statusCode, out string statusMessage);
         #endregion
     }

@@ -1,3 +1,4 @@
+using System.ServiceModel;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
@@ -15,6 +16,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户对象</param>
         /// <param name="SocialCode">社保身份编码</param>
         /// <returns>实体对象</returns>
+        [OperationContract(Name = "GetEntityBySocialCode1")]
         socialiniEntity GetEntityBySocialCode(BaseUserInfo userInfo, string SocialCode);
     }
 }

@@ -14,8 +14,10 @@ namespace DotNet.Business.OneCard
     public interface ItAccountService : ItAccountServiceAuto
     {
 
+        [OperationContract(Name = "AddNew1")]
         string AddNew(BaseUserInfo userInfo, tAccountEntity entity, out string statusCode, out string statusMessage);
         
+        [OperationContract(Name = "UpdateNew1")]
         int UpdateNew(BaseUserInfo userInfo, tAccountEntity entity, out string statusCode, out string statusMessage);
 	}
 }

@@ -11,8 +11,11 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ItActivityService : ItActivityServiceAuto
     {
+        [OperationContract(Name = "AddAll1")]
         string AddAll(BaseUserInfo userInfo, List<tActivityAll> tActivityAllLst, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "AddAll2")]
         string AddAll(BaseUserInfo userInfo, List<tActivitySessionRoom> tActivityAllLst, List<tActivityEntity> tActivitylist, List<tPlaceAdminEntity> placelist, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "AddAll3")]
         string AddAll(BaseUserInfo userInfo, List<tActivitySessionRoom> tActivityAllLst, List<tActivityEntity> tActivitylist, List<tPlaceAdminEntity> placelist, List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst, out string statusCode, out string statusMessage);
      
 	}

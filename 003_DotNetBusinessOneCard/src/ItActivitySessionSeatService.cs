@@ -13,27 +13,33 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ItActivitySessionSeatService : ItActivitySessionSeatServiceAuto
     {
+        [OperationContract(Name = "Update2")]
         string Update(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
           List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode, out string statusMessage);
 
+        [OperationContract(Name = "Update31")]
         int Update3(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, out string statusCode,
          out string statusMessage);
 
 
+        [OperationContract(Name = "Update21")]
         string Update2(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
             List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode,
             out string statusMessage);
 
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
             List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, out string statusCode,
             out string statusMessage);
 
 
+        [OperationContract(Name = "Add3")]
         string Add(BaseUserInfo userInfo, List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
            List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
             List<tActivitySessionTicketInUseEntity> tActivitySessionTicketEntityLst,
            out string statusCode,
            out string statusMessage);
+        [OperationContract(Name = "Add4")]
         string Add(BaseUserInfo userInfo, tActivitySessionAreaEntity tActivitySessionAreaEntity,
          List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
            List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst,
@@ -41,24 +47,28 @@ namespace DotNet.Business.OneCard
          out string statusMessage);
 
        
+        [OperationContract(Name = "Add5")]
         string Add(BaseUserInfo userInfo, tActivitySessionEntity tPlaceAreaEntity, List<tActivitySessionTicketGroupEntity> tActivitySessionTicketGroupEntityLst,
             List<tActivitySessionTicketEntity> tActivitySessionTicketEntityLst,
             List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst, List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
             out string statusCode,
             out string statusMessage);
 
+        [OperationContract(Name = "Add6")]
         string Add(BaseUserInfo userInfo, tActivitySessionAreaEntity tPlaceAreaEntity, List<tActivitySessionSeatEntity> tPlaceAreaSeatEntityLst,
            
             out string statusCode,
             out string statusMessage);
 
 
+        [OperationContract(Name = "Add7")]
         string Add(BaseUserInfo userInfo, tActivitySessionEntity tPlaceAreaEntity,
             List<tActivitySessionTicketInUseEntity> tActivitySessionTicketEntityLst,
             List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst, List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
             out string statusCode,
             out string statusMessage);
 
+        [OperationContract(Name = "BatchAdd2")]
         string BatchAdd(BaseUserInfo userInfo, tActivityEntity tActivityEntity,
             List<tActivitySessionEntity> tActivitySessionEntityNewLst,
             List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
@@ -78,6 +88,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "CopyAdd1")]
         string CopyAdd(BaseUserInfo userInfo,
             List<tActivitySessionEntity> tActivitySessionEntityNewLst,
             List<tActivitySessionAreaEntity> tActivitySessionAreaEntityLst,
@@ -87,11 +98,13 @@ namespace DotNet.Business.OneCard
             out string statusMessage);
 
 
+        [OperationContract(Name = "BatchSqlList1")]
         string BatchSqlList(BaseUserInfo userInfo, List<string> tPlaceAreaSeatEntityLst,
 
             out string statusCode,
             out string statusMessage);
 
+        [OperationContract(Name = "BatchSqlList2")]
         string BatchSqlList(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, List<string> tPlaceAreaSeatEntityLst,
            out string statusCode,
            out string statusMessage);
@@ -105,6 +118,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Add8")]
         string Add(BaseUserInfo userInfo,
                 List<tPlaceSeatTypeTicketEntity> tPlaceSeatTypeTicketEntityLst,
                 List<tActivitySessionTicketInUseEntity> tActivitySessionTicketInUseEntityLst,
@@ -122,6 +136,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "SetSeatState1")]
         string SetSeatState(BaseUserInfo userInfo, tActivitySessionEntity tActivitySessionEntity, List<string> SeatIdList, int SeatState,
                         out string statusCode,
                         out string statusMessage);

@@ -13,8 +13,10 @@ namespace DotNet.Business.OneCard
     public interface ItActivitySessionService : ItActivitySessionServiceAuto
     {
         #region 实时扣减状态
+        [OperationContract(Name = "TimeLimUseStock1")]
         bool TimeLimUseStock(BaseUserInfo userInfo, List<tActivitySessionAll> list, int offline);
 
+        [OperationContract(Name = "TimeLimUseStockCancel1")]
         bool TimeLimUseStockCancel(BaseUserInfo userInfo, List<tActivitySessionLockEntity> list, int offline);
 
         /// <summary>
@@ -27,6 +29,7 @@ namespace DotNet.Business.OneCard
         /// <param name="RoomUpdateMsgLst"></param>
         /// <param name="Msg">预约信息</param>
         /// <returns></returns>
+        [OperationContract(Name = "SourcePreOrder1")]
         bool SourcePreOrder(BaseUserInfo userInfo, List<tActivitySessionAll> 时段请求, List<tActivitySessionAll> 座位请求,
             HotelBook HotelBook, List<RoomUpdateMsg> RoomUpdateMsgLst, out string Msg);
 

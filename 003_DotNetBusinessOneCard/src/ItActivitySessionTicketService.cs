@@ -9,6 +9,7 @@ namespace DotNet.Business.OneCard
 	[ServiceContract]
 	public interface ItActivitySessionTicketService : ItActivitySessionTicketServiceAuto
 	{
+        [OperationContract(Name = "BatchAddUpdate1")]
         int BatchAddUpdate(BaseUserInfo userInfo, tActivitySessionTicketEntity[] entities, out string statusCode, out string statusMessage);
 	}
 }

@@ -9,8 +9,10 @@ namespace DotNet.Business.OneCard
 	[ServiceContract]	
 	public interface ItAddMoneyService : ItAddMoneyServiceAuto
 	{
+        [OperationContract(Name = "AddByCheck1")]
         string AddByCheck(BaseUserInfo userInfo, tAddMoneyEntity entity, out string statusCode, out string statusMessage);
 
+        [OperationContract(Name = "UpdateByCheck1")]
         int UpdateByCheck(BaseUserInfo userInfo, tAddMoneyEntity entity, out string statusCode, out string statusMessage);
 	}
 }

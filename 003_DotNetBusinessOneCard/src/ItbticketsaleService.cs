@@ -18,6 +18,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusCode"></param>
 		/// <param name="statusMessage"></param>
 		/// <returns></returns>
+		[OperationContract(Name = "UpdateUploadBefore1")]
 		string UpdateUploadBefore(BaseUserInfo userInfo, tbticketsaleEntity tbticketsaleEntity, out string statusCode, out string statusMessage);
 
 		/// <summary>
@@ -26,6 +27,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="userInfo">登录用户信息。</param>
 		/// <param name="tb_ticketsale_id">本实体的tb_ticketsale_id。</param>
 		/// <returns>返回本实体。</returns>
+		[OperationContract(Name = "GetEntityBytb_ticketsale_id1")]
 		tbticketsaleEntity GetEntityBytb_ticketsale_id(BaseUserInfo userInfo, string tb_ticketsale_id);
 
 		#region 批量API
@@ -60,6 +62,7 @@ namespace DotNet.Business.OneCard
 
         #endregion
 
+        [OperationContract(Name = "UpdateUpload1")]
         string UpdateUpload(
             BaseUserInfo userInfo,
             tbticketsaleEntity tbticketsaleEntity,            //售票主表
@@ -69,6 +72,7 @@ namespace DotNet.Business.OneCard
 
 
 
+        [OperationContract(Name = "DSOrderBuildSaleBillNew1")]
         string DSOrderBuildSaleBillNew(BaseUserInfo LocalUserInfo, tbticketsaleEntity tbticketsaleEntity, List<CardStockEntity> CardStockEntityLst, List<tbticketsaledetailEntity> tbticketsaledetailEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -85,6 +89,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "BackTicketLock1")]
         string BackTicketLock(BaseUserInfo LocalUserInfo, tbticketsaleEntity tbticketsaleEntity, List<tbticketsaleListEntity> tbticketsaleListEntityLst, tRoomUseInBookEntity tRoomUseInBookEntity, List<string> UpdateLst, List<RoomUpdateMsg> RoomUpdateMsgLst, List<tRoomUseInBookLstEntity> tRoomUseInBookLstEntityLst, List<tRoomUseInDetailEntity> tRoomUseInDetailEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -102,6 +107,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage"></param>
         /// <param name="DateTimeCheck"></param>
         /// <returns></returns>
+        [OperationContract(Name = "GetTicketUse1")]
         string GetTicketUse(BaseUserInfo LocalUserInfo, tbticketsaleEntity tbticketsaleEntity, List<tbticketsaleListEntity> tbticketsaleListEntityLst, List<ticketpaywayEntity> paylist, tQuanYuTongSheetEntity tQuanYuTongSheetEntity, List<tQuanYuTongSheetDetailEntity> tQuanYuTongSheetDetailEntityLst, List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst, List<cardEntity> cardEntityLst,
             List<tCardResCountEntity> tCardResCountEntityLst, List<TActivitySessionSaleCount> TActivitySessionSaleCountLst, List<取票选座> 取票选座Lst, out string statusCode, out string statusMessage, string DateTimeCheck = "");
 

@@ -15,6 +15,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="userInfo">登录用户信息。</param>
 		/// <param name="tb_ticketsale_detail_id">本实体的tb_ticketsale_detail_id。</param>
 		/// <returns>返回本实体。</returns>
+		[OperationContract(Name = "GetEntityBytb_ticketsale_detail_id1")]
 		tbticketsaledetailEntity GetEntityBytb_ticketsale_detail_id(BaseUserInfo userInfo, string tb_ticketsale_detail_id);
 	}
 }

@@ -18,6 +18,9 @@ namespace DotNet.Business.OneCard
         [OperationContract(Name = "GetDataTable3")]
         DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
 
+        [OperationContract(Name = "GetDataTable2")]
+        DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null);
+
         [OperationContract(Name = "GetDataTableByPage1")]
         DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null);
 
@@ -44,6 +47,21 @@ namespace DotNet.Business.OneCard
 
         [OperationContract(Name = "GetProperty3")]
         string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
+
+        [OperationContract(Name = "SetProperty1")]
+        int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, Object>> parameters);
+
+        [OperationContract(Name = "SetProperty2")]
+        int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, Object>> parameters);
+
+        [OperationContract(Name = "SetProperty3")]
+        int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, Object>> parameters);
+
+        [OperationContract(Name = "SetProperty4")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, Object> parameter);
+
+        [OperationContract(Name = "SetProperty5")]
+        int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, Object>> parameters);
 
         [OperationContract(Name = "SetProperties1")]
         int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues);
