@@ -69,10 +69,10 @@ namespace DotNet.Business.OneCard
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldDeletionStateCode]);
             this.Enabled = BaseBusinessLogic.ConvertToInt(dataRow[FieldEnabled]);
             this.Description = BaseBusinessLogic.ConvertToString(dataRow[FieldDescription]);
-            this.NInOne = BaseBusinessLogic.ConvertToString(dataRow[FieldNInOne]);
+            this.NInOne = BaseBusinessLogic.ConvertToInt(dataRow[FieldNInOne]);
             this.CheckTicketType = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckTicketType]);
             this.PassType = BaseBusinessLogic.ConvertToString(dataRow[FieldPassType]);
-            this.Sightarea_ZuHeID = BaseBusinessLogic.ConvertToString(dataRow[FieldSightarea_ZuHeID]);
+            this.Sightarea_ZuHeID = BaseBusinessLogic.ConvertToInt(dataRow[FieldSightarea_ZuHeID]);
             this.Price = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldPrice]);
             this.AllowTimesType = BaseBusinessLogic.ConvertToInt(dataRow[FieldAllowTimesType]);
             this.FtType = BaseBusinessLogic.ConvertToInt(dataRow[FieldFtType]);
@@ -106,10 +106,10 @@ namespace DotNet.Business.OneCard
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldDeletionStateCode]);
             this.Enabled = BaseBusinessLogic.ConvertToInt(dataReader[FieldEnabled]);
             this.Description = BaseBusinessLogic.ConvertToString(dataReader[FieldDescription]);
-            this.NInOne = BaseBusinessLogic.ConvertToString(dataReader[FieldNInOne]);
+            this.NInOne = BaseBusinessLogic.ConvertToInt(dataReader[FieldNInOne]);
             this.CheckTicketType = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckTicketType]);
             this.PassType = BaseBusinessLogic.ConvertToString(dataReader[FieldPassType]);
-            this.Sightarea_ZuHeID = BaseBusinessLogic.ConvertToString(dataReader[FieldSightarea_ZuHeID]);
+            this.Sightarea_ZuHeID = BaseBusinessLogic.ConvertToInt(dataReader[FieldSightarea_ZuHeID]);
             this.Price = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldPrice]);
             this.AllowTimesType = BaseBusinessLogic.ConvertToInt(dataReader[FieldAllowTimesType]);
             this.FtType = BaseBusinessLogic.ConvertToInt(dataReader[FieldFtType]);
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldNInOne = "NInOne";
         [ColumnAttribute("NInOne", "NInOne")]
-        public string NInOne { get; set; }
+        public int? NInOne { get; set; }
 
         [NonSerialized]
         public static string FieldCheckTicketType = "CheckTicketType";
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldSightarea_ZuHeID = "Sightarea_ZuHeID";
         [ColumnAttribute("Sightarea_ZuHeID", "Sightarea_ZuHeID")]
-        public string Sightarea_ZuHeID { get; set; }
+        public int? Sightarea_ZuHeID { get; set; }
 
         [NonSerialized]
         public static string FieldPrice = "Price";
