@@ -15,5 +15,11 @@ namespace AxTalviBex
         {
             this.parent = parent;
         }
+
+        public virtual void OnCapture()
+        {
+            System.EventArgs e = new System.EventArgs();
+            this.parent.RaiseOnOnCapture(this.parent, e);
+        }
     }
 }
