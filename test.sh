@@ -34,5 +34,14 @@ GRANT ALL ON \`$DB_NAME\`.* TO '$DB_USER'@'127.0.0.1';
 SQL
 if [ -f db/schema.sql ]; then mysql -uroot "$DB_NAME" < db/schema.sql; fi
 
+# 001/006: the fingerprint wrapper is a WinForms control (AxHost), so its tests need an X display:
+# without one, start Xvfb on a free display for the build and tests.
+if [ -z "${DISPLAY:-}" ]; then
+  coproc XVFB { exec Xvfb -displayfd 1 -nolisten tcp 2>/dev/null; }
+  read -r xvfb_display <&"${XVFB[0]}"
+  export DISPLAY=":$xvfb_display"
+  trap 'kill $XVFB_PID' EXIT
+fi
+
 dotnet build Enterprise.sln
 dotnet test Enterprise.sln --no-build
