@@ -51,7 +51,7 @@ namespace SocketClient
                     // sent.
                     if (!CheckErrorCode())
                         return false;
-                    return m_incomingDataParser.GetValue(ProtocolKey.FileSize, out fileSize);
+                    return m_incomingDataParser.GetValue(ProtocolKey.FileSize, ref fileSize);
                 }
 
 
@@ -90,12 +90,13 @@ namespace SocketClient
                     throw new Exception(ErrorString);
                 long bytesToReceive = fileSize;
 
-                localFile.Position = fileSize;
                 byte[] buff = new byte[PacketSize];
 
-                while (localFile.Position < localFile.Length)
+                // The server follows its reply with the file in data packets.
+                while (localFile.Position < fileSize)
                 {
-                    int iDataLen = localFile.Read(buff, 0, PacketSize);
+                    int iDataLen = RecvData(buff);
+                    localFile.Write(buff, 0, iDataLen);
                 }
 
                 flag = true;
@@ -103,7 +104,7 @@ namespace SocketClient
             }
             catch (Exception ex)
             {
-                throw new Exception("上传文件失败: " + ex.Message);
+                throw new Exception("下载文件失败: " + ex.Message);
             }
             finally
             {

@@ -57,7 +57,7 @@ namespace SocketClient
                 string[] params2 = params1[i].Split('=');
                 if (params2.Length > 1)
                 {
-                    if (params2[0].Equals(ProtocolKey.Command, StringComparison.CurrentCultureIgnoreCase))
+                    if (params2[0].Trim().Equals(ProtocolKey.Command, StringComparison.CurrentCultureIgnoreCase))
                     {
                         m_command = params2[1];
                         continue;

@@ -72,12 +72,12 @@ namespace SocketClient.SyncSocketProtocol
                     {
                         if (CheckErrorCode())
                         {
-                            m_incomingDataParser.GetValue(ProtocolKey.MessageType, out MessageType);
-                            m_incomingDataParser.GetValue(ProtocolKey.Message, out Message);
-                            m_incomingDataParser.GetValue(ProtocolKey.FromIP, out FromIP);
-                            m_incomingDataParser.GetValue(ProtocolKey.DevName, out DevName);
-                            m_incomingDataParser.GetValue(ProtocolKey.OperDT, out dt);
-                            m_incomingDataParser.GetValue(ProtocolKey.CompanyCode, out CompanyCode);
+                            m_incomingDataParser.GetValue(ProtocolKey.MessageType, ref MessageType);
+                            m_incomingDataParser.GetValue(ProtocolKey.Message, ref Message);
+                            m_incomingDataParser.GetValue(ProtocolKey.FromIP, ref FromIP);
+                            m_incomingDataParser.GetValue(ProtocolKey.DevName, ref DevName);
+                            m_incomingDataParser.GetValue(ProtocolKey.OperDT, ref dt);
+                            m_incomingDataParser.GetValue(ProtocolKey.CompanyCode, ref CompanyCode);
                             // Replies without a message type are dropped, so every queued LogMsg
                             // has a CodeType.
                             if (MessageType.Length > 0)
@@ -160,7 +160,7 @@ namespace SocketClient.SyncSocketProtocol
                 {
                     if (CheckErrorCode())
                     {
-                        m_incomingDataParser.GetValue(ProtocolKey.Message, out message);
+                        m_incomingDataParser.GetValue(ProtocolKey.Message, ref message);
                     }
                 }
 
