@@ -22,7 +22,7 @@ namespace SocketServerStub
         readonly IncomingDataParser m_parser = new IncomingDataParser();
         readonly object m_sendLock = new object();
         readonly Queue<string> m_pending = new Queue<string>();
-        // True after an Active has been answered with nothing queued: the client is then waiting
+        // True after a login or active has been answered with nothing queued: the client is then waiting
         // for a pushed message, so one can go out at once.
         bool m_waiting;
 
@@ -103,15 +103,15 @@ namespace SocketServerStub
 
             var values = new List<string>();
             int code;
-            if (command == ProtocolKey.Login)
-                code = Login();
-            else if (!Logined)
-                code = ProtocolCode.NotLogined;
-            else if (command == ProtocolKey.Active)
+            if (command == ProtocolKey.Login || command == ProtocolKey.Active)
             {
+                // A receiving client waits for a pushed message after its login or active.
+                code = command == ProtocolKey.Login ? Login() : Logined ? ProtocolCode.Success : ProtocolCode.NotLogined;
                 lock (m_sendLock)
                 {
-                    Send(Reply(command, ProtocolCode.Success));
+                    Send(Reply(command, code));
+                    if (code != ProtocolCode.Success)
+                        return;
                     if (m_pending.Count > 0)
                         Send(m_pending.Dequeue());
                     else
@@ -119,6 +119,8 @@ namespace SocketServerStub
                 }
                 return;
             }
+            else if (!Logined)
+                code = ProtocolCode.NotLogined;
             else if (Flag == ProtocolFlag.Download && command == ProtocolKey.Download)
             {
                 Download();
