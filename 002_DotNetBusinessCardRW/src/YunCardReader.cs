@@ -77,11 +77,11 @@ namespace DotNet.Business.CardRW {
                     IC.Init(port);
                     break;
                 case 3://汉学身份证
-                    IC = HXPeopleCardReader.GetInstance();
+                    IC = HXJ15PeopleCardReader.GetInstance();
                     IC.Init(port);
                     break;
                 case 4://T10
-                    IC = T10CardReader.GetInstance();
+                    IC = T10CardReader1.GetInstance();
                     IC.Init(port);
                     break;
                 case 5:

@@ -79,7 +79,7 @@ namespace DotNet.Business.CardRW
             switch (cardertype)
             {
                 case 0:
-                    IC = JMYPeopleCardReader.GetInstance();
+                    IC = QX100S1PeopleCardReader.GetInstance();
                     IC.Init(port);
                     break;
                 case 1:
@@ -91,11 +91,11 @@ namespace DotNet.Business.CardRW
                     IC.Init(port);
                     break;
                 case 3:
-                    IC = HXPeopleCardReader.GetInstance();
+                    IC = HXJ15PeopleCardReader.GetInstance();
                     IC.Init(port);
                     break;
                 case 4:
-                    IC = T10CardReader.GetInstance();
+                    IC = T10CardReader1.GetInstance();
                     IC.Init(port);
                     break;
                 case 5:
