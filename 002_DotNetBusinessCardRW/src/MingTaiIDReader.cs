@@ -9,6 +9,11 @@ namespace DotNet.Business.CardRW
         //阅读器连接编号
         public int DevID = 0;
 
+        /// <summary>
+        /// 传给读卡器接口的字符缓冲区容量（接口写入的信息长于 StringBuilder 的默认容量16）
+        /// </summary>
+        private const int InfoBufferSize = 256;
+
         #region   ----------------------阅读器连接操作-----------------------------
 
         /// <summary>
@@ -73,7 +78,7 @@ namespace DotNet.Business.CardRW
             try
             {
                 //-------------------------==读取身份证信息到临时缓冲区==-------------------------
-                StringBuilder pDataPath = new StringBuilder();
+                StringBuilder pDataPath = new StringBuilder(InfoBufferSize);
                 try
                 {
                     value = IDCard_ReadCard(DevID, pDataPath);
@@ -90,7 +95,7 @@ namespace DotNet.Business.CardRW
                 }
                 Msg += "读取身份证信息成功 ";
                 //------------------------------读取身份证姓名------------------------
-                StringBuilder pName = new StringBuilder();
+                StringBuilder pName = new StringBuilder(InfoBufferSize);
                 try
                 {
                     value = IDCard_GetCardInfo(DevID, (int)EnumIDMsg.MingTaiIDHead.姓名, pName);
@@ -107,7 +112,7 @@ namespace DotNet.Business.CardRW
                 }
                 MingTaiReaderMsg.IDName = pName.ToString();
                 //--------------------------------读取身份证号码----------------------------------
-                StringBuilder pIDNumber = new StringBuilder();
+                StringBuilder pIDNumber = new StringBuilder(InfoBufferSize);
                 try
                 {
                     value = IDCard_GetCardInfo(DevID, (int)EnumIDMsg.MingTaiIDHead.公民身份证号码, pIDNumber);
@@ -124,7 +129,7 @@ namespace DotNet.Business.CardRW
                 }
                 MingTaiReaderMsg.IDNumber = pIDNumber.ToString();
                 //---------------------------------读取身份证地址---------------------------------
-                StringBuilder pIDAddr = new StringBuilder();
+                StringBuilder pIDAddr = new StringBuilder(InfoBufferSize);
                 try
                 {
                     value = IDCard_GetCardInfo(DevID, (int)EnumIDMsg.MingTaiIDHead.住址, pIDAddr);
@@ -141,7 +146,7 @@ namespace DotNet.Business.CardRW
                 }
                 MingTaiReaderMsg.IDAddr = pIDAddr.ToString();
                 //---------------------------------读取身份证性别---------------------------------
-                StringBuilder pSex = new StringBuilder();
+                StringBuilder pSex = new StringBuilder(InfoBufferSize);
                 try
                 {
                     value = IDCard_GetCardInfo(DevID, (int)EnumIDMsg.MingTaiIDHead.性别, pSex);

@@ -24,9 +24,9 @@ namespace DotNet.Business.CardRW
 
         /// <summary>
         /// Every terminal is reached on this one TCP port. Only the IP address differs from call to
-        /// call.
+        /// call. Internal so that the tests can point it at a listener of their own.
         /// </summary>
-        private static int iport = 9566;
+        internal static int iport = 9566;
 
         /// <summary>
         /// 同步消费系统时间
