@@ -34,5 +34,10 @@ GRANT ALL ON \`$DB_NAME\`.* TO '$DB_USER'@'127.0.0.1';
 SQL
 if [ -f db/schema.sql ]; then mysql -uroot "$DB_NAME" < db/schema.sql; fi
 
+# 002 CardRW: build the C stand-ins of the card readers' vendor libraries (needs gcc); the project
+# copies them beside its assembly, where DotNet.Business.CardRW.dll.config maps the DLL names to them.
+command -v gcc >/dev/null 2>&1 || { apt-get update -qq; DEBIAN_FRONTEND=noninteractive apt-get install -y -qq gcc >/dev/null; }
+bash stubs/002_DotNetBusinessCardRW/build.sh
+
 dotnet build Enterprise.sln
 dotnet test Enterprise.sln --no-build
