@@ -441,8 +441,9 @@ namespace DotNet.Business.CardRW
                         byte[] idata = new byte[79];
                         IDCard_GetCardInfo(icdev, i, idata);
                         // Encoding.Default is the machine's ANSI code page, so how the Chinese
-                        // text comes out depends on the system locale.
-                        String info = System.Text.Encoding.Default.GetString(idata);
+                        // text comes out depends on the system locale. The NUL padding of the
+                        // buffer is cut off here, since Trim below keeps it.
+                        String info = System.Text.Encoding.Default.GetString(idata).TrimEnd('\0');
                         switch (i)
                         {
                             case 0:
@@ -559,7 +560,7 @@ namespace DotNet.Business.CardRW
 
                             resultstring += " IDCard_GetCardInfo " + i + " OK";
 
-                            String info = System.Text.Encoding.Default.GetString(idata);
+                            String info = System.Text.Encoding.Default.GetString(idata).TrimEnd('\0');
 
                             switch (i)
                             {
@@ -693,7 +694,7 @@ namespace DotNet.Business.CardRW
                         {
                             byte[] idata = new byte[79];
                             IDCard_GetCardInfo(Port, i, idata);
-                            String info = System.Text.Encoding.Default.GetString(idata);
+                            String info = System.Text.Encoding.Default.GetString(idata).TrimEnd('\0');
                             switch (i)
                             {
                                 case 0:

@@ -37,6 +37,29 @@ namespace Enterprise.Tests.CardRW
         }
 
         [Theory]
+        [InlineData("T10", "1990年05月01日")]
+        [InlineData("QX100S1", "19900501")]
+        [InlineData("MT8", "1990.05.01")]
+        public void OtherIdCardReadersReadTheSamePerson(string model, string born)
+        {
+            dynamic dev = model == "T10" ? T10CardReader1.GetInstance()
+                : model == "QX100S1" ? (AbstractDev)QX100S1PeopleCardReader.GetInstance() : MingTai_MT8_Reader.GetInstance();
+            Assert.True(dev.Init(1));
+            try
+            {
+                Assert.NotEqual(0, (int)dev.ReadPeopleInfo());
+                PutIdCard();
+                Assert.Equal(0, (int)dev.ReadPeopleInfo());
+                Assert.Equal(new[] { "张三", "男", "11010119900501001X", born },
+                    new string[] { dev.Name, dev.Sex, dev.IDCardNo, dev.Born });
+            }
+            finally
+            {
+                dev.Close();
+            }
+        }
+
+        [Theory]
         [InlineData("2", "20301231", "女", "2030年12月31日")]
         [InlineData("9", "长期", "未知", "长期")]
         public void SexCodeAndEndDateAreDecodedFromTheTextMessage(string sex, string end, string sexText, string endText)
