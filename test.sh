@@ -42,6 +42,7 @@ if [ -z "${DISPLAY:-}" ]; then
   export DISPLAY=":$xvfb_display"
   trap 'kill $XVFB_PID' EXIT
 fi
+
 # 002 CardRW: build the C stand-ins of the card readers' vendor libraries (needs gcc); the project
 # copies them beside its assembly, where DotNet.Business.CardRW.dll.config maps the DLL names to them.
 command -v gcc >/dev/null 2>&1 || { apt-get update -qq; DEBIAN_FRONTEND=noninteractive apt-get install -y -qq gcc >/dev/null; }
