@@ -10,6 +10,7 @@ namespace DotNet.Business.Ticket
     /// <summary>
     /// 文件管理服务
     /// </summary>
+    [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
     public class FileManageService : IFileManageService
     {
         /// <summary>
@@ -148,6 +149,7 @@ namespace DotNet.Business.Ticket
         /// <param name="uploadFile">上传文件</param>
         /// <param name="fileName">文件名</param>
         /// <returns>成功或失败</returns>
+        [OperationContract]
         bool UploadFile(BaseUserInfo userInfo, HttpPostedFile uploadFile, string fileName);
 
         /// <summary>
@@ -156,6 +158,7 @@ namespace DotNet.Business.Ticket
         /// <param name="userInfo">身份认证</param>
         /// <param name="fileName">文件名</param>
         /// <returns>删除是否成功</returns>
+        [OperationContract]
         bool DeleteFile(BaseUserInfo userInfo, string fileName);
 
         /// <summary>
@@ -164,6 +167,7 @@ namespace DotNet.Business.Ticket
         /// <param name="userInfo">身份认证</param>
         /// <param name="fileName">文件路径</param>
         /// <returns>文件</returns>
+        [OperationContract]
         byte[] GetFile(BaseUserInfo userInfo, string fileName);
     }
 }

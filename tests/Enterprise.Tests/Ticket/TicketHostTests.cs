@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using DotNet.Business.Ticket;
+using Host;
+using Xunit;
+
+namespace Enterprise.Tests.Ticket
+{
+    /// <summary>
+    /// The host serves every ticket service; a client works a ticket rule through it.
+    /// </summary>
+    public class TicketHostTests
+    {
+        [Fact]
+        public void HostServesEveryTicketServiceAndAClientWorksARuleThroughIt()
+        {
+            TicketDatabase.Ready();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            StringWriter output = new StringWriter();
+            List<ServiceHost> hosts = ServiceHosting.Open(port, output);
+            try
+            {
+                string root = "http://127.0.0.1:" + port + "/";
+                foreach (string name in new[] { "Favorite", "GvOrganize", "GvStaff", "OptionInfo", "Member", "TicketRule", "Ticket", "Picture", "FileManage", "OrderBill" })
+                {
+                    Assert.Contains(root + name + "Service/I" + name + "Service" + Environment.NewLine, output.ToString());
+                }
+
+                var factory = new ChannelFactory<ITicketRuleService>(ServiceHosting.CreateBinding(), new EndpointAddress(root + "TicketRuleService/ITicketRuleService"));
+                ITicketRuleService client = factory.CreateChannel();
+                string code = "h" + Guid.NewGuid().ToString("N").Substring(0, 16);
+                string statusCode, statusMessage;
+                client.Add(TicketDatabase.User, new TicketRuleEntity { Code = code, Fullname = "Adult", Price = 80m, ActiveStart = new DateTime(2026, 1, 1), DeletionStateCode = 0 }, out statusCode, out statusMessage);
+                TicketRuleEntity rule = client.GetEntityByCode(TicketDatabase.User, code);
+                Assert.Equal(80m, rule.Price);
+                Assert.Equal(new DateTime(2026, 1, 1), rule.ActiveStart);
+
+                rule.Price = 60m;
+                Assert.Equal(1, client.Update(TicketDatabase.User, rule, out statusCode, out statusMessage));
+                Assert.Equal("60.00", client.GetProperty(TicketDatabase.User, rule.Id.ToString(), TicketRuleEntity.FieldPrice));
+                Assert.Equal(1, client.BatchSetDelete(TicketDatabase.User, new[] { rule.Id.ToString() }));
+                Assert.Equal(1, client.GetEntity(TicketDatabase.User, rule.Id.ToString()).DeletionStateCode);
+                factory.Close();
+            }
+            finally
+            {
+                ServiceHosting.Close(hosts);
+            }
+        }
+    }
+}
