@@ -39,6 +39,7 @@ namespace Enterprise.Tests.Ticket
                 string statusCode, statusMessage;
                 client.Add(TicketDatabase.User, new TicketRuleEntity { Code = code, Fullname = "Adult", Price = 80m, ActiveStart = new DateTime(2026, 1, 1), DeletionStateCode = 0 }, out statusCode, out statusMessage);
                 TicketRuleEntity rule = client.GetEntityByCode(TicketDatabase.User, code);
+                Assert.Equal(rule.Id.ToString(), client.GetDataTable(TicketDatabase.User, TicketRuleEntity.FieldCode, new[] { code }).Rows[0][TicketRuleEntity.FieldId].ToString());
                 Assert.Equal(80m, rule.Price);
                 Assert.Equal(new DateTime(2026, 1, 1), rule.ActiveStart);
 

@@ -87,6 +87,12 @@ namespace Enterprise.Tests.Ticket
             string[] codes = { NewCode(), NewCode() };
             service.BatchAdd(TicketDatabase.User, codes.Select(c => new OrderBillEntity { Code = c, TicketNum = 2, BillMoney = 30m, DeletionStateCode = 0 }).ToArray(), out statusCode, out statusMessage);
 
+            int recordCount;
+            DataTable page = service.GetDataTableByPage(TicketDatabase.User, out recordCount, OrderBillEntity.FieldId, 2, 1, null,
+                OrderBillEntity.FieldCode + " IN ('" + codes[0] + "', '" + codes[1] + "')");
+            Assert.Equal(2, recordCount);
+            Assert.Equal(codes[1], page.Rows.Cast<DataRow>().Single()[OrderBillEntity.FieldCode]);
+
             string id = service.GetIdByCode(TicketDatabase.User, codes[0]);
             Assert.Equal(1, service.SetProperty(TicketDatabase.User, id, new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>(OrderBillEntity.FieldPayState, 1) }));
             Assert.Equal("1", service.GetProperty(TicketDatabase.User, id, OrderBillEntity.FieldPayState));
