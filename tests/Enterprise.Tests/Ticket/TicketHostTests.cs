@@ -49,6 +49,13 @@ namespace Enterprise.Tests.Ticket
                 Assert.Equal(1, client.BatchSetDelete(TicketDatabase.User, new[] { rule.Id.ToString() }));
                 Assert.Equal(1, client.GetEntity(TicketDatabase.User, rule.Id.ToString()).DeletionStateCode);
                 factory.Close();
+
+                string file = Path.Combine(Path.GetTempPath(), "ticket-host-" + Guid.NewGuid().ToString("N") + ".txt");
+                File.WriteAllBytes(file, new byte[] { 9, 8, 7 });
+                var files = new ChannelFactory<IFileManageService>(ServiceHosting.CreateBinding(), new EndpointAddress(root + "FileManageService/IFileManageService"));
+                Assert.Equal(new byte[] { 9, 8, 7 }, files.CreateChannel().GetFile(TicketDatabase.User, file));
+                files.Close();
+                File.Delete(file);
             }
             finally
             {
