@@ -1,4 +1,3 @@
-using DotNet.Model;
 using System;
 using System.Collections.Generic;
 

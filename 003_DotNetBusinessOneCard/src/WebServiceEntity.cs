@@ -1,7 +1,6 @@
 namespace DotNet.Business.OneCard
 {
     using DotNet.Business;
-    using DotNet.Model;
     using DotNet.BusinessWCF.Helper;
     using DotNet.Utilities;
     using System;

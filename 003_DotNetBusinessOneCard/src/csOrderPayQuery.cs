@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using DotNet.Utilities;
-using DotNet.Business.PublicSell;
 
 namespace DotNet.Business.OneCard
 {

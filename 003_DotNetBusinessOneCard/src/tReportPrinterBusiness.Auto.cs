@@ -1,5 +1,3 @@
-using DotNet.DataAccess;
-using DotNet.Model;
 using DotNet.Utilities;
 using System.Collections.Generic;
 using System.Data;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using System.Data.SqlClient;
-using DotNet.Model;
 using DotNet.Utilities;
 using System.ServiceModel;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
 using System.ServiceModel;
-using DotNet.IBusiness;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
-using DotNet.I_Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

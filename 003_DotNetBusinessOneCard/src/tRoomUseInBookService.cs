@@ -6,8 +6,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
 using DotNet.Business;
 namespace DotNet.Business.OneCard
 {

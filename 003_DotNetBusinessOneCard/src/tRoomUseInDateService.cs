@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using DotNet.Utilities;
-using DotNet.Model;
-using DotNet.IBusiness;
 using System.ServiceModel;
 using System.Reflection;
 namespace DotNet.Business.OneCard

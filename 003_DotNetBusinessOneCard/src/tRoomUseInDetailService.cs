@@ -1,7 +1,5 @@
 using System;
 using System.ServiceModel;
-using DotNet.Model;
-using DotNet.IBusiness;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

@@ -146,7 +146,7 @@ namespace DotNet.Business.OneCard
         {
             // Looks up the row whose Id column equals the given value and builds the entity from
             // the returned table, so the result is never null even when no row matches.
-            var dataTable = GetDataTable(new KeyValuePair<string, object>(tRoomUseInOrderDetailEntity.FieldId, id), 0, null);
+            var dataTable = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tRoomUseInOrderDetailEntity.FieldId, id), 0, null);
             tRoomUseInOrderDetailEntity tRoomUseInOrderDetailEntity = new tRoomUseInOrderDetailEntity(dataTable);
             return tRoomUseInOrderDetailEntity; 
         }
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
         {
             // Code is not the key, so several rows may match; the entity is built from whatever
             // table is returned.
-            var dataTable = GetDataTable(new KeyValuePair<string, object>(tRoomUseInOrderDetailEntity.FieldCode, code), 0, null);
+            var dataTable = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tRoomUseInOrderDetailEntity.FieldCode, code), 0, null);
             tRoomUseInOrderDetailEntity tRoomUseInOrderDetailEntity = new tRoomUseInOrderDetailEntity(dataTable);
             return tRoomUseInOrderDetailEntity;
         }

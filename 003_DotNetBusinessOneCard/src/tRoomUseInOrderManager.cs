@@ -144,7 +144,7 @@ namespace DotNet.Business.OneCard
         {
             // The entity is built from the returned table, so a missing id still yields a non-null
             // entity.
-            var dataTable = GetDataTable(new KeyValuePair<string, object>(tRoomUseInOrderEntity.FieldId, id), 0, null);
+            var dataTable = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tRoomUseInOrderEntity.FieldId, id), 0, null);
             tRoomUseInOrderEntity tRoomUseInOrderEntity = new tRoomUseInOrderEntity(dataTable);
             return tRoomUseInOrderEntity; 
         }
@@ -160,7 +160,7 @@ namespace DotNet.Business.OneCard
         {
             // Code is not the key, so several rows may match; the entity is built from whatever
             // table is returned.
-            var dataTable = GetDataTable(new KeyValuePair<string, object>(tRoomUseInOrderEntity.FieldCode, code), 0, null);
+            var dataTable = GetDataTable(new KeyValuePair<string, object>(DotNet.Business.OneCard.tRoomUseInOrderEntity.FieldCode, code), 0, null);
             tRoomUseInOrderEntity tRoomUseInOrderEntity = new tRoomUseInOrderEntity(dataTable);
             return tRoomUseInOrderEntity;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Reflection;
-using DotNet.Model;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

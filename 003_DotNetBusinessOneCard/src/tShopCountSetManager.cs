@@ -5,7 +5,6 @@ using System.Text;
 using System.Collections.Generic;
 using System.Reflection;
 
-using DotNet.Model;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

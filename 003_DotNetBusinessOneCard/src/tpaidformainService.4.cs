@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Business.SYSLib;
 using DotNet.Utilities;
 using Newtonsoft.Json;
 

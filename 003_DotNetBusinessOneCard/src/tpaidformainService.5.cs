@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Model;
 using DotNet.Utilities;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
-using DotNet.Model;
 using DotNet.Utilities;
 using DotNet.Business;
 using System.Data;
@@ -36,7 +35,7 @@ namespace DotNet.Business.OneCard
                                     List<LockerAutoRightEntity> LockerAutoRightEntityLst,
                 //--------------------场次座位--------------------
                                     List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
-                                    List<global::DotNet.Model.TActivitySessionSaleCount> TActivitySessionSaleCountLst,
+                                    List<TActivitySessionSaleCount> TActivitySessionSaleCountLst,
             //--------------------绑定相关--------------------
                                     List<CardBindEntity> CardBindEntityLst,
             /*--------------返回值--------------------*/

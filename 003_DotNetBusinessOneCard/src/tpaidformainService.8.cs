@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using DotNet.Utilities;
-using DotNet.Model;
 using DotNet.Business;
 namespace DotNet.Business.OneCard
 {
