@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
                             dbHelperForBusiness.Open(BusinessDbConnection);
                             tRoomUseInBookLstManager manager = new tRoomUseInBookLstManager(dbHelperForBusiness, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.InsertSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInBookLstManager manager = new tRoomUseInBookLstManager(dbHelperForBusiness, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1651,7 +1651,7 @@ namespace DotNet.Business.OneCard
                                 result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.InsertSucceed.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperForBusiness.CommitTransaction();
                         }
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.UpdateSucceed.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperForBusiness.CommitTransaction();
                         }

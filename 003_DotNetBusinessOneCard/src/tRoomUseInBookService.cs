@@ -1203,7 +1203,7 @@ namespace DotNet.Business.OneCard
                             dbBusiness.Open(this.BusinessDbConnection);
                             tRoomUseInBookManager oldManager = new tRoomUseInBookManager(dbBusiness, userInfo);
 							result = oldManager.AddEntity(entity);
-							statusCode = StatusCode.Added.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = oldManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1259,7 +1259,7 @@ namespace DotNet.Business.OneCard
 							tRoomUseInBookManager oldManager = new tRoomUseInBookManager(dbBusiness, userInfo);
 							tempLog = oldManager.GetUpdateLog(entity);
 							result = oldManager.UpdateEntity(entity);
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = oldManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + tempLog);
                         }
@@ -1526,7 +1526,7 @@ namespace DotNet.Business.OneCard
 								result = oldManager.AddEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
 							}
-							statusCode = StatusCode.Added.ToString();
+							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = oldManager.GetStateMessage(statusCode);
 							dbBusiness.CommitTransaction();
 						}
@@ -1587,7 +1587,7 @@ namespace DotNet.Business.OneCard
 								string tempLog = oldManager.GetUpdateLog(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + tempLog );
 							}
-							statusCode = StatusCode.Updated.ToString();
+							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = oldManager.GetStateMessage(statusCode);
 							dbBusiness.CommitTransaction();
 						}

@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
                             bhelper.Open(BusinessDbConnection);
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             result = tRoomUseInDetailManager.AddEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.OKAdded.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1302,7 +1302,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             entityLog = tRoomUseInDetailManager.GetUpdateLog(entity);
                             result = tRoomUseInDetailManager.UpdateEntity(entity);
-                            statusCode = DotNet.Utilities.StatusCode.OKUpdated.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + entityLog);
                         }
@@ -1580,7 +1580,7 @@ namespace DotNet.Business.OneCard
                                 result = tRoomUseInDetailManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = DotNet.Utilities.StatusCode.OKAdded.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             bhelper.CommitTransaction();
                         }
@@ -1644,7 +1644,7 @@ namespace DotNet.Business.OneCard
                                 string entityLog = tRoomUseInDetailManager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + entityLog);
                             }
-                            statusCode = DotNet.Utilities.StatusCode.OKUpdated.ToString();
+                            statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = tRoomUseInDetailManager.GetStateMessage(statusCode);
                             bhelper.CommitTransaction();
                         }
