@@ -1,6 +1,5 @@
 namespace DotNet.Business.OneCard
 {
-    using Models;
     using System;
     using System.Collections.Generic;
     using System.Data;
