@@ -1,4 +1,3 @@
-using DotNet.Business.OneCard;
 using System;
 using System.Collections.Generic;
 

@@ -1,8 +1,7 @@
 namespace DotNet.Business.OneCard
 {
     using DotNet.Business;
-    using DotNet.Business.OneCard;
-    using DotNet.Utilities;
+    using DotNet.BusinessWCF.Helper;
     using DotNet.Utilities;
     using System;
     using System.Collections.Generic;

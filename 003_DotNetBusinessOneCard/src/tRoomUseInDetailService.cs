@@ -1,7 +1,5 @@
 using System;
 using System.ServiceModel;
-using DotNet.Business.OneCard;
-using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
