@@ -1,4 +1,6 @@
 using DotNet.Utilities;
+using DotNet.Business.OneCard;
+using DotNet.Utilities;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq.Expressions;
