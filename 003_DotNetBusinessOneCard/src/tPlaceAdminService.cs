@@ -238,7 +238,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            dt = Business.DbLogic.GetDataTableByPage(dbHelper, out recordCount, tPlaceAdminEntity.TableName, tPlaceAdminEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            dt = DbLogic.GetDataTableByPage(dbHelper, out recordCount, tPlaceAdminEntity.TableName, tPlaceAdminEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = tPlaceAdminEntity.TableName;
                         }
                         catch (Exception ex)

@@ -1195,7 +1195,7 @@ namespace DotNet.Business.OneCard
                             dataBaseDb.Open(BusinessDbConnection);
                             tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
                             result = manager.AddEntity(entity);
-                            statusCode = StatusCode.操作成功添加.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1252,7 +1252,7 @@ namespace DotNet.Business.OneCard
                             tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.操作成功修改.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
                                 result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
-                            statusCode = StatusCode.操作成功添加.ToString();
+                            statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dataBaseDb.CommitTransaction();
                         }
@@ -1574,7 +1574,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.操作成功修改.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             dataBaseDb.CommitTransaction();
                         }
