@@ -1,3 +1,4 @@
+using DotNet.Business.OneCard;
 using System;
 using System.Collections.Generic;
 

@@ -6,6 +6,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using DotNet.Utilities;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Business;
 namespace DotNet.Business.OneCard
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using DotNet.Utilities;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using System.ServiceModel;
 using System.Reflection;
 namespace DotNet.Business.OneCard

@@ -1,5 +1,7 @@
 using System;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

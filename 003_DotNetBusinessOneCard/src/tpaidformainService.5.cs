@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;

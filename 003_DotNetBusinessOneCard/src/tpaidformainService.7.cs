@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using DotNet.Business;
 using System.Data;
