@@ -36,7 +36,7 @@ namespace DotNet.Business.OneCard
                                     List<LockerAutoRightEntity> LockerAutoRightEntityLst,
                 //--------------------场次座位--------------------
                                     List<tActivitySessionSeatEntity> tActivitySessionSeatEntityLst,
-                                    List<global::DotNet.Model.TActivitySessionSaleCount> TActivitySessionSaleCountLst,
+                                    List<TActivitySessionSaleCount> TActivitySessionSaleCountLst,
             //--------------------绑定相关--------------------
                                     List<CardBindEntity> CardBindEntityLst,
             /*--------------返回值--------------------*/
