@@ -1765,7 +1765,7 @@ namespace DotNet.Business.OneCard
                             tCardResCountHisManager hService = new tCardResCountHisManager(dbHelper, userInfo);
                             for (int i = 0; i < tCardResCountHisEntityLst.Count; i++)
                             {
-                                hService.DeleteEntity(tCardResCountHisEntityLst[i].Id.ToString());
+                                hService.Delete(tCardResCountHisEntityLst[i].Id.ToString());
                             }
 
                             statusCode = StatusCode.OKAdd.ToString();

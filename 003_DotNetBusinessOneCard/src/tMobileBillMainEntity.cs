@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
         [Column("SalePage", "SalePage")]
         public string SalePage { get; set; }
         [Column("TableID", "TableID")]
-        public string TableID { get; set; }
+        public int? TableID { get; set; }
         [Column("SVCardno", "SVCardno")]
         public int? SVCardno { get; set; }
         [Column("JobType", "JobType")]
@@ -247,7 +247,7 @@ namespace DotNet.Business.OneCard
             Timelimitnm = BaseBusinessLogic.ConvertToString(dataRow[FieldTimelimitnm]);
             Paidtype = BaseBusinessLogic.ConvertToInt(dataRow[FieldPaidtype]);
             SalePage = BaseBusinessLogic.ConvertToString(dataRow[FieldSalePage]);
-            TableID = BaseBusinessLogic.ConvertToString(dataRow[FieldTableID]);
+            TableID = BaseBusinessLogic.ConvertToInt(dataRow[FieldTableID]);
             SVCardno = BaseBusinessLogic.ConvertToInt(dataRow[FieldSVCardno]);
             JobType = BaseBusinessLogic.ConvertToInt(dataRow[FieldJobType]);
             OtherData = BaseBusinessLogic.ConvertToString(dataRow[FieldOtherData]);
@@ -292,7 +292,7 @@ namespace DotNet.Business.OneCard
             Timelimitnm = BaseBusinessLogic.ConvertToString(dataReader[FieldTimelimitnm]);
             Paidtype = BaseBusinessLogic.ConvertToInt(dataReader[FieldPaidtype]);
             SalePage = BaseBusinessLogic.ConvertToString(dataReader[FieldSalePage]);
-            TableID = BaseBusinessLogic.ConvertToString(dataReader[FieldTableID]);
+            TableID = BaseBusinessLogic.ConvertToInt(dataReader[FieldTableID]);
             SVCardno = BaseBusinessLogic.ConvertToInt(dataReader[FieldSVCardno]);
             JobType = BaseBusinessLogic.ConvertToInt(dataReader[FieldJobType]);
             OtherData = BaseBusinessLogic.ConvertToString(dataReader[FieldOtherData]);
