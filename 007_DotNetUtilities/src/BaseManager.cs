@@ -356,7 +356,7 @@ namespace DotNet.Business
             return this.SetDeleted(ToList(parameter), changeEnabled);
         }
 
-        public int SetDeleted(string id, bool changeEnabled = false)
+        public int SetDeleted(object id, bool changeEnabled = false)
         {
             return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)), changeEnabled);
         }

@@ -11,7 +11,7 @@ namespace DotNet.Utilities
         DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null);
         string GetProperty(string id, string targetField);
         int SetProperty(object id, List<KeyValuePair<string, object>> parameters);
-        int SetDeleted(string id, bool changeEnabled = false);
+        int SetDeleted(object id, bool changeEnabled = false);
         int Delete(KeyValuePair<string, object> parameter);
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 
 namespace DotNet.Utilities
 {
@@ -13,6 +15,21 @@ namespace DotNet.Utilities
         public static string GetComputerName()
         {
             return Environment.MachineName;
+        }
+
+        /// <summary>
+        /// 本机的第一个 IPv4 地址(没有时为空串)
+        /// </summary>
+        public static string GetIPAddress()
+        {
+            foreach (IPAddress address in Dns.GetHostAddresses(Dns.GetHostName()))
+            {
+                if (address.AddressFamily == AddressFamily.InterNetwork)
+                {
+                    return address.ToString();
+                }
+            }
+            return string.Empty;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using Newtonsoft.Json;
@@ -28,6 +29,26 @@ namespace DotNet.Utilities
             int counter = Interlocked.Increment(ref objIdCounter) & 0xFFFFFF;
             long seconds = (long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
             return ((uint)seconds).ToString("x8") + BitConverter.ToString(randomBytes).Replace("-", string.Empty).ToLower() + counter.ToString("x6");
+        }
+
+        private static int cardnoCounter;
+
+        /// <summary>
+        /// 生成 count 个卡号:前缀 + 打印站号 + 时间(yyMMddHHmmss) + 4 位流水号,本进程内不重复
+        /// </summary>
+        /// <param name="charStart">卡号前缀(票种的起始字符)</param>
+        /// <param name="printCode">打印站号</param>
+        /// <param name="count">卡号个数</param>
+        public static List<string> GetCardnoList(string charStart, string printCode, int count)
+        {
+            List<string> list = new List<string>();
+            string time = DateTime.Now.ToString("yyMMddHHmmss");
+            for (int i = 0; i < count; i++)
+            {
+                int serial = Interlocked.Increment(ref cardnoCounter) % 10000;
+                list.Add(charStart + printCode + time + serial.ToString("D4"));
+            }
+            return list;
         }
 
         /// <summary>
