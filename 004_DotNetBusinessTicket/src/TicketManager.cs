@@ -329,7 +329,7 @@ namespace DotNet.Business.Ticket
                 {
                     object oldValue = propertyInfoArray[i].GetValue(oldEntity, null);
                     object newValue = propertyInfoArray[i].GetValue(newEntity, null);
-                    builder.Append(BaseManager.BuildUpdateLog(propertyInfoArray[i].Name, oldValue, newValue));
+                    builder.Append(this.BuildUpdateLog(propertyInfoArray[i].Name, oldValue, newValue));
                 }
             }
 
@@ -348,7 +348,7 @@ namespace DotNet.Business.Ticket
             // The key is used both as the column read by GetProperty and as the label in the log.
             object oldValue = this.GetProperty(id, parameter.Key);
             object newValue = parameter.Value;
-            return BaseManager.BuildUpdateLog(parameter.Key, oldValue, newValue);
+            return this.BuildUpdateLog(parameter.Key, oldValue, newValue);
         }
         #endregion
         #region public string GetUpdateLog(string id, List<KeyValuePair<string, object>> parameters)
@@ -367,7 +367,7 @@ namespace DotNet.Business.Ticket
                 // unknown name GetProperty returns null, and GetValue then throws.
                 object oldValue = entity.GetType().GetProperty(parameter.Key).GetValue(entity, null);
                 object newValue = parameter.Value;
-                builder.Append(BaseManager.BuildUpdateLog(parameter.Key, oldValue, newValue));
+                builder.Append(this.BuildUpdateLog(parameter.Key, oldValue, newValue));
             }
             return builder.ToString();
         }
