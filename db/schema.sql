@@ -764,7 +764,7 @@ CREATE TABLE `LockerLocalTask` (
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE `LockerOperRecord` (
-  `Id` VARCHAR(50) NOT NULL PRIMARY KEY,
+  `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `Code` VARCHAR(255),
   `Name` VARCHAR(255),
   `WorkType` VARCHAR(255),
@@ -788,7 +788,7 @@ CREATE TABLE `LockerOperRecord` (
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE `LockerUniControl` (
-  `Id` VARCHAR(50) NOT NULL PRIMARY KEY,
+  `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `Code` VARCHAR(255),
   `Name` VARCHAR(255),
   `UniCode` VARCHAR(255),
@@ -1128,34 +1128,6 @@ CREATE TABLE `MobilePaySplitFree` (
   `Detail_id` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
-CREATE TABLE `MobilePaySplitMain` (
-  `Id` VARCHAR(50) NOT NULL PRIMARY KEY,
-  `Code` VARCHAR(255),
-  `CreateUserId` VARCHAR(255),
-  `CreateBy` VARCHAR(255),
-  `CreateOn` DATETIME,
-  `ModifiedUserId` VARCHAR(255),
-  `ModifiedBy` VARCHAR(255),
-  `ModifiedOn` DATETIME,
-  `Name` VARCHAR(255),
-  `Transaction_id` VARCHAR(255),
-  `PayID` INT,
-  `Orderno` INT,
-  `PayForm` INT,
-  `OperDt` DATETIME,
-  `AllMoney` DECIMAL(18,4),
-  `Out_order_no` VARCHAR(255),
-  `OperState` INT,
-  `Orderid` VARCHAR(255),
-  `OperType` INT,
-  `OperResult` INT,
-  `DeletionStateCode` INT,
-  `SortCode` INT,
-  `Description` VARCHAR(255),
-  `Enabled` INT,
-  `FreePayMoney` INT
-) DEFAULT CHARSET=utf8mb4;
-
 CREATE TABLE `MobilePaySplitRecord` (
   `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `Code` VARCHAR(255),
@@ -1457,4 +1429,3 @@ CREATE TABLE `m3_main` (
   `ModifiedUserId` VARCHAR(255),
   `ModifiedBy` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
-

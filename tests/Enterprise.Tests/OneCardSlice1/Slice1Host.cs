@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using DotNet.Utilities;
+using Enterprise.Tests.Framework;
+using Host;
+using Xunit;
+
+namespace Enterprise.Tests.OneCardSlice1
+{
+    /// <summary>
+    /// The host (host/ServiceHosting) serving every service class on an ephemeral port of 127.0.0.1, opened once for the slice's tests.
+    /// </summary>
+    public class Slice1Host : IDisposable
+    {
+        public readonly int Port;
+        public readonly string Output;
+        private readonly List<ServiceHost> hosts;
+
+        public Slice1Host()
+        {
+            FrameworkDb.Configure();
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            StringWriter output = new StringWriter();
+            hosts = ServiceHosting.Open(Port, output);
+            Output = output.ToString();
+        }
+
+        public string Address(string service, string contract)
+        {
+            return "http://127.0.0.1:" + Port + "/" + service + "/" + contract;
+        }
+
+        /// <summary>
+        /// A client of the contract at the service's endpoint.
+        /// </summary>
+        public T Client<T>(string service)
+        {
+            return new ChannelFactory<T>(ServiceHosting.CreateBinding(), new EndpointAddress(Address(service, typeof(T).Name))).CreateChannel();
+        }
+
+        public object Client(Type contract, string service)
+        {
+            Type factoryType = typeof(ChannelFactory<>).MakeGenericType(contract);
+            object factory = Activator.CreateInstance(factoryType, ServiceHosting.CreateBinding(), new EndpointAddress(Address(service, contract.Name)));
+            return factoryType.GetMethod("CreateChannel", Type.EmptyTypes).Invoke(factory, null);
+        }
+
+        public static BaseUserInfo User(string id = "11", string realName = "收银员")
+        {
+            return new BaseUserInfo { Id = id, RealName = realName, UserName = "s1" };
+        }
+
+        public void Dispose()
+        {
+            ServiceHosting.Close(hosts);
+        }
+    }
+
+    [CollectionDefinition("OneCardSlice1Host")]
+    public class Slice1HostCollection : ICollectionFixture<Slice1Host>
+    {
+    }
+}
