@@ -147,6 +147,36 @@ namespace DotNet.Business
             return this.DbHelper.Fill(sql, dbParameters.ToArray());
         }
 
+        #region 实体列表
+        /// <summary>
+        /// 数据表的每一行构造一个实体(实体须有以 DataRow 为参数的构造器)
+        /// </summary>
+        public List<T> GetList<T>(DataTable dataTable)
+        {
+            List<T> list = new List<T>();
+            foreach (DataRow dataRow in dataTable.Rows)
+            {
+                list.Add((T)Activator.CreateInstance(typeof(T), dataRow));
+            }
+            return list;
+        }
+
+        public List<T> GetList<T>(string name, object[] values, string order = null)
+        {
+            return this.GetList<T>(this.GetDataTable(name, values, order));
+        }
+
+        public List<T> GetList<T>(string selectField, string whereSql, string order)
+        {
+            return this.GetList<T>(this.GetDataTable(selectField, whereSql, order));
+        }
+
+        public List<T> GetList<T>(string selectField, List<KeyValuePair<string, object>> parameters, string order)
+        {
+            return this.GetList<T>(this.GetDataTable(selectField, parameters, order));
+        }
+        #endregion
+
         /// <summary>
         /// 按 SQL 语句取数据表
         /// </summary>
@@ -244,6 +274,14 @@ namespace DotNet.Business
         }
 
         /// <summary>
+        /// 执行 SQL,返回影响行数
+        /// </summary>
+        public int ExecuteNonQuery(string sql)
+        {
+            return this.DbHelper.ExecuteNonQuery(sql);
+        }
+
+        /// <summary>
         /// 执行查询,返回首行首列
         /// </summary>
         public object ExecuteScalar(string sql)
@@ -278,12 +316,12 @@ namespace DotNet.Business
             return this.SetProperty(ToList(whereParameter), ToList(parameter));
         }
 
-        public int SetProperty(string id, List<KeyValuePair<string, object>> parameters)
+        public int SetProperty(object id, List<KeyValuePair<string, object>> parameters)
         {
             return this.SetProperty(new KeyValuePair<string, object>(this.PrimaryKey, id), parameters);
         }
 
-        public int SetProperty(string id, KeyValuePair<string, object> parameter)
+        public int SetProperty(object id, KeyValuePair<string, object> parameter)
         {
             return this.SetProperty(id, ToList(parameter));
         }
@@ -318,7 +356,7 @@ namespace DotNet.Business
             return this.SetDeleted(ToList(parameter), changeEnabled);
         }
 
-        public int SetDeleted(string id, bool changeEnabled = false)
+        public int SetDeleted(object id, bool changeEnabled = false)
         {
             return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)), changeEnabled);
         }
@@ -341,6 +379,14 @@ namespace DotNet.Business
         public int Delete(KeyValuePair<string, object> parameter)
         {
             return this.Delete(ToList(parameter));
+        }
+
+        /// <summary>
+        /// 按主键物理删除
+        /// </summary>
+        public int Delete(string id)
+        {
+            return this.Delete(new KeyValuePair<string, object>(this.PrimaryKey, id));
         }
 
         public int Delete(KeyValuePair<string, object>[] parameters)

@@ -10,8 +10,8 @@ namespace DotNet.Utilities
     {
         DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null);
         string GetProperty(string id, string targetField);
-        int SetProperty(string id, List<KeyValuePair<string, object>> parameters);
-        int SetDeleted(string id, bool changeEnabled = false);
+        int SetProperty(object id, List<KeyValuePair<string, object>> parameters);
+        int SetDeleted(object id, bool changeEnabled = false);
         int Delete(KeyValuePair<string, object> parameter);
     }
 }
