@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            dt = DotNet.Business.DbLogic.GetDataTableByPage(dbHelper, out recordCount, CardTypeOnAccountEntity.TableName, CardTypeOnAccountEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql,group);
+                            dt = DotNet.Utilities.DbLogic.GetDataTableByPage(dbHelper, out recordCount, CardTypeOnAccountEntity.TableName, CardTypeOnAccountEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql,group);
                             dt.TableName = CardTypeOnAccountEntity.TableName;
                         }
                         catch (Exception ex)
