@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Newtonsoft.Json;
 
