@@ -12,8 +12,10 @@ namespace DotNet.Business.OneCard
 	[ServiceContract]
 	public interface ICardPosItemService : ICardPosItemServiceAuto
 	{
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, CardPosItemEntity entity, List<CardPosItemOnAccountEntity> CardPosItemOnAccountEntityLst, out string statusCode, out string statusMessage);
 
+        [OperationContract(Name = "Update2")]
         int Update(BaseUserInfo userInfo, CardPosItemEntity entity, List<CardPosItemOnAccountEntity> CardPosItemOnAccountEntityLst, out string statusCode, out string statusMessage);
     }
 	#endregion

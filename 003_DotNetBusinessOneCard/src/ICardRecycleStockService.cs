@@ -83,6 +83,7 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ICardRecycleStockService : ICardRecycleStockServiceAuto
     {
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, CardStockEntity CardStockEntity, CardRecycleStockEntity CardRecycleStockEntity, out string statusCode, out string statusMessage);
     }
 }

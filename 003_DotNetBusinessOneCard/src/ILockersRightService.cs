@@ -16,15 +16,18 @@ namespace DotNet.Business.OneCard
         /// Updates the equipment-detail record and the locker right together. It returns an int
         /// count, while the other combined operations return a string.
         /// </summary>
+        [OperationContract(Name = "Update2")]
         int Update(BaseUserInfo userInfo, tequipdetailEntity tequipdetailEntity, LockersRightEntity LockersRightEntity, out string statusCode, out string statusMessage);
         /// <summary>
         /// Same as the overload above, with a POS download-task record added to the same update.
         /// </summary>
+        [OperationContract(Name = "Update3")]
         int Update(BaseUserInfo userInfo, tequipdetailEntity tequipdetailEntity, LockersRightEntity LockersRightEntity, tPosDownTaskEntity tPosDownTaskEntity, out string statusCode, out string statusMessage);
         /// <summary>
         /// Creates a locker right together with a download task and an equipment-detail record. The
         /// parameter order differs from the Update overloads, so check argument order when calling.
         /// </summary>
+        [OperationContract(Name = "Add5")]
         string Add(BaseUserInfo userInfo, LockersRightEntity LockersRightEntity, tPosDownTaskEntity tPosDownTaskEntity, tequipdetailEntity tequipdetailEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -38,6 +41,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "RentNew1")]
         string RentNew(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, LockersRightEntity LockersRightEntity, out string statusCode, out string statusMessage);
 
 
@@ -84,29 +88,34 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Rent1")]
         string Rent(BaseUserInfo userInfo, tequipdetailEntity tequipdetailEntity, LockersRightEntity entity, tpaidformainEntity tpaidformainEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, List<tPayInfoEntity> tPayInfoEntityLst, tpaidfordetailEntity tpaidfordetailEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
         /// Refund for a rental. It takes the payment main and detail records, the locker right, the
         /// refund detail, the equipment detail and the pay-way and pay-info lists together.
         /// </summary>
+        [OperationContract(Name = "RentBack1")]
         string RentBack(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, tpaidfordetailEntity tpaidfordetailEntity, LockersRightEntity LockersRight, LockersRightBackDetailEntity LockersRightBackDetailEntity,tequipdetailEntity tequipdetailEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, List<tPayInfoEntity> tPayInfoEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
         /// Refund variant without the equipment-detail record but with a TicketZLYHRecordEntity.
         /// </summary>
+        [OperationContract(Name = "RentBackNew1")]
         string RentBackNew(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, tpaidfordetailEntity tpaidfordetailEntity, LockersRightEntity LockersRight, LockersRightBackDetailEntity LockersRightBackDetailEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, List<tPayInfoEntity> tPayInfoEntityLst, TicketZLYHRecordEntity TicketZLYHRecordEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
         /// Refund variant built on a tbackticketMainEntity in place of the payment main and detail
         /// records and the pay lists.
         /// </summary>
+        [OperationContract(Name = "RentBackNew21")]
         string RentBackNew2(BaseUserInfo userInfo, LockersRightEntity LockersRight, LockersRightBackDetailEntity LockersRightBackDetailEntity, tbackticketMainEntity tbackticketMainEntity, TicketZLYHRecordEntity TicketZLYHRecordEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
         /// Smallest refund variant: only the refund detail and the tbackticketMainEntity, with no
         /// locker-right record passed.
         /// </summary>
+        [OperationContract(Name = "RentBackNew31")]
         string RentBackNew3(BaseUserInfo userInfo, LockersRightBackDetailEntity LockersRightBackDetailEntity, tbackticketMainEntity tbackticketMainEntity, out string statusCode, out string statusMessage);
     }
 

@@ -11,7 +11,9 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ILogRecordService : ILogRecordServiceAuto
     {
+        [OperationContract(Name = "Add2")]
         void Add(BaseUserInfo userInfo, string TabCode, string TabNM, string LogText, int Type);
+        [OperationContract(Name = "Add3")]
         void Add(BaseUserInfo userInfo, string terminal, string TabCode, string TabNM, string LogText, int Type);        
     }
 }

@@ -17,6 +17,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户信息。</param>
         /// <param name="sSQL">SQL语句</param>
         /// <returns></returns>
+        [OperationContract(Name = "GetDataTableBySql1")]
         DataTable GetDataTableBySql(BaseUserInfo userInfo,string sSQL);
     }
 }

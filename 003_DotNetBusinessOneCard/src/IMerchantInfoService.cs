@@ -18,6 +18,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "UpdateWithCheck1")]
         int UpdateWithCheck(BaseUserInfo userInfo, MerchantInfoEntity entity, out string statusCode, out string statusMessage);
         /// <summary>
         /// 新增商户
@@ -27,6 +28,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "AddWithCheck1")]
         string AddWithCheck(BaseUserInfo userInfo, MerchantInfoEntity entity, out string statusCode, out string statusMessage);
         /// <summary>
         /// 删除，通过判断子账户是否存在
@@ -34,6 +36,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo"></param>
         /// <param name="id"></param>
         /// <returns></returns>
+        [OperationContract(Name = "SetDeletedNew1")]
         int SetDeletedNew(BaseUserInfo userInfo, string id);
     }
 }

@@ -12,7 +12,9 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface IMerchant_TicketService : IMerchant_TicketServiceAuto
     {
+        [OperationContract(Name = "UpdateWithCheck1")]
         int UpdateWithCheck(BaseUserInfo userInfo, Merchant_TicketEntity entity, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "AddWithCheck1")]
         string AddWithCheck(BaseUserInfo userInfo, Merchant_TicketEntity entity, out string statusCode, out string statusMessage);
     }
     #endregion

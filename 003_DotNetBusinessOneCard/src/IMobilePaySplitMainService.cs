@@ -13,6 +13,7 @@ namespace DotNet.Business.OneCard
     public interface IMobilePaySplitMainService : IMobilePaySplitMainServiceAuto
     {
 
+        [OperationContract(Name = "BuildFenZhan1")]
         void BuildFenZhan(BaseUserInfo userInfo, MobilePaySplitMainEntity MobilePaySplitMainEntity, List<MobilePaySplitDetailEntity> MobilePaySplitDetailEntityLst, out string statusCode, out string statusMessage);
     }
     #endregion

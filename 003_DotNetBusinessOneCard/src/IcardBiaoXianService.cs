@@ -10,6 +10,7 @@ namespace DotNet.Business.OneCard
 	public interface IcardBiaoXianService : IcardBiaoXianServiceAuto
 	{
 		//批量
+        [OperationContract(Name = "BatchUpdate2")]
         int BatchUpdate(BaseUserInfo userInfo, List<cardBiaoXianEntity> cardBiaoXianEntityLst, out string statusCode, out string statusMessage);
 	}
 }
