@@ -18,7 +18,7 @@ namespace DotNet.Business.OneCard
         /// <param name="fieldName">数据列名</param>
         /// <param name="values">数据值列表</param>
         /// <returns>数据表</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTable1")]
         DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values);
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace DotNet.Business.OneCard
         /// <param name="selectField">列，多个用逗号隔开</param>
         /// <param name="whereSql">条件SQL</param>
         /// <param name="sort">排序</param>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTable2")]
         DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数列表</param> 
         /// <param name="selectField">列，多个用逗号隔开</param>
         /// <param name="sort">排序</param>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTable3")]
         DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">主键值</param>
         /// <param name="targetField">要返回字段</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetProperty1")]
         string GetProperty(BaseUserInfo userInfo, string id, string targetField);
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">查询条件</param>
         /// <param name="targetField">要返回字段</param>
         /// <returns>返回单条数据</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetProperty2")]
         string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField);
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">查询条件</param>
         /// <param name="targetField">要返回字段</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetProperty3")]
         string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
 
         /// <summary>
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">主键值</param>
         /// <param name="parameters">更新列值</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetProperty1")]
         int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameter">条件</param>
         /// <param name="parameters">列</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetProperty2")]
         int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">条件</param>
         /// <param name="parameters">列</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetProperty3")]
         int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
         /// <summary>
         /// 更新 列更新列
@@ -167,7 +167,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值</param>
         /// <param name="parameter">参数</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetProperty4")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">数据值列表</param>
         /// <param name="parameters">参数列表</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetProperty5")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">数据值列表</param>
         /// <param name="targetField">数据列变量</param>
         /// <returns>返回数组</returns> 
-        [OperationContract]
+        [OperationContract(Name = "GetProperties1")]
         string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField);
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">查询条件</param>
         /// <param name="targetField">数据列变量</param>
         /// <returns>返回数组</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetProperties2")]
         string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField);
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="id">主键</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeleted1")]
         int SetDeleted(BaseUserInfo userInfo, string id);
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="parameter">条件</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeleted2")]
         int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="parameters">条件列表</param>
         /// <returns>返回值</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeleted3")]
         int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>

@@ -25,10 +25,7 @@ namespace Enterprise.Tests.OneCardSlice4
 
         public static IEnumerable<object[]> Services()
         {
-            return new[]
-            {
-                typeof(tRoleDataInMenDianService),
-            }.Select(t => new object[] { t });
+            return Slice4Host.ServiceTypes.Select(t => new object[] { t });
         }
 
         private static object Call(object client, Type contract, string name, object[] args, params Type[] types)
@@ -67,9 +64,10 @@ namespace Enterprise.Tests.OneCardSlice4
             string address = "http://127.0.0.1:" + host.Port + "/" + serviceType.Name + "/" + contract.Name;
             Assert.True(host.Output.Contains(address + Environment.NewLine), string.Join(Environment.NewLine, host.Output.Split('\n').Where(l => l.Contains(serviceType.Name))));
             object client = host.Client(contract, serviceType.Name);
-            Type entityType = contract.GetInterfaces().Single(i => i.Name == contract.Name + "Auto").GetMethod("GetEntity").ReturnType;
+            Type entityType = serviceType.GetInterfaces().Single(i => i.Name == contract.Name + "Auto").GetMethod("GetEntity").ReturnType;
             Func<string, string> field = f => (string)entityType.GetField("Field" + f, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
-            bool identity = (bool)entityType.GetField("keyIsIdentity").GetValue(null);
+            FieldInfo keyIsIdentity = entityType.GetField("keyIsIdentity");
+            bool identity = keyIsIdentity != null ? (bool)keyIsIdentity.GetValue(null) : entityType.GetProperty("Id").PropertyType != typeof(string);
             string table = (string)entityType.GetField("TableName").GetValue(null);
             BaseUserInfo userInfo = new BaseUserInfo { Id = "41", RealName = "四号", UserName = "slice4" };
 
@@ -91,7 +89,13 @@ namespace Enterprise.Tests.OneCardSlice4
 
             object[] args = { userInfo, entity, null, null };
             string id = (string)Call(client, contract, "Add", args, typeof(BaseUserInfo), entityType, typeof(string).MakeByRefType(), typeof(string).MakeByRefType());
-            Assert.False(string.IsNullOrEmpty(id), table + ": Add returned no id (" + args[2] + " " + args[3] + ")");
+            Assert.StartsWith(StatusCode.OK.ToString(), (string)args[2]);
+            if (string.IsNullOrEmpty(id))
+            {
+                // the managers return the new key only where the database hands it back (SQL Server, Access)
+                id = (string)Call(client, contract, "GetIdByCode", new object[] { userInfo, code }, typeof(BaseUserInfo), typeof(string));
+            }
+            Assert.False(string.IsNullOrEmpty(id), table + ": no row of code " + code);
 
             object got = Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string));
             foreach (KeyValuePair<PropertyInfo, object> kv in filled)

@@ -1,19 +1,47 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using Enterprise.Tests.Framework;
 using Host;
 
 namespace Enterprise.Tests.OneCardSlice4
 {
     /// <summary>
-    /// The host with every service of OneCard and Ticket, opened once on an ephemeral port for a test class.
+    /// The services of slice 4 opened as the host opens them (one ServiceHost each, one endpoint per contract,
+    /// the host's binding), once on an ephemeral port for a test class; opening every service of the
+    /// host takes minutes under Mono.
     /// </summary>
     public sealed class Slice4Host : IDisposable
     {
+        /// <summary>
+        /// The service classes of slice 4 in the build.
+        /// </summary>
+        public static readonly Type[] ServiceTypes =
+        {
+            typeof(tPayWayService), typeof(tPlaceAdminService), typeof(tPlaceAreaSeatService),
+            typeof(tPlaceAreaService), typeof(tPlaceSeatTypeService), typeof(tQuanYuTongSheetDetailService),
+            typeof(tQuanYuTongSheetService), typeof(tRentBackRecordDetailService),
+            typeof(tRentRecordDetailService), typeof(tRentRecordMainService), typeof(tReportInfoService),
+            typeof(tReportPrinterService), typeof(tRoleDataInMenDianService), typeof(tRoomLoginCardService),
+            typeof(tRoomTypeUseInDateService), typeof(tRoomUseApplyRecordService),
+            typeof(tRoomUseInBookDetailService), typeof(tRoomUseInBookLstService),
+            typeof(tRoomUseInBookPayService), typeof(tRoomUseInBookService),
+            typeof(tRoomUseInDetailService), typeof(tRoomUseInMainService),
+            typeof(tRoomUseInOrderDetailService), typeof(tRoomUseInOrderService),
+            typeof(tRoomUseInPayBillService), typeof(tRoomUsePlanDetailService),
+            typeof(tSaleTicketkindService), typeof(tShopCountRecordService), typeof(tShopCountService),
+            typeof(tShopCountSetService), typeof(tShopSplitRulesService), typeof(tTicketControlRoleService),
+            typeof(tUpMoneyService), typeof(tYunPosComsumeEquipmentService), typeof(tYunPosComsumeService),
+            typeof(tZLYouHuiPlanAllowTimesService), typeof(tZLYouHuiPlanDetailService),
+            typeof(tZLYouHuiPlanService), typeof(tpaidforlistService), typeof(tturnontdetailService),
+            typeof(tturnontmainService),
+        };
+
         public readonly int Port;
         public readonly string Output;
         private readonly List<ServiceHost> hosts;
@@ -26,7 +54,21 @@ namespace Enterprise.Tests.OneCardSlice4
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            hosts = ServiceHosting.Open(Port, output);
+            hosts = new List<ServiceHost>();
+            foreach (Type serviceType in ServiceHosting.FindServiceTypes(typeof(tRoomService).Assembly).Where(t => ServiceTypes.Contains(t)))
+            {
+                ServiceHost host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + Port + "/" + serviceType.Name));
+                foreach (Type contract in serviceType.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false)))
+                {
+                    host.AddServiceEndpoint(contract, ServiceHosting.CreateBinding(), contract.Name);
+                }
+                host.Open();
+                hosts.Add(host);
+                foreach (var endpoint in host.Description.Endpoints)
+                {
+                    output.WriteLine(endpoint.Address.Uri);
+                }
+            }
             Output = output.ToString();
         }
 
