@@ -105,7 +105,7 @@ namespace DotNet.Business.OneCard
         public tpaidformainEntity GetEntity(int id)
         {
             // 通过ID得到信息
-            KeyValuePair<string, object> keyValuePair = new KeyValuePair<string, object>(tpaidformainEntity.FieldId, id);
+            KeyValuePair<string, object> keyValuePair = new KeyValuePair<string, object>(DotNet.Business.OneCard.tpaidformainEntity.FieldId, id);
             // The filter is on the Id column only. The entity is then built from whatever rows the
             // table holds.
             DataTable dataTable = this.GetDataTable(keyValuePair);
@@ -116,7 +116,7 @@ namespace DotNet.Business.OneCard
         public tpaidformainEntity GetEntityByCode(string code)
         {
             // 通过Code得到信息
-            KeyValuePair<string, object> keyValuePair = new KeyValuePair<string, object>(tpaidformainEntity.FieldCode, code);
+            KeyValuePair<string, object> keyValuePair = new KeyValuePair<string, object>(DotNet.Business.OneCard.tpaidformainEntity.FieldCode, code);
             DataTable dataTable = this.GetDataTable(keyValuePair);
             tpaidformainEntity tpaidformainEntity = new tpaidformainEntity(dataTable);
             return tpaidformainEntity;

@@ -39,7 +39,7 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tUpMoneyService), typeof(tYunPosComsumeEquipmentService), typeof(tYunPosComsumeService),
             typeof(tZLYouHuiPlanAllowTimesService), typeof(tZLYouHuiPlanDetailService),
             typeof(tZLYouHuiPlanService), typeof(tpaidforlistService), typeof(tturnontdetailService),
-            typeof(tturnontmainService),
+            typeof(tturnontmainService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
         };
 
         public readonly int Port;
