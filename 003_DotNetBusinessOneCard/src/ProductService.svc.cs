@@ -1304,7 +1304,7 @@ namespace DotNet.Business.OneCard
                             ProductManager manager = new ProductManager(conB, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
@@ -1637,7 +1637,7 @@ namespace DotNet.Business.OneCard
                                 updateLog = manager.GetUpdateLog(entity);
                                 BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
-                            statusCode = StatusCode.OKModified.ToString();
+                            statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             conB.CommitTransaction();
                         }
