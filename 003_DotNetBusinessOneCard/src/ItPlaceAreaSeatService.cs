@@ -9,6 +9,7 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ItPlaceAreaSeatService : ItPlaceAreaSeatServiceAuto
     {
+        [OperationContract(Name = "Add")]
         string Add(BaseUserInfo userInfo, tPlaceAreaEntity tPlaceAreaEntity, List<tPlaceAreaSeatEntity> tPlaceAreaSeatEntityLst,
             out string statusCode, out string statusMessage);
     }

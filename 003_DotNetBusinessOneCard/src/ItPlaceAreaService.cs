@@ -10,6 +10,7 @@ namespace DotNet.Business.OneCard
 	[ServiceContract]
     public interface ItPlaceAreaService : ItPlaceAreaServiceAuto
 	{
+        [OperationContract(Name = "DeleteNew")]
         int DeleteNew(BaseUserInfo userInfo, tPlaceAreaEntity tPlaceAreaEntity);
     }
 }

@@ -11,6 +11,7 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public interface ItPlaceSeatTypeTicketService : ItPlaceSeatTypeTicketServiceAuto
     {
+        [OperationContract(Name = "BatchAdd")]
         string BatchAdd(BaseUserInfo userInfo, List<tPlaceSeatTypeTicketEntity> entitiesList, List<tActivitySessionTicketInUseEntity> UseEntitiesList, out string statusCode, out string statusMessage);
     }
 }

@@ -21,6 +21,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">返回操作状态</param>
         /// <param name="statusMessage">返回的消息</param>
         /// <returns>主键</returns>
+        [OperationContract(Name = "AddNew")]
         string AddNew(BaseUserInfo userInfo, tReportPrinterEntity tReportPrinterEntity, tReportInfoEntity entity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -32,6 +33,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">返回操作状态</param>
         /// <param name="statusMessage">返回的消息</param>
         /// <returns>主键</returns>
+        [OperationContract(Name = "UpdateNew")]
         int UpdateNew(BaseUserInfo userInfo, tReportPrinterEntity tReportPrinterEntity, tReportInfoEntity entity, out string statusCode, out string statusMessage);
     }
 }
