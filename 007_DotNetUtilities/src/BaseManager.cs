@@ -356,7 +356,7 @@ namespace DotNet.Business
             return this.SetDeleted(ToList(parameter), changeEnabled);
         }
 
-        public int SetDeleted(string id, bool changeEnabled = false)
+        public int SetDeleted(object id, bool changeEnabled = false)
         {
             return this.SetDeleted(ToList(new KeyValuePair<string, object>(this.PrimaryKey, id)), changeEnabled);
         }
@@ -426,15 +426,10 @@ namespace DotNet.Business
             }
         }
 
-        public string BuildUpdateLog(string fieldName, object oldValue, object newValue)
-        {
-            return this.BuildUpdateLog(fieldName, fieldName, oldValue, newValue);
-        }
-
         /// <summary>
         /// 字段修改日志:值有变化时返回"名称:旧值 → 新值;",否则返回空串
         /// </summary>
-        public string BuildUpdateLog(string fieldName, string fieldDescription, object oldValue, object newValue)
+        public static string BuildUpdateLog(string fieldName, object oldValue, object newValue)
         {
             string oldText = oldValue == null ? string.Empty : oldValue.ToString();
             string newText = newValue == null ? string.Empty : newValue.ToString();
@@ -442,7 +437,12 @@ namespace DotNet.Business
             {
                 return string.Empty;
             }
-            return (string.IsNullOrEmpty(fieldDescription) ? fieldName : fieldDescription) + ":" + oldText + " → " + newText + ";";
+            return fieldName + ":" + oldText + " → " + newText + ";";
+        }
+
+        public string BuildUpdateLog(string fieldName, string fieldDescription, object oldValue, object newValue)
+        {
+            return BuildUpdateLog(string.IsNullOrEmpty(fieldDescription) ? fieldName : fieldDescription, oldValue, newValue);
         }
         #endregion
     }
