@@ -4923,7 +4923,7 @@ CREATE TABLE `ticket_kind` (
   `IsPost` INT,
   `Addtfare` DECIMAL(18,4),
   `Givetfare` DECIMAL(18,4),
-  `PostArea_no` INT,
+  `PostArea_no` VARCHAR(255),
   `PostDays` INT,
   `IsCheck` INT,
   `Area_no` VARCHAR(255),

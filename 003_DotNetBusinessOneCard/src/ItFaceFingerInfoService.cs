@@ -63,6 +63,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态提示消息</param>
         /// <returns>影响行数</returns>
+        [OperationContract(Name = "AddFace")]
         string AddFace(BaseUserInfo userInfo, tFaceFingerInfoEntity entity, out string statusCode, out string statusMessage);
     }
 }

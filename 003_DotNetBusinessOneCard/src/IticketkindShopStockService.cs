@@ -10,6 +10,7 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public partial interface IticketkindShopStockService : IticketkindShopStockServiceAuto
     {
+        [OperationContract(Name = "AddStockLists")]
         string Add(BaseUserInfo userInfo, List<ticketkindShopStockEntity> 商品库存更新Lst, List<ticketkindShopStockEntity> 商品库存新增Lst, out string statusCode, out string statusMessage);
     }
 }

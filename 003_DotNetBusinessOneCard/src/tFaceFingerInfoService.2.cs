@@ -2191,7 +2191,7 @@ namespace DotNet.Business.OneCard
                             var tFaceFingerInfoManager = new tFaceFingerInfoManager(helper, userInfo);
                             id = tFaceFingerInfoManager.AddEntity(entity);
                             var upsql = "update card set people_id = " + helper.GetParameter("people_id") + " where cardno = " + helper.GetParameter("cardno");
-                            helper.ExecuteNonQuery(upsql, new IDbDataParameter[] { helper.MakeParameter("people_id", entity.Cardno ?? string.Empty), helper.MakeParameter("cardno", entity.Cardno ?? string.Empty) });
+                            helper.ExecuteNonQuery(upsql, new IDbDataParameter[] { helper.MakeParameter("people_id", entity.Personid), helper.MakeParameter("cardno", entity.Cardno ?? string.Empty) });
 
                             helper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();

@@ -290,7 +290,7 @@ namespace DotNet.Business.OneCard
         [Column("Givetfare", "Givetfare")]
         public decimal? Givetfare { get; set; }
         [Column("PostArea_no", "PostArea_no")]
-        public int? PostArea_no { get; set; }
+        public string PostArea_no { get; set; }
         [Column("PostDays", "PostDays")]
         public int? PostDays { get; set; }
         [Column("IsCheck", "IsCheck")]
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
             IsPost = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsPost]);
             Addtfare = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldAddtfare]);
             Givetfare = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldGivetfare]);
-            PostArea_no = BaseBusinessLogic.ConvertToInt(dataRow[FieldPostArea_no]);
+            PostArea_no = BaseBusinessLogic.ConvertToString(dataRow[FieldPostArea_no]);
             PostDays = BaseBusinessLogic.ConvertToInt(dataRow[FieldPostDays]);
             IsCheck = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsCheck]);
             Area_no = BaseBusinessLogic.ConvertToString(dataRow[FieldArea_no]);
@@ -707,7 +707,7 @@ namespace DotNet.Business.OneCard
             IsPost = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsPost]);
             Addtfare = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldAddtfare]);
             Givetfare = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldGivetfare]);
-            PostArea_no = BaseBusinessLogic.ConvertToInt(dataReader[FieldPostArea_no]);
+            PostArea_no = BaseBusinessLogic.ConvertToString(dataReader[FieldPostArea_no]);
             PostDays = BaseBusinessLogic.ConvertToInt(dataReader[FieldPostDays]);
             IsCheck = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsCheck]);
             Area_no = BaseBusinessLogic.ConvertToString(dataReader[FieldArea_no]);

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using DotNet.Business.OneCard;
+using DotNet.Utilities;
+using Enterprise.Tests.Framework;
+using Xunit;
+
+namespace Enterprise.Tests.OneCardSlice3
+{
+    /// <summary>
+    /// The slice's own business operations, each through its service as the host serves it.
+    /// </summary>
+    public class BusinessJobsTests
+    {
+        private static readonly BaseUserInfo User = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3" };
+
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        private static int InsertCard(string cardno)
+        {
+            FrameworkDb.Query("INSERT INTO card (Cardno, Name, Enabled, DeletionStateCode) VALUES (@p0, 'c', 1, 0)", cardno);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM card WHERE Cardno = @p0", cardno).Rows[0][0]);
+        }
+
+        [Fact]
+        public void AddFaceStoresTheFaceAndBindsThePersonToTheCard()
+        {
+            string cardno = Unique("F");
+            int cardId = InsertCard(cardno);
+            using (Slice3Host host = new Slice3Host(typeof(tFaceFingerInfoService)))
+            {
+                ItFaceFingerInfoService client = host.Client<ItFaceFingerInfoService>();
+                string statusCode, statusMessage;
+                string id = client.AddFace(User, new tFaceFingerInfoEntity { Code = cardno, Name = "张三", Cardno = cardno, Personid = "77", FaceFeature = "feature", FeatureSize = "8" }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(77, Convert.ToInt32(FrameworkDb.Query("SELECT People_id FROM card WHERE Id = @p0", cardId).Rows[0][0]));
+                List<tFaceFingerInfoEntity> faces = client.GetList(User, tFaceFingerInfoEntity.FieldCardno, new[] { cardno });
+                Assert.Equal("张三", faces.Single().Name);
+                Assert.Equal("feature", faces.Single().FaceFeature);
+            }
+        }
+
+        [Fact]
+        public void StockListsUpdateTheKnownStockAndAddTheNewInOneTransaction()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(ticketkindShopStockService)))
+            {
+                IticketkindShopStockService client = host.Client<IticketkindShopStockService>();
+                string statusCode, statusMessage;
+                ticketkindShopStockEntity known = new ticketkindShopStockEntity { Id = Unique("S"), Code = Unique("K"), Name = "矿泉水", Kindno = 5, ShopID = 2, StockCountValid = 10, StockCountAll = 10 };
+                client.Add(User, known, out statusCode, out statusMessage);
+                known = client.GetEntity(User, known.Id);
+                known.StockCountValid = 4;
+                ticketkindShopStockEntity added = new ticketkindShopStockEntity { Id = Unique("S"), Code = Unique("K"), Name = "面包", Kindno = 6, ShopID = 2, StockCountValid = 20, StockCountAll = 20 };
+
+                client.Add(User, new List<ticketkindShopStockEntity> { known }, new List<ticketkindShopStockEntity> { added }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(4, client.GetEntity(User, known.Id).StockCountValid);
+                Assert.Equal(20, client.GetEntity(User, added.Id).StockCountValid);
+
+                // A failing row rolls the whole list back: the update of the known stock is not kept.
+                known.StockCountValid = 1;
+                Assert.ThrowsAny<Exception>(() => client.Add(User, new List<ticketkindShopStockEntity> { known }, new List<ticketkindShopStockEntity> { added }, out statusCode, out statusMessage));
+                Assert.Equal(4, client.GetEntity(User, known.Id).StockCountValid);
+            }
+        }
+
+        [Fact(Skip = "the card table's column Condition is a MariaDB reserved word; SQLBuilder does not quote column names on MySql yet")]
+        public void EquipmentUpdateChangesTheEquipmentAndItsCardTogether()
+        {
+            string cardno = Unique("E");
+            int cardId = InsertCard(cardno);
+            using (Slice3Host host = new Slice3Host(typeof(tequipdetailService)))
+            {
+                ItequipdetailService client = host.Client<ItequipdetailService>();
+                string statusCode, statusMessage;
+                string code = Unique("Q");
+                client.Add(User, new tequipdetailEntity { Code = code, Name = "柜子", Cardno = cardno, Status = 0 }, out statusCode, out statusMessage);
+                tequipdetailEntity equip = client.GetEntity(User, client.GetIdByCode(User, code));
+                equip.Status = 1;
+                equip.RentCount = 3;
+                cardEntity card = new cardEntity { Id = cardId, Cardno = cardno, Name = "租用卡", Description = "柜子" + code, Enabled = 1 };
+
+                Assert.Equal(1, client.Update(User, equip, card, out statusCode, out statusMessage));
+
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                tequipdetailEntity changed = client.GetEntity(User, equip.Id.ToString());
+                Assert.Equal(1, changed.Status);
+                Assert.Equal(3, changed.RentCount);
+                DataRow row = FrameworkDb.Query("SELECT Name, Description FROM card WHERE Id = @p0", cardId).Rows[0];
+                Assert.Equal("租用卡", row["Name"]);
+                Assert.Equal("柜子" + code, row["Description"]);
+            }
+        }
+    }
+}
