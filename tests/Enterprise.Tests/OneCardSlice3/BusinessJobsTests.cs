@@ -99,5 +99,32 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal("柜子" + code, row["Description"]);
             }
         }
+
+        [Fact]
+        public void TicketMoneyListCurPropertiesAreSetInBatchesAndRowsDeletedByCodeOrKey()
+        {
+            string code1 = Unique("M"), code2 = Unique("M");
+            FrameworkDb.Query("INSERT INTO ticketmoneyList_Cur (Code, Name, `InOut`, Cardno, DeletionStateCode) VALUES (@p0, 'a', 1, 'c1', 0), (@p1, 'b', 1, 'c2', 0)", code1, code2);
+            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListCurService)))
+            {
+                IticketmoneyListCurService client = host.Client<IticketmoneyListCurService>();
+                string id1 = client.GetIdByCode(User, code1), id2 = client.GetIdByCode(User, code2);
+
+                client.SetBatchProperties(User, new[] { id1, id2 }, ticketmoneyListCurEntity.FieldCardno, new[] { "x1", "x2" });
+                Assert.Equal("x1", client.GetProperty(User, id1, ticketmoneyListCurEntity.FieldCardno));
+                Assert.Equal("x2", client.GetEntity(User, id2).Cardno);
+                Assert.Equal(new[] { "x1", "x2" }, client.GetProperties(User, ticketmoneyListCurEntity.FieldCode, new[] { code1, code2 }, ticketmoneyListCurEntity.FieldCardno).OrderBy(c => c));
+
+                // Arrays of other lengths change nothing and fail.
+                Assert.ThrowsAny<Exception>(() => client.SetBatchProperties(User, new[] { id1, id2 }, ticketmoneyListCurEntity.FieldCardno, new[] { "y" }));
+                Assert.Equal("x1", client.GetProperty(User, id1, ticketmoneyListCurEntity.FieldCardno));
+
+                Assert.Equal(1, client.SetDeletedByCode(User, code1));
+                Assert.Equal("1", client.GetProperty(User, id1, ticketmoneyListCurEntity.FieldDeletionStateCode));
+                Assert.Equal("0", client.GetProperty(User, id2, ticketmoneyListCurEntity.FieldDeletionStateCode));
+                client.BatchSetDelete(User, new[] { id2 });
+                Assert.Equal("1", client.GetProperty(User, id2, ticketmoneyListCurEntity.FieldDeletionStateCode));
+            }
+        }
     }
 }
