@@ -36,7 +36,7 @@ namespace Enterprise.Tests.OneCardSlice3
                 typeof(tcheckrecordService), typeof(tcinfopushService), typeof(tequipdetailService), typeof(texitrecordService),
                 typeof(ticketkindShopService), typeof(ticketkindShopStockService), typeof(ticketkindspeService),
                 typeof(ticketmoneylogService), typeof(ticketkindService), typeof(ticketpaywayService),
-                typeof(TicketDKRecordService),
+                typeof(TicketDKRecordService), typeof(tCardSplitRecordService),
             }.Select(t => new object[] { t });
         }
 
