@@ -55,6 +55,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 修改零售商品
         /// </summary>
+        [OperationContract(Name = "UpdateWithShopsAndStock")]
         string Update(BaseUserInfo userInfo, ticketkindEntity entity, List<ticketkindShopEntity> ticketkindShopEntityLst, List<ticketkindShopStockEntity> 商品库存更新Lst, List<ticketkindShopStockEntity> 商品库存新增Lst, List<tShopCountSetEntity> tShopCountSetEntityLst, List<string> UpdateLst, out string statusCode, out string statusMessage);
 
         /// <summary>

@@ -126,5 +126,34 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal("1", client.GetProperty(User, id2, ticketmoneyListCurEntity.FieldDeletionStateCode));
             }
         }
+
+        [Fact]
+        public void TicketKindUpdateWritesItsShopsAndStockUnderTheKind()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(ticketkindService)))
+            {
+                IticketkindService client = host.Client<IticketkindService>();
+                string statusCode, statusMessage;
+                int code = new Random().Next(100000, int.MaxValue);
+                client.Add(User, new ticketkindEntity { Code = code, Name = "成人票", Tfare = 80m }, out statusCode, out statusMessage);
+                string id = client.GetIdByCode(User, code.ToString());
+                ticketkindEntity kind = client.GetEntity(User, id);
+                kind.Name = "成人票(新)";
+                string shopCode = Unique("P"), stockId = Unique("S");
+                List<ticketkindShopEntity> shops = new List<ticketkindShopEntity> { new ticketkindShopEntity { Code = shopCode, Name = "一店", ShopID = 3, SalePrice = 70m } };
+                List<ticketkindShopStockEntity> stocks = new List<ticketkindShopStockEntity> { new ticketkindShopStockEntity { Id = stockId, Code = stockId, Name = "一店库存", ShopID = 3, StockCountValid = 9 } };
+
+                client.Update(User, kind, shops, new List<ticketkindShopStockEntity>(), stocks, new List<tShopCountSetEntity>(), new List<string>(), out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Assert.Equal("成人票(新)", client.GetEntity(User, id).Name);
+                DataRow shop = FrameworkDb.Query("SELECT Kindno, SalePrice FROM ticket_kind_Shop WHERE Code = @p0", shopCode).Rows[0];
+                Assert.Equal(id, shop["Kindno"].ToString());
+                Assert.Equal(70m, Convert.ToDecimal(shop["SalePrice"]));
+                DataRow stock = FrameworkDb.Query("SELECT Kindno, StockCountValid FROM ticket_kind_Shop_Stock WHERE Id = @p0", stockId).Rows[0];
+                Assert.Equal(id, stock["Kindno"].ToString());
+                Assert.Equal(9, Convert.ToInt32(stock["StockCountValid"]));
+            }
+        }
     }
 }
