@@ -18,6 +18,7 @@ namespace DotNet.Business.OneCard
         /// <param name="tFaceMachineTaskEntity">下发采集人脸指纹机任务表信息</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "AddWithMachineTask")]
         string Add(BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity, tFaceMachineTaskEntity tFaceMachineTaskEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -28,6 +29,7 @@ namespace DotNet.Business.OneCard
         /// <param name="tFaceMachineTaskEntity">下发采集人脸指纹机任务表信息</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态消息</param>
+        [OperationContract(Name = "UpdateWithMachineTask")]
         string Update(BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity, tFaceMachineTaskEntity tFaceMachineTaskEntity, out string statusCode, out string statusMessage);
 
     }
