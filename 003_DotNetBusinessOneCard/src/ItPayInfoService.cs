@@ -24,10 +24,12 @@ namespace DotNet.Business.OneCard
         DataTable GetDataTableBySql(BaseUserInfo userInfo, string sSQL);
         #endregion
         #region string Add(BaseUserInfo userInfo, tPayInfoEntity entity, tPayInfoEntity tPayInfoEntityOld, out string statusCode, out string statusMessage)
+        [OperationContract(Name = "Add5")]
         string Add(BaseUserInfo userInfo, tPayInfoEntity entity, tPayInfoEntity tPayInfoEntityOld, out string statusCode, out string statusMessage);
         #endregion
 
         #region string Add(BaseUserInfo userInfo, tPayInfoEntity entity, ticketpaywayEntity ticketpaywayEntity, out string statusCode, out string statusMessage)
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, tPayInfoEntity entity, ticketpaywayEntity ticketpaywayEntity, out string statusCode, out string statusMessage);
         #endregion
         #region string Add(BaseUserInfo userInfo, tPayInfoEntity entity, ticketpaywayEntity ticketpaywayEntity, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<tMobileBillDetailIDMsgEntity> tMobileBillDetailIDMsgEntityLst, List<tActivitySessionAll> list, out string statusCode, out string statusMessage)
@@ -39,9 +41,11 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">返回状态码 (返回值)</param>
         /// <param name="statusMessage">返回结果消息 (返回值)</param>
         /// <returns>返回结果</returns>
+        [OperationContract(Name = "Add3")]
         string Add(BaseUserInfo userInfo, tPayInfoEntity entity, ticketpaywayEntity ticketpaywayEntity, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<tMobileBillDetailIDMsgEntity> tMobileBillDetailIDMsgEntityLst, List<tActivitySessionAll> list, out string statusCode, out string statusMessage);
         #endregion
         #region string Add(BaseUserInfo userInfo, tPayInfoEntity entity, List<ticketpaywayEntity> ticketpaywayEntitylist, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<tMobileBillDetailIDMsgEntity> tMobileBillDetailIDMsgEntityLst, List<tActivitySessionAll> list, List<CloudPrintRecordEntity> CloudPrintRecordEntityLst, HotelLogin HotelLogin, out string statusCode, out string statusMessage)
+        [OperationContract(Name = "Add4")]
         string Add(BaseUserInfo userInfo, tPayInfoEntity entity, List<ticketpaywayEntity> ticketpaywayEntitylist, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<tMobileBillDetailIDMsgEntity> tMobileBillDetailIDMsgEntityLst, List<tActivitySessionAll> list, List<CloudPrintRecordEntity> CloudPrintRecordEntityLst, HotelLogin HotelLogin, out string statusCode, out string statusMessage);
         #endregion
     }

@@ -26,6 +26,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Update3")]
         string Update(DotNet.Utilities.BaseUserInfo UserInfo, tVIPMemberCardEntity tVIPMemberCardEntity, List<tCardResCountEntity> tCardResCountEntityLst, List<tCardNoAndPeopleEntity> tCardNoAndPeopleEntityEntityLst, cardEntity cardEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -36,6 +37,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Update2")]
         string Update(DotNet.Utilities.BaseUserInfo UserInfo, tCardNoAndPeopleEntity tCardNoAndPeopleEntity, BaseStaffNewEntity BaseStaffNewEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -47,6 +49,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "DeleteVipMember")]
         string DeleteVipMember(DotNet.Utilities.BaseUserInfo UserInfo, string Cardno,string IDNumber, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -58,6 +61,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
         /// <returns></returns>
+        [OperationContract(Name = "Pay")]
         string Pay(DotNet.Utilities.BaseUserInfo UserInfo, tPayInfoEntity pay,decimal paymoney, string cardid,out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -70,6 +74,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
         /// <returns></returns>
+        [OperationContract(Name = "refund")]
         string refund(DotNet.Utilities.BaseUserInfo UserInfo, tPayInfoEntity refundpay, decimal refundmoney, string oldpayid, out string statusCode, out string statusMessage);
 
 

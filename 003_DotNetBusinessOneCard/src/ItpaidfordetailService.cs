@@ -34,7 +34,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态码</param>
         /// <param name="statusMessage">执行的消息</param>
         /// <returns>影响的记录数</returns>
-        [OperationContract(Name = "SaveMain")]
+        [OperationContract(Name = "SaveMain1")]
         string SaveMain(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<tpaidfordetailEntity> tpaidfordetailEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态码</param>
         /// <param name="statusMessage">执行的消息</param>
         /// <returns>新记录的Id</returns>
-        [OperationContract(Name = "AddCard")]
+        [OperationContract(Name = "AddCard1")]
         string AddCard(BaseUserInfo userInfo, cardEntity entity, List<ticketmoneyListEntity> ticketmoneyListEntity, MemberInfoEntity memberInfoEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -80,7 +80,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态码</param>
         /// <param name="statusMessage">执行的消息</param>
         /// <returns>新记录的Id</returns>
-        [OperationContract(Name = "AddCard")]
+        [OperationContract(Name = "AddCard2")]
         string AddCard(BaseUserInfo userInfo, cardEntity entity, List<ticketmoneyListEntity> ticketmoneyListEntity, MemberInfoEntity memberInfoEntity, tAllcardEntity AllcardEntity, List<tcardsaledEntity> saledlist, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态码</param>
         /// <param name="statusMessage">执行的消息</param>
         /// <returns>新记录的Id</returns>
-        [OperationContract(Name = "AddCard")]
+        [OperationContract(Name = "AddCard3")]
         string AddCard(BaseUserInfo userInfo, List<tpaidfordetailEntity> tpaidfordetailEntitylist, cardEntity entity, List<ticketmoneyListEntity> ticketmoneyListEntity, MemberInfoEntity memberInfoEntity, tAllcardEntity AllcardEntity, List<tcardsaledEntity> saledlist, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -111,7 +111,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态码</param>
         /// <param name="statusMessage">执行的消息</param>
         /// <returns>影响的记录数</returns>
-        [OperationContract(Name = "SaveMain")]
+        [OperationContract(Name = "SaveMain2")]
         string SaveMain(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, List<ticketpaywayEntity> ticketpaywayEntityLst, List<tPayInfoEntity> tPayInfoEntityLst, List<tpaidfordetailEntity> tpaidfordetailEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>

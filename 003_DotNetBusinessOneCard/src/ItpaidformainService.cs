@@ -23,6 +23,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew3")]
         string SaveNew3(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                         List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -40,6 +41,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "SaveChangePayWay")]
         string SaveChangePayWay(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, ticketpaywayEntity ticketpaywayEntity, out String statusCode, out String statusMessage);
 
         /// <summary>
@@ -50,6 +52,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveSplit")]
         string SaveSplit(BaseUserInfo userInfo, cardEntity cardEntity, List<cardEntity> cardEntityLst,
                         List<ticketmoneyListEntity> ticketmoneyListEntityLst, List<tCardNoAndPeopleEntity> tCardNoAndPeopleEntityEntityLst,
                         List<tCardResCountEntity> tCardResCountEntityLst, List<tcardsaledEntity> tcardsaledEntityLst,
@@ -64,6 +67,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveBill")]
         string SaveBill(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                         List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -81,6 +85,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew21")]
         string SaveNew2(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                        List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -98,6 +103,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew22")]
         string SaveNew2(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                        List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -122,6 +128,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew23")]
         string SaveNew2(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                        List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -138,6 +145,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew24")]
         string SaveNew2(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                        List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -163,6 +171,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "SaveNew25")]
         string SaveNew2(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity, List<cardEntity> cardEntityLst,
                        List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -183,6 +192,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水号</returns>
+        [OperationContract(Name = "ChongZhi")]
         string ChongZhi(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                        ticketpaywayEntity ticketpaywayEntity, tPayInfoEntity tPayInfoEntity,
                        List<ticketmoneyListEntity> ticketmoneyListEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
@@ -203,6 +213,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "ChongZhiBack")]
         string ChongZhiBack(BaseUserInfo userInfo, List<tAccountPayRecordEntity> tAccountPayRecordEntityLst, tNeedAuditBillEntity tNeedAuditBillEntity,
             tCZBackRecordEntity tCZBackRecordEntity, tpaidformainEntity tpaidformainEntity, Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay,
             List<ticketmoneyListEntity> ticketmoneyListEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
@@ -218,6 +229,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水表主键</returns>
+        [OperationContract(Name = "Ticket_Check1")]
         String Ticket_Check(BaseUserInfo userInfo, ticketmoneyListEntity ticketmoneyListEntity, tCardFTInPosItemEntity tCardFTInPosItemEntity,
                             tCardResCountEntity tCardResCountEntity, tbticketsaleEntity tbticketsaleEntity, out String statusCode, out String statusMessage);
 
@@ -231,6 +243,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Ticket_Check2")]
         String Ticket_Check(BaseUserInfo userInfo, tNeedAuditBillEntity tNeedAuditBillEntity, ticketmoneyListEntity ticketmoneyListEntity, tCardFTInPosItemEntity tCardFTInPosItemEntity,
                             out String statusCode, out String statusMessage);
         /// <summary>
@@ -243,6 +256,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>票流水表主键</returns>
+        [OperationContract(Name = "Ticket_Check3")]
         String Ticket_Check(BaseUserInfo userInfo, Dictionary<ticketmoneyListEntity, tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
             List<tCardResCountEntity> tCardResCountEntityLst, List<tCardResCountHisEntity> tCardResCountHisEntityLst, out String statusCode, out String statusMessage);
 
@@ -257,6 +271,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "ChangeChkDate")]
         String ChangeChkDate(BaseUserInfo userInfo, List<cardEntity> cardEntityLst,
                              List<tcardsaledEntity> tcardsaledEntityLst, List<tAllcardEntity> tAllcardEntityLst,
                             List<TicketAddDaysRecordEntity> TicketAddDaysRecordEntityLst, out String statusCode, out String statusMessage);
@@ -275,6 +290,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>退人的新票流水号</returns>
+        [OperationContract(Name = "BuPiao")]
         String BuPiao(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         List<ticketpaywayEntity> ticketpaywayEntityLst, tPayInfoEntity tPayInfoEntity,
                         m3detailEntity m3detailEntity, TicketBuPiaoEntity TicketBuPiaoEntity, cardEntity cardEntityOld,
@@ -292,6 +308,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>退人的新票流水号</returns>
+        [OperationContract(Name = "BackTicket1")]
         String BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         ticketpaywayEntity ticketpaywayEntity,
                         List<cardEntity> cardEntityLst, List<tbackticketEntity> tbackticketEntityLst,
@@ -310,6 +327,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>退人的新票流水号</returns>
+        [OperationContract(Name = "BackTicket2")]
         String BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                          Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst, List<tbackticketEntity> tbackticketEntityLst,
                         List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<tCardResCountEntity> tCardResCountEntityLst,
@@ -328,6 +346,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>退人的新票流水号</returns>
+        [OperationContract(Name = "BackTicket3")]
         String BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst,
                         List<tbackticketEntity> tbackticketEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
@@ -347,12 +366,14 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns>退人的新票流水号</returns>
+        [OperationContract(Name = "BackTicket4")]
         String BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                         Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst,
                         List<tbackticketEntity> tbackticketEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
                         List<tCardResCountEntity> tCardResCountEntityLst, tbticketsaleEntity tbticketsaleEntity, List<tbticketsaleListEntity> tbticketsaleList,
                         out String statusCode, out String statusMessage);
 
+        [OperationContract(Name = "BackTicket5")]
         String BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
                       Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst,
                       List<tbackticketEntity> tbackticketEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst,
@@ -372,6 +393,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "ChongZhiBack_AuditPass")]
         String ChongZhiBack_AuditPass(BaseUserInfo userInfo, tNeedAuditBillEntity tNeedAuditBillEntity,
             tCZBackRecordEntity tCZBackRecordEntity, out String statusCode, out String statusMessage);
         /// <summary>
@@ -389,6 +411,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage"></param>
         /// <returns></returns>
 
+        [OperationContract(Name = "ChongZhiBack_AuditNotPass")]
         String ChongZhiBack_AuditNotPass(BaseUserInfo userInfo, tNeedAuditBillEntity tNeedAuditBillEntity,
             tCZBackRecordEntity tCZBackRecordEntity, List<tAccountPayRecordEntity> tAccountPayRecordEntityLst,
             tpaidformainEntity tpaidformainEntity, Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay,
@@ -407,6 +430,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "YuErBack")]
         String YuErBack(BaseUserInfo userInfo, tAccountBackMoneyEntity tAccountBackMoneyEntity, tNeedAuditBillEntity tNeedAuditBillEntity,
             tpaidformainEntity tpaidformainEntity, ticketmoneyListEntity ticketmoneyListEntity, Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay,
             List<tAccountPayRecordEntity> tAccountPayRecordEntityLst, out String statusCode, out String statusMessage);
@@ -419,6 +443,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "AccountBack_AuditPass")]
         String AccountBack_AuditPass(BaseUserInfo userInfo, tNeedAuditBillEntity tNeedAuditBillEntity,
             tAccountBackMoneyEntity tAccountBackMoneyEntity, out String statusCode, out String statusMessage);
 
@@ -436,6 +461,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage"></param>
         /// <returns></returns>
 
+        [OperationContract(Name = "YuErBackCancel")]
         String YuErBackCancel(BaseUserInfo userInfo, tAccountBackMoneyEntity tAccountBackMoneyEntity, tNeedAuditBillEntity tNeedAuditBillEntity,
             tpaidformainEntity tpaidformainEntity, ticketmoneyListEntity ticketmoneyListEntity, List<ticketpaywayEntity> ticketpaywayEntityLst,
             List<tAccountPayRecordEntity> tAccountPayRecordEntityLst,

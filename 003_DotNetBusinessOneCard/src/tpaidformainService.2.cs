@@ -10,7 +10,6 @@ namespace DotNet.Business.OneCard
     /// <summary>
     /// 报销单
     /// </summary>
-    [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
 	public partial class tpaidformainService : MarshalByRefObject, ItpaidformainService, ItpaidformainServiceAuto
     {
         #region SetProperty(方法01：(离散条件，离散更新）更新属性_BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)

@@ -11,7 +11,6 @@ namespace DotNet.Business.OneCard
     /// <summary>
     /// 回款区域匹配表服务
     /// </summary>
-    [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
     public partial class tpaidformainService : MarshalByRefObject, ItpaidformainService, ItpaidformainServiceAuto
     {
         #region GetDataTable 获取数据表

@@ -12,7 +12,8 @@ namespace Enterprise.Tests.OneCardSlice4
     /// <summary>
     /// The slice's own business operations through the services opened as the host opens them.
     /// </summary>
-    public class BusinessJobTests : IClassFixture<Slice4Host>
+    [Collection(Slice4Host.Collection)]
+    public class BusinessJobTests
     {
         private readonly Slice4Host host;
         private readonly BaseUserInfo userInfo = new BaseUserInfo { Id = "42", RealName = "前台", UserName = "desk" };

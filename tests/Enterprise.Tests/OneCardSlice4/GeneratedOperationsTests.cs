@@ -13,7 +13,8 @@ namespace Enterprise.Tests.OneCardSlice4
     /// <summary>
     /// The generated operations of every service of slice 4, through the running host.
     /// </summary>
-    public class GeneratedOperationsTests : IClassFixture<Slice4Host>
+    [Collection(Slice4Host.Collection)]
+    public class GeneratedOperationsTests
     {
         private static readonly string[] SetByManager = { "SortCode", "CreateOn", "CreateUserId", "CreateBy", "ModifiedOn", "ModifiedUserId", "ModifiedBy", "DeletionStateCode" };
         private readonly Slice4Host host;

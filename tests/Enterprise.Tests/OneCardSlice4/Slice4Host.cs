@@ -8,16 +8,19 @@ using System.ServiceModel;
 using DotNet.Business.OneCard;
 using Enterprise.Tests.Framework;
 using Host;
+using Xunit;
 
 namespace Enterprise.Tests.OneCardSlice4
 {
     /// <summary>
     /// The services of slice 4 opened as the host opens them (one ServiceHost each, one endpoint per contract,
-    /// the host's binding), once on an ephemeral port for a test class; opening every service of the
+    /// the host's binding), once on an ephemeral port for the test classes of the slice; opening every service of the
     /// host takes minutes under Mono.
     /// </summary>
     public sealed class Slice4Host : IDisposable
     {
+        public const string Collection = "OneCard slice 4 host";
+
         /// <summary>
         /// The service classes of slice 4 in the build.
         /// </summary>
@@ -39,7 +42,7 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tUpMoneyService), typeof(tYunPosComsumeEquipmentService), typeof(tYunPosComsumeService),
             typeof(tZLYouHuiPlanAllowTimesService), typeof(tZLYouHuiPlanDetailService),
             typeof(tZLYouHuiPlanService), typeof(tpaidforlistService), typeof(tturnontdetailService),
-            typeof(tturnontmainService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
+            typeof(tturnontmainService), typeof(tUpMoneyDetailService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
         };
 
         public readonly int Port;
@@ -92,5 +95,13 @@ namespace Enterprise.Tests.OneCardSlice4
         {
             ServiceHosting.Close(hosts);
         }
+    }
+
+    /// <summary>
+    /// The test classes of slice 4 share one opening of the services.
+    /// </summary>
+    [CollectionDefinition(Slice4Host.Collection)]
+    public class Slice4HostCollection : ICollectionFixture<Slice4Host>
+    {
     }
 }

@@ -1,0 +1,1485 @@
+namespace DotNet.Business.OneCard
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    using System.Linq;
+    using System.Reflection;
+    using System.ServiceModel;
+    using DotNet.Utilities;
+
+    [ServiceBehavior(IncludeExceptionDetailInFaults=true)]
+    public class tUpMoneyDetailService : MarshalByRefObject, ItUpMoneyDetailService, ItUpMoneyDetailServiceAuto
+    {
+        private string serviceName = "tUpMoneyDetail";
+        private readonly string UserCenterDbConnection = BaseSystemInfo.UserCenterDbConnection;
+        private readonly string BusinessDbConnection = BaseSystemInfo.BusinessDbConnection;
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
+            DataTable entities = new DataTable(tUpMoneyDetailEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            entities = manager.GetDataTable(fieldName, values, tUpMoneyDetailEntity.FieldSortCode);
+                            entities.TableName = tUpMoneyDetailEntity.TableName;
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entities;
+        }
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
+            if (string.IsNullOrEmpty(sort))
+            {
+                sort = tUpMoneyDetailEntity.FieldSortCode;
+            }
+            DataTable entities = new DataTable(tUpMoneyDetailEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            entities = manager.GetDataTable(selectField, whereSql, sort);
+                            entities.TableName = tUpMoneyDetailEntity.TableName;
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entities;
+        }
+
+        public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
+            if (string.IsNullOrEmpty(sort))
+            {
+                sort = tUpMoneyDetailEntity.FieldSortCode;
+            }
+            DataTable entities = new DataTable(tUpMoneyDetailEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            entities = manager.GetDataTable(selectField, parameters, sort);
+                            entities.TableName = tUpMoneyDetailEntity.TableName;
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entities;
+        }
+
+        public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(string.Concat(new object[] { " User: ", userInfo.RealName, "，服务：", this.serviceName, "，方法：取分页数据表01，分页取DT：", selectField, "，条件：", whereSql, "，排序：", sort, "，页：", pageIndex }));
+            DataTable entities = new DataTable(tUpMoneyDetailEntity.TableName);
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            entities = DbLogic.GetDataTableByPage(helper2, out recordCount, tUpMoneyDetailEntity.TableName, tUpMoneyDetailEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            entities.TableName = tUpMoneyDetailEntity.TableName;
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entities;
+        }
+
+        public tUpMoneyDetailEntity GetEntity(BaseUserInfo userInfo, string id)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
+            tUpMoneyDetailEntity entity = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            entity = manager.GetEntity(id);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entity;
+        }
+
+        public tUpMoneyDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
+            tUpMoneyDetailEntity entity = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            entity = manager.GetEntityByCode(code);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return entity;
+        }
+
+        public string GetIdByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, code), tUpMoneyDetailEntity.FieldId);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetNameByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, code), tUpMoneyDetailEntity.FieldName);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetNameById(BaseUserInfo userInfo, string Id)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldId, Id), tUpMoneyDetailEntity.FieldName);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldId, id), targetField);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(parameter, targetField);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetProperty(parameters, targetField);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            num2 = manager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            string id = manager.GetProperty(whereParameter, tUpMoneyDetailEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            num2 = manager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            string[] properties = manager.GetProperties(whereParameters, tUpMoneyDetailEntity.FieldId);
+                            foreach (string str in properties)
+                            {
+                                string updateLog = manager.GetUpdateLog(str, parameters);
+                                manager.SetProperty(str, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
+                            }
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            string[] properties = manager.GetProperties(name, values, tUpMoneyDetailEntity.FieldId);
+                            foreach (string str in properties)
+                            {
+                                string updateLog = manager.GetUpdateLog(str, parameter);
+                                manager.SetProperty(str, parameter);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            string[] properties = null;
+                            if (name.ToLower() != "id")
+                            {
+                                properties = manager.GetProperties(name, values, tUpMoneyDetailEntity.FieldId);
+                            }
+                            else
+                            {
+                                properties = (string[]) values;
+                            }
+                            manager.SetProperty((object[]) properties, parameters);
+                            foreach (string str in properties)
+                            {
+                                string updateLog = manager.GetUpdateLog(str, parameters);
+                                manager.SetProperty(str, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            if (ids.Length != updateValues.Length)
+                            {
+                                Exception exception = new Exception("源键值数组与更新键值数组数量不符");
+                                BaseExceptionManager.LogException(helper, userInfo, exception);
+                                throw exception;
+                            }
+                            helper2.BeginTransaction();
+                            int index = 0;
+                            foreach (string str in ids)
+                            {
+                                string updateLog = manager.GetUpdateLog(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                manager.SetProperty(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
+                                index++;
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception2)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception2);
+                            throw exception2;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception3)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception3);
+                    throw exception3;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(string.Concat(new object[] { " User: ", userInfo.RealName, "，服务：", this.serviceName, "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (", string.Join(",", codes), "），对应更新（列", updateField, "的值 ", string.Join(",", updateValues), "）" }));
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            helper2.BeginTransaction();
+                            int index = 0;
+                            foreach (string str in codes)
+                            {
+                                manager.SetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + str + ")，字段（" + updateField + "）：" + updateValues[index]);
+                                index++;
+                            }
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
+            string[] strArray = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            strArray = manager.GetProperties(fieldName, values, targetField);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return strArray;
+        }
+
+        public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
+            string[] strArray = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            strArray = manager.GetProperties(whereParameters, targetField);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return strArray;
+        }
+
+        public string Add(BaseUserInfo userInfo, tUpMoneyDetailEntity entity, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
+            string str = string.Empty;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.AddEntity(entity);
+                            statusCode = StatusCode.OKAdd.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + str + ")");
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int Update(BaseUserInfo userInfo, tUpMoneyDetailEntity entity, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
+            int num2 = 0;
+            statusCode = string.Empty;
+            string str = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            str = manager.GetUpdateLog(entity);
+                            num2 = manager.UpdateEntity(entity);
+                            statusCode = StatusCode.OKUpdate.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + str);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, string id)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(id, false);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(parameters, false);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int SetDeletedByCode(BaseUserInfo userInfo, string code)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, code) });
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                        }
+                        catch (Exception exception)
+                        {
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public string BatchAdd(BaseUserInfo userInfo, tUpMoneyDetailEntity[] entities, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
+            string str = string.Empty;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            foreach (tUpMoneyDetailEntity entity in entities)
+                            {
+                                str = manager.AddEntity(entity);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + str + "）");
+                            }
+                            statusCode = StatusCode.OKAdd.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return str;
+        }
+
+        public int BatchUpdate(BaseUserInfo userInfo, tUpMoneyDetailEntity[] entities, out string statusCode, out string statusMessage)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
+            int num2 = 0;
+            statusCode = string.Empty;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            helper2.BeginTransaction();
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            foreach (tUpMoneyDetailEntity entity in entities)
+                            {
+                                num2 = manager.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
+                            }
+                            statusCode = StatusCode.OKUpdate.ToString();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
+            int num2 = 0;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            helper2.BeginTransaction();
+                            num2 = manager.SetDeleted(ids, false);
+                            helper2.CommitTransaction();
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+
+        public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
+        {
+            int num = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
+            int num2 = 0;
+            string[] properties = null;
+            using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            {
+                try
+                {
+                    helper.Open(this.UserCenterDbConnection);
+                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    {
+                        try
+                        {
+                            helper2.Open(this.BusinessDbConnection);
+                            tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
+                            properties = manager.GetProperties(tUpMoneyDetailEntity.FieldCode, codes, tUpMoneyDetailEntity.FieldId);
+                            helper2.BeginTransaction();
+                            num2 = manager.SetDeleted(properties, false);
+                            helper2.CommitTransaction();
+                            BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", properties));
+                        }
+                        catch (Exception exception)
+                        {
+                            helper2.RollbackTransaction();
+                            BaseExceptionManager.LogException(helper, userInfo, exception);
+                            throw exception;
+                        }
+                        finally
+                        {
+                            helper2.Close();
+                        }
+                    }
+                }
+                catch (Exception exception2)
+                {
+                    BaseExceptionManager.LogException(helper, userInfo, exception2);
+                    throw exception2;
+                }
+                finally
+                {
+                    helper.Close();
+                }
+            }
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), num);
+            return num2;
+        }
+    }
+}
