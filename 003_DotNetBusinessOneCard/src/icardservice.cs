@@ -10,12 +10,15 @@ namespace DotNet.Business.OneCard
     {
         #region 方法
         #region 更改修改
+        [OperationContract(Name = "BatchUpdate")]
         int BatchUpdate(BaseUserInfo userInfo, List<cardEntity> cardEntityLst, tbticketsaleEntity tbticketsaleEntity, List<tCardResCountEntity> tCardResCountEntityLst, List<tbticketsaleListEntity> cardlist, out string statusCode, out string statusMessage);
         #endregion
         #region 入库
+        [OperationContract(Name = "PutIn")]
         string PutIn(BaseUserInfo userInfo, cardEntity cardEntity, m3detailEntity m3detailEntity, out string statusCode, out string statusMessage);
         #endregion
         #region 发卡预制
+        [OperationContract(Name = "Premake2")]
         string Premake2(BaseUserInfo userInfo, CardPreMakeRecordEntity CardPreMakeRecordEntity, cardEntity cardEntity, m3detailEntity m3detailEntity, out string statusCode, out string statusMessage);
         #endregion
         #region 数据预制
@@ -28,6 +31,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "YuZhi")]
         string YuZhi(BaseUserInfo userInfo, List<cardEntity> cardEntityLst, List<m3detailEntity> m3detailEntityLst, out string statusCode, out string statusMessage);
         #endregion
         #region 预制卡片
@@ -41,9 +45,11 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "Premake")]
         string Premake(BaseUserInfo userInfo, List<CardPreMakeRecordEntity> CardPreMakeRecordEntityLst, List<cardEntity> cardEntityLst, List<m3detailEntity> m3detailEntityLst, out string statusCode, out string statusMessage);
         #endregion
         #region 新增删除
+        [OperationContract(Name = "SetDeletedNew")]
         int SetDeletedNew(BaseUserInfo userInfo, string id);
         #endregion
         #region 获取实体
@@ -63,6 +69,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态说明</param>
         /// <returns>实体Id</returns>
+        [OperationContract(Name = "AddStaffCard")]
         string AddStaffCard(BaseUserInfo userInfo, cardEntity entity, tpaidformainEntity tpaidformainEntity, tpaidfordetailEntity tpaidfordetailEntity, tAllcardEntity tAllcardEntity, List<tcardsaledEntity> tcardsaledEntityLst, out string statusCode, out string statusMessage);
         #endregion
         #region 添加新卡
@@ -70,6 +77,7 @@ namespace DotNet.Business.OneCard
         string AddNew(BaseUserInfo userInfo, cardEntity entity, out string statusCode, out string statusMessage);
         #endregion
         #region 协议初始化判重
+        [OperationContract(Name = "IniUpdate")]
         int IniUpdate(BaseUserInfo userInfo, cardEntity entity, out string statusCode, out string statusMessage);
         #endregion
         #region 更新卡信息
@@ -81,6 +89,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode"></param>
         /// <param name="statusMessage"></param>
         /// <returns></returns>
+        [OperationContract(Name = "UpdateCardWithStaff")]
         int UpdateCardWithStaff(BaseUserInfo userInfo, cardEntity entity, out string statusCode, out string statusMessage);
         #endregion
         #region 添加新卡
@@ -91,6 +100,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态说明</param>
         /// <returns>实体Id</returns>
+        [OperationContract(Name = "AddCardWithStaff")]
         string AddCardWithStaff(BaseUserInfo userInfo, cardEntity entity, out string statusCode, out string statusMessage);
         #endregion
         #region 按身份证获取校园卡卡号
@@ -99,6 +109,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         /// <param name="PeopleID">身份证号码</param>
         /// <returns>校园卡卡号</returns>
+        [OperationContract(Name = "GetCardnoByPeopleID")]
         string GetCardnoByPeopleID(BaseUserInfo userInfo, string PeopleID);
         #endregion
         #region IC卡绑定
@@ -110,6 +121,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户实体</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态说明</param>
+        [OperationContract(Name = "BindICCard")]
         string BindICCard(BaseUserInfo userInfo, cardEntity entity, CardStockEntity cardStock, out string statusCode, out string statusMessage);
         #endregion
         #endregion

@@ -2492,8 +2492,8 @@ namespace DotNet.Business.OneCard
                             // 添加卡记录表
                             if (AllcardEntity != null)
                             {
-                                tAllcardManager dbManager2 = new tAllcardManager(businessDB, userInfo);
-                                returnValue = dbManager2.AddEntity(AllcardEntity);
+                                tAllcardManager allcardManager = new tAllcardManager(businessDB, userInfo);
+                                returnValue = allcardManager.AddEntity(AllcardEntity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡记录表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
