@@ -42,7 +42,7 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tUpMoneyService), typeof(tYunPosComsumeEquipmentService), typeof(tYunPosComsumeService),
             typeof(tZLYouHuiPlanAllowTimesService), typeof(tZLYouHuiPlanDetailService),
             typeof(tZLYouHuiPlanService), typeof(tpaidforlistService), typeof(tturnontdetailService),
-            typeof(tturnontmainService), typeof(tFaceFingerInfoDownLoadService), typeof(tRoomLoginPeopleService), typeof(tpaidfordetailService), typeof(tUpMoneyDetailService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
+            typeof(tturnontmainService), typeof(tPayInfoService), typeof(tFaceFingerInfoDownLoadService), typeof(tRoomLoginPeopleService), typeof(tpaidfordetailService), typeof(tUpMoneyDetailService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
         };
 
         public readonly int Port;
