@@ -121,6 +121,24 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
+        public void PaymentIsSavedWithItsPayWayRecordAndLinkedToIt()
+        {
+            ItPayInfoService client = host.Client<ItPayInfoService>("tPayInfoService");
+            string code = NewCode();
+            string statusCode, statusMessage;
+
+            client.Add(userInfo, new tPayInfoEntity { Code = code, Name = "微信", PayMoney = 66.5m, Orderno = 9001 },
+                new ticketpaywayEntity { Code = code, Name = "微信", Orderno = 9001 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            object payWayId = FrameworkDb.Query("SELECT Id FROM ticketpayway WHERE Code = @p0", code).Rows[0][0];
+            DataRow pay = FrameworkDb.Query("SELECT * FROM t_PayInfo WHERE Code = @p0", code).Rows[0];
+            Assert.Equal(Convert.ToInt32(payWayId), Convert.ToInt32(pay["Payid"]));
+            Assert.Equal(66.5m, pay["PayMoney"]);
+            Assert.Equal(9001, Convert.ToInt32(pay["Orderno"]));
+        }
+
+        [Fact]
         public void SeatsOfAPlaceAreaNeedSqlServerAndLeaveNothingBehindOnMariaDb()
         {
             ItPlaceAreaSeatService client = host.Client<ItPlaceAreaSeatService>("tPlaceAreaSeatService");
