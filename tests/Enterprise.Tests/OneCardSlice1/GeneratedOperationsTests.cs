@@ -29,12 +29,12 @@ namespace Enterprise.Tests.OneCardSlice1
             string[] names =
             {
                 "AllDataUploadTaskService", "CZRecordService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
-                "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardWaitDownListService", "CateringDetailBackService",
-                "CateringDetailService", "CateringMainService", "CateringTableRcordService", "DataUpLoadRecordService", "GuiGeGroupService",
+                "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardWaitDownListService", "CateringDetailBackService",
+                "CateringDetailService", "CateringMainService", "CateringTableRcordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
                 "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockersRightBackDetailService", "LogHintService",
                 "LogRecordService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
-                "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
+                "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"
             };
             // cardsaledService joins the list once the framework quotes MySql column names: card_saled has a column Condition.
