@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.ServiceModel;
 using DotNet.Business.OneCard;
 using DotNet.Utilities;
@@ -136,6 +137,25 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(Convert.ToInt32(payWayId), Convert.ToInt32(pay["Payid"]));
             Assert.Equal(66.5m, pay["PayMoney"]);
             Assert.Equal(9001, Convert.ToInt32(pay["Orderno"]));
+        }
+
+        [Fact]
+        public void DeletingAPlaceAreaMarksItAndItsSeatsOfThatPlaceDeleted()
+        {
+            ItPlaceAreaService client = host.Client<ItPlaceAreaService>("tPlaceAreaService");
+            string area = NewCode(), place = NewCode(), otherPlace = NewCode(), otherArea = NewCode();
+            FrameworkDb.Query("INSERT INTO tPlaceArea (Id, Code, PlaceID, DeletionStateCode) VALUES (@p0, @p0, @p1, 0)", area, place);
+            foreach (string[] seat in new[] { new[] { place, area }, new[] { place, area }, new[] { otherPlace, area }, new[] { place, otherArea } })
+            {
+                FrameworkDb.Query("INSERT INTO tPlaceAreaSeat (Id, PlaceID, PlaceAreaID, DeletionStateCode) VALUES (@p0, @p1, @p2, 0)", Guid.NewGuid().ToString("N"), seat[0], seat[1]);
+            }
+
+            Assert.Equal(1, client.DeleteNew(userInfo, new tPlaceAreaEntity { Id = area, PlaceID = place }));
+
+            Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT DeletionStateCode FROM tPlaceArea WHERE Id = @p0", area).Rows[0][0]));
+            DataTable seats = FrameworkDb.Query("SELECT PlaceID, PlaceAreaID, DeletionStateCode FROM tPlaceAreaSeat WHERE PlaceAreaID IN (@p0, @p1) ORDER BY PlaceAreaID = @p0 DESC, PlaceID = @p2 DESC", area, otherArea, place);
+            Assert.Equal(new[] { 1, 1, 0, 0 }, seats.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["DeletionStateCode"])).ToArray());
+            Assert.Equal(otherPlace, seats.Rows[2]["PlaceID"]);
         }
 
         [Fact]
