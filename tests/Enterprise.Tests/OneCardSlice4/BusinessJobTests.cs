@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.ServiceModel;
 using DotNet.Business.OneCard;
 using DotNet.Utilities;
@@ -12,7 +13,8 @@ namespace Enterprise.Tests.OneCardSlice4
     /// <summary>
     /// The slice's own business operations through the services opened as the host opens them.
     /// </summary>
-    public class BusinessJobTests : IClassFixture<Slice4Host>
+    [Collection(Slice4Host.Collection)]
+    public class BusinessJobTests
     {
         private readonly Slice4Host host;
         private readonly BaseUserInfo userInfo = new BaseUserInfo { Id = "42", RealName = "前台", UserName = "desk" };
@@ -117,6 +119,43 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(2, details.Rows.Count);
             Assert.Equal(5m, details.Rows[0]["YHMoney"]);
             Assert.Equal(0.8m, details.Rows[1]["ZK"]);
+        }
+
+        [Fact]
+        public void PaymentIsSavedWithItsPayWayRecordAndLinkedToIt()
+        {
+            ItPayInfoService client = host.Client<ItPayInfoService>("tPayInfoService");
+            string code = NewCode();
+            string statusCode, statusMessage;
+
+            client.Add(userInfo, new tPayInfoEntity { Code = code, Name = "微信", PayMoney = 66.5m, Orderno = 9001 },
+                new ticketpaywayEntity { Code = code, Name = "微信", Orderno = 9001 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            object payWayId = FrameworkDb.Query("SELECT Id FROM ticketpayway WHERE Code = @p0", code).Rows[0][0];
+            DataRow pay = FrameworkDb.Query("SELECT * FROM t_PayInfo WHERE Code = @p0", code).Rows[0];
+            Assert.Equal(Convert.ToInt32(payWayId), Convert.ToInt32(pay["Payid"]));
+            Assert.Equal(66.5m, pay["PayMoney"]);
+            Assert.Equal(9001, Convert.ToInt32(pay["Orderno"]));
+        }
+
+        [Fact]
+        public void DeletingAPlaceAreaMarksItAndItsSeatsOfThatPlaceDeleted()
+        {
+            ItPlaceAreaService client = host.Client<ItPlaceAreaService>("tPlaceAreaService");
+            string area = NewCode(), place = NewCode(), otherPlace = NewCode(), otherArea = NewCode();
+            FrameworkDb.Query("INSERT INTO tPlaceArea (Id, Code, PlaceID, DeletionStateCode) VALUES (@p0, @p0, @p1, 0)", area, place);
+            foreach (string[] seat in new[] { new[] { place, area }, new[] { place, area }, new[] { otherPlace, area }, new[] { place, otherArea } })
+            {
+                FrameworkDb.Query("INSERT INTO tPlaceAreaSeat (Id, PlaceID, PlaceAreaID, DeletionStateCode) VALUES (@p0, @p1, @p2, 0)", Guid.NewGuid().ToString("N"), seat[0], seat[1]);
+            }
+
+            Assert.Equal(1, client.DeleteNew(userInfo, new tPlaceAreaEntity { Id = area, PlaceID = place }));
+
+            Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT DeletionStateCode FROM tPlaceArea WHERE Id = @p0", area).Rows[0][0]));
+            DataTable seats = FrameworkDb.Query("SELECT PlaceID, PlaceAreaID, DeletionStateCode FROM tPlaceAreaSeat WHERE PlaceAreaID IN (@p0, @p1) ORDER BY PlaceAreaID = @p0 DESC, PlaceID = @p2 DESC", area, otherArea, place);
+            Assert.Equal(new[] { 1, 1, 0, 0 }, seats.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["DeletionStateCode"])).ToArray());
+            Assert.Equal(otherPlace, seats.Rows[2]["PlaceID"]);
         }
 
         [Fact]
