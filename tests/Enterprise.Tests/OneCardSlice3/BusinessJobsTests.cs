@@ -155,5 +155,32 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(9, Convert.ToInt32(stock["StockCountValid"]));
             }
         }
+
+        [Fact]
+        public void FaceDownloadIsWrittenWithItsMachineTaskAndBothAreUpdatedTogether()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(tFaceFingerInfoDownLoadService)))
+            {
+                ItFaceFingerInfoDownLoadService client = host.Client<ItFaceFingerInfoDownLoadService>();
+                string statusCode, statusMessage, idNumber = Unique("ID");
+                tFaceFingerInfoDownLoadEntity download = new tFaceFingerInfoDownLoadEntity { Code = idNumber, Name = "李四", IDNumber = idNumber, EquipID = 4, T_FaceFingerInfoID = 12 };
+                tFaceMachineTaskEntity task = new tFaceMachineTaskEntity { Code = idNumber, Name = "下发", IDNumber = idNumber, EquipID = 4, TaskType = 1, Status = 0 };
+
+                string result = client.Add(User, download, task, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                DataRow downloadRow = FrameworkDb.Query("SELECT Id, EquipID FROM t_FaceFingerInfo_DownLoad WHERE IDNumber = @p0", idNumber).Rows[0];
+                Assert.Equal(4, Convert.ToInt32(downloadRow["EquipID"]));
+                // The task takes the key that the download's Add returned (the manager returns it on Access/SQLite only).
+                DataRow taskRow = FrameworkDb.Query("SELECT Id, Status, T_FaceFingerInfo_DownLoadID FROM t_FaceMachineTask WHERE IDNumber = @p0", idNumber).Rows[0];
+                Assert.Equal(ConvertUtil.ToInt32(result), Convert.ToInt32(taskRow["T_FaceFingerInfo_DownLoadID"]));
+
+                task.Id = Convert.ToInt32(taskRow["Id"]);
+                task.Status = 2;
+                client.Update(User, null, task, out statusCode, out statusMessage);
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Assert.Equal(2, Convert.ToInt32(FrameworkDb.Query("SELECT Status FROM t_FaceMachineTask WHERE Id = @p0", task.Id).Rows[0][0]));
+            }
+        }
     }
 }
