@@ -22,6 +22,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">返回状态编码</param>
         /// <param name="statusMessage">返回状态信息</param>
         /// <returns>受影响行数</returns>
+        [OperationContract(Name = "AddWithPayWay")]
         int Add(BaseUserInfo userInfo, tDebtRecordEntity tDebtRecordEntity, tPayInfoEntity tPayInfoEntity, ticketpaywayEntity ticketpaywayEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -32,6 +33,7 @@ namespace DotNet.Business.OneCard
         /// <param name="tDebtPersonEntityLst">欠费人规则实体列表</param>
         /// <param name="statusCode">返回状态编码</param>
         /// <param name="statusMessage">返回状态信息</param>
+        [OperationContract(Name = "UpdateDebts")]
         void Update(BaseUserInfo userInfo, List<tDebtRecordEntity> tDebtRecordEntityLst, List<tDebtPersonEntity> tDebtPersonEntityLst, out string statusCode, out string statusMessage);
     }
 }

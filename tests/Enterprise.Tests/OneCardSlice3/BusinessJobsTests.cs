@@ -182,5 +182,38 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(2, Convert.ToInt32(FrameworkDb.Query("SELECT Status FROM t_FaceMachineTask WHERE Id = @p0", task.Id).Rows[0][0]));
             }
         }
+
+        [Fact]
+        public void DebtIsRecordedAndItsPayWayUpdatedInOneTransaction()
+        {
+            string code = Unique("W");
+            int orderno = new Random().Next(100000, int.MaxValue);
+            string statusCode, statusMessage;
+            string payWayId;
+            using (Slice3Host host = new Slice3Host(typeof(ticketpaywayService)))
+            {
+                IticketpaywayService payWays = host.Client<IticketpaywayService>();
+                payWays.Add(User, new ticketpaywayEntity { Code = code, Name = "现金", Orderno = orderno, Rec_money = 50m }, out statusCode, out statusMessage);
+                payWayId = payWays.GetIdByCode(User, code);
+            }
+            using (Slice3Host host = new Slice3Host(typeof(tDebtRecordService)))
+            {
+                ItDebtRecordService client = host.Client<ItDebtRecordService>();
+                ticketpaywayEntity payWay = new ticketpaywayEntity { Id = int.Parse(payWayId), Code = code, Name = "挂账", Orderno = orderno, Rec_money = 50m, Debt = "1", DebtPeople = "王五" };
+
+                client.Add(User, new tDebtRecordEntity { Code = code, Name = "王五", Orderno = orderno, Ticketpaywayid = payWay.Id, Recmoney = 50m }, null, payWay, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(50m, Convert.ToDecimal(FrameworkDb.Query("SELECT Recmoney FROM tDebtRecord WHERE Code = @p0", code).Rows[0][0]));
+                DataRow row = FrameworkDb.Query("SELECT Name, Debt, DebtPeople FROM ticketpayway WHERE Id = @p0", payWayId).Rows[0];
+                Assert.Equal("挂账", row["Name"]);
+                Assert.Equal("王五", row["DebtPeople"]);
+
+                // Without the pay way the update fails and the debt record is rolled back.
+                string code2 = Unique("W");
+                Assert.ThrowsAny<Exception>(() => client.Add(User, new tDebtRecordEntity { Code = code2, Name = "赵六", Recmoney = 5m }, null, null, out statusCode, out statusMessage));
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tDebtRecord WHERE Code = @p0", code2).Rows.Count);
+            }
+        }
     }
 }
