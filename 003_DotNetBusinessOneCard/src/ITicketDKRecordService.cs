@@ -26,6 +26,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusCode">反馈码</param>
 		/// <param name="statusMessage">反馈信息</param>
 		/// <returns></returns>
+		[OperationContract(Name = "SaveMain")]
 		string SaveMain(BaseUserInfo userInfo,CZRecordEntity CZRecordEntity,tpaidformainEntity tpaidformainEntity,List<ticketpaywayEntity>  ticketpaywayEntityLst,List<tPayInfoEntity>  tPayInfoEntityLst,tpaidfordetailEntity tpaidfordetailEntity,List<TicketDKRecordEntity>  TicketDKRecordEntityLst,TicketYHRecordEntity TicketYHRecordEntity,out string statusCode, out string statusMessage);
 	}
 }

@@ -20,6 +20,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态提示消息</param>
         /// <returns>领用预录卡单据编号</returns>
+        [OperationContract(Name = "ApplyFaPiaoAdd")]
         string ApplyFaPiaoAdd(BaseUserInfo userInfo, tFaPiaoUseRecordEntity tFaPiaoUseRecordEntity, tFaPiaoStockEntity tFaPiaoStockEntity, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -33,6 +34,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态提示消息</param>
         /// <returns>领用预录卡单据编号</returns>
+        [OperationContract(Name = "ApplyFaPiaoUpdate")]
         string ApplyFaPiaoUpdate(BaseUserInfo userInfo, tFaPiaoUseRecordEntity tFaPiaoUseRecordEntity, tFaPiaoStockEntity tFaPiaoStockEntity, List<cardEntity> cardEntityLst, List<tFaPiaoUseRecordDetailEntity> tFaPiaoUseRecordDetailEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -45,6 +47,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态提示消息</param>
         /// <returns>影响行数</returns>
+        [OperationContract(Name = "ApplyFaPiaoDelete")]
         string ApplyFaPiaoDelete(BaseUserInfo userInfo, tFaPiaoUseRecordEntity tFaPiaoUseRecordEntity, tpaidformainEntity tpaidformainEntity, List<cardEntity> cardEntityLst, out string statusCode, out string statusMessage);
     }
 }

@@ -8,8 +8,10 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public partial interface ItFenSoldalixRecordService : ItFenSoldalixRecordServiceAuto
     {
+        [OperationContract(Name = "Add")]
         string Add(BaseUserInfo userInfo, List<tFenSoldalixRecordEntity> tFenSoldalixRecordEntityLst, List<string> UpdateLst, out string statusCode, out string statusMessage);
 
+        [OperationContract(Name = "Add2")]
         string Add(BaseUserInfo userInfo, tShopCountRecordEntity tShopCountRecordEntity, string sql, out string statusCode, out string statusMessage);
     }
 }

@@ -26,6 +26,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
         /// <returns>影响行数</returns>
+        [OperationContract(Name = "SaveBill")]
         string SaveBill(BaseUserInfo userInfo, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<tMobileBillDetailIDMsgEntity> tMobileBillDetailIDMsgEntityLst, List<tMobileBillCardnoListEntity> tMobileBillCardnoListEntityLst, out string statusCode, out string statusMessage);
         #endregion
 
@@ -38,6 +39,7 @@ namespace DotNet.Business.OneCard
         /// <param name="CloudPrintRecordEntityLst">打印记录实体列表</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
+        [OperationContract(Name = "Save")]
         string Save(BaseUserInfo userInfo, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, List<CloudPrintRecordEntity> CloudPrintRecordEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -48,6 +50,7 @@ namespace DotNet.Business.OneCard
         /// <param name="tMobileBillDetailEntityLst">账单表detail实体列表</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
+        [OperationContract(Name = "Update")]
         void Update(BaseUserInfo userInfo, tMobileBillMainEntity tMobileBillMainEntity, List<tMobileBillDetailEntity> tMobileBillDetailEntityLst, out string statusCode, out string statusMessage);
 
         /// <summary>
@@ -58,6 +61,7 @@ namespace DotNet.Business.OneCard
         /// <param name="CanYinTableEntityNew">新餐桌实体</param>
         /// <param name="statusCode">状态码</param>
         /// <param name="statusMessage">状态信息</param>
+        [OperationContract(Name = "Update2")]
         void Update(BaseUserInfo userInfo, CanYinTableEntity CanYinTableEntityOld, CanYinTableEntity CanYinTableEntityNew, out string statusCode, out string statusMessage);
     }
 }

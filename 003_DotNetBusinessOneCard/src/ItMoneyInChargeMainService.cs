@@ -11,7 +11,9 @@ namespace DotNet.Business.OneCard
     [ServiceContract]
     public partial interface ItMoneyInChargeMainService:ItMoneyInChargeMainServiceAuto
     {
+        [OperationContract(Name = "SaveNew2")]
         string SaveNew2(BaseUserInfo userInfo, tMoneyInChargeMainEntity entity, List<tMoneyInChargeDetailEntity> tMoneyInChargeDetailEntityLst, out string statusCode, out string statusMessage);
+        [OperationContract(Name = "SaveNew")]
         string SaveNew(BaseUserInfo userInfo, tMoneyInChargeMainEntity entity, List<tMoneyInChargeDetailEntity> tMoneyInChargeDetailEntityLst
           , out string statusCode, out string statusMessage);
     }

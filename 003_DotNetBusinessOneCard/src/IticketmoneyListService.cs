@@ -31,6 +31,7 @@ namespace DotNet.Business.OneCard
             tPayInfoEntity tPayInfoEntity,
          out string statusCode, out string statusMessage);
 
+        [OperationContract(Name = "CardAddMoney2")]
         string CardAddMoney(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity,
             cardEntity cardEntity,
             List<ticketmoneyListEntity> ticketmoneyListEntityLst,
@@ -43,6 +44,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 批量更新
         /// </summary>
+        [OperationContract(Name = "BatchUpdate2")]
         int BatchUpdate2(BaseUserInfo userInfo, ticketmoneyListEntity[] entities, out string statusCode, out string statusMessage);
         #endregion
 
@@ -50,6 +52,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 返回新产生的ID，添加一条数据
         /// </summary>
+        [OperationContract(Name = "Add2")]
         string Add2(BaseUserInfo userInfo, ticketmoneyListEntity entity, out string statusCode, out string statusMessage);
         #endregion
 
@@ -57,6 +60,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 新增购票(单卡)
         /// </summary>
+        [OperationContract(Name = "Add")]
         string Add(BaseUserInfo userInfo,List<ticketmoneyListEntity> ticketmoneyListEntityLst, List<tCardResCountEntity> Update_tCardResCountEntityLst, tbticketsaleEntity tbticketsaleEntity, List<tbticketsaleListEntity> listEntity, List<ticketpaywayEntity> paywaylist, ticketkindEntity ticketkind, List<RentRecordListEntity> 租赁列表, List<string> UpdateLst, List<tFenSoldalixRecordEntity> tFenSoldalixRecordEntityLst, out string statusCode, out string statusMessage);
         #endregion
         #endregion
