@@ -215,5 +215,25 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tDebtRecord WHERE Code = @p0", code2).Rows.Count);
             }
         }
+
+        [Fact]
+        public void LogonUserAddNewAddsANewNameAndOnlyChangesThePasswordOfAKnownOne()
+        {
+            string userName = Unique("u");
+            using (Slice3Host host = new Slice3Host(typeof(tLogonUserService)))
+            {
+                ItLogonUserService client = host.Client<ItLogonUserService>();
+                string statusCode, statusMessage;
+                client.AddNew(User, new tLogonUserEntity { Code = userName, Name = "甲", UserName = userName, Password = "p1" }, out statusCode, out statusMessage);
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+
+                client.AddNew(User, new tLogonUserEntity { Code = Unique("c"), Name = "乙", UserName = " " + userName + " ", Password = "p2" }, out statusCode, out statusMessage);
+
+                DataTable rows = FrameworkDb.Query("SELECT Name, Password FROM tLogonUser WHERE UserName = @p0", userName);
+                Assert.Equal(1, rows.Rows.Count);
+                Assert.Equal("甲", rows.Rows[0]["Name"]);
+                Assert.Equal("p2", rows.Rows[0]["Password"]);
+            }
+        }
     }
 }
