@@ -235,5 +235,29 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal("p2", rows.Rows[0]["Password"]);
             }
         }
+
+        [Fact(Skip = "slice 4's table of tpaidformainEntity (tpaidfor_main) is not in db/schema.sql yet")]
+        public void TopUpWithDeductionSavesTheFormItsPayWaysRecordAndDeductionsUnderOneOrderNumber()
+        {
+            string code = Unique("D");
+            using (Slice3Host host = new Slice3Host(typeof(TicketDKRecordService)))
+            {
+                ITicketDKRecordService client = host.Client<ITicketDKRecordService>();
+                string statusCode, statusMessage;
+                string czRecordId = client.SaveMain(User, new CZRecordEntity { Code = code, Name = "补款" }, new tpaidformainEntity { Code = code, Name = "补款单" },
+                    new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "现金", Rec_money = 30m } }, new List<tPayInfoEntity>(),
+                    new tpaidfordetailEntity { Code = code, Name = "明细" }, new List<TicketDKRecordEntity> { new TicketDKRecordEntity { Code = code, Name = "扣款" } }, null,
+                    out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                int orderno = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM " + tpaidformainEntity.TableName + " WHERE Code = @p0", code).Rows[0][0]);
+                Assert.Equal(orderno, Convert.ToInt32(FrameworkDb.Query("SELECT Parentid FROM " + tpaidfordetailEntity.TableName + " WHERE Code = @p0", code).Rows[0][0]));
+                Assert.Equal(orderno, Convert.ToInt32(FrameworkDb.Query("SELECT Orderno FROM " + ticketpaywayEntity.TableName + " WHERE Code = @p0", code).Rows[0][0]));
+                Assert.Equal(orderno, Convert.ToInt32(FrameworkDb.Query("SELECT Orderno FROM " + CZRecordEntity.TableName + " WHERE Code = @p0", code).Rows[0][0]));
+                DataRow deduction = FrameworkDb.Query("SELECT Orderno, CZRecordID FROM " + TicketDKRecordEntity.TableName + " WHERE Code = @p0", code).Rows[0];
+                Assert.Equal(orderno, Convert.ToInt32(deduction["Orderno"]));
+                Assert.Equal(czRecordId ?? string.Empty, deduction["CZRecordID"] as string ?? string.Empty);
+            }
+        }
     }
 }
