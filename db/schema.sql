@@ -2933,10 +2933,10 @@ CREATE TABLE sightarea_detail (
   DeletionStateCode INT,
   Enabled INT,
   Description VARCHAR(255),
-  NInOne VARCHAR(255),
+  NInOne INT,
   CheckTicketType VARCHAR(255),
   PassType VARCHAR(255),
-  Sightarea_ZuHeID VARCHAR(255),
+  Sightarea_ZuHeID INT,
   Price DECIMAL(18,4),
   AllowTimesType INT,
   FtType INT,
@@ -3028,8 +3028,8 @@ CREATE TABLE tActivitySession (
   ActivityName VARCHAR(255),
   PicID VARCHAR(255),
   SeatSessionID VARCHAR(255),
-  SeatUse VARCHAR(255),
-  IsTimeToSeat VARCHAR(255),
+  SeatUse INT,
+  IsTimeToSeat INT,
   YuliuCount INT,
   YuliusaleCount INT,
   YuliuOnlinesaleCount INT
@@ -3052,17 +3052,17 @@ CREATE TABLE tActivitySessionLock (
   PlaceAreaID VARCHAR(255),
   Bodate DATETIME,
   LockCount INT,
-  SeatUse VARCHAR(255),
+  SeatUse INT,
   Activitytype INT,
   IsUseSeat INT,
-  OfflineUse VARCHAR(255),
+  OfflineUse INT,
   SeatId VARCHAR(255),
-  Orderno INT,
+  Orderno VARCHAR(255),
   TerminalNum VARCHAR(255),
   Enabled INT,
   DeletionStateCode INT,
   Description VARCHAR(255),
-  Priceareaid INT
+  Priceareaid VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tActivitySessionSeatAll (
@@ -3077,7 +3077,7 @@ CREATE TABLE tActivitySessionSeatAll (
   ModifiedBy VARCHAR(255),
   ModifiedOn DATETIME,
   OnlineID VARCHAR(255),
-  stockCode INT,
+  stockCode VARCHAR(255),
   PlaceID VARCHAR(255),
   PlaceAreaID VARCHAR(255),
   PlaceArea VARCHAR(255),
@@ -3090,12 +3090,12 @@ CREATE TABLE tActivitySessionSeatAll (
   RowIndex INT,
   ColumnIndex INT,
   SText VARCHAR(255),
-  Priceareaid INT,
+  Priceareaid VARCHAR(255),
   Pricearea VARCHAR(255),
-  BUsed VARCHAR(255),
+  BUsed INT,
   IVersion INT,
   BUsedTime DATETIME,
-  Orderno INT,
+  Orderno VARCHAR(255),
   CardNo VARCHAR(255),
   Paidtype INT,
   Bodate DATETIME,
@@ -3110,7 +3110,7 @@ CREATE TABLE tActivitySessionSeatAll (
   ActivityID VARCHAR(255),
   LockTime DATETIME,
   LockTerminal VARCHAR(255),
-  OfflineUse VARCHAR(255)
+  OfflineUse INT
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tActivitySessionSeat (
@@ -3124,7 +3124,7 @@ CREATE TABLE tActivitySessionSeat (
   ModifiedOn DATETIME,
   Name VARCHAR(255),
   OnlineID VARCHAR(255),
-  StockCode INT,
+  StockCode VARCHAR(255),
   PlaceID VARCHAR(255),
   PlaceAreaID VARCHAR(255),
   PlaceArea VARCHAR(255),
@@ -3137,12 +3137,12 @@ CREATE TABLE tActivitySessionSeat (
   RowIndex INT,
   ColumnIndex INT,
   SText VARCHAR(255),
-  Priceareaid INT,
+  Priceareaid VARCHAR(255),
   Pricearea VARCHAR(255),
-  BUsed VARCHAR(255),
+  BUsed INT,
   IVersion INT,
   BUsedTime DATETIME,
-  Orderno INT,
+  Orderno VARCHAR(255),
   CardNo VARCHAR(255),
   Paidtype INT,
   Bodate DATETIME,
@@ -3158,7 +3158,7 @@ CREATE TABLE tActivitySessionSeat (
   ActivityID VARCHAR(255),
   LockTime DATETIME,
   LockTerminal VARCHAR(255),
-  OfflineUse VARCHAR(255)
+  OfflineUse INT
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tAllcard (
@@ -3227,7 +3227,7 @@ CREATE TABLE tbackticket (
   Kind_no INT,
   KindName VARCHAR(255),
   Backtimes INT,
-  Yajin VARCHAR(255),
+  Yajin DECIMAL(18,4),
   Backmoney DECIMAL(18,4),
   Backmoney1 DECIMAL(18,4),
   Backmoney2 DECIMAL(18,4),
@@ -3272,7 +3272,7 @@ CREATE TABLE tbackticket (
   Supplier VARCHAR(255),
   ActivitySessionID VARCHAR(255),
   StockCode INT,
-  Subject DECIMAL(18,4),
+  Subject VARCHAR(255),
   Price DECIMAL(18,4),
   Price2 DECIMAL(18,4),
   BFenZhan VARCHAR(255)
@@ -3293,7 +3293,7 @@ CREATE TABLE tb_ticketsale_List (
   Tb_ticketsale_id VARCHAR(255),
   Idnum INT,
   Goodscode VARCHAR(255),
-  Ticketno INT,
+  Ticketno VARCHAR(255),
   Ticketprice DECIMAL(18,4),
   Ticketrealprice DECIMAL(18,4),
   Salenum INT,
@@ -3328,7 +3328,7 @@ CREATE TABLE tb_ticketsale_List (
   SellWithId VARCHAR(255),
   Ptype INT,
   UseUser VARCHAR(255),
-  Iszuhe VARCHAR(255)
+  Iszuhe INT
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tb_ticketsale_pay (
