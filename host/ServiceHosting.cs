@@ -84,9 +84,10 @@ namespace Host
             {
                 foreach (Type serviceType in FindServiceTypes(Assembly.Load(assemblyName)))
                 {
-                    ServiceHost host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
+                    ServiceHost host = null;
                     try
                     {
+                        host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
                         foreach (Type contract in ContractsOf(serviceType))
                         {
                             host.AddServiceEndpoint(contract, CreateBinding(), contract.Name);
@@ -100,7 +101,10 @@ namespace Host
                     }
                     catch (Exception ex)
                     {
-                        host.Abort();
+                        if (host != null)
+                        {
+                            host.Abort();
+                        }
                         output.WriteLine(serviceType.FullName + " not opened: " + ex.Message);
                     }
                 }
