@@ -67,9 +67,10 @@ namespace DotNet.Business
             {
                 foreach (KeyValuePair<string, object> parameter in parameters)
                 {
+                    string field = this.DbHelper.GetIdentifier(parameter.Key);
                     if (parameter.Value == null || parameter.Value == DBNull.Value)
                     {
-                        conditions.Add(parameter.Key + " IS NULL");
+                        conditions.Add(field + " IS NULL");
                     }
                     else if (parameter.Value is Array)
                     {
@@ -78,11 +79,11 @@ namespace DotNet.Business
                         {
                             names.Add(this.AddParameter(dbParameters, value));
                         }
-                        conditions.Add(names.Count == 0 ? "1 = 0" : parameter.Key + " IN (" + string.Join(", ", names) + ")");
+                        conditions.Add(names.Count == 0 ? "1 = 0" : field + " IN (" + string.Join(", ", names) + ")");
                     }
                     else
                     {
-                        conditions.Add(parameter.Key + " = " + this.AddParameter(dbParameters, parameter.Value));
+                        conditions.Add(field + " = " + this.AddParameter(dbParameters, parameter.Value));
                     }
                 }
             }
@@ -137,7 +138,7 @@ namespace DotNet.Business
             {
                 columns = "TOP " + topLimit + " " + columns;
             }
-            string sql = "SELECT " + columns + " FROM " + this.CurrentTableName
+            string sql = "SELECT " + columns + " FROM " + this.DbHelper.GetIdentifier(this.CurrentTableName)
                 + this.GetWhereString(parameters, dbParameters)
                 + (string.IsNullOrEmpty(order) ? string.Empty : " ORDER BY " + order);
             if (topLimit > 0 && this.DbHelper.CurrentDbType != CurrentDbType.SqlServer)
@@ -198,7 +199,7 @@ namespace DotNet.Business
         /// </summary>
         public DataTable GetDataTable(string selectField = null, string whereSql = null, string order = null)
         {
-            string sql = "SELECT " + (string.IsNullOrEmpty(selectField) ? "*" : selectField) + " FROM " + this.CurrentTableName
+            string sql = "SELECT " + (string.IsNullOrEmpty(selectField) ? "*" : selectField) + " FROM " + this.DbHelper.GetIdentifier(this.CurrentTableName)
                 + (string.IsNullOrEmpty(whereSql) ? string.Empty : " WHERE " + whereSql)
                 + (string.IsNullOrEmpty(order) ? string.Empty : " ORDER BY " + order);
             return this.DbHelper.Fill(sql);
@@ -209,7 +210,7 @@ namespace DotNet.Business
         /// </summary>
         public string GetProperty(List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            DataTable dataTable = this.GetDataTable(targetField, parameters, null);
+            DataTable dataTable = this.GetDataTable(this.DbHelper.GetIdentifier(targetField), parameters, null);
             return dataTable.Rows.Count == 0 ? null : BaseBusinessLogic.ConvertToString(dataTable.Rows[0][0]);
         }
 
@@ -228,7 +229,7 @@ namespace DotNet.Business
         /// </summary>
         public string[] GetProperties(List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            DataTable dataTable = this.GetDataTable(targetField, parameters, null);
+            DataTable dataTable = this.GetDataTable(this.DbHelper.GetIdentifier(targetField), parameters, null);
             string[] result = new string[dataTable.Rows.Count];
             for (int i = 0; i < result.Length; i++)
             {
@@ -256,7 +257,7 @@ namespace DotNet.Business
         public bool Exists(List<KeyValuePair<string, object>> parameters)
         {
             List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
-            string sql = "SELECT COUNT(*) FROM " + this.CurrentTableName + this.GetWhereString(parameters, dbParameters);
+            string sql = "SELECT COUNT(*) FROM " + this.DbHelper.GetIdentifier(this.CurrentTableName) + this.GetWhereString(parameters, dbParameters);
             return Convert.ToInt32(this.DbHelper.ExecuteScalar(sql, dbParameters.ToArray())) > 0;
         }
 
@@ -300,9 +301,9 @@ namespace DotNet.Business
             List<string> sets = new List<string>();
             foreach (KeyValuePair<string, object> parameter in parameters)
             {
-                sets.Add(parameter.Key + " = " + this.AddParameter(dbParameters, parameter.Value));
+                sets.Add(this.DbHelper.GetIdentifier(parameter.Key) + " = " + this.AddParameter(dbParameters, parameter.Value));
             }
-            string sql = "UPDATE " + this.CurrentTableName + " SET " + string.Join(", ", sets) + this.GetWhereString(whereParameters, dbParameters);
+            string sql = "UPDATE " + this.DbHelper.GetIdentifier(this.CurrentTableName) + " SET " + string.Join(", ", sets) + this.GetWhereString(whereParameters, dbParameters);
             return this.DbHelper.ExecuteNonQuery(sql, dbParameters.ToArray());
         }
 
@@ -372,7 +373,7 @@ namespace DotNet.Business
         public int Delete(List<KeyValuePair<string, object>> parameters)
         {
             List<IDbDataParameter> dbParameters = new List<IDbDataParameter>();
-            string sql = "DELETE FROM " + this.CurrentTableName + this.GetWhereString(parameters, dbParameters);
+            string sql = "DELETE FROM " + this.DbHelper.GetIdentifier(this.CurrentTableName) + this.GetWhereString(parameters, dbParameters);
             return this.DbHelper.ExecuteNonQuery(sql, dbParameters.ToArray());
         }
 

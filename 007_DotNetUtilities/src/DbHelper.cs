@@ -124,6 +124,11 @@ namespace DotNet.Utilities
             return "@" + parameter;
         }
 
+        public virtual string GetIdentifier(string name)
+        {
+            return name;
+        }
+
         public IDbDataParameter MakeParameter(string targetFiled, object targetValue)
         {
             DbParameter dbParameter = this.GetInstance().CreateParameter();

@@ -41,6 +41,11 @@ namespace DotNet.Utilities
         /// </summary>
         string GetParameter(string parameter);
 
+        /// <summary>
+        /// SQL 中表名、字段名的写法(MySql 用反引号,以免与保留字冲突)
+        /// </summary>
+        string GetIdentifier(string name);
+
         IDbDataParameter MakeParameter(string targetFiled, object targetValue);
 
         int ExecuteNonQuery(string commandText);

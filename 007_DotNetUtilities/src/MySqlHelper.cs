@@ -41,5 +41,13 @@ namespace DotNet.Utilities
         {
             return "NOW()";
         }
+
+        /// <summary>
+        /// 单个名称加反引号(如 `Condition`);带点、空格、括号等的写法原样返回
+        /// </summary>
+        public override string GetIdentifier(string name)
+        {
+            return System.Text.RegularExpressions.Regex.IsMatch(name, @"^\w+$") ? "`" + name + "`" : name;
+        }
     }
 }

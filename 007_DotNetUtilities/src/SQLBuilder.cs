@@ -77,7 +77,7 @@ namespace DotNet.Utilities
             {
                 targetFiledName = targetFiled;
             }
-            this.fields.Add(targetFiled);
+            this.fields.Add(this.dbHelper.GetIdentifier(targetFiled));
             this.values.Add(this.dbHelper.GetParameter(targetFiledName));
             this.dbParameters.Add(this.dbHelper.MakeParameter(targetFiledName, targetValue));
         }
@@ -87,7 +87,7 @@ namespace DotNet.Utilities
         /// </summary>
         public void SetFormula(string targetFiled, string formula)
         {
-            this.fields.Add(targetFiled);
+            this.fields.Add(this.dbHelper.GetIdentifier(targetFiled));
             this.values.Add(formula);
         }
 
@@ -110,13 +110,14 @@ namespace DotNet.Utilities
         {
             string parameterName = string.IsNullOrEmpty(targetFiledName) ? "W_" + targetFiled : targetFiledName;
             string condition;
+            string field = this.dbHelper.GetIdentifier(targetFiled);
             if (targetValue == null)
             {
-                condition = targetFiled + " IS NULL";
+                condition = field + " IS NULL";
             }
             else
             {
-                condition = targetFiled + " = " + this.dbHelper.GetParameter(parameterName);
+                condition = field + " = " + this.dbHelper.GetParameter(parameterName);
                 this.whereParameters.Add(this.dbHelper.MakeParameter(parameterName, targetValue));
             }
             this.wheres.Add(this.wheres.Count == 0 ? condition : relation + condition);
@@ -127,7 +128,7 @@ namespace DotNet.Utilities
         /// </summary>
         public int EndInsert()
         {
-            string sql = "INSERT INTO " + this.tableName + " (" + string.Join(", ", this.fields) + ") VALUES (" + string.Join(", ", this.values) + ")";
+            string sql = "INSERT INTO " + this.dbHelper.GetIdentifier(this.tableName) + " (" + string.Join(", ", this.fields) + ") VALUES (" + string.Join(", ", this.values) + ")";
             IDbDataParameter[] parameters = this.dbParameters.ToArray();
             if (!(this.identity && this.returnId))
             {
@@ -163,7 +164,7 @@ namespace DotNet.Utilities
         /// </summary>
         public int EndUpdate()
         {
-            StringBuilder sql = new StringBuilder("UPDATE " + this.tableName + " SET ");
+            StringBuilder sql = new StringBuilder("UPDATE " + this.dbHelper.GetIdentifier(this.tableName) + " SET ");
             for (int i = 0; i < this.fields.Count; i++)
             {
                 sql.Append(i > 0 ? ", " : string.Empty).Append(this.fields[i]).Append(" = ").Append(this.values[i]);

@@ -200,5 +200,30 @@ namespace Enterprise.Tests.Framework
                 Assert.Equal("kept", rows.Rows[0]["Name"]);
             }
         }
+
+        [Fact]
+        public void ReservedWordColumnsAreInsertedUpdatedAndReadOnMySql()
+        {
+            using (IDbHelper dbHelper = FrameworkDb.Open())
+            {
+                string code = NewCode();
+                SQLBuilder sqlBuilder = new SQLBuilder(dbHelper, true, true);
+                sqlBuilder.BeginInsert("ticketmoneyList_Cur", "Id");
+                sqlBuilder.SetValue("Code", code);
+                sqlBuilder.SetValue("InOut", 1);
+                int id = sqlBuilder.EndInsert();
+                SQLBuilder update = new SQLBuilder(dbHelper);
+                update.BeginUpdate("ticketmoneyList_Cur");
+                update.SetValue("InOut", 2);
+                update.SetWhere("InOut", 1);
+                update.SetWhere("Id", id);
+                Assert.Equal(1, update.EndUpdate());
+
+                BaseManager manager = new BaseManager { DbHelper = dbHelper, CurrentTableName = "ticketmoneyList_Cur" };
+                Assert.Equal(1, manager.SetProperty(id, new KeyValuePair<string, object>("InOut", 3)));
+                Assert.Equal("3", manager.GetProperty(new KeyValuePair<string, object>("InOut", 3), "InOut"));
+                Assert.Equal(code, manager.GetDataTable(new KeyValuePair<string, object>("InOut", new object[] { 3 }), 0, "Id DESC").Rows[0]["Code"]);
+            }
+        }
     }
 }
