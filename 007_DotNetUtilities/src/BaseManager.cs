@@ -32,9 +32,9 @@ namespace DotNet.Business
         public string PrimaryKey { get; set; } = "Id";
 
         /// <summary>
-        /// 主键是否自增
+        /// 主键是否自增(缺省自增:插入后取回新主键;主键由调用方给出的管理类自行置为 false)
         /// </summary>
-        public bool Identity { get; set; }
+        public bool Identity { get; set; } = true;
 
         /// <summary>
         /// 插入后是否返回新主键
