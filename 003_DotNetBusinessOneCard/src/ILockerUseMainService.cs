@@ -7,8 +7,6 @@ namespace DotNet.Business.OneCard
     /// <summary>
     /// The extended contract inherits every auto operation. WCF accepts an inherited contract only
     /// when the base interface also has ServiceContract, which ILockerUseMainServiceAuto does.
-    /// Methods declared here without OperationContract are not published as service operations and
-    /// can be called only on the implementing class.
     /// </summary>
     [ServiceContract]
     public interface ILockerUseMainService : ILockerUseMainServiceAuto

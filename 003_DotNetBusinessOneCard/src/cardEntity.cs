@@ -220,13 +220,13 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Cardno", "Cardno")]
         public string Cardno { get; set; }
         [ColumnAttribute("Labno", "Labno")]
-        public Nullable<int> Labno { get; set; }
+        public string Labno { get; set; }
         [ColumnAttribute("Logiccardno", "Logiccardno")]
         public string Logiccardno { get; set; }
         [ColumnAttribute("LockerCode", "LockerCode")]
         public string LockerCode { get; set; }
         [ColumnAttribute("People_id", "People_id")]
-        public Nullable<int> People_id { get; set; }
+        public string People_id { get; set; }
         [ColumnAttribute("Cipher", "Cipher")]
         public string Cipher { get; set; }
         [ColumnAttribute("BuildDate", "BuildDate")]
@@ -431,10 +431,10 @@ namespace DotNet.Business.OneCard
             ModifiedOn = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldModifiedOn]);
             Name = BaseBusinessLogic.ConvertToString(dataRow[FieldName]);
             Cardno = BaseBusinessLogic.ConvertToString(dataRow[FieldCardno]);
-            Labno = BaseBusinessLogic.ConvertToInt(dataRow[FieldLabno]);
+            Labno = BaseBusinessLogic.ConvertToString(dataRow[FieldLabno]);
             Logiccardno = BaseBusinessLogic.ConvertToString(dataRow[FieldLogiccardno]);
             LockerCode = BaseBusinessLogic.ConvertToString(dataRow[FieldLockerCode]);
-            People_id = BaseBusinessLogic.ConvertToInt(dataRow[FieldPeople_id]);
+            People_id = BaseBusinessLogic.ConvertToString(dataRow[FieldPeople_id]);
             Cipher = BaseBusinessLogic.ConvertToString(dataRow[FieldCipher]);
             BuildDate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBuildDate]);
             Makedate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldMakedate]);
@@ -525,10 +525,10 @@ namespace DotNet.Business.OneCard
             ModifiedOn = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldModifiedOn]);
             Name = BaseBusinessLogic.ConvertToString(dataReader[FieldName]);
             Cardno = BaseBusinessLogic.ConvertToString(dataReader[FieldCardno]);
-            Labno = BaseBusinessLogic.ConvertToInt(dataReader[FieldLabno]);
+            Labno = BaseBusinessLogic.ConvertToString(dataReader[FieldLabno]);
             Logiccardno = BaseBusinessLogic.ConvertToString(dataReader[FieldLogiccardno]);
             LockerCode = BaseBusinessLogic.ConvertToString(dataReader[FieldLockerCode]);
-            People_id = BaseBusinessLogic.ConvertToInt(dataReader[FieldPeople_id]);
+            People_id = BaseBusinessLogic.ConvertToString(dataReader[FieldPeople_id]);
             Cipher = BaseBusinessLogic.ConvertToString(dataReader[FieldCipher]);
             BuildDate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBuildDate]);
             Makedate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldMakedate]);
