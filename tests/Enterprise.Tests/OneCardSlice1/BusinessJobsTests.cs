@@ -214,5 +214,54 @@ namespace Enterprise.Tests.OneCardSlice1
             }, out statusCode, out statusMessage));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM CardStock WHERE Cardno = @p0", cardno));
         }
+    
+
+        [Fact]
+        public void LockerUseTakesALockerForACardAndUpdatesItOnTheSecondCall()
+        {
+            ILockerUseMainService client = host.Client<ILockerUseMainService>("LockerUseMainService");
+            string lockerCode = NewCode(), cardno = NewCode();
+            FrameworkDb.Query("INSERT INTO tequip_detail (Code, Name, Lockerid, Status, DeletionStateCode, Enabled) VALUES (@p0, '柜门1', 7, 0, 0, 1)", lockerCode);
+            int equipId = Convert.ToInt32(Row("SELECT Id FROM tequip_detail WHERE Code = @p0", lockerCode)[0]);
+            var equip = new tequipdetailEntity { Id = equipId, Code = lockerCode, Name = "柜门1", Lockerid = 7, Status = 1, Cardno = cardno, DeletionStateCode = 0, Enabled = 1 };
+            var use = new LockerUseMainEntity { Code = NewCode(), Cardno = cardno, LockerID = 7, Tequip_detail_Id = equipId, UserCount = 1, Status = 1, DeletionStateCode = 0 };
+            var detail = new LockerUseDetaiEntity { Name = "寄存", Cardno = cardno, LockerID = 7, Tequip_detail_Id = equipId, IDNumber = "ID" + cardno, DeletionStateCode = 0 };
+            string statusCode, statusMessage;
+
+            client.Add(user, equip, use, detail, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            DataRow locker = Row("SELECT Status, Cardno FROM tequip_detail WHERE Id = @p0", equipId);
+            Assert.Equal(1, Convert.ToInt32(locker["Status"]));
+            Assert.Equal(cardno, locker["Cardno"]);
+            DataRow main = Row("SELECT Id, Status FROM LockerUseMain WHERE Cardno = @p0", cardno);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseDetai WHERE Cardno = @p0", cardno));
+
+            use.Id = Convert.ToInt32(main["Id"]);
+            use.Status = 2;
+            equip.Status = 0;
+            detail.Id = Convert.ToInt32(Row("SELECT Id FROM LockerUseDetai WHERE Cardno = @p0", cardno)[0]);
+            client.Add(user, equip, use, detail, out statusCode, out statusMessage);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseMain WHERE Cardno = @p0", cardno));
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockerUseMain WHERE Id = @p0", use.Id)[0]));
+            Assert.Equal(use.Id.ToString(), Row("SELECT Code FROM LockerUseDetai WHERE Id = @p0", detail.Id)[0]);
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", equipId)[0]));
+        }
+
+        [Fact]
+        public void StaffDeleteDropsTheCardBindingOfItsIdNumberAndMarksTheStaffDeleted()
+        {
+            IBaseStaffNewService client = host.Client<IBaseStaffNewService>("BaseStaffNewService");
+            string code = NewCode(), idNumber = "ID" + NewCode();
+            string statusCode, statusMessage;
+            client.Add(user, new BaseStaffNewEntity { Code = code, Name = "张三", IDNumber = idNumber, DeletionStateCode = 0, Enabled = 1 }, out statusCode, out statusMessage);
+            FrameworkDb.Query("INSERT INTO t_CardNoAndPeople (Code, Cardno, IDNumber) VALUES (@p0, @p0, @p1)", code, idNumber);
+            BaseStaffNewEntity staff = client.GetEntityByCode(user, code);
+
+            Assert.Equal(1, client.Delete(user, staff));
+
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM t_CardNoAndPeople WHERE IDNumber = @p0", idNumber));
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT DeletionStateCode FROM BaseStaffNew WHERE Code = @p0", code)[0]));
+        }
     }
 }

@@ -28,11 +28,11 @@ namespace Enterprise.Tests.OneCardSlice1
         {
             string[] names =
             {
-                "AllDataUploadTaskService", "CZRecordService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
+                "AllDataUploadTaskService", "BaseStaffNewService", "CZRecordService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
                 "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardWaitDownListService", "CateringDetailBackService",
                 "CateringDetailService", "CateringMainService", "CateringTableRcordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
-                "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockersRightBackDetailService", "LogHintService",
+                "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LogHintService",
                 "LogRecordService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
                 "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"
