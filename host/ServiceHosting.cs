@@ -79,10 +79,17 @@ namespace Host
         /// </summary>
         public static List<ServiceHost> Open(int port, TextWriter output)
         {
+            return Open(port, output, AssemblyNames.SelectMany(name => FindServiceTypes(Assembly.Load(name))));
+        }
+
+        /// <summary>
+        /// Opens the given service classes as Open(port, output) opens every one.
+        /// </summary>
+        public static List<ServiceHost> Open(int port, TextWriter output, IEnumerable<Type> serviceTypes)
+        {
             List<ServiceHost> hosts = new List<ServiceHost>();
-            foreach (string assemblyName in AssemblyNames)
             {
-                foreach (Type serviceType in FindServiceTypes(Assembly.Load(assemblyName)))
+                foreach (Type serviceType in serviceTypes)
                 {
                     ServiceHost host = null;
                     try

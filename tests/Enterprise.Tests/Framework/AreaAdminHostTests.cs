@@ -26,7 +26,7 @@ namespace Enterprise.Tests.Framework
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            List<ServiceHost> hosts = ServiceHosting.Open(port, output);
+            List<ServiceHost> hosts = ServiceHosting.Open(port, output, new[] { typeof(AreaAdminService) });
             try
             {
                 string address = "http://127.0.0.1:" + port + "/AreaAdminService/IAreaAdminService";

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Host;
@@ -28,7 +30,7 @@ namespace Enterprise.Tests.OneCardSlice1
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            hosts = ServiceHosting.Open(Port, output);
+            hosts = ServiceHosting.Open(Port, output, GeneratedOperationsTests.Services().Select(s => typeof(cardEntity).Assembly.GetType("DotNet.Business.OneCard." + s[0], true)));
             Output = output.ToString();
         }
 

@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.ServiceModel;
+using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Host;
@@ -36,7 +37,7 @@ namespace Enterprise.Tests.OneCardSlice2
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            hosts = ServiceHosting.Open(Port, output);
+            hosts = ServiceHosting.Open(Port, output, GeneratedOperationsTests.Services().Select(s => typeof(peopleEntity).Assembly.GetType("DotNet.Business.OneCard." + s[0], true)));
             Output = output.ToString();
         }
 

@@ -57,21 +57,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            hosts = new List<ServiceHost>();
-            foreach (Type serviceType in ServiceHosting.FindServiceTypes(typeof(tRoomService).Assembly).Where(t => ServiceTypes.Contains(t)))
-            {
-                ServiceHost host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + Port + "/" + serviceType.Name));
-                foreach (Type contract in serviceType.GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false)))
-                {
-                    host.AddServiceEndpoint(contract, ServiceHosting.CreateBinding(), contract.Name);
-                }
-                host.Open();
-                hosts.Add(host);
-                foreach (var endpoint in host.Description.Endpoints)
-                {
-                    output.WriteLine(endpoint.Address.Uri);
-                }
-            }
+            hosts = ServiceHosting.Open(Port, output, ServiceTypes);
             Output = output.ToString();
         }
 

@@ -24,7 +24,7 @@ namespace Enterprise.Tests.Ticket
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            List<ServiceHost> hosts = ServiceHosting.Open(port, output);
+            List<ServiceHost> hosts = ServiceHosting.Open(port, output, ServiceHosting.FindServiceTypes(typeof(TicketRuleService).Assembly));
             try
             {
                 string root = "http://127.0.0.1:" + port + "/";
