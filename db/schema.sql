@@ -3028,8 +3028,8 @@ CREATE TABLE tActivitySession (
   ActivityName VARCHAR(255),
   PicID VARCHAR(255),
   SeatSessionID VARCHAR(255),
-  SeatUse INT,
-  IsTimeToSeat INT,
+  SeatUse VARCHAR(255),
+  IsTimeToSeat VARCHAR(255),
   YuliuCount INT,
   YuliusaleCount INT,
   YuliuOnlinesaleCount INT
@@ -3052,10 +3052,10 @@ CREATE TABLE tActivitySessionLock (
   PlaceAreaID VARCHAR(255),
   Bodate DATETIME,
   LockCount INT,
-  SeatUse INT,
+  SeatUse VARCHAR(255),
   Activitytype INT,
   IsUseSeat INT,
-  OfflineUse INT,
+  OfflineUse VARCHAR(255),
   SeatId VARCHAR(255),
   Orderno VARCHAR(255),
   TerminalNum VARCHAR(255),
@@ -3092,7 +3092,7 @@ CREATE TABLE tActivitySessionSeatAll (
   SText VARCHAR(255),
   Priceareaid VARCHAR(255),
   Pricearea VARCHAR(255),
-  BUsed INT,
+  BUsed VARCHAR(255),
   IVersion INT,
   BUsedTime DATETIME,
   Orderno VARCHAR(255),
@@ -3110,7 +3110,7 @@ CREATE TABLE tActivitySessionSeatAll (
   ActivityID VARCHAR(255),
   LockTime DATETIME,
   LockTerminal VARCHAR(255),
-  OfflineUse INT
+  OfflineUse VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tActivitySessionSeat (
@@ -3139,7 +3139,7 @@ CREATE TABLE tActivitySessionSeat (
   SText VARCHAR(255),
   Priceareaid VARCHAR(255),
   Pricearea VARCHAR(255),
-  BUsed INT,
+  BUsed VARCHAR(255),
   IVersion INT,
   BUsedTime DATETIME,
   Orderno VARCHAR(255),
@@ -3158,7 +3158,7 @@ CREATE TABLE tActivitySessionSeat (
   ActivityID VARCHAR(255),
   LockTime DATETIME,
   LockTerminal VARCHAR(255),
-  OfflineUse INT
+  OfflineUse VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tAllcard (
@@ -3227,7 +3227,7 @@ CREATE TABLE tbackticket (
   Kind_no INT,
   KindName VARCHAR(255),
   Backtimes INT,
-  Yajin DECIMAL(18,4),
+  Yajin VARCHAR(255),
   Backmoney DECIMAL(18,4),
   Backmoney1 DECIMAL(18,4),
   Backmoney2 DECIMAL(18,4),
@@ -3328,7 +3328,7 @@ CREATE TABLE tb_ticketsale_List (
   SellWithId VARCHAR(255),
   Ptype INT,
   UseUser VARCHAR(255),
-  Iszuhe INT
+  Iszuhe VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE tb_ticketsale_pay (
