@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.ServiceModel;
+using System.Threading;
 using DotNet.Utilities;
 
 namespace Host
@@ -80,36 +81,51 @@ namespace Host
         public static List<ServiceHost> Open(int port, TextWriter output)
         {
             List<ServiceHost> hosts = new List<ServiceHost>();
-            foreach (string assemblyName in AssemblyNames)
+            List<Type> serviceTypes = AssemblyNames.SelectMany(name => FindServiceTypes(Assembly.Load(name))).ToList();
+            ReserveThreads(serviceTypes.Sum(t => ContractsOf(t).Count()));
+            foreach (Type serviceType in serviceTypes)
             {
-                foreach (Type serviceType in FindServiceTypes(Assembly.Load(assemblyName)))
+                ServiceHost host = null;
+                try
                 {
-                    ServiceHost host = null;
-                    try
+                    host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
+                    foreach (Type contract in ContractsOf(serviceType))
                     {
-                        host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
-                        foreach (Type contract in ContractsOf(serviceType))
-                        {
-                            host.AddServiceEndpoint(contract, CreateBinding(), contract.Name);
-                        }
-                        host.Open();
-                        hosts.Add(host);
-                        foreach (var endpoint in host.Description.Endpoints)
-                        {
-                            output.WriteLine(endpoint.Address.Uri);
-                        }
+                        host.AddServiceEndpoint(contract, CreateBinding(), contract.Name);
                     }
-                    catch (Exception ex)
+                    host.Open();
+                    hosts.Add(host);
+                    foreach (var endpoint in host.Description.Endpoints)
                     {
-                        if (host != null)
-                        {
-                            host.Abort();
-                        }
-                        output.WriteLine(serviceType.FullName + " not opened: " + ex.Message);
+                        output.WriteLine(endpoint.Address.Uri);
                     }
+                }
+                catch (Exception ex)
+                {
+                    if (host != null)
+                    {
+                        host.Abort();
+                    }
+                    output.WriteLine(serviceType.FullName + " not opened: " + ex.Message);
                 }
             }
             return hosts;
+        }
+
+        /// <summary>
+        /// Under Mono each open endpoint keeps pool threads waiting for its requests, and the pool adds
+        /// threads only about ten a second up to a maximum below what hundreds of endpoints hold, so no
+        /// thread would be left to answer a call: the pool's minimum and maximum are raised to
+        /// three threads an endpoint and a hundred besides.
+        /// </summary>
+        private static void ReserveThreads(int endpoints)
+        {
+            int threads = 3 * endpoints + 100;
+            int workers, ports;
+            ThreadPool.GetMaxThreads(out workers, out ports);
+            ThreadPool.SetMaxThreads(Math.Max(workers, threads), Math.Max(ports, threads));
+            ThreadPool.GetMinThreads(out workers, out ports);
+            ThreadPool.SetMinThreads(Math.Max(workers, threads), Math.Max(ports, threads));
         }
 
         public static void Close(IEnumerable<ServiceHost> hosts)
