@@ -72,7 +72,7 @@ namespace Enterprise.Tests.OneCardSlice3
             }
         }
 
-        [Fact(Skip = "the card table's column Condition is a MariaDB reserved word; SQLBuilder does not quote column names on MySql yet")]
+        [Fact]
         public void EquipmentUpdateChangesTheEquipmentAndItsCardTogether()
         {
             string cardno = Unique("E");
@@ -236,7 +236,7 @@ namespace Enterprise.Tests.OneCardSlice3
             }
         }
 
-        [Fact(Skip = "slice 4's table of tpaidformainEntity (tpaidfor_main) is not in db/schema.sql yet")]
+        [Fact]
         public void TopUpWithDeductionSavesTheFormItsPayWaysRecordAndDeductionsUnderOneOrderNumber()
         {
             string code = Unique("D");

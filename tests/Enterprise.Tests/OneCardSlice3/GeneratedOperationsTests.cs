@@ -37,23 +37,8 @@ namespace Enterprise.Tests.OneCardSlice3
                 typeof(ticketkindShopService), typeof(ticketkindShopStockService), typeof(ticketkindspeService),
                 typeof(ticketmoneylogService), typeof(ticketkindService), typeof(ticketpaywayService),
                 typeof(TicketDKRecordService), typeof(tCardSplitRecordService),
+                typeof(tcardsaledService), typeof(ticketmoneyListCurService), typeof(ticketmoneyListService),
             }.Select(t => new object[] { t });
-        }
-
-        /// <summary>
-        /// Services whose tables hold a column named as a MariaDB reserved word (InOut, Condition): their
-        /// inserts wait for the framework's SQLBuilder to quote column names on MySql.
-        /// </summary>
-        public static IEnumerable<object[]> ServicesWithReservedColumns()
-        {
-            return new[] { typeof(tcardsaledService), typeof(ticketmoneyListCurService), typeof(ticketmoneyListService) }.Select(t => new object[] { t });
-        }
-
-        [Theory(Skip = "SQLBuilder does not quote column names on MySql yet (InOut, Condition)")]
-        [MemberData(nameof(ServicesWithReservedColumns))]
-        public void GeneratedOperationsOfServicesWithReservedColumns(Type serviceType)
-        {
-            AddGetUpdateFindSetDeletedAndDeleteThroughTheHost(serviceType);
         }
 
         private static object Call(object client, Type contract, string name, object[] args, params Type[] types)
