@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using DotNet.Utilities;
 
 namespace Enterprise.Tests.Ticket
@@ -30,15 +29,6 @@ namespace Enterprise.Tests.Ticket
                 BaseSystemInfo.UserCenterDbConnection = connection;
                 BaseSystemInfo.BusinessDbConnection = connection;
 
-                var map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
-                Configuration config = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
-                if (config.AppSettings.Settings["TicketService"] == null)
-                {
-                    config.AppSettings.Settings.Add("TicketService", "DotNet.Business.Ticket");
-                    config.AppSettings.Settings.Add("TicketServiceFactory", "TicketServiceFactory");
-                    config.Save(ConfigurationSaveMode.Modified);
-                    ConfigurationManager.RefreshSection("appSettings");
-                }
                 ready = true;
             }
         }
