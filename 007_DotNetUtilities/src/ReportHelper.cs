@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using Newtonsoft.Json;
 using DotNet.Business.OneCard;
+using OperateResult;
 
 namespace DotNet.Utilities
 {
