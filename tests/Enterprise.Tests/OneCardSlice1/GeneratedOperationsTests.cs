@@ -28,7 +28,7 @@ namespace Enterprise.Tests.OneCardSlice1
         {
             string[] names =
             {
-                "AllDataUploadTaskService", "BaseStaffNewService", "CZRecordService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
+                "AllDataUploadTaskService", "BaseStaffNewService", "CZRecordService", "CaiDanModulePicService", "CanYinTableService", "CardBindService", "CardPosItemOnAccountService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
                 "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardWaitDownListService", "CateringDetailBackService",
                 "CateringDetailService", "CateringMainService", "CateringTableRcordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",

@@ -67,6 +67,15 @@ namespace Enterprise.Tests.OneCardSlice2
                 "tbticketsalepayService",
                 "tbticketsalezuheListService",
                 "tbticketsalezuhedetailService",
+                "PosPanDianMainService",
+                "PurchaseInStockMainService",
+                "photoService",
+                "sightareadetailService",
+                "sightareamainService",
+                "sightareaZuHeService",
+                "tActivityService",
+                "tActivitySessionLockService",
+                "tAddMoneyService",
             }.Select(s => new object[] { s });
         }
 
@@ -83,7 +92,7 @@ namespace Enterprise.Tests.OneCardSlice2
 
             object[] args = { host.User, entity, null, null };
             string id = (string)Op(contract, "Add", entityType).Invoke(client, args);
-            Assert.Contains("Add", args[2].ToString());
+            Assert.StartsWith("OK", args[2].ToString());
             if (string.IsNullOrEmpty(id))
             {
                 id = (string)Op(contract, "GetIdByCode", typeof(string)).Invoke(client, new object[] { host.User, Code(entity) });
