@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("OpenForm", "OpenForm")]
         public string OpenForm { get; set; }
         [ColumnAttribute("ActModel", "ActModel")]
-        public string ActModel { get; set; }
+        public int? ActModel { get; set; }
         [ColumnAttribute("Saleprinttimes", "Saleprinttimes")]
         public string Saleprinttimes { get; set; }
         [ColumnAttribute("Fundprinttimes", "Fundprinttimes")]
@@ -142,11 +142,11 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("MoneyAccountId", "MoneyAccountId")]
         public string MoneyAccountId { get; set; }
         [ColumnAttribute("CanSaleAllTicket", "CanSaleAllTicket")]
-        public string CanSaleAllTicket { get; set; }
+        public int? CanSaleAllTicket { get; set; }
         [ColumnAttribute("CanSaleAllPos", "CanSaleAllPos")]
-        public string CanSaleAllPos { get; set; }
+        public int? CanSaleAllPos { get; set; }
         [ColumnAttribute("CanSaleAllFood", "CanSaleAllFood")]
-        public string CanSaleAllFood { get; set; }
+        public int? CanSaleAllFood { get; set; }
         [ColumnAttribute("FenZhanMoney", "FenZhanMoney")]
         public Nullable<decimal> FenZhanMoney { get; set; }
         [ColumnAttribute("BFenZhan", "BFenZhan")]
@@ -232,13 +232,13 @@ namespace DotNet.Business.OneCard
             Parentid = BaseBusinessLogic.ConvertToInt(dataRow[FieldParentid]);
             IType = BaseBusinessLogic.ConvertToInt(dataRow[FieldIType]);
             OpenForm = BaseBusinessLogic.ConvertToString(dataRow[FieldOpenForm]);
-            ActModel = BaseBusinessLogic.ConvertToString(dataRow[FieldActModel]);
+            ActModel = BaseBusinessLogic.ConvertToInt(dataRow[FieldActModel]);
             Saleprinttimes = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleprinttimes]);
             Fundprinttimes = BaseBusinessLogic.ConvertToString(dataRow[FieldFundprinttimes]);
             MoneyAccountId = BaseBusinessLogic.ConvertToString(dataRow[FieldMoneyAccountId]);
-            CanSaleAllTicket = BaseBusinessLogic.ConvertToString(dataRow[FieldCanSaleAllTicket]);
-            CanSaleAllPos = BaseBusinessLogic.ConvertToString(dataRow[FieldCanSaleAllPos]);
-            CanSaleAllFood = BaseBusinessLogic.ConvertToString(dataRow[FieldCanSaleAllFood]);
+            CanSaleAllTicket = BaseBusinessLogic.ConvertToInt(dataRow[FieldCanSaleAllTicket]);
+            CanSaleAllPos = BaseBusinessLogic.ConvertToInt(dataRow[FieldCanSaleAllPos]);
+            CanSaleAllFood = BaseBusinessLogic.ConvertToInt(dataRow[FieldCanSaleAllFood]);
             FenZhanMoney = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldFenZhanMoney]);
             BFenZhan = BaseBusinessLogic.ConvertToString(dataRow[FieldBFenZhan]);
             FenZhanRate = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldFenZhanRate]);
@@ -274,13 +274,13 @@ namespace DotNet.Business.OneCard
             Parentid = BaseBusinessLogic.ConvertToInt(dataReader[FieldParentid]);
             IType = BaseBusinessLogic.ConvertToInt(dataReader[FieldIType]);
             OpenForm = BaseBusinessLogic.ConvertToString(dataReader[FieldOpenForm]);
-            ActModel = BaseBusinessLogic.ConvertToString(dataReader[FieldActModel]);
+            ActModel = BaseBusinessLogic.ConvertToInt(dataReader[FieldActModel]);
             Saleprinttimes = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleprinttimes]);
             Fundprinttimes = BaseBusinessLogic.ConvertToString(dataReader[FieldFundprinttimes]);
             MoneyAccountId = BaseBusinessLogic.ConvertToString(dataReader[FieldMoneyAccountId]);
-            CanSaleAllTicket = BaseBusinessLogic.ConvertToString(dataReader[FieldCanSaleAllTicket]);
-            CanSaleAllPos = BaseBusinessLogic.ConvertToString(dataReader[FieldCanSaleAllPos]);
-            CanSaleAllFood = BaseBusinessLogic.ConvertToString(dataReader[FieldCanSaleAllFood]);
+            CanSaleAllTicket = BaseBusinessLogic.ConvertToInt(dataReader[FieldCanSaleAllTicket]);
+            CanSaleAllPos = BaseBusinessLogic.ConvertToInt(dataReader[FieldCanSaleAllPos]);
+            CanSaleAllFood = BaseBusinessLogic.ConvertToInt(dataReader[FieldCanSaleAllFood]);
             FenZhanMoney = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldFenZhanMoney]);
             BFenZhan = BaseBusinessLogic.ConvertToString(dataReader[FieldBFenZhan]);
             FenZhanRate = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldFenZhanRate]);

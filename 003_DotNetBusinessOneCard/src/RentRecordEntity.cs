@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
             this.BackMoney = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldBackMoney]);
             this.ChargeMoney = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldChargeMoney]);
             this.BackMoneyOrderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldBackMoneyOrderno]);
-            this.BackBillOrderno = BaseBusinessLogic.ConvertToString(dataRow[FieldBackBillOrderno]);
+            this.BackBillOrderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldBackBillOrderno]);
             this.Kindno = BaseBusinessLogic.ConvertToInt(dataRow[FieldKindno]);
             this.TicketOrderno = BaseBusinessLogic.ConvertToString(dataRow[FieldTicketOrderno]);
             this.State = BaseBusinessLogic.ConvertToInt(dataRow[FieldState]);
@@ -114,7 +114,7 @@ namespace DotNet.Business.OneCard
             this.BackMoney = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldBackMoney]);
             this.ChargeMoney = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldChargeMoney]);
             this.BackMoneyOrderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldBackMoneyOrderno]);
-            this.BackBillOrderno = BaseBusinessLogic.ConvertToString(dataReader[FieldBackBillOrderno]);
+            this.BackBillOrderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldBackBillOrderno]);
             this.Kindno = BaseBusinessLogic.ConvertToInt(dataReader[FieldKindno]);
             this.TicketOrderno = BaseBusinessLogic.ConvertToString(dataReader[FieldTicketOrderno]);
             this.State = BaseBusinessLogic.ConvertToInt(dataReader[FieldState]);
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldBackBillOrderno = "BackBillOrderno";
         [ColumnAttribute("BackBillOrderno", "BackBillOrderno")]
-        public string BackBillOrderno { get; set; }
+        public int? BackBillOrderno { get; set; }
 
         [NonSerialized]
         public static string FieldKindno = "Kindno";

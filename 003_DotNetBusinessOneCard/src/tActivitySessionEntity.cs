@@ -95,8 +95,8 @@ namespace DotNet.Business.OneCard
             this.ActivityName = BaseBusinessLogic.ConvertToString(dataRow[FieldActivityName]);
             this.PicID = BaseBusinessLogic.ConvertToString(dataRow[FieldPicID]);
             this.SeatSessionID = BaseBusinessLogic.ConvertToString(dataRow[FieldSeatSessionID]);
-            this.SeatUse = BaseBusinessLogic.ConvertToString(dataRow[FieldSeatUse]);
-            this.IsTimeToSeat = BaseBusinessLogic.ConvertToString(dataRow[FieldIsTimeToSeat]);
+            this.SeatUse = BaseBusinessLogic.ConvertToInt(dataRow[FieldSeatUse]);
+            this.IsTimeToSeat = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsTimeToSeat]);
             this.YuliuCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldYuliuCount]);
             this.YuliusaleCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldYuliusaleCount]);
             this.YuliuOnlinesaleCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldYuliuOnlinesaleCount]);
@@ -148,8 +148,8 @@ namespace DotNet.Business.OneCard
             this.ActivityName = BaseBusinessLogic.ConvertToString(dataReader[FieldActivityName]);
             this.PicID = BaseBusinessLogic.ConvertToString(dataReader[FieldPicID]);
             this.SeatSessionID = BaseBusinessLogic.ConvertToString(dataReader[FieldSeatSessionID]);
-            this.SeatUse = BaseBusinessLogic.ConvertToString(dataReader[FieldSeatUse]);
-            this.IsTimeToSeat = BaseBusinessLogic.ConvertToString(dataReader[FieldIsTimeToSeat]);
+            this.SeatUse = BaseBusinessLogic.ConvertToInt(dataReader[FieldSeatUse]);
+            this.IsTimeToSeat = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsTimeToSeat]);
             this.YuliuCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldYuliuCount]);
             this.YuliusaleCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldYuliusaleCount]);
             this.YuliuOnlinesaleCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldYuliuOnlinesaleCount]);
@@ -379,12 +379,12 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldSeatUse = "SeatUse";
         [ColumnAttribute("SeatUse", "SeatUse")]
-        public string SeatUse { get; set; }
+        public int? SeatUse { get; set; }
 
         [NonSerialized]
         public static string FieldIsTimeToSeat = "IsTimeToSeat";
         [ColumnAttribute("IsTimeToSeat", "IsTimeToSeat")]
-        public string IsTimeToSeat { get; set; }
+        public int? IsTimeToSeat { get; set; }
 
         [NonSerialized]
         public static string FieldYuliuCount = "YuliuCount";

@@ -68,17 +68,17 @@ namespace DotNet.Business.OneCard
             this.PlaceAreaID = BaseBusinessLogic.ConvertToString(dataRow[FieldPlaceAreaID]);
             this.Bodate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBodate]);
             this.LockCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldLockCount]);
-            this.SeatUse = BaseBusinessLogic.ConvertToString(dataRow[FieldSeatUse]);
+            this.SeatUse = BaseBusinessLogic.ConvertToInt(dataRow[FieldSeatUse]);
             this.Activitytype = BaseBusinessLogic.ConvertToInt(dataRow[FieldActivitytype]);
             this.IsUseSeat = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsUseSeat]);
-            this.OfflineUse = BaseBusinessLogic.ConvertToString(dataRow[FieldOfflineUse]);
+            this.OfflineUse = BaseBusinessLogic.ConvertToInt(dataRow[FieldOfflineUse]);
             this.SeatId = BaseBusinessLogic.ConvertToString(dataRow[FieldSeatId]);
-            this.Orderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldOrderno]);
+            this.Orderno = BaseBusinessLogic.ConvertToString(dataRow[FieldOrderno]);
             this.TerminalNum = BaseBusinessLogic.ConvertToString(dataRow[FieldTerminalNum]);
             this.Enabled = BaseBusinessLogic.ConvertToInt(dataRow[FieldEnabled]);
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldDeletionStateCode]);
             this.Description = BaseBusinessLogic.ConvertToString(dataRow[FieldDescription]);
-            this.Priceareaid = BaseBusinessLogic.ConvertToInt(dataRow[FieldPriceareaid]);
+            this.Priceareaid = BaseBusinessLogic.ConvertToString(dataRow[FieldPriceareaid]);
             return this;
         }
 
@@ -100,17 +100,17 @@ namespace DotNet.Business.OneCard
             this.PlaceAreaID = BaseBusinessLogic.ConvertToString(dataReader[FieldPlaceAreaID]);
             this.Bodate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBodate]);
             this.LockCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldLockCount]);
-            this.SeatUse = BaseBusinessLogic.ConvertToString(dataReader[FieldSeatUse]);
+            this.SeatUse = BaseBusinessLogic.ConvertToInt(dataReader[FieldSeatUse]);
             this.Activitytype = BaseBusinessLogic.ConvertToInt(dataReader[FieldActivitytype]);
             this.IsUseSeat = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsUseSeat]);
-            this.OfflineUse = BaseBusinessLogic.ConvertToString(dataReader[FieldOfflineUse]);
+            this.OfflineUse = BaseBusinessLogic.ConvertToInt(dataReader[FieldOfflineUse]);
             this.SeatId = BaseBusinessLogic.ConvertToString(dataReader[FieldSeatId]);
-            this.Orderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldOrderno]);
+            this.Orderno = BaseBusinessLogic.ConvertToString(dataReader[FieldOrderno]);
             this.TerminalNum = BaseBusinessLogic.ConvertToString(dataReader[FieldTerminalNum]);
             this.Enabled = BaseBusinessLogic.ConvertToInt(dataReader[FieldEnabled]);
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldDeletionStateCode]);
             this.Description = BaseBusinessLogic.ConvertToString(dataReader[FieldDescription]);
-            this.Priceareaid = BaseBusinessLogic.ConvertToInt(dataReader[FieldPriceareaid]);
+            this.Priceareaid = BaseBusinessLogic.ConvertToString(dataReader[FieldPriceareaid]);
             return this;
         }
 
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldSeatUse = "SeatUse";
         [ColumnAttribute("SeatUse", "SeatUse")]
-        public string SeatUse { get; set; }
+        public int? SeatUse { get; set; }
 
         [NonSerialized]
         public static string FieldActivitytype = "Activitytype";
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldOfflineUse = "OfflineUse";
         [ColumnAttribute("OfflineUse", "OfflineUse")]
-        public string OfflineUse { get; set; }
+        public int? OfflineUse { get; set; }
 
         [NonSerialized]
         public static string FieldSeatId = "SeatId";
@@ -227,7 +227,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldOrderno = "Orderno";
         [ColumnAttribute("Orderno", "Orderno")]
-        public int? Orderno { get; set; }
+        public string Orderno { get; set; }
 
         [NonSerialized]
         public static string FieldTerminalNum = "TerminalNum";
@@ -252,6 +252,6 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldPriceareaid = "Priceareaid";
         [ColumnAttribute("Priceareaid", "Priceareaid")]
-        public int? Priceareaid { get; set; }
+        public string Priceareaid { get; set; }
     }
 }

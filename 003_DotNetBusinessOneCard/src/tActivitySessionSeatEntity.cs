@@ -62,7 +62,7 @@ namespace DotNet.Business.OneCard
             this.ModifiedOn = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldModifiedOn]);
             this.Name = BaseBusinessLogic.ConvertToString(dataRow[FieldName]);
             this.OnlineID = BaseBusinessLogic.ConvertToString(dataRow[FieldOnlineID]);
-            this.StockCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldStockCode]);
+            this.StockCode = BaseBusinessLogic.ConvertToString(dataRow[FieldStockCode]);
             this.PlaceID = BaseBusinessLogic.ConvertToString(dataRow[FieldPlaceID]);
             this.PlaceAreaID = BaseBusinessLogic.ConvertToString(dataRow[FieldPlaceAreaID]);
             this.PlaceArea = BaseBusinessLogic.ConvertToString(dataRow[FieldPlaceArea]);
@@ -75,12 +75,12 @@ namespace DotNet.Business.OneCard
             this.RowIndex = BaseBusinessLogic.ConvertToInt(dataRow[FieldRowIndex]);
             this.ColumnIndex = BaseBusinessLogic.ConvertToInt(dataRow[FieldColumnIndex]);
             this.SText = BaseBusinessLogic.ConvertToString(dataRow[FieldSText]);
-            this.Priceareaid = BaseBusinessLogic.ConvertToInt(dataRow[FieldPriceareaid]);
+            this.Priceareaid = BaseBusinessLogic.ConvertToString(dataRow[FieldPriceareaid]);
             this.Pricearea = BaseBusinessLogic.ConvertToString(dataRow[FieldPricearea]);
-            this.BUsed = BaseBusinessLogic.ConvertToString(dataRow[FieldBUsed]);
+            this.BUsed = BaseBusinessLogic.ConvertToInt(dataRow[FieldBUsed]);
             this.IVersion = BaseBusinessLogic.ConvertToInt(dataRow[FieldIVersion]);
             this.BUsedTime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBUsedTime]);
-            this.Orderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldOrderno]);
+            this.Orderno = BaseBusinessLogic.ConvertToString(dataRow[FieldOrderno]);
             this.CardNo = BaseBusinessLogic.ConvertToString(dataRow[FieldCardNo]);
             this.Paidtype = BaseBusinessLogic.ConvertToInt(dataRow[FieldPaidtype]);
             this.Bodate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBodate]);
@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
             this.ActivityID = BaseBusinessLogic.ConvertToString(dataRow[FieldActivityID]);
             this.LockTime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldLockTime]);
             this.LockTerminal = BaseBusinessLogic.ConvertToString(dataRow[FieldLockTerminal]);
-            this.OfflineUse = BaseBusinessLogic.ConvertToString(dataRow[FieldOfflineUse]);
+            this.OfflineUse = BaseBusinessLogic.ConvertToInt(dataRow[FieldOfflineUse]);
             return this;
         }
 
@@ -112,7 +112,7 @@ namespace DotNet.Business.OneCard
             this.ModifiedOn = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldModifiedOn]);
             this.Name = BaseBusinessLogic.ConvertToString(dataReader[FieldName]);
             this.OnlineID = BaseBusinessLogic.ConvertToString(dataReader[FieldOnlineID]);
-            this.StockCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldStockCode]);
+            this.StockCode = BaseBusinessLogic.ConvertToString(dataReader[FieldStockCode]);
             this.PlaceID = BaseBusinessLogic.ConvertToString(dataReader[FieldPlaceID]);
             this.PlaceAreaID = BaseBusinessLogic.ConvertToString(dataReader[FieldPlaceAreaID]);
             this.PlaceArea = BaseBusinessLogic.ConvertToString(dataReader[FieldPlaceArea]);
@@ -125,12 +125,12 @@ namespace DotNet.Business.OneCard
             this.RowIndex = BaseBusinessLogic.ConvertToInt(dataReader[FieldRowIndex]);
             this.ColumnIndex = BaseBusinessLogic.ConvertToInt(dataReader[FieldColumnIndex]);
             this.SText = BaseBusinessLogic.ConvertToString(dataReader[FieldSText]);
-            this.Priceareaid = BaseBusinessLogic.ConvertToInt(dataReader[FieldPriceareaid]);
+            this.Priceareaid = BaseBusinessLogic.ConvertToString(dataReader[FieldPriceareaid]);
             this.Pricearea = BaseBusinessLogic.ConvertToString(dataReader[FieldPricearea]);
-            this.BUsed = BaseBusinessLogic.ConvertToString(dataReader[FieldBUsed]);
+            this.BUsed = BaseBusinessLogic.ConvertToInt(dataReader[FieldBUsed]);
             this.IVersion = BaseBusinessLogic.ConvertToInt(dataReader[FieldIVersion]);
             this.BUsedTime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBUsedTime]);
-            this.Orderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldOrderno]);
+            this.Orderno = BaseBusinessLogic.ConvertToString(dataReader[FieldOrderno]);
             this.CardNo = BaseBusinessLogic.ConvertToString(dataReader[FieldCardNo]);
             this.Paidtype = BaseBusinessLogic.ConvertToInt(dataReader[FieldPaidtype]);
             this.Bodate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBodate]);
@@ -146,7 +146,7 @@ namespace DotNet.Business.OneCard
             this.ActivityID = BaseBusinessLogic.ConvertToString(dataReader[FieldActivityID]);
             this.LockTime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldLockTime]);
             this.LockTerminal = BaseBusinessLogic.ConvertToString(dataReader[FieldLockTerminal]);
-            this.OfflineUse = BaseBusinessLogic.ConvertToString(dataReader[FieldOfflineUse]);
+            this.OfflineUse = BaseBusinessLogic.ConvertToInt(dataReader[FieldOfflineUse]);
             return this;
         }
 
@@ -208,7 +208,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldStockCode = "StockCode";
         [ColumnAttribute("StockCode", "StockCode")]
-        public int? StockCode { get; set; }
+        public string StockCode { get; set; }
 
         [NonSerialized]
         public static string FieldPlaceID = "PlaceID";
@@ -273,7 +273,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldPriceareaid = "Priceareaid";
         [ColumnAttribute("Priceareaid", "Priceareaid")]
-        public int? Priceareaid { get; set; }
+        public string Priceareaid { get; set; }
 
         [NonSerialized]
         public static string FieldPricearea = "Pricearea";
@@ -283,7 +283,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldBUsed = "BUsed";
         [ColumnAttribute("BUsed", "BUsed")]
-        public string BUsed { get; set; }
+        public int? BUsed { get; set; }
 
         [NonSerialized]
         public static string FieldIVersion = "IVersion";
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldOrderno = "Orderno";
         [ColumnAttribute("Orderno", "Orderno")]
-        public int? Orderno { get; set; }
+        public string Orderno { get; set; }
 
         [NonSerialized]
         public static string FieldCardNo = "CardNo";
@@ -378,6 +378,6 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldOfflineUse = "OfflineUse";
         [ColumnAttribute("OfflineUse", "OfflineUse")]
-        public string OfflineUse { get; set; }
+        public int? OfflineUse { get; set; }
     }
 }

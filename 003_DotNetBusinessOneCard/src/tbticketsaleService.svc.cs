@@ -672,7 +672,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 创建订单上传任务
         /// </summary>
-        public void CreateUploadTask(BaseUserInfo UserInfo,string Item,string ItemKey,string ItemValue,int delete)
+        public void CreateUploadTask(BaseUserInfo UserInfo,string Item,string ItemKey,string ItemValue,int delete = 0)
         {
             try
             {

@@ -116,7 +116,7 @@ namespace DotNet.Business.OneCard
         [Column("Cardno", "Cardno")]
         public string Cardno { get; set; }
         [Column("BControlDevno", "BControlDevno")]
-        public int? BControlDevno { get; set; }
+        public string BControlDevno { get; set; }
         [Column("Status", "Status")]
         public int? Status { get; set; }
         [Column("LockStartTime", "LockStartTime")]
@@ -210,7 +210,7 @@ namespace DotNet.Business.OneCard
             CanRentCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldCanRentCount]);
             RentCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldRentCount]);
             Cardno = BaseBusinessLogic.ConvertToString(dataRow[FieldCardno]);
-            BControlDevno = BaseBusinessLogic.ConvertToInt(dataRow[FieldBControlDevno]);
+            BControlDevno = BaseBusinessLogic.ConvertToString(dataRow[FieldBControlDevno]);
             Status = BaseBusinessLogic.ConvertToInt(dataRow[FieldStatus]);
             LockStartTime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldLockStartTime]);
             LenStartTime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldLenStartTime]);
@@ -248,7 +248,7 @@ namespace DotNet.Business.OneCard
             CanRentCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldCanRentCount]);
             RentCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldRentCount]);
             Cardno = BaseBusinessLogic.ConvertToString(dataReader[FieldCardno]);
-            BControlDevno = BaseBusinessLogic.ConvertToInt(dataReader[FieldBControlDevno]);
+            BControlDevno = BaseBusinessLogic.ConvertToString(dataReader[FieldBControlDevno]);
             Status = BaseBusinessLogic.ConvertToInt(dataReader[FieldStatus]);
             LockStartTime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldLockStartTime]);
             LenStartTime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldLenStartTime]);

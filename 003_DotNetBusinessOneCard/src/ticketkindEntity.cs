@@ -308,9 +308,9 @@ namespace DotNet.Business.OneCard
         [Column("Isprint", "Isprint")]
         public int? Isprint { get; set; }
         [Column("Report_ID", "Report_ID")]
-        public int? Report_ID { get; set; }
+        public string Report_ID { get; set; }
         [Column("Report_ID2", "Report_ID2")]
-        public int? Report_ID2 { get; set; }
+        public string Report_ID2 { get; set; }
         [Column("Printinfo", "Printinfo")]
         public string Printinfo { get; set; }
         [Column("ReCheck", "ReCheck")]
@@ -318,17 +318,17 @@ namespace DotNet.Business.OneCard
         [Column("OpenTeamCheck", "OpenTeamCheck")]
         public string OpenTeamCheck { get; set; }
         [Column("TicketGroup", "TicketGroup")]
-        public string TicketGroup { get; set; }
+        public int? TicketGroup { get; set; }
         [Column("SankeValibleCard", "SankeValibleCard")]
-        public string SankeValibleCard { get; set; }
+        public int? SankeValibleCard { get; set; }
         [Column("DuiHuanValibleCard", "DuiHuanValibleCard")]
-        public string DuiHuanValibleCard { get; set; }
+        public int? DuiHuanValibleCard { get; set; }
         [Column("SaleMachineGetCard", "SaleMachineGetCard")]
-        public string SaleMachineGetCard { get; set; }
+        public int? SaleMachineGetCard { get; set; }
         [Column("SaleMachineSaleCard", "SaleMachineSaleCard")]
-        public string SaleMachineSaleCard { get; set; }
+        public int? SaleMachineSaleCard { get; set; }
         [Column("GroupValibleCard", "GroupValibleCard")]
-        public string GroupValibleCard { get; set; }
+        public int? GroupValibleCard { get; set; }
         [Column("DiKouType", "DiKouType")]
         public string DiKouType { get; set; }
         [Column("WeixinVipValibleCard", "WeixinVipValibleCard")]
@@ -380,7 +380,7 @@ namespace DotNet.Business.OneCard
         [Column("VipPicCount", "VipPicCount")]
         public int? VipPicCount { get; set; }
         [Column("OnlySFZSale", "OnlySFZSale")]
-        public string OnlySFZSale { get; set; }
+        public int? OnlySFZSale { get; set; }
         [Column("PictureID", "PictureID")]
         public int? PictureID { get; set; }
         [Column("SaleDiscountID", "SaleDiscountID")]
@@ -416,19 +416,19 @@ namespace DotNet.Business.OneCard
         [Column("IsSaleOneAll", "IsSaleOneAll")]
         public int? IsSaleOneAll { get; set; }
         [Column("BindICCard", "BindICCard")]
-        public string BindICCard { get; set; }
+        public int? BindICCard { get; set; }
         [Column("BindIDNumber", "BindIDNumber")]
-        public string BindIDNumber { get; set; }
+        public int? BindIDNumber { get; set; }
         [Column("BindFace", "BindFace")]
-        public string BindFace { get; set; }
+        public int? BindFace { get; set; }
         [Column("CanBackTime", "CanBackTime")]
-        public DateTime? CanBackTime { get; set; }
+        public string CanBackTime { get; set; }
         [Column("BindHandMsg", "BindHandMsg")]
-        public string BindHandMsg { get; set; }
+        public int? BindHandMsg { get; set; }
         [Column("BindFingerMsg", "BindFingerMsg")]
         public string BindFingerMsg { get; set; }
         [Column("BackTicketMoneyWay", "BackTicketMoneyWay")]
-        public string BackTicketMoneyWay { get; set; }
+        public int? BackTicketMoneyWay { get; set; }
         [Column("BackTicketMoneyValue", "BackTicketMoneyValue")]
         public decimal? BackTicketMoneyValue { get; set; }
         [Column("OnlineVipCardCode", "OnlineVipCardCode")]
@@ -440,13 +440,13 @@ namespace DotNet.Business.OneCard
         [Column("Stock", "Stock")]
         public int? Stock { get; set; }
         [Column("AutoDownRight", "AutoDownRight")]
-        public string AutoDownRight { get; set; }
+        public int? AutoDownRight { get; set; }
         [Column("Unit", "Unit")]
         public string Unit { get; set; }
         [Column("Qrcode", "Qrcode")]
         public string Qrcode { get; set; }
         [Column("IndexValue", "IndexValue")]
-        public decimal? IndexValue { get; set; }
+        public string IndexValue { get; set; }
         [Column("Checkqrcode", "Checkqrcode")]
         public string Checkqrcode { get; set; }
         [Column("Checksfz", "Checksfz")]
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
         [Column("Checkfeture", "Checkfeture")]
         public string Checkfeture { get; set; }
         [Column("Saleover", "Saleover")]
-        public string Saleover { get; set; }
+        public int? Saleover { get; set; }
         [Column("Shoprefundover", "Shoprefundover")]
         public string Shoprefundover { get; set; }
         [Column("Saletype", "Saletype")]
@@ -502,7 +502,7 @@ namespace DotNet.Business.OneCard
         [Column("BMobileFace", "BMobileFace")]
         public string BMobileFace { get; set; }
         [Column("BbaoXian", "BbaoXian")]
-        public string BbaoXian { get; set; }
+        public int? BbaoXian { get; set; }
         [Column("AutoCheck", "AutoCheck")]
         public string AutoCheck { get; set; }
         [Column("SortCode", "SortCode")]
@@ -585,17 +585,17 @@ namespace DotNet.Business.OneCard
             TicketDaysType = BaseBusinessLogic.ConvertToInt(dataRow[FieldTicketDaysType]);
             TicketDays = BaseBusinessLogic.ConvertToInt(dataRow[FieldTicketDays]);
             Isprint = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsprint]);
-            Report_ID = BaseBusinessLogic.ConvertToInt(dataRow[FieldReport_ID]);
-            Report_ID2 = BaseBusinessLogic.ConvertToInt(dataRow[FieldReport_ID2]);
+            Report_ID = BaseBusinessLogic.ConvertToString(dataRow[FieldReport_ID]);
+            Report_ID2 = BaseBusinessLogic.ConvertToString(dataRow[FieldReport_ID2]);
             Printinfo = BaseBusinessLogic.ConvertToString(dataRow[FieldPrintinfo]);
             ReCheck = BaseBusinessLogic.ConvertToString(dataRow[FieldReCheck]);
             OpenTeamCheck = BaseBusinessLogic.ConvertToString(dataRow[FieldOpenTeamCheck]);
-            TicketGroup = BaseBusinessLogic.ConvertToString(dataRow[FieldTicketGroup]);
-            SankeValibleCard = BaseBusinessLogic.ConvertToString(dataRow[FieldSankeValibleCard]);
-            DuiHuanValibleCard = BaseBusinessLogic.ConvertToString(dataRow[FieldDuiHuanValibleCard]);
-            SaleMachineGetCard = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleMachineGetCard]);
-            SaleMachineSaleCard = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleMachineSaleCard]);
-            GroupValibleCard = BaseBusinessLogic.ConvertToString(dataRow[FieldGroupValibleCard]);
+            TicketGroup = BaseBusinessLogic.ConvertToInt(dataRow[FieldTicketGroup]);
+            SankeValibleCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldSankeValibleCard]);
+            DuiHuanValibleCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldDuiHuanValibleCard]);
+            SaleMachineGetCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaleMachineGetCard]);
+            SaleMachineSaleCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaleMachineSaleCard]);
+            GroupValibleCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldGroupValibleCard]);
             DiKouType = BaseBusinessLogic.ConvertToString(dataRow[FieldDiKouType]);
             WeixinVipValibleCard = BaseBusinessLogic.ConvertToString(dataRow[FieldWeixinVipValibleCard]);
             ZuLinYJCard = BaseBusinessLogic.ConvertToString(dataRow[FieldZuLinYJCard]);
@@ -621,7 +621,7 @@ namespace DotNet.Business.OneCard
             VIPMode = BaseBusinessLogic.ConvertToInt(dataRow[FieldVIPMode]);
             VIPValidays = BaseBusinessLogic.ConvertToInt(dataRow[FieldVIPValidays]);
             VipPicCount = BaseBusinessLogic.ConvertToInt(dataRow[FieldVipPicCount]);
-            OnlySFZSale = BaseBusinessLogic.ConvertToString(dataRow[FieldOnlySFZSale]);
+            OnlySFZSale = BaseBusinessLogic.ConvertToInt(dataRow[FieldOnlySFZSale]);
             PictureID = BaseBusinessLogic.ConvertToInt(dataRow[FieldPictureID]);
             SaleDiscountID = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaleDiscountID]);
             ValidDateBegin = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldValidDateBegin]);
@@ -639,27 +639,27 @@ namespace DotNet.Business.OneCard
             SaleTicketType = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaleTicketType]);
             IsSaleOne = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsSaleOne]);
             IsSaleOneAll = BaseBusinessLogic.ConvertToInt(dataRow[FieldIsSaleOneAll]);
-            BindICCard = BaseBusinessLogic.ConvertToString(dataRow[FieldBindICCard]);
-            BindIDNumber = BaseBusinessLogic.ConvertToString(dataRow[FieldBindIDNumber]);
-            BindFace = BaseBusinessLogic.ConvertToString(dataRow[FieldBindFace]);
-            CanBackTime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldCanBackTime]);
-            BindHandMsg = BaseBusinessLogic.ConvertToString(dataRow[FieldBindHandMsg]);
+            BindICCard = BaseBusinessLogic.ConvertToInt(dataRow[FieldBindICCard]);
+            BindIDNumber = BaseBusinessLogic.ConvertToInt(dataRow[FieldBindIDNumber]);
+            BindFace = BaseBusinessLogic.ConvertToInt(dataRow[FieldBindFace]);
+            CanBackTime = BaseBusinessLogic.ConvertToString(dataRow[FieldCanBackTime]);
+            BindHandMsg = BaseBusinessLogic.ConvertToInt(dataRow[FieldBindHandMsg]);
             BindFingerMsg = BaseBusinessLogic.ConvertToString(dataRow[FieldBindFingerMsg]);
-            BackTicketMoneyWay = BaseBusinessLogic.ConvertToString(dataRow[FieldBackTicketMoneyWay]);
+            BackTicketMoneyWay = BaseBusinessLogic.ConvertToInt(dataRow[FieldBackTicketMoneyWay]);
             BackTicketMoneyValue = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldBackTicketMoneyValue]);
             OnlineVipCardCode = BaseBusinessLogic.ConvertToString(dataRow[FieldOnlineVipCardCode]);
             Yajin = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldYajin]);
             StockType = BaseBusinessLogic.ConvertToInt(dataRow[FieldStockType]);
             Stock = BaseBusinessLogic.ConvertToInt(dataRow[FieldStock]);
-            AutoDownRight = BaseBusinessLogic.ConvertToString(dataRow[FieldAutoDownRight]);
+            AutoDownRight = BaseBusinessLogic.ConvertToInt(dataRow[FieldAutoDownRight]);
             Unit = BaseBusinessLogic.ConvertToString(dataRow[FieldUnit]);
             Qrcode = BaseBusinessLogic.ConvertToString(dataRow[FieldQrcode]);
-            IndexValue = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldIndexValue]);
+            IndexValue = BaseBusinessLogic.ConvertToString(dataRow[FieldIndexValue]);
             Checkqrcode = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckqrcode]);
             Checksfz = BaseBusinessLogic.ConvertToString(dataRow[FieldChecksfz]);
             Checkiccard = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckiccard]);
             Checkfeture = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckfeture]);
-            Saleover = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleover]);
+            Saleover = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaleover]);
             Shoprefundover = BaseBusinessLogic.ConvertToString(dataRow[FieldShoprefundover]);
             Saletype = BaseBusinessLogic.ConvertToInt(dataRow[FieldSaletype]);
             Supplier = BaseBusinessLogic.ConvertToString(dataRow[FieldSupplier]);
@@ -682,7 +682,7 @@ namespace DotNet.Business.OneCard
             SunDayLowPrice = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldSunDayLowPrice]);
             NeedParentID = BaseBusinessLogic.ConvertToInt(dataRow[FieldNeedParentID]);
             BMobileFace = BaseBusinessLogic.ConvertToString(dataRow[FieldBMobileFace]);
-            BbaoXian = BaseBusinessLogic.ConvertToString(dataRow[FieldBbaoXian]);
+            BbaoXian = BaseBusinessLogic.ConvertToInt(dataRow[FieldBbaoXian]);
             AutoCheck = BaseBusinessLogic.ConvertToString(dataRow[FieldAutoCheck]);
             SortCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldSortCode]);
             DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldDeletionStateCode]);
@@ -716,17 +716,17 @@ namespace DotNet.Business.OneCard
             TicketDaysType = BaseBusinessLogic.ConvertToInt(dataReader[FieldTicketDaysType]);
             TicketDays = BaseBusinessLogic.ConvertToInt(dataReader[FieldTicketDays]);
             Isprint = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsprint]);
-            Report_ID = BaseBusinessLogic.ConvertToInt(dataReader[FieldReport_ID]);
-            Report_ID2 = BaseBusinessLogic.ConvertToInt(dataReader[FieldReport_ID2]);
+            Report_ID = BaseBusinessLogic.ConvertToString(dataReader[FieldReport_ID]);
+            Report_ID2 = BaseBusinessLogic.ConvertToString(dataReader[FieldReport_ID2]);
             Printinfo = BaseBusinessLogic.ConvertToString(dataReader[FieldPrintinfo]);
             ReCheck = BaseBusinessLogic.ConvertToString(dataReader[FieldReCheck]);
             OpenTeamCheck = BaseBusinessLogic.ConvertToString(dataReader[FieldOpenTeamCheck]);
-            TicketGroup = BaseBusinessLogic.ConvertToString(dataReader[FieldTicketGroup]);
-            SankeValibleCard = BaseBusinessLogic.ConvertToString(dataReader[FieldSankeValibleCard]);
-            DuiHuanValibleCard = BaseBusinessLogic.ConvertToString(dataReader[FieldDuiHuanValibleCard]);
-            SaleMachineGetCard = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleMachineGetCard]);
-            SaleMachineSaleCard = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleMachineSaleCard]);
-            GroupValibleCard = BaseBusinessLogic.ConvertToString(dataReader[FieldGroupValibleCard]);
+            TicketGroup = BaseBusinessLogic.ConvertToInt(dataReader[FieldTicketGroup]);
+            SankeValibleCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldSankeValibleCard]);
+            DuiHuanValibleCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldDuiHuanValibleCard]);
+            SaleMachineGetCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaleMachineGetCard]);
+            SaleMachineSaleCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaleMachineSaleCard]);
+            GroupValibleCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldGroupValibleCard]);
             DiKouType = BaseBusinessLogic.ConvertToString(dataReader[FieldDiKouType]);
             WeixinVipValibleCard = BaseBusinessLogic.ConvertToString(dataReader[FieldWeixinVipValibleCard]);
             ZuLinYJCard = BaseBusinessLogic.ConvertToString(dataReader[FieldZuLinYJCard]);
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
             VIPMode = BaseBusinessLogic.ConvertToInt(dataReader[FieldVIPMode]);
             VIPValidays = BaseBusinessLogic.ConvertToInt(dataReader[FieldVIPValidays]);
             VipPicCount = BaseBusinessLogic.ConvertToInt(dataReader[FieldVipPicCount]);
-            OnlySFZSale = BaseBusinessLogic.ConvertToString(dataReader[FieldOnlySFZSale]);
+            OnlySFZSale = BaseBusinessLogic.ConvertToInt(dataReader[FieldOnlySFZSale]);
             PictureID = BaseBusinessLogic.ConvertToInt(dataReader[FieldPictureID]);
             SaleDiscountID = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaleDiscountID]);
             ValidDateBegin = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldValidDateBegin]);
@@ -770,27 +770,27 @@ namespace DotNet.Business.OneCard
             SaleTicketType = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaleTicketType]);
             IsSaleOne = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsSaleOne]);
             IsSaleOneAll = BaseBusinessLogic.ConvertToInt(dataReader[FieldIsSaleOneAll]);
-            BindICCard = BaseBusinessLogic.ConvertToString(dataReader[FieldBindICCard]);
-            BindIDNumber = BaseBusinessLogic.ConvertToString(dataReader[FieldBindIDNumber]);
-            BindFace = BaseBusinessLogic.ConvertToString(dataReader[FieldBindFace]);
-            CanBackTime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldCanBackTime]);
-            BindHandMsg = BaseBusinessLogic.ConvertToString(dataReader[FieldBindHandMsg]);
+            BindICCard = BaseBusinessLogic.ConvertToInt(dataReader[FieldBindICCard]);
+            BindIDNumber = BaseBusinessLogic.ConvertToInt(dataReader[FieldBindIDNumber]);
+            BindFace = BaseBusinessLogic.ConvertToInt(dataReader[FieldBindFace]);
+            CanBackTime = BaseBusinessLogic.ConvertToString(dataReader[FieldCanBackTime]);
+            BindHandMsg = BaseBusinessLogic.ConvertToInt(dataReader[FieldBindHandMsg]);
             BindFingerMsg = BaseBusinessLogic.ConvertToString(dataReader[FieldBindFingerMsg]);
-            BackTicketMoneyWay = BaseBusinessLogic.ConvertToString(dataReader[FieldBackTicketMoneyWay]);
+            BackTicketMoneyWay = BaseBusinessLogic.ConvertToInt(dataReader[FieldBackTicketMoneyWay]);
             BackTicketMoneyValue = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldBackTicketMoneyValue]);
             OnlineVipCardCode = BaseBusinessLogic.ConvertToString(dataReader[FieldOnlineVipCardCode]);
             Yajin = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldYajin]);
             StockType = BaseBusinessLogic.ConvertToInt(dataReader[FieldStockType]);
             Stock = BaseBusinessLogic.ConvertToInt(dataReader[FieldStock]);
-            AutoDownRight = BaseBusinessLogic.ConvertToString(dataReader[FieldAutoDownRight]);
+            AutoDownRight = BaseBusinessLogic.ConvertToInt(dataReader[FieldAutoDownRight]);
             Unit = BaseBusinessLogic.ConvertToString(dataReader[FieldUnit]);
             Qrcode = BaseBusinessLogic.ConvertToString(dataReader[FieldQrcode]);
-            IndexValue = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldIndexValue]);
+            IndexValue = BaseBusinessLogic.ConvertToString(dataReader[FieldIndexValue]);
             Checkqrcode = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckqrcode]);
             Checksfz = BaseBusinessLogic.ConvertToString(dataReader[FieldChecksfz]);
             Checkiccard = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckiccard]);
             Checkfeture = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckfeture]);
-            Saleover = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleover]);
+            Saleover = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaleover]);
             Shoprefundover = BaseBusinessLogic.ConvertToString(dataReader[FieldShoprefundover]);
             Saletype = BaseBusinessLogic.ConvertToInt(dataReader[FieldSaletype]);
             Supplier = BaseBusinessLogic.ConvertToString(dataReader[FieldSupplier]);
@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
             SunDayLowPrice = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldSunDayLowPrice]);
             NeedParentID = BaseBusinessLogic.ConvertToInt(dataReader[FieldNeedParentID]);
             BMobileFace = BaseBusinessLogic.ConvertToString(dataReader[FieldBMobileFace]);
-            BbaoXian = BaseBusinessLogic.ConvertToString(dataReader[FieldBbaoXian]);
+            BbaoXian = BaseBusinessLogic.ConvertToInt(dataReader[FieldBbaoXian]);
             AutoCheck = BaseBusinessLogic.ConvertToString(dataReader[FieldAutoCheck]);
             SortCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldSortCode]);
             DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldDeletionStateCode]);
