@@ -29,11 +29,11 @@ namespace Enterprise.Tests.OneCardSlice1
             string[] names =
             {
                 "AllDataUploadTaskService", "BaseStaffNewService", "CZRecordService", "CardPosItemService", "CardPreMakeRecordService", "CardPremakeService",
-                "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardWaitDownListService", "CateringDetailBackService",
-                "CateringDetailService", "CateringMainService", "CateringTableRcordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
+                "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardTypePriceService", "CardWaitDownListService", "CateringDetailBackService",
+                "CateringDetailService", "CateringMainService", "CateringTableRcordService", "CloudPrintRecordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
                 "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LogHintService",
-                "LogRecordService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
+                "LogRecordService", "MemberInfoService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
                 "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"
             };

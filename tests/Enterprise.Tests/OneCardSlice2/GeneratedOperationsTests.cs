@@ -55,6 +55,7 @@ namespace Enterprise.Tests.OneCardSlice2
                 "tAccountService",
                 "tActivitySessionAreaService",
                 "tActivitySessionSeatAllService",
+                "tActivitySessionSeatService",
                 "tActivitySessionTicketGroupService",
                 "tActivitySessionTicketInUseService",
                 "tActivitySessionTicketService",
