@@ -32,7 +32,7 @@ namespace Enterprise.Tests.OneCardSlice1
                 "CardRecycleStockService", "CardStockService", "CardTypeDiscountService", "CardTypeOnAccountService", "CardTypePriceService", "CardWaitDownListService", "CateringDetailBackService",
                 "CateringDetailService", "CateringMainService", "CateringTableRcordService", "CloudPrintRecordService", "DataUpLoadRecordService", "GuiGeGroupService", "GuiGeService",
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
-                "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LogHintService",
+                "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LockersRightService", "LogHintService",
                 "LogRecordService", "MemberInfoService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
                 "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"

@@ -76,6 +76,7 @@ namespace Enterprise.Tests.OneCardSlice2
                 "sightareaZuHeService",
                 "tActivityService",
                 "tActivitySessionLockService",
+                "tActivitySessionService",
                 "tAddMoneyService",
             }.Select(s => new object[] { s });
         }

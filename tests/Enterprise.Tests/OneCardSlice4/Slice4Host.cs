@@ -36,7 +36,7 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tRoomUseInBookPayService), typeof(tRoomUseInBookService),
             typeof(tRoomUseInDetailService), typeof(tRoomUseInMainService),
             typeof(tRoomUseInOrderDetailService), typeof(tRoomUseInOrderService),
-            typeof(tRoomUseInPayBillService), typeof(tRoomUsePlanDetailService),
+            typeof(tRoomUseInPayBillService), typeof(tRoomUsePlanDetailService), typeof(tRoomUsePlanService),
             typeof(tSaleTicketkindService), typeof(tShopCountRecordService), typeof(tShopCountService),
             typeof(tShopCountSetService), typeof(tShopSplitRulesService), typeof(tTicketControlRoleService),
             typeof(tUpMoneyService), typeof(tYunPosComsumeEquipmentService), typeof(tYunPosComsumeService),
