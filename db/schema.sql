@@ -1439,7 +1439,7 @@ CREATE TABLE `MobilePaySplitRecord` (
 ) DEFAULT CHARSET=utf8mb4;
 
 
-CREATE TABLE `cardBiaoXian` (
+CREATE TABLE `card_BiaoXian` (
   `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `SortCode` INT,
   `Code` VARCHAR(255),
@@ -1453,31 +1453,31 @@ CREATE TABLE `cardBiaoXian` (
   `Paidtype` INT,
   `Kind_no` INT,
   `Orderno` INT,
-  `Bookno` INT,
+  `Bookno` VARCHAR(255),
   `Saletime` DATETIME,
-  `Usedate` VARCHAR(255),
-  `Bodate` DATETIME,
+  `Usedate` DATETIME,
+  `Bodate` VARCHAR(255),
   `Cardno` VARCHAR(255),
   `Price` DECIMAL(18,4),
   `Idno` VARCHAR(255),
   `Idname` VARCHAR(255),
   `Idtype` VARCHAR(255),
-  `Age` VARCHAR(255),
+  `Age` INT,
   `Idsex` VARCHAR(255),
-  `Birthday` DATETIME,
-  `Idvalidate` DATETIME,
+  `Birthday` VARCHAR(255),
+  `Idvalidate` VARCHAR(255),
   `Idno2` VARCHAR(255),
   `Idname2` VARCHAR(255),
   `Idtype2` VARCHAR(255),
-  `Age2` VARCHAR(255),
+  `Age2` INT,
   `Idsex2` VARCHAR(255),
   `Birthday2` VARCHAR(255),
   `Idvalidate2` VARCHAR(255),
   `Prt_no` INT,
-  `Prtstate` INT,
-  `Prtstatemsg` INT,
+  `Prtstate` VARCHAR(255),
+  `Prtstatemsg` VARCHAR(255),
   `Prttime` DATETIME,
-  `Basckstate` INT,
+  `Basckstate` VARCHAR(255),
   `Basckstatemsg` INT,
   `Bascktime` DATETIME,
   `Enabled` INT,
@@ -1559,7 +1559,7 @@ CREATE TABLE `card` (
   `BackTicketOrderno` INT,
   `UpLoaded` INT,
   `Bodate` DATETIME,
-  `Usedate` TEXT,
+  `Usedate` DATETIME,
   `Seatid` TEXT,
   `MerchantInfoID` INT,
   `SellWithId` TEXT,
@@ -1574,7 +1574,9 @@ CREATE TABLE `card` (
   `UseUser` TEXT,
   `GroupID` INT,
   `BFenZhan` TEXT,
-  `BBaoXian` TEXT
+  `BBaoXian` INT,
+  `Ccode` VARCHAR(255),
+  `Idcard` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE `card_saled` (
@@ -2942,7 +2944,7 @@ CREATE TABLE sightarea_detail (
   FtType INT,
   EquipmentID INT,
   Kind_No INT,
-  Sale_TC VARCHAR(255),
+  Sale_TC DECIMAL(18,4),
   Usetype VARCHAR(255),
   CheckTicketTimeBegin VARCHAR(255),
   CheckTicketTimeEnd VARCHAR(255),
@@ -3353,7 +3355,7 @@ CREATE TABLE tb_ticketsale_pay (
   DeletionStateCode INT,
   SortCode INT,
   Description VARCHAR(255),
-  MoneyAccount DECIMAL(18,4),
+  MoneyAccount VARCHAR(255),
   AppAuthToken VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
@@ -3894,7 +3896,10 @@ CREATE TABLE `t_Card_ResCount` (
   `Jsedate` DATETIME,
   `InNum` INT,
   `OutNum` INT,
-  `PreCondtion` INT
+  `PreCondtion` INT,
+  `Ccode` VARCHAR(255),
+  `Idcard` VARCHAR(255),
+  `Kind_no` INT
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE `t_Card_ResCount_His` (
@@ -5288,7 +5293,7 @@ CREATE TABLE `ticketpayway` (
   `Socialno` VARCHAR(255),
   `SocialNM` VARCHAR(255),
   `Add_date` DATETIME,
-  `Windowsno` INT,
+  `Windowsno` VARCHAR(255),
   `SaleIP` VARCHAR(255),
   `TerminalNum` VARCHAR(255),
   `Userid` VARCHAR(255),
@@ -5303,7 +5308,7 @@ CREATE TABLE `ticketpayway` (
   `BillType` INT,
   `SaleUser` VARCHAR(255),
   `MerchantInfoID` INT,
-  `UseDate` VARCHAR(255),
+  `UseDate` DATETIME,
   `Debt` VARCHAR(255),
   `Indebt` VARCHAR(255),
   `JobType` INT,

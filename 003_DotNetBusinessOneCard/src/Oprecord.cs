@@ -107,6 +107,13 @@ namespace DotNet.Business.OneCard
             get { return _remark; }
             set { _remark = value; }
         }
+        private bool _Use;
+
+        public bool Use
+        {
+            get { return _Use; }
+            set { _Use = value; }
+        }
 
     }
 }

@@ -12,7 +12,7 @@ namespace DotNet.Business.OneCard
     public class cardBiaoXianEntity : BaseEntity
     {
         [NonSerialized]
-        public static string TableName = "cardBiaoXian";
+        public static string TableName = "card_BiaoXian";
 
         [NonSerialized]
         public static bool keyIsIdentity = true;
@@ -134,13 +134,13 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Orderno", "Orderno")]
         public Nullable<int> Orderno { get; set; }
         [ColumnAttribute("Bookno", "Bookno")]
-        public Nullable<int> Bookno { get; set; }
+        public string Bookno { get; set; }
         [ColumnAttribute("Saletime", "Saletime")]
         public Nullable<DateTime> Saletime { get; set; }
         [ColumnAttribute("Usedate", "Usedate")]
-        public string Usedate { get; set; }
+        public Nullable<DateTime> Usedate { get; set; }
         [ColumnAttribute("Bodate", "Bodate")]
-        public Nullable<DateTime> Bodate { get; set; }
+        public string Bodate { get; set; }
         [ColumnAttribute("Cardno", "Cardno")]
         public string Cardno { get; set; }
         [ColumnAttribute("Price", "Price")]
@@ -152,13 +152,13 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Idtype", "Idtype")]
         public string Idtype { get; set; }
         [ColumnAttribute("Age", "Age")]
-        public string Age { get; set; }
+        public Nullable<int> Age { get; set; }
         [ColumnAttribute("Idsex", "Idsex")]
         public string Idsex { get; set; }
         [ColumnAttribute("Birthday", "Birthday")]
-        public Nullable<DateTime> Birthday { get; set; }
+        public string Birthday { get; set; }
         [ColumnAttribute("Idvalidate", "Idvalidate")]
-        public Nullable<DateTime> Idvalidate { get; set; }
+        public string Idvalidate { get; set; }
         [ColumnAttribute("Idno2", "Idno2")]
         public string Idno2 { get; set; }
         [ColumnAttribute("Idname2", "Idname2")]
@@ -166,7 +166,7 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Idtype2", "Idtype2")]
         public string Idtype2 { get; set; }
         [ColumnAttribute("Age2", "Age2")]
-        public string Age2 { get; set; }
+        public Nullable<int> Age2 { get; set; }
         [ColumnAttribute("Idsex2", "Idsex2")]
         public string Idsex2 { get; set; }
         [ColumnAttribute("Birthday2", "Birthday2")]
@@ -176,13 +176,13 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Prt_no", "Prt_no")]
         public Nullable<int> Prt_no { get; set; }
         [ColumnAttribute("Prtstate", "Prtstate")]
-        public Nullable<int> Prtstate { get; set; }
+        public string Prtstate { get; set; }
         [ColumnAttribute("Prtstatemsg", "Prtstatemsg")]
-        public Nullable<int> Prtstatemsg { get; set; }
+        public string Prtstatemsg { get; set; }
         [ColumnAttribute("Prttime", "Prttime")]
         public Nullable<DateTime> Prttime { get; set; }
         [ColumnAttribute("Basckstate", "Basckstate")]
-        public Nullable<int> Basckstate { get; set; }
+        public string Basckstate { get; set; }
         [ColumnAttribute("Basckstatemsg", "Basckstatemsg")]
         public Nullable<int> Basckstatemsg { get; set; }
         [ColumnAttribute("Bascktime", "Bascktime")]
@@ -250,31 +250,31 @@ namespace DotNet.Business.OneCard
             Paidtype = BaseBusinessLogic.ConvertToInt(dataRow[FieldPaidtype]);
             Kind_no = BaseBusinessLogic.ConvertToInt(dataRow[FieldKind_no]);
             Orderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldOrderno]);
-            Bookno = BaseBusinessLogic.ConvertToInt(dataRow[FieldBookno]);
+            Bookno = BaseBusinessLogic.ConvertToString(dataRow[FieldBookno]);
             Saletime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldSaletime]);
-            Usedate = BaseBusinessLogic.ConvertToString(dataRow[FieldUsedate]);
-            Bodate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBodate]);
+            Usedate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldUsedate]);
+            Bodate = BaseBusinessLogic.ConvertToString(dataRow[FieldBodate]);
             Cardno = BaseBusinessLogic.ConvertToString(dataRow[FieldCardno]);
             Price = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldPrice]);
             Idno = BaseBusinessLogic.ConvertToString(dataRow[FieldIdno]);
             Idname = BaseBusinessLogic.ConvertToString(dataRow[FieldIdname]);
             Idtype = BaseBusinessLogic.ConvertToString(dataRow[FieldIdtype]);
-            Age = BaseBusinessLogic.ConvertToString(dataRow[FieldAge]);
+            Age = BaseBusinessLogic.ConvertToInt(dataRow[FieldAge]);
             Idsex = BaseBusinessLogic.ConvertToString(dataRow[FieldIdsex]);
-            Birthday = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBirthday]);
-            Idvalidate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldIdvalidate]);
+            Birthday = BaseBusinessLogic.ConvertToString(dataRow[FieldBirthday]);
+            Idvalidate = BaseBusinessLogic.ConvertToString(dataRow[FieldIdvalidate]);
             Idno2 = BaseBusinessLogic.ConvertToString(dataRow[FieldIdno2]);
             Idname2 = BaseBusinessLogic.ConvertToString(dataRow[FieldIdname2]);
             Idtype2 = BaseBusinessLogic.ConvertToString(dataRow[FieldIdtype2]);
-            Age2 = BaseBusinessLogic.ConvertToString(dataRow[FieldAge2]);
+            Age2 = BaseBusinessLogic.ConvertToInt(dataRow[FieldAge2]);
             Idsex2 = BaseBusinessLogic.ConvertToString(dataRow[FieldIdsex2]);
             Birthday2 = BaseBusinessLogic.ConvertToString(dataRow[FieldBirthday2]);
             Idvalidate2 = BaseBusinessLogic.ConvertToString(dataRow[FieldIdvalidate2]);
             Prt_no = BaseBusinessLogic.ConvertToInt(dataRow[FieldPrt_no]);
-            Prtstate = BaseBusinessLogic.ConvertToInt(dataRow[FieldPrtstate]);
-            Prtstatemsg = BaseBusinessLogic.ConvertToInt(dataRow[FieldPrtstatemsg]);
+            Prtstate = BaseBusinessLogic.ConvertToString(dataRow[FieldPrtstate]);
+            Prtstatemsg = BaseBusinessLogic.ConvertToString(dataRow[FieldPrtstatemsg]);
             Prttime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldPrttime]);
-            Basckstate = BaseBusinessLogic.ConvertToInt(dataRow[FieldBasckstate]);
+            Basckstate = BaseBusinessLogic.ConvertToString(dataRow[FieldBasckstate]);
             Basckstatemsg = BaseBusinessLogic.ConvertToInt(dataRow[FieldBasckstatemsg]);
             Bascktime = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBascktime]);
             Enabled = BaseBusinessLogic.ConvertToInt(dataRow[FieldEnabled]);
@@ -298,31 +298,31 @@ namespace DotNet.Business.OneCard
             Paidtype = BaseBusinessLogic.ConvertToInt(dataReader[FieldPaidtype]);
             Kind_no = BaseBusinessLogic.ConvertToInt(dataReader[FieldKind_no]);
             Orderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldOrderno]);
-            Bookno = BaseBusinessLogic.ConvertToInt(dataReader[FieldBookno]);
+            Bookno = BaseBusinessLogic.ConvertToString(dataReader[FieldBookno]);
             Saletime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldSaletime]);
-            Usedate = BaseBusinessLogic.ConvertToString(dataReader[FieldUsedate]);
-            Bodate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBodate]);
+            Usedate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldUsedate]);
+            Bodate = BaseBusinessLogic.ConvertToString(dataReader[FieldBodate]);
             Cardno = BaseBusinessLogic.ConvertToString(dataReader[FieldCardno]);
             Price = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldPrice]);
             Idno = BaseBusinessLogic.ConvertToString(dataReader[FieldIdno]);
             Idname = BaseBusinessLogic.ConvertToString(dataReader[FieldIdname]);
             Idtype = BaseBusinessLogic.ConvertToString(dataReader[FieldIdtype]);
-            Age = BaseBusinessLogic.ConvertToString(dataReader[FieldAge]);
+            Age = BaseBusinessLogic.ConvertToInt(dataReader[FieldAge]);
             Idsex = BaseBusinessLogic.ConvertToString(dataReader[FieldIdsex]);
-            Birthday = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBirthday]);
-            Idvalidate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldIdvalidate]);
+            Birthday = BaseBusinessLogic.ConvertToString(dataReader[FieldBirthday]);
+            Idvalidate = BaseBusinessLogic.ConvertToString(dataReader[FieldIdvalidate]);
             Idno2 = BaseBusinessLogic.ConvertToString(dataReader[FieldIdno2]);
             Idname2 = BaseBusinessLogic.ConvertToString(dataReader[FieldIdname2]);
             Idtype2 = BaseBusinessLogic.ConvertToString(dataReader[FieldIdtype2]);
-            Age2 = BaseBusinessLogic.ConvertToString(dataReader[FieldAge2]);
+            Age2 = BaseBusinessLogic.ConvertToInt(dataReader[FieldAge2]);
             Idsex2 = BaseBusinessLogic.ConvertToString(dataReader[FieldIdsex2]);
             Birthday2 = BaseBusinessLogic.ConvertToString(dataReader[FieldBirthday2]);
             Idvalidate2 = BaseBusinessLogic.ConvertToString(dataReader[FieldIdvalidate2]);
             Prt_no = BaseBusinessLogic.ConvertToInt(dataReader[FieldPrt_no]);
-            Prtstate = BaseBusinessLogic.ConvertToInt(dataReader[FieldPrtstate]);
-            Prtstatemsg = BaseBusinessLogic.ConvertToInt(dataReader[FieldPrtstatemsg]);
+            Prtstate = BaseBusinessLogic.ConvertToString(dataReader[FieldPrtstate]);
+            Prtstatemsg = BaseBusinessLogic.ConvertToString(dataReader[FieldPrtstatemsg]);
             Prttime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldPrttime]);
-            Basckstate = BaseBusinessLogic.ConvertToInt(dataReader[FieldBasckstate]);
+            Basckstate = BaseBusinessLogic.ConvertToString(dataReader[FieldBasckstate]);
             Basckstatemsg = BaseBusinessLogic.ConvertToInt(dataReader[FieldBasckstatemsg]);
             Bascktime = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBascktime]);
             Enabled = BaseBusinessLogic.ConvertToInt(dataReader[FieldEnabled]);

@@ -196,6 +196,10 @@ namespace DotNet.Business.OneCard
         public static string FieldBFenZhan = "BFenZhan";
         [NonSerialized]
         public static string FieldBBaoXian = "BBaoXian";
+        [NonSerialized]
+        public static string FieldCcode = "Ccode";
+        [NonSerialized]
+        public static string FieldIdcard = "Idcard";
         #endregion
 
         #region 属性
@@ -346,7 +350,7 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("Bodate", "Bodate")]
         public Nullable<DateTime> Bodate { get; set; }
         [ColumnAttribute("Usedate", "Usedate")]
-        public string Usedate { get; set; }
+        public Nullable<DateTime> Usedate { get; set; }
         [ColumnAttribute("Seatid", "Seatid")]
         public string Seatid { get; set; }
         [ColumnAttribute("MerchantInfoID", "MerchantInfoID")]
@@ -376,7 +380,11 @@ namespace DotNet.Business.OneCard
         [ColumnAttribute("BFenZhan", "BFenZhan")]
         public string BFenZhan { get; set; }
         [ColumnAttribute("BBaoXian", "BBaoXian")]
-        public string BBaoXian { get; set; }
+        public Nullable<int> BBaoXian { get; set; }
+        [ColumnAttribute("Ccode", "Ccode")]
+        public string Ccode { get; set; }
+        [ColumnAttribute("Idcard", "Idcard")]
+        public string Idcard { get; set; }
         #endregion
 
         #region 方法
@@ -494,7 +502,7 @@ namespace DotNet.Business.OneCard
             BackTicketOrderno = BaseBusinessLogic.ConvertToInt(dataRow[FieldBackTicketOrderno]);
             UpLoaded = BaseBusinessLogic.ConvertToInt(dataRow[FieldUpLoaded]);
             Bodate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldBodate]);
-            Usedate = BaseBusinessLogic.ConvertToString(dataRow[FieldUsedate]);
+            Usedate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldUsedate]);
             Seatid = BaseBusinessLogic.ConvertToString(dataRow[FieldSeatid]);
             MerchantInfoID = BaseBusinessLogic.ConvertToInt(dataRow[FieldMerchantInfoID]);
             SellWithId = BaseBusinessLogic.ConvertToString(dataRow[FieldSellWithId]);
@@ -509,7 +517,9 @@ namespace DotNet.Business.OneCard
             UseUser = BaseBusinessLogic.ConvertToString(dataRow[FieldUseUser]);
             GroupID = BaseBusinessLogic.ConvertToInt(dataRow[FieldGroupID]);
             BFenZhan = BaseBusinessLogic.ConvertToString(dataRow[FieldBFenZhan]);
-            BBaoXian = BaseBusinessLogic.ConvertToString(dataRow[FieldBBaoXian]);
+            BBaoXian = BaseBusinessLogic.ConvertToInt(dataRow[FieldBBaoXian]);
+            Ccode = BaseBusinessLogic.ConvertToString(dataRow[FieldCcode]);
+            Idcard = BaseBusinessLogic.ConvertToString(dataRow[FieldIdcard]);
             return this;
         }
 
@@ -588,7 +598,7 @@ namespace DotNet.Business.OneCard
             BackTicketOrderno = BaseBusinessLogic.ConvertToInt(dataReader[FieldBackTicketOrderno]);
             UpLoaded = BaseBusinessLogic.ConvertToInt(dataReader[FieldUpLoaded]);
             Bodate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldBodate]);
-            Usedate = BaseBusinessLogic.ConvertToString(dataReader[FieldUsedate]);
+            Usedate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldUsedate]);
             Seatid = BaseBusinessLogic.ConvertToString(dataReader[FieldSeatid]);
             MerchantInfoID = BaseBusinessLogic.ConvertToInt(dataReader[FieldMerchantInfoID]);
             SellWithId = BaseBusinessLogic.ConvertToString(dataReader[FieldSellWithId]);
@@ -603,7 +613,9 @@ namespace DotNet.Business.OneCard
             UseUser = BaseBusinessLogic.ConvertToString(dataReader[FieldUseUser]);
             GroupID = BaseBusinessLogic.ConvertToInt(dataReader[FieldGroupID]);
             BFenZhan = BaseBusinessLogic.ConvertToString(dataReader[FieldBFenZhan]);
-            BBaoXian = BaseBusinessLogic.ConvertToString(dataReader[FieldBBaoXian]);
+            BBaoXian = BaseBusinessLogic.ConvertToInt(dataReader[FieldBBaoXian]);
+            Ccode = BaseBusinessLogic.ConvertToString(dataReader[FieldCcode]);
+            Idcard = BaseBusinessLogic.ConvertToString(dataReader[FieldIdcard]);
             return this;
         }
         #endregion

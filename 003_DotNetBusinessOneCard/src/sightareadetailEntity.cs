@@ -78,7 +78,7 @@ namespace DotNet.Business.OneCard
             this.FtType = BaseBusinessLogic.ConvertToInt(dataRow[FieldFtType]);
             this.EquipmentID = BaseBusinessLogic.ConvertToInt(dataRow[FieldEquipmentID]);
             this.Kind_No = BaseBusinessLogic.ConvertToInt(dataRow[FieldKind_No]);
-            this.Sale_TC = BaseBusinessLogic.ConvertToString(dataRow[FieldSale_TC]);
+            this.Sale_TC = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldSale_TC]);
             this.Usetype = BaseBusinessLogic.ConvertToString(dataRow[FieldUsetype]);
             this.CheckTicketTimeBegin = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckTicketTimeBegin]);
             this.CheckTicketTimeEnd = BaseBusinessLogic.ConvertToString(dataRow[FieldCheckTicketTimeEnd]);
@@ -115,7 +115,7 @@ namespace DotNet.Business.OneCard
             this.FtType = BaseBusinessLogic.ConvertToInt(dataReader[FieldFtType]);
             this.EquipmentID = BaseBusinessLogic.ConvertToInt(dataReader[FieldEquipmentID]);
             this.Kind_No = BaseBusinessLogic.ConvertToInt(dataReader[FieldKind_No]);
-            this.Sale_TC = BaseBusinessLogic.ConvertToString(dataReader[FieldSale_TC]);
+            this.Sale_TC = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldSale_TC]);
             this.Usetype = BaseBusinessLogic.ConvertToString(dataReader[FieldUsetype]);
             this.CheckTicketTimeBegin = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckTicketTimeBegin]);
             this.CheckTicketTimeEnd = BaseBusinessLogic.ConvertToString(dataReader[FieldCheckTicketTimeEnd]);
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldSale_TC = "Sale_TC";
         [ColumnAttribute("Sale_TC", "Sale_TC")]
-        public string Sale_TC { get; set; }
+        public decimal? Sale_TC { get; set; }
 
         [NonSerialized]
         public static string FieldUsetype = "Usetype";

@@ -270,6 +270,21 @@ namespace DotNet.Business.OneCard {
         [NonSerialized]
         public static string FieldPreCondtion = "PreCondtion";
         /// <summary>
+        /// 编码
+        /// </summary>
+        [NonSerialized]
+        public static string FieldCcode = "Ccode";
+        /// <summary>
+        /// 身份证号
+        /// </summary>
+        [NonSerialized]
+        public static string FieldIdcard = "Idcard";
+        /// <summary>
+        /// 票类
+        /// </summary>
+        [NonSerialized]
+        public static string FieldKind_no = "Kind_no";
+        /// <summary>
         /// Null until filled from a row or set by hand, so code that uses the key must check
         /// HasValue first.
         /// </summary>
@@ -696,6 +711,36 @@ namespace DotNet.Business.OneCard {
                 preCondtion = value;
             }
         }
+        private string ccode = null;
+        [ColumnAttribute("Ccode", "编码")]
+        public string Ccode {
+            get {
+                return ccode;
+            }
+            set {
+                ccode = value;
+            }
+        }
+        private string idcard = null;
+        [ColumnAttribute("Idcard", "身份证号")]
+        public string Idcard {
+            get {
+                return idcard;
+            }
+            set {
+                idcard = value;
+            }
+        }
+        private Nullable<int> kind_no = null;
+        [ColumnAttribute("Kind_no", "票类")]
+        public Nullable<int> Kind_no {
+            get {
+                return kind_no;
+            }
+            set {
+                kind_no = value;
+            }
+        }
 
         #endregion
 
@@ -749,6 +794,9 @@ namespace DotNet.Business.OneCard {
             this.InNum = BaseBusinessLogic.ConvertToInt (dataRow[FieldInNum]);
             this.OutNum = BaseBusinessLogic.ConvertToInt (dataRow[FieldOutNum]);
             this.PreCondtion = BaseBusinessLogic.ConvertToInt (dataRow[FieldPreCondtion]);
+            this.Ccode = BaseBusinessLogic.ConvertToString (dataRow[FieldCcode]);
+            this.Idcard = BaseBusinessLogic.ConvertToString (dataRow[FieldIdcard]);
+            this.Kind_no = BaseBusinessLogic.ConvertToInt (dataRow[FieldKind_no]);
             // Returning this lets a caller chain the fill onto construction or reuse.
             return this;
         }
@@ -797,6 +845,9 @@ namespace DotNet.Business.OneCard {
             this.InNum = BaseBusinessLogic.ConvertToInt (dataReader[FieldInNum]);
             this.OutNum = BaseBusinessLogic.ConvertToInt (dataReader[FieldOutNum]);
             this.PreCondtion = BaseBusinessLogic.ConvertToInt (dataReader[FieldPreCondtion]);
+            this.Ccode = BaseBusinessLogic.ConvertToString (dataReader[FieldCcode]);
+            this.Idcard = BaseBusinessLogic.ConvertToString (dataReader[FieldIdcard]);
+            this.Kind_no = BaseBusinessLogic.ConvertToInt (dataReader[FieldKind_no]);
             // Returns the same instance, as the DataRow overload does, so both sources can be used
             // the same way.
             return this;

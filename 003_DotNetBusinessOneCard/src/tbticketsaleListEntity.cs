@@ -66,7 +66,7 @@ namespace DotNet.Business.OneCard
             this.Tb_ticketsale_id = BaseBusinessLogic.ConvertToString(dataRow[FieldTb_ticketsale_id]);
             this.Idnum = BaseBusinessLogic.ConvertToInt(dataRow[FieldIdnum]);
             this.Goodscode = BaseBusinessLogic.ConvertToString(dataRow[FieldGoodscode]);
-            this.Ticketno = BaseBusinessLogic.ConvertToInt(dataRow[FieldTicketno]);
+            this.Ticketno = BaseBusinessLogic.ConvertToString(dataRow[FieldTicketno]);
             this.Ticketprice = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldTicketprice]);
             this.Ticketrealprice = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldTicketrealprice]);
             this.Salenum = BaseBusinessLogic.ConvertToInt(dataRow[FieldSalenum]);
@@ -121,7 +121,7 @@ namespace DotNet.Business.OneCard
             this.Tb_ticketsale_id = BaseBusinessLogic.ConvertToString(dataReader[FieldTb_ticketsale_id]);
             this.Idnum = BaseBusinessLogic.ConvertToInt(dataReader[FieldIdnum]);
             this.Goodscode = BaseBusinessLogic.ConvertToString(dataReader[FieldGoodscode]);
-            this.Ticketno = BaseBusinessLogic.ConvertToInt(dataReader[FieldTicketno]);
+            this.Ticketno = BaseBusinessLogic.ConvertToString(dataReader[FieldTicketno]);
             this.Ticketprice = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldTicketprice]);
             this.Ticketrealprice = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldTicketrealprice]);
             this.Salenum = BaseBusinessLogic.ConvertToInt(dataReader[FieldSalenum]);
@@ -238,7 +238,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldTicketno = "Ticketno";
         [ColumnAttribute("Ticketno", "Ticketno")]
-        public int? Ticketno { get; set; }
+        public string Ticketno { get; set; }
 
         [NonSerialized]
         public static string FieldTicketprice = "Ticketprice";

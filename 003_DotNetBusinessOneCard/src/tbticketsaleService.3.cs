@@ -1968,7 +1968,7 @@ namespace DotNet.Business.OneCard
                                 thmentity.Pdate = tempql.Makedate;
                                 thmentity.SocialNM = tempql.SocialNM;
                                 thmentity.SortCode = tempql.SortCode;
-                                thm.Add(thmentity);
+                                thhm.Add(thmentity);
                             }
                         }
 

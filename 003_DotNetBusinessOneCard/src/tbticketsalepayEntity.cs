@@ -73,7 +73,7 @@ namespace DotNet.Business.OneCard
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldDeletionStateCode]);
             this.SortCode = BaseBusinessLogic.ConvertToInt(dataRow[FieldSortCode]);
             this.Description = BaseBusinessLogic.ConvertToString(dataRow[FieldDescription]);
-            this.MoneyAccount = BaseBusinessLogic.ConvertToDecimal(dataRow[FieldMoneyAccount]);
+            this.MoneyAccount = BaseBusinessLogic.ConvertToString(dataRow[FieldMoneyAccount]);
             this.AppAuthToken = BaseBusinessLogic.ConvertToString(dataRow[FieldAppAuthToken]);
             return this;
         }
@@ -101,7 +101,7 @@ namespace DotNet.Business.OneCard
             this.DeletionStateCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldDeletionStateCode]);
             this.SortCode = BaseBusinessLogic.ConvertToInt(dataReader[FieldSortCode]);
             this.Description = BaseBusinessLogic.ConvertToString(dataReader[FieldDescription]);
-            this.MoneyAccount = BaseBusinessLogic.ConvertToDecimal(dataReader[FieldMoneyAccount]);
+            this.MoneyAccount = BaseBusinessLogic.ConvertToString(dataReader[FieldMoneyAccount]);
             this.AppAuthToken = BaseBusinessLogic.ConvertToString(dataReader[FieldAppAuthToken]);
             return this;
         }
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
         [NonSerialized]
         public static string FieldMoneyAccount = "MoneyAccount";
         [ColumnAttribute("MoneyAccount", "MoneyAccount")]
-        public decimal? MoneyAccount { get; set; }
+        public string MoneyAccount { get; set; }
 
         [NonSerialized]
         public static string FieldAppAuthToken = "AppAuthToken";

@@ -130,7 +130,7 @@ namespace DotNet.Business.OneCard
         [Column("Add_date", "Add_date")]
         public DateTime? Add_date { get; set; }
         [Column("Windowsno", "Windowsno")]
-        public int? Windowsno { get; set; }
+        public string Windowsno { get; set; }
         [Column("SaleIP", "SaleIP")]
         public string SaleIP { get; set; }
         [Column("TerminalNum", "TerminalNum")]
@@ -160,7 +160,7 @@ namespace DotNet.Business.OneCard
         [Column("MerchantInfoID", "MerchantInfoID")]
         public int? MerchantInfoID { get; set; }
         [Column("UseDate", "UseDate")]
-        public string UseDate { get; set; }
+        public DateTime? UseDate { get; set; }
         [Column("Debt", "Debt")]
         public string Debt { get; set; }
         [Column("Indebt", "Indebt")]
@@ -247,7 +247,7 @@ namespace DotNet.Business.OneCard
             Socialno = BaseBusinessLogic.ConvertToString(dataRow[FieldSocialno]);
             SocialNM = BaseBusinessLogic.ConvertToString(dataRow[FieldSocialNM]);
             Add_date = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldAdd_date]);
-            Windowsno = BaseBusinessLogic.ConvertToInt(dataRow[FieldWindowsno]);
+            Windowsno = BaseBusinessLogic.ConvertToString(dataRow[FieldWindowsno]);
             SaleIP = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleIP]);
             TerminalNum = BaseBusinessLogic.ConvertToString(dataRow[FieldTerminalNum]);
             Userid = BaseBusinessLogic.ConvertToString(dataRow[FieldUserid]);
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
             BillType = BaseBusinessLogic.ConvertToInt(dataRow[FieldBillType]);
             SaleUser = BaseBusinessLogic.ConvertToString(dataRow[FieldSaleUser]);
             MerchantInfoID = BaseBusinessLogic.ConvertToInt(dataRow[FieldMerchantInfoID]);
-            UseDate = BaseBusinessLogic.ConvertToString(dataRow[FieldUseDate]);
+            UseDate = BaseBusinessLogic.ConvertToDateTime(dataRow[FieldUseDate]);
             Debt = BaseBusinessLogic.ConvertToString(dataRow[FieldDebt]);
             Indebt = BaseBusinessLogic.ConvertToString(dataRow[FieldIndebt]);
             JobType = BaseBusinessLogic.ConvertToInt(dataRow[FieldJobType]);
@@ -295,7 +295,7 @@ namespace DotNet.Business.OneCard
             Socialno = BaseBusinessLogic.ConvertToString(dataReader[FieldSocialno]);
             SocialNM = BaseBusinessLogic.ConvertToString(dataReader[FieldSocialNM]);
             Add_date = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldAdd_date]);
-            Windowsno = BaseBusinessLogic.ConvertToInt(dataReader[FieldWindowsno]);
+            Windowsno = BaseBusinessLogic.ConvertToString(dataReader[FieldWindowsno]);
             SaleIP = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleIP]);
             TerminalNum = BaseBusinessLogic.ConvertToString(dataReader[FieldTerminalNum]);
             Userid = BaseBusinessLogic.ConvertToString(dataReader[FieldUserid]);
@@ -310,7 +310,7 @@ namespace DotNet.Business.OneCard
             BillType = BaseBusinessLogic.ConvertToInt(dataReader[FieldBillType]);
             SaleUser = BaseBusinessLogic.ConvertToString(dataReader[FieldSaleUser]);
             MerchantInfoID = BaseBusinessLogic.ConvertToInt(dataReader[FieldMerchantInfoID]);
-            UseDate = BaseBusinessLogic.ConvertToString(dataReader[FieldUseDate]);
+            UseDate = BaseBusinessLogic.ConvertToDateTime(dataReader[FieldUseDate]);
             Debt = BaseBusinessLogic.ConvertToString(dataReader[FieldDebt]);
             Indebt = BaseBusinessLogic.ConvertToString(dataReader[FieldIndebt]);
             JobType = BaseBusinessLogic.ConvertToInt(dataReader[FieldJobType]);

@@ -57,7 +57,7 @@ namespace DotNet.Business.OneCard
                                 return strReturn;
                             }
                         }
-                        MerchantInfoEntity MerchantInfo = this.DBServiceHelper.MerchantInfoService.GetEntity(userInfo, userInfo.MerchantID.ToString());
+                        MerchantInfoEntity MerchantInfo = DBServiceHelper.MerchantInfoService.GetEntity(userInfo, userInfo.MerchantID.ToString());
 
                         ticketkindManager ticketkindManager = new ticketkindManager(dbHelperBusiness, userInfo);
                         List<ticketkindEntity> VIPkind_noList = new List<ticketkindEntity>();
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
                         DotNet.Business.OneCard.CanYinTableEntity cyt = null;
                         if(tMobileBillMain!=null && tMobileBillMain.JobType == 2 && tMobileBillMain.TableID>0)
                         {
-                            cyt= this.DBServiceHelper.CanYinTableService.GetEntity(userInfo, tMobileBillMain.TableID.ToString());
+                            cyt= DBServiceHelper.CanYinTableService.GetEntity(userInfo, tMobileBillMain.TableID.ToString());
                         }
 
                         DataTable dt = null;

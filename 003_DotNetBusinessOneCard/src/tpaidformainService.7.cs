@@ -525,8 +525,8 @@ namespace DotNet.Business.OneCard
                                                 Tuinb.Update(c.预订主表);
                                             foreach (var h in c.房间日历)
                                             {
-                                                tRoomUseInDateManager Tuind = new tRoomUseInDateManager(dbHelperBusiness, userInfo);
-                                                Tuind.Update(h);
+                                                tRoomUseInDateManager Tuind1 = new tRoomUseInDateManager(dbHelperBusiness, userInfo);
+                                                Tuind1.Update(h);
                                             }
                                             foreach (var d in c.入住计划)
                                             {

@@ -121,11 +121,15 @@ namespace DotNet.Utilities
         /// 46 周岁以上长期(9999-12-31)
         /// </summary>
         /// <param name="idNumber">身份证号</param>
-        /// <param name="date">办理日</param>
-        public static string GetSFZEnddate(string idNumber, DateTime? date)
+        /// <param name="date">办理日(日期文本,空或不是日期时取今天)</param>
+        public static string GetSFZEnddate(string idNumber, string date)
         {
             DateTime birthday;
-            DateTime start = date ?? DateTime.Today;
+            DateTime start;
+            if (!DateTime.TryParse(date, CultureInfo.InvariantCulture, DateTimeStyles.None, out start))
+            {
+                start = DateTime.Today;
+            }
             if (!TryGetBirthday(idNumber, out birthday))
             {
                 return "9999-12-31";
