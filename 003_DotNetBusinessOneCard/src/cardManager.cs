@@ -348,6 +348,8 @@ namespace DotNet.Business.OneCard {
 			sqlBuilder.SetValue(cardEntity.FieldGroupID, cardEntity.GroupID);
 			sqlBuilder.SetValue(cardEntity.FieldBFenZhan, cardEntity.BFenZhan);
 			sqlBuilder.SetValue(cardEntity.FieldBBaoXian, cardEntity.BBaoXian);
+			sqlBuilder.SetValue(cardEntity.FieldCcode, cardEntity.Ccode);
+			sqlBuilder.SetValue(cardEntity.FieldIdcard, cardEntity.Idcard);
 		}
 		#endregion
 
