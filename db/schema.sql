@@ -3898,8 +3898,7 @@ CREATE TABLE `t_Card_ResCount` (
   `OutNum` INT,
   `PreCondtion` INT,
   `Ccode` VARCHAR(255),
-  `Idcard` VARCHAR(255),
-  `Kind_no` INT
+  `Idcard` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
 CREATE TABLE `t_Card_ResCount_His` (

@@ -280,11 +280,6 @@ namespace DotNet.Business.OneCard {
         [NonSerialized]
         public static string FieldIdcard = "Idcard";
         /// <summary>
-        /// 票类
-        /// </summary>
-        [NonSerialized]
-        public static string FieldKind_no = "Kind_no";
-        /// <summary>
         /// Null until filled from a row or set by hand, so code that uses the key must check
         /// HasValue first.
         /// </summary>
@@ -731,16 +726,6 @@ namespace DotNet.Business.OneCard {
                 idcard = value;
             }
         }
-        private Nullable<int> kind_no = null;
-        [ColumnAttribute("Kind_no", "票类")]
-        public Nullable<int> Kind_no {
-            get {
-                return kind_no;
-            }
-            set {
-                kind_no = value;
-            }
-        }
 
         #endregion
 
@@ -796,7 +781,6 @@ namespace DotNet.Business.OneCard {
             this.PreCondtion = BaseBusinessLogic.ConvertToInt (dataRow[FieldPreCondtion]);
             this.Ccode = BaseBusinessLogic.ConvertToString (dataRow[FieldCcode]);
             this.Idcard = BaseBusinessLogic.ConvertToString (dataRow[FieldIdcard]);
-            this.Kind_no = BaseBusinessLogic.ConvertToInt (dataRow[FieldKind_no]);
             // Returning this lets a caller chain the fill onto construction or reuse.
             return this;
         }
@@ -847,7 +831,6 @@ namespace DotNet.Business.OneCard {
             this.PreCondtion = BaseBusinessLogic.ConvertToInt (dataReader[FieldPreCondtion]);
             this.Ccode = BaseBusinessLogic.ConvertToString (dataReader[FieldCcode]);
             this.Idcard = BaseBusinessLogic.ConvertToString (dataReader[FieldIdcard]);
-            this.Kind_no = BaseBusinessLogic.ConvertToInt (dataReader[FieldKind_no]);
             // Returns the same instance, as the DataRow overload does, so both sources can be used
             // the same way.
             return this;

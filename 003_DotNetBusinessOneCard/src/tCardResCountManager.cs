@@ -252,7 +252,6 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetValue(tCardResCountEntity.FieldPreCondtion, tCardResCountEntity.PreCondtion);
             sqlBuilder.SetValue(tCardResCountEntity.FieldCcode, tCardResCountEntity.Ccode);
             sqlBuilder.SetValue(tCardResCountEntity.FieldIdcard, tCardResCountEntity.Idcard);
-            sqlBuilder.SetValue(tCardResCountEntity.FieldKind_no, tCardResCountEntity.Kind_no);
 		}
         /// <summary>
         /// tCardResCountManager 删除

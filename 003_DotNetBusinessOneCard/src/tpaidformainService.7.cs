@@ -213,7 +213,7 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < tCardResCountEntityLst.Count; i++)
                             {
                                 tCardResCountEntityLst[i].Orderno = gNO;
-                                var tempEntity = cardEntityLst.FirstOrDefault(p => p.Kind_no == tCardResCountEntityLst[i].Kind_no);
+                                var tempEntity = cardEntityLst.FirstOrDefault(p => p.Kind_no == tCardResCountEntityLst[i].KindNo);
                                 if (tempEntity != null)
                                 {
                                     tCardResCountEntityLst[i].Idnolist = tempEntity.Idnolist;
