@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">执行状态编号</param>
         /// <param name="statusMessage">执行状态信息</param>
         /// <returns></returns>
-        [OperationContract(Name = "DownPosMsg")]
+        [OperationContract(Name = "DownPosMsg2")]
         string DownPosMsg(BaseUserInfo userInfo, List<tPosDownTaskEntity> tPosDownTaskEntityLst, tequipiniEntity entity, out string statusCode, out string statusMessage);
 
         /// <summary>

@@ -38,6 +38,7 @@ namespace Enterprise.Tests.OneCardSlice3
                 typeof(ticketmoneylogService), typeof(ticketkindService), typeof(ticketpaywayService),
                 typeof(TicketDKRecordService), typeof(tCardSplitRecordService),
                 typeof(tcardsaledService), typeof(ticketmoneyListCurService), typeof(ticketmoneyListService),
+                typeof(TimeCountPayService), typeof(tMobileBillMainService), typeof(tFaPiaoUseRecordService), typeof(tequipiniService),
             }.Select(t => new object[] { t });
         }
 
