@@ -1633,8 +1633,8 @@ namespace DotNet.Business.OneCard
                     {
                         try
                         {
-                            dbHelper.BeginTransaction();
                             dbHelper.Open(BusinessDbConnection);
+                            dbHelper.BeginTransaction();
                             tequipiniManager dbLogic = new tequipiniManager(dbHelper, userInfo);
                             returnValue = dbLogic.AddEntity(entity);
                             if (Convert.ToInt32(entity.Equip_type) == 1)

@@ -259,5 +259,270 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(czRecordId ?? string.Empty, deduction["CZRecordID"] as string ?? string.Empty);
             }
         }
+
+        [Fact]
+        public void CountMoneyChargesAFixedSumPerLockerAndNothingByTimeWithoutSqlServersClock()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(TimeCountPayService)))
+            {
+                ITimeCountPayService client = host.Client<ITimeCountPayService>();
+                string statusCode, statusMessage, msg;
+                string perLocker = Unique("T"), byTime = Unique("T");
+                client.Add(User, new TimeCountPayEntity { Code = perLocker, Name = "按次", CountType = 1, DCMoney = 6.5m }, out statusCode, out statusMessage);
+                client.Add(User, new TimeCountPayEntity { Code = byTime, Name = "按时", CountType = 0, FreeTimeHour = 0, FreeTimeMinute = 0, FirstHour = 1, FirstMinute = 0, FirstMoney = 10m }, out statusCode, out statusMessage);
+                LockersRightEntity rent = new LockersRightEntity { Starttime = DateTime.Now.AddHours(-3) };
+
+                Assert.Equal(6.5m, client.CountMoney(User, client.GetIdByCode(User, perLocker), rent, out msg));
+                Assert.StartsWith("单个数量收费：[6.5", msg);
+
+                // By time it reads the server clock with SQL Server's CONVERT(datetime,GETDATE(),120): on MariaDB the
+                // error is swallowed and nothing is charged.
+                Assert.Equal(0m, client.CountMoney(User, client.GetIdByCode(User, byTime), rent, out msg));
+                Assert.Equal(string.Empty, msg);
+            }
+        }
+
+        [Fact]
+        public void SaveBillWritesTheBillAndItsThreeListsUnderItsIdOrNothing()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            {
+                ItMobileBillMainService client = host.Client<ItMobileBillMainService>();
+                string statusCode, statusMessage, code = Unique("B");
+                string id = client.SaveBill(User, new tMobileBillMainEntity { Code = code, Name = "开台", Paymoney = 30m },
+                    new List<tMobileBillDetailEntity> { new tMobileBillDetailEntity { Code = code, Name = "套餐", Salenum = 2 }, new tMobileBillDetailEntity { Code = code, Name = "饮料", Salenum = 1 } },
+                    new List<tMobileBillDetailIDMsgEntity> { new tMobileBillDetailIDMsgEntity { Code = code, Name = "证件" } },
+                    new List<tMobileBillCardnoListEntity> { new tMobileBillCardnoListEntity { Code = code, Name = "权益卡", Cardno = "C1" } },
+                    out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(code, client.GetEntity(User, id).Code);
+                foreach (string table in new[] { tMobileBillDetailEntity.TableName, tMobileBillDetailIDMsgEntity.TableName, tMobileBillCardnoListEntity.TableName })
+                {
+                    DataTable rows = FrameworkDb.Query("SELECT MainID FROM " + table + " WHERE Code = @p0", code);
+                    Assert.NotEqual(0, rows.Rows.Count);
+                    Assert.All(rows.Rows.Cast<DataRow>(), r => Assert.Equal(id, r["MainID"].ToString()));
+                }
+
+                // A list that fails (none given) rolls back the bill and the lists written before it.
+                string code2 = Unique("B");
+                Assert.ThrowsAny<Exception>(() => client.SaveBill(User, new tMobileBillMainEntity { Code = code2, Name = "开台" },
+                    new List<tMobileBillDetailEntity> { new tMobileBillDetailEntity { Code = code2, Name = "套餐" } }, new List<tMobileBillDetailIDMsgEntity>(), null, out statusCode, out statusMessage));
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM " + tMobileBillMainEntity.TableName + " WHERE Code = @p0", code2).Rows.Count);
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM " + tMobileBillDetailEntity.TableName + " WHERE Code = @p0", code2).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void SaveOpensTheTableAndItsPrintsAndUpdateChangesTheBillWithItsDetails()
+        {
+            string tableCode = Unique("Z");
+            FrameworkDb.Query("INSERT INTO CanYinTable (Code, Name, State, DeletionStateCode) VALUES (@p0, '一号桌', 0, 0)", tableCode);
+            int tableId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM CanYinTable WHERE Code = @p0", tableCode).Rows[0][0]);
+            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            {
+                ItMobileBillMainService client = host.Client<ItMobileBillMainService>();
+                string statusCode, statusMessage, code = Unique("B");
+                string id = client.Save(User, new tMobileBillMainEntity { Code = code, Name = "点餐", JobType = 2, TableID = tableId },
+                    new List<tMobileBillDetailEntity> { new tMobileBillDetailEntity { Code = code, Name = "炒饭", Salenum = 1, Price = 18m } },
+                    new List<CloudPrintRecordEntity> { new CloudPrintRecordEntity { Code = code, Name = "厨打", Printmsg = "炒饭x1" } }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT State FROM CanYinTable WHERE Id = @p0", tableId).Rows[0][0]));
+                // The print record carries the bill's id in Enabled.
+                Assert.Equal(id, FrameworkDb.Query("SELECT Enabled FROM " + CloudPrintRecordEntity.TableName + " WHERE Code = @p0", code).Rows[0][0].ToString());
+                DataRow detailRow = FrameworkDb.Query("SELECT Id, MainID FROM " + tMobileBillDetailEntity.TableName + " WHERE Code = @p0", code).Rows[0];
+                Assert.Equal(id, detailRow["MainID"].ToString());
+
+                tMobileBillMainEntity bill = client.GetEntity(User, id);
+                bill.Paymoney = 36m;
+                tMobileBillDetailEntity detail = new tMobileBillDetailEntity { Id = Convert.ToInt32(detailRow["Id"]), Code = code, Name = "炒饭", MainID = ConvertUtil.ToInt32(id), Salenum = 2, Price = 18m };
+                client.Update(User, bill, new List<tMobileBillDetailEntity> { detail }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Assert.Equal(36m, client.GetEntity(User, id).Paymoney);
+                Assert.Equal(2, Convert.ToInt32(FrameworkDb.Query("SELECT Salenum FROM " + tMobileBillDetailEntity.TableName + " WHERE Id = @p0", detail.Id).Rows[0][0]));
+            }
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void ChangingTablesFreesTheOldOneAndUnderCateringMovesItsGuestsAndBills(int actModel)
+        {
+            string code = Unique("Z"), batch = Unique("P");
+            FrameworkDb.Query("INSERT INTO MerchantInfo (Code, Name, ActModel, DeletionStateCode) VALUES (@p0, '商户', @p1, 0)", code, actModel);
+            int merchantId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM MerchantInfo WHERE Code = @p0", code).Rows[0][0]);
+            FrameworkDb.Query("INSERT INTO CanYinTable (Code, Name, State, BatchBZ, Peoplecount, DeletionStateCode) VALUES (@p0, '旧桌', 1, @p1, 4, 0), (@p0, '新桌', 0, '', 0, 0)", code, batch);
+            DataTable tables = FrameworkDb.Query("SELECT Id FROM CanYinTable WHERE Code = @p0 ORDER BY Id", code);
+            int oldId = Convert.ToInt32(tables.Rows[0][0]), newId = Convert.ToInt32(tables.Rows[1][0]);
+            FrameworkDb.Query("INSERT INTO tMobileBillMain (Code, Name, BatchBZ, TableID, DeletionStateCode) VALUES (@p0, '单', @p1, @p2, 0)", code, batch, oldId);
+            BaseUserInfo user = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3", MerchantID = merchantId };
+            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            {
+                string statusCode, statusMessage;
+                host.Client<ItMobileBillMainService>().Update(user, new CanYinTableEntity { Id = oldId, Code = code, Name = "旧桌", State = 1, BatchBZ = batch, Peoplecount = 4 },
+                    new CanYinTableEntity { Id = newId, Code = code, Name = "新桌", State = 0, BatchBZ = "", Peoplecount = 0 }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                DataTable rows = FrameworkDb.Query("SELECT State, BatchBZ, Peoplecount FROM CanYinTable WHERE Code = @p0 ORDER BY Id", code);
+                Assert.Equal(new object[] { 0, 1 }, rows.Rows.Cast<DataRow>().Select(r => (object)Convert.ToInt32(r["State"])));
+                Assert.Equal(actModel == 1 ? new object[] { "", batch, 0, 4 } : new object[] { batch, "", 4, 0 },
+                    new object[] { rows.Rows[0]["BatchBZ"], rows.Rows[1]["BatchBZ"], Convert.ToInt32(rows.Rows[0]["Peoplecount"]), Convert.ToInt32(rows.Rows[1]["Peoplecount"]) });
+                Assert.Equal(actModel == 1 ? newId : oldId, Convert.ToInt32(FrameworkDb.Query("SELECT TableID FROM tMobileBillMain WHERE Code = @p0", code).Rows[0][0]));
+            }
+        }
+
+        private static int InsertPaidForm(string code)
+        {
+            FrameworkDb.Query("INSERT INTO " + tpaidformainEntity.TableName + " (Code, Name, Receipt, DeletionStateCode) VALUES (@p0, '结算单', 0, 0)", code);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM " + tpaidformainEntity.TableName + " WHERE Code = @p0", code).Rows[0][0]);
+        }
+
+        private static int InsertInvoiceStock(string code)
+        {
+            FrameworkDb.Query("INSERT INTO tFaPiaoStock (Code, Name, Status, DeletionStateCode) VALUES (@p0, '发票', 0, 0)", code);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tFaPiaoStock WHERE Code = @p0", code).Rows[0][0]);
+        }
+
+        [Fact]
+        public void ApplyingForAnInvoiceRecordsItAndTakesItFromStockTogether()
+        {
+            string code = Unique("V");
+            int stockId = InsertInvoiceStock(code);
+            using (Slice3Host host = new Slice3Host(typeof(tFaPiaoUseRecordService)))
+            {
+                ItFaPiaoUseRecordService client = host.Client<ItFaPiaoUseRecordService>();
+                string statusCode, statusMessage;
+                string id = client.ApplyFaPiaoAdd(User, new tFaPiaoUseRecordEntity { Code = code, Name = "申请", ApplyStatus = 1, Taxmoney = 12m },
+                    new tFaPiaoStockEntity { Id = stockId, Code = code, Name = "发票", Status = 1 }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OK.ToString(), statusCode);
+                Assert.Equal(12m, client.GetEntity(User, id).Taxmoney);
+                Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT Status FROM tFaPiaoStock WHERE Id = @p0", stockId).Rows[0][0]));
+
+                // Without the stock the record is rolled back.
+                string code2 = Unique("V");
+                Assert.ThrowsAny<Exception>(() => client.ApplyFaPiaoAdd(User, new tFaPiaoUseRecordEntity { Code = code2, Name = "申请" }, null, out statusCode, out statusMessage));
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tFaPiaoUseRecord WHERE Code = @p0", code2).Rows.Count);
+            }
+        }
+
+        [Theory]
+        [InlineData(1, 0)]
+        [InlineData(2, 1)]
+        public void AnIssuedInvoiceMarksItsPaidFormCardsAndDetailsAndItsWithdrawalUndoesTheForm(int applyStatus, int receipt)
+        {
+            string code = Unique("V"), cardno = Unique("C");
+            int stockId = InsertInvoiceStock(code), paidFormId = InsertPaidForm(code), cardId = InsertCard(cardno);
+            using (Slice3Host host = new Slice3Host(typeof(tFaPiaoUseRecordService)))
+            {
+                ItFaPiaoUseRecordService client = host.Client<ItFaPiaoUseRecordService>();
+                string statusCode, statusMessage;
+                List<cardEntity> cards = new List<cardEntity> { new cardEntity { Id = cardId, Cardno = cardno, Name = "c", Description = "已开票", Enabled = 1 } };
+                string id = client.ApplyFaPiaoUpdate(User, new tFaPiaoUseRecordEntity { Code = code, Name = "开票", ApplyStatus = applyStatus, KPType = paidFormId },
+                    new tFaPiaoStockEntity { Id = stockId, Code = code, Name = "发票", Status = 1 }, cards,
+                    new List<tFaPiaoUseRecordDetailEntity> { new tFaPiaoUseRecordDetailEntity { Code = code, Name = "明细", Cardno = cardno } }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OK.ToString(), statusCode);
+                Assert.Equal(receipt, Convert.ToInt32(FrameworkDb.Query("SELECT Receipt FROM " + tpaidformainEntity.TableName + " WHERE Id = @p0", paidFormId).Rows[0][0]));
+                Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT Status FROM tFaPiaoStock WHERE Id = @p0", stockId).Rows[0][0]));
+                Assert.Equal("已开票", FrameworkDb.Query("SELECT Description FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+                Assert.Equal(id, FrameworkDb.Query("SELECT ParentID FROM tFaPiaoUseRecordDetail WHERE Code = @p0", code).Rows[0][0].ToString());
+
+                tFaPiaoUseRecordEntity record = client.GetEntity(User, id);
+                record.ApplyStatus = 3;
+                tpaidformainEntity paidForm = new tpaidformainEntity { Id = paidFormId, Code = code, Name = "结算单", Receipt = 0 };
+                cards[0].Description = "撤销";
+                client.ApplyFaPiaoDelete(User, record, paidForm, cards, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OK.ToString(), statusCode);
+                Assert.Equal(3, client.GetEntity(User, id).ApplyStatus);
+                Assert.Equal(0, Convert.ToInt32(FrameworkDb.Query("SELECT Receipt FROM " + tpaidformainEntity.TableName + " WHERE Id = @p0", paidFormId).Rows[0][0]));
+                Assert.Equal("撤销", FrameworkDb.Query("SELECT Description FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void AddEntityNewAddsAnEquipmentAndAPosOnlyWithTheKeyTheDatabaseHandsBack()
+        {
+            string code = Unique("Q"), pos = Unique("Q");
+            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            {
+                ItequipiniService client = host.Client<ItequipiniService>();
+                string statusCode, statusMessage;
+                client.AddEntityNew(User, new tequipiniEntity { Code = code, Name = "闸机", Equip_type = 0 }, new PosParaSetEntity { Code = code, Name = "参数" }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal("闸机", client.GetEntity(User, client.GetIdByCode(User, code)).Name);
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM PosParaSet WHERE Code = @p0", code).Rows.Count);
+
+                // A POS (type 1) takes its parameters under the new key, which the manager hands back on SQL Server and
+                // Access only: on MariaDB the key is empty, the parameters fail and the equipment is rolled back.
+                Assert.ThrowsAny<Exception>(() => client.AddEntityNew(User, new tequipiniEntity { Code = pos, Name = "POS", Equip_type = 1 }, new PosParaSetEntity { Code = pos, Name = "参数" }, out statusCode, out statusMessage));
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tequip_ini WHERE Code = @p0", pos).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void PosTasksAreWrittenWithTheEquipmentInOneTransaction()
+        {
+            string code = Unique("Q");
+            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            {
+                ItequipiniService client = host.Client<ItequipiniService>();
+                string statusCode, statusMessage;
+                Func<string, tPosDownTaskEntity> task = name => new tPosDownTaskEntity { Code = code, Name = name, DownType = 1, IsDown = 0 };
+                string key = client.AddNew(User, new List<tPosDownTaskEntity> { task("黑名单"), task("参数") }, new tequipiniEntity { Code = code, Name = "POS", Equip_type = 1 }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                tequipiniEntity equip = client.GetEntity(User, client.GetIdByCode(User, code));
+                // The tasks take the key that the equipment's Add returned (the manager returns it on SQL Server/Access only).
+                Assert.Equal(new[] { ConvertUtil.ToInt32(key), ConvertUtil.ToInt32(key) }, FrameworkDb.Query("SELECT Equipid FROM t_PosDownTask WHERE Code = @p0", code).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+
+                equip.Name = "POS一";
+                tPosDownTaskEntity one = task("单条");
+                one.Equipid = equip.Id;
+                client.DownPosMsg(User, one, equip, out statusCode, out statusMessage);
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                equip.Name = "POS二";
+                client.DownPosMsg(User, new List<tPosDownTaskEntity> { task("多条"), task("多条") }, equip, out statusCode, out statusMessage);
+                equip.Name = "POS三";
+                client.UpdateNew(User, new List<tPosDownTaskEntity> { task("更新") }, equip, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Assert.Equal("POS三", client.GetEntity(User, equip.Id.ToString()).Name);
+                Assert.Equal(new[] { "黑名单", "参数", "单条", "多条", "多条", "更新" }, FrameworkDb.Query("SELECT Name FROM t_PosDownTask WHERE Code = @p0 ORDER BY Id", code).Rows.Cast<DataRow>().Select(r => (string)r[0]));
+
+                // Without the equipment the update fails and the tasks written before it are rolled back.
+                Assert.ThrowsAny<Exception>(() => client.DownPosMsg(User, new List<tPosDownTaskEntity> { task("失败") }, null, out statusCode, out statusMessage));
+                Assert.ThrowsAny<Exception>(() => client.UpdateNew(User, new List<tPosDownTaskEntity> { task("失败") }, null, out statusCode, out statusMessage));
+                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM t_PosDownTask WHERE Code = @p0 AND Name = '失败'", code).Rows.Count);
+            }
+        }
+
+        [Fact]
+        public void DeletingAPosMarksItsParametersAndDeletingACabinetMarksItsLockers()
+        {
+            string pos = Unique("Q"), cabinet = Unique("Q");
+            FrameworkDb.Query("INSERT INTO tequip_ini (Code, Name, Equip_type, DeletionStateCode) VALUES (@p0, 'POS', 1, 0), (@p1, '柜子', 2, 0)", pos, cabinet);
+            int posId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tequip_ini WHERE Code = @p0", pos).Rows[0][0]);
+            int cabinetId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tequip_ini WHERE Code = @p0", cabinet).Rows[0][0]);
+            FrameworkDb.Query("INSERT INTO PosParaSet (Code, Name, EquipID, DeletionStateCode) VALUES (@p0, '参数', @p1, 0)", pos, posId);
+            FrameworkDb.Query("INSERT INTO tequip_detail (Code, Name, ParentId, DeletionStateCode) VALUES (@p0, '一号柜', @p1, 0), (@p0, '二号柜', @p1, 0), (@p0, '别的柜', @p2, 0)", cabinet, cabinetId, posId);
+            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            {
+                ItequipiniService client = host.Client<ItequipiniService>();
+                Func<string, int[]> states = sql => client.GetDataTableBySql(User, sql).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+
+                Assert.Equal(1, client.SetDeletedPos(User, posId.ToString()));
+                Assert.Equal(new[] { 1, 0 }, states("SELECT DeletionStateCode FROM tequip_ini WHERE Code IN ('" + pos + "', '" + cabinet + "') ORDER BY Id"));
+                Assert.Equal(new[] { 1 }, states("SELECT DeletionStateCode FROM PosParaSet WHERE Code = '" + pos + "'"));
+
+                Assert.Equal(1, client.SetDeleteGuiZi(User, cabinetId.ToString()));
+                Assert.Equal(new[] { 1, 1 }, states("SELECT DeletionStateCode FROM tequip_ini WHERE Code IN ('" + pos + "', '" + cabinet + "') ORDER BY Id"));
+                Assert.Equal(new[] { 1, 1, 0 }, states("SELECT DeletionStateCode FROM tequip_detail WHERE Code = '" + cabinet + "' ORDER BY Id"));
+            }
+        }
     }
 }
