@@ -1,0 +1,398 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using DotNet.Business.OneCard;
+using DotNet.Utilities;
+using Enterprise.Tests.Framework;
+using Xunit;
+
+namespace Enterprise.Tests.OneCardSlice2
+{
+    /// <summary>
+    /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
+    /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices.
+    /// </summary>
+    [Collection("OneCardSlice2")]
+    public class BusinessJobsTests
+    {
+        private readonly Slice2Host host;
+        private string statusCode, statusMessage;
+
+        public BusinessJobsTests(Slice2Host host)
+        {
+            this.host = host;
+        }
+
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        private static int Number()
+        {
+            return new Random(Guid.NewGuid().GetHashCode()).Next(100000, int.MaxValue);
+        }
+
+        private static object Scalar(string sql, params object[] values)
+        {
+            return FrameworkDb.Query(sql, values).Rows[0][0];
+        }
+
+        private static int Count(string sql, params object[] values)
+        {
+            return Convert.ToInt32(Scalar(sql, values));
+        }
+
+        private static int StockCount(string id)
+        {
+            return Count("SELECT StockCountValid FROM ticket_kind_Shop_Stock WHERE Id = @p0", id);
+        }
+
+        private static ticketkindShopStockEntity Stock(string id, int count)
+        {
+            return new ticketkindShopStockEntity { Id = id, Code = id, Name = "矿泉水", Kindno = 5, ShopID = 2, StockCountValid = count, StockCountAll = count, DeletionStateCode = 0, Enabled = 1 };
+        }
+
+        /// <summary>
+        /// A stock row of ticket_kind_Shop_Stock with the given valid count, by its Id.
+        /// </summary>
+        private static string InsertStock(int count)
+        {
+            string id = Unique("S");
+            FrameworkDb.Query("INSERT INTO ticket_kind_Shop_Stock (Id, Code, Name, Kindno, ShopID, StockCountValid, DeletionStateCode) VALUES (@p0, @p0, '矿泉水', 5, 2, @p1, 0)", id, count);
+            return id;
+        }
+
+        private static PosPanDianDetailEntity TakingLine(int kindno, int counted)
+        {
+            return new PosPanDianDetailEntity { Code = Unique("D"), Name = "盘点", Kindno = kindno, Kindnm = "商品" + kindno, Stockmount = 10, CounAmount = counted, Amount = counted - 10, DeletionStateCode = 0, Enabled = 1 };
+        }
+
+        private static PurchaseInStockEntity PurchaseLine(int kindno, int amount)
+        {
+            return new PurchaseInStockEntity { Code = Unique("L"), Name = "进货", Kindno = kindno, Amount = amount, BuyPrice = 2.5m, Paymoney = 2.5m * amount, ShopID = 2, DeletionStateCode = 0, Enabled = 1 };
+        }
+
+        /// <summary>
+        /// The operations named in Chinese (盘点保存1, 盘点审核1) are called on the service in process, as
+        /// DBServiceHelper hands it out: under Mono the host's HTTP binding carries the action in the SOAPAction
+        /// header, sent as UTF-8 and read as Latin-1, so no such operation is found there.
+        /// </summary>
+        private static IPosPanDianMainService InProcess()
+        {
+            return new PosPanDianMainService();
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void StockTakingSavesTheSheetWithItsLinesAndSavingItAgainReplacesTheLines(bool throughSave)
+        {
+            IPosPanDianMainService client = throughSave ? InProcess() : host.Client<IPosPanDianMainService>("PosPanDianMainService");
+            Func<PosPanDianMainEntity, List<PosPanDianDetailEntity>, string> save = (m, lines) => throughSave
+                ? client.盘点保存(host.User, m, lines, out statusCode, out statusMessage)
+                : client.Add(host.User, m, lines, out statusCode, out statusMessage);
+            PosPanDianMainEntity main = new PosPanDianMainEntity { Code = Unique("P"), Name = "月末盘点", Amount = 2, AuditState = 0, DeletionStateCode = 0, Enabled = 1 };
+
+            string id = save(main, new List<PosPanDianDetailEntity> { TakingLine(5, 8), TakingLine(6, 12) });
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(id, Scalar("SELECT Id FROM PosPanDianMain WHERE Code = @p0", main.Code).ToString());
+            Assert.Equal(new[] { 5, 6 }, FrameworkDb.Query("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0 ORDER BY Kindno", id).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+
+            main.Id = int.Parse(id);
+            main.Amount = 1;
+            Assert.Equal(id, save(main, new List<PosPanDianDetailEntity> { TakingLine(7, 9) }));
+            Assert.Equal(1, Count("SELECT Amount FROM PosPanDianMain WHERE Id = @p0", id));
+            Assert.Equal(7, Count("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0", id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PosPanDianDetail WHERE MainID = @p0", id));
+        }
+
+        [Fact]
+        public void StockTakingUpdateWritesTheSheetAndTheCountedStockTogether()
+        {
+            IPosPanDianMainService client = host.Client<IPosPanDianMainService>("PosPanDianMainService");
+            PosPanDianMainEntity main = new PosPanDianMainEntity { Code = Unique("P"), Name = "盘点", AuditState = 0, DeletionStateCode = 0, Enabled = 1 };
+            main.Id = int.Parse(client.Add(host.User, main, new List<PosPanDianDetailEntity>(), out statusCode, out statusMessage));
+            string first = InsertStock(10), second = InsertStock(20);
+            main.AuditState = 1;
+
+            client.Update(host.User, main, new List<ticketkindShopStockEntity> { Stock(first, 8), Stock(second, 19) }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(1, Count("SELECT AuditState FROM PosPanDianMain WHERE Id = @p0", main.Id));
+            Assert.Equal(8, StockCount(first));
+            Assert.Equal(19, StockCount(second));
+
+            // A stock row that can't be written undoes the sheet and the rows before it.
+            main.AuditState = 2;
+            ticketkindShopStockEntity bad = Stock(second, 1);
+            bad.Name = new string('x', 300);
+            Assert.ThrowsAny<Exception>(() => client.Update(host.User, main, new List<ticketkindShopStockEntity> { Stock(first, 3), bad }, out statusCode, out statusMessage));
+            Assert.Equal(1, Count("SELECT AuditState FROM PosPanDianMain WHERE Id = @p0", main.Id));
+            Assert.Equal(8, StockCount(first));
+        }
+
+        [Fact]
+        public void StockTakingAuditRunsTheStockStatementsWithTheSheetOrNoneOfThem()
+        {
+            IPosPanDianMainService client = host.Client<IPosPanDianMainService>("PosPanDianMainService");
+            PosPanDianMainEntity main = new PosPanDianMainEntity { Code = Unique("P"), Name = "审核", AuditState = 0, DeletionStateCode = 0, Enabled = 1 };
+            main.Id = int.Parse(client.Add(host.User, main, new List<PosPanDianDetailEntity>(), out statusCode, out statusMessage));
+            string stock = InsertStock(10);
+            main.AuditState = 1;
+            main.AuditMsg = "通过";
+
+            InProcess().盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 6 WHERE Id = '" + stock + "'" }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("通过", Scalar("SELECT AuditMsg FROM PosPanDianMain WHERE Id = @p0", main.Id));
+            Assert.Equal(6, StockCount(stock));
+
+            main.AuditMsg = "再审";
+            Assert.ThrowsAny<Exception>(() => InProcess().盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 1 WHERE Id = '" + stock + "'", "UPDATE no_such_table SET x = 1" }, out statusCode, out statusMessage));
+            Assert.Equal("通过", Scalar("SELECT AuditMsg FROM PosPanDianMain WHERE Id = @p0", main.Id));
+            Assert.Equal(6, StockCount(stock));
+        }
+
+        [Fact]
+        public void PurchaseIntoStockSavesTheBillItsLinesAndTheShopStockInOneTransaction()
+        {
+            IPurchaseInStockMainService client = host.Client<IPurchaseInStockMainService>("PurchaseInStockMainService");
+            string known = InsertStock(10), added = Unique("S");
+            PurchaseInStockMainEntity main = new PurchaseInStockMainEntity { Code = Unique("B"), Name = "采购入库", ShopID = 2, PayMoney1 = 40m, DeletionStateCode = 0, Enabled = 1 };
+            ticketkindShopStockEntity fresh = Stock(null, 6);
+            fresh.Code = added;
+
+            string id = client.Add(host.User, main, new List<PurchaseInStockEntity> { PurchaseLine(5, 10), PurchaseLine(6, 6) }, new List<ticketkindShopStockEntity> { Stock(known, 20), fresh }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(40m, Convert.ToDecimal(Scalar("SELECT PayMoney1 FROM PurchaseInStockMain WHERE Id = @p0", id)));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0", id));
+            Assert.Equal(20, StockCount(known));
+            Assert.Equal(6, StockCount(added));
+
+            // A new stock row whose code is taken fails and leaves no bill, no lines and the known stock as it was.
+            main = new PurchaseInStockMainEntity { Code = Unique("B"), Name = "重复", DeletionStateCode = 0, Enabled = 1 };
+            fresh = Stock(null, 1);
+            fresh.Code = added;
+            PurchaseInStockEntity line = PurchaseLine(9, 1);
+            Assert.ThrowsAny<Exception>(() => client.Add(host.User, main, new List<PurchaseInStockEntity> { line }, new List<ticketkindShopStockEntity> { Stock(known, 30), fresh }, out statusCode, out statusMessage));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM PurchaseInStockMain WHERE Code = @p0", main.Code));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE Code = @p0", line.Code));
+            Assert.Equal(20, StockCount(known));
+        }
+
+        [Fact]
+        public void PurchaseUpdatesRebuildTheLinesAndWriteStockAndKindsAndDeletedFlagsTheBillWithItsLines()
+        {
+            IPurchaseInStockMainService client = host.Client<IPurchaseInStockMainService>("PurchaseInStockMainService");
+            PurchaseInStockMainEntity main = new PurchaseInStockMainEntity { Code = Unique("B"), Name = "采购", DeletionStateCode = 0, Enabled = 1 };
+            main.Id = int.Parse(client.Add(host.User, main, new List<PurchaseInStockEntity> { PurchaseLine(5, 1), PurchaseLine(6, 2) }, new List<ticketkindShopStockEntity>(), out statusCode, out statusMessage));
+            int kindCode = Number();
+            FrameworkDb.Query("INSERT INTO ticket_kind (Code, Name, DeletionStateCode) VALUES (@p0, '旧名', 0)", kindCode);
+            ticketkindEntity kind = new ticketkindEntity { Id = Count("SELECT Id FROM ticket_kind WHERE Code = @p0", kindCode), Code = kindCode, Name = "新名", DeletionStateCode = 0 };
+            main.Name = "采购(改)";
+
+            client.Update(host.User, main, new List<PurchaseInStockEntity> { PurchaseLine(7, 3) }, new List<ticketkindEntity> { kind }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("采购(改)", Scalar("SELECT Name FROM PurchaseInStockMain WHERE Id = @p0", main.Id));
+            Assert.Equal(7, Count("SELECT Kindno FROM PurchaseInStock WHERE MainID = @p0", main.Id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0", main.Id));
+            Assert.Equal("新名", Scalar("SELECT Name FROM ticket_kind WHERE Code = @p0", kindCode));
+
+            string stock = InsertStock(10);
+            main.PayMoney2 = 9m;
+            client.Update(host.User, main, new List<ticketkindShopStockEntity> { Stock(stock, 13) }, out statusCode, out statusMessage);
+            Assert.Equal(9m, Convert.ToDecimal(Scalar("SELECT PayMoney2 FROM PurchaseInStockMain WHERE Id = @p0", main.Id)));
+            Assert.Equal(13, StockCount(stock));
+
+            client.Deleted(host.User, main.Id.ToString(), out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKDelete.ToString(), statusCode);
+            Assert.Equal(1, Count("SELECT DeletionStateCode FROM PurchaseInStockMain WHERE Id = @p0", main.Id));
+            Assert.Equal(1, Count("SELECT MIN(DeletionStateCode) FROM PurchaseInStock WHERE MainID = @p0", main.Id));
+        }
+
+        [Fact]
+        public void InStockAndStockTakingSheetsSaveWithTheirLinesAndUpdatesReplaceTheLines()
+        {
+            IPurchaseInStockMainService client = host.Client<IPurchaseInStockMainService>("PurchaseInStockMainService");
+            string inId = Unique("I");
+            POSInStockSheetEntity inSheet = new POSInStockSheetEntity { Id = inId, Code = inId, Name = "入库单", CanKuID = 1, DeletionStateCode = 0, Enabled = 1 };
+            Func<int, POSInStockSheetDetailEntity> inLine = k => new POSInStockSheetDetailEntity { Id = Unique("d"), Code = Unique("d"), MainID = inId, Kindno = k, Num = k * 2, DeletionStateCode = 0 };
+            client.Add(host.User, inSheet, new List<POSInStockSheetDetailEntity> { inLine(1), inLine(2) }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal("入库单", Scalar("SELECT Name FROM POSInStockSheet WHERE Id = @p0", inId));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSInStockSheetDetail WHERE MainID = @p0", inId));
+
+            inSheet.Name = "入库单(改)";
+            client.Update(host.User, inSheet, new List<POSInStockSheetDetailEntity> { inLine(3) }, out statusCode, out statusMessage);
+            Assert.Equal("入库单(改)", Scalar("SELECT Name FROM POSInStockSheet WHERE Id = @p0", inId));
+            Assert.Equal(6, Count("SELECT Num FROM POSInStockSheetDetail WHERE MainID = @p0", inId));
+
+            string takeId = Unique("T");
+            POSPanDianSheetEntity takeSheet = new POSPanDianSheetEntity { Id = takeId, Code = takeId, Name = "盘点单", CanKuID = 1, DeletionStateCode = 0, Enabled = 1 };
+            Func<int, POSPanDianSheetDetailEntity> takeLine = k => new POSPanDianSheetDetailEntity { Id = Unique("d"), Code = Unique("d"), MainID = takeId, Kindno = k, DeletionStateCode = 0 };
+            client.Add(host.User, takeSheet, new List<POSPanDianSheetDetailEntity> { takeLine(1), takeLine(2) }, out statusCode, out statusMessage);
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSPanDianSheetDetail WHERE MainID = @p0", takeId));
+            takeSheet.Description = "复盘";
+            client.Update(host.User, takeSheet, new List<POSPanDianSheetDetailEntity> { takeLine(4) }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("复盘", Scalar("SELECT Description FROM POSPanDianSheet WHERE Id = @p0", takeId));
+            Assert.Equal(4, Count("SELECT Kindno FROM POSPanDianSheetDetail WHERE MainID = @p0", takeId));
+        }
+
+        [Fact]
+        public void AccountsKeepOnlyOnePosPurseOfEachKind()
+        {
+            ItAccountService client = host.Client<ItAccountService>("tAccountService");
+            Func<int, int, tAccountEntity> account = (bag1, bag2) => new tAccountEntity { Code = Unique("A"), Name = "账户", MoneyInBL = 1m, BPosBag1 = bag1, BPosBag2 = bag2, DeletionStateCode = 0, Enabled = 1 };
+            string first = client.AddNew(host.User, account(1, 1), out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+
+            string second = client.AddNew(host.User, account(1, 0), out statusCode, out statusMessage);
+
+            Func<string, string, int> flag = (column, id) => Count("SELECT " + column + " FROM t_Account WHERE Id = @p0", id);
+            Assert.Equal(new[] { 0, 1 }, new[] { flag("BPosBag1", first), flag("BPosBag1", second) });
+            Assert.Equal(new[] { 1, 0 }, new[] { flag("BPosBag2", first), flag("BPosBag2", second) });
+
+            tAccountEntity update = account(0, 1);
+            update.Id = int.Parse(second);
+            update.Name = "账户(改)";
+            Assert.Equal(1, client.UpdateNew(host.User, update, out statusCode, out statusMessage));
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("账户(改)", Scalar("SELECT Name FROM t_Account WHERE Id = @p0", second));
+            Assert.Equal(new[] { 0, 1 }, new[] { flag("BPosBag2", first), flag("BPosBag2", second) });
+        }
+
+        [Fact]
+        public void TopUpUpdateByCheckRefusesANameAnotherTopUpHas()
+        {
+            ItAddMoneyService client = host.Client<ItAddMoneyService>("tAddMoneyService");
+            string taken = Unique("充"), mine = Unique("充");
+            FrameworkDb.Query("INSERT INTO t_AddMoney (Code, Name, ChargeMoney, ExtraMoney, DeletionStateCode) VALUES (@p0, @p0, 100, 10, 0), (@p1, @p1, 50, 5, 0)", taken, mine);
+            int id = Count("SELECT Id FROM t_AddMoney WHERE Name = @p0", mine);
+            tAddMoneyEntity entity = new tAddMoneyEntity { Id = id, Code = mine, Name = mine, ChargeMoney = 60m, ExtraMoney = 6m, DeletionStateCode = 0, Enabled = 1 };
+
+            Assert.Equal(1, client.UpdateByCheck(host.User, entity, out statusCode, out statusMessage));
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(60m, Convert.ToDecimal(Scalar("SELECT ChargeMoney FROM t_AddMoney WHERE Id = @p0", id)));
+
+            entity.Name = taken;
+            entity.ChargeMoney = 70m;
+            Assert.Equal(0, client.UpdateByCheck(host.User, entity, out statusCode, out statusMessage));
+            Assert.Equal("名称已重复", statusMessage);
+            Assert.Equal(mine, Scalar("SELECT Name FROM t_AddMoney WHERE Id = @p0", id));
+            Assert.Equal("", client.AddByCheck(host.User, new tAddMoneyEntity { Name = taken, ChargeMoney = 1m }, out statusCode, out statusMessage));
+            Assert.Equal("名称已重复", statusMessage);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM t_AddMoney WHERE Name = @p0", taken));
+        }
+
+        [Fact]
+        public void ActivitySavedWithItsSessionsAndPricesAndSavedAgainUpdatesThem()
+        {
+            ItActivityService client = host.Client<ItActivityService>("tActivityService");
+            string code = Unique("H"), session = Unique("C"), ticket = Unique("T");
+            tActivityAll all = new tActivityAll
+            {
+                tActivityEntity = new tActivityEntity { Code = code, Name = "音乐会", ActivityType = 1, DeletionStateCode = 0, Enabled = 1 },
+                tActivitySessionList = new List<tActivitySessionEntity> { new tActivitySessionEntity { Code = session, Name = "第一场", TotalCount = 100, DeletionStateCode = 0, Enabled = 1 } },
+                tActivityTicketList = new List<tActivitySessionTicketEntity> { new tActivitySessionTicketEntity { Code = ticket, Name = "VIP", TActivitySessionID = session, Price = 280m, DeletionStateCode = 0, Enabled = 1 } }
+            };
+
+            Assert.Equal(code, client.AddAll(host.User, new List<tActivityAll> { all }, out statusCode, out statusMessage));
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal("音乐会", Scalar("SELECT Name FROM tActivity WHERE Id = @p0", code));
+            Assert.Equal(code, Scalar("SELECT ActivityID FROM tActivitySession WHERE Id = @p0", session));
+            Assert.Equal(code, Scalar("SELECT ActivityID FROM tActivitySessionTicket WHERE Id = @p0", ticket));
+
+            all.tActivityEntity.Id = code;
+            all.tActivityEntity.Name = "音乐会(加场)";
+            all.tActivitySessionList[0].Id = session;
+            all.tActivitySessionList[0].TotalCount = 80;
+            all.tActivityTicketList[0].Id = ticket;
+            all.tActivityTicketList[0].Price = 300m;
+            client.AddAll(host.User, new List<tActivityAll> { all }, out statusCode, out statusMessage);
+            Assert.Equal("音乐会(加场)", Scalar("SELECT Name FROM tActivity WHERE Id = @p0", code));
+            Assert.Equal(80, Count("SELECT TotalCount FROM tActivitySession WHERE Id = @p0", session));
+            Assert.Equal(300m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", ticket)));
+        }
+
+        private static tActivitySessionRoom Room(string session, string seat, string onlineId)
+        {
+            return new tActivitySessionRoom
+            {
+                tActivitySession = new tActivitySessionEntity { Code = session, Name = "场次", DeletionStateCode = 0, Enabled = 1 },
+                SessionAreaList = new List<tActivitySessionAreaEntity> { new tActivitySessionAreaEntity { Code = session + "a", Name = "A区", TActivitySessionId = session, AllSeatCount = 1, DeletionStateCode = 0 } },
+                SessionTicketList = new List<tActivitySessionTicketEntity> { new tActivitySessionTicketEntity { Code = session + "t", Name = "普通", TActivitySessionID = session, Price = 50m, DeletionStateCode = 0 } },
+                SessionSeatList = new List<tActivitySessionSeatEntity> { new tActivitySessionSeatEntity { Code = seat, OnlineID = onlineId, Name = "1排1座", ActivitySessionID = session, RowIndex = 1, ColumnIndex = 1, BUsed = "0", DeletionStateCode = 0 } }
+            };
+        }
+
+        [Fact]
+        public void SessionsSaveWithAreasPricesAndSeatsIntoBothSeatTablesWithActivityAndPlace()
+        {
+            ItActivityService client = host.Client<ItActivityService>("tActivityService");
+            string session = Unique("C"), seat = Unique("Z"), activity = Unique("H"), place = Unique("G");
+
+            string ids = client.AddAll(host.User, new List<tActivitySessionRoom> { Room(session, seat, Unique("O")) },
+                new List<tActivityEntity> { new tActivityEntity { Code = activity, Name = "场地活动", DeletionStateCode = 0 } },
+                new List<tPlaceAdminEntity> { new tPlaceAdminEntity { Code = place, Name = "一号场地", DeletionStateCode = 0 } }, out statusCode, out statusMessage);
+
+            Assert.Equal(session, ids);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM tActivity WHERE Id = @p0", activity));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM tPlaceAdmin WHERE Id = @p0", place));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM tActivitySession WHERE Id = @p0", session));
+            Assert.Equal(session, Scalar("SELECT TActivitySessionId FROM tActivitySessionArea WHERE Id = @p0", session + "a"));
+            Assert.Equal(50m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", session + "t")));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM tActivitySessionSeatAll WHERE Id = @p0", seat));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM tActivitySessionSeat WHERE Id = @p0", seat));
+        }
+
+        [Fact]
+        public void SessionsSavedWithTicketsInUseKeepTheInUseRowsAndSeatOnlyTheOnlineSeatUnderItsOnlineId()
+        {
+            ItActivityService client = host.Client<ItActivityService>("tActivityService");
+            string session = Unique("C"), seat = Unique("Z"), online = Unique("O"), group = Unique("G");
+            tActivitySessionTicketInUseEntity inUse = new tActivitySessionTicketInUseEntity { Code = Unique("U"), Name = "取消订单", TActivitySessionID = session, TicketGroupID = group, Kindno = 3, DeletionStateCode = 0 };
+
+            Assert.Equal(session, client.AddAll(host.User, new List<tActivitySessionRoom> { Room(session, seat, online) }, new List<tActivityEntity>(), new List<tPlaceAdminEntity>(),
+                new List<tActivitySessionTicketInUseEntity> { inUse }, out statusCode, out statusMessage));
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(3, Count("SELECT Kindno FROM tActivitySessionTicketInUse WHERE TicketGroupID = @p0", group));
+            Assert.Equal(seat, Scalar("SELECT Code FROM tActivitySessionSeat WHERE Id = @p0", online));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM tActivitySessionSeatAll WHERE Id IN (@p0, @p1)", online, seat));
+
+            // A failing row undoes the in-use rows and the session.
+            string again = Unique("C"), other = Unique("G");
+            tActivitySessionRoom room = Room(again, Unique("Z"), online);
+            inUse.TicketGroupID = other;
+            Assert.ThrowsAny<Exception>(() => client.AddAll(host.User, new List<tActivitySessionRoom> { room }, new List<tActivityEntity>(), new List<tPlaceAdminEntity>(),
+                new List<tActivitySessionTicketInUseEntity> { inUse }, out statusCode, out statusMessage));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM tActivitySessionTicketInUse WHERE TicketGroupID = @p0", other));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM tActivitySession WHERE Id = @p0", again));
+        }
+
+        [Fact]
+        public void SessionPricesBatchAddsTheNewUnderTheirCodeAndUpdatesTheKnown()
+        {
+            ItActivitySessionTicketService client = host.Client<ItActivitySessionTicketService>("tActivitySessionTicketService");
+            string known = Unique("T"), added = Unique("T");
+            FrameworkDb.Query("INSERT INTO tActivitySessionTicket (Id, Code, Name, Price, DeletionStateCode) VALUES (@p0, @p0, '旧价', 10, 0)", known);
+
+            client.BatchAddUpdate(host.User, new[]
+            {
+                new tActivitySessionTicketEntity { Id = known, Code = known, Name = "新价", Price = 12m, DeletionStateCode = 0 },
+                new tActivitySessionTicketEntity { Code = added, Name = "加价", Price = 20m, DeletionStateCode = 0 }
+            }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(12m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", known)));
+            Assert.Equal(20m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", added)));
+        }
+    }
+}
