@@ -11,7 +11,8 @@ namespace Enterprise.Tests.OneCardSlice2
 {
     /// <summary>
     /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
-    /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices.
+    /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices,
+    /// social insurers.
     /// </summary>
     [Collection("OneCardSlice2")]
     public class BusinessJobsTests
@@ -393,6 +394,20 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal(12m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", known)));
             Assert.Equal(20m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", added)));
+        }
+
+        [Fact]
+        public void SocialInsurerIsFoundByItsCodeAndAnUnknownCodeGivesNothing()
+        {
+            IsocialiniService client = host.Client<IsocialiniService>("socialiniService");
+            string code = Unique("J");
+            FrameworkDb.Query("INSERT INTO social_ini (Code, Name, Social_addr, DeletionStateCode) VALUES (@p0, '社保局', '东大街1号', 0)", code);
+
+            socialiniEntity found = client.GetEntityBySocialCode(host.User, code);
+
+            Assert.Equal("社保局", found.Name);
+            Assert.Equal("东大街1号", found.Social_addr);
+            Assert.Null(client.GetEntityBySocialCode(host.User, Unique("J")));
         }
     }
 }
