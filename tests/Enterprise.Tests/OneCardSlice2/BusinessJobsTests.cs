@@ -12,7 +12,7 @@ namespace Enterprise.Tests.OneCardSlice2
     /// <summary>
     /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
     /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices,
-    /// social insurers.
+    /// sight-area details with their POS download tasks, social insurers.
     /// </summary>
     [Collection("OneCardSlice2")]
     public class BusinessJobsTests
@@ -394,6 +394,33 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal(12m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", known)));
             Assert.Equal(20m, Convert.ToDecimal(Scalar("SELECT Price FROM tActivitySessionTicket WHERE Id = @p0", added)));
+        }
+
+        [Fact]
+        public void SightAreaDetailsSaveWithTheirPosDownloadTasksOrNotAtAll()
+        {
+            IsightareadetailService client = host.Client<IsightareadetailService>("sightareadetailService");
+            string code = Unique("Q"), mark = Unique("K");
+            Func<string, tPosDownTaskEntity> task = name => new tPosDownTaskEntity { Code = mark, Name = name, Equipid = 4, DownType = 1, IsDown = 0, DeletionStateCode = 0 };
+            sightareadetailEntity detail = new sightareadetailEntity { Code = code, Name = "东门", ParentID = 9, Allowtimes = 1, DeletionStateCode = 0, Enabled = 1 };
+
+            string id = client.AddNew(host.User, new List<tPosDownTaskEntity> { task("下载1"), task("下载2") }, detail, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal("东门", Scalar("SELECT Name FROM sightarea_detail WHERE Id = @p0", id));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM t_PosDownTask WHERE Code = @p0", mark));
+
+            detail.Id = int.Parse(id);
+            detail.Allowtimes = 3;
+            Assert.Equal(1, client.UpdateNew(host.User, new List<tPosDownTaskEntity> { task("下载3") }, detail, out statusCode, out statusMessage));
+            Assert.Equal(3, Count("SELECT Allowtimes FROM sightarea_detail WHERE Id = @p0", id));
+            Assert.Equal(3, Count("SELECT COUNT(*) FROM t_PosDownTask WHERE Code = @p0", mark));
+
+            // A task that can't be written leaves neither the new detail nor the tasks before it.
+            detail = new sightareadetailEntity { Code = Unique("Q"), Name = "西门", ParentID = 9, DeletionStateCode = 0 };
+            Assert.ThrowsAny<Exception>(() => client.AddNew(host.User, new List<tPosDownTaskEntity> { task("下载4"), task(new string('x', 300)) }, detail, out statusCode, out statusMessage));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM sightarea_detail WHERE Code = @p0", detail.Code));
+            Assert.Equal(3, Count("SELECT COUNT(*) FROM t_PosDownTask WHERE Code = @p0", mark));
         }
 
         [Fact]
