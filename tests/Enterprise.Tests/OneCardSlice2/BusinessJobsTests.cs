@@ -12,7 +12,7 @@ namespace Enterprise.Tests.OneCardSlice2
     /// <summary>
     /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
     /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices,
-    /// sight-area details with their POS download tasks, social insurers.
+    /// sight-area details with their POS download tasks and combinations, social insurers.
     /// </summary>
     [Collection("OneCardSlice2")]
     public class BusinessJobsTests
@@ -421,6 +421,27 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.ThrowsAny<Exception>(() => client.AddNew(host.User, new List<tPosDownTaskEntity> { task("下载4"), task(new string('x', 300)) }, detail, out statusCode, out statusMessage));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM sightarea_detail WHERE Code = @p0", detail.Code));
             Assert.Equal(3, Count("SELECT COUNT(*) FROM t_PosDownTask WHERE Code = @p0", mark));
+        }
+
+        /// <summary>
+        /// The combination's own operations are not in its served contract (no [OperationContract]): called in process.
+        /// </summary>
+        [Fact]
+        public void SightAreaCombinationUpdateReplacesItsDetails()
+        {
+            IsightareaZuHeService service = new sightareaZuHeService();
+            Func<string, sightareadetailEntity> detail = name => new sightareadetailEntity { Code = Unique("Q"), Name = name, ParentID = 9, DeletionStateCode = 0, Enabled = 1 };
+            string code = Unique("Z");
+            FrameworkDb.Query("INSERT INTO sightarea_ZuHe (Code, Name, BZ, DeletionStateCode) VALUES (@p0, '联票区', 2, 0)", code);
+            int id = Count("SELECT Id FROM sightarea_ZuHe WHERE Code = @p0", code);
+            FrameworkDb.Query("INSERT INTO sightarea_detail (Code, Name, Sightarea_ZuHeID, DeletionStateCode) VALUES (@p0, '东门', @p1, 0), (@p2, '西门', @p1, 0)", Unique("Q"), id, Unique("Q"));
+            sightareaZuHeEntity combination = new sightareaZuHeEntity { Id = id, Code = code, Name = "联票区(改)", BZ = 2, DeletionStateCode = 0, Enabled = 1 };
+
+            Assert.Equal(1, service.UpdateNew(host.User, combination, new List<sightareadetailEntity> { detail("南门") }, out statusCode, out statusMessage));
+
+            Assert.Equal("联票区(改)", Scalar("SELECT Name FROM sightarea_ZuHe WHERE Id = @p0", id));
+            Assert.Equal("南门", Scalar("SELECT Name FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0", id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0", id));
         }
 
         [Fact]
