@@ -62,6 +62,7 @@ namespace Enterprise.Tests.OneCardSlice2
                 "tAllcardService",
                 "tbackticketMainService",
                 "tbackticketService",
+                "tbticketsaleService",
                 "tbticketsaleListIDService",
                 "tbticketsaleListService",
                 "tbticketsaledetailService",

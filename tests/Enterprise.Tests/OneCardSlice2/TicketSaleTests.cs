@@ -1,0 +1,382 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.ServiceModel;
+using DotNet.Business.OneCard;
+using DotNet.Utilities;
+using Enterprise.Tests.Framework;
+using Xunit;
+
+namespace Enterprise.Tests.OneCardSlice2
+{
+    /// <summary>
+    /// The ticket sale (tbticketsaleService: saving a sale, checking tickets in, picking tickets up, undoing a
+    /// lock, building the sale bill) and the activity sessions' stock and seat locks (tActivitySessionService).
+    /// </summary>
+    [Collection("OneCardSlice2")]
+    public class TicketSaleTests
+    {
+        private readonly Slice2Host host;
+        private readonly ItbticketsaleService sale;
+        private readonly ItActivitySessionService sessions;
+        private string statusCode, statusMessage;
+
+        public TicketSaleTests(Slice2Host host)
+        {
+            this.host = host;
+            sale = host.Client<ItbticketsaleService>("tbticketsaleService");
+            sessions = host.Client<ItActivitySessionService>("tActivitySessionService");
+        }
+
+        private static string NewCode()
+        {
+            return "S" + Guid.NewGuid().ToString("N").Substring(0, 12);
+        }
+
+        private static int Int(string sql, params object[] values)
+        {
+            return Convert.ToInt32(FrameworkDb.Query(sql, values).Rows[0][0]);
+        }
+
+        private static object Value(string sql, params object[] values)
+        {
+            return FrameworkDb.Query(sql, values).Rows[0][0];
+        }
+
+        private static int Exec(string sql, params object[] values)
+        {
+            using (IDbHelper db = FrameworkDb.Open())
+            {
+                IDbDataParameter[] parameters = new IDbDataParameter[values.Length];
+                for (int i = 0; i < values.Length; i++)
+                {
+                    parameters[i] = db.MakeParameter("p" + i, values[i]);
+                }
+                return db.ExecuteNonQuery(sql, parameters);
+            }
+        }
+
+        /// <summary>
+        /// Runs a call under the product's own culture (zh-CN): the sale passes dates to MariaDB as
+        /// DateTime.ToString() text, which MariaDB reads only year first.
+        /// </summary>
+        private static void InChinese(Action call)
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("zh-CN");
+            try
+            {
+                call();
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        private static tbticketsaleListEntity Ticket(string orderId, string detailId)
+        {
+            return new tbticketsaleListEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_List_id = detailId, Ticketno = "1", Salenum = 1, Enabled = 1, DeletionStateCode = 0 };
+        }
+
+        /// <summary>
+        /// A sale saved in one call (AddAll, the contract's in-process operation): the statements given run first,
+        /// then the sale, its details, tickets, ticket ids and pays are written.
+        /// </summary>
+        [Fact]
+        public void SaleIsSavedWithItsDetailsTicketsIdsAndPays()
+        {
+            string orderId = NewCode(), detailId = NewCode();
+            string marker = NewCode();
+            var sales = new List<tbticketsaleEntity> { new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Totalnum = 2, Totalaccount = 80m, State = 1, Ifpay2 = 1, DeletionStateCode = 0 } };
+            var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = detailId, Salenum = 2, GetNum = 2, ChenkedNum = 0 } };
+            var tickets = new List<tbticketsaleListEntity> { Ticket(orderId, detailId), Ticket(orderId, detailId) };
+            var pays = new List<tbticketsalepayEntity> { new tbticketsalepayEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Payid = 1, Paymoney = 80m } };
+            var ids = new List<tbticketsaleListIDEntity> { new tbticketsaleListIDEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Idno = "110101199001011234" } };
+            var first = new List<string> { "INSERT INTO tb_ticketsale_zuheList (Code, Tb_ticketsale_id) VALUES ('" + marker + "', '" + orderId + "')" };
+
+            string id = DBServiceHelper.tbticketsaleService.AddAll(host.User, sales, details, tickets, pays, null, null, ids, first, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(Value("SELECT Id FROM tb_ticketsale WHERE Tb_ticketsale_id = @p0", orderId).ToString(), id);
+            Assert.Equal(80m, Convert.ToDecimal(Value("SELECT Totalaccount FROM tb_ticketsale WHERE Id = @p0", id)));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal(2, Int("SELECT COUNT(*) FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tb_ticketsale_List_ID WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal(80m, Convert.ToDecimal(Value("SELECT Paymoney FROM tb_ticketsale_pay WHERE Tb_ticketsale_id = @p0", orderId)));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tb_ticketsale_zuheList WHERE Code = @p0", marker));
+        }
+
+        /// <summary>
+        /// A part that fails (a pay too long for its column) undoes the whole sale, statements given first included.
+        /// </summary>
+        [Fact]
+        public void SaleWithAFailingPartWritesNothing()
+        {
+            string orderId = NewCode(), marker = NewCode();
+            var sales = new List<tbticketsaleEntity> { new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 } };
+            var pays = new List<tbticketsalepayEntity> { new tbticketsalepayEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tradeid = new string('9', 300) } };
+            var first = new List<string> { "INSERT INTO tb_ticketsale_zuheList (Code, Tb_ticketsale_id) VALUES ('" + marker + "', '" + orderId + "')" };
+
+            Assert.ThrowsAny<Exception>(() => DBServiceHelper.tbticketsaleService.AddAll(host.User, sales, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity> { Ticket(orderId, "d") }, pays, null, null, new List<tbticketsaleListIDEntity>(), first, out statusCode, out statusMessage));
+
+            Assert.Equal(0, Int("SELECT COUNT(*) FROM tb_ticketsale WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal(0, Int("SELECT COUNT(*) FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal(0, Int("SELECT COUNT(*) FROM tb_ticketsale_zuheList WHERE Code = @p0", marker));
+        }
+
+        /// <summary>
+        /// Saving a known sale again updates it; in state 2 its cards and count rows take the sale's validity dates.
+        /// </summary>
+        [Fact]
+        public void SavingAKnownSaleInState2MovesItsCardsValidity()
+        {
+            string orderId = NewCode();
+            int orderno = new Random().Next(100000000, 2000000000);
+            tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Orderno = orderno };
+            string id = DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage);
+            Exec("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            Exec("INSERT INTO t_Card_ResCount (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+
+            entity.Id = int.Parse(id);
+            entity.State = 2;
+            entity.Bdate = new DateTime(2026, 7, 1);
+            entity.Edate = new DateTime(2026, 7, 31);
+            InChinese(() => DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+
+            Assert.Equal(2, Int("SELECT State FROM tb_ticketsale WHERE Id = @p0", id));
+            Assert.Equal(new DateTime(2026, 7, 31), Convert.ToDateTime(Value("SELECT Endtime FROM card WHERE Orderno = @p0", orderno)));
+            Assert.Equal(new DateTime(2026, 7, 1), Convert.ToDateTime(Value("SELECT ValidDateTimeBegin FROM t_Card_ResCount WHERE Orderno = @p0", orderno)));
+        }
+
+        /// <summary>
+        /// Checking tickets in (UpdateUpload): listed tickets become used (Enabled 10) and their detail counts one
+        /// check each; without tickets, each detail is checked in full.
+        /// </summary>
+        [Fact]
+        public void CheckInMarksTicketsUsedAndCountsThemOnTheDetail()
+        {
+            string orderId = NewCode(), detailId = NewCode();
+            var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = detailId, GetNum = 3, ChenkedNum = 0 } };
+            var tickets = new List<tbticketsaleListEntity> { Ticket(orderId, detailId), Ticket(orderId, detailId) };
+            tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 };
+            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, tickets, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            var saved = new List<tbticketsaleListEntity>();
+            foreach (DataRow row in FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows)
+            {
+                saved.Add(new tbticketsaleListEntity(row));
+            }
+
+            sale.UpdateUpload(host.User, entity, null, saved, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(2, Int("SELECT COUNT(*) FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0 AND Enabled = 10", orderId));
+            Assert.Equal(2, Int("SELECT ChenkedNum FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId));
+
+            var detail = new tbticketsaledetailEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
+            sale.UpdateUpload(host.User, entity, new List<tbticketsaledetailEntity> { detail }, null, out statusCode, out statusMessage);
+            Assert.Equal(3, Int("SELECT ChenkedNum FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal("核销成功", Value("SELECT Description FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId));
+        }
+
+        /// <summary>
+        /// Picking tickets up (UpdateUploadBefore) stamps the order's cards, pay ways and payment with the pick-up
+        /// time; a sale with no order number touches nothing.
+        /// </summary>
+        [Fact]
+        public void PickUpStampsTheOrdersCardsPayWaysAndPayment()
+        {
+            int orderno = new Random().Next(100000000, 2000000000);
+            Exec("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            Exec("INSERT INTO ticketpayway (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            Exec("INSERT INTO tpaidfor_main (Id) VALUES (@p0)", orderno);
+            DateTime at = new DateTime(2026, 5, 6, 7, 8, 9);
+
+            InChinese(() => DBServiceHelper.tbticketsaleService.UpdateUploadBefore(host.User, new tbticketsaleEntity { Orderno = orderno, GetTicketTime = at }, out statusCode, out statusMessage));
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(at, Convert.ToDateTime(Value("SELECT Usedate FROM card WHERE Orderno = @p0", orderno)));
+            Assert.Equal(at, Convert.ToDateTime(Value("SELECT Usedate FROM ticketpayway WHERE Orderno = @p0", orderno)));
+            Assert.Equal(at, Convert.ToDateTime(Value("SELECT GetTicketTime FROM tpaidfor_main WHERE Id = @p0", orderno)));
+        }
+
+        /// <summary>
+        /// Undoing a lock (BackTicketLock) saves the sale and its tickets and gives the room stock back; when a room
+        /// stock row is missing, it answers "释放房间类型库存失败" and keeps nothing.
+        /// </summary>
+        [Fact]
+        public void UndoingALockReleasesRoomStockOrKeepsNothing()
+        {
+            string orderId = NewCode(), merchant = NewCode(), roomType = NewCode(), bookId = NewCode();
+            tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 };
+            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity> { Ticket(orderId, "d") }, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            var ticket = new tbticketsaleListEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
+            Exec("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-08-01', 5, 5)", NewCode(), merchant, roomType);
+            Exec("INSERT INTO tRoomUseInBook (Id, Code, State) VALUES (@p0, @p0, 1)", bookId);
+            var release = new List<RoomUpdateMsg> { new RoomUpdateMsg { MerchantID = merchant, RoomType = roomType, BeginUseDate = "2026-08-01", EndUseDate = "2026-08-01", Count = 2 } };
+            var book = new tRoomUseInBookEntity { Id = bookId, Code = bookId, State = 0 };
+
+            entity.State = 0;
+            ticket.Enabled = 0;
+            var missing = new List<RoomUpdateMsg> { release[0], new RoomUpdateMsg { MerchantID = merchant, RoomType = NewCode(), BeginUseDate = "2026-08-01", EndUseDate = "2026-08-01", Count = 1 } };
+            sale.BackTicketLock(host.User, entity, new List<tbticketsaleListEntity> { ticket }, book, new List<string>(), missing, new List<tRoomUseInBookLstEntity>(), new List<tRoomUseInDetailEntity>(), out statusCode, out statusMessage);
+            Assert.Equal("释放房间类型库存失败", statusMessage);
+            Assert.Equal(1, Int("SELECT State FROM tb_ticketsale WHERE Id = @p0", entity.Id));
+            Assert.Equal(1, Int("SELECT State FROM tRoomUseInBook WHERE Id = @p0", bookId));
+            Assert.Equal(5, Int("SELECT UseCount FROM tRoomTypeUseInDate WHERE RoomTypeID = @p0", roomType));
+
+            var bookList = new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = NewCode(), OrderID = bookId, BookCount = 2 } };
+            sale.BackTicketLock(host.User, entity, new List<tbticketsaleListEntity> { ticket }, book, new List<string>(), release, bookList, new List<tRoomUseInDetailEntity>(), out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(0, Int("SELECT State FROM tb_ticketsale WHERE Id = @p0", entity.Id));
+            Assert.Equal(0, Int("SELECT Enabled FROM tb_ticketsale_List WHERE Id = @p0", ticket.Id));
+            Assert.Equal(0, Int("SELECT State FROM tRoomUseInBook WHERE Id = @p0", bookId));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tRoomUseInBookLst WHERE OrderID = @p0", bookId));
+            Assert.Equal(3, Int("SELECT UseCount2 FROM tRoomTypeUseInDate WHERE RoomTypeID = @p0", roomType));
+        }
+
+        /// <summary>
+        /// Building the sale bill refuses an invalid or unpaid order and answers a bill already built with its
+        /// number, before any SQL Server statement; the order is not left marked as being built.
+        /// </summary>
+        [Theory]
+        [InlineData(0, 1, 0, "Error", "预订单状态无效，无法生成售票单", "")]
+        [InlineData(1, 0, 0, "Error", "预订单未支付，无法生成售票单", "")]
+        [InlineData(1, 1, 4711, "OK", "", "4711")]
+        public void SaleBillIsRefusedForAnInvalidOrUnpaidOrder(int state, int paid, int orderno, string code, string message, string result)
+        {
+            if (Int("SELECT COUNT(*) FROM SystemInfo") == 0)
+            {
+                Exec("INSERT INTO SystemInfo (Code, Name) VALUES ('sys', 'sys')");
+            }
+            tbticketsaleEntity entity = new tbticketsaleEntity { Tb_ticketsale_id = NewCode(), State = state, Ifpay2 = paid, Ordertype = 1, Orderno = orderno };
+
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Equal(result, sale.DSOrderBuildSaleBillNew(host.User, entity, new List<CardStockEntity>(), new List<tbticketsaledetailEntity>(), out statusCode, out statusMessage));
+                Assert.Equal(code, statusCode);
+                Assert.Equal(message, statusMessage);
+            }
+        }
+
+        private static string Session(int noseatnum, int validCount, int yuliuCount)
+        {
+            string id = NewCode();
+            Exec("INSERT INTO tActivitySession (Id, Code, Noseatnum, NoseatsaleCount, NoseatofflinesaleCount, ValidCount, SaleCount, OfflinesaleCount, YuliuCount, YuliusaleCount, YuliuOnlinesaleCount, SeatUse, IVersion) VALUES (@p0, @p0, @p1, 0, 0, @p2, 0, 0, @p3, 0, 0, 0, 1)", id, noseatnum, validCount, yuliuCount);
+            return id;
+        }
+
+        private static tActivitySessionAll Lock(string sessionId, int version, int count, int seatCount)
+        {
+            return new tActivitySessionAll
+            {
+                lockcount = count,
+                seatlockcount = seatCount,
+                tActivitySession = new tActivitySessionEntity { Id = sessionId, IVersion = version },
+                seatlist = new List<tActivitySessionSeatEntity>(),
+                locklist = new List<tActivitySessionLockEntity> { new tActivitySessionLockEntity { Id = NewCode(), ActivityID = sessionId, LockCount = count + seatCount, Enabled = 0, DeletionStateCode = 0 } },
+            };
+        }
+
+        /// <summary>
+        /// Locking session stock (TimeLimUseStock, sessions without seats) takes it from the counter of the sale's
+        /// channel: own sale (0), reserved stock (3), the other channel (1); the lock is recorded.
+        /// </summary>
+        [Theory]
+        [InlineData(0, "NoseatsaleCount")]
+        [InlineData(3, "YuliuOnlinesaleCount")]
+        [InlineData(1, "NoseatofflinesaleCount")]
+        public void LockingStockCountsItOnTheChannelsCounter(int offline, string counter)
+        {
+            string id = Session(10, 10, 10);
+
+            Assert.True(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(id, 1, 2, 0) }, offline));
+
+            Assert.Equal(2, Int("SELECT " + counter + " FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(2, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(2, Int("SELECT IVersion FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tActivitySessionLock WHERE ActivityID = @p0", id));
+        }
+
+        /// <summary>
+        /// Own sale locks free and seated stock at once; stock that is short, or a session changed since it was
+        /// read (an older version), refuses the whole list and keeps nothing of its earlier items.
+        /// </summary>
+        [Fact]
+        public void LockingIsRefusedWhenStockIsShortOrTheSessionChanged()
+        {
+            string first = Session(10, 10, 0), shortOne = Session(3, 10, 0);
+
+            Assert.True(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(first, 1, 2, 3) }, 0));
+            Assert.Equal(3, Int("SELECT SaleCount FROM tActivitySession WHERE Id = @p0", first));
+            Assert.Equal(3, Int("SELECT IVersion FROM tActivitySession WHERE Id = @p0", first));
+
+            Assert.False(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(first, 3, 1, 0), Lock(shortOne, 1, 4, 0) }, 0));
+            Assert.False(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(first, 1, 1, 0) }, 0));
+            Assert.False(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(first, 3, 0, 8) }, 0));
+
+            Assert.Equal(2, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", first));
+            Assert.Equal(5, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", first));
+            Assert.Equal(0, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", shortOne));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tActivitySessionLock WHERE ActivityID IN (@p0, @p1)", first, shortOne));
+        }
+
+        /// <summary>
+        /// Unlocking (TimeLimUseStockCancel) gives a seated lock's count back, frees its seat and closes the lock;
+        /// a seat no longer locked refuses it and the count stays taken.
+        /// </summary>
+        [Fact]
+        public void UnlockingFreesTheSeatAndGivesTheCountBack()
+        {
+            string id = Session(10, 10, 0), seatId = NewCode(), lockId = NewCode();
+            Exec("UPDATE tActivitySession SET SaleCount = 2, SeatUse = 2 WHERE Id = @p0", id);
+            Exec("INSERT INTO tActivitySessionSeat (Id, Code, ActivitySessionID, BUsed, StockCode) VALUES (@p0, @p0, @p1, 3, 'ORDER1')", seatId, id);
+            Exec("INSERT INTO tActivitySessionLock (Id, ActivityID, Enabled, DeletionStateCode) VALUES (@p0, @p1, 0, 0)", lockId, id);
+            Func<tActivitySessionLockEntity> seatLock = () => new tActivitySessionLockEntity { Id = lockId, ActivityID = id, LockCount = 1, SeatUse = 1, Activitytype = 1, IsUseSeat = 1, SeatId = seatId, Enabled = 0, DeletionStateCode = 0 };
+
+            Assert.True(sessions.TimeLimUseStockCancel(host.User, new List<tActivitySessionLockEntity> { seatLock() }, 0));
+
+            Assert.Equal(1, Int("SELECT SaleCount FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(1, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(0, Int("SELECT BUsed FROM tActivitySessionSeat WHERE Id = @p0", seatId));
+            Assert.Equal("", Value("SELECT StockCode FROM tActivitySessionSeat WHERE Id = @p0", seatId));
+            Assert.Equal(2, Int("SELECT Enabled FROM tActivitySessionLock WHERE Id = @p0", lockId));
+            Assert.Equal(1, Int("SELECT DeletionStateCode FROM tActivitySessionLock WHERE Id = @p0", lockId));
+
+            Assert.False(sessions.TimeLimUseStockCancel(host.User, new List<tActivitySessionLockEntity> { seatLock() }, 0));
+            Assert.Equal(1, Int("SELECT SaleCount FROM tActivitySession WHERE Id = @p0", id));
+        }
+
+        /// <summary>
+        /// A pre-order (SourcePreOrder) locks session stock and books rooms in one transaction; rooms short answer
+        /// "房间库存不足" and the session stock is given back.
+        /// </summary>
+        [Fact]
+        public void PreOrderLocksSessionStockAndBooksRoomsOrNothing()
+        {
+            string id = Session(10, 10, 0), merchant = NewCode(), roomType = NewCode();
+            Exec("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-09-01', 3, 3)", NewCode(), merchant, roomType);
+            Func<string, HotelBook> book = bookId => new HotelBook
+            {
+                tRoomUseInBookEntity = new tRoomUseInBookEntity { Id = bookId, Code = bookId, State = 1 },
+                tRoomUseInDetailEntityLst = new List<tRoomUseInDetailEntity>(),
+                tRoomUseInBookLstEntityLst = new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = NewCode(), OrderID = bookId, BookCount = 2 } },
+                缴费记录 = new List<tRoomUseInPayBillEntity>(),
+                批量更新 = new List<string>(),
+            };
+            var rooms = new List<RoomUpdateMsg> { new RoomUpdateMsg { MerchantID = merchant, RoomType = roomType, BeginUseDate = "2026-09-01", EndUseDate = "2026-09-01", Count = 2, AllCount = 5 } };
+            string msg, firstBook = NewCode(), secondBook = NewCode();
+
+            Assert.True(sessions.SourcePreOrder(host.User, new List<tActivitySessionAll> { Lock(id, 1, 2, 0) }, new List<tActivitySessionAll>(), book(firstBook), rooms, out msg));
+            Assert.Equal(2, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(5, Int("SELECT UseCount FROM tRoomTypeUseInDate WHERE RoomTypeID = @p0", roomType));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tRoomUseInBook WHERE Id = @p0", firstBook));
+            Assert.Equal(1, Int("SELECT COUNT(*) FROM tRoomUseInBookLst WHERE OrderID = @p0", firstBook));
+
+            Assert.False(sessions.SourcePreOrder(host.User, new List<tActivitySessionAll> { Lock(id, 2, 2, 0) }, new List<tActivitySessionAll>(), book(secondBook), rooms, out msg));
+            Assert.Equal("房间库存不足", msg);
+            Assert.Equal(2, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(0, Int("SELECT COUNT(*) FROM tRoomUseInBook WHERE Id = @p0", secondBook));
+        }
+    }
+}
