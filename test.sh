@@ -18,6 +18,7 @@ fi
 DB_NAME=${DB_NAME:-enterprise}
 DB_USER=${DB_USER:-enterprise}
 DB_PASS=${DB_PASS:-enterprise}
+export ENTERPRISE_DB=${ENTERPRISE_DB:-"Server=127.0.0.1;Port=3306;Database=$DB_NAME;Uid=$DB_USER;Pwd=$DB_PASS"}
 if ! mysqladmin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null

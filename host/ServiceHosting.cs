@@ -98,7 +98,7 @@ namespace Host
                     host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
                     foreach (Type contract in ContractsOf(serviceType))
                     {
-                        host.AddServiceEndpoint(contract, CreateBinding(), contract.Name);
+                        host.AddServiceEndpoint(contract, CreateBinding(), contract.Name).EndpointBehaviors.Add(new Utf8ActionBehavior());
                     }
                     host.Open();
                     hosts.Add(host);

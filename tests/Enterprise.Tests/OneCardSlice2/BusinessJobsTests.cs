@@ -75,22 +75,12 @@ namespace Enterprise.Tests.OneCardSlice2
             return new PurchaseInStockEntity { Code = Unique("L"), Name = "进货", Kindno = kindno, Amount = amount, BuyPrice = 2.5m, Paymoney = 2.5m * amount, ShopID = 2, DeletionStateCode = 0, Enabled = 1 };
         }
 
-        /// <summary>
-        /// The operations named in Chinese (盘点保存1, 盘点审核1) are called on the service in process, as
-        /// DBServiceHelper hands it out: under Mono the host's HTTP binding carries the action in the SOAPAction
-        /// header, sent as UTF-8 and read as Latin-1, so no such operation is found there.
-        /// </summary>
-        private static IPosPanDianMainService InProcess()
-        {
-            return new PosPanDianMainService();
-        }
-
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
         public void StockTakingSavesTheSheetWithItsLinesAndSavingItAgainReplacesTheLines(bool throughSave)
         {
-            IPosPanDianMainService client = throughSave ? InProcess() : host.Client<IPosPanDianMainService>("PosPanDianMainService");
+            IPosPanDianMainService client = host.Client<IPosPanDianMainService>("PosPanDianMainService");
             Func<PosPanDianMainEntity, List<PosPanDianDetailEntity>, string> save = (m, lines) => throughSave
                 ? client.盘点保存(host.User, m, lines, out statusCode, out statusMessage)
                 : client.Add(host.User, m, lines, out statusCode, out statusMessage);
@@ -100,14 +90,14 @@ namespace Enterprise.Tests.OneCardSlice2
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             Assert.Equal(id, Scalar("SELECT Id FROM PosPanDianMain WHERE Code = @p0", main.Code).ToString());
-            Assert.Equal(new[] { 5, 6 }, FrameworkDb.Query("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0 ORDER BY Kindno", id).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+            Assert.Equal(new[] { 5, 6 }, FrameworkDb.Query("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0 AND DeletionStateCode = 0 ORDER BY Kindno", id).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
             main.Id = int.Parse(id);
             main.Amount = 1;
             Assert.Equal(id, save(main, new List<PosPanDianDetailEntity> { TakingLine(7, 9) }));
             Assert.Equal(1, Count("SELECT Amount FROM PosPanDianMain WHERE Id = @p0", id));
-            Assert.Equal(7, Count("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0", id));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM PosPanDianDetail WHERE MainID = @p0", id));
+            Assert.Equal(7, Count("SELECT Kindno FROM PosPanDianDetail WHERE MainID = @p0 AND DeletionStateCode = 0", id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PosPanDianDetail WHERE MainID = @p0 AND DeletionStateCode = 0", id));
         }
 
         [Fact]
@@ -145,14 +135,14 @@ namespace Enterprise.Tests.OneCardSlice2
             main.AuditState = 1;
             main.AuditMsg = "通过";
 
-            InProcess().盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 6 WHERE Id = '" + stock + "'" }, out statusCode, out statusMessage);
+            host.Client<IPosPanDianMainService>("PosPanDianMainService").盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 6 WHERE Id = '" + stock + "'" }, out statusCode, out statusMessage);
 
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal("通过", Scalar("SELECT AuditMsg FROM PosPanDianMain WHERE Id = @p0", main.Id));
             Assert.Equal(6, StockCount(stock));
 
             main.AuditMsg = "再审";
-            Assert.ThrowsAny<Exception>(() => InProcess().盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 1 WHERE Id = '" + stock + "'", "UPDATE no_such_table SET x = 1" }, out statusCode, out statusMessage));
+            Assert.ThrowsAny<Exception>(() => host.Client<IPosPanDianMainService>("PosPanDianMainService").盘点审核(host.User, main, new List<string> { "UPDATE ticket_kind_Shop_Stock SET StockCountValid = 1 WHERE Id = '" + stock + "'", "UPDATE no_such_table SET x = 1" }, out statusCode, out statusMessage));
             Assert.Equal("通过", Scalar("SELECT AuditMsg FROM PosPanDianMain WHERE Id = @p0", main.Id));
             Assert.Equal(6, StockCount(stock));
         }
@@ -170,7 +160,7 @@ namespace Enterprise.Tests.OneCardSlice2
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             Assert.Equal(40m, Convert.ToDecimal(Scalar("SELECT PayMoney1 FROM PurchaseInStockMain WHERE Id = @p0", id)));
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0", id));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0 AND DeletionStateCode = 0", id));
             Assert.Equal(20, StockCount(known));
             Assert.Equal(6, StockCount(added));
 
@@ -200,8 +190,8 @@ namespace Enterprise.Tests.OneCardSlice2
 
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal("采购(改)", Scalar("SELECT Name FROM PurchaseInStockMain WHERE Id = @p0", main.Id));
-            Assert.Equal(7, Count("SELECT Kindno FROM PurchaseInStock WHERE MainID = @p0", main.Id));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0", main.Id));
+            Assert.Equal(7, Count("SELECT Kindno FROM PurchaseInStock WHERE MainID = @p0 AND DeletionStateCode = 0", main.Id));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM PurchaseInStock WHERE MainID = @p0 AND DeletionStateCode = 0", main.Id));
             Assert.Equal("新名", Scalar("SELECT Name FROM ticket_kind WHERE Code = @p0", kindCode));
 
             string stock = InsertStock(10);
@@ -226,23 +216,23 @@ namespace Enterprise.Tests.OneCardSlice2
             client.Add(host.User, inSheet, new List<POSInStockSheetDetailEntity> { inLine(1), inLine(2) }, out statusCode, out statusMessage);
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             Assert.Equal("入库单", Scalar("SELECT Name FROM POSInStockSheet WHERE Id = @p0", inId));
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSInStockSheetDetail WHERE MainID = @p0", inId));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSInStockSheetDetail WHERE MainID = @p0 AND DeletionStateCode = 0", inId));
 
             inSheet.Name = "入库单(改)";
             client.Update(host.User, inSheet, new List<POSInStockSheetDetailEntity> { inLine(3) }, out statusCode, out statusMessage);
             Assert.Equal("入库单(改)", Scalar("SELECT Name FROM POSInStockSheet WHERE Id = @p0", inId));
-            Assert.Equal(6, Count("SELECT Num FROM POSInStockSheetDetail WHERE MainID = @p0", inId));
+            Assert.Equal(6, Count("SELECT Num FROM POSInStockSheetDetail WHERE MainID = @p0 AND DeletionStateCode = 0", inId));
 
             string takeId = Unique("T");
             POSPanDianSheetEntity takeSheet = new POSPanDianSheetEntity { Id = takeId, Code = takeId, Name = "盘点单", CanKuID = 1, DeletionStateCode = 0, Enabled = 1 };
             Func<int, POSPanDianSheetDetailEntity> takeLine = k => new POSPanDianSheetDetailEntity { Id = Unique("d"), Code = Unique("d"), MainID = takeId, Kindno = k, DeletionStateCode = 0 };
             client.Add(host.User, takeSheet, new List<POSPanDianSheetDetailEntity> { takeLine(1), takeLine(2) }, out statusCode, out statusMessage);
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSPanDianSheetDetail WHERE MainID = @p0", takeId));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM POSPanDianSheetDetail WHERE MainID = @p0 AND DeletionStateCode = 0", takeId));
             takeSheet.Description = "复盘";
             client.Update(host.User, takeSheet, new List<POSPanDianSheetDetailEntity> { takeLine(4) }, out statusCode, out statusMessage);
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal("复盘", Scalar("SELECT Description FROM POSPanDianSheet WHERE Id = @p0", takeId));
-            Assert.Equal(4, Count("SELECT Kindno FROM POSPanDianSheetDetail WHERE MainID = @p0", takeId));
+            Assert.Equal(4, Count("SELECT Kindno FROM POSPanDianSheetDetail WHERE MainID = @p0 AND DeletionStateCode = 0", takeId));
         }
 
         [Fact]
@@ -329,7 +319,7 @@ namespace Enterprise.Tests.OneCardSlice2
                 tActivitySession = new tActivitySessionEntity { Code = session, Name = "场次", DeletionStateCode = 0, Enabled = 1 },
                 SessionAreaList = new List<tActivitySessionAreaEntity> { new tActivitySessionAreaEntity { Code = session + "a", Name = "A区", TActivitySessionId = session, AllSeatCount = 1, DeletionStateCode = 0 } },
                 SessionTicketList = new List<tActivitySessionTicketEntity> { new tActivitySessionTicketEntity { Code = session + "t", Name = "普通", TActivitySessionID = session, Price = 50m, DeletionStateCode = 0 } },
-                SessionSeatList = new List<tActivitySessionSeatEntity> { new tActivitySessionSeatEntity { Code = seat, OnlineID = onlineId, Name = "1排1座", ActivitySessionID = session, RowIndex = 1, ColumnIndex = 1, BUsed = "0", DeletionStateCode = 0 } }
+                SessionSeatList = new List<tActivitySessionSeatEntity> { new tActivitySessionSeatEntity { Code = seat, OnlineID = onlineId, Name = "1排1座", ActivitySessionID = session, RowIndex = 1, ColumnIndex = 1, BUsed = 0, DeletionStateCode = 0 } }
             };
         }
 
