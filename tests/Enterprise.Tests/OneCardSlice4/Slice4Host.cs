@@ -43,6 +43,7 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tZLYouHuiPlanAllowTimesService), typeof(tZLYouHuiPlanDetailService),
             typeof(tZLYouHuiPlanService), typeof(tpaidforlistService), typeof(tturnontdetailService),
             typeof(tturnontmainService), typeof(tPayInfoService), typeof(tFaceFingerInfoDownLoadService), typeof(tRoomLoginPeopleService), typeof(tpaidfordetailService), typeof(tUpMoneyDetailService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
+            typeof(tpaidformainService), typeof(tVIPMemberCardService),
         };
 
         public readonly int Port;
