@@ -87,6 +87,8 @@ namespace DotNet.Utilities
         {
             if (this.dbTransaction == null)
             {
+                // a helper closed by an earlier try (callers retry in a loop) opens again
+                this.Open();
                 this.dbTransaction = this.dbConnection.BeginTransaction();
             }
             return this.dbTransaction;
@@ -141,6 +143,7 @@ namespace DotNet.Utilities
         #region 执行
         private DbCommand MakeCommand(string commandText, IDbDataParameter[] dbParameters, CommandType commandType)
         {
+            this.Open();
             DbCommand dbCommand = this.dbConnection.CreateCommand();
             dbCommand.CommandText = commandText;
             dbCommand.CommandType = commandType;

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.ServiceModel;
 using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
+using Newtonsoft.Json;
+using OperateResult;
 using Xunit;
 
 namespace Enterprise.Tests.OneCardSlice4
@@ -172,6 +176,174 @@ namespace Enterprise.Tests.OneCardSlice4
 
             Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tPlaceArea WHERE Code = @p0", code).Rows.Count);
             Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tPlaceAreaSeat WHERE PlaceAreaID = @p0", code).Rows.Count);
+        }
+
+        [Fact]
+        public void DBServiceHelperHandsOutEachServiceOnceAsItsContract()
+        {
+            PropertyInfo[] services = typeof(DBServiceHelper).GetProperties(BindingFlags.Public | BindingFlags.Static);
+            Assert.True(services.Length > 200, services.Length.ToString());
+            foreach (PropertyInfo p in services)
+            {
+                object service = p.GetValue(null);
+                Assert.True(p.PropertyType.IsInstanceOfType(service), p.Name);
+                Assert.Same(service, p.GetValue(null));
+            }
+        }
+
+        [Fact]
+        public void ServerTimeNeedsSqlServerAndAnswersItsFallbackOnMariaDb()
+        {
+            Type uti = typeof(DBServiceHelper).Assembly.GetType("DotNet.Business.OneCard.UtiServices", true);
+            object service = Activator.CreateInstance(uti, true);
+
+            // SELECT CONVERT(datetime,GETDATE(),120) fails on MariaDB, and the error is answered with 1900-01-01 23:59:59
+            Assert.Equal(new DateTime(1900, 1, 1, 23, 59, 59), uti.GetMethod("GetServerDateTime2").Invoke(service, new object[] { userInfo }));
+        }
+
+        private static int VipCard(string cardno, decimal paymoney, decimal givemoney)
+        {
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name) VALUES (@p0)", cardno);
+            object kind = FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", cardno).Rows[0][0];
+            FrameworkDb.Query("INSERT INTO tVIPMemberCard (Code, Cardno, Kind_no, Paymoney, Givemoney, Balancemoney, AllPaymoney, AllGivemoney, Uploaded, Vn) VALUES (@p0, @p0, @p1, @p2, @p3, @p4, @p2, @p3, 0, 0)",
+                cardno, kind, paymoney, givemoney, paymoney + givemoney);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tVIPMemberCard WHERE Cardno = @p0", cardno).Rows[0][0]);
+        }
+
+        private static int PayInfo(string code)
+        {
+            FrameworkDb.Query("INSERT INTO t_PayInfo (Code, PayMoney, Orderno) VALUES (@p0, 0, 0)", code);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_PayInfo WHERE Code = @p0", code).Rows[0][0]);
+        }
+
+        [Fact]
+        public void VipCardIsUpdatedWithItsCountsAndPeople()
+        {
+            ItVIPMemberCardService client = host.Client<ItVIPMemberCardService>("tVIPMemberCardService");
+            string cardno = NewCode();
+            int cardId = VipCard(cardno, 50m, 20m);
+            FrameworkDb.Query("INSERT INTO t_Card_ResCount (Code, Cardno, AllowTimes1) VALUES (@p0, @p0, 5)", cardno);
+            FrameworkDb.Query("INSERT INTO t_CardNoAndPeople (Code, Cardno, Name) VALUES (@p0, @p0, '甲')", cardno);
+            tVIPMemberCardEntity card = client.GetEntity(userInfo, cardId.ToString());
+            card.Idname = "乙";
+            int countId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_Card_ResCount WHERE Cardno = @p0", cardno).Rows[0][0]);
+            int peopleId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_CardNoAndPeople WHERE Cardno = @p0", cardno).Rows[0][0]);
+            string statusCode, statusMessage;
+
+            client.Update(userInfo, card, new List<tCardResCountEntity> { new tCardResCountEntity { Id = countId, Code = cardno, Cardno = cardno, AllowTimes1 = 4 } },
+                new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Id = peopleId, Code = cardno, Cardno = cardno, Name = "乙" } }, null, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("乙", FrameworkDb.Query("SELECT Idname FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0][0]);
+            Assert.Equal(4, FrameworkDb.Query("SELECT AllowTimes1 FROM t_Card_ResCount WHERE Id = @p0", countId).Rows[0][0]);
+            Assert.Equal("乙", FrameworkDb.Query("SELECT Name FROM t_CardNoAndPeople WHERE Id = @p0", peopleId).Rows[0][0]);
+        }
+
+        [Fact]
+        public void VipCardPeopleAreAddedThenUpdatedThenDeleted()
+        {
+            ItVIPMemberCardService client = host.Client<ItVIPMemberCardService>("tVIPMemberCardService");
+            string cardno = NewCode(), idno = NewCode();
+            int cardId = VipCard(cardno, 10m, 0m);
+            string statusCode, statusMessage;
+
+            // a staff without a key is added, one with a key is updated
+            client.Update(userInfo, new tCardNoAndPeopleEntity { Code = cardno, Cardno = cardno, IDNumber = idno, Name = "丙" },
+                new BaseStaffNewEntity { Code = idno, IDNumber = idno, Name = "丙" }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            int staffId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM BaseStaffNew WHERE IDNumber = @p0", idno).Rows[0][0]);
+            client.Update(userInfo, null, new BaseStaffNewEntity { Id = staffId, Code = idno, IDNumber = idno, Name = "丁", DeletionStateCode = 0 }, out statusCode, out statusMessage);
+            DataTable staff = FrameworkDb.Query("SELECT Name, DeletionStateCode FROM BaseStaffNew WHERE IDNumber = @p0", idno);
+            Assert.Equal(1, staff.Rows.Count);
+            Assert.Equal("丁", staff.Rows[0]["Name"]);
+            Assert.Equal(1, FrameworkDb.Query("SELECT * FROM t_CardNoAndPeople WHERE Cardno = @p0 AND IDNumber = @p1", cardno, idno).Rows.Count);
+
+            client.DeleteVipMember(userInfo, cardno, idno, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(0, FrameworkDb.Query("SELECT * FROM t_CardNoAndPeople WHERE Cardno = @p0", cardno).Rows.Count);
+            Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT DeletionStateCode FROM BaseStaffNew WHERE Id = @p0", staffId).Rows[0][0]));
+            Assert.Equal(2, FrameworkDb.Query("SELECT Uploaded FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0][0]);
+        }
+
+        [Theory]
+        [InlineData(30, true, 20, 20)]
+        [InlineData(60, true, 0, 10)]
+        [InlineData(80, false, 50, 20)]
+        public void VipCardPayTakesPaidMoneyFirstThenGivenMoneyOrIsRefused(int money, bool paid, int paymoney, int givemoney)
+        {
+            ItVIPMemberCardService client = host.Client<ItVIPMemberCardService>("tVIPMemberCardService");
+            string cardno = NewCode();
+            int cardId = VipCard(cardno, 50m, 20m);
+            int payId = PayInfo(cardno);
+            string statusCode, statusMessage;
+
+            client.Pay(userInfo, new tPayInfoEntity { Id = payId, Code = cardno, PayMoney = money }, money, cardId.ToString(), out statusCode, out statusMessage);
+
+            DataRow card = FrameworkDb.Query("SELECT Paymoney, Givemoney, Balancemoney, Vn FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0];
+            Assert.Equal(new object[] { (decimal)paymoney, (decimal)givemoney, (decimal)(paymoney + givemoney), paid ? 1 : 0 }, card.ItemArray);
+            DataTable tickets = FrameworkDb.Query("SELECT Id, Rec_money, Paymoney, Givemoney FROM ticketmoneyList WHERE Code = @p0 AND Rectype = 3", cardno);
+            DataRow pay = FrameworkDb.Query("SELECT PayStatus, OpenId, Transaction_id FROM t_PayInfo WHERE Id = @p0", payId).Rows[0];
+            if (paid)
+            {
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Assert.Equal(new object[] { (decimal)-money, (decimal)(paymoney - 50), (decimal)(givemoney - 20) }, tickets.Rows[0].ItemArray.Skip(1).ToArray());
+                Assert.Equal(1, FrameworkDb.Query("SELECT * FROM ticketmoneyList_Cur WHERE Code = @p0", cardno).Rows.Count);
+                Assert.Equal(new object[] { 3, cardId.ToString(), tickets.Rows[0]["Id"].ToString() }, pay.ItemArray);
+            }
+            else
+            {
+                Assert.Equal("更新卡余额失败", statusMessage);
+                Assert.Equal(0, tickets.Rows.Count);
+                Assert.Equal(DBNull.Value, pay["PayStatus"]);
+            }
+        }
+
+        [Fact]
+        public void VipCardRefundNeedsSqlServerAndLeavesTheCardAsPaid()
+        {
+            ItVIPMemberCardService client = host.Client<ItVIPMemberCardService>("tVIPMemberCardService");
+            string cardno = NewCode(), refundCode = NewCode();
+            int cardId = VipCard(cardno, 50m, 20m);
+            int payId = PayInfo(cardno);
+            string statusCode, statusMessage;
+            client.Pay(userInfo, new tPayInfoEntity { Id = payId, Code = cardno, PayMoney = 30m }, 30m, cardId.ToString(), out statusCode, out statusMessage);
+            int refundId = PayInfo(refundCode);
+
+            // the old payment's refunded money is summed with SQL Server's ISNULL(a,b)
+            Assert.ThrowsAny<FaultException>(() => client.refund(userInfo, new tPayInfoEntity { Id = refundId, Code = refundCode, PayMoney = -10m, TbackticketMainID = payId }, 10m, payId.ToString(), out statusCode, out statusMessage));
+
+            Assert.Equal(40m, FrameworkDb.Query("SELECT Balancemoney FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0][0]);
+            Assert.Equal(0, FrameworkDb.Query("SELECT * FROM ticketmoneyList WHERE Cardno = @p0 AND Rectype = 4", cardno).Rows.Count);
+        }
+
+        private static string Request(object request)
+        {
+            return Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(request)));
+        }
+
+        [Fact]
+        public void ReportListHasTheSqlOfEachReportAndItsFiltersNeedSqlServer()
+        {
+            OperateStatus listed = ReportHelper.GetReportList();
+            Assert.Equal(OperateStatusCode.Success, listed.OperateStatusCode);
+            List<reportitem> reports = (List<reportitem>)listed.OperateStatusData;
+            Assert.Equal(reports.Count, reports.Select(r => r.reportcode).Distinct().Count());
+            Assert.Contains(reports, r => r.reportcode == "check" && r.reporttype == "check");
+            Assert.Contains(reports, r => r.reportcode == "131" && r.reporttype == "bodate");
+            foreach (reportitem report in reports)
+            {
+                Dictionary<string, string> parms = new Dictionary<string, string> { { "nodata", "1=2" }, { "datetype", report.reporttype == "bodate" ? "bodate" : "saletime" } };
+                Assert.False(string.IsNullOrEmpty(ReportHelper.GetReportSQL(report.reportname, parms)), report.reportname);
+                // every report draws its filters' choices with ISNULL(a,b): on MariaDB the error is answered as a failure
+                OperateStatus info = ReportHelper.GetReportInfo(Request(new reportitem { reportcode = report.reportcode }));
+                Assert.Equal(OperateStatusCode.Fail, info.OperateStatusCode);
+                Assert.Equal("查询报表出错", info.OperateStatusMessage);
+            }
+            Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
+            Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
+            Assert.Equal("统计时间不能为空", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", maktedate1 = "2026-01-01" })).OperateStatusMessage);
+            Assert.Equal("查询报表出错", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31" })).OperateStatusMessage);
         }
     }
 }
