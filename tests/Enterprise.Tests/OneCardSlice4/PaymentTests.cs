@@ -187,5 +187,97 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(pass ? 1 : 2, Row("t_CZBackRecord", code)["State"]);
             Assert.Equal(pass ? 1 : 2, Row("t_NeedAuditBill", code)["AuditState"]);
         }
+
+        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage)
+        {
+            ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
+            int stockId = Insert("CardStock", code, "Cardno,Status", code, 0);
+            BaseUserInfo seller = new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 };
+            return client.SaveNew2(seller, new tpaidformainEntity { Code = code, Totalmoney = 80m, Dt = new DateTime(2026, 5, 1) },
+                new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "微信" } },
+                new tPayInfoEntity { Id = payId, Code = code },
+                new List<cardEntity> { new cardEntity { Code = code, Cardno = code, Kind_no = kind, VIPMode = 0, Price = 80m, Saletimes = 1 } },
+                new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = code, Cardno = code, FTMoney = 80m } },
+                new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Cardno = code, Rec_money = 80m } },
+                new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Code = code, Cardno = code, IDNumber = code, Name = "游客" } },
+                new List<CardStockEntity> { new CardStockEntity { Id = stockId, Code = code, Cardno = code, Status = 0 } },
+                new List<tCardResCountEntity> { new tCardResCountEntity { Code = code, Cardno = code, KindNo = kind, AllowTimes1 = 1 } },
+                new List<tcardsaledEntity>(), out statusCode, out statusMessage);
+        }
+
+        [Fact]
+        public void TicketSaleWritesItsCardsStockAndPaymentAndIsRefundedByBackTicket()
+        {
+            ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
+            string code = NewCode(), back = code + "b";
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
+            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
+            string statusCode, statusMessage;
+
+            Sell(code, kind, payId, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            int order = (int)Row("tpaidfor_main", code)["Id"];
+            DataRow card = Row("card", code);
+            Assert.Equal(order, card["Orderno"]);
+            Assert.Equal(new object[] { order, order, order, order, 1 }, new[] { Row("ticketpayway", code)["Orderno"], Row("t_PayInfo", code)["Orderno"], Row("t_Card_ResCount", code)["Orderno"], Row("CardStock", code)["Orderno"], Row("CardStock", code)["Status"] });
+            Assert.Equal(order, Row("ticketmoneyList", code)["OperateID"]);
+            Assert.Equal(order, Row("ticketmoneyList_Cur", code)["OperateID"]);
+            Assert.Equal(order, Row("t_CardFTInPosItem", code)["OperateID"]);
+            Assert.Equal(new DateTime(2026, 5, 1), Row("t_CardFTInPosItem", code)["SaleDate"]);
+            DataRow people = Row("t_CardNoAndPeople", code);
+            Assert.Equal(new object[] { order, 1, 0 }, new[] { people["Orderno"], people["Enabled"], people["DeletionStateCode"] });
+
+            int resId = (int)Row("t_Card_ResCount", code)["Id"];
+            Func<tPayInfoEntity, string> refund = payment =>
+            {
+                string backCode, backMessage;
+                string id = client.BackTicket(userInfo, new tpaidformainEntity { Code = back, Totalmoney = -80m },
+                    new Dictionary<ticketpaywayEntity, tPayInfoEntity> { { new ticketpaywayEntity { Code = back, Name = "微信" }, payment } },
+                    new List<cardEntity> { new cardEntity { Id = (int)card["Id"], Code = code, Cardno = code, Kind_no = kind, Orderno = order, Price = 80m } },
+                    new List<tbackticketEntity> { new tbackticketEntity { Code = back, Cardno = code, Kind_no = kind, Orderno = order, Saletimes = 1, Price = 80m } },
+                    new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = back, Cardno = code, FTMoney = -80m } },
+                    new List<tCardResCountEntity> { new tCardResCountEntity { Id = resId, Code = code, Cardno = code, KindNo = kind, Orderno = order, AllowTimes1 = 0 } },
+                    out backCode, out backMessage);
+                Assert.Equal(StatusCode.OK.ToString(), backCode);
+                return id;
+            };
+
+            // a refund to a mobile payment takes the new payment record's key, which tPayInfoManager hands back on SQL Server
+            // and Access only: on MariaDB it fails and nothing of it stays
+            Assert.ThrowsAny<FaultException>(() => refund(new tPayInfoEntity { Code = back, PayMoney = -80m }));
+            Assert.Null(Row("tpaidfor_main", back));
+            Assert.Null(Row("ticketpayway", back));
+            Assert.Equal(1, Row("t_Card_ResCount", code)["AllowTimes1"]);
+
+            string backId = refund(null);
+
+            int backOrder = (int)Row("tpaidfor_main", back)["Id"];
+            Assert.Equal(backOrder.ToString(), backId);
+            Assert.Equal(backOrder, Row("card", code)["BackTicketOrderno"]);
+            Assert.Equal(backOrder, Row("tbackticket", back)["OperateID"]);
+            Assert.Equal(backOrder, Row("t_CardFTInPosItem", back)["OperateID"]);
+            DataRow payWay = Row("ticketpayway", back);
+            Assert.Equal(backOrder, payWay["Orderno"]);
+            Assert.Null(Row("t_PayInfo", back));
+            Assert.Equal(1, Row("t_CardNoAndPeople", code)["DeletionStateCode"]);
+            Assert.Equal(0, Row("t_Card_ResCount", code)["AllowTimes1"]);
+        }
+
+        [Fact]
+        public void TicketSaleRefusesAPaymentAlreadyUsedAndWritesNothing()
+        {
+            string code = NewCode();
+            int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 9, 0);
+            string statusCode, statusMessage;
+
+            Assert.Equal(string.Empty, Sell(code, 0, payId, out statusCode, out statusMessage));
+
+            Assert.Equal(string.Empty, statusCode);
+            Assert.Equal("移动支付已经被使用,需要重新支付才可售票", statusMessage);
+            Assert.Null(Row("tpaidfor_main", code));
+            Assert.Equal(0, Row("CardStock", code)["Status"]);
+        }
     }
 }
