@@ -234,9 +234,9 @@ namespace DotNet.Business.OneCard
 
             sqlBuilder.SetDBNow(tVIPMemberCardEntity.FieldModifiedOn);
 
-            // Only SqlServer and Access with an identity key return the new key. Other paths
-            // return an empty string, and on Oracle/DB2 the key is left in the entity's Id.
-            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.Access))
+            // Only SqlServer, MySql and Access with an identity key return the new key (the ticket sale links
+            // the sold card to it). Other paths return an empty string, and on Oracle/DB2 the key is left in the entity's Id.
+            if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql || this.DbHelper.CurrentDbType == CurrentDbType.Access))
             {
                 result = sqlBuilder.EndInsert().ToString();
             }

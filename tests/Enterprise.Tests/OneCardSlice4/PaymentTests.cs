@@ -188,7 +188,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(pass ? 1 : 2, Row("t_NeedAuditBill", code)["AuditState"]);
         }
 
-        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage)
+        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null)
         {
             ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
             int stockId = Insert("CardStock", code, "Cardno,Status", code, 0);
@@ -202,7 +202,7 @@ namespace Enterprise.Tests.OneCardSlice4
                 new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Code = code, Cardno = code, IDNumber = code, Name = "游客" } },
                 new List<CardStockEntity> { new CardStockEntity { Id = stockId, Code = code, Cardno = code, Status = 0 } },
                 new List<tCardResCountEntity> { new tCardResCountEntity { Code = code, Cardno = code, KindNo = kind, AllowTimes1 = 1 } },
-                new List<tcardsaledEntity>(), out statusCode, out statusMessage);
+                new List<tcardsaledEntity>(), vipCards, out statusCode, out statusMessage);
         }
 
         [Fact]
@@ -278,6 +278,43 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal("移动支付已经被使用,需要重新支付才可售票", statusMessage);
             Assert.Null(Row("tpaidfor_main", code));
             Assert.Equal(0, Row("CardStock", code)["Status"]);
+        }
+
+        [Fact]
+        public void TicketSaleOpensANewVipCardAndLinksTheSoldCardToIt()
+        {
+            string code = NewCode();
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
+            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
+            string statusCode, statusMessage;
+
+            Sell(code, kind, payId, out statusCode, out statusMessage, new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity { Code = code, Cardno = code, Kind_no = kind, Paymoney = 80m, Givemoney = 0m, Balancemoney = 80m, Vn = 0 } });
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            DataRow vip = Row("tVIPMemberCard", code);
+            Assert.Equal(new[] { order, order }, new[] { vip["Orderno"], vip["LastOrderno"] });
+            Assert.Equal(vip["Id"].ToString(), Row("card", code)["APPID"]);
+        }
+
+        [Fact]
+        public void TicketSaleFromAVipCardBalanceNeedsSqlServerAndIsRolledBack()
+        {
+            string code = NewCode();
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
+            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
+            int vipId = Insert("tVIPMemberCard", code + "v", "Cardno,Paymoney,Givemoney,Balancemoney,Vn", code + "v", 100m, 0m, 100m, 0);
+            string statusCode, statusMessage;
+
+            // the balance is written with "where id =<Id>and Vn=<Vn>", which SQL Server reads and MariaDB doesn't
+            Assert.ThrowsAny<FaultException>(() => Sell(code, kind, payId, out statusCode, out statusMessage,
+                new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity { Id = vipId, Code = code + "v", Cardno = code + "v", Paymoney = 20m, Givemoney = 0m, Balancemoney = 20m, AllPaymoney = 100m, AllGivemoney = 0m, Vn = 0 } }));
+
+            Assert.Null(Row("tpaidfor_main", code));
+            Assert.Null(Row("card", code));
+            Assert.Equal(100m, Row("tVIPMemberCard", code + "v")["Balancemoney"]);
         }
     }
 }
