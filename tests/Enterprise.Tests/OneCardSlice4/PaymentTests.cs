@@ -188,6 +188,12 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(pass ? 1 : 2, Row("t_NeedAuditBill", code)["AuditState"]);
         }
 
+        private static int Kind(string name)
+        {
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", name);
+            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", name).Rows[0][0]);
+        }
+
         private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null)
         {
             ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
@@ -210,8 +216,7 @@ namespace Enterprise.Tests.OneCardSlice4
         {
             ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
             string code = NewCode(), back = code + "b";
-            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
-            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int kind = Kind(code);
             int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
             string statusCode, statusMessage;
 
@@ -284,8 +289,7 @@ namespace Enterprise.Tests.OneCardSlice4
         public void TicketSaleOpensANewVipCardAndLinksTheSoldCardToIt()
         {
             string code = NewCode();
-            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
-            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int kind = Kind(code);
             int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
             string statusCode, statusMessage;
 
@@ -302,8 +306,7 @@ namespace Enterprise.Tests.OneCardSlice4
         public void TicketSaleFromAVipCardBalanceNeedsSqlServerAndIsRolledBack()
         {
             string code = NewCode();
-            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
-            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            int kind = Kind(code);
             int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
             int vipId = Insert("tVIPMemberCard", code + "v", "Cardno,Paymoney,Givemoney,Balancemoney,Vn", code + "v", 100m, 0m, 100m, 0);
             string statusCode, statusMessage;
