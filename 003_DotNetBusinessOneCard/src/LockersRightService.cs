@@ -2962,7 +2962,7 @@ namespace DotNet.Business.OneCard
                             LockersRightManager jxzManager = new LockersRightManager(db, userInfo);
                             int jxzTemp = jxzManager.Update(entity);
 
-                            LockersRightBackDetailManager jxzbManager = new LockersRightBackDetailManager();
+                            LockersRightBackDetailManager jxzbManager = new LockersRightBackDetailManager(db, userInfo);
                             jxzbManager.Add(LockersRightBackDetailEntity);
                             #region 状态信息
                             //状态码

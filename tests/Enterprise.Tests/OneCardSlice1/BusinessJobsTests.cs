@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.ServiceModel;
 using DotNet.Business.OneCard;
 using DotNet.Utilities;
@@ -11,7 +12,7 @@ namespace Enterprise.Tests.OneCardSlice1
 {
     /// <summary>
     /// The slice's own business operations through the host: catering orders and their return, mobile-pay splits,
-    /// merchants, card stock.
+    /// merchants, card stock, cards, locker rights.
     /// </summary>
     [Collection("OneCardSlice1Host")]
     public class BusinessJobsTests
@@ -262,6 +263,466 @@ namespace Enterprise.Tests.OneCardSlice1
 
             Assert.Equal(0, Count("SELECT COUNT(*) FROM t_CardNoAndPeople WHERE IDNumber = @p0", idNumber));
             Assert.Equal(1, Convert.ToInt32(Row("SELECT DeletionStateCode FROM BaseStaffNew WHERE Code = @p0", code)[0]));
+        }
+
+        /// <summary>
+        /// A row of the table whose first column is Code; answers its Id.
+        /// </summary>
+        private static int NewRow(string table, string columns, params object[] values)
+        {
+            FrameworkDb.Query("INSERT INTO `" + table + "` (" + columns + ") VALUES (" + string.Join(", ", values.Select((v, i) => "@p" + i)) + ")", values);
+            return Convert.ToInt32(Row("SELECT MAX(Id) FROM `" + table + "` WHERE Code = @p0", values[0])[0]);
+        }
+
+        private static int NewCard(string cardno, string peopleId = null)
+        {
+            return NewRow("card", "Code, Cardno, People_id, Kind_no, MediumType, DeletionStateCode, Enabled", cardno, cardno, peopleId, 5, 1, 0, 1);
+        }
+
+        [Fact]
+        public void CardPremakeWritesCardsRecordsAndLogAndRefusesACardnoAlreadyInStock()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), recordCode = NewCode(), secondCode = NewCode();
+            string statusCode, statusMessage;
+
+            client.Premake(user, new List<CardPreMakeRecordEntity> { new CardPreMakeRecordEntity { Code = recordCode, CardNo = cardno, Kindno = 5 } },
+                new List<cardEntity> { new cardEntity { Code = cardno, Cardno = cardno, Kind_no = 5, DeletionStateCode = 0, Enabled = 1 } },
+                new List<m3detailEntity> { new m3detailEntity { Cardno = cardno, CardType = 5, M_inuser = "入库人" } }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(5, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Cardno = @p0", cardno)[0]));
+            Assert.Equal(cardno, Row("SELECT CardNo FROM CardPreMakeRecord WHERE Code = @p0", recordCode)[0]);
+            Assert.Equal("入库人", Row("SELECT M_inuser FROM m3_detail WHERE Cardno = @p0", cardno)[0]);
+
+            client.Premake(user, new List<CardPreMakeRecordEntity> { new CardPreMakeRecordEntity { Code = secondCode, CardNo = cardno } },
+                new List<cardEntity> { new cardEntity { Code = cardno, Cardno = cardno } }, new List<m3detailEntity>(), out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.UnknowCode.ToString(), statusCode);
+            Assert.Equal("票号[" + cardno + "]已存在库存中,无法再次入库", statusMessage);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM card WHERE Cardno = @p0", cardno));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM CardPreMakeRecord WHERE Code = @p0", secondCode));
+        }
+
+        [Fact]
+        public void CardPutInUpdatesTheCardWithItsRecordAndKeepsNoRecordWhenTheCardIsMissing()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), missing = NewCode();
+            int id = NewCard(cardno);
+            string statusCode, statusMessage;
+
+            client.PutIn(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 6, MediumType = 1 }, new m3detailEntity { Cardno = cardno, M_outuser = "领取人" }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(6, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal("领取人", Row("SELECT M_outuser FROM m3_detail WHERE Cardno = @p0", cardno)[0]);
+
+            client.PutIn(user, new cardEntity { Id = -1, Cardno = missing }, new m3detailEntity { Cardno = missing }, out statusCode, out statusMessage);
+            Assert.Equal("更新Card表失败", statusMessage);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM m3_detail WHERE Cardno = @p0", missing));
+        }
+
+        [Fact]
+        public void CardPremake2AddsItsRecordOnlyWhenTheCardIsUpdated()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), recordCode = NewCode(), failedCode = NewCode();
+            int id = NewCard(cardno);
+            string statusCode, statusMessage;
+
+            client.Premake2(user, new CardPreMakeRecordEntity { Code = recordCode, CardNo = cardno, Kindno = 7 }, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 7 },
+                new m3detailEntity { Cardno = cardno, CardType = 7 }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(7, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM CardPreMakeRecord WHERE Code = @p0", recordCode));
+            Assert.Equal(7, Convert.ToInt32(Row("SELECT CardType FROM m3_detail WHERE Cardno = @p0", cardno)[0]));
+
+            client.Premake2(user, new CardPreMakeRecordEntity { Code = failedCode }, new cardEntity { Id = -1 }, new m3detailEntity(), out statusCode, out statusMessage);
+            Assert.Equal("更新Card表失败", statusMessage);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM CardPreMakeRecord WHERE Code = @p0", failedCode));
+        }
+
+        [Fact]
+        public void CardYuZhiUpdatesEveryCardAndLogsEach()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno1 = NewCode(), cardno2 = NewCode();
+            int id1 = NewCard(cardno1), id2 = NewCard(cardno2);
+            string statusCode, statusMessage;
+
+            client.YuZhi(user, new List<cardEntity> { new cardEntity { Id = id1, Code = cardno1, Cardno = cardno1, Kind_no = 8 }, new cardEntity { Id = id2, Code = cardno2, Cardno = cardno2, Kind_no = 8 } },
+                new List<m3detailEntity> { new m3detailEntity { Cardno = cardno1 }, new m3detailEntity { Cardno = cardno2 } }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM card WHERE Cardno IN (@p0, @p1) AND Kind_no = 8", cardno1, cardno2));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM m3_detail WHERE Cardno IN (@p0, @p1)", cardno1, cardno2));
+        }
+
+        [Fact]
+        public void CardOfAStaffIsSavedAndEntersThePremakeListWithItsKind()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), addedCardno = NewCode();
+            int id = NewCard(cardno);
+            string statusCode, statusMessage;
+
+            Assert.Equal(1, client.UpdateCardWithStaff(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 9, CardStatus = 1 }, out statusCode, out statusMessage));
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT CardStatus FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(9, Convert.ToInt32(Row("SELECT Ticketkindid FROM CardPremake WHERE Cardno = @p0", cardno)[0]));
+
+            client.AddCardWithStaff(user, new cardEntity { Code = addedCardno, Cardno = addedCardno, Kind_no = 4 }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(4, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Cardno = @p0", addedCardno)[0]));
+            Assert.Equal(4, Convert.ToInt32(Row("SELECT Ticketkindid FROM CardPremake WHERE Cardno = @p0", addedCardno)[0]));
+        }
+
+        [Fact]
+        public void CardnoIsFoundByItsPersonAndIsEmptyForAnUnknownOne()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), person = NewCode();
+            NewCard(cardno, person);
+
+            Assert.Equal(cardno, client.GetCardnoByPeopleID(user, person));
+            Assert.Equal("", client.GetCardnoByPeopleID(user, NewCode()));
+        }
+
+        [Fact]
+        public void CardBindICCardMakesTheCardAnICCardAndHandsTheStockCardToItsOrder()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), stockno = NewCode();
+            int id = NewCard(cardno);
+            int stockId = NewRow("CardStock", "Code, Cardno, Status, DeletionStateCode, Enabled", stockno, stockno, 0, 0, 1);
+            string statusCode, statusMessage;
+
+            client.BindICCard(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, MediumType = 1, Orderno = 42 }, new CardStockEntity { Id = stockId, Code = stockno, Cardno = stockno, Status = 0 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT MediumType FROM card WHERE Id = @p0", id)[0]));
+            DataRow stock = Row("SELECT Status, Orderno FROM CardStock WHERE Id = @p0", stockId);
+            Assert.Equal(1, Convert.ToInt32(stock["Status"]));
+            Assert.Equal(42, Convert.ToInt32(stock["Orderno"]));
+        }
+
+        [Fact]
+        public void CardAddStaffCardPutsTheNewOrderNumberOnTheCardAndEveryRecordOfIt()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), orderCode = NewCode();
+            int id = NewCard(cardno);
+            string statusCode, statusMessage;
+
+            client.AddStaffCard(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 5 }, new tpaidformainEntity { Code = orderCode, Totalmoney = 30m },
+                new tpaidfordetailEntity { Code = NewCode(), Cardno = cardno, Price = 30m }, new tAllcardEntity { Code = NewCode(), Cardno = cardno },
+                new List<tcardsaledEntity> { new tcardsaledEntity { Code = NewCode(), Cardno = cardno }, new tcardsaledEntity { Code = NewCode(), Cardno = cardno } }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int orderno = Convert.ToInt32(Row("SELECT Id FROM tpaidfor_main WHERE Code = @p0", orderCode)[0]);
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Parentid FROM tpaidfor_detail WHERE Cardno = @p0", cardno)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM tAllcard WHERE Cardno = @p0", cardno)[0]));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM t_card_saled WHERE Cardno = @p0 AND Orderno = @p1", cardno, orderno));
+        }
+
+        [Fact]
+        public void CardBatchUpdateChangesTheCardsTheirCountsTheSaleListAndTheSale()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode(), saleCode = NewCode(), listCode = NewCode(), countCode = NewCode();
+            int id = NewCard(cardno);
+            int countId = NewRow("t_Card_ResCount", "Code, Cardno, AllowTimes1", countCode, cardno, 5);
+            int listId = NewRow("tb_ticketsale_List", "Code, Ticketno, Salenum", listCode, cardno, 1);
+            int saleId = NewRow("tb_ticketsale", "Code, Totalnum", saleCode, 1);
+            string statusCode, statusMessage;
+
+            client.BatchUpdate(user, new List<cardEntity> { new cardEntity { Id = id, Code = cardno, Cardno = cardno, CardStatus = 2 } },
+                new tbticketsaleEntity { Id = saleId, Code = saleCode, Totalnum = 3 },
+                new List<tCardResCountEntity> { new tCardResCountEntity { Id = countId, Code = countCode, Cardno = cardno, AllowTimes1 = 4 } },
+                new List<tbticketsaleListEntity> { new tbticketsaleListEntity { Id = listId, Code = listCode, Ticketno = cardno, Salenum = 3 } }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT CardStatus FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(4, Convert.ToInt32(Row("SELECT AllowTimes1 FROM t_Card_ResCount WHERE Id = @p0", countId)[0]));
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT Salenum FROM tb_ticketsale_List WHERE Id = @p0", listId)[0]));
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT Totalnum FROM tb_ticketsale WHERE Id = @p0", saleId)[0]));
+        }
+
+        private static int NewLocker(string code, int canRent, int rented, int status = 0)
+        {
+            return NewRow("tequip_detail", "Code, Name, ParentId, Lockerid, CanRentCount, RentCount, Status, DeletionStateCode, Enabled", code, "柜门", 3, 7, canRent, rented, status, 0, 1);
+        }
+
+        private static int NewRight(string code, int rentcount, int backcount, int status, int lockerId = 0)
+        {
+            return NewRow("LockersRight", "Code, Cardno, Tequip_detail_Id, Rentcount, Backcount, Status, DeletionStateCode, Enabled", code, code, lockerId, rentcount, backcount, status, 0, 1);
+        }
+
+        [Fact]
+        public void LockerRightAddLinksItsDownloadTaskAndTheLockerToTheNewRight()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), lockerCode = NewCode();
+            int lockerId = NewLocker(lockerCode, 1, 0);
+            string statusCode, statusMessage;
+
+            client.Add(user, new LockersRightEntity { Code = code, Cardno = code, Tequip_detail_Id = lockerId, Status = 0 }, new tPosDownTaskEntity { Code = code, Cardno = code, DownType = 1 },
+                new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 1, Cardno = code }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int rightId = Convert.ToInt32(Row("SELECT Id FROM LockersRight WHERE Code = @p0", code)[0]);
+            Assert.Equal(rightId, Convert.ToInt32(Row("SELECT MainID FROM t_PosDownTask WHERE Code = @p0", code)[0]));
+            DataRow locker = Row("SELECT RentPlanID, Status, Cardno FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(rightId, Convert.ToInt32(locker["RentPlanID"]));
+            Assert.Equal(code, locker["Cardno"]);
+        }
+
+        [Fact]
+        public void LockerRightUpdatesChangeWhatIsGivenAndSkipWhatIsNot()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), lockerCode = NewCode();
+            int lockerId = NewLocker(lockerCode, 1, 0), rightId = NewRight(code, 1, 0, 0, lockerId);
+            int taskId = NewRow("t_PosDownTask", "Code, IsDown", code, 0);
+            string statusCode, statusMessage;
+
+            Assert.Equal(1, client.Update(user, (tequipdetailEntity)null, new LockersRightEntity { Id = rightId, Code = code, Status = 2 }, out statusCode, out statusMessage));
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+
+            client.Update(user, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 1 }, new LockersRightEntity { Id = rightId, Code = code, Status = 3 },
+                new tPosDownTaskEntity { Id = taskId, Code = code, IsDown = 1 }, out statusCode, out statusMessage);
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT IsDown FROM t_PosDownTask WHERE Id = @p0", taskId)[0]));
+        }
+
+        [Fact]
+        public void LockerRentNewPaysTheOrderTakesTheLockerForTheCardAndQueuesItsDownload()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), orderCode = NewCode(), cardno = NewCode();
+            int lockerId = NewLocker(NewCode(), 1, 0);
+            string statusCode, statusMessage;
+
+            client.RentNew(user, new tpaidformainEntity { Code = orderCode, Totalmoney = 10m }, new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = orderCode, Rec_money = 10m } },
+                new tPayInfoEntity { Code = orderCode, PayMoney = 10m }, new LockersRightEntity { Code = code, Cardno = cardno, Tequip_detail_Id = lockerId, Rentcount = 1 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int orderno = Convert.ToInt32(Row("SELECT Id FROM tpaidfor_main WHERE Code = @p0", orderCode)[0]);
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM ticketpayway WHERE Code = @p0", orderCode)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM t_PayInfo WHERE Code = @p0", orderCode)[0]));
+            DataRow right = Row("SELECT Id, Orderno FROM LockersRight WHERE Code = @p0", code);
+            Assert.Equal(orderno, Convert.ToInt32(right["Orderno"]));
+            int rightId = Convert.ToInt32(right["Id"]);
+            DataRow locker = Row("SELECT Status, Cardno, RentPlanID, BControlDevno FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(1, Convert.ToInt32(locker["Status"]));
+            Assert.Equal(cardno, locker["Cardno"]);
+            Assert.Equal(rightId, Convert.ToInt32(locker["RentPlanID"]));
+            Assert.Equal("", locker["BControlDevno"]);
+            DataRow task = Row("SELECT Equipid, TequipdetailID, DownType, IsDown, Enabled FROM t_PosDownTask WHERE Cardno = @p0", cardno);
+            Assert.Equal(3, Convert.ToInt32(task["Equipid"]));
+            Assert.Equal(lockerId, Convert.ToInt32(task["TequipdetailID"]));
+            Assert.Equal(1, Convert.ToInt32(task["DownType"]));
+            Assert.Equal(rightId, Convert.ToInt32(task["Enabled"]));
+        }
+
+        [Fact]
+        public void LockerRentCountsTheRentedItemsFillsTheLockerAndRefusesWhenNoneAreLeft()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            int lockerId = NewLocker(NewCode(), 2, 0);
+            int paywayId = NewRow("ticketpayway", "Code, Rec_money", NewCode(), 5m);
+            int payInfoId = NewRow("t_PayInfo", "Code, PayMoney", NewCode(), 5m);
+            string statusCode = null, statusMessage = null;
+            Func<string, string> rent = code =>
+            {
+                client.Rent(user, new tequipdetailEntity { Id = lockerId }, new LockersRightEntity { Code = code, Cardno = code, Tequip_detail_Id = lockerId, Rentcount = 1 },
+                    new tpaidformainEntity { Code = code, Totalmoney = 5m }, new List<ticketpaywayEntity> { new ticketpaywayEntity { Id = paywayId, Code = code, Rec_money = 5m } },
+                    new List<tPayInfoEntity> { new tPayInfoEntity { Id = payInfoId, Code = code, PayMoney = 5m } }, new tpaidfordetailEntity { Code = code, Price = 5m }, out statusCode, out statusMessage);
+                return statusCode;
+            };
+
+            string first = NewCode();
+            Assert.Equal(StatusCode.OKAdd.ToString(), rent(first));
+            int orderno = Convert.ToInt32(Row("SELECT Id FROM tpaidfor_main WHERE Code = @p0", first)[0]);
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM LockersRight WHERE Code = @p0", first)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Parentid FROM tpaidfor_detail WHERE Code = @p0", first)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM ticketpayway WHERE Id = @p0", paywayId)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM t_PayInfo WHERE Id = @p0", payInfoId)[0]));
+            DataRow locker = Row("SELECT RentCount, Status FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(1, Convert.ToInt32(locker["RentCount"]));
+            Assert.Equal(2, Convert.ToInt32(locker["Status"]));
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), rent(NewCode()));
+            locker = Row("SELECT RentCount, Status FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(2, Convert.ToInt32(locker["RentCount"]));
+            Assert.Equal(1, Convert.ToInt32(locker["Status"]));
+
+            string refused = NewCode();
+            Assert.Equal(StatusCode.DeviceOutService.ToString(), rent(refused));
+            Assert.Equal("剩余数量不足", statusMessage);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM LockersRight WHERE Code = @p0", refused));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM tpaidfor_main WHERE Code = @p0", refused));
+        }
+
+        [Fact]
+        public void LockerRentBackCountsTheReturnedItemsAndRefusesWhenAllAreBack()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), orderCode = NewCode(), backCode = NewCode(), lastBack = NewCode();
+            int lockerId = NewLocker(NewCode(), 3, 3, 1), rightId = NewRight(code, 3, 0, 0, lockerId);
+            string statusCode, statusMessage;
+            var right = new LockersRightEntity { Id = rightId, Code = code, Cardno = code, Tequip_detail_Id = lockerId, Rentcount = 3, Backcount = 0 };
+
+            client.RentBack(user, new tpaidformainEntity { Code = orderCode }, new tpaidfordetailEntity { Code = orderCode }, right, new LockersRightBackDetailEntity { Code = backCode, LockersRightID = rightId, Backcount = 1 },
+                new tequipdetailEntity { Id = lockerId, CanRentCount = 3, RentCount = 2, Status = 2 }, new List<ticketpaywayEntity>(), new List<tPayInfoEntity>(), out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            DataRow saved = Row("SELECT Status, Backcount FROM LockersRight WHERE Id = @p0", rightId);
+            Assert.Equal(3, Convert.ToInt32(saved["Status"]));
+            Assert.Equal(1, Convert.ToInt32(saved["Backcount"]));
+            int orderno = Convert.ToInt32(Row("SELECT Id FROM tpaidfor_main WHERE Code = @p0", orderCode)[0]);
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Orderno FROM LockersRightBackDetail WHERE Code = @p0", backCode)[0]));
+            Assert.Equal(orderno, Convert.ToInt32(Row("SELECT Parentid FROM tpaidfor_detail WHERE Code = @p0", orderCode)[0]));
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT RentCount FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+
+            right.Backcount = 1;
+            client.RentBack(user, null, null, right, new LockersRightBackDetailEntity { Code = lastBack, LockersRightID = rightId, Backcount = 2 },
+                new tequipdetailEntity { Id = lockerId, CanRentCount = 3, RentCount = 0, Status = 0 }, null, null, out statusCode, out statusMessage);
+            saved = Row("SELECT Status, Backcount FROM LockersRight WHERE Id = @p0", rightId);
+            Assert.Equal(1, Convert.ToInt32(saved["Status"]));
+            Assert.Equal(3, Convert.ToInt32(saved["Backcount"]));
+            Assert.True(Row("SELECT Orderno FROM LockersRightBackDetail WHERE Code = @p0", lastBack)[0] is DBNull);
+
+            string refused = NewCode();
+            right.Backcount = 3;
+            client.RentBack(user, null, null, right, new LockersRightBackDetailEntity { Code = refused, Backcount = 1 }, new tequipdetailEntity { Id = lockerId }, null, null, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.DeviceOutService.ToString(), statusCode);
+            Assert.Equal("租赁物品已经全部退租,此次退租失败", statusMessage);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM LockersRightBackDetail WHERE Code = @p0", refused));
+        }
+
+        [Fact]
+        public void LockerRentBackNewFreesTheLockerAsItemsComeBackAndRefusesARightAlreadyBack()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), firstBack = NewCode(), lastBack = NewCode();
+            int lockerId = NewLocker(NewCode(), 3, 2, 2), rightId = NewRight(code, 2, 0, 0, lockerId);
+            string statusCode, statusMessage;
+            var right = new LockersRightEntity { Id = rightId, Code = code, Cardno = code, Tequip_detail_Id = lockerId, Rentcount = 2, Backcount = 0 };
+
+            client.RentBackNew(user, null, null, right, new LockersRightBackDetailEntity { Code = firstBack, LockersRightID = rightId, Backcount = 1 }, null, null,
+                new TicketZLYHRecordEntity { Code = firstBack, CardNO = code }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            DataRow locker = Row("SELECT RentCount, Status FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(1, Convert.ToInt32(locker["RentCount"]));
+            Assert.Equal(2, Convert.ToInt32(locker["Status"]));
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
+            int backId = Convert.ToInt32(Row("SELECT Id FROM LockersRightBackDetail WHERE Code = @p0", firstBack)[0]);
+            Assert.Equal(backId, Convert.ToInt32(Row("SELECT LockersRightBackDetailID FROM TicketZLYHRecord WHERE Code = @p0", firstBack)[0]));
+
+            right.Backcount = 1;
+            client.RentBackNew(user, null, null, right, new LockersRightBackDetailEntity { Code = lastBack, LockersRightID = rightId, Backcount = 1 }, null, null, null, out statusCode, out statusMessage);
+            locker = Row("SELECT RentCount, Status FROM tequip_detail WHERE Id = @p0", lockerId);
+            Assert.Equal(0, Convert.ToInt32(locker["RentCount"]));
+            Assert.Equal(0, Convert.ToInt32(locker["Status"]));
+            DataRow saved = Row("SELECT Status, Backcount FROM LockersRight WHERE Id = @p0", rightId);
+            Assert.Equal(1, Convert.ToInt32(saved["Status"]));
+            Assert.Equal(2, Convert.ToInt32(saved["Backcount"]));
+
+            string refused = NewCode();
+            client.RentBackNew(user, null, null, right, new LockersRightBackDetailEntity { Code = refused, Backcount = 1 }, null, null, null, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.DeviceOutService.ToString(), statusCode);
+            Assert.Equal("租赁物品已经全部退租,此次退租失败", statusMessage);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM LockersRightBackDetail WHERE Code = @p0", refused));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT RentCount FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+        }
+
+        [Fact]
+        public void LockerRentBackWithARefundKeepsTheRefundOnTheReturnAndLaterRefundsAnEarlierReturn()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), backCode = NewCode(), refundCode = NewCode(), laterCode = NewCode();
+            int lockerId = NewLocker(NewCode(), 1, 1, 1), rightId = NewRight(code, 1, 0, 0, lockerId);
+            string statusCode, statusMessage;
+            var right = new LockersRightEntity { Id = rightId, Code = code, Cardno = code, Tequip_detail_Id = lockerId, Rentcount = 1, Backcount = 0 };
+
+            client.RentBackNew2(user, right, new LockersRightBackDetailEntity { Code = backCode, LockersRightID = rightId, Backcount = 1 }, new tbackticketMainEntity { Code = refundCode, BackMoney = 5m },
+                null, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            string refundId = Row("SELECT Id FROM tbackticketMain WHERE Code = @p0", refundCode)[0].ToString();
+            Assert.Equal(refundId, Row("SELECT TbackticketMainid FROM LockersRightBackDetail WHERE Code = @p0", backCode)[0]);
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+
+            string refused = NewCode();
+            client.RentBackNew2(user, right, new LockersRightBackDetailEntity { Code = refused, Backcount = 1 }, new tbackticketMainEntity { Code = refused }, null, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.DeviceOutService.ToString(), statusCode);
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM tbackticketMain WHERE Code = @p0", refused));
+
+            int backId = Convert.ToInt32(Row("SELECT Id FROM LockersRightBackDetail WHERE Code = @p0", backCode)[0]);
+            client.RentBackNew3(user, new LockersRightBackDetailEntity { Id = backId, Code = backCode, LockersRightID = rightId, Backcount = 1 }, new tbackticketMainEntity { Code = laterCode, BackMoney = 2m }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(Row("SELECT Id FROM tbackticketMain WHERE Code = @p0", laterCode)[0].ToString(), Row("SELECT TbackticketMainid FROM LockersRightBackDetail WHERE Id = @p0", backId)[0]);
+        }
+
+        [Fact]
+        public void LockerDepositAddsTheMoneyRecordsAndPutsTheirIdsOnTheRight()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), cardno = NewCode(), lockerCode = NewCode();
+            int cardId = NewCard(cardno), lockerId = NewLocker(lockerCode, 1, 0);
+            string statusCode, statusMessage;
+
+            client.Add(user, new LockersRightEntity { Code = code, Cardno = cardno }, new ticketmoneyListEntity { Code = code, Cardno = cardno, Rec_money = 20m }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int depositId = Convert.ToInt32(Row("SELECT Id FROM ticketmoneyList WHERE Code = @p0", code)[0]);
+            DataRow right = Row("SELECT Id, TicketmoneyList_Id FROM LockersRight WHERE Code = @p0", code);
+            Assert.Equal(depositId, Convert.ToInt32(right["TicketmoneyList_Id"]));
+            int rightId = Convert.ToInt32(right["Id"]);
+
+            string chargeCode = NewCode(), spendCode = NewCode();
+            client.Add(user, new LockersRightEntity { Id = rightId, Code = code, Cardno = cardno, Status = 1 }, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 1, Cardno = cardno },
+                new ticketmoneyListEntity { Code = chargeCode, Cardno = cardno, Rec_money = 20m }, new ticketmoneyListEntity { Code = spendCode, Cardno = cardno, Rec_money = -20m },
+                new cardEntity { Id = cardId, Code = cardno, Cardno = cardno, Rec_money = 20m }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            right = Row("SELECT TicketmoneyList_Id2, TicketmoneyList_Id3, Status FROM LockersRight WHERE Id = @p0", rightId);
+            Assert.Equal(Convert.ToInt32(Row("SELECT Id FROM ticketmoneyList WHERE Code = @p0", chargeCode)[0]), Convert.ToInt32(right["TicketmoneyList_Id2"]));
+            Assert.Equal(Convert.ToInt32(Row("SELECT Id FROM ticketmoneyList WHERE Code = @p0", spendCode)[0]), Convert.ToInt32(right["TicketmoneyList_Id3"]));
+            Assert.Equal(20m, Convert.ToDecimal(Row("SELECT Rec_money FROM card WHERE Id = @p0", cardId)[0]));
+            Assert.Equal(cardno, Row("SELECT Cardno FROM tequip_detail WHERE Id = @p0", lockerId)[0]);
+
+            string backCode = NewCode(), backCharge = NewCode(), backSpend = NewCode();
+            client.Add(user, new LockersRightEntity { Id = rightId, Code = code, Cardno = cardno, Status = 2 }, new LockersRightBackDetailEntity { Code = backCode, LockersRightID = rightId, Backcount = 1 },
+                new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 0 }, new ticketmoneyListEntity { Code = backCharge, Cardno = cardno }, new ticketmoneyListEntity { Code = backSpend, Cardno = cardno },
+                new cardEntity { Id = cardId, Code = cardno, Cardno = cardno, Rec_money = 0m }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            DataRow back = Row("SELECT TicketmoneyList_Id1, TicketmoneyList_Id2 FROM LockersRightBackDetail WHERE Code = @p0", backCode);
+            Assert.Equal(Convert.ToInt32(Row("SELECT Id FROM ticketmoneyList WHERE Code = @p0", backCharge)[0]), Convert.ToInt32(back["TicketmoneyList_Id1"]));
+            Assert.Equal(Convert.ToInt32(Row("SELECT Id FROM ticketmoneyList WHERE Code = @p0", backSpend)[0]), Convert.ToInt32(back["TicketmoneyList_Id2"]));
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
+        }
+
+        [Fact]
+        public void LockerRightUpdateWithMoneyAndCardChangesAllOrNothing()
+        {
+            ILockersRightService client = host.Client<ILockersRightService>("LockersRightService");
+            string code = NewCode(), cardno = NewCode(), lockerCode = NewCode(), moneyCode = NewCode();
+            int cardId = NewCard(cardno), lockerId = NewLocker(lockerCode, 1, 1, 1), rightId = NewRight(code, 1, 0, 0, lockerId);
+            int moneyId = NewRow("ticketmoneyList", "Code, Cardno, Rec_money", moneyCode, cardno, 10m);
+            string statusCode, statusMessage;
+
+            Assert.Equal(0, client.Update(user, new LockersRightEntity { Id = rightId, Code = code, Status = 1 }, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 0 },
+                new ticketmoneyListEntity { Id = moneyId, Code = moneyCode, Cardno = cardno, Rec_money = 3m }, new cardEntity { Id = -1 }, out statusCode, out statusMessage));
+            Assert.Equal(10m, Convert.ToDecimal(Row("SELECT Rec_money FROM ticketmoneyList WHERE Id = @p0", moneyId)[0]));
+
+            Assert.Equal(1, client.Update(user, new LockersRightEntity { Id = rightId, Code = code, Status = 1 }, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 0 },
+                new ticketmoneyListEntity { Id = moneyId, Code = moneyCode, Cardno = cardno, Rec_money = 3m }, new cardEntity { Id = cardId, Code = cardno, Cardno = cardno }, out statusCode, out statusMessage));
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(3m, Convert.ToDecimal(Row("SELECT Rec_money FROM ticketmoneyList WHERE Id = @p0", moneyId)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
         }
     }
 }

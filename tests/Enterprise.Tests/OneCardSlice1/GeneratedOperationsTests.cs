@@ -34,7 +34,7 @@ namespace Enterprise.Tests.OneCardSlice1
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
                 "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LockersRightService", "LogHintService",
                 "LogRecordService", "MemberInfoService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
-                "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService",
+                "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService", "cardService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"
             };
             // cardsaledService joins the list once the framework quotes MySql column names: card_saled has a column Condition.
