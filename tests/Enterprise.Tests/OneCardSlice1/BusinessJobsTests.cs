@@ -724,5 +724,108 @@ namespace Enterprise.Tests.OneCardSlice1
             Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
             Assert.Equal(1, Convert.ToInt32(Row("SELECT Status FROM LockersRight WHERE Id = @p0", rightId)[0]));
         }
+
+        [Fact]
+        public void CardPremakeSaveUpdatesTheCardAndKeepsItsPremakeRecord()
+        {
+            ICardPremakeService client = host.Client<ICardPremakeService>("CardPremakeService");
+            string cardno = NewCode();
+            int id = NewCard(cardno);
+            string statusCode, statusMessage;
+
+            client.PremakeSave(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 11 }, new CardPremakeEntity { Code = cardno, Cardno = cardno, Ticketkindid = 11 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(11, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(11, Convert.ToInt32(Row("SELECT Ticketkindid FROM CardPremake WHERE Cardno = @p0", cardno)[0]));
+        }
+
+        [Fact]
+        public void CardRecycleTakesTheStockCardBackRecordsItAndDropsItsIdBinding()
+        {
+            ICardRecycleStockService client = host.Client<ICardRecycleStockService>("CardRecycleStockService");
+            string cardno = NewCode(), otherIdNumber = NewCode();
+            int stockId = NewRow("CardStock", "Code, Cardno, Status, DeletionStateCode, Enabled", cardno, cardno, 1, 0, 1);
+            FrameworkDb.Query("INSERT INTO t_CardNoAndPeople (Code, Cardno, IDNumber) VALUES (@p0, @p0, @p0), (@p1, @p1, @p1)", cardno, otherIdNumber);
+            string statusCode, statusMessage;
+
+            client.Add(user, new CardStockEntity { Id = stockId, Code = cardno, Cardno = cardno, Status = 0, DeletionStateCode = 0, Enabled = 1 },
+                new CardRecycleStockEntity { Code = cardno, Cardno = cardno, Kind_no = 5 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM CardStock WHERE Id = @p0", stockId)[0]));
+            Assert.Equal(5, Convert.ToInt32(Row("SELECT Kind_no FROM CardRecycleStock WHERE Cardno = @p0", cardno)[0]));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM t_CardNoAndPeople WHERE IDNumber = @p0", cardno));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM t_CardNoAndPeople WHERE IDNumber = @p0", otherIdNumber));
+        }
+
+        [Fact]
+        public void LockerUseWithoutDetailAddsTheUseWithTheLockerAndUpdatesAGivenOne()
+        {
+            ILockerUseMainService client = host.Client<ILockerUseMainService>("LockerUseMainService");
+            string lockerCode = NewCode(), cardno = NewCode();
+            int lockerId = NewLocker(lockerCode, 1, 0);
+            string statusCode, statusMessage;
+            var use = new LockerUseMainEntity { Code = NewCode(), Cardno = cardno, LockerID = 7, Tequip_detail_Id = lockerId, Status = 1 };
+
+            client.Add(user, use, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 1, Cardno = cardno }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int useId = Convert.ToInt32(Row("SELECT Id FROM LockerUseMain WHERE Cardno = @p0 AND Status = 1", cardno)[0]);
+            Assert.Equal(cardno, Row("SELECT Cardno FROM tequip_detail WHERE Id = @p0", lockerId)[0]);
+
+            use.Id = useId;
+            use.Status = 2;
+            client.Add(user, use, new tequipdetailEntity { Id = lockerId, Code = lockerCode, Status = 0, RentPlanID = useId }, out statusCode, out statusMessage);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseMain WHERE Cardno = @p0", cardno));
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockerUseMain WHERE Id = @p0", useId)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
+        }
+
+        [Fact]
+        public void LockerUseUpdatesChangeTheUseTheLockerAndTheDetailOneOrMany()
+        {
+            ILockerUseMainService client = host.Client<ILockerUseMainService>("LockerUseMainService");
+            string code1 = NewCode(), code2 = NewCode();
+            int locker1 = NewLocker(code1, 1, 0, 1), locker2 = NewLocker(code2, 1, 0, 1);
+            int use1 = NewRow("LockerUseMain", "Code, Cardno, Status", code1, code1, 1), use2 = NewRow("LockerUseMain", "Code, Cardno, Status", code2, code2, 1);
+            int detail1 = NewRow("LockerUseDetai", "Code, Cardno", code1, code1), detail2 = NewRow("LockerUseDetai", "Code, Cardno", code2, code2);
+            string statusCode, statusMessage;
+
+            client.Update(user, new tequipdetailEntity { Id = locker1, Code = code1, Status = 0 }, new LockerUseMainEntity { Id = use1, Code = code1, Cardno = code1, Status = 2 },
+                new LockerUseDetaiEntity { Id = detail1, Code = code1, Cardno = code1, UserNM = "甲" }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", locker1)[0]));
+            Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockerUseMain WHERE Id = @p0", use1)[0]));
+            Assert.Equal("甲", Row("SELECT UserNM FROM LockerUseDetai WHERE Id = @p0", detail1)[0]);
+
+            client.Update(user, new List<tequipdetailEntity> { new tequipdetailEntity { Id = locker1, Code = code1, Status = 1 }, new tequipdetailEntity { Id = locker2, Code = code2, Status = 0 } },
+                new List<LockerUseMainEntity> { new LockerUseMainEntity { Id = use1, Code = code1, Status = 3 }, new LockerUseMainEntity { Id = use2, Code = code2, Status = 3 } },
+                new List<LockerUseDetaiEntity> { new LockerUseDetaiEntity { Id = detail1, Code = code1, UserNM = "乙" }, new LockerUseDetaiEntity { Id = detail2, Code = code2, UserNM = "乙" } }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", locker1)[0]));
+            Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", locker2)[0]));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM LockerUseMain WHERE Id IN (@p0, @p1) AND Status = 3", use1, use2));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM LockerUseDetai WHERE Id IN (@p0, @p1) AND UserNM = '乙'", detail1, detail2));
+        }
+
+        [Fact]
+        public void CateringOrderTakesMoreDishesWithItsStatementsOrNoneWhenAStatementFails()
+        {
+            ICateringMainService client = host.Client<ICateringMainService>("CateringMainService");
+            string mainId = NewId(), failedDish = NewId();
+            string statusCode, statusMessage;
+            client.Add(user, new CateringMainEntity { Id = mainId, Code = NewCode(), State = 1, WillMoney = 20m }, new List<CateringDetailEntity>(),
+                new List<CanYinTableEntity>(), new List<CateringTableRcordEntity>(), out statusCode, out statusMessage);
+
+            client.Update(user, new List<string> { "UPDATE CateringMain SET WillMoney = 50 WHERE Id = '" + mainId + "'" },
+                new List<CateringDetailEntity> { new CateringDetailEntity { Id = NewId(), MainBill = mainId, Name = "汤", Price = 30m, SaleCount = 1, WillMoney = 30m } }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(50m, Convert.ToDecimal(Row("SELECT WillMoney FROM CateringMain WHERE Id = @p0", mainId)[0]));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM CateringDetail WHERE MainBill = @p0", mainId));
+
+            Assert.ThrowsAny<FaultException>(() => client.Update(user, new List<string> { "UPDATE NoSuchTable SET X = 1" },
+                new List<CateringDetailEntity> { new CateringDetailEntity { Id = failedDish, MainBill = mainId, Name = "饭" } }, out statusCode, out statusMessage));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM CateringDetail WHERE Id = @p0", failedDish));
+        }
     }
 }
