@@ -827,5 +827,66 @@ namespace Enterprise.Tests.OneCardSlice1
                 new List<CateringDetailEntity> { new CateringDetailEntity { Id = failedDish, MainBill = mainId, Name = "饭" } }, out statusCode, out statusMessage));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM CateringDetail WHERE Id = @p0", failedDish));
         }
+
+        [Fact]
+        public void CardPosItemKeepsItsAccountLinesAndReplacesThemOnUpdate()
+        {
+            ICardPosItemService client = host.Client<ICardPosItemService>("CardPosItemService");
+            string code = NewCode();
+            string statusCode, statusMessage;
+
+            string id = client.Add(user, new CardPosItemEntity { Code = code, Name = "游泳", KindNo = 5, RentMoney = 10m }, new List<CardPosItemOnAccountEntity>
+            {
+                new CardPosItemOnAccountEntity { Code = code, AccountID = 1, ConsumePrice = 10m },
+                new CardPosItemOnAccountEntity { Code = code, AccountID = 2, ConsumePrice = 5m }
+            }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int itemId = Convert.ToInt32(Row("SELECT Id FROM CardPosItem WHERE Code = @p0", code)[0]);
+            Assert.Equal(itemId.ToString(), id);
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId));
+
+            client.Update(user, new CardPosItemEntity { Id = itemId, Code = code, Name = "游泳池", KindNo = 5 },
+                new List<CardPosItemOnAccountEntity> { new CardPosItemOnAccountEntity { Code = code, AccountID = 3, ConsumePrice = 8m } }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("游泳池", Row("SELECT Name FROM CardPosItem WHERE Id = @p0", itemId)[0]);
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT AccountID FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId)[0]));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId));
+        }
+
+        [Fact]
+        public void CardInsuranceBatchUpdatesRowsWithAnIdAndAddsTheOthers()
+        {
+            IcardBiaoXianService client = host.Client<IcardBiaoXianService>("cardBiaoXianService");
+            string cardno = NewCode(), addedCardno = NewCode();
+            int id = NewRow("card_BiaoXian", "Code, Cardno, Price", cardno, cardno, 2m);
+            string statusCode, statusMessage;
+
+            client.BatchUpdate(user, new List<cardBiaoXianEntity>
+            {
+                new cardBiaoXianEntity { Id = id, Code = cardno, Cardno = cardno, Price = 3m },
+                new cardBiaoXianEntity { Code = addedCardno, Cardno = addedCardno, Price = 4m }
+            }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(3m, Convert.ToDecimal(Row("SELECT Price FROM card_BiaoXian WHERE Id = @p0", id)[0]));
+            Assert.Equal(4m, Convert.ToDecimal(Row("SELECT Price FROM card_BiaoXian WHERE Cardno = @p0", addedCardno)[0]));
+        }
+
+        [Fact]
+        public void StaffUpdateChangesTheStaffAndItsCardBinding()
+        {
+            IBaseStaffNewService client = host.Client<IBaseStaffNewService>("BaseStaffNewService");
+            string code = NewCode(), idNumber = "ID" + NewCode(), cardno = NewCode();
+            int staffId = NewRow("BaseStaffNew", "Code, Name, IDNumber, DeletionStateCode, Enabled", code, "李四", idNumber, 0, 1);
+            int bindingId = NewRow("t_CardNoAndPeople", "Code, Cardno, IDNumber", code, NewCode(), idNumber);
+            string statusCode, statusMessage;
+
+            client.Update(user, new BaseStaffNewEntity { Id = staffId, Code = code, Name = "李四改", IDNumber = idNumber, DeletionStateCode = 0, Enabled = 1 },
+                new tCardNoAndPeopleEntity { Id = bindingId, Code = code, Cardno = cardno, IDNumber = idNumber }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("李四改", Row("SELECT Name FROM BaseStaffNew WHERE Id = @p0", staffId)[0]);
+            Assert.Equal(cardno, Row("SELECT Cardno FROM t_CardNoAndPeople WHERE Id = @p0", bindingId)[0]);
+        }
     }
 }
