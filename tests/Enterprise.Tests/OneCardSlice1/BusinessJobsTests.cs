@@ -843,14 +843,15 @@ namespace Enterprise.Tests.OneCardSlice1
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             int itemId = Convert.ToInt32(Row("SELECT Id FROM CardPosItem WHERE Code = @p0", code)[0]);
             Assert.Equal(itemId.ToString(), id);
-            Assert.Equal(2, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0 AND Code = @p1", itemId, code));
 
             client.Update(user, new CardPosItemEntity { Id = itemId, Code = code, Name = "游泳池", KindNo = 5 },
                 new List<CardPosItemOnAccountEntity> { new CardPosItemOnAccountEntity { Code = code, AccountID = 3, ConsumePrice = 8m } }, out statusCode, out statusMessage);
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal("游泳池", Row("SELECT Name FROM CardPosItem WHERE Id = @p0", itemId)[0]);
-            Assert.Equal(3, Convert.ToInt32(Row("SELECT AccountID FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId)[0]));
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0", itemId));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0 AND ConsumePrice <> 8", itemId));
+            Assert.Equal(3, Convert.ToInt32(Row("SELECT AccountID FROM CardPosItemOnAccount WHERE CardPosItemID = @p0 AND Code = @p1", itemId, code)[0]));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM CardPosItemOnAccount WHERE CardPosItemID = @p0 AND Code = @p1", itemId, code));
         }
 
         [Fact]
@@ -887,6 +888,29 @@ namespace Enterprise.Tests.OneCardSlice1
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal("李四改", Row("SELECT Name FROM BaseStaffNew WHERE Id = @p0", staffId)[0]);
             Assert.Equal(cardno, Row("SELECT Cardno FROM t_CardNoAndPeople WHERE Id = @p0", bindingId)[0]);
+        }
+
+        [Fact]
+        public void LogRecordKeepsTheTextTypeTableTerminalAndTheUsersMerchant()
+        {
+            ILogRecordService client = host.Client<ILogRecordService>("LogRecordService");
+            string tab = NewCode(), terminalTab = NewCode();
+            BaseUserInfo merchantUser = Slice1Host.User();
+            merchantUser.MerchantID = 12;
+
+            client.Add(merchantUser, tab, "卡表", "发卡", 2);
+            client.Add(merchantUser, "T-9", terminalTab, "柜表", "开柜", 3);
+
+            DataRow log = Row("SELECT TabNM, LogText, Type, MerchantInfoID, CreateBy FROM LogRecord WHERE TabCode = @p0", tab);
+            Assert.Equal("卡表", log["TabNM"]);
+            Assert.Equal("发卡", log["LogText"]);
+            Assert.Equal(2, Convert.ToInt32(log["Type"]));
+            Assert.Equal(12, Convert.ToInt32(log["MerchantInfoID"]));
+            Assert.Equal(merchantUser.RealName, log["CreateBy"]);
+            DataRow terminalLog = Row("SELECT Terminal, LogText, Type FROM LogRecord WHERE TabCode = @p0", terminalTab);
+            Assert.Equal("T-9", terminalLog["Terminal"]);
+            Assert.Equal("开柜", terminalLog["LogText"]);
+            Assert.Equal(3, Convert.ToInt32(terminalLog["Type"]));
         }
     }
 }

@@ -34,10 +34,9 @@ namespace Enterprise.Tests.OneCardSlice1
                 "IDTypeService", "ItemsAdminService", "ItemsUploadTaskService", "LockerAutoRightService", "LockerLocalTaskService",
                 "LockerOperRecordService", "LockerUniControlService", "LockerUseDetaiService", "LockerUseMainService", "LockersRightBackDetailService", "LockersRightService", "LogHintService",
                 "LogRecordService", "MemberInfoService", "MobilePaySplitCountService", "MobilePaySplitDetailService", "MobilePaySplitFreeService",
-                "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService", "cardService",
+                "MerchantInfoService", "Merchant_TicketService", "MobilePaySplitMainService", "MobilePaySplitRecordService", "OptionInfoService", "cardBiaoXianService", "cardService", "cardsaledService",
                 "checksightareaService", "deptService", "m3detailService", "m3mainService"
             };
-            // cardsaledService joins the list once the framework quotes MySql column names: card_saled has a column Condition.
             return names.Select(n => new object[] { n });
         }
 
