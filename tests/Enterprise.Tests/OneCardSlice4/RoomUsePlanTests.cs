@@ -305,5 +305,293 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(1, Row("RentRecordDetail", code)["BackCount"]);
             Assert.Equal(1, Row("RentRecordList", code)["State"]);
         }
+
+        // ---- hotel: stay, check-out, room switch ----
+
+        /// <summary>
+        /// A stay: its main record, one room plan, one calendar day and one bill line, all keyed by the code.
+        /// </summary>
+        private static void Stay(string code, string merchant)
+        {
+            Insert("tRoomUseInMain", code, "Id,MerchantID,State", code, merchant, 1);
+            Insert("tRoomUsePlan", code, "Id,TRoomUseInMain,MerchantID,RoomTypeID,EndLenDate,State", code, code, merchant, "R1", "2026-03-02", 1);
+            Insert("tRoomUseInDate", code, "Id,MerchantID,RoomTypeID,UseDate,State,RoomPlanID", code, merchant, "R1", "2026-03-01", 1, code);
+            Insert("tRoomUseInDetail", code, "Id,TRoomUseInMain,MerchantID,PayState", code, code, merchant, 0);
+        }
+
+        private static tRoomUsePlanEntity Plan(string code, string merchant, int state)
+        {
+            return new tRoomUsePlanEntity { Id = code, Code = code, TRoomUseInMain = code, MerchantID = merchant, RoomTypeID = "R1", EndLenDate = "2026-03-03", State = state };
+        }
+
+        [Fact]
+        public void ExtendingAStayUpdatesItsCalendarAndPlansAndAddsItsBillLinesAndRoomCards()
+        {
+            string code = NewCode(), added = NewCode();
+            string merchant = NewCode();
+            Stay(code, merchant);
+            string statusCode, statusMessage;
+
+            Client().XuZuRoom(userInfo, new HotelLogin
+            {
+                房间日历 = new List<tRoomUseInDateEntity> { new tRoomUseInDateEntity { Id = code, Code = code, MerchantID = merchant, RoomTypeID = "R1", UseDate = "2026-03-01", State = 1, EndDate = "2026-03-03", RoomPlanID = code } },
+                入住计划 = new List<tRoomUsePlanEntity> { Plan(code, merchant, 1), new tRoomUsePlanEntity { Code = added, TRoomUseInMain = code, MerchantID = merchant, State = 1 } },
+                清单明细 = new List<tRoomUseInDetailEntity> { new tRoomUseInDetailEntity { Id = added, Code = added, TRoomUseInMain = code, AllMoney = 288m } },
+                房卡发行 = new List<tRoomLoginCardEntity> { new tRoomLoginCardEntity { Id = added, Code = added, TRoomUseInMain = code, Cardno = added } },
+                批量更新 = new List<string> { "update tRoomUseInMain set ValidRoomCount=2 where Id='" + code + "'" },
+            }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal("2026-03-03", Row("tRoomUseInDate", code)["EndDate"]);
+            Assert.Equal("2026-03-03", Row("tRoomUsePlan", code)["EndLenDate"]);
+            // a plan without a key takes its code as key
+            Assert.Equal(added, Row("tRoomUsePlan", added)["Id"]);
+            Assert.Equal(288m, Row("tRoomUseInDetail", added)["AllMoney"]);
+            Assert.Equal(added, Row("tRoomLoginCard", added)["Cardno"]);
+            Assert.Equal(2, Row("tRoomUseInMain", code)["ValidRoomCount"]);
+        }
+
+        [Fact]
+        public void CheckOutClosesThePlansAndTheStayAndFreesTheCalendar()
+        {
+            string code = NewCode(), merchant = NewCode();
+            Stay(code, merchant);
+            string statusCode, statusMessage;
+
+            Client().BackRoom(userInfo, new List<tRoomUsePlanEntity> { Plan(code, merchant, 2) },
+                new tRoomUseInMainEntity { Id = code, Code = code, MerchantID = merchant, State = 2 },
+                new List<string> { "delete from tRoomUseInDate where RoomPlanID='" + code + "'" }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(2, Row("tRoomUsePlan", code)["State"]);
+            Assert.Equal(2, Row("tRoomUseInMain", code)["State"]);
+            Assert.Null(Row("tRoomUseInDate", code));
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SwitchingRoomsGivesTheOldRoomTypeStockBackOrIsRolledBackWhenThereIsNone(bool stocked)
+        {
+            string code = NewCode(), merchant = NewCode();
+            Stay(code, merchant);
+            Insert("tRoomUseInBook", code, "Id,MerchantID,State,CheckCount", code, merchant, 1, 1);
+            Insert("tRoomUseInBookLst", code, "Id,OrderID,MerchantID,State", code, code, merchant, 1);
+            if (stocked)
+            {
+                Stock(merchant, "2026-03-01", 1);
+                Stock(merchant, "2026-03-02", 1);
+            }
+            string statusCode, statusMessage;
+
+            Client().BackRoom(userInfo, new List<tRoomUsePlanEntity> { Plan(code, merchant, 3) }, new List<string> { "update tRoomUseInMain set State=3 where Id='" + code + "'" },
+                Release(merchant, "2026-03-01", "2026-03-02"),
+                new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = code, Code = code, OrderID = code, MerchantID = merchant, State = 3 } },
+                new List<tRoomUseInDetailEntity> { new tRoomUseInDetailEntity { Id = code, Code = code, TRoomUseInMain = code, MerchantID = merchant, PayState = 1 } },
+                new tRoomUseInBookEntity { Id = code, Code = code, MerchantID = merchant, State = 1, CheckCount = 0 }, out statusCode, out statusMessage);
+
+            Assert.Equal(stocked ? StatusCode.OKUpdate.ToString() : string.Empty, statusCode);
+            Assert.Equal(stocked ? string.Empty : "释放房间类型库存失败", statusMessage);
+            // the stock is freed up to the day before the end day
+            Assert.Equal(stocked ? new object[] { 0, 1 } : new object[0], Used(merchant));
+            int state = stocked ? 3 : 1;
+            Assert.Equal(new object[] { state, state, state }, new[] { Row("tRoomUsePlan", code)["State"], Row("tRoomUseInMain", code)["State"], Row("tRoomUseInBookLst", code)["State"] });
+            Assert.Equal(stocked ? 0 : 1, Row("tRoomUseInBook", code)["CheckCount"]);
+            Assert.Equal(stocked ? 1 : 0, Row("tRoomUseInDetail", code)["PayState"]);
+        }
+
+        [Fact]
+        public void CheckOutWithRefundWritesARefundOrderPerPayWayAndFreesTheStock()
+        {
+            string code = NewCode(), merchant = NewCode(), old = code + "o";
+            Stay(code, merchant);
+            Insert("tRoomUseInBook", code, "Id,MerchantID,State", code, merchant, 1);
+            Insert("tRoomUseInBookLst", code, "Id,OrderID,MerchantID,State", code, code, merchant, 1);
+            Insert("ticketpayway", old, "Name,Orderno", "微信", 5);
+            int cardId = CardId(code, 0m);
+            Stock(merchant, "2026-03-01", 1);
+            string statusCode, statusMessage;
+
+            string orderId = Client().BackRoomBackMoney(userInfo, new List<Hotel_BackMoneyPayway>
+                {
+                    new Hotel_BackMoneyPayway
+                    {
+                        tpaidformainEntity = new tpaidformainEntity { Code = code, Totalmoney = -100m },
+                        ticketpaywayEntity = new ticketpaywayEntity { Code = code, Name = "现金" },
+                        ticketpaywayEntityOld = new ticketpaywayEntity { Id = Convert.ToInt32(Row("ticketpayway", old)["Id"]), Code = old, Name = "已退", Orderno = 5 },
+                        tbackticketEntityLst = new List<tbackticketEntity> { new tbackticketEntity { Code = code, Cardno = code } },
+                        cardEntityLst = new List<cardEntity> { new cardEntity { Id = cardId, Code = code, Cardno = code } },
+                    }
+                }, new List<tRoomUsePlanEntity> { Plan(code, merchant, 2) }, new tRoomUseInBookEntity { Id = code, Code = code, MerchantID = merchant, State = 3 },
+                new List<string> { "update tRoomUseInMain set State=2 where Id='" + code + "'" }, Release(merchant, "2026-03-01", "2026-03-02"),
+                new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = code, Code = code, OrderID = code, MerchantID = merchant, State = 2 } },
+                new List<tRoomUseInDetailEntity> { new tRoomUseInDetailEntity { Id = code, Code = code, TRoomUseInMain = code, PayState = 1 } },
+                new tRoomUseInPayBillEntity { Id = code, Code = code, TRoomUseInMain = code, AllMoney = -100m }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(new[] { order, order, order }, new[] { Row("ticketpayway", code)["Orderno"], Row("tbackticket", code)["OperateID"], Row("card", code)["BackTicketOrderno"] });
+            Assert.Equal("已退", Row("ticketpayway", old)["Name"]);
+            Assert.Equal(new object[] { 0 }, Used(merchant));
+            Assert.Equal(new object[] { 2, 2, 3, 2, 1 }, new[] { Row("tRoomUsePlan", code)["State"], Row("tRoomUseInMain", code)["State"], Row("tRoomUseInBook", code)["State"], Row("tRoomUseInBookLst", code)["State"], Row("tRoomUseInDetail", code)["PayState"] });
+            Assert.Equal(-100m, Row("tRoomUseInPayBill", code)["AllMoney"]);
+        }
+
+        [Fact]
+        public void SwitchMoneyAddsTheBillLinesAndPaymentsAndRunsItsUpdate()
+        {
+            string code = NewCode(), merchant = NewCode();
+            Stay(code, merchant);
+            string statusCode, statusMessage;
+
+            Client().SwitchMoney(userInfo, new List<tRoomUseInDetailEntity> { new tRoomUseInDetailEntity { Id = code + "d", Code = code + "d", TRoomUseInMain = code, AllMoney = 50m } },
+                new List<tRoomUseInPayBillEntity> { new tRoomUseInPayBillEntity { Id = code, Code = code, TRoomUseInMain = code, AllMoney = 50m } },
+                "update tRoomUseInMain set UserMoney=50 where Id='" + code + "'", out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(50m, Row("tRoomUseInDetail", code + "d")["AllMoney"]);
+            Assert.Equal(50m, Row("tRoomUseInPayBill", code)["AllMoney"]);
+            Assert.Equal(50m, Row("tRoomUseInMain", code)["UserMoney"]);
+        }
+
+        // ---- hotel: orders and bookings ----
+
+        [Fact]
+        public void OrderRoomSavesTheOrderWithItsRoomsAndUpdatesTheCalendar()
+        {
+            string code = NewCode(), merchant = NewCode();
+            Stock(merchant, "2026-03-01", 0);
+            string statusCode, statusMessage;
+
+            Client().OrderRoom(userInfo, new tRoomUseInOrderEntity { Id = code, Code = code, MerchantID = merchant, RoomCount = 1, State = 1 },
+                new List<tRoomUseInOrderDetailEntity> { new tRoomUseInOrderDetailEntity { Id = code, Code = code, OrderID = code, RoomTypeID = "R1", Days = 1 } },
+                new List<string> { "update tRoomTypeUseInDate set UseCount=UseCount+1 where MerchantID='" + merchant + "'" }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(1, Row("tRoomUseInOrder", code)["RoomCount"]);
+            Assert.Equal(code, Row("tRoomUseInOrderDetail", code)["OrderID"]);
+            Assert.Equal(new object[] { 1 }, Used(merchant));
+        }
+
+        private static void Booked(string code, string merchant, int payState)
+        {
+            Insert("tRoomUseInBook", code, "Id,MerchantID,State,PayState", code, merchant, 1, payState);
+            Insert("tRoomUseInBookLst", code, "Id,OrderID,MerchantID,State", code, code, merchant, 1);
+            Insert("tRoomUseInBookDetail", code, "Id,OrderID,State", code, code, 1);
+        }
+
+        [Theory]
+        [InlineData(0, true, "")]
+        [InlineData(1, true, "取消订单失败，订单状态已改变")]
+        [InlineData(0, false, "释放房间类型库存失败")]
+        public void CancelBookCancelsOnlyAnUnpaidBookingAndGivesItsStockBack(int payState, bool stocked, string message)
+        {
+            string code = NewCode(), merchant = NewCode();
+            Booked(code, merchant, payState);
+            if (stocked)
+            {
+                Stock(merchant, "2026-03-01", 1);
+                Stock(merchant, "2026-03-02", 1);
+            }
+            string statusCode, statusMessage;
+
+            Client().CancelBook(userInfo, new tRoomUseInBookEntity { Id = code, Code = code, Des = "客人取消" },
+                new List<string> { "update tRoomUseInBookLst set State=2 where OrderID='" + code + "'" }, Release(merchant, "2026-03-01", "2026-03-02"), out statusCode, out statusMessage);
+
+            bool cancelled = message.Length == 0;
+            Assert.Equal(cancelled ? StatusCode.OKUpdate.ToString() : string.Empty, statusCode);
+            Assert.Equal(message, statusMessage);
+            DataRow book = Row("tRoomUseInBook", code);
+            Assert.Equal(cancelled ? 2 : 1, book["State"]);
+            Assert.Equal(cancelled ? "客人取消" : null, book["Des"] as string);
+            Assert.Equal(cancelled ? 2 : 1, Row("tRoomUseInBookLst", code)["State"]);
+            // the cancel frees the stock up to and with the end day
+            Assert.Equal(stocked ? (cancelled ? new object[] { 0, 0 } : new object[] { 1, 1 }) : new object[0], Used(merchant));
+        }
+
+        [Fact]
+        public void BookRoomBackWritesTheRefundOrderAndLinksItsBillsCardsAndPayWaysAndFreesTheStock()
+        {
+            string code = NewCode(), merchant = NewCode(), old = code + "o", cash = code + "c";
+            Booked(code, merchant, 1);
+            Insert("tRoomUseInDetail", code, "Id,MerchantID,PayState", code, merchant, 1);
+            Insert("ticketpayway", old, "Name,Orderno", "微信", 5);
+            int cardId = CardId(code, 0m);
+            Stock(merchant, "2026-03-01", 1);
+            string statusCode, statusMessage;
+
+            string orderId = Client().BookRoomBack(userInfo, new Hotel_OrderBack
+            {
+                tpaidformainEntity = new tpaidformainEntity { Code = code, Totalmoney = -200m },
+                tRoomUseInBookEntity = new tRoomUseInBookEntity { Id = code, Code = code, MerchantID = merchant, State = 3, PayState = 1 },
+                tRoomUseInBookLstEntityLst = new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = code, Code = code, OrderID = code, State = 3 } },
+                RoomUpdateMsgLst = Release(merchant, "2026-03-01", "2026-03-02"),
+                tRoomUseInDetailEntityLst = new List<tRoomUseInDetailEntity> { new tRoomUseInDetailEntity { Id = code, Code = code, MerchantID = merchant, PayState = 2 } },
+                cardEntityLst = new List<cardEntity> { new cardEntity { Id = cardId, Code = code, Cardno = code } },
+                tbackticketEntityLst = new List<tbackticketEntity> { new tbackticketEntity { Code = code, Cardno = code } },
+                tRoomUseInPayBillEntityLst = new List<tRoomUseInPayBillEntity> { new tRoomUseInPayBillEntity { Id = code, Code = code, AllMoney = -200m } },
+                ticketpaywayEntityLst = new List<ticketpaywayEntity> { new ticketpaywayEntity { Id = Convert.ToInt32(Row("ticketpayway", old)["Id"]), Code = old, Name = "已退", Orderno = 5 } },
+                退款组合Lst = new List<退款组合> { new 退款组合 { ticketpaywayEntity = new ticketpaywayEntity { Code = cash, Name = "现金" } } },
+            }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(order.ToString(), orderId);
+            Assert.Equal(new object[] { 3, 3, 2 }, new[] { Row("tRoomUseInBook", code)["State"], Row("tRoomUseInBookLst", code)["State"], Row("tRoomUseInDetail", code)["PayState"] });
+            Assert.Equal(new object[] { order.ToString(), order.ToString() }, new[] { Row("tRoomUseInDetail", code)["OldBillID"], Row("tRoomUseInPayBill", code)["Orderno"] });
+            Assert.Equal(new[] { order, order, order }, new[] { Row("card", code)["BackTicketOrderno"], Row("tbackticket", code)["OperateID"], Row("ticketpayway", cash)["Orderno"] });
+            Assert.Equal("已退", Row("ticketpayway", old)["Name"]);
+            Assert.Equal(new object[] { 0 }, Used(merchant));
+        }
+
+        [Fact]
+        public void BookingRefundWritesTheRefundOrderItsPayWayAndDepositUseAndFreesTheStockWithTheEndDay()
+        {
+            string code = NewCode(), merchant = NewCode();
+            Booked(code, merchant, 1);
+            Stock(merchant, "2026-03-01", 1);
+            Stock(merchant, "2026-03-02", 1);
+            string statusCode, statusMessage;
+
+            Client().BackBookRoomBackMoney(userInfo, new tpaidformainEntity { Code = code, Totalmoney = -100m },
+                new Dictionary<ticketpaywayEntity, tPayInfoEntity> { { new ticketpaywayEntity { Code = code, Name = "现金" }, null } },
+                new tbackticketEntity { Code = code, Cardno = code },
+                new HotelBackBook
+                {
+                    主表 = new tRoomUseInBookEntity { Id = code, Code = code, MerchantID = merchant, State = 3, PayState = 1 },
+                    tRoomUseInBookDetailEntityLst = new List<tRoomUseInBookDetailEntity> { new tRoomUseInBookDetailEntity { Id = code, Code = code, OrderID = code, State = 3 } },
+                    tRoomUseInBookLstEntityLst = new List<tRoomUseInBookLstEntity> { new tRoomUseInBookLstEntity { Id = code, Code = code, OrderID = code, State = 3 } },
+                    RoomUpdateMsgLst = Release(merchant, "2026-03-01", "2026-03-02"),
+                    UpdateLst = new List<string> { "update tRoomUseInBook set BackMoney=100 where Id='" + code + "'" },
+                },
+                new tRoomUseInBookPayEntity { Id = code, Code = code, OrderID = code, AllMoney = -100m }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(new[] { order, order, order }, new[] { Row("ticketpayway", code)["Orderno"], Row("tbackticket", code)["OperateID"], Row("tRoomUseInBookPay", code)["OrderNo"] });
+            DataRow book = Row("tRoomUseInBook", code);
+            Assert.Equal(new object[] { 3, 100m }, new[] { book["State"], book["BackMoney"] });
+            Assert.Equal(new object[] { 3, 3 }, new[] { Row("tRoomUseInBookDetail", code)["State"], Row("tRoomUseInBookLst", code)["State"] });
+            Assert.Equal(new object[] { 0, 0 }, Used(merchant));
+        }
+
+        [Fact]
+        public void OnLinePaymentMarksTheBookingPaidAndAddsItsPayBill()
+        {
+            string code = NewCode(), merchant = NewCode();
+            Booked(code, merchant, 0);
+            string statusCode, statusMessage;
+
+            Client().OnLinePayHandle(userInfo, new tRoomUseInBookEntity { Id = code, Code = code, MerchantID = merchant, State = 1, PayState = 1, PayMoney = 288m },
+                new tRoomUseInPayBillEntity { Id = code, Code = code, AllMoney = 288m },
+                new List<tRoomUseInBookDetailEntity> { new tRoomUseInBookDetailEntity { Id = code, Code = code, OrderID = code, State = 2 } },
+                new List<string> { "update tRoomUseInBookLst set State=2 where OrderID='" + code + "'" }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            DataRow book = Row("tRoomUseInBook", code);
+            Assert.Equal(new object[] { 1, 288m }, new[] { book["PayState"], book["PayMoney"] });
+            Assert.Equal(288m, Row("tRoomUseInPayBill", code)["AllMoney"]);
+            Assert.Equal(new object[] { 2, 2 }, new[] { Row("tRoomUseInBookDetail", code)["State"], Row("tRoomUseInBookLst", code)["State"] });
+        }
     }
 }
