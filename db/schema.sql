@@ -4539,7 +4539,7 @@ CREATE TABLE `tMobileBillMain` (
   `TableID` INT,
   `SVCardno` INT,
   `JobType` INT,
-  `OtherData` VARCHAR(255),
+  `OtherData` TEXT,
   `MerchantID` VARCHAR(255),
   `BatchBZ` VARCHAR(255),
   `Out_trade_no` VARCHAR(255),

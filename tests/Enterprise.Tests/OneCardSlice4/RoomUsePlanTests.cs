@@ -593,5 +593,58 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(288m, Row("tRoomUseInPayBill", code)["AllMoney"]);
             Assert.Equal(new object[] { 2, 2 }, new[] { Row("tRoomUseInBookDetail", code)["State"], Row("tRoomUseInBookLst", code)["State"] });
         }
+
+        // ---- hotel: check-in, paid through tpaidformainService ----
+
+        [Fact]
+        public void CheckInPaidAsAMobileBillOpensTheStayAndTiesItsBillLinesToTheSoldRoomTickets()
+        {
+            string code = NewCode(), merchant = NewCode(), other = code + "x";
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 0, 0)", code);
+            int kind = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0]);
+            Insert("tRoomUseInDate", code, "Id,MerchantID,RoomTypeID,UseDate,State", code, merchant, kind.ToString(), "2026-03-01", 0);
+            HotelLiveIn liveIn = new HotelLiveIn
+            {
+                预订主表 = new tRoomUseInBookEntity { Code = code, MerchantID = merchant, State = 1, CheckCount = 1 },
+                房间日历 = new List<tRoomUseInDateEntity> { new tRoomUseInDateEntity { Id = code, Code = code, MerchantID = merchant, RoomTypeID = kind.ToString(), UseDate = "2026-03-01", State = 1, RoomPlanID = code } },
+                入住计划 = new List<tRoomUsePlanEntity> { new tRoomUsePlanEntity { Code = code, TRoomUseInMain = code, MerchantID = merchant, RoomTypeID = kind.ToString(), State = 1 } },
+                缴费记录 = new List<tRoomUseInPayBillEntity> { new tRoomUseInPayBillEntity { Id = code, Code = code, TRoomUseInMain = code, AllMoney = 288m } },
+                清单明细 = new List<tRoomUseInDetailEntity>
+                {
+                    new tRoomUseInDetailEntity { Id = code, Code = code, TRoomUseInMain = code, RoomTypeID = kind.ToString(), Enabled = 1 },
+                    new tRoomUseInDetailEntity { Id = other, Code = other, TRoomUseInMain = code, RoomTypeID = "R9", Enabled = 1 },
+                },
+                房卡发行 = new List<tRoomLoginCardEntity> { new tRoomLoginCardEntity { Id = code, Code = code, TRoomUseInMain = code, Cardno = code } },
+                入住登记人员 = new List<tRoomLoginPeopleEntity> { new tRoomLoginPeopleEntity { Id = code, Code = code, TRoomUseInMain = code, UserName = "住客" } },
+                批量更新 = new List<string> { "update tRoomUseInDate set RoomPlanID='" + code + "' where Id='" + code + "'" },
+            };
+            Insert("tMobileBillMain", code, "JobType,BatchBZ", 3, "0");
+            int billId = Convert.ToInt32(Row("tMobileBillMain", code)["Id"]);
+            string statusCode, statusMessage;
+
+            host.Client<ItpaidformainService>("tpaidformainService").SaveNew3(new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 },
+                new tpaidformainEntity { Code = code, Totalmoney = 288m, Dt = new DateTime(2026, 3, 1) }, new List<ticketpaywayEntity>(), null,
+                new List<cardEntity> { new cardEntity { Code = code, Cardno = code, Kind_no = kind, Price = 288m } },
+                new List<tCardFTInPosItemEntity>(), new List<ticketmoneyListEntity>(), new List<tCardNoAndPeopleEntity>(), new List<CardStockEntity>(),
+                new List<tCardResCountEntity>(), new List<tcardsaledEntity>(), null,
+                new tMobileBillMainEntity { Id = billId, Code = code, JobType = 3, BatchBZ = "0", OtherData = Newtonsoft.Json.JsonConvert.SerializeObject(liveIn) },
+                null, null, null, null, null, new List<CardBindEntity>(), out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(new[] { order, order, "成功" }, new[] { Row("tMobileBillMain", code)["Orderno"], Row("card", code)["Orderno"], Row("tMobileBillMain", code)["Description"] });
+            // a booking and a plan without a key take their code as key; the booking takes the order
+            DataRow book = Row("tRoomUseInBook", code);
+            Assert.Equal(new[] { code, order }, new[] { book["Id"], book["Orderno"] });
+            Assert.Equal(code, Row("tRoomUsePlan", code)["Id"]);
+            Assert.Equal(new object[] { 1, code }, new[] { Row("tRoomUseInDate", code)["State"], Row("tRoomUseInDate", code)["RoomPlanID"] });
+            Assert.Equal(order.ToString(), Row("tRoomUseInPayBill", code)["Orderno"]);
+            // the bill line of the sold ticket's room type is paid by that ticket
+            DataRow line = Row("tRoomUseInDetail", code);
+            Assert.Equal(new[] { order.ToString(), code }, new[] { line["Orderno"], line["PayBillID"] });
+            Assert.Equal(DBNull.Value, Row("tRoomUseInDetail", other)["PayBillID"]);
+            Assert.Equal(code, Row("tRoomLoginCard", code)["Cardno"]);
+            Assert.Equal("住客", Row("tRoomLoginPeople", code)["UserName"]);
+        }
     }
 }
