@@ -31,7 +31,10 @@ namespace Host
             {
                 string utf8 = Encoding.UTF8.GetString(Encoding.GetEncoding("ISO-8859-1").GetBytes(action));
                 operation = runtime.Operations.FirstOrDefault(o => o.Action == utf8);
-                message.Headers.Action = utf8;
+                if (operation != null)
+                {
+                    message.Headers.Action = utf8;
+                }
             }
             return operation == null ? "" : operation.Name;
         }

@@ -43,19 +43,6 @@ namespace Enterprise.Tests.OneCardSlice2
             return FrameworkDb.Query(sql, values).Rows[0][0];
         }
 
-        private static int Exec(string sql, params object[] values)
-        {
-            using (IDbHelper db = FrameworkDb.Open())
-            {
-                IDbDataParameter[] parameters = new IDbDataParameter[values.Length];
-                for (int i = 0; i < values.Length; i++)
-                {
-                    parameters[i] = db.MakeParameter("p" + i, values[i]);
-                }
-                return db.ExecuteNonQuery(sql, parameters);
-            }
-        }
-
         /// <summary>
         /// Runs a call under the product's own culture (zh-CN): the sale passes dates to MariaDB as
         /// DateTime.ToString() text, which MariaDB reads only year first.
@@ -135,8 +122,8 @@ namespace Enterprise.Tests.OneCardSlice2
             int orderno = new Random().Next(100000000, 2000000000);
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Orderno = orderno };
             string id = DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage);
-            Exec("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
-            Exec("INSERT INTO t_Card_ResCount (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            FrameworkDb.Query("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            FrameworkDb.Query("INSERT INTO t_Card_ResCount (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
 
             entity.Id = int.Parse(id);
             entity.State = 2;
@@ -187,9 +174,9 @@ namespace Enterprise.Tests.OneCardSlice2
         public void PickUpStampsTheOrdersCardsPayWaysAndPayment()
         {
             int orderno = new Random().Next(100000000, 2000000000);
-            Exec("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
-            Exec("INSERT INTO ticketpayway (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
-            Exec("INSERT INTO tpaidfor_main (Id) VALUES (@p0)", orderno);
+            FrameworkDb.Query("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            FrameworkDb.Query("INSERT INTO ticketpayway (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
+            FrameworkDb.Query("INSERT INTO tpaidfor_main (Id) VALUES (@p0)", orderno);
             DateTime at = new DateTime(2026, 5, 6, 7, 8, 9);
 
             InChinese(() => DBServiceHelper.tbticketsaleService.UpdateUploadBefore(host.User, new tbticketsaleEntity { Orderno = orderno, GetTicketTime = at }, out statusCode, out statusMessage));
@@ -211,8 +198,8 @@ namespace Enterprise.Tests.OneCardSlice2
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 };
             entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity> { Ticket(orderId, "d") }, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
             var ticket = new tbticketsaleListEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
-            Exec("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-08-01', 5, 5)", NewCode(), merchant, roomType);
-            Exec("INSERT INTO tRoomUseInBook (Id, Code, State) VALUES (@p0, @p0, 1)", bookId);
+            FrameworkDb.Query("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-08-01', 5, 5)", NewCode(), merchant, roomType);
+            FrameworkDb.Query("INSERT INTO tRoomUseInBook (Id, Code, State) VALUES (@p0, @p0, 1)", bookId);
             var release = new List<RoomUpdateMsg> { new RoomUpdateMsg { MerchantID = merchant, RoomType = roomType, BeginUseDate = "2026-08-01", EndUseDate = "2026-08-01", Count = 2 } };
             var book = new tRoomUseInBookEntity { Id = bookId, Code = bookId, State = 0 };
 
@@ -247,7 +234,7 @@ namespace Enterprise.Tests.OneCardSlice2
         {
             if (Int("SELECT COUNT(*) FROM SystemInfo") == 0)
             {
-                Exec("INSERT INTO SystemInfo (Code, Name) VALUES ('sys', 'sys')");
+                FrameworkDb.Query("INSERT INTO SystemInfo (Code, Name) VALUES ('sys', 'sys')");
             }
             tbticketsaleEntity entity = new tbticketsaleEntity { Tb_ticketsale_id = NewCode(), State = state, Ifpay2 = paid, Ordertype = 1, Orderno = orderno };
 
@@ -262,7 +249,7 @@ namespace Enterprise.Tests.OneCardSlice2
         private static string Session(int noseatnum, int validCount, int yuliuCount)
         {
             string id = NewCode();
-            Exec("INSERT INTO tActivitySession (Id, Code, Noseatnum, NoseatsaleCount, NoseatofflinesaleCount, ValidCount, SaleCount, OfflinesaleCount, YuliuCount, YuliusaleCount, YuliuOnlinesaleCount, SeatUse, IVersion) VALUES (@p0, @p0, @p1, 0, 0, @p2, 0, 0, @p3, 0, 0, 0, 1)", id, noseatnum, validCount, yuliuCount);
+            FrameworkDb.Query("INSERT INTO tActivitySession (Id, Code, Noseatnum, NoseatsaleCount, NoseatofflinesaleCount, ValidCount, SaleCount, OfflinesaleCount, YuliuCount, YuliusaleCount, YuliuOnlinesaleCount, SeatUse, IVersion) VALUES (@p0, @p0, @p1, 0, 0, @p2, 0, 0, @p3, 0, 0, 0, 1)", id, noseatnum, validCount, yuliuCount);
             return id;
         }
 
@@ -329,9 +316,9 @@ namespace Enterprise.Tests.OneCardSlice2
         public void UnlockingFreesTheSeatAndGivesTheCountBack()
         {
             string id = Session(10, 10, 0), seatId = NewCode(), lockId = NewCode();
-            Exec("UPDATE tActivitySession SET SaleCount = 2, SeatUse = 2 WHERE Id = @p0", id);
-            Exec("INSERT INTO tActivitySessionSeat (Id, Code, ActivitySessionID, BUsed, StockCode) VALUES (@p0, @p0, @p1, 3, 'ORDER1')", seatId, id);
-            Exec("INSERT INTO tActivitySessionLock (Id, ActivityID, Enabled, DeletionStateCode) VALUES (@p0, @p1, 0, 0)", lockId, id);
+            FrameworkDb.Query("UPDATE tActivitySession SET SaleCount = 2, SeatUse = 2 WHERE Id = @p0", id);
+            FrameworkDb.Query("INSERT INTO tActivitySessionSeat (Id, Code, ActivitySessionID, BUsed, StockCode) VALUES (@p0, @p0, @p1, 3, 'ORDER1')", seatId, id);
+            FrameworkDb.Query("INSERT INTO tActivitySessionLock (Id, ActivityID, Enabled, DeletionStateCode) VALUES (@p0, @p1, 0, 0)", lockId, id);
             Func<tActivitySessionLockEntity> seatLock = () => new tActivitySessionLockEntity { Id = lockId, ActivityID = id, LockCount = 1, SeatUse = 1, Activitytype = 1, IsUseSeat = 1, SeatId = seatId, Enabled = 0, DeletionStateCode = 0 };
 
             Assert.True(sessions.TimeLimUseStockCancel(host.User, new List<tActivitySessionLockEntity> { seatLock() }, 0));
@@ -355,7 +342,7 @@ namespace Enterprise.Tests.OneCardSlice2
         public void PreOrderLocksSessionStockAndBooksRoomsOrNothing()
         {
             string id = Session(10, 10, 0), merchant = NewCode(), roomType = NewCode();
-            Exec("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-09-01', 3, 3)", NewCode(), merchant, roomType);
+            FrameworkDb.Query("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-09-01', 3, 3)", NewCode(), merchant, roomType);
             Func<string, HotelBook> book = bookId => new HotelBook
             {
                 tRoomUseInBookEntity = new tRoomUseInBookEntity { Id = bookId, Code = bookId, State = 1 },

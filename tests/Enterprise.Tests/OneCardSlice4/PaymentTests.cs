@@ -6,6 +6,7 @@ using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
+using static Enterprise.Tests.OneCardSlice4.Slice4Host;
 
 namespace Enterprise.Tests.OneCardSlice4
 {
@@ -30,24 +31,8 @@ namespace Enterprise.Tests.OneCardSlice4
 
         private static int Insert(string table, string code, string columns, params object[] values)
         {
-            string names = "Code", marks = "@p0";
-            object[] all = new object[values.Length + 1];
-            all[0] = code;
-            string[] cols = columns.Split(',');
-            for (int i = 0; i < cols.Length; i++)
-            {
-                names += ", " + cols[i];
-                marks += ", @p" + (i + 1);
-                all[i + 1] = values[i];
-            }
-            FrameworkDb.Query("INSERT INTO " + table + " (" + names + ") VALUES (" + marks + ")", all);
-            return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM " + table + " WHERE Code = @p0", code).Rows[0][0]);
-        }
-
-        private static DataRow Row(string table, string code)
-        {
-            DataTable rows = FrameworkDb.Query("SELECT * FROM " + table + " WHERE Code = @p0 ORDER BY Id", code);
-            return rows.Rows.Count == 0 ? null : rows.Rows[0];
+            Slice4Host.Insert(table, code, columns, values);
+            return Convert.ToInt32(Row(table, code)["Id"]);
         }
 
         private string TopUp(string code, int payId, out string statusCode, out string statusMessage, bool withLedger = true)

@@ -6,6 +6,7 @@ using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
+using static Enterprise.Tests.OneCardSlice4.Slice4Host;
 
 namespace Enterprise.Tests.OneCardSlice4
 {
@@ -37,27 +38,6 @@ namespace Enterprise.Tests.OneCardSlice4
         /// <summary>
         /// A row with the given columns; string-keyed tables take the code as their key.
         /// </summary>
-        private static void Insert(string table, string code, string columns, params object[] values)
-        {
-            string names = "Code", marks = "@p0";
-            object[] all = new object[values.Length + 1];
-            all[0] = code;
-            string[] cols = columns.Split(',');
-            for (int i = 0; i < cols.Length; i++)
-            {
-                names += ", " + cols[i];
-                marks += ", @p" + (i + 1);
-                all[i + 1] = values[i];
-            }
-            FrameworkDb.Query("INSERT INTO " + table + " (" + names + ") VALUES (" + marks + ")", all);
-        }
-
-        private static DataRow Row(string table, string code)
-        {
-            DataTable rows = FrameworkDb.Query("SELECT * FROM " + table + " WHERE Code = @p0 ORDER BY Id", code);
-            return rows.Rows.Count == 0 ? null : rows.Rows[0];
-        }
-
         private static int CardId(string code, decimal yajin)
         {
             Insert("card", code, "Cardno,Yajin", code, yajin);

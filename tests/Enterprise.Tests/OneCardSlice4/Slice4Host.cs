@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -45,6 +46,33 @@ namespace Enterprise.Tests.OneCardSlice4
             typeof(tturnontmainService), typeof(tPayInfoService), typeof(tFaceFingerInfoDownLoadService), typeof(tRoomLoginPeopleService), typeof(tpaidfordetailService), typeof(tUpMoneyDetailService), typeof(tPlaceSeatTypeTicketService), typeof(tPosDownTaskService), typeof(tRoomUseInDateService),
             typeof(tpaidformainService), typeof(tVIPMemberCardService),
         };
+
+        /// <summary>
+        /// Inserts a row of the table with its Code and the given columns.
+        /// </summary>
+        public static void Insert(string table, string code, string columns, params object[] values)
+        {
+            string names = "Code", marks = "@p0";
+            object[] all = new object[values.Length + 1];
+            all[0] = code;
+            string[] cols = columns.Split(',');
+            for (int i = 0; i < cols.Length; i++)
+            {
+                names += ", " + cols[i];
+                marks += ", @p" + (i + 1);
+                all[i + 1] = values[i];
+            }
+            FrameworkDb.Query("INSERT INTO " + table + " (" + names + ") VALUES (" + marks + ")", all);
+        }
+
+        /// <summary>
+        /// The first row of the table with the Code, or null.
+        /// </summary>
+        public static DataRow Row(string table, string code)
+        {
+            DataTable rows = FrameworkDb.Query("SELECT * FROM " + table + " WHERE Code = @p0 ORDER BY Id", code);
+            return rows.Rows.Count == 0 ? null : rows.Rows[0];
+        }
 
         public readonly int Port;
         public readonly string Output;
