@@ -19,10 +19,16 @@ DB_NAME=${DB_NAME:-enterprise}
 DB_USER=${DB_USER:-enterprise}
 DB_PASS=${DB_PASS:-enterprise}
 export ENTERPRISE_DB=${ENTERPRISE_DB:-"Server=127.0.0.1;Port=3306;Database=$DB_NAME;Uid=$DB_USER;Pwd=$DB_PASS"}
+# SQL Server's table names are case-blind (update Card … where the table is card): MariaDB runs with
+# lower_case_table_names=1, and a server running without it is stopped and started again with it.
+if mysqladmin ping --silent >/dev/null 2>&1 && [ "$(mysql -uroot -N -e 'select @@lower_case_table_names')" != 1 ]; then
+  mysqladmin -uroot shutdown
+  for i in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 || break; sleep 1; done
+fi
 if ! mysqladmin ping --silent >/dev/null 2>&1; then
   mkdir -p /run/mysqld && chown mysql:mysql /run/mysqld
   [ -d /var/lib/mysql/mysql ] || mariadb-install-db --user=mysql --datadir=/var/lib/mysql >/dev/null
-  (mysqld_safe --bind-address=127.0.0.1 >/dev/null 2>&1 &)
+  (mysqld_safe --bind-address=127.0.0.1 --lower_case_table_names=1 >/dev/null 2>&1 &)
   for i in $(seq 1 60); do mysqladmin ping --silent >/dev/null 2>&1 && break; sleep 1; done
 fi
 mysql -uroot <<SQL

@@ -6666,3 +6666,23 @@ CREATE TABLE `tpaidfor_main` (
   `JobType` INT,
   `TableID` INT
 ) DEFAULT CHARSET=utf8mb4;
+
+-- Named by the services' own SQL, held by no entity
+-- cardService.SetDeletedNew: update basestaff set age='' where age=<card number>
+CREATE TABLE basestaff (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  age VARCHAR(255)
+) DEFAULT CHARSET=utf8mb4;
+
+-- tpaidformainService.SaveNew2/SaveNew3 and DSCommon: the count sold of a ticket kind each day
+CREATE TABLE t_daysale (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  kindno INT,
+  saledate VARCHAR(10),
+  salecount INT,
+  DeletionStateCode INT
+) DEFAULT CHARSET=utf8mb4;
+
+-- tPlaceAreaSeatService.Add: the seats of each seat type of a place
+CREATE VIEW v_tPlaceSeatTypeStock AS
+  SELECT PlaceID, SeatType, COUNT(*) AS SeatCount FROM tPlaceAreaSeat WHERE DeletionStateCode = 0 GROUP BY PlaceID, SeatType;

@@ -35,11 +35,16 @@ namespace DotNet.Business
         }
 
         /// <summary>
-        /// 取序列的当前值并把序列加一个步长;没有的序列新建
+        /// 取序列的当前值并把序列加一个步长;没有的序列新建。Identity 时为该表的下一个主键
         /// </summary>
         /// <param name="fullName">序列名称</param>
         public string GetSequence(string fullName)
         {
+            if (this.Identity)
+            {
+                // 主键自增的表(序列名即表名):取表中已有主键之后的值,表里也有不经序列插入的行
+                return Convert.ToString(this.dbHelper.ExecuteScalar("SELECT COALESCE(MAX(Id), 0) + 1 FROM " + this.dbHelper.GetIdentifier(fullName)));
+            }
             IDbDataParameter[] parameters = { this.dbHelper.MakeParameter("FullName", fullName) };
             int rows = this.dbHelper.ExecuteNonQuery("UPDATE " + TableName + " SET Sequence = Sequence + Step WHERE FullName = " + this.dbHelper.GetParameter("FullName"), parameters);
             if (rows == 0)

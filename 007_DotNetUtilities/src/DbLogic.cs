@@ -53,8 +53,8 @@ namespace DotNet.Utilities
                     {
                         selectField = tableName + ".*";
                     }
-                    sql = "SELECT * FROM (SELECT " + selectField + ", ROW_NUMBER() OVER (ORDER BY " + sort + ") AS RowIndex" + from + ") PageTable"
-                        + " WHERE RowIndex > " + offset + " AND RowIndex <= " + (offset + pageSize) + " ORDER BY RowIndex";
+                    sql = "SELECT * FROM (SELECT " + selectField + ", ROW_NUMBER() OVER (ORDER BY " + sort + ") AS PageRowNumber" + from + ") PageTable"
+                        + " WHERE PageRowNumber > " + offset + " AND PageRowNumber <= " + (offset + pageSize) + " ORDER BY PageRowNumber";
                     break;
             }
             return dbHelper.Fill(sql);

@@ -14,9 +14,9 @@ namespace Enterprise.Tests.Framework
 
         public static void Configure()
         {
-            BaseSystemInfo.UserCenterDbType = CurrentDbType.MySql;
+            BaseSystemInfo.UserCenterDbType = CurrentDbType.SqlServer;
             BaseSystemInfo.UserCenterDbConnection = Connection;
-            BaseSystemInfo.BusinessDbType = CurrentDbType.MySql;
+            BaseSystemInfo.BusinessDbType = CurrentDbType.SqlServer;
             BaseSystemInfo.BusinessDbConnection = Connection;
         }
 

@@ -24,8 +24,8 @@ namespace Enterprise.Tests.Ticket
                 }
                 string connection = Environment.GetEnvironmentVariable("ENTERPRISE_DB")
                     ?? "Server=127.0.0.1;Port=3306;Database=enterprise;Uid=enterprise;Pwd=enterprise";
-                BaseSystemInfo.UserCenterDbType = CurrentDbType.MySql;
-                BaseSystemInfo.BusinessDbType = CurrentDbType.MySql;
+                BaseSystemInfo.UserCenterDbType = CurrentDbType.SqlServer;
+                BaseSystemInfo.BusinessDbType = CurrentDbType.SqlServer;
                 BaseSystemInfo.UserCenterDbConnection = connection;
                 BaseSystemInfo.BusinessDbConnection = connection;
 
