@@ -76,6 +76,7 @@ namespace Host
         /// <summary>
         /// Opens http://127.0.0.1:port/ServiceClassName for each service class, with one endpoint per
         /// contract interface at the relative address ContractInterfaceName, and writes each address.
+        /// A class whose name a class before it holds is opened at its full name (Namespace.ServiceClassName).
         /// A service that fails to open is reported and skipped.
         /// </summary>
         public static List<ServiceHost> Open(int port, TextWriter output)
@@ -95,7 +96,8 @@ namespace Host
                 ServiceHost host = null;
                 try
                 {
-                    host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + serviceType.Name));
+                    host = new ServiceHost(serviceType, new Uri("http://127.0.0.1:" + port + "/" + (serviceTypes.TakeWhile(t => t != serviceType)
+                        .Any(t => t.Name == serviceType.Name) ? serviceType.FullName : serviceType.Name)));
                     foreach (Type contract in ContractsOf(serviceType))
                     {
                         host.AddServiceEndpoint(contract, CreateBinding(), contract.Name).EndpointBehaviors.Add(new Utf8ActionBehavior());

@@ -1,13 +1,23 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.ServiceModel;
 using DotNet.Business;
 using DotNet.Utilities;
 
 namespace DotNet.Business.OneCard
 {
-    class UtiServices : MarshalByRefObject
+    [ServiceBehavior(IncludeExceptionDetailInFaults = true)]
+    public class UtiServices : MarshalByRefObject, IUtiServices
     {
+        /// <summary>
+        /// 获取服务器当前时间
+        /// </summary>
+        public DateTime GetCurrentDateTime(BaseUserInfo UserInfo)
+        {
+            return GetServerDateTime2(UserInfo);
+        }
+
         /// <summary>
         /// 获取服务器日期
         /// </summary>

@@ -192,13 +192,10 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
-        public void ServerTimeNeedsSqlServerAndAnswersItsFallbackOnMariaDb()
+        public void ClientReadsTheServersTime()
         {
-            Type uti = typeof(DBServiceHelper).Assembly.GetType("DotNet.Business.OneCard.UtiServices", true);
-            object service = Activator.CreateInstance(uti, true);
-
-            // SELECT CONVERT(datetime,GETDATE(),120) fails on MariaDB, and the error is answered with 1900-01-01 23:59:59
-            Assert.Equal(new DateTime(1900, 1, 1, 23, 59, 59), uti.GetMethod("GetServerDateTime2").Invoke(service, new object[] { userInfo }));
+            DateTime now = host.Client<DotNet.Business.IUtiServices>("UtiServices").GetCurrentDateTime(userInfo);
+            Assert.InRange(now, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
         }
 
         private static int VipCard(string cardno, decimal paymoney, decimal givemoney)

@@ -14,7 +14,7 @@ using Xunit;
 namespace Enterprise.Tests.OneCardSlice4
 {
     /// <summary>
-    /// The services of slice 4 opened as the host opens them (one ServiceHost each, one endpoint per contract,
+    /// The services of slice 4 and the server time (UtiServices) opened as the host opens them (one ServiceHost each, one endpoint per contract,
     /// the host's binding), once on an ephemeral port for the test classes of the slice; opening every service of the
     /// host takes minutes under Mono.
     /// </summary>
@@ -86,7 +86,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            hosts = ServiceHosting.Open(Port, output, ServiceTypes);
+            hosts = ServiceHosting.Open(Port, output, ServiceTypes.Concat(new[] { typeof(UtiServices) }));
             Output = output.ToString();
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -11,7 +12,8 @@ using Xunit;
 namespace Enterprise.Tests.Ticket
 {
     /// <summary>
-    /// The host serves every ticket service; a client works a ticket rule through it.
+    /// The host serves every ticket service after OneCard's (of those, the one whose name a ticket service holds);
+    /// a client works a ticket rule and an option through it.
     /// </summary>
     public class TicketHostTests
     {
@@ -24,11 +26,12 @@ namespace Enterprise.Tests.Ticket
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             StringWriter output = new StringWriter();
-            List<ServiceHost> hosts = ServiceHosting.Open(port, output, ServiceHosting.FindServiceTypes(typeof(TicketRuleService).Assembly));
+            List<ServiceHost> hosts = ServiceHosting.Open(port, output, new[] { typeof(DotNet.Business.OneCard.OptionInfoService) }
+                .Concat(ServiceHosting.FindServiceTypes(typeof(TicketRuleService).Assembly)));
             try
             {
                 string root = "http://127.0.0.1:" + port + "/";
-                foreach (string name in new[] { "Favorite", "GvOrganize", "GvStaff", "OptionInfo", "Member", "TicketRule", "Ticket", "Picture", "FileManage", "OrderBill" })
+                foreach (string name in new[] { "Favorite", "GvOrganize", "GvStaff", "Member", "TicketRule", "Ticket", "Picture", "FileManage", "OrderBill" })
                 {
                     Assert.Contains(root + name + "Service/I" + name + "Service" + Environment.NewLine, output.ToString());
                 }
@@ -49,6 +52,12 @@ namespace Enterprise.Tests.Ticket
                 Assert.Equal(1, client.BatchSetDelete(TicketDatabase.User, new[] { rule.Id.ToString() }));
                 Assert.Equal(1, client.GetEntity(TicketDatabase.User, rule.Id.ToString()).DeletionStateCode);
                 factory.Close();
+
+                // OneCard's OptionInfoService holds /OptionInfoService; the ticket one is served at its full name
+                var options = new ChannelFactory<IOptionInfoService>(ServiceHosting.CreateBinding(), new EndpointAddress(root + "DotNet.Business.Ticket.OptionInfoService/IOptionInfoService"));
+                options.CreateChannel().Add(TicketDatabase.User, new OptionInfoEntity { Code = code, OptionValue = "on", DeletionStateCode = 0 }, out statusCode, out statusMessage);
+                Assert.Equal("on", options.CreateChannel().GetEntityByCode(TicketDatabase.User, code).OptionValue);
+                options.Close();
 
                 string file = Path.Combine(Path.GetTempPath(), "ticket-host-" + Guid.NewGuid().ToString("N") + ".txt");
                 File.WriteAllBytes(file, new byte[] { 9, 8, 7 });
