@@ -2203,7 +2203,7 @@ namespace DotNet.Business.OneCard
                             //渠道券查询SQL
                             string sql = "select  a.id  from  Merchant_Ticket a  where a.Parentid=@ParentId  and ISNULL(a.DeletionStateCode,0)=0";
                             //本次删除 查询是否存在渠道数据
-                            DataTable dt = dbHelper.Fill(sql, new IDbDataParameter[] { new SqlParameter("@ParentId", (object)id ?? DBNull.Value) });
+                            DataTable dt = dbHelper.Fill(sql, new IDbDataParameter[] { dbHelper.MakeParameter("ParentId", id) });
                             dbHelper.BeginTransaction();
                             MerchantInfoManager dbManager = new MerchantInfoManager(dbHelper, userInfo);
                             Merchant_TicketManager dbManager1 = new Merchant_TicketManager(dbHelper, userInfo);

@@ -178,6 +178,39 @@ namespace Enterprise.Tests.OneCardSlice1
         }
 
         [Fact]
+        public void MerchantAndChannelTicketAddedWithoutACodeTakeTheNextCode()
+        {
+            IMerchantInfoService merchants = host.Client<IMerchantInfoService>("MerchantInfoService");
+            IMerchant_TicketService tickets = host.Client<IMerchant_TicketService>("Merchant_TicketService");
+            string statusCode, statusMessage;
+            Func<string, string> merchantCode = id => Row("SELECT Code FROM MerchantInfo WHERE Id = @p0", id)[0].ToString();
+            Func<string, string> ticketCode = id => Row("SELECT Code FROM Merchant_Ticket WHERE Id = @p0", id)[0].ToString();
+
+            string merchant = merchants.AddWithCheck(user, new MerchantInfoEntity { Name = NewCode() }, out statusCode, out statusMessage);
+            string nextMerchant = merchants.AddWithCheck(user, new MerchantInfoEntity { Name = NewCode() }, out statusCode, out statusMessage);
+            string ticket = tickets.AddWithCheck(user, new Merchant_TicketEntity { Name = NewCode() }, out statusCode, out statusMessage);
+            string nextTicket = tickets.AddWithCheck(user, new Merchant_TicketEntity { Name = NewCode() }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal((int.Parse(merchantCode(merchant)) + 1).ToString(), merchantCode(nextMerchant));
+            Assert.Equal((int.Parse(ticketCode(ticket)) + 1).ToString(), ticketCode(nextTicket));
+        }
+
+        [Fact]
+        public void MerchantSetDeletedNewDeletesTheMerchantAndItsChannelTickets()
+        {
+            IMerchantInfoService client = host.Client<IMerchantInfoService>("MerchantInfoService");
+            string code = NewCode();
+            int merchantId = NewRow("MerchantInfo", "Code, Name, DeletionStateCode", code, code, 0);
+            FrameworkDb.Query("INSERT INTO Merchant_Ticket (Code, Parentid, DeletionStateCode) VALUES (@p0, @p1, 0), (@p0, @p1, 0)", code, merchantId);
+
+            Assert.Equal(1, client.SetDeletedNew(user, merchantId.ToString()));
+
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT DeletionStateCode FROM MerchantInfo WHERE Id = @p0", merchantId)[0]));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM Merchant_Ticket WHERE Parentid = @p0 AND DeletionStateCode = 1", merchantId));
+        }
+
+        [Fact]
         public void CardStockComesInTogetherIsFoundByCardnoAndIsHandedOutWithItsRecord()
         {
             ICardStockService client = host.Client<ICardStockService>("CardStockService");
@@ -215,6 +248,16 @@ namespace Enterprise.Tests.OneCardSlice1
             }, out statusCode, out statusMessage));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM CardStock WHERE Cardno = @p0", cardno));
         }
+
+        [Fact]
+        public void CardStockNextLogicNumberFollowsTheHighestOne()
+        {
+            ICardStockService client = host.Client<ICardStockService>("CardStockService");
+            string next = client.GetNextLogicCardno(user);
+            NewRow("CardStock", "Code, LogicCode", NewCode(), next);
+
+            Assert.Equal((int.Parse(next) + 1).ToString("D6"), client.GetNextLogicCardno(user));
+        }
     
 
         [Fact]
@@ -232,10 +275,12 @@ namespace Enterprise.Tests.OneCardSlice1
             client.Add(user, equip, use, detail, out statusCode, out statusMessage);
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
-            DataRow locker = Row("SELECT Status, Cardno FROM tequip_detail WHERE Id = @p0", equipId);
+            DataRow locker = Row("SELECT Status, Cardno, RentPlanID FROM tequip_detail WHERE Id = @p0", equipId);
             Assert.Equal(1, Convert.ToInt32(locker["Status"]));
             Assert.Equal(cardno, locker["Cardno"]);
             DataRow main = Row("SELECT Id, Status FROM LockerUseMain WHERE Cardno = @p0", cardno);
+            Assert.Equal(Convert.ToInt32(main["Id"]), Convert.ToInt32(locker["RentPlanID"]));
+            Assert.Equal(main["Id"].ToString(), Row("SELECT Code FROM LockerUseDetai WHERE Cardno = @p0", cardno)[0]);
             Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseDetai WHERE Cardno = @p0", cardno));
 
             use.Id = Convert.ToInt32(main["Id"]);
@@ -358,21 +403,23 @@ namespace Enterprise.Tests.OneCardSlice1
         }
 
         [Fact]
-        public void CardOfAStaffIsSavedAndEntersThePremakeListWithItsKind()
+        public void CardOfAStaffIsSavedTakesThePersonFromTheirOtherCardAndEntersThePremakeListWithItsKind()
         {
             IcardService client = host.Client<IcardService>("cardService");
-            string cardno = NewCode(), addedCardno = NewCode();
-            int id = NewCard(cardno);
+            string cardno = NewCode(), addedCardno = NewCode(), person = NewCode();
+            int id = NewCard(cardno), earlier = NewCard(NewCode(), person);
             string statusCode, statusMessage;
 
-            Assert.Equal(1, client.UpdateCardWithStaff(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 9, CardStatus = 1 }, out statusCode, out statusMessage));
+            Assert.Equal(1, client.UpdateCardWithStaff(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, Kind_no = 9, CardStatus = 1, People_id = person }, out statusCode, out statusMessage));
             Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
             Assert.Equal(1, Convert.ToInt32(Row("SELECT CardStatus FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal("", Row("SELECT People_id FROM card WHERE Id = @p0", earlier)[0]);
             Assert.Equal(9, Convert.ToInt32(Row("SELECT Ticketkindid FROM CardPremake WHERE Cardno = @p0", cardno)[0]));
 
-            client.AddCardWithStaff(user, new cardEntity { Code = addedCardno, Cardno = addedCardno, Kind_no = 4 }, out statusCode, out statusMessage);
+            client.AddCardWithStaff(user, new cardEntity { Code = addedCardno, Cardno = addedCardno, Kind_no = 4, People_id = person }, out statusCode, out statusMessage);
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
-            Assert.Equal(4, Convert.ToInt32(Row("SELECT Kind_no FROM card WHERE Cardno = @p0", addedCardno)[0]));
+            Assert.Equal(person, Row("SELECT People_id FROM card WHERE Cardno = @p0", addedCardno)[0]);
+            Assert.Equal("", Row("SELECT People_id FROM card WHERE Id = @p0", id)[0]);
             Assert.Equal(4, Convert.ToInt32(Row("SELECT Ticketkindid FROM CardPremake WHERE Cardno = @p0", addedCardno)[0]));
         }
 
@@ -385,6 +432,34 @@ namespace Enterprise.Tests.OneCardSlice1
 
             Assert.Equal(cardno, client.GetCardnoByPeopleID(user, person));
             Assert.Equal("", client.GetCardnoByPeopleID(user, NewCode()));
+        }
+
+        [Fact]
+        public void CardAddNewGivesTheCardTheNextLabelNumber()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string statusCode, statusMessage;
+
+            string first = client.AddNew(user, new cardEntity { Code = NewCode(), Cardno = NewCode(), MediumType = 0 }, out statusCode, out statusMessage);
+            string second = client.AddNew(user, new cardEntity { Code = NewCode(), Cardno = NewCode(), MediumType = 0 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            int labno = Convert.ToInt32(Row("SELECT Labno FROM card WHERE Id = @p0", first)[0]);
+            Assert.Equal((labno + 1).ToString("D6"), Row("SELECT Labno FROM card WHERE Id = @p0", second)[0]);
+        }
+
+        [Fact]
+        public void CardSetDeletedNewDeletesTheCardAndClearsItsCardnoFromTheStaff()
+        {
+            IcardService client = host.Client<IcardService>("cardService");
+            string cardno = NewCode();
+            int id = NewCard(cardno);
+            FrameworkDb.Query("INSERT INTO basestaff (age) VALUES (@p0)", cardno);
+
+            Assert.Equal(1, client.SetDeletedNew(user, id.ToString()));
+
+            Assert.Equal(1, Convert.ToInt32(Row("SELECT DeletionStateCode FROM card WHERE Id = @p0", id)[0]));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM basestaff WHERE age = @p0", cardno));
         }
 
         [Fact]
@@ -772,6 +847,7 @@ namespace Enterprise.Tests.OneCardSlice1
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             int useId = Convert.ToInt32(Row("SELECT Id FROM LockerUseMain WHERE Cardno = @p0 AND Status = 1", cardno)[0]);
             Assert.Equal(cardno, Row("SELECT Cardno FROM tequip_detail WHERE Id = @p0", lockerId)[0]);
+            Assert.Equal(useId, Convert.ToInt32(Row("SELECT RentPlanID FROM tequip_detail WHERE Id = @p0", lockerId)[0]));
 
             use.Id = useId;
             use.Status = 2;

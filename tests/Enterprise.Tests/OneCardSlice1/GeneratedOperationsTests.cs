@@ -71,6 +71,7 @@ namespace Enterprise.Tests.OneCardSlice1
             if (name == "Code") return code;
             if (name == "DeletionStateCode") return Convert.ChangeType(0, t);
             if (name == "Enabled") return Convert.ChangeType(1, t);
+            if (name == "LogicCode") return n.ToString("D6"); // numbered, as CardStockService.GetNextLogicCardno counts them
             if (t == typeof(string)) return name.Length > 6 ? name.Substring(0, 6) + n : name + n;
             if (t == typeof(int) || t == typeof(long) || t == typeof(short) || t == typeof(byte)) return Convert.ChangeType(n % 90 + 2, t);
             if (t == typeof(decimal)) return 12.5m + n;
@@ -108,9 +109,8 @@ namespace Enterprise.Tests.OneCardSlice1
             if (!identity && idProperty.PropertyType == typeof(string)) idProperty.SetValue(entity, Guid.NewGuid().ToString());
 
             object[] args = { userInfo, entity, null, null };
-            string returned = (string)add.Invoke(client, args);
+            string id = (string)add.Invoke(client, args);
             Assert.Contains((string)args[2], new[] { StatusCode.OKAdd.ToString(), StatusCode.OK.ToString() });
-            string id = !identity && idProperty.PropertyType == typeof(string) ? (string)idProperty.GetValue(entity) : (string)Call(client, contract, "GetIdByCode", userInfo, code);
             Assert.False(string.IsNullOrEmpty(id));
 
             object read = Call(client, contract, "GetEntity", userInfo, id);
