@@ -134,6 +134,14 @@ namespace DotNet.Utilities
             {
                 return this.dbHelper.ExecuteNonQuery(sql, parameters);
             }
+            // 主键已写明(取自序列)时新主键即是该值:写明的主键不经自增,LAST_INSERT_ID() 不计它
+            int key = string.IsNullOrEmpty(this.primaryKey) ? -1 : this.fields.IndexOf(this.dbHelper.GetIdentifier(this.primaryKey));
+            IDbDataParameter given = key < 0 ? null : this.dbParameters.Find(p => p.ParameterName == this.values[key]);
+            if (given != null && given.Value != DBNull.Value)
+            {
+                this.dbHelper.ExecuteNonQuery(sql, parameters);
+                return Convert.ToInt32(given.Value);
+            }
             string lastId;
             switch (this.dbHelper.CurrentDbType)
             {

@@ -171,7 +171,8 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
                 DataRow downloadRow = FrameworkDb.Query("SELECT Id, EquipID FROM t_FaceFingerInfo_DownLoad WHERE IDNumber = @p0", idNumber).Rows[0];
                 Assert.Equal(4, Convert.ToInt32(downloadRow["EquipID"]));
-                // The task takes the key that the download's Add returned (the manager returns it on Access/SQLite only).
+                // The task takes the download's new key, which Add hands back.
+                Assert.Equal(downloadRow["Id"].ToString(), result);
                 DataRow taskRow = FrameworkDb.Query("SELECT Id, Status, T_FaceFingerInfo_DownLoadID FROM t_FaceMachineTask WHERE IDNumber = @p0", idNumber).Rows[0];
                 Assert.Equal(ConvertUtil.ToInt32(result), Convert.ToInt32(taskRow["T_FaceFingerInfo_DownLoadID"]));
 
@@ -261,7 +262,7 @@ namespace Enterprise.Tests.OneCardSlice3
         }
 
         [Fact]
-        public void CountMoneyChargesAFixedSumPerLockerAndNothingByTimeWithoutSqlServersClock()
+        public void CountMoneyChargesAFixedSumPerLockerOrByTheTimeUntilTheServerClock()
         {
             using (Slice3Host host = new Slice3Host(typeof(TimeCountPayService)))
             {
@@ -269,16 +270,119 @@ namespace Enterprise.Tests.OneCardSlice3
                 string statusCode, statusMessage, msg;
                 string perLocker = Unique("T"), byTime = Unique("T");
                 client.Add(User, new TimeCountPayEntity { Code = perLocker, Name = "按次", CountType = 1, DCMoney = 6.5m }, out statusCode, out statusMessage);
-                client.Add(User, new TimeCountPayEntity { Code = byTime, Name = "按时", CountType = 0, FreeTimeHour = 0, FreeTimeMinute = 0, FirstHour = 1, FirstMinute = 0, FirstMoney = 10m }, out statusCode, out statusMessage);
-                LockersRightEntity rent = new LockersRightEntity { Starttime = DateTime.Now.AddHours(-3) };
+                client.Add(User, new TimeCountPayEntity { Code = byTime, Name = "按时", CountType = 0, FreeTimeHour = 0, FreeTimeMinute = 0, FirstHour = 1, FirstMinute = 0, FirstMoney = 10m, SecondHour = 1, SecondMinute = 0, SecondeMoney = 5m }, out statusCode, out statusMessage);
+                LockersRightEntity rent = new LockersRightEntity { Starttime = DateTime.Now.AddMinutes(-150) };
 
                 Assert.Equal(6.5m, client.CountMoney(User, client.GetIdByCode(User, perLocker), rent, out msg));
                 Assert.StartsWith("单个数量收费：[6.5", msg);
 
-                // By time it reads the server clock with SQL Server's CONVERT(datetime,GETDATE(),120): on MariaDB the
-                // error is swallowed and nothing is charged.
-                Assert.Equal(0m, client.CountMoney(User, client.GetIdByCode(User, byTime), rent, out msg));
-                Assert.Equal(string.Empty, msg);
+                // By time, to the server clock (CONVERT(datetime,GETDATE(),120)): the first hour 10, then 5 an hour begun.
+                Assert.Equal(20m, client.CountMoney(User, client.GetIdByCode(User, byTime), rent, out msg));
+                Assert.Contains("总计收费：[20.00]", msg);
+            }
+        }
+
+        [Fact]
+        public void TicketKindJobsNumberTheKindAndWriteTheirListsUnderTheKeyTheyHandBack()
+        {
+            using (Slice3Host host = new Slice3Host(typeof(ticketkindService)))
+            {
+                IticketkindService client = host.Client<IticketkindService>();
+                string statusCode, statusMessage, code = Unique("K");
+                Func<string, ticketkindEntity> kind = name => new ticketkindEntity { Name = name, Description = code };
+                string room = client.Add(User, kind("房型"), new List<RoomTypeSpecialPriceEntity> { new RoomTypeSpecialPriceEntity { Code = code, Name = "周末价" } }, out statusCode, out statusMessage);
+                string goods = client.Add(User, new List<零售商品导入> { new 零售商品导入 { ticketkindEntity = kind("零售"), ticketkindShopEntity = new ticketkindShopEntity { Code = code, Name = "一店" },
+                    ticketkindShopStockEntity = new ticketkindShopStockEntity { Id = Unique("S"), Code = code, Name = "库存" } } }, out statusCode, out statusMessage);
+                string ticket = client.AddNew(User, kind("门票"), new List<sightareadetailEntity>(), new List<CardTypePriceEntity>(), new List<CardTypeDiscountEntity>(), new List<tTicketControlRoleEntity>(),
+                    new List<ticketkindspeEntity> { new ticketkindspeEntity { Code = code, Name = "属性" } }, null, new List<tShopCountSetEntity>(), new List<string>(), out statusCode, out statusMessage);
+                // In-process: Mono's client refuses this action as an HTTP header (the low byte of 餐, U+9910, is a control character).
+                string dish = DBServiceHelper.ticketkindService.新增餐饮商品(User, kind("餐饮"), new List<ticketkindShopEntity>(), new List<TicketGuiGeEntity> { new TicketGuiGeEntity { Code = code, Name = "大份" } },
+                    new List<TicketGuiGeDetailEntity>(), out statusCode, out statusMessage);
+
+                // Each kind takes the next code of ticket_kind (ISNULL(MAX(…))+1).
+                int[] codes = new[] { room, goods, ticket, dish }.Select(id => client.GetEntity(User, id).Code.Value).ToArray();
+                Assert.True(codes[0] > 0 && codes[1] > codes[0] && codes[2] > codes[1] && codes[3] > codes[2], string.Join(",", codes));
+                Func<string, string> under = sql => FrameworkDb.Query(sql + " WHERE Code = @p0", code).Rows[0][0].ToString();
+                Assert.Equal(room, under("SELECT RoomTypeID FROM RoomTypeSpecialPrice"));
+                Assert.Equal(goods, under("SELECT Kindno FROM ticket_kind_Shop"));
+                Assert.Equal(goods, under("SELECT Kindno FROM ticket_kind_Shop_Stock"));
+                Assert.Equal(ticket, under("SELECT Kind_no FROM ticket_kindspe"));
+                Assert.Equal(dish, under("SELECT Kindno FROM TicketGuiGe"));
+            }
+        }
+
+        [Fact]
+        public void PickingUpTicketsWritesTheMoneyListCountsAndSaleAndStampsTheFormsPickUpTime()
+        {
+            string code = Unique("L");
+            int formId = InsertPaidForm(code);
+            FrameworkDb.Query("INSERT INTO t_Card_ResCount (Code, Cardno, DeletionStateCode) VALUES (@p0, @p0, 0)", code);
+            FrameworkDb.Query("INSERT INTO tb_ticketsale (Code, Orderno, State, DeletionStateCode) VALUES (@p0, @p1, 1, 0)", code, formId);
+            int countId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_Card_ResCount WHERE Code = @p0", code).Rows[0][0]);
+            int saleId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tb_ticketsale WHERE Code = @p0", code).Rows[0][0]);
+            DateTime end = new DateTime(2026, 5, 2, 18, 0, 0);
+            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListService)))
+            {
+                string statusCode, statusMessage;
+                string id = host.Client<IticketmoneyListService>().Add(User, new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Name = "取票", Cardno = code } },
+                    new List<tCardResCountEntity> { new tCardResCountEntity { Id = countId, Code = code, Cardno = code, ValidDateTimeBegin = end.AddDays(-1), ValidDateTimeEnd = end } },
+                    new tbticketsaleEntity { Id = saleId, Code = code, Orderno = formId, State = 3 }, null, null, null, new List<RentRecordListEntity>(), new List<string>(), new List<tFenSoldalixRecordEntity>(),
+                    out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(code, FrameworkDb.Query("SELECT Code FROM ticketmoneyList WHERE Id = @p0", id).Rows[0][0]);
+                Assert.Equal(end, Convert.ToDateTime(FrameworkDb.Query("SELECT ValidDateTimeEnd FROM t_Card_ResCount WHERE Id = @p0", countId).Rows[0][0]));
+                Assert.Equal(3, Convert.ToInt32(FrameworkDb.Query("SELECT State FROM tb_ticketsale WHERE Id = @p0", saleId).Rows[0][0]));
+                // The form's pick-up time is the server's clock (GETDATE()).
+                Assert.InRange(Convert.ToDateTime(FrameworkDb.Query("SELECT GetTicketTime FROM tpaidfor_main WHERE Id = @p0", formId).Rows[0][0]), DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
+            }
+        }
+
+        [Fact]
+        public void CardTopUpWritesItsMoneyListAndPayWaysAsTheFormsNextRoundAndUpdatesTheCard()
+        {
+            string code = Unique("A"), cardno = Unique("C");
+            int formId = InsertPaidForm(code), cardId = InsertCard(cardno);
+            FrameworkDb.Query("INSERT INTO ticketpayway (Code, Name, Orderno, OperateOrder, DeletionStateCode) VALUES (@p0, '首次', @p1, 2, 0)", code, formId);
+            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListService)))
+            {
+                string statusCode, statusMessage;
+                string payWayId = host.Client<IticketmoneyListService>().CardAddMoney(User, new tpaidformainEntity { Id = formId, Code = code, Name = "续费" }, new cardEntity { Id = cardId, Cardno = cardno, Name = "续费卡", Enabled = 1 },
+                    new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Name = "充值", Cardno = cardno, Rec_money = 50m } },
+                    new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "现金", Orderno = formId, TPayWayid = -1, Rec_money = 50m } }, new tPayInfoEntity(), out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                // The round after the form's last (ISNULL(max(operateOrder),1)+1).
+                Assert.Equal(3, Convert.ToInt32(FrameworkDb.Query("SELECT OperateOrder FROM ticketpayway WHERE Id = @p0", payWayId).Rows[0][0]));
+                Assert.Equal(3, Convert.ToInt32(FrameworkDb.Query("SELECT OperateOrder FROM ticketmoneyList WHERE Code = @p0", code).Rows[0][0]));
+                Assert.Equal("续费卡", FrameworkDb.Query("SELECT Name FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+                Assert.Equal("续费", FrameworkDb.Query("SELECT Name FROM tpaidfor_main WHERE Id = @p0", formId).Rows[0][0]);
+            }
+        }
+
+        [Fact]
+        public void ChargePlansTakeTheNextCodeWithTheirDetailsAndSaveNew2ReplacesTheDetails()
+        {
+            string name = Unique("H");
+            using (Slice3Host host = new Slice3Host(typeof(tMoneyInChargeMainService)))
+            {
+                ItMoneyInChargeMainService client = host.Client<ItMoneyInChargeMainService>();
+                string statusCode, statusMessage;
+                Func<string, List<tMoneyInChargeDetailEntity>> details = n => new List<tMoneyInChargeDetailEntity> { new tMoneyInChargeDetailEntity { Code = name, Name = n, MerchantID = 4, FTRate = 0.5m } };
+                string first = client.SaveNew(User, new tMoneyInChargeMainEntity { Name = name }, details("甲"), out statusCode, out statusMessage);
+                string second = client.SaveNew(User, new tMoneyInChargeMainEntity { Name = name }, details("乙"), out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                tMoneyInChargeMainEntity plan = client.GetEntity(User, second);
+                int code = int.Parse(client.GetEntity(User, first).Code);
+                Assert.True(code > 0);
+                Assert.Equal((code + 1).ToString(), plan.Code);
+
+                client.SaveNew2(User, plan, details("丙"), out statusCode, out statusMessage);
+                Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+                Func<string, string[]> names = id => FrameworkDb.Query("SELECT Name FROM t_MoneyInChargeDetail WHERE MainID = @p0", id).Rows.Cast<DataRow>().Select(r => (string)r[0]).ToArray();
+                Assert.Equal(new[] { "甲" }, names(first));
+                Assert.Equal(new[] { "丙" }, names(second));
             }
         }
 
@@ -444,7 +548,7 @@ namespace Enterprise.Tests.OneCardSlice3
         }
 
         [Fact]
-        public void AddEntityNewAddsAnEquipmentAndAPosOnlyWithTheKeyTheDatabaseHandsBack()
+        public void AddEntityNewAddsAnEquipmentAndAPosWithItsParametersUnderItsKey()
         {
             string code = Unique("Q"), pos = Unique("Q");
             using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
@@ -457,10 +561,10 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal("闸机", client.GetEntity(User, client.GetIdByCode(User, code)).Name);
                 Assert.Equal(0, FrameworkDb.Query("SELECT * FROM PosParaSet WHERE Code = @p0", code).Rows.Count);
 
-                // A POS (type 1) takes its parameters under the new key, which the manager hands back on SQL Server and
-                // Access only: on MariaDB the key is empty, the parameters fail and the equipment is rolled back.
-                Assert.ThrowsAny<Exception>(() => client.AddEntityNew(User, new tequipiniEntity { Code = pos, Name = "POS", Equip_type = 1 }, new PosParaSetEntity { Code = pos, Name = "参数" }, out statusCode, out statusMessage));
-                Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tequip_ini WHERE Code = @p0", pos).Rows.Count);
+                // A POS (type 1) takes its parameters under the new key.
+                string key = client.AddEntityNew(User, new tequipiniEntity { Code = pos, Name = "POS", Equip_type = 1 }, new PosParaSetEntity { Code = pos, Name = "参数" }, out statusCode, out statusMessage);
+                Assert.Equal(client.GetIdByCode(User, pos), key);
+                Assert.Equal(key, FrameworkDb.Query("SELECT EquipID FROM PosParaSet WHERE Code = @p0", pos).Rows[0][0].ToString());
             }
         }
 
@@ -477,8 +581,9 @@ namespace Enterprise.Tests.OneCardSlice3
 
                 Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
                 tequipiniEntity equip = client.GetEntity(User, client.GetIdByCode(User, code));
-                // The tasks take the key that the equipment's Add returned (the manager returns it on SQL Server/Access only).
-                Assert.Equal(new[] { ConvertUtil.ToInt32(key), ConvertUtil.ToInt32(key) }, FrameworkDb.Query("SELECT Equipid FROM t_PosDownTask WHERE Code = @p0", code).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
+                // The tasks take the equipment's new key.
+                Assert.Equal(equip.Id.ToString(), key);
+                Assert.Equal(new[] { equip.Id.Value, equip.Id.Value }, FrameworkDb.Query("SELECT Equipid FROM t_PosDownTask WHERE Code = @p0", code).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])));
 
                 equip.Name = "POS一";
                 tPosDownTaskEntity one = task("单条");

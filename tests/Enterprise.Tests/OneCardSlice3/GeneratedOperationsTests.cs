@@ -111,16 +111,12 @@ namespace Enterprise.Tests.OneCardSlice3
 
             object[] args = { userInfo, entity, null, null };
             Type[] addTypes = { typeof(BaseUserInfo), entityType, typeof(string).MakeByRefType(), typeof(string).MakeByRefType() };
+            // Add hands back the new key, by which the entity is read back.
             string id = (string)Call(client, contract, "Add", args, addTypes);
-            if (string.IsNullOrEmpty(id))
-            {
-                // Managers that return the new key only on other databases: the key is found by the code.
-                id = (string)Call(client, contract, "GetIdByCode", new object[] { userInfo, entityType.GetProperty("Code").GetValue(entity).ToString() }, typeof(BaseUserInfo), typeof(string));
-            }
             Assert.False(string.IsNullOrEmpty(id), table + ": Add returned no id (" + args[2] + " " + args[3] + ")");
 
             object got = Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string));
-            Assert.Equal(id, entityType.GetProperty("Id").GetValue(got).ToString());
+            Assert.Equal(id, Convert.ToString(entityType.GetProperty("Id").GetValue(got)));
             foreach (KeyValuePair<PropertyInfo, object> kv in filled)
             {
                 Assert.True(kv.Value.Equals(kv.Key.GetValue(got)), table + "." + kv.Key.Name + ": " + kv.Value + " <> " + kv.Key.GetValue(got));

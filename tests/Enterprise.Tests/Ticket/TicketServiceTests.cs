@@ -75,6 +75,25 @@ namespace Enterprise.Tests.Ticket
             Assert.Equal(1, (int?)service.GetEntity(TicketDatabase.User, id).DeletionStateCode);
         }
 
+        [Theory]
+        [InlineData("Ticket", "CompanyId")]
+        [InlineData("OptionInfo", "ParentId")]
+        public void MaxSortCodeIsTheOneAfterTheGroupsHighest(string name, string group)
+        {
+            dynamic service = Service(name);
+            int groupId = new Random().Next(100000, int.MaxValue);
+            string statusCode, statusMessage;
+            foreach (int sortCode in new[] { 5, 9 })
+            {
+                dynamic entity = NewEntity(name, NewCode());
+                entity.SortCode = sortCode;
+                ((object)entity).GetType().GetProperty(group).SetValue(entity, groupId);
+                service.Add(TicketDatabase.User, entity, out statusCode, out statusMessage);
+            }
+
+            Assert.Equal("10", (string)service.GetMaxSortCode(TicketDatabase.User, groupId.ToString()));
+        }
+
         [Fact]
         public void FileIsStoredReturnedAndMovedAside()
         {
