@@ -6686,3 +6686,19 @@ CREATE TABLE t_daysale (
 -- tPlaceAreaSeatService.Add: the seats of each seat type of a place
 CREATE VIEW v_tPlaceSeatTypeStock AS
   SELECT PlaceID, SeatType, COUNT(*) AS SeatCount FROM tPlaceAreaSeat WHERE DeletionStateCode = 0 GROUP BY PlaceID, SeatType;
+
+-- tbticketsaleService and ReportHelper: the sale channels (a row's paidtype is the code of one)
+CREATE TABLE tSaleType (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Code INT,
+  Name VARCHAR(255),
+  Enabled INT,
+  DeletionStateCode INT
+) DEFAULT CHARSET=utf8mb4;
+
+-- ReportHelper: the kinds of bill of a payment (ticketpayway.BillType is the code of one)
+CREATE TABLE tBillType (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Code INT,
+  Name VARCHAR(255)
+) DEFAULT CHARSET=utf8mb4;

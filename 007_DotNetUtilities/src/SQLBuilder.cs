@@ -15,6 +15,7 @@ namespace DotNet.Utilities
         private readonly bool returnId;
         private string tableName = string.Empty;
         private string primaryKey = string.Empty;
+        private object primaryKeyValue;
         private readonly List<string> fields = new List<string>();
         private readonly List<string> values = new List<string>();
         private readonly List<string> wheres = new List<string>();
@@ -44,6 +45,7 @@ namespace DotNet.Utilities
             this.wheres.Clear();
             this.dbParameters.Clear();
             this.whereParameters.Clear();
+            this.primaryKeyValue = null;
         }
 
         public void BeginInsert(string tableName)
@@ -76,6 +78,10 @@ namespace DotNet.Utilities
             if (string.IsNullOrEmpty(targetFiledName))
             {
                 targetFiledName = targetFiled;
+            }
+            if (targetFiled == this.primaryKey)
+            {
+                this.primaryKeyValue = targetValue;
             }
             this.fields.Add(this.dbHelper.GetIdentifier(targetFiled));
             this.values.Add(this.dbHelper.GetParameter(targetFiledName));
@@ -133,6 +139,12 @@ namespace DotNet.Utilities
             if (!(this.identity && this.returnId))
             {
                 return this.dbHelper.ExecuteNonQuery(sql, parameters);
+            }
+            if (this.primaryKeyValue is int)
+            {
+                // 主键已给出(取自序列):插入不产生自增值,新主键就是给出的值
+                this.dbHelper.ExecuteNonQuery(sql, parameters);
+                return (int)this.primaryKeyValue;
             }
             string lastId;
             switch (this.dbHelper.CurrentDbType)

@@ -351,7 +351,7 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// UPDATE t SET … FROM others WHERE …: MariaDB's UPDATE t, others SET … WHERE ….
+        /// UPDATE t SET … FROM others WHERE …: MariaDB's UPDATE t, others SET t.… WHERE ….
         /// </summary>
         private static int UpdateFrom(List<Token> tokens, int update, int end, StringBuilder output)
         {
@@ -364,8 +364,17 @@ namespace SqlServerStandIn
                 output.Append(tokens[update].Text);
                 return update;
             }
-            output.Append(tokens[update].Text).Append(' ').Append(Text(tokens, update + 1, set)).Append(", ").Append(Text(tokens, from + 1, where));
-            output.Append(" SET ").Append(Text(tokens, set + 1, from)).Append(' ');
+            string target = Text(tokens, update + 1, set);
+            output.Append(tokens[update].Text).Append(' ').Append(target).Append(", ").Append(Text(tokens, from + 1, where)).Append(" SET ");
+            List<int[]> assignments = Arguments(tokens, set, from);
+            for (int k = 0; k < assignments.Count; k++)
+            {
+                // the columns set are the target's: a bare name would be ambiguous beside the FROM's tables
+                int column = Next(tokens, assignments[k][0], assignments[k][1]);
+                bool bare = column + 1 < from && !tokens[column + 1].Is(".");
+                output.Append(k > 0 ? ", " : string.Empty).Append(bare ? target + "." : string.Empty).Append(Text(tokens, assignments[k][0], assignments[k][1]));
+            }
+            output.Append(' ');
             Emit(tokens, where, statement, output);
             return statement - 1;
         }

@@ -116,8 +116,10 @@ namespace Enterprise.Tests.OneCardSlice4
             DataRow plan = FrameworkDb.Query("SELECT * FROM t_ZLYouHuiPlan WHERE Name = @p0", name).Rows[0];
             // the allowed times and details are linked to the key that the plan's insert hands back
             int mainId = ConvertUtil.ToInt32(id);
-            // Common.GetValidMaxCode draws the code with SQL Server's ISNULL(a,b); on MariaDB that fails and gives 0
-            Assert.Equal("0", plan["Code"]);
+            // Common.GetValidMaxCode gives the plan the next code
+            string next = client.SaveNew(userInfo, new tZLYouHuiPlanEntity { Name = name + "2", Enabled = 1 }, new List<tZLYouHuiPlanAllowTimesEntity>(), new List<tZLYouHuiPlanDetailEntity>(), out statusCode, out statusMessage);
+            Assert.True(ConvertUtil.ToInt32(plan["Code"]) > 0);
+            Assert.Equal(ConvertUtil.ToInt32(plan["Code"]) + 1, ConvertUtil.ToInt32(FrameworkDb.Query("SELECT Code FROM t_ZLYouHuiPlan WHERE Id = @p0", next).Rows[0][0]));
             Assert.Equal(3, FrameworkDb.Query("SELECT AllowTimes FROM t_ZLYouHuiPlanAllowTimes WHERE MainID = @p0 AND GoodsType = 2 ORDER BY Id DESC", mainId).Rows[0][0]);
             DataTable details = FrameworkDb.Query("SELECT GoodsID, ZK, YHMoney FROM t_ZLYouHuiPlanDetail WHERE MainID = @p0 AND CreateOn >= @p1 ORDER BY Id DESC LIMIT 2", mainId, plan["CreateOn"]);
             Assert.Equal(2, details.Rows.Count);
@@ -163,19 +165,71 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
-        public void SeatsOfAPlaceAreaNeedSqlServerAndLeaveNothingBehindOnMariaDb()
+        public void SeatsOfAPlaceAreaAreSavedAndCountedOnTheirSeatTypes()
         {
             ItPlaceAreaSeatService client = host.Client<ItPlaceAreaSeatService>("tPlaceAreaSeatService");
-            string code = NewCode();
+            string code = NewCode(), place = NewCode();
             string statusCode, statusMessage;
+            FrameworkDb.Query("INSERT INTO tPlaceSeatType (Id, PlaceID, SeatCount) VALUES (@p0, @p2, 0), (@p1, @p2, 0)", code + "A", code + "B", place);
+            FrameworkDb.Query("INSERT INTO tPlaceAreaSeat (Id, PlaceID, PlaceAreaID, SeatType, DeletionStateCode) VALUES (@p0, @p1, 'other', @p2, 0), (@p3, @p1, 'other', @p2, 1)", code + "x", place, code + "A", code + "y");
+            Func<string, tPlaceAreaSeatEntity> seat = type => new tPlaceAreaSeatEntity { Code = code, PlaceID = place, SeatType = code + type, DeletionStateCode = 0 };
 
-            // the seat count of the seat types is recounted with SQL Server's UPDATE … FROM a view
-            Assert.ThrowsAny<FaultException>(() => client.Add(userInfo, new tPlaceAreaEntity { Code = code, Name = "A区", PlaceID = "P1" },
-                new List<tPlaceAreaSeatEntity> { new tPlaceAreaSeatEntity { Code = code + "-1" }, new tPlaceAreaSeatEntity { Code = code + "-2" } },
-                out statusCode, out statusMessage));
+            Assert.Equal(code, client.Add(userInfo, new tPlaceAreaEntity { Code = code, Name = "A区", PlaceID = place },
+                new List<tPlaceAreaSeatEntity> { seat("A"), seat("A"), seat("B") }, out statusCode, out statusMessage));
 
-            Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tPlaceArea WHERE Code = @p0", code).Rows.Count);
-            Assert.Equal(0, FrameworkDb.Query("SELECT * FROM tPlaceAreaSeat WHERE PlaceAreaID = @p0", code).Rows.Count);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal("A区", Slice4Host.Row("tPlaceArea", code)["Name"]);
+            Assert.Equal(3, FrameworkDb.Query("SELECT * FROM tPlaceAreaSeat WHERE PlaceAreaID = @p0", code).Rows.Count);
+            // the seat types are recounted from the view v_tPlaceSeatTypeStock (UPDATE … FROM): the place's seats not deleted
+            DataTable types = FrameworkDb.Query("SELECT SeatCount FROM tPlaceSeatType WHERE PlaceID = @p0 ORDER BY Id", place);
+            Assert.Equal(new object[] { 3, 1 }, new[] { types.Rows[0][0], types.Rows[1][0] });
+        }
+
+        [Fact]
+        public void ReportsTakeTheNextCodeAndOneOfAParentIsTheDefault()
+        {
+            ItReportInfoService client = host.Client<ItReportInfoService>("tReportInfoService");
+            string name = NewCode();
+            string statusCode, statusMessage;
+            string first = client.AddNew(userInfo, new tReportPrinterEntity { Name = name, PrinterNM = "P1" }, new tReportInfoEntity { Name = name }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+
+            string second = client.AddNew(userInfo, null, new tReportInfoEntity { Name = name, ParentCode = first, Isdefault = 1 }, out statusCode, out statusMessage);
+
+            // Common.GetValidMaxCodeUnDel gives each report the next code, in four digits
+            Assert.True(ConvertUtil.ToInt32(first) > 0);
+            Assert.Equal((ConvertUtil.ToInt32(first) + 1).ToString().PadLeft(4, '0'), second);
+            Assert.Equal(first, FrameworkDb.Query("SELECT TReportInfo FROM tReportPrinter WHERE Name = @p0", name).Rows[0][0]);
+            Func<DataTable> reports = () => FrameworkDb.Query("SELECT Id, Code, ParentCode, Isdefault FROM tReportInfo WHERE Name = @p0 ORDER BY Id", name);
+            Assert.Equal(new object[] { first, first, 0, second, first, 1 }, reports().Rows.Cast<DataRow>().SelectMany(r => r.ItemArray.Skip(1)).ToArray());
+
+            tReportInfoEntity report = client.GetEntity(userInfo, reports().Rows[0]["Id"].ToString());
+            report.Isdefault = 1;
+            Assert.Equal(1, client.UpdateNew(userInfo, null, report, out statusCode, out statusMessage));
+
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(new object[] { 1, 0 }, reports().Rows.Cast<DataRow>().Select(r => r["Isdefault"]).ToArray());
+        }
+
+        [Fact]
+        public void RoomStockOfADayIsTakenUpToTheFreeRoomsOfTheTypeOnceARequest()
+        {
+            ItRoomUseInDateService client = host.Client<ItRoomUseInDateService>("tRoomUseInDateService");
+            string merchant = NewCode(), statusMessage = null;
+            FrameworkDb.Query("INSERT INTO tRoom (Id, MerchantID, RoomTypeID, State, DeletionStateCode) VALUES (@p0, @p3, 'R1', 0, 0), (@p1, @p3, 'R1', 0, 0), (@p2, @p3, 'R1', 1, 0)", merchant + "1", merchant + "2", merchant + "3", merchant);
+            FrameworkDb.Query("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount1, UseCount2) VALUES (@p0, @p0, 'R1', '2026-04-01', 0, 0, 0)", merchant);
+            Func<string, int, bool> take = (apply, count) => client.RoomUseStock(userInfo, new List<tRoomAll> { new tRoomAll { tRoomUseApplyRecordEntity =
+                new tRoomUseApplyRecordEntity { Id = apply, MerchantID = merchant, RoomTypeID = "R1", UseDate = "2026-04-01", ApplyType = 0, ICount = count } } }, out statusMessage);
+            FrameworkDb.Query("INSERT INTO tRoomUseApplyRecord (Id, Enabled) VALUES (@p0, 0), (@p1, 0)", merchant + "a", merchant + "b");
+
+            Assert.True(take(merchant + "a", 2));
+            Assert.False(take(merchant + "a", 2));
+            Assert.Equal("重复请求", statusMessage);
+            Assert.False(take(merchant + "b", 1));
+            Assert.Equal("房间库存不足", statusMessage);
+
+            Assert.Equal(new object[] { 2, 2, 0 }, FrameworkDb.Query("SELECT UseCount, UseCount1, UseCount2 FROM tRoomTypeUseInDate WHERE Id = @p0", merchant).Rows[0].ItemArray);
+            Assert.Equal(0, FrameworkDb.Query("SELECT Enabled FROM tRoomUseApplyRecord WHERE Id = @p0", merchant + "b").Rows[0][0]);
         }
 
         [Fact]
@@ -192,13 +246,14 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
-        public void ServerTimeNeedsSqlServerAndAnswersItsFallbackOnMariaDb()
+        public void ServerTimeIsTheDatabasesTime()
         {
             Type uti = typeof(DBServiceHelper).Assembly.GetType("DotNet.Business.OneCard.UtiServices", true);
             object service = Activator.CreateInstance(uti, true);
+            DateTime now = Convert.ToDateTime(FrameworkDb.Query("SELECT NOW()").Rows[0][0]);
 
-            // SELECT CONVERT(datetime,GETDATE(),120) fails on MariaDB, and the error is answered with 1900-01-01 23:59:59
-            Assert.Equal(new DateTime(1900, 1, 1, 23, 59, 59), uti.GetMethod("GetServerDateTime2").Invoke(service, new object[] { userInfo }));
+            // SELECT CONVERT(datetime,GETDATE(),120)
+            Assert.InRange((DateTime)uti.GetMethod("GetServerDateTime2").Invoke(service, new object[] { userInfo }), now.AddSeconds(-5), now.AddSeconds(5));
         }
 
         private static int VipCard(string cardno, decimal paymoney, decimal givemoney)
@@ -300,7 +355,7 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
-        public void VipCardRefundNeedsSqlServerAndLeavesTheCardAsPaid()
+        public void VipCardRefundPutsTheMoneyBackOnTheCard()
         {
             ItVIPMemberCardService client = host.Client<ItVIPMemberCardService>("tVIPMemberCardService");
             string cardno = NewCode(), refundCode = NewCode();
@@ -310,11 +365,14 @@ namespace Enterprise.Tests.OneCardSlice4
             client.Pay(userInfo, new tPayInfoEntity { Id = payId, Code = cardno, PayMoney = 30m }, 30m, cardId.ToString(), out statusCode, out statusMessage);
             int refundId = PayInfo(refundCode);
 
-            // the old payment's refunded money is summed with SQL Server's ISNULL(a,b)
-            Assert.ThrowsAny<FaultException>(() => client.refund(userInfo, new tPayInfoEntity { Id = refundId, Code = refundCode, PayMoney = -10m, TbackticketMainID = payId }, 10m, payId.ToString(), out statusCode, out statusMessage));
+            client.refund(userInfo, new tPayInfoEntity { Id = refundId, Code = refundCode, PayMoney = -10m, TbackticketMainID = payId }, 10m, payId.ToString(), out statusCode, out statusMessage);
 
-            Assert.Equal(40m, FrameworkDb.Query("SELECT Balancemoney FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0][0]);
-            Assert.Equal(0, FrameworkDb.Query("SELECT * FROM ticketmoneyList WHERE Cardno = @p0 AND Rectype = 4", cardno).Rows.Count);
+            Assert.Equal(StatusCode.OKUpdate.ToString(), statusCode);
+            Assert.Equal(new object[] { 30m, 20m, 50m }, FrameworkDb.Query("SELECT Paymoney, Givemoney, Balancemoney FROM tVIPMemberCard WHERE Id = @p0", cardId).Rows[0].ItemArray);
+            Assert.Equal(10m, FrameworkDb.Query("SELECT Rec_money FROM ticketmoneyList WHERE Cardno = @p0 AND Rectype = 4", cardno).Rows[0][0]);
+            // the old payment's refunded money is summed with ISNULL(a,b)
+            Assert.Equal(10m, FrameworkDb.Query("SELECT Backmoney FROM t_PayInfo WHERE Id = @p0", payId).Rows[0][0]);
+            Assert.Equal(3, FrameworkDb.Query("SELECT PayStatus FROM t_PayInfo WHERE Id = @p0", refundId).Rows[0][0]);
         }
 
         private static string Request(object request)
@@ -323,7 +381,7 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
-        public void ReportListHasTheSqlOfEachReportAndItsFiltersNeedSqlServer()
+        public void ReportsAnswerTheirFiltersAndDataButTheirSqlServerBatches()
         {
             OperateStatus listed = ReportHelper.GetReportList();
             Assert.Equal(OperateStatusCode.Success, listed.OperateStatusCode);
@@ -331,15 +389,28 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(reports.Count, reports.Select(r => r.reportcode).Distinct().Count());
             Assert.Contains(reports, r => r.reportcode == "check" && r.reporttype == "check");
             Assert.Contains(reports, r => r.reportcode == "131" && r.reporttype == "bodate");
+            string code = NewCode();
+            FrameworkDb.Query("INSERT INTO tSaleType (Code, Name, DeletionStateCode) VALUES (77, @p0, 0)", code);
             foreach (reportitem report in reports)
             {
                 Dictionary<string, string> parms = new Dictionary<string, string> { { "nodata", "1=2" }, { "datetype", report.reporttype == "bodate" ? "bodate" : "saletime" } };
-                Assert.False(string.IsNullOrEmpty(ReportHelper.GetReportSQL(report.reportname, parms)), report.reportname);
-                // every report draws its filters' choices with ISNULL(a,b): on MariaDB the error is answered as a failure
+                string sql = ReportHelper.GetReportSQL(report.reportname, parms);
+                Assert.False(string.IsNullOrEmpty(sql), report.reportname);
+                // the filters' choices are drawn with ISNULL(a,b) and the columns read from the report's SQL; the data batches
+                // with # temp tables (DECLARE, UPDATE … FROM a temp table) need SQL Server and are answered as a failure
                 OperateStatus info = ReportHelper.GetReportInfo(Request(new reportitem { reportcode = report.reportcode }));
-                Assert.Equal(OperateStatusCode.Fail, info.OperateStatusCode);
-                Assert.Equal("查询报表出错", info.OperateStatusMessage);
+                Assert.True(sql.Contains("#") ? info.OperateStatusMessage == "查询报表出错" : info.OperateStatusCode == OperateStatusCode.Success, report.reportname);
             }
+            Reportinfo sales = (Reportinfo)ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "sale" })).OperateStatusData;
+            Assert.Contains(sales.items, i => i.ItemKey == "qvdao" && i.ItemText == code && i.ItemValue == "77");
+            Assert.Contains(sales.listCols, c => c.colid == "销售金额");
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name) VALUES (@p0)", code);
+            FrameworkDb.Query("INSERT INTO card (Code, Cardno, Kind_no, Makedate, Price2, Saletimes, Paidtype) SELECT @p0, @p0, Id, '2026-01-15', 30, 2, 77 FROM ticket_kind WHERE Name = @p0", code);
+
+            OperateStatus data = ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "sale", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31", shangpinname = code }));
+
+            Dictionary<string, string> sale = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"]);
+            Assert.Equal(new[] { code, code, "60.00" }, new[] { sale["票号"], sale["销售渠道"], sale["销售金额"] });
             Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
             Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
             Assert.Equal("统计时间不能为空", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", maktedate1 = "2026-01-01" })).OperateStatusMessage);

@@ -91,12 +91,13 @@ namespace Enterprise.Tests.OneCardSlice4
             object[] args = { userInfo, entity, null, null };
             string id = (string)Call(client, contract, "Add", args, typeof(BaseUserInfo), entityType, typeof(string).MakeByRefType(), typeof(string).MakeByRefType());
             Assert.StartsWith(StatusCode.OK.ToString(), (string)args[2]);
-            if (string.IsNullOrEmpty(id))
+            if (serviceType == typeof(tPosDownTaskService))
             {
-                // the managers return the new key only where the database hands it back (SQL Server, Access)
+                // tPosDownTaskManager hands the new key back on MySql and SQLite only, as written
                 id = (string)Call(client, contract, "GetIdByCode", new object[] { userInfo, code }, typeof(BaseUserInfo), typeof(string));
             }
-            Assert.False(string.IsNullOrEmpty(id), table + ": no row of code " + code);
+            // Add hands back the new key, by which the row is read back
+            Assert.False(string.IsNullOrEmpty(id), table + ": Add handed back no key");
 
             object got = Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string));
             foreach (KeyValuePair<PropertyInfo, object> kv in filled)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.ServiceModel;
 using DotNet.Business.OneCard;
 using DotNet.Utilities;
@@ -127,11 +128,10 @@ namespace Enterprise.Tests.OneCardSlice4
             object order = Row("tpaidfor_main", code)["Id"];
             DataRow record = Row("t_CZBackRecord", code);
             Assert.Equal(order, record["OrdernoCZCancel"]);
-            // the refund record's manager hands its new key back on SQL Server and Access only: on MariaDB the answer is
-            // empty and the audit bill points at record 0
-            Assert.Equal(string.Empty, backId);
+            // the answer is the refund record's key (tCZBackRecordManager), to which the audit bill is linked
+            Assert.Equal(record["Id"].ToString(), backId);
             DataRow audit = Row("t_NeedAuditBill", code);
-            Assert.Equal(0, audit["BillID"]);
+            Assert.Equal(record["Id"], audit["BillID"]);
             Assert.Equal(40m, Row("t_Account_PayRecord", code)["RetMoney"]);
             Assert.Equal(order, Row("ticketmoneyList", code)["OperateID"]);
             Assert.Equal(order, Row("t_CardFTInPosItem", code)["OperateID"]);
@@ -179,21 +179,23 @@ namespace Enterprise.Tests.OneCardSlice4
             return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", name).Rows[0][0]);
         }
 
-        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null)
+        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null, bool saveNew3 = false)
         {
             ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
             int stockId = Insert("CardStock", code, "Cardno,Status", code, 0);
             BaseUserInfo seller = new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 };
-            return client.SaveNew2(seller, new tpaidformainEntity { Code = code, Totalmoney = 80m, Dt = new DateTime(2026, 5, 1) },
-                new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "微信" } },
-                new tPayInfoEntity { Id = payId, Code = code },
-                new List<cardEntity> { new cardEntity { Code = code, Cardno = code, Kind_no = kind, VIPMode = 0, Price = 80m, Saletimes = 1 } },
-                new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = code, Cardno = code, FTMoney = 80m } },
-                new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Cardno = code, Rec_money = 80m } },
-                new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Code = code, Cardno = code, IDNumber = code, Name = "游客" } },
-                new List<CardStockEntity> { new CardStockEntity { Id = stockId, Code = code, Cardno = code, Status = 0 } },
-                new List<tCardResCountEntity> { new tCardResCountEntity { Code = code, Cardno = code, KindNo = kind, AllowTimes1 = 1 } },
-                new List<tcardsaledEntity>(), vipCards, out statusCode, out statusMessage);
+            tpaidformainEntity main = new tpaidformainEntity { Code = code, Totalmoney = 80m, Dt = new DateTime(2026, 5, 1) };
+            List<ticketpaywayEntity> payWays = new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "微信" } };
+            tPayInfoEntity pay = new tPayInfoEntity { Id = payId, Code = code };
+            List<cardEntity> cards = new List<cardEntity> { new cardEntity { Code = code, Cardno = code, Kind_no = kind, VIPMode = 0, Price = 80m, Saletimes = 1 } };
+            List<tCardFTInPosItemEntity> items = new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = code, Cardno = code, FTMoney = 80m } };
+            List<ticketmoneyListEntity> ledger = new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Cardno = code, Rec_money = 80m } };
+            List<tCardNoAndPeopleEntity> people = new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Code = code, Cardno = code, IDNumber = code, Name = "游客" } };
+            List<CardStockEntity> stock = new List<CardStockEntity> { new CardStockEntity { Id = stockId, Code = code, Cardno = code, Status = 0 } };
+            List<tCardResCountEntity> counts = new List<tCardResCountEntity> { new tCardResCountEntity { Code = code, Cardno = code, KindNo = kind, AllowTimes1 = 1 } };
+            return saveNew3
+                ? client.SaveNew3(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, null, null, null, null, null, null, new List<CardBindEntity>(), out statusCode, out statusMessage)
+                : client.SaveNew2(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, out statusCode, out statusMessage);
         }
 
         [Fact]
@@ -220,29 +222,18 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(new object[] { order, 1, 0 }, new[] { people["Orderno"], people["Enabled"], people["DeletionStateCode"] });
 
             int resId = (int)Row("t_Card_ResCount", code)["Id"];
-            Func<tPayInfoEntity, string> refund = payment =>
-            {
-                string backCode, backMessage;
-                string id = client.BackTicket(userInfo, new tpaidformainEntity { Code = back, Totalmoney = -80m },
-                    new Dictionary<ticketpaywayEntity, tPayInfoEntity> { { new ticketpaywayEntity { Code = back, Name = "微信" }, payment } },
-                    new List<cardEntity> { new cardEntity { Id = (int)card["Id"], Code = code, Cardno = code, Kind_no = kind, Orderno = order, Price = 80m } },
-                    new List<tbackticketEntity> { new tbackticketEntity { Code = back, Cardno = code, Kind_no = kind, Orderno = order, Saletimes = 1, Price = 80m } },
-                    new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = back, Cardno = code, FTMoney = -80m } },
-                    new List<tCardResCountEntity> { new tCardResCountEntity { Id = resId, Code = code, Cardno = code, KindNo = kind, Orderno = order, AllowTimes1 = 0 } },
-                    out backCode, out backMessage);
-                Assert.Equal(StatusCode.OK.ToString(), backCode);
-                return id;
-            };
+            string backCode, backMessage;
 
-            // a refund to a mobile payment takes the new payment record's key, which tPayInfoManager hands back on SQL Server
-            // and Access only: on MariaDB it fails and nothing of it stays
-            Assert.ThrowsAny<FaultException>(() => refund(new tPayInfoEntity { Code = back, PayMoney = -80m }));
-            Assert.Null(Row("tpaidfor_main", back));
-            Assert.Null(Row("ticketpayway", back));
-            Assert.Equal(1, Row("t_Card_ResCount", code)["AllowTimes1"]);
+            // a refund to a mobile payment: its new payment record is linked to its pay way
+            string backId = client.BackTicket(userInfo, new tpaidformainEntity { Code = back, Totalmoney = -80m },
+                new Dictionary<ticketpaywayEntity, tPayInfoEntity> { { new ticketpaywayEntity { Code = back, Name = "微信" }, new tPayInfoEntity { Code = back, PayMoney = -80m } } },
+                new List<cardEntity> { new cardEntity { Id = (int)card["Id"], Code = code, Cardno = code, Kind_no = kind, Orderno = order, Price = 80m } },
+                new List<tbackticketEntity> { new tbackticketEntity { Code = back, Cardno = code, Kind_no = kind, Orderno = order, Saletimes = 1, Price = 80m } },
+                new List<tCardFTInPosItemEntity> { new tCardFTInPosItemEntity { Code = back, Cardno = code, FTMoney = -80m } },
+                new List<tCardResCountEntity> { new tCardResCountEntity { Id = resId, Code = code, Cardno = code, KindNo = kind, Orderno = order, AllowTimes1 = 0 } },
+                out backCode, out backMessage);
 
-            string backId = refund(null);
-
+            Assert.Equal(StatusCode.OK.ToString(), backCode);
             int backOrder = (int)Row("tpaidfor_main", back)["Id"];
             Assert.Equal(backOrder.ToString(), backId);
             Assert.Equal(backOrder, Row("card", code)["BackTicketOrderno"]);
@@ -250,7 +241,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(backOrder, Row("t_CardFTInPosItem", back)["OperateID"]);
             DataRow payWay = Row("ticketpayway", back);
             Assert.Equal(backOrder, payWay["Orderno"]);
-            Assert.Null(Row("t_PayInfo", back));
+            Assert.Equal(new[] { payWay["Id"], backOrder, -80m }, new[] { Row("t_PayInfo", back)["Payid"], Row("t_PayInfo", back)["Orderno"], Row("t_PayInfo", back)["PayMoney"] });
             Assert.Equal(1, Row("t_CardNoAndPeople", code)["DeletionStateCode"]);
             Assert.Equal(0, Row("t_Card_ResCount", code)["AllowTimes1"]);
         }
@@ -287,22 +278,70 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(vip["Id"].ToString(), Row("card", code)["APPID"]);
         }
 
-        [Fact]
-        public void TicketSaleFromAVipCardBalanceNeedsSqlServerAndIsRolledBack()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TicketSaleFromAVipCardBalanceWritesItAndBackTicketSettlesTheCard(bool saveNew3)
         {
-            string code = NewCode();
+            ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
+            string code = NewCode(), vip = code + "v", back = code + "b";
             int kind = Kind(code);
             int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
-            int vipId = Insert("tVIPMemberCard", code + "v", "Cardno,Paymoney,Givemoney,Balancemoney,Vn", code + "v", 100m, 0m, 100m, 0);
+            int vipId = Insert("tVIPMemberCard", vip, "Cardno,Kind_no,Paymoney,Givemoney,Balancemoney,Vn", vip, kind, 100m, 0m, 100m, 0);
+            Func<int, decimal, List<tVIPMemberCardEntity>> card = (vn, balance) => new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity
+                { Id = vipId, Code = vip, Cardno = vip, Kind_no = kind, Paymoney = balance, Givemoney = 0m, Balancemoney = balance, AllPaymoney = 100m, AllGivemoney = 0m, Vn = vn } };
             string statusCode, statusMessage;
 
-            // the balance is written with "where id =<Id>and Vn=<Vn>", which SQL Server reads and MariaDB doesn't
-            Assert.ThrowsAny<FaultException>(() => Sell(code, kind, payId, out statusCode, out statusMessage,
-                new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity { Id = vipId, Code = code + "v", Cardno = code + "v", Paymoney = 20m, Givemoney = 0m, Balancemoney = 20m, AllPaymoney = 100m, AllGivemoney = 0m, Vn = 0 } }));
+            // the balance is written with "where id =<Id>and Vn=<Vn>" (SaveNew2 / SaveNew3)
+            Sell(code, kind, payId, out statusCode, out statusMessage, card(0, 20m), saveNew3);
 
-            Assert.Null(Row("tpaidfor_main", code));
-            Assert.Null(Row("card", code));
-            Assert.Equal(100m, Row("tVIPMemberCard", code + "v")["Balancemoney"]);
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            object order = Row("tpaidfor_main", code)["Id"];
+            DataRow sold = Row("tVIPMemberCard", vip);
+            Assert.Equal(new[] { 20m, 1, order, 2 }, new[] { sold["Balancemoney"], sold["Vn"], sold["LastOrderno"], sold["Uploaded"] });
+
+            client.BackTicket(userInfo, new tpaidformainEntity { Code = back, Totalmoney = -20m }, null,
+                new List<cardEntity> { new cardEntity { Code = vip, Cardno = vip, Kind_no = kind, VIPMode = 9 } }, new List<tbackticketEntity>(), new List<tCardFTInPosItemEntity>(), new List<tCardResCountEntity>(),
+                null, null, card(1, 20m), null, null, null, null, null, null, new List<tShopCountRecordEntity>(), new List<分账账户变更>(), out statusCode, out statusMessage);
+
+            // BackTicket of the VIP card settles it: its balance is paid out and the card closed
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            object backOrder = Row("tpaidfor_main", back)["Id"];
+            DataRow settled = Row("tVIPMemberCard", vip);
+            Assert.Equal(new[] { 0m, 4, 2, backOrder }, new[] { settled["Balancemoney"], settled["State"], settled["Vn"], settled["LastOrderno"] });
+            Assert.Equal(-20m, FrameworkDb.Query("SELECT Rec_money FROM ticketmoneyList WHERE Cardno = @p0 AND OperateID = @p1", vip, backOrder).Rows[0][0]);
+        }
+
+        [Fact]
+        public void TicketSaleOfAnInsuredCardNeedingAGuardianInsuresTheGuardianAndCountsTheDaysSale()
+        {
+            string code = NewCode(), ward = code + "w", guardian = code + "g", today = DateTime.Now.ToString("yyyy-MM-dd");
+            FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 1, 1), (@p1, 1, 2)", code, code + "2");
+            int[] kinds = FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name IN (@p0, @p1) ORDER BY Id", code, code + "2").Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
+            FrameworkDb.Query("INSERT INTO BaseStaffNew (IDNumber, Name, DeletionStateCode) VALUES (@p0, '监护人', 0)", guardian);
+            FrameworkDb.Query("INSERT INTO BaseStaffNew (IDNumber, Name, ParentID, DeletionStateCode) SELECT @p0, '孩子', Id, 0 FROM BaseStaffNew WHERE IDNumber = @p1", ward, guardian);
+            FrameworkDb.Query("INSERT INTO t_daysale (kindno, saledate, salecount, DeletionStateCode) VALUES (@p0, @p1, 5, 0)", kinds[0], today);
+            DateTime day = new DateTime(2026, 6, 1);
+            string statusCode, statusMessage;
+
+            host.Client<ItpaidformainService>("tpaidformainService").SaveNew3(new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 },
+                new tpaidformainEntity { Code = code, Totalmoney = 100m, Dt = day }, new List<ticketpaywayEntity>(), null,
+                new List<cardEntity>
+                {
+                    new cardEntity { Code = code, Cardno = code, Kind_no = kinds[0], BBaoXian = 1, Idnolist = ward, Idnamelist = "孩子", Price = 60m, Usedate = day, Bodate = day, Makedate = day },
+                    new cardEntity { Code = code + "2", Cardno = code + "2", Kind_no = kinds[1], Price = 40m },
+                },
+                new List<tCardFTInPosItemEntity>(), new List<ticketmoneyListEntity>(), new List<tCardNoAndPeopleEntity>(), new List<CardStockEntity>(), new List<tCardResCountEntity>(), new List<tcardsaledEntity>(), null, null, null,
+                new List<tMobileBillDetailEntity> { new tMobileBillDetailEntity { Kind_no = kinds[0], Salenum = 2 }, new tMobileBillDetailEntity { Kind_no = kinds[1], Salenum = 3 } },
+                null, null, null, new List<CardBindEntity>(), out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            // the ward's guardian, found in BaseStaffNew(nolock), is insured in the ward's place
+            DataRow insured = FrameworkDb.Query("SELECT * FROM card_BiaoXian WHERE Cardno = @p0", code).Rows[0];
+            Assert.Equal(new object[] { guardian, "监护人", ward, "孩子" }, new[] { insured["Idno"], insured["Idname"], insured["Idno2"], insured["Idname2"] });
+            // the day's sales of kinds of stock type 1 and 2 are counted on today's row (convert(varchar(10),getdate(),21))
+            DataTable sales = FrameworkDb.Query("SELECT salecount FROM t_daysale WHERE saledate = @p0 AND kindno IN (@p1, @p2) ORDER BY kindno", today, kinds[0], kinds[1]);
+            Assert.Equal(new object[] { 7, 3 }, new[] { sales.Rows[0][0], sales.Rows[1][0] });
         }
     }
 }
