@@ -6686,3 +6686,12 @@ CREATE TABLE t_daysale (
 -- tPlaceAreaSeatService.Add: the seats of each seat type of a place
 CREATE VIEW v_tPlaceSeatTypeStock AS
   SELECT PlaceID, SeatType, COUNT(*) AS SeatCount FROM tPlaceAreaSeat WHERE DeletionStateCode = 0 GROUP BY PlaceID, SeatType;
+
+-- tbticketsaleService.DSOrderBuildSaleBillNew and the reports: the sale channels (a Paidtype is a channel's code)
+CREATE TABLE tSaleType (
+  Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+  Code INT,
+  Name VARCHAR(255),
+  Enabled INT,
+  DeletionStateCode INT
+) DEFAULT CHARSET=utf8mb4;
