@@ -12,7 +12,8 @@ namespace Enterprise.Tests.OneCardSlice2
     /// <summary>
     /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
     /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices,
-    /// sight-area details with their POS download tasks and combinations, social insurers.
+    /// sight-area details with their POS download tasks and combinations, gate areas, products' items, social
+    /// insurers.
     /// </summary>
     [Collection("OneCardSlice2")]
     public class BusinessJobsTests
@@ -259,9 +260,14 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         [Fact]
-        public void TopUpUpdateByCheckRefusesANameAnotherTopUpHas()
+        public void TopUpsAreAddedWithTheNextCodeAndRefuseANameAnotherTopUpHas()
         {
             ItAddMoneyService client = host.Client<ItAddMoneyService>("tAddMoneyService");
+            int next = Count("SELECT COALESCE(MAX(CAST(Code AS SIGNED)), 0) + 1 FROM t_AddMoney");
+            string added = client.AddByCheck(host.User, new tAddMoneyEntity { Name = Unique("充"), ChargeMoney = 30m, DeletionStateCode = 0, Enabled = 1 }, out statusCode, out statusMessage);
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(next.ToString(), Scalar("SELECT Code FROM t_AddMoney WHERE Id = @p0", added));
+
             string taken = Unique("充"), mine = Unique("充");
             FrameworkDb.Query("INSERT INTO t_AddMoney (Code, Name, ChargeMoney, ExtraMoney, DeletionStateCode) VALUES (@p0, @p0, 100, 10, 0), (@p1, @p1, 50, 5, 0)", taken, mine);
             int id = Count("SELECT Id FROM t_AddMoney WHERE Name = @p0", mine);
@@ -413,6 +419,68 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(3, Count("SELECT COUNT(*) FROM t_PosDownTask WHERE Code = @p0", mark));
         }
 
+        private static sightareadetailEntity AreaDetail(string name)
+        {
+            return new sightareadetailEntity { Code = Unique("Q"), Name = name, ParentID = 9, DeletionStateCode = 0, Enabled = 1 };
+        }
+
+        /// <summary>
+        /// A new combination (AddNew, AddNew2) takes the next BZ and saves its details under its new key; DeleteNew
+        /// flags it deleted with its details. Its own operations are not in its served contract: called in process.
+        /// </summary>
+        [Fact]
+        public void SightAreaCombinationSavesItsDetailsUnderItsNewKeyAndIsDeletedWithThem()
+        {
+            sightareaZuHeService service = new sightareaZuHeService();
+            int bz = Count("SELECT COALESCE(MAX(BZ), 0) + 1 FROM sightarea_ZuHe");
+
+            string id = service.AddNew(host.User, new sightareaZuHeEntity { Code = Unique("Z"), Name = "联票区", DeletionStateCode = 0, Enabled = 1 }, new List<sightareadetailEntity> { AreaDetail("东门"), AreaDetail("西门") }, new List<sightareadetailEntity>(), out statusCode, out statusMessage);
+            Assert.Equal(bz, Count("SELECT BZ FROM sightarea_ZuHe WHERE Id = @p0", id));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0 AND NInOne = @p1", id, bz));
+            string other = service.AddNew2(host.User, new sightareaZuHeEntity { Code = Unique("Z"), Name = "套票区", DeletionStateCode = 0, Enabled = 1 }, new List<sightareadetailEntity> { AreaDetail("南门") }, out statusCode, out statusMessage);
+            Assert.Equal("南门", Scalar("SELECT Name FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0", other));
+
+            Assert.Equal(1, service.DeleteNew(host.User, id));
+            Assert.Equal(1, Count("SELECT DeletionStateCode FROM sightarea_ZuHe WHERE Id = @p0", id));
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0 AND DeletionStateCode = 1", id));
+        }
+
+        /// <summary>
+        /// A gate area added without a code (AddNew) takes the next code.
+        /// </summary>
+        [Fact]
+        public void GateAreaIsAddedWithTheNextCode()
+        {
+            int next = Count("SELECT COALESCE(MAX(CAST(Code AS SIGNED)), 0) + 1 FROM sightarea_main");
+
+            string id = host.Client<IsightareamainService>("sightareamainService").AddNew(host.User, new sightareamainEntity { Name = "一号门区", DeletionStateCode = 0, Enabled = 1 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.Equal(next.ToString(), Scalar("SELECT Code FROM sightarea_main WHERE Id = @p0", id));
+        }
+
+        /// <summary>
+        /// Adding or deleting a product's item (Add2, SetDeleted2, not in the served contract: called in process)
+        /// sets the product's price to the sum of its live items' prices.
+        /// </summary>
+        [Fact]
+        public void ProductPriceIsTheSumOfItsLiveItems()
+        {
+            IproductdetailService service = new productdetailService();
+            string code = Unique("P");
+            FrameworkDb.Query("INSERT INTO Product (Code, Name, Price, DeletionStateCode) VALUES (@p0, '套餐', 0, 0)", code);
+            int product = Count("SELECT Id FROM Product WHERE Code = @p0", code);
+            Func<decimal, string> add = price => service.Add2(host.User, new productdetailEntity { Code = Unique("D"), Name = "项目", ParentID = product, PosPrice = price, Enabled = 1, DeletionStateCode = 0 }, out statusCode, out statusMessage);
+
+            string first = add(30m);
+            add(20m);
+            Assert.Equal(50m, Convert.ToDecimal(Scalar("SELECT Price FROM Product WHERE Id = @p0", product)));
+
+            service.SetDeleted2(host.User, first);
+            Assert.Equal(1, Count("SELECT DeletionStateCode FROM product_detail WHERE Id = @p0", first));
+            Assert.Equal(20m, Convert.ToDecimal(Scalar("SELECT Price FROM Product WHERE Id = @p0", product)));
+        }
+
         /// <summary>
         /// The combination's own operations are not in its served contract (no [OperationContract]): called in process.
         /// </summary>
@@ -420,14 +488,13 @@ namespace Enterprise.Tests.OneCardSlice2
         public void SightAreaCombinationUpdateReplacesItsDetails()
         {
             IsightareaZuHeService service = new sightareaZuHeService();
-            Func<string, sightareadetailEntity> detail = name => new sightareadetailEntity { Code = Unique("Q"), Name = name, ParentID = 9, DeletionStateCode = 0, Enabled = 1 };
             string code = Unique("Z");
             FrameworkDb.Query("INSERT INTO sightarea_ZuHe (Code, Name, BZ, DeletionStateCode) VALUES (@p0, '联票区', 2, 0)", code);
             int id = Count("SELECT Id FROM sightarea_ZuHe WHERE Code = @p0", code);
             FrameworkDb.Query("INSERT INTO sightarea_detail (Code, Name, Sightarea_ZuHeID, DeletionStateCode) VALUES (@p0, '东门', @p1, 0), (@p2, '西门', @p1, 0)", Unique("Q"), id, Unique("Q"));
             sightareaZuHeEntity combination = new sightareaZuHeEntity { Id = id, Code = code, Name = "联票区(改)", BZ = 2, DeletionStateCode = 0, Enabled = 1 };
 
-            Assert.Equal(1, service.UpdateNew(host.User, combination, new List<sightareadetailEntity> { detail("南门") }, out statusCode, out statusMessage));
+            Assert.Equal(1, service.UpdateNew(host.User, combination, new List<sightareadetailEntity> { AreaDetail("南门") }, out statusCode, out statusMessage));
 
             Assert.Equal("联票区(改)", Scalar("SELECT Name FROM sightarea_ZuHe WHERE Id = @p0", id));
             Assert.Equal("南门", Scalar("SELECT Name FROM sightarea_detail WHERE Sightarea_ZuHeID = @p0", id));

@@ -12,7 +12,8 @@ namespace Enterprise.Tests.OneCardSlice2
 {
     /// <summary>
     /// The generated operations (…ServiceAuto) of every service of slice 2, called through the host at the
-    /// endpoint of the service's own contract (I…Service, which holds them).
+    /// endpoint of the service's own contract (I…Service, which holds them): Add hands back the new key, by
+    /// which the entity is read back, updated, found and flagged deleted.
     /// </summary>
     [Collection("OneCardSlice2")]
     public class GeneratedOperationsTests
@@ -96,11 +97,7 @@ namespace Enterprise.Tests.OneCardSlice2
             object[] args = { host.User, entity, null, null };
             string id = (string)Op(contract, "Add", entityType).Invoke(client, args);
             Assert.StartsWith("OK", args[2].ToString());
-            if (string.IsNullOrEmpty(id))
-            {
-                id = (string)Op(contract, "GetIdByCode", typeof(string)).Invoke(client, new object[] { host.User, Code(entity) });
-            }
-            Assert.False(string.IsNullOrEmpty(id));
+            Assert.False(string.IsNullOrEmpty(id), entityType.Name + ": Add hands back no key");
 
             object read = Op(contract, "GetEntity", typeof(string)).Invoke(client, new object[] { host.User, id });
             foreach (KeyValuePair<PropertyInfo, object> pair in filled)
@@ -133,11 +130,6 @@ namespace Enterprise.Tests.OneCardSlice2
         {
             return contract.GetInterfaces().Concat(new[] { contract }).SelectMany(i => i.GetMethods()).Single(m => m.Name == name && m.GetParameters().Skip(1).Take(after.Length).Select(p => p.ParameterType).SequenceEqual(after)
                 && m.GetParameters().Length == (name == "GetEntity" ? 2 : name == "Add" || name == "Update" ? 4 : m.GetParameters().Length));
-        }
-
-        private static string Code(object entity)
-        {
-            return (string)entity.GetType().GetProperty("Code").GetValue(entity);
         }
 
         /// <summary>

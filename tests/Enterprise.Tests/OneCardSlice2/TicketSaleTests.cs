@@ -11,7 +11,8 @@ namespace Enterprise.Tests.OneCardSlice2
 {
     /// <summary>
     /// The ticket sale (tbticketsaleService: saving a sale, checking tickets in, picking tickets up, undoing a
-    /// lock, building the sale bill) and the activity sessions' stock and seat locks (tActivitySessionService).
+    /// lock, building the sale bill, taking tickets), the online sale's lookups (DSCommon) and the activity
+    /// sessions' stock and seat locks (tActivitySessionService).
     /// </summary>
     [Collection("OneCardSlice2")]
     public class TicketSaleTests
@@ -223,27 +224,116 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
-        /// Building the sale bill refuses an invalid or unpaid order and answers a bill already built with its
-        /// number, before any SQL Server statement; the order is not left marked as being built.
+        /// Building the sale bill (DSOrderBuildSaleBillNew) refuses an invalid or unpaid order; a paid online order
+        /// becomes a bill: the payment record, the order's bill number, a card a ticket and the pay way under it.
+        /// Asked again, it answers the bill's number.
         /// </summary>
-        [Theory]
-        [InlineData(0, 1, 0, "Error", "预订单状态无效，无法生成售票单", "")]
-        [InlineData(1, 0, 0, "Error", "预订单未支付，无法生成售票单", "")]
-        [InlineData(1, 1, 4711, "OK", "", "4711")]
-        public void SaleBillIsRefusedForAnInvalidOrUnpaidOrder(int state, int paid, int orderno, string code, string message, string result)
+        [Fact]
+        public void PaidOnlineOrderIsBuiltIntoASaleBill()
         {
             if (Int("SELECT COUNT(*) FROM SystemInfo") == 0)
             {
                 FrameworkDb.Query("INSERT INTO SystemInfo (Code, Name) VALUES ('sys', 'sys')");
             }
-            tbticketsaleEntity entity = new tbticketsaleEntity { Tb_ticketsale_id = NewCode(), State = state, Ifpay2 = paid, Ordertype = 1, Orderno = orderno };
-
-            for (int i = 0; i < 2; i++)
+            if (Int("SELECT COUNT(*) FROM TicketBZInEquip WHERE EquipNM = @p0", MachineInfo.GetComputerName()) == 0)
             {
-                Assert.Equal(result, sale.DSOrderBuildSaleBillNew(host.User, entity, new List<CardStockEntity>(), new List<tbticketsaledetailEntity>(), out statusCode, out statusMessage));
-                Assert.Equal(code, statusCode);
-                Assert.Equal(message, statusMessage);
+                FrameworkDb.Query("INSERT INTO TicketBZInEquip (EquipNM, PrintCode, DeletionStateCode) VALUES (@p0, '01', 0)", MachineInfo.GetComputerName());
             }
+            int kind = new Random().Next(100000, 2000000000);
+            FrameworkDb.Query("INSERT INTO ticket_kind (Code, Name, Charstart, TicketDaysType, StockType, DeletionStateCode) VALUES (@p0, '成人票', 'CR', 1, 0, 0)", kind);
+            string orderId = NewCode();
+            DateTime day = new DateTime(2026, 8, 1);
+            tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Ifpay2 = 1, Ordertype = 1, Payway = 3, Totalnum = 2, Totalaccount = 60m, Realaccount = 60m, Pdate = day, Bodate = day, DeletionStateCode = 0 };
+            var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = NewCode(), Cscode = kind.ToString(), Salenum = 2, Jiesuanprice = 30m, Price = 30m, Bdate = day, Edate = day.AddDays(1), Bodate = day } };
+            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            Func<tbticketsaleEntity, string> build = e => sale.DSOrderBuildSaleBillNew(host.User, e, new List<CardStockEntity>(), new List<tbticketsaledetailEntity>(), out statusCode, out statusMessage);
+
+            entity.State = 0;
+            Assert.Equal("", build(entity));
+            Assert.Equal("预订单状态无效，无法生成售票单", statusMessage);
+            entity.State = 1;
+            entity.Ifpay2 = 0;
+            Assert.Equal("", build(entity));
+            Assert.Equal("预订单未支付，无法生成售票单", statusMessage);
+
+            entity.Ifpay2 = 1;
+            string bill = build(entity);
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(orderId, Value("SELECT Bookno FROM tpaidfor_main WHERE Id = @p0", bill));
+            Assert.Equal(bill, Value("SELECT Orderno FROM tb_ticketsale WHERE Id = @p0", entity.Id).ToString());
+            Assert.Equal(2, Int("SELECT COUNT(*) FROM card WHERE Orderno = @p0 AND Bookid = @p1", bill, orderId));
+            Assert.Equal(60m, Convert.ToDecimal(Value("SELECT Rec_money FROM ticketpayway WHERE Orderno = @p0", bill)));
+            entity.Orderno = int.Parse(bill);
+            Assert.Equal(bill, build(entity));
+        }
+
+        /// <summary>
+        /// Taking an order's tickets (GetTicketUse) stamps the sale, its payment and its cards with the database's
+        /// time, counts the ticket taken on its detail and records who handed it out.
+        /// </summary>
+        [Fact]
+        public void TakingTicketsStampsTheSalePaymentAndCards()
+        {
+            string orderId = NewCode(), detailId = NewCode();
+            int orderno = new Random().Next(100000000, 2000000000);
+            tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 2, Orderno = orderno };
+            var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = detailId, Salenum = 1, GetNum = 0 } };
+            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, new List<tbticketsaleListEntity> { Ticket(orderId, detailId) }, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            var ticket = new tbticketsaleListEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
+            FrameworkDb.Query("INSERT INTO tpaidfor_main (Id) VALUES (@p0)", orderno);
+            FrameworkDb.Query("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", ticket.Code, orderno);
+            var card = new cardEntity(FrameworkDb.Query("SELECT * FROM card WHERE Orderno = @p0", orderno).Rows[0]);
+
+            sale.GetTicketUse(host.User, entity, new List<tbticketsaleListEntity> { ticket }, null, null, null, null, new List<cardEntity> { card }, null, null, new List<取票选座>(), out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            DateTime at = Convert.ToDateTime(Value("SELECT GetTicketTime FROM tb_ticketsale WHERE Id = @p0", entity.Id));
+            Assert.Equal(at, Convert.ToDateTime(Value("SELECT GetTicketTime FROM tpaidfor_main WHERE Id = @p0", orderno)));
+            Assert.Equal(at, Convert.ToDateTime(Value("SELECT Usedate FROM card WHERE Orderno = @p0", orderno)));
+            Assert.Equal(1, Int("SELECT GetNum FROM tb_ticketsale_detail WHERE Tb_ticketsale_id = @p0", orderId));
+            Assert.Equal("测试员", Value("SELECT UseUser FROM tb_ticketsale_List WHERE Id = @p0", ticket.Id));
+        }
+
+        /// <summary>
+        /// The online sale's lookups (DSCommon) answer from the data: this machine's device, its sales point,
+        /// the seller with that point, and whether an ID number is on the blacklist.
+        /// </summary>
+        [Fact]
+        public void OnlineSaleLooksUpDeviceSellerAndBlacklist()
+        {
+            string machine = MachineInfo.GetComputerName(), equip = NewCode(), idno = NewCode();
+            FrameworkDb.Query("INSERT INTO MerchantInfo (Code, Name, MoneyAccountId, DeletionStateCode) VALUES (@p0, '东门售票处', '5', 0)", equip);
+            int merchant = Int("SELECT Id FROM MerchantInfo WHERE Code = @p0", equip);
+            FrameworkDb.Query("UPDATE tequip_ini SET DeletionStateCode = 1 WHERE CompterNM = @p0", machine);
+            FrameworkDb.Query("INSERT INTO tequip_ini (Code, CompterNM, MerchantInfoID, DeletionStateCode) VALUES (@p0, @p1, @p2, 0)", equip, machine, merchant);
+            FrameworkDb.Query("INSERT INTO BaseUser (Code, UserName, RealName, DeletionStateCode) VALUES (@p0, @p0, '售票员', 0)", equip);
+            FrameworkDb.Query("INSERT INTO ItemsAdmin (Code, ItemKey) VALUES ('blacklist', @p0)", idno);
+
+            Assert.Equal(equip, DSCommon.GetDeviceCode());
+            Assert.Equal(merchant.ToString(), DSCommon.GetMerchantInfoID(equip));
+            BaseUserInfo seller = DSCommon.获取销售用户(Value("SELECT Id FROM BaseUser WHERE Code = @p0", equip).ToString(), equip);
+            Assert.Equal(new object[] { "售票员", merchant, "东门售票处", 5 }, new object[] { seller.RealName, seller.MerchantID, seller.MerchantNM, seller.moneyAccountID });
+            Assert.True(DSCommon.isblacklist(idno));
+            Assert.False(DSCommon.isblacklist(NewCode()));
+        }
+
+        /// <summary>
+        /// CheckStock counts a day-stock ticket kind's sales of today (t_daysale) against its stock.
+        /// </summary>
+        [Fact]
+        public void DayStockIsCheckedAgainstTodaysSales()
+        {
+            string shop = NewCode();
+            FrameworkDb.Query("INSERT INTO MerchantInfo (Code, Name, CanSaleAllTicket, DeletionStateCode) VALUES (@p0, '商店', 1, 0)", shop);
+            BaseUserInfo seller = new BaseUserInfo { Id = "7", RealName = "测试员", MerchantID = Int("SELECT Id FROM MerchantInfo WHERE Code = @p0", shop) };
+            int kind = new Random().Next(100000, 2000000000);
+            FrameworkDb.Query("INSERT INTO t_daysale (kindno, saledate, salecount, DeletionStateCode) VALUES (@p0, CURDATE(), 7, 0)", kind);
+            ticketkindEntity entity = new ticketkindEntity { Id = kind, Name = "日票", VIPMode = 0, StockType = 1, Stock = 10 };
+            string msg;
+
+            Assert.True(DSCommon.CheckStock(seller, entity, 3, out msg));
+            Assert.False(DSCommon.CheckStock(seller, entity, 4, out msg));
+            Assert.Equal("产品[日票]的日库存(余:3)不足,无法销售", msg);
         }
 
         private static string Session(int noseatnum, int validCount, int yuliuCount)
@@ -266,20 +356,39 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
-        /// Locking session stock (TimeLimUseStock, sessions without seats) takes it from the counter of the sale's
-        /// channel: own sale (0), reserved stock (3), the other channel (1); the lock is recorded.
+        /// A free seat of the session, as a lock request names it.
+        /// </summary>
+        private static tActivitySessionSeatEntity Seat(string sessionId)
+        {
+            string id = NewCode();
+            FrameworkDb.Query("INSERT INTO tActivitySessionSeat (Id, Code, ActivitySessionID, BUsed, IVersion) VALUES (@p0, @p0, @p1, 0, 1)", id, sessionId);
+            return new tActivitySessionSeatEntity { Id = id, StockCode = "ORDER1", Paidtype = 1, IVersion = 1 };
+        }
+
+        private static int Locked(string seatId)
+        {
+            return Int("SELECT COUNT(*) FROM tActivitySessionSeat WHERE Id = @p0 AND BUsed = 3 AND StockCode = 'ORDER1' AND BUsedTime IS NOT NULL", seatId);
+        }
+
+        /// <summary>
+        /// Locking session stock (TimeLimUseStock) takes it from the counter of the sale's channel: own sale (0),
+        /// reserved stock (3), the other channel (1); the seats given are locked at the database's time and the
+        /// lock is recorded.
         /// </summary>
         [Theory]
         [InlineData(0, "NoseatsaleCount")]
         [InlineData(3, "YuliuOnlinesaleCount")]
         [InlineData(1, "NoseatofflinesaleCount")]
-        public void LockingStockCountsItOnTheChannelsCounter(int offline, string counter)
+        public void LockingStockCountsItOnTheChannelsCounterAndLocksTheSeats(int offline, string counter)
         {
             string id = Session(10, 10, 10);
+            tActivitySessionAll request = Lock(id, 1, 2, 0);
+            request.seatlist.Add(Seat(id));
 
-            Assert.True(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(id, 1, 2, 0) }, offline));
+            Assert.True(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { request }, offline));
 
             Assert.Equal(2, Int("SELECT " + counter + " FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(1, Locked(request.seatlist[0].Id));
             Assert.Equal(2, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", id));
             Assert.Equal(2, Int("SELECT IVersion FROM tActivitySession WHERE Id = @p0", id));
             Assert.Equal(1, Int("SELECT COUNT(*) FROM tActivitySessionLock WHERE ActivityID = @p0", id));
@@ -335,8 +444,8 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
-        /// A pre-order (SourcePreOrder) locks session stock and books rooms in one transaction; rooms short answer
-        /// "房间库存不足" and the session stock is given back.
+        /// A pre-order (SourcePreOrder) locks session stock and seats and books rooms in one transaction; rooms
+        /// short answer "房间库存不足" and the session stock is given back.
         /// </summary>
         [Fact]
         public void PreOrderLocksSessionStockAndBooksRoomsOrNothing()
@@ -354,8 +463,11 @@ namespace Enterprise.Tests.OneCardSlice2
             var rooms = new List<RoomUpdateMsg> { new RoomUpdateMsg { MerchantID = merchant, RoomType = roomType, BeginUseDate = "2026-09-01", EndUseDate = "2026-09-01", Count = 2, AllCount = 5 } };
             string msg, firstBook = NewCode(), secondBook = NewCode();
 
-            Assert.True(sessions.SourcePreOrder(host.User, new List<tActivitySessionAll> { Lock(id, 1, 2, 0) }, new List<tActivitySessionAll>(), book(firstBook), rooms, out msg));
+            tActivitySessionAll request = Lock(id, 1, 2, 0);
+            request.seatlist.Add(Seat(id));
+            Assert.True(sessions.SourcePreOrder(host.User, new List<tActivitySessionAll> { request }, new List<tActivitySessionAll>(), book(firstBook), rooms, out msg));
             Assert.Equal(2, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", id));
+            Assert.Equal(1, Locked(request.seatlist[0].Id));
             Assert.Equal(5, Int("SELECT UseCount FROM tRoomTypeUseInDate WHERE RoomTypeID = @p0", roomType));
             Assert.Equal(1, Int("SELECT COUNT(*) FROM tRoomUseInBook WHERE Id = @p0", firstBook));
             Assert.Equal(1, Int("SELECT COUNT(*) FROM tRoomUseInBookLst WHERE OrderID = @p0", firstBook));
