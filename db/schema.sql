@@ -6678,7 +6678,7 @@ CREATE TABLE basestaff (
 CREATE TABLE t_daysale (
   Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   kindno INT,
-  saledate VARCHAR(10),
+  saledate DATE,
   salecount INT,
   DeletionStateCode INT
 ) DEFAULT CHARSET=utf8mb4;
@@ -6687,7 +6687,7 @@ CREATE TABLE t_daysale (
 CREATE VIEW v_tPlaceSeatTypeStock AS
   SELECT PlaceID, SeatType, COUNT(*) AS SeatCount FROM tPlaceAreaSeat WHERE DeletionStateCode = 0 GROUP BY PlaceID, SeatType;
 
--- tbticketsaleService and ReportHelper: the sale channels (a row's paidtype is the code of one)
+-- tbticketsaleService.DSOrderBuildSaleBillNew and the reports: the sale channels (a Paidtype is a channel's code)
 CREATE TABLE tSaleType (
   Id INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   Code INT,
