@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
                         tbeqq.EquipNM = MachineInfo.GetComputerName();
                         string newId = string.Empty, errorMsg = string.Empty;
                         DBServiceHelper.TicketBZInEquipService.Add(UserInfo, tbeqq, out newId, out errorMsg);
-                        if (newId != StatusCode.OK.ToString())
+                        if (newId != StatusCode.OKAdd.ToString())
                         {
                             statusMessage = "添加票号打印设备[" + tbeqq.EquipNM + "]失败，请联系系统维护人员";
                             statusCode = StatusCode.Error.ToString();
@@ -482,7 +482,7 @@ namespace DotNet.Business.OneCard
 
                                 string newId = string.Empty, errorMsg = string.Empty;
                                 var newkindRet = DBServiceHelper.ticketkindService.Add(UserInfo, tticketkindEntity, out newId, out errorMsg);
-                                if (newId != StatusCode.OK.ToString())
+                                if (newId != StatusCode.OKAdd.ToString())
                                 {
                                     statusMessage = "添加票类[" + tticketkindEntity.Name + "]失败，请联系系统维护人员";
                                     statusCode = StatusCode.Error.ToString();
@@ -547,7 +547,7 @@ namespace DotNet.Business.OneCard
                                 tticketkindEntity.CanBackTime = "";
                                 string newId = string.Empty, errorMsg = string.Empty;
                                 var newkindRet = DBServiceHelper.ticketkindService.Add(UserInfo, tticketkindEntity, out newId, out errorMsg);
-                                if (newId != StatusCode.OK.ToString())
+                                if (newId != StatusCode.OKAdd.ToString())
                                 {
                                     statusMessage = "添加票类[" + tticketkindEntity.Name + "]失败，请联系系统维护人员";
                                     statusCode = StatusCode.Error.ToString();

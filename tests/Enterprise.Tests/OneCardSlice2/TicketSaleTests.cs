@@ -235,10 +235,9 @@ namespace Enterprise.Tests.OneCardSlice2
             {
                 FrameworkDb.Query("INSERT INTO SystemInfo (Code, Name) VALUES ('sys', 'sys')");
             }
-            if (Int("SELECT COUNT(*) FROM TicketBZInEquip WHERE EquipNM = @p0", MachineInfo.GetComputerName()) == 0)
-            {
-                FrameworkDb.Query("INSERT INTO TicketBZInEquip (EquipNM, PrintCode, DeletionStateCode) VALUES (@p0, '01', 0)", MachineInfo.GetComputerName());
-            }
+            // a machine without a print-code device row gets one added by the job, with the print code after the last one
+            FrameworkDb.Query("DELETE FROM TicketBZInEquip WHERE EquipNM = @p0", MachineInfo.GetComputerName());
+            FrameworkDb.Query("INSERT INTO TicketBZInEquip (EquipNM, PrintCode, DeletionStateCode) VALUES ('other', '0A', 0)");
             int kind = new Random().Next(100000, 2000000000);
             FrameworkDb.Query("INSERT INTO ticket_kind (Code, Name, Charstart, TicketDaysType, StockType, DeletionStateCode) VALUES (@p0, '成人票', 'CR', 1, 0, 0)", kind);
             string orderId = NewCode();
@@ -259,6 +258,7 @@ namespace Enterprise.Tests.OneCardSlice2
             entity.Ifpay2 = 1;
             string bill = build(entity);
             Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal("0B", Value("SELECT PrintCode FROM TicketBZInEquip WHERE EquipNM = @p0", MachineInfo.GetComputerName()));
             Assert.Equal(orderId, Value("SELECT Bookno FROM tpaidfor_main WHERE Id = @p0", bill));
             Assert.Equal(bill, Value("SELECT Orderno FROM tb_ticketsale WHERE Id = @p0", entity.Id).ToString());
             Assert.Equal(2, Int("SELECT COUNT(*) FROM card WHERE Orderno = @p0 AND Bookid = @p1", bill, orderId));
