@@ -219,9 +219,9 @@ namespace DotNet.Business.OneCard
 			}
 			sqlBuilder.SetDBNow(DotNet.Business.OneCard.tAccountPayRecordEntity.FieldModifiedOn);
 			
-			// Only for Access and MySql with identity does the insert's return value become the
+			// Only for MsSql and MySql with identity does the insert's return value become the
 			// result. In every other path the result is the sequence value or stays empty.
-			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Access || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
+			if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.SqlServer || this.DbHelper.CurrentDbType == CurrentDbType.MySql))
 			{
 				result = sqlBuilder.EndInsert().ToString();
 			}
