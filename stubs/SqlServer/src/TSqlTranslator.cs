@@ -282,7 +282,25 @@ namespace SqlServerStandIn
         {
             int close = Close(tokens, open, end);
             int @as = Find(tokens, open + 1, close, "AS");
-            output.Append("CAST(").Append(Text(tokens, open + 1, @as)).Append(" AS ").Append(CastType(Raw(tokens, @as + 1, close))).Append(')');
+            string type = CastType(Raw(tokens, @as + 1, close));
+            return Joined(tokens, close, end, "CAST(" + Text(tokens, open + 1, @as) + " AS " + type + ")", type.StartsWith("CHAR", StringComparison.Ordinal), output);
+        }
+
+        /// <summary>
+        /// Text + 'literal' [+ 'literal' …]: T-SQL's + joins text, MariaDB's adds numbers, so text cast from a
+        /// value and the literals after it are joined with CONCAT.
+        /// </summary>
+        private static int Joined(List<Token> tokens, int close, int end, string text, bool isText, StringBuilder output)
+        {
+            List<string> parts = new List<string> { text };
+            int plus = Next(tokens, close + 1, end), literal;
+            while (isText && plus < end && tokens[plus].Is("+") && (literal = Next(tokens, plus + 1, end)) < end && tokens[literal].Kind == Kind.Text)
+            {
+                parts.Add(tokens[literal].Text);
+                close = literal;
+                plus = Next(tokens, close + 1, end);
+            }
+            output.Append(parts.Count > 1 ? "CONCAT(" + string.Join(", ", parts) + ")" : text);
             return close;
         }
 

@@ -388,7 +388,8 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Contains(reports, r => r.reportcode == "check" && r.reporttype == "check");
             Assert.Contains(reports, r => r.reportcode == "131" && r.reporttype == "bodate");
             string code = NewCode();
-            FrameworkDb.Query("INSERT INTO tSaleType (Code, Name, DeletionStateCode) VALUES (77, @p0, 0)", code);
+            int channel = new Random().Next(1000, int.MaxValue);
+            FrameworkDb.Query("INSERT INTO tSaleType (Code, Name, DeletionStateCode) VALUES (@p1, @p0, 0)", code, channel);
             foreach (reportitem report in reports)
             {
                 Dictionary<string, string> parms = new Dictionary<string, string> { { "nodata", "1=2" }, { "datetype", report.reporttype == "bodate" ? "bodate" : "saletime" } };
@@ -400,15 +401,21 @@ namespace Enterprise.Tests.OneCardSlice4
                 Assert.True(sql.Contains("#") ? info.OperateStatusMessage == "查询报表出错" : info.OperateStatusCode == OperateStatusCode.Success, report.reportname);
             }
             Reportinfo sales = (Reportinfo)ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "sale" })).OperateStatusData;
-            Assert.Contains(sales.items, i => i.ItemKey == "qvdao" && i.ItemText == code && i.ItemValue == "77");
+            Assert.Contains(sales.items, i => i.ItemKey == "qvdao" && i.ItemText == code && i.ItemValue == channel.ToString());
             Assert.Contains(sales.listCols, c => c.colid == "销售金额");
             FrameworkDb.Query("INSERT INTO ticket_kind (Name) VALUES (@p0)", code);
-            FrameworkDb.Query("INSERT INTO card (Code, Cardno, Kind_no, Makedate, Price2, Saletimes, Paidtype) SELECT @p0, @p0, Id, '2026-01-15', 30, 2, 77 FROM ticket_kind WHERE Name = @p0", code);
+            FrameworkDb.Query("INSERT INTO card (Code, Cardno, Kind_no, Makedate, Price2, Saletimes, Paidtype) SELECT @p0, @p0, Id, '2026-01-15', 30, 2, @p1 FROM ticket_kind WHERE Name = @p0", code, channel);
 
             OperateStatus data = ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "sale", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31", shangpinname = code }));
 
             Dictionary<string, string> sale = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"]);
             Assert.Equal(new[] { code, code, "60.00" }, new[] { sale["票号"], sale["销售渠道"], sale["销售金额"] });
+            // 按收款明细 shows the pay way's fee rate as text: 100.00 at 0.006 is "0.60%", a fee of 0.60
+            FrameworkDb.Query("INSERT INTO t_PayWay (Name, Feerate) VALUES (@p0, 0.006)", code);
+            FrameworkDb.Query("INSERT INTO ticketpayway (Orderno, JieSuanMoney, TPayWayid, Add_date, BillType) SELECT @p1, 100, Id, '2026-01-15', 0 FROM t_PayWay WHERE Name = @p0", code, new Random().Next(1, int.MaxValue));
+            data = ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "106", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31" }));
+            Dictionary<string, string> paid = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"], r => r["收款方式"] == code);
+            Assert.Equal(new[] { "0.60%", "0.60" }, new[] { paid["手续费率"], paid["手续费"] });
             Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
             Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
             Assert.Equal("统计时间不能为空", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", maktedate1 = "2026-01-01" })).OperateStatusMessage);
