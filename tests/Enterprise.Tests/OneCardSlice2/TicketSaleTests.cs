@@ -45,6 +45,15 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
+        /// Saves the order with its details and tickets through AddAll (no payments, ID lists or first tickets)
+        /// and answers its id.
+        /// </summary>
+        private string Save(tbticketsaleEntity entity, List<tbticketsaledetailEntity> details, params tbticketsaleListEntity[] tickets)
+        {
+            return DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, new List<tbticketsaleListEntity>(tickets), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage);
+        }
+
+        /// <summary>
         /// Runs a call under the product's own culture (zh-CN): the sale passes dates to MariaDB as
         /// DateTime.ToString() text, which MariaDB reads only year first.
         /// </summary>
@@ -122,7 +131,7 @@ namespace Enterprise.Tests.OneCardSlice2
             string orderId = NewCode();
             int orderno = new Random().Next(100000000, 2000000000);
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Orderno = orderno };
-            string id = DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage);
+            string id = Save(entity, new List<tbticketsaledetailEntity>());
             FrameworkDb.Query("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
             FrameworkDb.Query("INSERT INTO t_Card_ResCount (Code, Orderno) VALUES (@p0, @p1)", NewCode(), orderno);
 
@@ -130,7 +139,7 @@ namespace Enterprise.Tests.OneCardSlice2
             entity.State = 2;
             entity.Bdate = new DateTime(2026, 7, 1);
             entity.Edate = new DateTime(2026, 7, 31);
-            InChinese(() => DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            InChinese(() => Save(entity, new List<tbticketsaledetailEntity>()));
 
             Assert.Equal(2, Int("SELECT State FROM tb_ticketsale WHERE Id = @p0", id));
             Assert.Equal(new DateTime(2026, 7, 31), Convert.ToDateTime(Value("SELECT Endtime FROM card WHERE Orderno = @p0", orderno)));
@@ -148,7 +157,7 @@ namespace Enterprise.Tests.OneCardSlice2
             var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = detailId, GetNum = 3, ChenkedNum = 0 } };
             var tickets = new List<tbticketsaleListEntity> { Ticket(orderId, detailId), Ticket(orderId, detailId) };
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 };
-            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, tickets, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            entity.Id = int.Parse(Save(entity, details, tickets.ToArray()));
             var saved = new List<tbticketsaleListEntity>();
             foreach (DataRow row in FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows)
             {
@@ -197,7 +206,7 @@ namespace Enterprise.Tests.OneCardSlice2
         {
             string orderId = NewCode(), merchant = NewCode(), roomType = NewCode(), bookId = NewCode();
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1 };
-            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, new List<tbticketsaledetailEntity>(), new List<tbticketsaleListEntity> { Ticket(orderId, "d") }, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            entity.Id = int.Parse(Save(entity, new List<tbticketsaledetailEntity>(), Ticket(orderId, "d")));
             var ticket = new tbticketsaleListEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
             FrameworkDb.Query("INSERT INTO tRoomTypeUseInDate (Id, MerchantID, RoomTypeID, UseDate, UseCount, UseCount2) VALUES (@p0, @p1, @p2, '2026-08-01', 5, 5)", NewCode(), merchant, roomType);
             FrameworkDb.Query("INSERT INTO tRoomUseInBook (Id, Code, State) VALUES (@p0, @p0, 1)", bookId);
@@ -244,7 +253,7 @@ namespace Enterprise.Tests.OneCardSlice2
             DateTime day = new DateTime(2026, 8, 1);
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Ifpay2 = 1, Ordertype = 1, Payway = 3, Totalnum = 2, Totalaccount = 60m, Realaccount = 60m, Pdate = day, Bodate = day, DeletionStateCode = 0 };
             var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = NewCode(), Cscode = kind.ToString(), Salenum = 2, Jiesuanprice = 30m, Price = 30m, Bdate = day, Edate = day.AddDays(1), Bodate = day } };
-            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, new List<tbticketsaleListEntity>(), null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            entity.Id = int.Parse(Save(entity, details));
             Func<tbticketsaleEntity, string> build = e => sale.DSOrderBuildSaleBillNew(host.User, e, new List<CardStockEntity>(), new List<tbticketsaledetailEntity>(), out statusCode, out statusMessage);
 
             entity.State = 0;
@@ -278,7 +287,7 @@ namespace Enterprise.Tests.OneCardSlice2
             int orderno = new Random().Next(100000000, 2000000000);
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 2, Orderno = orderno };
             var details = new List<tbticketsaledetailEntity> { new tbticketsaledetailEntity { Code = NewCode(), Tb_ticketsale_id = orderId, Tb_ticketsale_detail_id = detailId, Salenum = 1, GetNum = 0 } };
-            entity.Id = int.Parse(DBServiceHelper.tbticketsaleService.AddAll(host.User, new List<tbticketsaleEntity> { entity }, details, new List<tbticketsaleListEntity> { Ticket(orderId, detailId) }, null, null, null, new List<tbticketsaleListIDEntity>(), new List<string>(), out statusCode, out statusMessage));
+            entity.Id = int.Parse(Save(entity, details, Ticket(orderId, detailId)));
             var ticket = new tbticketsaleListEntity(FrameworkDb.Query("SELECT * FROM tb_ticketsale_List WHERE Tb_ticketsale_id = @p0", orderId).Rows[0]);
             FrameworkDb.Query("INSERT INTO tpaidfor_main (Id) VALUES (@p0)", orderno);
             FrameworkDb.Query("INSERT INTO card (Cardno, Orderno) VALUES (@p0, @p1)", ticket.Code, orderno);
