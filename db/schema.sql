@@ -6702,3 +6702,14 @@ CREATE TABLE tBillType (
   Code INT,
   Name VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
+
+-- sightareamainService.Copy: exec List_Sightarea_detail '<condition>' lists the gate area details (alias a) meeting it
+DELIMITER ;;
+CREATE PROCEDURE List_Sightarea_detail(IN conditions TEXT)
+BEGIN
+  SET @listSql = CONCAT('select a.* from sightarea_detail a where 1=1', conditions);
+  PREPARE listStatement FROM @listSql;
+  EXECUTE listStatement;
+  DEALLOCATE PREPARE listStatement;
+END;;
+DELIMITER ;

@@ -11,10 +11,16 @@ namespace DotNet.Business
     /// </summary>
     public class BaseManager : IBaseManager
     {
+        private IDbHelper dbHelper;
+
         /// <summary>
-        /// 数据库连接
+        /// 数据库连接(未给出时为业务库的连接)
         /// </summary>
-        public IDbHelper DbHelper { get; set; }
+        public IDbHelper DbHelper
+        {
+            get { return this.dbHelper ?? (this.dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, BaseSystemInfo.BusinessDbConnection)); }
+            set { this.dbHelper = value; }
+        }
 
         /// <summary>
         /// 当前操作员

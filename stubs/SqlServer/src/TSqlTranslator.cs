@@ -236,6 +236,10 @@ namespace SqlServerStandIn
                 {
                     i = UpdateFrom(tokens, i, end, output);
                 }
+                else if (token.Is("EXEC"))
+                {
+                    i = Exec(tokens, i, end, output);
+                }
                 else
                 {
                     output.Append(token.Text);
@@ -366,6 +370,17 @@ namespace SqlServerStandIn
             output.Append(tokens[select].Text).Append(distinct >= 0 ? " DISTINCT" : string.Empty);
             output.Append(' ').Append(Text(tokens, rest, stop)).Append(" LIMIT ").Append(tokens[count].Text).Append(' ');
             return stop - 1;
+        }
+
+        /// <summary>
+        /// EXEC name args: CALL name(args), the args running to the end of the statement.
+        /// </summary>
+        private static int Exec(List<Token> tokens, int exec, int end, StringBuilder output)
+        {
+            int name = Next(tokens, exec + 1, end);
+            int statement = Find(tokens, name + 1, end, ";");
+            output.Append("CALL ").Append(tokens[name].Text).Append('(').Append(Text(tokens, name + 1, statement)).Append(')');
+            return statement - 1;
         }
 
         /// <summary>

@@ -460,6 +460,31 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
+        /// Copying a gate area (Copy1) adds 新增 under the source's parent with the next code, and copies the source's
+        /// details under the new area (the details listed by the procedure List_Sightarea_detail).
+        /// </summary>
+        [Fact]
+        public void GateAreaIsCopiedWithItsDetails()
+        {
+            IsightareamainService service = host.Client<IsightareamainService>("sightareamainService");
+            int parent = Number();
+            string source = service.AddNew(host.User, new sightareamainEntity { Name = "东门区", ParentID = parent, CodeType = 2, DeletionStateCode = 0, Enabled = 1 }, out statusCode, out statusMessage);
+            FrameworkDb.Query("INSERT INTO sightarea_detail (Code, Name, ParentID, PosItem, Rebate, Allowtimes, NInOne, CheckTicketType, PassType, Enabled, DeletionStateCode) VALUES "
+                + "(@p0, '东一', @p1, 3, 0.5, 2, 1, '刷卡', '单向', 1, 0), (@p2, '东二', @p1, 4, 1, 1, 0, '扫码', '双向', 1, 0)", Unique("Q"), source, Unique("Q"));
+            int next = Count("SELECT COALESCE(MAX(CAST(Code AS SIGNED)), 0) + 1 FROM sightarea_main");
+
+            string copy = service.Copy(host.User, source, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            DataRow area = FrameworkDb.Query("SELECT Name, Code, ParentID, CodeType FROM sightarea_main WHERE Id = @p0", copy).Rows[0];
+            Assert.Equal(new object[] { "新增", next.ToString(), parent, 2 }, area.ItemArray);
+            DataTable details = FrameworkDb.Query("SELECT Name, PosItem, Rebate, Allowtimes, NInOne, CheckTicketType, PassType FROM sightarea_detail WHERE ParentID = @p0 ORDER BY Name", copy);
+            Assert.Equal(new object[] { "东一", 3, 0.5m, 2, 1, "刷卡", "单向" }, details.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "东二", 4, 1m, 1, 0, "扫码", "双向" }, details.Rows[1].ItemArray);
+            Assert.Equal(2, details.Rows.Count);
+        }
+
+        /// <summary>
         /// Adding or deleting a product's item (Add2, SetDeleted2, not in the served contract: called in process)
         /// sets the product's price to the sum of its live items' prices.
         /// </summary>

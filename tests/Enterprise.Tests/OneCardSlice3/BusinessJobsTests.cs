@@ -629,5 +629,49 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(new[] { 1, 1, 0 }, states("SELECT DeletionStateCode FROM tequip_detail WHERE Code = '" + cabinet + "' ORDER BY Id"));
             }
         }
+
+        /// <summary>
+        /// A top-up's split-account records are saved and its update list carried out (Add).
+        /// </summary>
+        [Fact]
+        public void SplitAccountRecordsAreSavedWithTheirUpdates()
+        {
+            string cardno = Unique("R");
+            int cardId = InsertCard(cardno);
+            using (Slice3Host host = new Slice3Host(typeof(tFenSoldalixRecordService)))
+            {
+                string statusCode, statusMessage;
+                List<tFenSoldalixRecordEntity> records = new List<tFenSoldalixRecordEntity>
+                {
+                    new tFenSoldalixRecordEntity { Id = Unique("A"), CardNo = cardno, ActMoney = 30m },
+                    new tFenSoldalixRecordEntity { Id = Unique("A"), CardNo = cardno, ActMoney = 20m }
+                };
+                host.Client<ItFenSoldalixRecordService>().Add(User, records, new List<string> { "update card set Name = '充值' where Id = " + cardId }, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(50m, Convert.ToDecimal(FrameworkDb.Query("SELECT SUM(ActMoney) FROM tFenSoldalixRecord WHERE CardNo = @p0", cardno).Rows[0][0]));
+                Assert.Equal("充值", FrameworkDb.Query("SELECT Name FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+            }
+        }
+
+        /// <summary>
+        /// A shop count record is saved and its SQL carried out (Add2).
+        /// </summary>
+        [Fact]
+        public void ShopCountRecordIsSavedWithItsSql()
+        {
+            string cardno = Unique("R");
+            int cardId = InsertCard(cardno);
+            using (Slice3Host host = new Slice3Host(typeof(tFenSoldalixRecordService)))
+            {
+                string statusCode, statusMessage;
+                string id = Unique("C");
+                host.Client<ItFenSoldalixRecordService>().Add(User, new tShopCountRecordEntity { Id = id, CountID = "9", CashMoney = 12.5m, Cardno = cardno }, "update card set Name = '结算' where Id = " + cardId, out statusCode, out statusMessage);
+
+                Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+                Assert.Equal(12.5m, Convert.ToDecimal(FrameworkDb.Query("SELECT CashMoney FROM tShopCountRecord WHERE Id = @p0", id).Rows[0][0]));
+                Assert.Equal("结算", FrameworkDb.Query("SELECT Name FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+            }
+        }
     }
 }
