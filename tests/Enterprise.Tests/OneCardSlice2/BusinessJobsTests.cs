@@ -469,8 +469,9 @@ namespace Enterprise.Tests.OneCardSlice2
             IsightareamainService service = host.Client<IsightareamainService>("sightareamainService");
             int parent = Number();
             string source = service.AddNew(host.User, new sightareamainEntity { Name = "东门区", ParentID = parent, CodeType = 2, DeletionStateCode = 0, Enabled = 1 }, out statusCode, out statusMessage);
+            string first = Unique("东一"), second = Unique("东二");
             FrameworkDb.Query("INSERT INTO sightarea_detail (Code, Name, ParentID, PosItem, Rebate, Allowtimes, NInOne, CheckTicketType, PassType, Enabled, DeletionStateCode) VALUES "
-                + "(@p0, '东一', @p1, 3, 0.5, 2, 1, '刷卡', '单向', 1, 0), (@p2, '东二', @p1, 4, 1, 1, 0, '扫码', '双向', 1, 0)", Unique("Q"), source, Unique("Q"));
+                + "(@p0, @p1, @p2, 3, 0.5, 2, 1, '刷卡', '单向', 1, 0), (@p3, @p4, @p2, 4, 1, 1, 0, '扫码', '双向', 1, 0)", Unique("Q"), first, source, Unique("Q"), second);
             int next = Count("SELECT COALESCE(MAX(CAST(Code AS SIGNED)), 0) + 1 FROM sightarea_main");
 
             string copy = service.Copy(host.User, source, out statusCode, out statusMessage);
@@ -478,9 +479,10 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             DataRow area = FrameworkDb.Query("SELECT Name, Code, ParentID, CodeType FROM sightarea_main WHERE Id = @p0", copy).Rows[0];
             Assert.Equal(new object[] { "新增", next.ToString(), parent, 2 }, area.ItemArray);
-            DataTable details = FrameworkDb.Query("SELECT Name, PosItem, Rebate, Allowtimes, NInOne, CheckTicketType, PassType FROM sightarea_detail WHERE ParentID = @p0 ORDER BY Name", copy);
-            Assert.Equal(new object[] { "东一", 3, 0.5m, 2, 1, "刷卡", "单向" }, details.Rows[0].ItemArray);
-            Assert.Equal(new object[] { "东二", 4, 1m, 1, 0, "扫码", "双向" }, details.Rows[1].ItemArray);
+            // other tests' details stand under fixed parents, so the copies are told by their names
+            DataTable details = FrameworkDb.Query("SELECT Name, PosItem, Rebate, Allowtimes, NInOne, CheckTicketType, PassType FROM sightarea_detail WHERE ParentID = @p0 AND Name IN (@p1, @p2) ORDER BY PosItem", copy, first, second);
+            Assert.Equal(new object[] { first, 3, 0.5m, 2, 1, "刷卡", "单向" }, details.Rows[0].ItemArray);
+            Assert.Equal(new object[] { second, 4, 1m, 1, 0, "扫码", "双向" }, details.Rows[1].ItemArray);
             Assert.Equal(2, details.Rows.Count);
         }
 
