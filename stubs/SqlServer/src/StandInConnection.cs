@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: a connection to MariaDB (the MariaDB connection string) whose commands
 // carry out T-SQL. Transactions are MariaDB's own, begun only by BeginTransaction: the connection
-// doesn't enlist in an ambient transaction.
+// doesn't enlist in an ambient transaction. An @name that no parameter names is a MariaDB user variable.
 using System.Data;
 using System.Data.Common;
 using MySqlConnector;
@@ -14,7 +14,7 @@ namespace SqlServerStandIn
         public override string ConnectionString
         {
             get { return this.connection.ConnectionString; }
-            set { this.connection.ConnectionString = new MySqlConnectionStringBuilder(value) { AutoEnlist = false }.ConnectionString; }
+            set { this.connection.ConnectionString = new MySqlConnectionStringBuilder(value) { AutoEnlist = false, AllowUserVariables = true }.ConnectionString; }
         }
 
         public override string Database { get { return this.connection.Database; } }

@@ -31,7 +31,15 @@ namespace SqlServerStandIn
             }
             List<Token> tokens = Tokenize(sql);
             StringBuilder output = new StringBuilder(sql.Length + 16);
-            Emit(tokens, 0, tokens.Count, output);
+            foreach (int[] statement in Statements(tokens))
+            {
+                // declare @name type: MariaDB's user variables need none
+                int word = Next(tokens, statement[0], statement[1]);
+                if (word < statement[1] && !tokens[word].Is("DECLARE"))
+                {
+                    Statement(tokens, statement[0], statement[1], output.Append(output.Length > 0 ? ";" : string.Empty));
+                }
+            }
             return output.ToString();
         }
 
@@ -110,6 +118,11 @@ namespace SqlServerStandIn
             return i;
         }
 
+        private static bool Is(List<Token> tokens, int i, int end, string word)
+        {
+            return i < end && tokens[i].Is(word);
+        }
+
         /// <summary>
         /// Index of the ")" that closes the "(" at open.
         /// </summary>
@@ -174,6 +187,71 @@ namespace SqlServerStandIn
             return end;
         }
 
+        /// <summary>
+        /// The ranges of a batch's statements, parted at ";" and at depth 0 where the next one begins without it:
+        /// CREATE, INSERT, UPDATE, DROP, DECLARE, or a SELECT that doesn't follow INSERT INTO …, UNION [ALL] or "(".
+        /// </summary>
+        private static List<int[]> Statements(List<Token> tokens)
+        {
+            List<int[]> statements = new List<int[]>();
+            int depth = 0, start = 0, previous = 0;
+            bool inserting = false;
+            for (int i = 0; i < tokens.Count; i++)
+            {
+                Token token = tokens[i];
+                if (token.Is("(")) depth++;
+                else if (token.Is(")")) depth--;
+                else if (depth == 0 && token.Is("SELECT") && (inserting || tokens[previous].Is("UNION") || tokens[previous].Is("ALL"))) inserting = false;
+                else if (depth == 0 && (token.Is(";") || token.Is("CREATE") || token.Is("INSERT") || token.Is("UPDATE") || token.Is("DROP") || token.Is("DECLARE") || token.Is("SELECT")))
+                {
+                    statements.Add(new[] { start, i });
+                    start = token.Is(";") ? i + 1 : i;
+                    inserting = token.Is("INSERT");
+                }
+                previous = token.Kind == Kind.Space ? previous : i;
+            }
+            statements.Add(new[] { start, tokens.Count });
+            return statements;
+        }
+
+        /// <summary>
+        /// A statement, with a temp table's forms: CREATE/DROP TABLE #name (a TEMPORARY table), SELECT … INTO #name
+        /// (CREATE TEMPORARY TABLE #name AS SELECT …); and SELECT @a = x, … (SELECT x, … INTO @a, …).
+        /// </summary>
+        private static void Statement(List<Token> tokens, int start, int end, StringBuilder output)
+        {
+            int word = Next(tokens, start, end), second = Next(tokens, word + 1, end);
+            int into = Find(tokens, word, end, "INTO"), name = Next(tokens, into + 1, end);
+            bool select = tokens[word].Is("SELECT");
+            if ((tokens[word].Is("CREATE") || tokens[word].Is("DROP")) && Is(tokens, second, end, "TABLE") && Is(tokens, Next(tokens, second + 1, end), end, "#"))
+            {
+                Emit(tokens, word + 1, end, output.Append(tokens[word].Text).Append(" TEMPORARY"));
+            }
+            else if (select && Is(tokens, name, end, "#"))
+            {
+                Emit(tokens, name, name + 2, output.Append("CREATE TEMPORARY TABLE "));
+                Emit(tokens, word, into, output.Append(" AS "));
+                Emit(tokens, name + 2, end, output);
+            }
+            else if (select && second < end && tokens[second].Kind == Kind.Variable && Is(tokens, Next(tokens, second + 1, end), end, "="))
+            {
+                int from = Find(tokens, word, end, "FROM");
+                List<string> variables = new List<string>(), values = new List<string>();
+                foreach (int[] assignment in Arguments(tokens, word, from))
+                {
+                    int variable = Next(tokens, assignment[0], assignment[1]);
+                    variables.Add(tokens[variable].Text);
+                    values.Add(Text(tokens, Next(tokens, variable + 1, assignment[1]) + 1, assignment[1]));
+                }
+                output.Append(tokens[word].Text).Append(' ').Append(string.Join(", ", values)).Append(" INTO ").Append(string.Join(", ", variables)).Append(' ');
+                Emit(tokens, from, end, output);
+            }
+            else
+            {
+                Emit(tokens, start, end, output);
+            }
+        }
+
         private static void Emit(List<Token> tokens, int start, int end, StringBuilder output)
         {
             for (int i = start; i < end; i++)
@@ -199,6 +277,11 @@ namespace SqlServerStandIn
                     // (nolock) / with(nolock): MariaDB takes no table hints
                     i = Close(tokens, token.Is("WITH") ? next : i, end);
                     output.Append(' ');
+                }
+                else if (token.Is("#") && i + 1 < end && tokens[i + 1].Kind == Kind.Word)
+                {
+                    // a temp table (#name), quoted: # starts a comment in MariaDB
+                    output.Append("`#").Append(tokens[++i].Text).Append('`');
                 }
                 else if (token.Kind != Kind.Word)
                 {
@@ -252,7 +335,7 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// CONVERT(type, x[, style]): text of a date in style 21, 120 or 23 (cut to the type's length),
-        /// a date from text, or a plain CAST.
+        /// a date from text, or a plain CAST (as of a text literal: the style is a date's).
         /// </summary>
         private static int Convert(List<Token> tokens, int open, int end, StringBuilder output)
         {
@@ -260,7 +343,7 @@ namespace SqlServerStandIn
             List<int[]> arguments = Arguments(tokens, open, close);
             string type = Raw(tokens, arguments[0][0], arguments[0][1]);
             string value = Text(tokens, arguments[1][0], arguments[1][1]);
-            if (type.Contains("char") && arguments.Count > 2)
+            if (type.Contains("char") && arguments.Count > 2 && tokens[Next(tokens, arguments[1][0], arguments[1][1])].Kind != Kind.Text)
             {
                 int length = type.Contains("(") ? int.Parse(type.Substring(type.IndexOf('(') + 1).TrimEnd(')'), CultureInfo.InvariantCulture) : 30;
                 string style = Raw(tokens, arguments[2][0], arguments[2][1]);

@@ -378,8 +378,14 @@ namespace Enterprise.Tests.OneCardSlice4
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(request)));
         }
 
+        private static string[] Rows(ReportWhere where)
+        {
+            OperateStatus data = ReportHelper.GetReportData(Request(where));
+            return ((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"].Select(r => string.Join(",", r.Values)).ToArray();
+        }
+
         [Fact]
-        public void ReportsAnswerTheirFiltersAndDataButTheirSqlServerBatches()
+        public void ReportsAnswerTheirFiltersAndData()
         {
             OperateStatus listed = ReportHelper.GetReportList();
             Assert.Equal(OperateStatusCode.Success, listed.OperateStatusCode);
@@ -388,38 +394,55 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Contains(reports, r => r.reportcode == "check" && r.reporttype == "check");
             Assert.Contains(reports, r => r.reportcode == "131" && r.reporttype == "bodate");
             string code = NewCode();
-            int channel = new Random().Next(1000, int.MaxValue);
+            Random random = new Random();
+            int channel = random.Next(1000, int.MaxValue), order = random.Next(1, int.MaxValue), back = random.Next(1, int.MaxValue);
             FrameworkDb.Query("INSERT INTO tSaleType (Code, Name, DeletionStateCode) VALUES (@p1, @p0, 0)", code, channel);
             foreach (reportitem report in reports)
             {
                 Dictionary<string, string> parms = new Dictionary<string, string> { { "nodata", "1=2" }, { "datetype", report.reporttype == "bodate" ? "bodate" : "saletime" } };
-                string sql = ReportHelper.GetReportSQL(report.reportname, parms);
-                Assert.False(string.IsNullOrEmpty(sql), report.reportname);
-                // the filters' choices are drawn with ISNULL(a,b) and the columns read from the report's SQL; the data batches
-                // with # temp tables (DECLARE, UPDATE … FROM a temp table) need SQL Server and are answered as a failure
+                Assert.False(string.IsNullOrEmpty(ReportHelper.GetReportSQL(report.reportname, parms)), report.reportname);
+                // the filters' choices are drawn with ISNULL(a,b) and the columns read from the report's SQL (the batches over # temp
+                // tables too); 按月/季度/年统计对比 by sale time read card's a.Add_date, a column that card hasn't
                 OperateStatus info = ReportHelper.GetReportInfo(Request(new reportitem { reportcode = report.reportcode }));
-                Assert.True(sql.Contains("#") ? info.OperateStatusMessage == "查询报表出错" : info.OperateStatusCode == OperateStatusCode.Success, report.reportname);
+                Assert.True(info.OperateStatusCode == (report.reportname.EndsWith("统计对比") ? OperateStatusCode.Fail : OperateStatusCode.Success), report.reportname);
             }
             Reportinfo sales = (Reportinfo)ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "sale" })).OperateStatusData;
             Assert.Contains(sales.items, i => i.ItemKey == "qvdao" && i.ItemText == code && i.ItemValue == channel.ToString());
             Assert.Contains(sales.listCols, c => c.colid == "销售金额");
             FrameworkDb.Query("INSERT INTO ticket_kind (Name) VALUES (@p0)", code);
-            FrameworkDb.Query("INSERT INTO card (Code, Cardno, Kind_no, Makedate, Price2, Saletimes, Paidtype) SELECT @p0, @p0, Id, '2026-01-15', 30, 2, @p1 FROM ticket_kind WHERE Name = @p0", code, channel);
+            FrameworkDb.Query("INSERT INTO t_PayWay (Name, Feerate) VALUES (@p0, 0.006)", code);
+            FrameworkDb.Query("INSERT INTO MerchantInfo (Name) VALUES (@p0)", code);
+            FrameworkDb.Query("INSERT INTO tActivitySession (Id, ActivityName, Name, Bodate) VALUES (@p0, @p0, @p0, '2026-02-01')", code);
+            // one bill of two tickets for the session, used on 1-16 (and checked) and 2-10; one person of the first refunded on 1-20
+            string card = "INSERT INTO card (Code, Cardno, Kind_no, Makedate, Usedate, Price, Price2, Saletimes, Rec_money, Paidtype, Orderno, MerchantInfoID, ActivitySessionID, CardStatus)"
+                + " SELECT @p0, @p1, k.Id, '2026-01-15', @p2, 30, 30, @p3, 30 * @p3, @p4, @p5, m.Id, @p0, 0 FROM ticket_kind k, MerchantInfo m WHERE k.Name = @p0 AND m.Name = @p0";
+            FrameworkDb.Query(card, code, code, "2026-01-16", 2, channel, order);
+            FrameworkDb.Query(card, code, code + "b", "2026-02-10", 1, channel, order);
+            FrameworkDb.Query("INSERT INTO ticketmoneyList (Cardno, Rectype, Status, Passdt) VALUES (@p0, 1, 0, '2026-01-16 10:00:00')", code);
+            FrameworkDb.Query("INSERT INTO tbackticket (Kind_no, Price, Saletimes, Backmoney, CreateOn, UseDate, Paidtype, Orderno, OperateID, MerchantInfoID) SELECT k.Id, 30, 1, 30, '2026-01-20', '2026-01-16', @p1, @p2, @p3, m.Id FROM ticket_kind k, MerchantInfo m WHERE k.Name = @p0 AND m.Name = @p0", code, channel, order, back);
+            FrameworkDb.Query("INSERT INTO ticketpayway (Orderno, JieSuanMoney, TPayWayid, Add_date, BillType) SELECT @p1, 100, Id, '2026-01-15', 0 FROM t_PayWay WHERE Name = @p0 UNION ALL SELECT @p2, 30, Id, '2026-01-20', 1 FROM t_PayWay WHERE Name = @p0", code, order, back);
 
             OperateStatus data = ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "sale", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31", shangpinname = code }));
 
-            Dictionary<string, string> sale = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"]);
-            Assert.Equal(new[] { code, code, "60.00" }, new[] { sale["票号"], sale["销售渠道"], sale["销售金额"] });
+            Dictionary<string, string> sale = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"], r => r["票号"] == code);
+            Assert.Equal(new[] { code, "60.00" }, new[] { sale["销售渠道"], sale["销售金额"] });
             // 按收款明细 shows the pay way's fee rate as text: 100.00 at 0.006 is "0.60%", a fee of 0.60
-            FrameworkDb.Query("INSERT INTO t_PayWay (Name, Feerate) VALUES (@p0, 0.006)", code);
-            FrameworkDb.Query("INSERT INTO ticketpayway (Orderno, JieSuanMoney, TPayWayid, Add_date, BillType) SELECT @p1, 100, Id, '2026-01-15', 0 FROM t_PayWay WHERE Name = @p0", code, new Random().Next(1, int.MaxValue));
             data = ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "106", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31" }));
-            Dictionary<string, string> paid = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"], r => r["收款方式"] == code);
+            Dictionary<string, string> paid = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"], r => r["售/退单号"] == order.ToString());
             Assert.Equal(new[] { "0.60%", "0.60" }, new[] { paid["手续费率"], paid["手续费"] });
+            // the # batches, one of each shape: create/insert/select/drop, select … into #Tmp2 and union all, select into #tt and
+            // update #tt … from, declare and an assigning select (by use time), insert into #t2 … select … from #t2
+            string kind = FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0].ToString();
+            Func<string, string, string[]> batch = (reportcode, datetype) => Rows(new ReportWhere { reportcode = reportcode, datetype = datetype, maktedate1 = "2026-01-01", maktedate2 = "2026-02-28", bodate1 = "2026-02-01", bodate2 = "2026-02-01", shangpin = kind });
+            string sums = "3,90.00,-1,-30.00,2,60.00";
+            Assert.Equal(new[] { code + ",30.00," + sums }, batch("100", "saletime"));
+            Assert.Equal(new[] { string.Join(",", code, code, code, order, "3,90.00,0,-1,-30.00,2,60.00"), ",,合计,,3,90.00,0,-1,-30.00,2,60.00" }, batch("130", "saletime"));
+            Assert.Equal(new[] { code + ",2026-02-01," + code + ",3,90.0000,3,0,2,1" }, batch("131", "saletime"));
+            Assert.Equal(new[] { "2026-01,1,30.00,50.00,50.0000", "2026-02,1,30.00,50.00,50.0000" }, batch("200", "usetime"));
+            Assert.Equal(new[] { code + "," + code + ",30.00," + sums, code + ",小计,0.00," + sums, "总合计,,0.00," + sums }, batch("112", "saletime"));
             Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
             Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
             Assert.Equal("统计时间不能为空", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", maktedate1 = "2026-01-01" })).OperateStatusMessage);
-            Assert.Equal("查询报表出错", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31" })).OperateStatusMessage);
         }
     }
 }
