@@ -353,7 +353,7 @@ namespace SqlServerStandIn
                 string style = Raw(tokens, arguments[2][0], arguments[2][1]);
                 string format = style == "23" ? "%Y-%m-%d" : style == "120" ? "%Y-%m-%d %H:%i:%s" : "%Y-%m-%d %H:%i:%s.%f";
                 int styleLength = style == "23" ? 10 : style == "120" ? 19 : 23;
-                output.Append("LEFT(DATE_FORMAT(").Append(value).Append(", '").Append(format).Append("'), ").Append(Math.Min(length, styleLength)).Append(')');
+                return Joined(tokens, close, end, "LEFT(DATE_FORMAT(" + value + ", '" + format + "'), " + Math.Min(length, styleLength) + ")", true, output);
             }
             else
             {
@@ -374,21 +374,35 @@ namespace SqlServerStandIn
         }
 
         /// <summary>
-        /// Text + 'literal' [+ 'literal' …]: T-SQL's + joins text, MariaDB's adds numbers, so text cast from a
-        /// value and the literals after it are joined with CONCAT.
+        /// Text + 'literal' [+ 'literal' | + CASE … END …]: T-SQL's + joins text, MariaDB's adds numbers, so text
+        /// cast from a value and the literals and CASEs after it are joined with CONCAT.
         /// </summary>
         private static int Joined(List<Token> tokens, int close, int end, string text, bool isText, StringBuilder output)
         {
             List<string> parts = new List<string> { text };
             int plus = Next(tokens, close + 1, end), literal;
-            while (isText && plus < end && tokens[plus].Is("+") && (literal = Next(tokens, plus + 1, end)) < end && tokens[literal].Kind == Kind.Text)
+            while (isText && plus < end && tokens[plus].Is("+") && (literal = Next(tokens, plus + 1, end)) < end && (tokens[literal].Kind == Kind.Text || tokens[literal].Is("CASE")))
             {
-                parts.Add(tokens[literal].Text);
-                close = literal;
+                close = tokens[literal].Is("CASE") ? CaseEnd(tokens, literal, end) : literal;
+                parts.Add(Text(tokens, literal, close + 1));
                 plus = Next(tokens, close + 1, end);
             }
             output.Append(parts.Count > 1 ? "CONCAT(" + string.Join(", ", parts) + ")" : text);
             return close;
+        }
+
+        /// <summary>
+        /// Index of the END that closes the CASE at start.
+        /// </summary>
+        private static int CaseEnd(List<Token> tokens, int start, int end)
+        {
+            int depth = 0;
+            for (int i = start; i < end; i++)
+            {
+                if (tokens[i].Is("CASE")) depth++;
+                else if (tokens[i].Is("END") && --depth == 0) return i;
+            }
+            return end - 1;
         }
 
         private static string CastType(string type)

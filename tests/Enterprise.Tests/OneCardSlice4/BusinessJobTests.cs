@@ -439,6 +439,8 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(new[] { string.Join(",", code, code, code, order, "3,90.00,0,-1,-30.00,2,60.00"), ",,合计,,3,90.00,0,-1,-30.00,2,60.00" }, batch("130", "saletime"));
             Assert.Equal(new[] { code + ",2026-02-01," + code + ",3,90.0000,3,0,2,1" }, batch("131", "saletime"));
             Assert.Equal(new[] { "2026-01,1,30.00,50.00,50.0000", "2026-02,1,30.00,50.00,50.0000" }, batch("200", "usetime"));
+            // the quarter is text joined with + to a CASE
+            Assert.Equal(new[] { "2026年第一季度,2,60.00,100.00,100.0000" }, batch("201", "usetime"));
             Assert.Equal(new[] { code + "," + code + ",30.00," + sums, code + ",小计,0.00," + sums, "总合计,,0.00," + sums }, batch("112", "saletime"));
             Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
             Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
