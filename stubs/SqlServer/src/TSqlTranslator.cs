@@ -437,7 +437,7 @@ namespace SqlServerStandIn
 
         /// <summary>
         /// SELECT [DISTINCT] TOP n …: the same SELECT with LIMIT n at the end of its query (before the
-        /// ")" that closes it, a ";" or the end of the text).
+        /// ")" that closes it or the end of its statement).
         /// </summary>
         private static int Select(List<Token> tokens, int select, int end, StringBuilder output)
         {
@@ -462,7 +462,6 @@ namespace SqlServerStandIn
             {
                 if (tokens[stop].Is("(")) depth++;
                 else if (tokens[stop].Is(")") && --depth < 0) break;
-                else if (depth == 0 && tokens[stop].Is(";")) break;
             }
             output.Append(tokens[select].Text).Append(distinct >= 0 ? " DISTINCT" : string.Empty);
             output.Append(' ').Append(Text(tokens, rest, stop)).Append(" LIMIT ").Append(tokens[count].Text).Append(' ');
@@ -475,9 +474,8 @@ namespace SqlServerStandIn
         private static int Exec(List<Token> tokens, int exec, int end, StringBuilder output)
         {
             int name = Next(tokens, exec + 1, end);
-            int statement = Find(tokens, name + 1, end, ";");
-            output.Append("CALL ").Append(tokens[name].Text).Append('(').Append(Text(tokens, name + 1, statement)).Append(')');
-            return statement - 1;
+            output.Append("CALL ").Append(tokens[name].Text).Append('(').Append(Text(tokens, name + 1, end)).Append(')');
+            return end - 1;
         }
 
         /// <summary>
@@ -485,11 +483,10 @@ namespace SqlServerStandIn
         /// </summary>
         private static int UpdateFrom(List<Token> tokens, int update, int end, StringBuilder output)
         {
-            int statement = Find(tokens, update + 1, end, ";");
-            int set = Find(tokens, update + 1, statement, "SET");
-            int from = Find(tokens, set, statement, "FROM");
-            int where = Find(tokens, set, statement, "WHERE");
-            if (from >= statement || from > where)
+            int set = Find(tokens, update + 1, end, "SET");
+            int from = Find(tokens, set, end, "FROM");
+            int where = Find(tokens, set, end, "WHERE");
+            if (from >= end || from > where)
             {
                 output.Append(tokens[update].Text);
                 return update;
@@ -505,8 +502,8 @@ namespace SqlServerStandIn
                 output.Append(k > 0 ? ", " : string.Empty).Append(bare ? target + "." : string.Empty).Append(Text(tokens, assignments[k][0], assignments[k][1]));
             }
             output.Append(' ');
-            Emit(tokens, where, statement, output);
-            return statement - 1;
+            Emit(tokens, where, end, output);
+            return end - 1;
         }
     }
 }
