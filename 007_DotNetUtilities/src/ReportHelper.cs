@@ -1372,11 +1372,11 @@ namespace DotNet.Utilities
                 case "按月统计对比":
                     {
                         if (parms["datetype"] == "saletime")
-                            paytime_col = "a.Add_date";
+                            paytime_col = "a.makedate";
                         else if (parms["datetype"] == "usetime")
                             paytime_col = "a.usedate";
                         else
-                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.Add_date end)";
+                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.makedate end)";
                         // Sales go in with positive quantity and amount, refunds with negated
                         // ones. Each period's total is therefore a net figure, for example 10 sold
                         // and 2 refunded gives 8.
@@ -1405,11 +1405,11 @@ namespace DotNet.Utilities
                 case "按季度统计对比":
                     {
                         if (parms["datetype"] == "saletime")
-                            paytime_col = "a.Add_date";
+                            paytime_col = "a.makedate";
                         else if (parms["datetype"] == "usetime")
                             paytime_col = "a.usedate";
                         else
-                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.Add_date end)";
+                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.makedate end)";
                         sql = @"create Table #Tmp_SaleCardRpt(季度 varchar(200),售退货数量合计 integer,售退货金额合计 decimal(20,2)) ";
                         sql += @"  insert into #Tmp_SaleCardRpt(季度,售退货数量合计,售退货金额合计)
                                         select (convert(varchar(4), " + paytime_col + "  ,120)+'年'+case when month( " + paytime_col + "  ) in (1,2,3) then '第一季度' ";
@@ -1439,11 +1439,11 @@ namespace DotNet.Utilities
                 case "按年统计对比":
                     {
                         if (parms["datetype"] == "saletime")
-                            paytime_col = "a.Add_date";
+                            paytime_col = "a.makedate";
                         else if (parms["datetype"] == "usetime")
                             paytime_col = "a.usedate";
                         else
-                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.Add_date end)";
+                            paytime_col = "( case when a.paidtype=6 then a.usedate else a.makedate end)";
                         sql = @"create Table #Tmp_SaleCardRpt(年度 varchar(200),售退货数量合计 integer,售退货金额合计 decimal(20,2)) ";
                         sql += @"  insert into #Tmp_SaleCardRpt(年度,售退货数量合计,售退货金额合计)
                                         select convert(varchar(4), " + paytime_col + @"  ,120) as 年度,a.saletimes ,a.rec_money 

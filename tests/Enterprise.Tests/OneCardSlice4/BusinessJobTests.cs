@@ -402,9 +402,9 @@ namespace Enterprise.Tests.OneCardSlice4
                 Dictionary<string, string> parms = new Dictionary<string, string> { { "nodata", "1=2" }, { "datetype", report.reporttype == "bodate" ? "bodate" : "saletime" } };
                 Assert.False(string.IsNullOrEmpty(ReportHelper.GetReportSQL(report.reportname, parms)), report.reportname);
                 // the filters' choices are drawn with ISNULL(a,b) and the columns read from the report's SQL (the batches over # temp
-                // tables too); 按月/季度/年统计对比 by sale time read card's a.Add_date, a column that card hasn't
+                // tables too)
                 OperateStatus info = ReportHelper.GetReportInfo(Request(new reportitem { reportcode = report.reportcode }));
-                Assert.True(info.OperateStatusCode == (report.reportname.EndsWith("统计对比") ? OperateStatusCode.Fail : OperateStatusCode.Success), report.reportname);
+                Assert.True(info.OperateStatusCode == OperateStatusCode.Success, report.reportname);
             }
             Reportinfo sales = (Reportinfo)ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "sale" })).OperateStatusData;
             Assert.Contains(sales.items, i => i.ItemKey == "qvdao" && i.ItemText == code && i.ItemValue == channel.ToString());
@@ -438,7 +438,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(new[] { code + ",30.00," + sums }, batch("100", "saletime"));
             Assert.Equal(new[] { string.Join(",", code, code, code, order, "3,90.00,0,-1,-30.00,2,60.00"), ",,合计,,3,90.00,0,-1,-30.00,2,60.00" }, batch("130", "saletime"));
             Assert.Equal(new[] { code + ",2026-02-01," + code + ",3,90.0000,3,0,2,1" }, batch("131", "saletime"));
-            Assert.Equal(new[] { "2026-01,1,30.00,50.00,50.0000", "2026-02,1,30.00,50.00,50.0000" }, batch("200", "usetime"));
+            Assert.Equal(new[] { "2026-01,2,60.00,100.00,100.0000" }, batch("200", "saletime"));
             // the quarter is text joined with + to a CASE
             Assert.Equal(new[] { "2026年第一季度,2,60.00,100.00,100.0000" }, batch("201", "usetime"));
             Assert.Equal(new[] { code + "," + code + ",30.00," + sums, code + ",小计,0.00," + sums, "总合计,,0.00," + sums }, batch("112", "saletime"));
