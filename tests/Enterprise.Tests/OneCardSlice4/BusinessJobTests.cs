@@ -431,7 +431,7 @@ namespace Enterprise.Tests.OneCardSlice4
             Dictionary<string, string> paid = Assert.Single(((Dictionary<string, List<Dictionary<string, string>>>)data.OperateStatusData)["data"], r => r["售/退单号"] == order.ToString());
             Assert.Equal(new[] { "0.60%", "0.60" }, new[] { paid["手续费率"], paid["手续费"] });
             // the # batches, one of each shape: create/insert/select/drop, select … into #Tmp2 and union all, select into #tt and
-            // update #tt … from, declare and an assigning select (by use time), insert into #t2 … select … from #t2
+            // update #tt … from, declare and an assigning select (by sale time and by use time), insert into #t2 … select … from #t2
             string kind = FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", code).Rows[0][0].ToString();
             Func<string, string, string[]> batch = (reportcode, datetype) => Rows(new ReportWhere { reportcode = reportcode, datetype = datetype, maktedate1 = "2026-01-01", maktedate2 = "2026-02-28", bodate1 = "2026-02-01", bodate2 = "2026-02-01", shangpin = kind });
             string sums = "3,90.00,-1,-30.00,2,60.00";
