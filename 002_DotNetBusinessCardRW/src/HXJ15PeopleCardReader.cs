@@ -405,9 +405,9 @@ namespace DotNet.Business.CardRW
                 {
                     bNation = new byte[4];
                     memcpy1(bNation, PeopleInfo, 32, 4);
-                    // Only the low byte of the second digit is used. Example: code "01" is the
-                    // bytes 30 00 31 00, so bNation[2] is 0x31 and the code is 1 (汉).
-                    nNation = bNation[2] - 0x30;
+                    // The low bytes of both digits are used. Example: code "01" is the
+                    // bytes 30 00 31 00, so bNation[0] is 0x30, bNation[2] is 0x31 and the code is 1 (汉).
+                    nNation = (bNation[0] - 0x30) * 10 + (bNation[2] - 0x30);
                     return ConvNation(nNation);
                 }
             }
