@@ -531,13 +531,13 @@ namespace DotNet.Business.CardRW
             {
                 if (acceptEventArgs.SocketError != SocketError.Success)
                 {
-                    Dispose(acceptEventArgs);
+                    if (acceptEventArgs.AcceptSocket != null) acceptEventArgs.AcceptSocket.Close();
                     return;
                 }
 
                 if (acceptEventArgs.AcceptSocket.RemoteEndPoint == null)
                 {
-                    Dispose(acceptEventArgs);
+                    acceptEventArgs.AcceptSocket.Close();
                     return;
                 }
 
@@ -565,7 +565,6 @@ namespace DotNet.Business.CardRW
             catch (Exception)
             {
                 CloseClientSocket(userToken);
-                Dispose(acceptEventArgs);
             }
         }
         private void IO_Completed(object sender, SocketAsyncEventArgs asyncEventArgs)
@@ -585,7 +584,10 @@ namespace DotNet.Business.CardRW
                     if (asyncEventArgs.LastOperation == SocketAsyncOperation.Receive)
                         ProcessReceive(asyncEventArgs);
                     else if (asyncEventArgs.LastOperation == SocketAsyncOperation.Send)
+                    {
                         ProcessSend(asyncEventArgs);
+                        asyncEventArgs.Dispose();
+                    }
                     else
                     {
                         CloseClientSocket(userToken);
@@ -678,11 +680,16 @@ namespace DotNet.Business.CardRW
             {
                 userToken = sendEventArgs.UserToken as MeLuxSocketUserToken;
                 if (connectSocket == null) return false;
-                sendEventArgs.SetBuffer(buffer, offset, count);
-                bool willRaiseEvent = connectSocket.SendAsync(sendEventArgs);               
+                SocketAsyncEventArgs sendArgs = new SocketAsyncEventArgs();
+                sendArgs.UserToken = userToken;
+                sendArgs.Completed += new EventHandler<SocketAsyncEventArgs>(IO_Completed);
+                sendArgs.SetBuffer(buffer, offset, count);
+                bool willRaiseEvent = connectSocket.SendAsync(sendArgs);               
                 if (!willRaiseEvent)
                 {
-                    return ProcessSend(sendEventArgs);
+                    bool sent = ProcessSend(sendArgs);
+                    sendArgs.Dispose();
+                    return sent;
                 }
                 return true;
             }
