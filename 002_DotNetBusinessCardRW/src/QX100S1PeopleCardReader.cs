@@ -382,9 +382,9 @@ namespace DotNet.Business.CardRW
             get
             {
                 StringBuilder Msg = new StringBuilder(100);
-                // Nation is read only when the card type is 1; every other type returns an empty
+                // Nation is read only when the card type is 0; every other type returns an empty
                 // string without calling the library.
-                if (icardType == 1)
+                if (icardType == 0)
                 {
                     GetNation(Msg);
                     return Msg.ToString();
