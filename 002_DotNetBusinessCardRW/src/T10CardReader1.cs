@@ -456,10 +456,10 @@ namespace DotNet.Business.CardRW
                 else {
                     byte[] bufnation = new byte[4];
                     memcpy1(bufnation, PeopleInfo, 32, 4);
-                    // The code is two UTF-16 digits at 32..35, and bufnation[2] is the low byte of
-                    // the second digit. For "01" the bytes are 30 00 31 00, so 0x31 - 48 = 1,
-                    // which ConvNation maps to 汉.
-                    int nation = bufnation[2] - 48;
+                    // The code is two UTF-16 digits at 32..35, and bufnation[0] and bufnation[2] are
+                    // the low bytes of the two digits. For "01" the bytes are 30 00 31 00, so
+                    // (0x30 - 48) * 10 + (0x31 - 48) = 1, which ConvNation maps to 汉.
+                    int nation = (bufnation[0] - 48) * 10 + (bufnation[2] - 48);
                     return ConvNation(nation);
                 }
 
