@@ -16,7 +16,7 @@ namespace DotNet.Business.CardRW
         /// <summary>
         /// 是否已收到串口数据
         /// </summary>
-        bool IsRec = false;
+        volatile bool IsRec = false;
         private bool IsAutoReadCard = true;
         List<byte> RecPortList = new List<byte>();
         Queue ByteList = new Queue();
@@ -39,14 +39,17 @@ namespace DotNet.Business.CardRW
             int n = mpPort.BytesToRead;
             byte[] buf = new byte[n];
             mpPort.Read(buf, 0, n);
-            ByteList.Enqueue(buf);
+            lock (ByteList)
+            {
+                ByteList.Enqueue(buf);
+            }
         }
         /// <summary>
         /// First waits for any data, spinning up to 2000 Sleep(0) yields. It then polls up to
         /// Readtimes times, sleeping 2 ms whenever the queue is empty; with 200 polls that is at
         /// least about 400 ms. A frame is complete when the byte at index 1, the length byte, plus
-        /// 2 equals the bytes collected. For example, a length byte of 8 needs 10 bytes. Returns an
-        /// empty list when no complete frame arrives.
+        /// 2 is at most the bytes collected; bytes past that are dropped. For example, a length byte
+        /// of 8 needs 10 bytes. Returns an empty list when no complete frame arrives.
         /// </summary>
         List<byte> RecComPortData(int Readtimes)
         {
@@ -70,15 +73,20 @@ namespace DotNet.Business.CardRW
                     System.Threading.Thread.Sleep(2);
                     continue;
                 }
-                byte[] buf = (byte[])ByteList.Dequeue();
+                byte[] buf;
+                lock (ByteList)
+                {
+                    buf = (byte[])ByteList.Dequeue();
+                }
 
                 rePortList.AddRange(buf);
                 if (rePortList.Count >= 7)
                 {
                     //ES,LE,CMD,INFO
                     byte bytCount = rePortList[1];
-                    if (bytCount > 0 && (bytCount + 2) == rePortList.Count)
+                    if (bytCount > 0 && (bytCount + 2) <= rePortList.Count)
                     {
+                        rePortList.RemoveRange(bytCount + 2, rePortList.Count - (bytCount + 2));
                         // IsRec is reset only after a complete frame. After a timeout it stays
                         // true, so the next call skips the initial wait.
                         IsRec = false;
@@ -245,7 +253,10 @@ namespace DotNet.Business.CardRW
             mpPort.DiscardInBuffer();
             mpPort.DiscardOutBuffer();
             RecPortList.Clear();
-            ByteList.Clear();
+            lock (ByteList)
+            {
+                ByteList.Clear();
+            }
             return true;
         }
         /// <summary>
