@@ -1031,9 +1031,10 @@ namespace DotNet.Business.CardRW
             // IPAddress.Parse runs outside the try, so an invalid ip string throws to the caller
             // instead of returning an empty array.
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            // Only sending has a 5000 ms limit. Connect and Receive use the socket's default
+            // Sending and receiving have a 5000 ms limit. Connect uses the socket's default
             // behaviour.
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.SendTimeout, 5000);
+            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
 
             IPAddress iPAddress = null;
             IPEndPoint iPEndPoint = null;
@@ -1050,9 +1051,15 @@ namespace DotNet.Business.CardRW
                     CardRWLog.Error("发送:", ByteArrayToHexString(message));
                     socket.Send(message, message.Length, SocketFlags.None);
                     byte[] recvBuf = new byte[1024];
-                    // A single Receive call is used, up to 1024 bytes. A reply split across TCP
-                    // segments is read only as far as the first segment reaches.
-                    socket.Receive(recvBuf);
+                    // Receive is repeated, up to 1024 bytes, until the whole frame named by the
+                    // length bytes has arrived or the terminal closes the connection.
+                    int got = socket.Receive(recvBuf);
+                    while (got > 0 && got < recvBuf.Length && (got < 5 || got < ((recvBuf[3] << 8) | recvBuf[4]) + 6))
+                    {
+                        int n = socket.Receive(recvBuf, got, recvBuf.Length - got, SocketFlags.None);
+                        if (n <= 0) break;
+                        got += n;
+                    }
                     byte[] len = new byte[2];
                     // Bytes 3 and 4 of the reply hold the length, in the same form as in the
                     // request.
