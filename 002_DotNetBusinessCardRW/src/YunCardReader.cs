@@ -663,7 +663,7 @@ namespace DotNet.Business.CardRW {
             if(smoney.UseBalanceType == 1 && Posvalue > smoney.Balance1) {
                 return false;
             }
-            if(smoney.UseBalanceType == 2 && Posvalue > smoney.Balance2) {
+            if(smoney.UseBalanceType != 1 && Posvalue > smoney.Balance2) {
                 return false;
             }
             bool rb = false;
