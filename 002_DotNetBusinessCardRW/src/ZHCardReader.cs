@@ -682,7 +682,7 @@ namespace DotNet.Business.CardRW
                         blockData[i1 + 6] = bValueArray[i1];
                     }
 
-                    if (item != null)
+                    if (item != null && blockData[item.ID + 8] > 0)
                     {
                         blockData[item.ID + 8] -= 1;
                     }
@@ -757,7 +757,7 @@ namespace DotNet.Business.CardRW
                         blockData[i1 + 6] = bValueArray[i1];
                     }
 
-                    if (item != null)
+                    if (item != null && blockData[item.ID + 8] > 0)
                     {
                         blockData[item.ID + 8] -= 1;
                     }
@@ -914,6 +914,11 @@ namespace DotNet.Business.CardRW
                 if (CardBlockRead(blockno, mBuf))
                 {
                     mBuf[3] = 0x01;
+                    var valueJYM = new byte[14];
+                    IC.memcpy1(valueJYM, mBuf, 0, 14);
+                    var jyzvalue = GetCheckCode(valueJYM);
+                    mBuf[14] = jyzvalue[0];
+                    mBuf[15] = jyzvalue[1];
                     if (CardBlockWrite(blockno, mBuf))
                     {
                         isseccus = true;
