@@ -175,7 +175,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = allDataUploadTaskManager.GetUpdateLog(id, parameters);
-                                allDataUploadTaskManager.SetProperty(id, parameters);
+                                result += allDataUploadTaskManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -238,7 +238,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = allDataUploadTaskManager.GetUpdateLog(id, parameter);
-                                allDataUploadTaskManager.SetProperty(id, parameter);
+                                result += allDataUploadTaskManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -304,12 +304,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = allDataUploadTaskManager.GetProperties(name, values, AllDataUploadTaskEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            allDataUploadTaskManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = allDataUploadTaskManager.GetUpdateLog(id, parameters);
-                                allDataUploadTaskManager.SetProperty(id, parameters);
+                                result += allDataUploadTaskManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -387,7 +386,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = allDataUploadTaskManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                allDataUploadTaskManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += allDataUploadTaskManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -454,7 +453,7 @@ namespace DotNet.Business.OneCard
 
                             foreach (string code in codes)
                             {
-                                allDataUploadTaskManager.SetProperty(new KeyValuePair<string, object>(AllDataUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += allDataUploadTaskManager.SetProperty(new KeyValuePair<string, object>(AllDataUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1730,8 +1729,8 @@ namespace DotNet.Business.OneCard
                             AllDataUploadTaskManager allDataUploadTaskManager = new AllDataUploadTaskManager(dbHelper, userInfo);
                             foreach (AllDataUploadTaskEntity entity in entities)
                             {
-                                result = allDataUploadTaskManager.UpdateEntity(entity);
                                 string log = allDataUploadTaskManager.GetUpdateLog(entity);
+                                result += allDataUploadTaskManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
 
