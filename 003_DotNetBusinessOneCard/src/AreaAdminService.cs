@@ -726,7 +726,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -779,7 +779,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDb.CommitTransaction();
@@ -838,13 +838,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDb.CommitTransaction();
@@ -906,7 +905,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -962,7 +961,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(AreaAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(AreaAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1457,7 +1456,7 @@ namespace DotNet.Business.OneCard
                             foreach (AreaAdminEntity entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
-                                result = manager.UpdateEntity(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，"+updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
