@@ -851,7 +851,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(id, parameters);
-                                BaseStaffNewManager.SetProperty(id, parameters);
+                                count += BaseStaffNewManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -914,7 +914,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(id, parameter);
-                                BaseStaffNewManager.SetProperty(id, parameter);
+                                count += BaseStaffNewManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             userCenterDbHelper.CommitTransaction();
@@ -976,12 +976,11 @@ namespace DotNet.Business.OneCard
                             BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = BaseStaffNewManager.GetProperties(name, values, BaseStaffNewEntity.FieldId);
-                            else ids = (string[])values;
-                            BaseStaffNewManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(id, parameters);
-                                BaseStaffNewManager.SetProperty(id, parameters);
+                                count += BaseStaffNewManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             userCenterDbHelper.CommitTransaction();
@@ -1055,7 +1054,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[counter]));
-                                BaseStaffNewManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[counter]));
+                                count += BaseStaffNewManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[counter]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 
                                 counter++;
@@ -1120,7 +1119,7 @@ namespace DotNet.Business.OneCard
                             int counter = 0;
                             foreach (string code in codes)
                             {
-                                BaseStaffNewManager.SetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[counter]));
+                                count += BaseStaffNewManager.SetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[counter]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[counter]);
                                 counter++;
                             }
@@ -1703,8 +1702,8 @@ namespace DotNet.Business.OneCard
                             BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
                             foreach (BaseStaffNewEntity entity in entities)
                             {
-                                count = BaseStaffNewManager.UpdateEntity(entity);
                                 string log = BaseStaffNewManager.GetUpdateLog(entity);
+                                count += BaseStaffNewManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
