@@ -832,7 +832,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = busCZRecordManager.GetUpdateLog(id, parameters);
-                                busCZRecordManager.SetProperty(id, parameters);
+                                returnValue += busCZRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                         }
@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = busCZRecordManager.GetUpdateLog(id, parameter);
-                                busCZRecordManager.SetProperty(id, parameter);
+                                returnValue += busCZRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
@@ -965,13 +965,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            busCZRecordManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string strLog = busCZRecordManager.GetUpdateLog(id, parameters);
-                                busCZRecordManager.SetProperty(id, parameters);
+                                returnValue += busCZRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1043,7 +1042,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = busCZRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                busCZRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += busCZRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                                 i++;
                             }
@@ -1108,7 +1107,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                busCZRecordManager.SetProperty(new KeyValuePair<string, object>(CZRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += busCZRecordManager.SetProperty(new KeyValuePair<string, object>(CZRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1684,8 +1683,8 @@ namespace DotNet.Business.OneCard
                             CZRecordManager busCZRecordManager = new CZRecordManager(dbHelper, userInfo);
                             foreach (CZRecordEntity entity in entities)
                             {
-                                returnValue = busCZRecordManager.UpdateEntity(entity);
                                 string strLog = busCZRecordManager.GetUpdateLog(entity);
+                                returnValue += busCZRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
