@@ -815,7 +815,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = caiDanModulePicManager.GetUpdateLog(id, parameters);
-                                caiDanModulePicManager.SetProperty(id, parameters);
+                                result += caiDanModulePicManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -874,7 +874,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = caiDanModulePicManager.GetUpdateLog(id, parameter);
-                                caiDanModulePicManager.SetProperty(id, parameter);
+                                result += caiDanModulePicManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -935,12 +935,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = caiDanModulePicManager.GetProperties(name, values, CaiDanModulePicEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            caiDanModulePicManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = caiDanModulePicManager.GetUpdateLog(id, parameters);
-                                caiDanModulePicManager.SetProperty(id, parameters);
+                                result += caiDanModulePicManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = caiDanModulePicManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                caiDanModulePicManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += caiDanModulePicManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1071,7 +1070,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                caiDanModulePicManager.SetProperty(new KeyValuePair<string, object>(CaiDanModulePicEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += caiDanModulePicManager.SetProperty(new KeyValuePair<string, object>(CaiDanModulePicEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1664,8 +1663,8 @@ namespace DotNet.Business.OneCard
                             CaiDanModulePicManager caiDanModulePicManager = new CaiDanModulePicManager(dbHelperBusiness, userInfo);
                             foreach (CaiDanModulePicEntity entity in entities)
                             {
-                                result = caiDanModulePicManager.UpdateEntity(entity);
                                 string updateLog = caiDanModulePicManager.GetUpdateLog(entity);
+                                result += caiDanModulePicManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
