@@ -819,7 +819,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = canYinTableManager.GetUpdateLog(id, parameters);
-                                canYinTableManager.SetProperty(id, parameters);
+                                result += canYinTableManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -878,7 +878,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = canYinTableManager.GetUpdateLog(id, parameter);
-                                canYinTableManager.SetProperty(id, parameter);
+                                result += canYinTableManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper1.CommitTransaction();
@@ -942,13 +942,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            canYinTableManager.SetProperty((object[])ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = canYinTableManager.GetUpdateLog(id, parameters);
-                                canYinTableManager.SetProperty(id, parameters);
+                                result += canYinTableManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper1.CommitTransaction();
@@ -1017,7 +1016,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = canYinTableManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                canYinTableManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += canYinTableManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1078,7 +1077,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                canYinTableManager.SetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += canYinTableManager.SetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(),
                                                             "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1637,8 +1636,8 @@ namespace DotNet.Business.OneCard
                             CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
                             foreach (CanYinTableEntity entity in entities)
                             {
-                                result = canYinTableManager.UpdateEntity(entity);
                                 string updateLog = canYinTableManager.GetUpdateLog(entity);
+                                result += canYinTableManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
