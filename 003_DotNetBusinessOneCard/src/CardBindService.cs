@@ -886,7 +886,7 @@ namespace DotNet.Business.OneCard{
                         // read old value for write debug log
                         string oldValue = manager.GetUpdateLog(id, parameters);
                         // set property
-                        manager.SetProperty(id, parameters);
+                        ret += manager.SetProperty(id, parameters);
                         // write debug log
                         BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                     }
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard{
                         // read old value for write debug log
                         string oldValue = manager.GetUpdateLog(id, parameter);
                         // set property
-                        manager.SetProperty(id, parameter);
+                        ret += manager.SetProperty(id, parameter);
                         // write debug log
                         BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                     }
@@ -1021,15 +1021,14 @@ namespace DotNet.Business.OneCard{
                     }
                     else
                     {
-                        ids = (string[])values;
+                        ids = Array.ConvertAll(values, v => Convert.ToString(v));
                     }
-                    manager.SetProperty(ids, parameters);
                     foreach (var id in ids)
                     {
                         // read old value for write debug log
                         string oldValue = manager.GetUpdateLog(id, parameters);
                         // set property
-                        manager.SetProperty(id, parameters);
+                        ret += manager.SetProperty(id, parameters);
                         // write debug log
                         BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                     }
@@ -1105,7 +1104,7 @@ namespace DotNet.Business.OneCard{
                         // read old value for write debug log
                         string oldValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                         // set property
-                        manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                        ret += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                         // write debug log
                         BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                         i++;
@@ -1173,7 +1172,7 @@ namespace DotNet.Business.OneCard{
                     int i = 0;
                     foreach (var code in codes)
                     {
-                       manager.SetProperty(new KeyValuePair<string, object>(CardBindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                       ret += manager.SetProperty(new KeyValuePair<string, object>(CardBindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                        i++;
 
@@ -1763,7 +1762,7 @@ namespace DotNet.Business.OneCard{
                     {
                         // 写调试日志
                         string log = manager.GetUpdateLog(entity);
-                        ret = manager.UpdateEntity(entity);
+                        ret += manager.UpdateEntity(entity);
                         BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                     }
                     statusCode = StatusCode.OKUpdate.ToString();
