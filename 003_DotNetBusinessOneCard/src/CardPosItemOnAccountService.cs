@@ -845,7 +845,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                         }
@@ -904,7 +904,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -965,13 +965,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, CardPosItemOnAccountEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -1040,7 +1039,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 i++;
                             }
@@ -1101,7 +1100,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(CardPosItemOnAccountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(CardPosItemOnAccountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1671,8 +1670,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (CardPosItemOnAccountEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 logText = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
