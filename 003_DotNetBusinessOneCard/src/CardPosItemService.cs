@@ -686,7 +686,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = CardPosItemMg.GetUpdateLog(id, parameters);
-                                CardPosItemMg.SetProperty(id, parameters);
+                                value += CardPosItemMg.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = CardPosItemMg.GetUpdateLog(id, parameter);
-                                CardPosItemMg.SetProperty(id, parameter);
+                                value += CardPosItemMg.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -791,12 +791,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = CardPosItemMg.GetProperties(name, values, CardPosItemEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            CardPosItemMg.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = CardPosItemMg.GetUpdateLog(id, parameters);
-                                CardPosItemMg.SetProperty(id, parameters);
+                                value += CardPosItemMg.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -867,7 +866,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = CardPosItemMg.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                CardPosItemMg.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                value += CardPosItemMg.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -929,7 +928,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                CardPosItemMg.SetProperty(new KeyValuePair<string, object>(CardPosItemEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                value += CardPosItemMg.SetProperty(new KeyValuePair<string, object>(CardPosItemEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1414,8 +1413,8 @@ namespace DotNet.Business.OneCard
                             CardPosItemManager CardPosItemMg = new CardPosItemManager(dbHelper, userInfo);
                             foreach (CardPosItemEntity entity in entities)
                             {
-                                value = CardPosItemMg.UpdateEntity(entity);
                                 string updateLog = CardPosItemMg.GetUpdateLog(entity);
+                                value += CardPosItemMg.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1632,7 +1631,7 @@ namespace DotNet.Business.OneCard
                                 CardPosItemOnAccountEntityLst[i].CardPosItemID = entity.Id ; //给消费项目对应的科目附上消费项目Id
                                 CardPosItemOnAccountMg.AddEntity(CardPosItemOnAccountEntityLst[i]);
                             }
-                            CardPosItemMg.Update(entity);
+                            result = CardPosItemMg.Update(entity);
 
                             dbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
