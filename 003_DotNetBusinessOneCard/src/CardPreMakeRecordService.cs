@@ -761,7 +761,7 @@ public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>>
 					string[] ids = cardPreMakeRecordManager.GetProperties(whereParameters, CardPreMakeRecordEntity.FieldId);
 					foreach (string id in ids) {
 						string strLog = cardPreMakeRecordManager.GetUpdateLog(id, parameters);
-						cardPreMakeRecordManager.SetProperty(id, parameters);
+						result += cardPreMakeRecordManager.SetProperty(id, parameters);
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
 					}
 				}
@@ -816,7 +816,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyV
 					string[] ids = cardPreMakeRecordManager.GetProperties(name, values, CardPreMakeRecordEntity.FieldId);
 					foreach (string id in ids) {
 						string strLog = cardPreMakeRecordManager.GetUpdateLog(id, parameter);
-						cardPreMakeRecordManager.SetProperty(id, parameter);
+						result += cardPreMakeRecordManager.SetProperty(id, parameter);
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
 					}
 					dbHelperBusinessDb.CommitTransaction();
@@ -872,11 +872,10 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List
 					if (name.ToLower() != "id")
 						ids = cardPreMakeRecordManager.GetProperties(name, values, CardPreMakeRecordEntity.FieldId);
 					else
-						ids = (string[])values;
-					cardPreMakeRecordManager.SetProperty(ids, parameters);
+						ids = Array.ConvertAll(values, v => Convert.ToString(v));
 					foreach (string id in ids) {
 						string strLog = cardPreMakeRecordManager.GetUpdateLog(id, parameters);
-						cardPreMakeRecordManager.SetProperty(id, parameters);
+						result += cardPreMakeRecordManager.SetProperty(id, parameters);
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
 					}
 					dbHelperBusinessDb.CommitTransaction();
@@ -935,7 +934,7 @@ public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string update
 					int index = 0;
 					foreach (string id in ids) {
 						string strLog = cardPreMakeRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-						cardPreMakeRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+						result += cardPreMakeRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
 						index++;
@@ -988,7 +987,7 @@ public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, strin
 					dbHelperBusinessDb.BeginTransaction();
 					int index = 0;
 					foreach (string code in codes) {
-						cardPreMakeRecordManager.SetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+						result += cardPreMakeRecordManager.SetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 						// 记录页面事件到日志
 						// 设置批量属性
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
@@ -1500,8 +1499,8 @@ public int BatchUpdate(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities
 					// 实体业务逻辑 DbHelper,CardPreMakeRecordEntity
 					CardPreMakeRecordManager cardPreMakeRecordManager = new CardPreMakeRecordManager(dbHelperBusinessDb, userInfo);
 					foreach (CardPreMakeRecordEntity entity in entities) {
-						result = cardPreMakeRecordManager.UpdateEntity(entity);
 						string strUpdate = cardPreMakeRecordManager.GetUpdateLog(entity);
+						result += cardPreMakeRecordManager.UpdateEntity(entity);
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdate);
 					}
 					statusCode = StatusCode.OKUpdate.ToString();
