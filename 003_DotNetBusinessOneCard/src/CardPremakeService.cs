@@ -909,7 +909,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1044,14 +1044,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, CardPremakeEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1128,7 +1127,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 
@@ -1202,7 +1201,7 @@ namespace DotNet.Business.OneCard
 
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(CardPremakeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(CardPremakeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 
@@ -1813,9 +1812,9 @@ namespace DotNet.Business.OneCard
                             CardPremakeManager manager = new CardPremakeManager(dbHelper, userInfo);
                             foreach (CardPremakeEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
 
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 
