@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dao.GetUpdateLog(id, parameters);
-                                dao.SetProperty(id, parameters);
+                                resultCode += dao.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dao.GetUpdateLog(id, parameter);
-                                dao.SetProperty(id, parameter);
+                                resultCode += dao.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -918,13 +918,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = dao.GetProperties(name, values, CardRecycleStockEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            dao.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = dao.GetUpdateLog(id, parameters);
-                                dao.SetProperty(id, parameters);
+                                resultCode += dao.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -992,7 +991,7 @@ namespace DotNet.Business.OneCard
                             {
 
                                 string updateLog = dao.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));//取更新日志
-                                dao.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                resultCode += dao.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1051,7 +1050,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (var code in codes)
                             {
-                                dao.SetProperty(new KeyValuePair<string, object>(CardRecycleStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                resultCode += dao.SetProperty(new KeyValuePair<string, object>(CardRecycleStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1595,8 +1594,8 @@ namespace DotNet.Business.OneCard
                             var dao = new CardRecycleStockManager(businessDbHelper, userInfo);
                             foreach (CardRecycleStockEntity entity in entities)
                             {
-                                resultCode = dao.UpdateEntity(entity);
                                 string strUpdate = dao.GetUpdateLog(entity);
+                                resultCode += dao.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdate);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1758,7 +1757,7 @@ namespace DotNet.Business.OneCard
                             managerCardStock.Update(CardStockEntity);
 
                             var manager = new CardRecycleStockManager(businessDbHelper, userInfo);
-                            manager.Add(CardRecycleStockEntity);
+                            resultId = manager.Add(CardRecycleStockEntity);
 
                             //删除证件绑定的账号
                             businessDbHelper.ExecuteNonQuery("delete  from t_CardNoAndPeople where IDNumber=" + businessDbHelper.GetParameter("IDNumber"), new IDbDataParameter[] { businessDbHelper.MakeParameter("IDNumber", CardStockEntity.Cardno) });
