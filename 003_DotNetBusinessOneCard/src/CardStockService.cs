@@ -860,7 +860,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result1 = cardStockManager.GetUpdateLog(id, parameters);
-                                cardStockManager.SetProperty(id, parameters);
+                                result += cardStockManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + result1);
                             }
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result1 = cardStockManager.GetUpdateLog(id, parameter);
-                                cardStockManager.SetProperty(id, parameter);
+                                result += cardStockManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + result1);
                             }
@@ -992,12 +992,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = cardStockManager.GetProperties(name, values, CardStockEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            cardStockManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string result1 = cardStockManager.GetUpdateLog(id, parameters);
-                                cardStockManager.SetProperty(id, parameters);
+                                result += cardStockManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + result1);
                             }
@@ -1071,7 +1070,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result1 = cardStockManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                cardStockManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += cardStockManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性",
                                     MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result1);
                                 i++;
@@ -1139,7 +1138,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                cardStockManager.SetProperty(new KeyValuePair<string, object>(CardStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += cardStockManager.SetProperty(new KeyValuePair<string, object>(CardStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性",
                                     MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1733,8 +1732,8 @@ namespace DotNet.Business.OneCard
                             CardStockManager cardStockManager = new CardStockManager(helper, userInfo);
                             foreach (CardStockEntity entity in entities)
                             {
-                                result = cardStockManager.UpdateEntity(entity);
                                 string result1 = cardStockManager.GetUpdateLog(entity);
+                                result += cardStockManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + result1);
