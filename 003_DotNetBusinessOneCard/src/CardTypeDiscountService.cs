@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 记录更新日志
                                 string sUpdateValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                value += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
                             }
                         }
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 记录更新日志
                                 string sUpdateValue = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                value += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -968,14 +968,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 // 记录更新日志
                                 string sUpdateValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                value += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1046,7 +1045,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 记录更新日志
                                 string sUpdateValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                value += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
                                 index++;
                             }
@@ -1109,7 +1108,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string sCode in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(CardTypeDiscountEntity.FieldCode, sCode), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                value += manager.SetProperty(new KeyValuePair<string, object>(CardTypeDiscountEntity.FieldCode, sCode), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code("
                                     + sCode + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1671,8 +1670,8 @@ namespace DotNet.Business.OneCard
 							CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
 							foreach (CardTypeDiscountEntity entity in entities)
 							{
-								value = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+								value += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："
                                     + entity.Id + "，" + updateLog);
 							}
