@@ -821,7 +821,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(id, parameters);
-                                entityManager.SetProperty(id, parameters);
+                                result += entityManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(id, parameter);
-                                entityManager.SetProperty(id, parameter);
+                                result += entityManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -937,13 +937,12 @@ namespace DotNet.Business.OneCard
                             CardWaitDownListManager entityManager = new CardWaitDownListManager(businessDbHelper, userInfo);
                             string[] ids = null;
 							if (name.ToLower() != "id") ids = entityManager.GetProperties(name, values, CardWaitDownListEntity.FieldId);
-                            else ids = (string[])values;
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            entityManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(id, parameters);
-                                entityManager.SetProperty(id, parameters);
+                                result += entityManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1013,7 +1012,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                entityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += entityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1073,7 +1072,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                entityManager.SetProperty(new KeyValuePair<string, object>(CardWaitDownListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += entityManager.SetProperty(new KeyValuePair<string, object>(CardWaitDownListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1617,8 +1616,8 @@ namespace DotNet.Business.OneCard
                             CardWaitDownListManager entityManager = new CardWaitDownListManager(businessDbHelper, userInfo);
                             foreach (CardWaitDownListEntity entity in entities)
                             {
-                                result = entityManager.UpdateEntity(entity);
                                 updateLog = entityManager.GetUpdateLog(entity);
+                                result += entityManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
