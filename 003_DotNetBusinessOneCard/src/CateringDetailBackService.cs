@@ -882,7 +882,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
-								cateringDetailBackManager.SetProperty(id, parameters);
+								result += cateringDetailBackManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
 							}
 						}
@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameter);
-								cateringDetailBackManager.SetProperty(id, parameter);
+								result += cateringDetailBackManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
 							}
 							dbHelper.CommitTransaction();
@@ -1009,12 +1009,11 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = cateringDetailBackManager.GetProperties(name, values, CateringDetailBackEntity.FieldId);
 							else
-								ids = (string[])values;
-							cateringDetailBackManager.SetProperty((object[])ids, parameters);
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							foreach (var id in ids)
 							{
 								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
-								cateringDetailBackManager.SetProperty(id, parameters);
+								result += cateringDetailBackManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
 							}
 							dbHelper.CommitTransaction();
@@ -1087,7 +1086,7 @@ namespace DotNet.Business.OneCard
 							foreach (var key in ids)
 							{
 								var oldData = manager.GetUpdateLog(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								manager.SetProperty(key, new KeyValuePair<string, object>(updateField, updateValues[i]));                                                        
+								result += manager.SetProperty(key, new KeyValuePair<string, object>(updateField, updateValues[i]));                                                        
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + oldData);
 								i++;
 							}
@@ -1150,7 +1149,7 @@ namespace DotNet.Business.OneCard
 							var i = 0;
 							foreach (var key in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(CateringDetailBackEntity.FieldCode, key), new KeyValuePair<string, object>(updateField, updateValues[i]) );   
+								result += manager.SetProperty(new KeyValuePair<string, object>(CateringDetailBackEntity.FieldCode, key), new KeyValuePair<string, object>(updateField, updateValues[i]) );   
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + key + ")，字段（" + updateField + "）："+ updateValues[i]); 
 								i ++;
 							}
@@ -1734,8 +1733,8 @@ namespace DotNet.Business.OneCard
 							var cateringDetailBackManager = new CateringDetailBackManager(dbHelper, userInfo);
 							foreach (var entity in entities)
 							{
-								result = cateringDetailBackManager.UpdateEntity(entity);
 								var log = cateringDetailBackManager.GetUpdateLog(entity);
+								result += cateringDetailBackManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();
