@@ -844,7 +844,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -975,12 +975,11 @@ namespace DotNet.Business.OneCard
                                 ids = manager.GetProperties(name, values, CateringDetailEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            manager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1056,7 +1055,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
 
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 
@@ -1125,7 +1124,7 @@ namespace DotNet.Business.OneCard
                             int valueIndex = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(CateringDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(CateringDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
 
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[valueIndex]);
 
@@ -1696,8 +1695,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (CateringDetailEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string log = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
