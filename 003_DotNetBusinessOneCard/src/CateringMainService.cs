@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(id, parameters);
-                                    cateringMainManager.SetProperty(id, parameters);
+                                    result += cateringMainManager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 }
                             }
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(id, parameter);
-                                    cateringMainManager.SetProperty(id, parameter);
+                                    result += cateringMainManager.SetProperty(id, parameter);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 }
                                 dbHelper2.CommitTransaction();
@@ -1015,12 +1015,11 @@ namespace DotNet.Business.OneCard
                                 string[] ids = null;
                                 if (name.ToLower() != "id")
                                     ids = cateringMainManager.GetProperties(name, values, CateringMainEntity.FieldId);
-                                else ids = (string[])values;
-                                cateringMainManager.SetProperty(ids, parameters);
+                                else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                                 foreach (string id in ids)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(id, parameters);
-                                    cateringMainManager.SetProperty(id, parameters);
+                                    result += cateringMainManager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 }
                                 dbHelper2.CommitTransaction();
@@ -1094,7 +1093,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                    cateringMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    result += cateringMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                     i++;//列表值位置加1
                                 }
@@ -1159,7 +1158,7 @@ namespace DotNet.Business.OneCard
                                 int i = 0;//记录列表id位置，并与列表更新值对应
                                 foreach (string code in codes)
                                 {
-                                    cateringMainManager.SetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldCode, code)
+                                    result += cateringMainManager.SetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldCode, code)
                                         , new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                     i++;//列表值位置加1
@@ -1755,8 +1754,8 @@ namespace DotNet.Business.OneCard
                                 CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
                                 foreach (CateringMainEntity entity in entities)
                                 {
-                                    result = cateringMainManager.UpdateEntity(entity);
                                     string updateLog = cateringMainManager.GetUpdateLog(entity);
+                                    result += cateringMainManager.UpdateEntity(entity);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                                 }
                                 statusCode = StatusCode.OKUpdate.ToString();
