@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                         
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = manager.GetUpdateLog(id,parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
@@ -934,12 +934,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, CateringTableRcordEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string strLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                                 index++;
                             }
@@ -1069,7 +1068,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(CateringTableRcordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(CateringTableRcordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1619,8 +1618,8 @@ namespace DotNet.Business.OneCard
                             CateringTableRcordManager manager = new CateringTableRcordManager(dbHelper, userInfo);
                             foreach (CateringTableRcordEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string strLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
