@@ -95,7 +95,7 @@ namespace DotNet.Business.OneCard
             }
             catch (Exception errormes)
             {
-                return 0;
+                throw;
             }
         }
 
