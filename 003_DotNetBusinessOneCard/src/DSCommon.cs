@@ -97,8 +97,13 @@ namespace DotNet.Business.OneCard
                         }
 
                         // The venue code and key come from the first SystemInfo row; an empty
-                        // table returns null here and the next line would throw.
+                        // table returns null here and the call throws without caching the user.
                         SystemInfoEntity tmpsysinfo = GetSystemInfo();
+                        if (tmpsysinfo == null)
+                        {
+                            _DSUserInfo = null;
+                            throw new InvalidOperationException("SystemInfo 没有数据");
+                        }
                         _DSUserInfo.jingquCode = tmpsysinfo.Code;
                         _DSUserInfo.jingquKey = tmpsysinfo.Name;
                     }
@@ -186,6 +191,11 @@ namespace DotNet.Business.OneCard
                         }
 
                         SystemInfoEntity tmpsysinfo = GetSystemInfo();
+                        if (tmpsysinfo == null)
+                        {
+                            _gateUserInfo = null;
+                            throw new InvalidOperationException("SystemInfo 没有数据");
+                        }
                         _gateUserInfo.jingquCode = tmpsysinfo.Code;
                         _gateUserInfo.jingquKey = tmpsysinfo.Name;
                     }
