@@ -836,7 +836,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dataUpLoadRecordManager.GetUpdateLog(id, parameters);
-                                dataUpLoadRecordManager.SetProperty(id, parameters);
+                                result += dataUpLoadRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -897,7 +897,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dataUpLoadRecordManager.GetUpdateLog(id, parameter);
-                                dataUpLoadRecordManager.SetProperty(id, parameter);
+                                result += dataUpLoadRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -957,15 +957,14 @@ namespace DotNet.Business.OneCard
                             DataUpLoadRecordManager dataUpLoadRecordManager = new DataUpLoadRecordManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() == "id")
-                                ids = (string[])(object)values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             else
                                 ids = dataUpLoadRecordManager.GetProperties(name, values, DataUpLoadRecordEntity.FieldId);
-                            dataUpLoadRecordManager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string log = dataUpLoadRecordManager.GetUpdateLog(id, parameters);
-                                dataUpLoadRecordManager.SetProperty(id, parameters);
+                                result += dataUpLoadRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -1037,7 +1036,7 @@ namespace DotNet.Business.OneCard
                                 {
                                     string log = dataUpLoadRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                    dataUpLoadRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    result += dataUpLoadRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                     i++;
                                 }
@@ -1103,7 +1102,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dataUpLoadRecordManager.SetProperty(new KeyValuePair<string, object>(DataUpLoadRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += dataUpLoadRecordManager.SetProperty(new KeyValuePair<string, object>(DataUpLoadRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1685,8 +1684,8 @@ namespace DotNet.Business.OneCard
                             DataUpLoadRecordManager dataUpLoadRecordManager = new DataUpLoadRecordManager(dbHelper, userInfo);
                             foreach (DataUpLoadRecordEntity entity in entities)
                             {
-                                result = dataUpLoadRecordManager.UpdateEntity(entity);
                                 string log = dataUpLoadRecordManager.GetUpdateLog(entity);
+                                result += dataUpLoadRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
