@@ -718,7 +718,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tFaceFingerInfoDownLoadManager.GetUpdateLog(id, parameters);
-								tFaceFingerInfoDownLoadManager.SetProperty(id, parameters);
+								result += tFaceFingerInfoDownLoadManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -773,7 +773,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tFaceFingerInfoDownLoadManager.GetUpdateLog(id, parameter);
-								tFaceFingerInfoDownLoadManager.SetProperty(id, parameter);
+								result += tFaceFingerInfoDownLoadManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -827,12 +827,11 @@ namespace DotNet.Business.OneCard
 							dbHelper.BeginTransaction();
 							tFaceFingerInfoDownLoadManager tFaceFingerInfoDownLoadManager = new tFaceFingerInfoDownLoadManager(dbHelper, userInfo);
 							string[] ids = null;
-							if (name.ToLower() != "id") ids = tFaceFingerInfoDownLoadManager.GetProperties(name, values, tFaceFingerInfoDownLoadEntity.FieldId); else ids = (string[])values;
-							tFaceFingerInfoDownLoadManager.SetProperty(ids, parameters);
+							if (name.ToLower() != "id") ids = tFaceFingerInfoDownLoadManager.GetProperties(name, values, tFaceFingerInfoDownLoadEntity.FieldId); else ids = System.Array.ConvertAll(values, v => System.Convert.ToString(v));
 							foreach (string id in ids)
 							{
 								string updateLog = tFaceFingerInfoDownLoadManager.GetUpdateLog(id, parameters);
-								tFaceFingerInfoDownLoadManager.SetProperty(id, parameters);
+								result += tFaceFingerInfoDownLoadManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -897,7 +896,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string updateLog = tFaceFingerInfoDownLoadManager.GetUpdateLog(id, new System.Collections.Generic.KeyValuePair<string, object>(updateField, updateValues[k]));
-								tFaceFingerInfoDownLoadManager.SetProperty(id, new System.Collections.Generic.KeyValuePair<string, object>(updateField, updateValues[k]));
+								result += tFaceFingerInfoDownLoadManager.SetProperty(id, new System.Collections.Generic.KeyValuePair<string, object>(updateField, updateValues[k]));
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								k++;
 							}
@@ -955,7 +954,7 @@ namespace DotNet.Business.OneCard
 							int k = 0;
 							foreach (var code in codes)
 							{
-								tFaceFingerInfoDownLoadManager.SetProperty(new System.Collections.Generic.KeyValuePair<string, object>(tFaceFingerInfoDownLoadEntity.FieldCode, code), new System.Collections.Generic.KeyValuePair<string, object>(updateField, updateValues[k]));
+								result += tFaceFingerInfoDownLoadManager.SetProperty(new System.Collections.Generic.KeyValuePair<string, object>(tFaceFingerInfoDownLoadEntity.FieldCode, code), new System.Collections.Generic.KeyValuePair<string, object>(updateField, updateValues[k]));
 								BaseLogManager.Instance.Add(UserCenterDB, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[k]);
 								k++;
 							}
@@ -1474,8 +1473,8 @@ namespace DotNet.Business.OneCard
 							tFaceFingerInfoDownLoadManager tFaceFingerInfoDownLoadManager = new tFaceFingerInfoDownLoadManager(dbHelper, userInfo);
 							foreach (var entity in entities)
 							{
-								result = tFaceFingerInfoDownLoadManager.UpdateEntity(entity);
 								string logs = tFaceFingerInfoDownLoadManager.GetUpdateLog(entity);
+								result += tFaceFingerInfoDownLoadManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logs);
 							}
 							statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
