@@ -771,7 +771,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                         }
@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -892,13 +892,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -964,7 +963,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 i++;
                             }
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(GuiGeGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(GuiGeGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1560,8 +1559,8 @@ namespace DotNet.Business.OneCard
                             GuiGeGroupManager manager = new GuiGeGroupManager(dbHelper, userInfo);
                             foreach (GuiGeGroupEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string logText = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
