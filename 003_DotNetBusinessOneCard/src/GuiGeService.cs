@@ -962,7 +962,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameters);
 
-                                objectManager.SetProperty((object)objectId, parameters);
+                                result += objectManager.SetProperty((object)objectId, parameters);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameter);
 
-                                objectManager.SetProperty((object)objectId, parameter);
+                                result += objectManager.SetProperty((object)objectId, parameter);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1111,15 +1111,14 @@ namespace DotNet.Business.OneCard
                             }
                             else 
                             {
-                                objectIds = (string[])(object)values;
+                                objectIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            objectManager.SetProperty((object[])objectIds, parameters);
 
                             foreach (string objectId in objectIds)
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameters);
 
-                                objectManager.SetProperty((object)objectId, parameters);
+                                result += objectManager.SetProperty((object)objectId, parameters);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1201,7 +1200,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                objectManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += objectManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1272,7 +1271,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                objectManager.SetProperty(new KeyValuePair<string, object>(GuiGeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += objectManager.SetProperty(new KeyValuePair<string, object>(GuiGeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1930,8 +1929,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (GuiGeEntity entity in entities)
                             {
-                                result = objectManager.UpdateEntity(entity);
                                 string updateLog = objectManager.GetUpdateLog(entity);
+                                result += objectManager.UpdateEntity(entity);
 
                                 //操作日志, 更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
