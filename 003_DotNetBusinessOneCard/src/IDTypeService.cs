@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = iDTypeManager.GetUpdateLog(id, parameters);
-                                iDTypeManager.SetProperty(id, parameters);
+                                result += iDTypeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -860,7 +860,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = iDTypeManager.GetUpdateLog(id, parameter);
-                                iDTypeManager.SetProperty(id, parameter);
+                                result += iDTypeManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -920,12 +920,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = iDTypeManager.GetProperties(name, values, IDTypeEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            iDTypeManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = iDTypeManager.GetUpdateLog(id, parameters);
-                                iDTypeManager.SetProperty(id, parameters);
+                                result += iDTypeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -998,7 +997,7 @@ namespace DotNet.Business.OneCard
                             {
 
                                 string updateLog = iDTypeManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                iDTypeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += iDTypeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i = i + 1;
                             }
@@ -1063,7 +1062,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                iDTypeManager.SetProperty(new KeyValuePair<string, object>(IDTypeEntity.FieldCode, code),new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += iDTypeManager.SetProperty(new KeyValuePair<string, object>(IDTypeEntity.FieldCode, code),new KeyValuePair<string, object>(updateField, updateValues[i]));
                                  BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）："+ updateValues[i]);
                                 i = i + 1;
                             }
@@ -1616,8 +1615,8 @@ namespace DotNet.Business.OneCard
                             IDTypeManager iDTypeManager = new IDTypeManager( dbHelper, userInfo );
                             foreach (IDTypeEntity entity in entities)
                             {
-                                result = iDTypeManager.UpdateEntity(entity);
                                 string updateLog = iDTypeManager.GetUpdateLog(entity);
+                                result += iDTypeManager.UpdateEntity(entity);
                             
                                 BaseLogManager.Instance.Add(dbUserCenterHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
