@@ -34,7 +34,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">登录用户信息</param>
         /// <param name="selectField">选择列（“*”表示选择所有列）</param>
         /// <returns>数据表</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTableByWhere")]
         DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">登录用户信息</param>
         /// <param name="selectField">选择列（“*”表示选择所有列）</param>
         /// <returns>数据表</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTableByParameters")]
         DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">条件</param>
         /// <param name="targetField">数据列</param>
         /// <returns>数据列值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertyByParameter")]
         string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField);
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">条件</param>
         /// <param name="targetField">数据列</param>
         /// <returns>数据列值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertyByParameters")]
         string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameter">条件参数</param>
         /// <param name="parameters">属性参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByWhereParameter")]
         int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">条件参数</param>
         /// <param name="parameters">属性参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByWhereParameters")]
         int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值</param>
         /// <param name="parameter">属性参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByValuesParameter")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">列值</param>
         /// <param name="parameters">属性参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByValuesParameters")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">条件数组</param>
         /// <param name="targetField">数据列</param>
         /// <returns>数据列值数组</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertiesByParameters")]
         string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField);
         #endregion
 
@@ -270,7 +270,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">登录用户信息</param>
         /// <param name="parameter">条件参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeletedByParameter")]
         int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">登录用户信息</param>
         /// <param name="parameters">条件参数</param>
         /// <returns>影响记录数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeletedByParameters")]
         int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusCode">返回代码</param>
         /// <param name="statusMessage">返回消息</param>
         /// <returns>主键值</returns>
-        [OperationContract]
+        [OperationContract(Name = "AddWithTicketSale")]
         string Add(BaseUserInfo userInfo, SocialMoneyRecordEntity entity, tbticketsaleEntity tbticketsaleEntity, out string statusCode, out string statusMessage);
     }
 }
