@@ -33,7 +33,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereSql">条件</param>
         /// <param name="sort">排序</param>
         /// <returns>返回DataTable，TicketAddDaysRecord表名:TicketAddDaysRecordEntity.TableName</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "GetDataTableBySql")]
         DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace DotNet.Business.OneCard
         /// <param name="selectField">返回datatable 列，为空则返回表中全部列</param>
         /// <param name="sort">排序</param>
         /// <returns>返回DataTable，TicketAddDaysRecord表名:TicketAddDaysRecordEntity.TableName</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "GetDataTableByParameters")]
         DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
         #endregion
 
@@ -133,7 +133,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">过滤条件</param>
         /// <param name="targetField">返回的列</param>
         /// <returns>一个列的值</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "GetPropertyByParameter")]
         string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField);
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">过滤条件集</param>
         /// <param name="targetField">返回的列</param>
         /// <returns>一个列的值</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "GetPropertyByParameters")]
         string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
         #endregion
         #region 设置属性
@@ -160,13 +160,13 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 设置属性
         /// </summary>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetPropertyByWhereParameter")]
         int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
         /// 设置属性
         /// </summary>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetPropertyByWhereParameters")]
         int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -177,7 +177,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值串</param>
         /// <param name="parameters">条件集合</param>
         /// <returns>影响行数</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetPropertyByValuesParameter")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值串</param>
         /// <param name="parameters">条件集合</param>
         /// <returns>影响行数</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetPropertyByValuesParameters")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">操作用户信息</param>
         /// <param name="parameters">过滤条件集合 ， 要执行更新的语句</param>
         /// <returns>影响行数</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetDeletedByParameter")]
         int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
 
         /// <summary>
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">操作用户信息</param>
         /// <param name="parameters">过滤条件集合 ， 要执行更新的语句</param>
         /// <returns>影响行数</returns>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "SetDeletedByParameters")]
         int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 天数续费记录上下补录
         /// </summary>
-        [OperationContract(IsOneWay = false)]
+        [OperationContract(IsOneWay = false, Name = "AddRecordList")]
         string Add(BaseUserInfo userInfo, List<TicketAddDaysRecordEntity> TicketAddDaysRecordEntityLst, List<cardEntity> cardEntityLst, List<tCardResCountEntity> tCardResCountEntityLst, List<tCardResCountHisEntity> tCardResCountHisEntityLst, out string statusCode, out string statusMessage);
 
         #endregion
