@@ -33,7 +33,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="whereSql">条件</param>
 		/// <param name="sort">排序</param>
 		/// <returns>数据表</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTableByWhere")]
         DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null);
         #endregion
 
@@ -46,7 +46,7 @@ namespace DotNet.Business.OneCard
         /// <param name="selectField">返回特定列值</param>
         /// <param name="sort">排序</param>
         /// <returns>数据表</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetDataTableByParameters")]
         DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null);
         #endregion
 
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">条件</param>
         /// <param name="targetField">目标字段</param>
         /// <returns>目标字段的值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertyByParameter")]
         string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField);
         #endregion
 
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">条件列表</param>
         /// <param name="targetField">目标字段</param>
         /// <returns>目标字段的值</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertyByParameters")]
         string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField);
         #endregion
 
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameter">按什么条件更新</param>
         /// <param name="parameters">列名与列值</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByWhereParameter")]
         int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters);
         #endregion
 
@@ -190,7 +190,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">条件列表</param>
         /// <param name="parameters">列名与列值</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByWhereParameters")]
         int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters);
         #endregion
 
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">数值列表</param>
         /// <param name="parameter">参数</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByValues")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter);
         #endregion
 
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">数值列表</param>
         /// <param name="parameters">参数</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetPropertyByValuesAndParameters")]
         int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters);
         #endregion
 
@@ -267,7 +267,7 @@ namespace DotNet.Business.OneCard
         /// <param name="whereParameters">条件列表</param>
         /// <param name="targetField">目标字段</param>
         /// <returns>目标字段数组</returns>
-        [OperationContract]
+        [OperationContract(Name = "GetPropertiesByParameters")]
         string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField);
         #endregion
         
@@ -315,7 +315,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户信息</param>
         /// <param name="parameter">条件参数</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeletedByParameter")]
         int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter);
         #endregion
 
@@ -326,7 +326,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户信息</param>
         /// <param name="parameters">条件列表</param>
         /// <returns>影响行数</returns>
-        [OperationContract]
+        [OperationContract(Name = "SetDeletedByParameters")]
         int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters);
         #endregion
         
