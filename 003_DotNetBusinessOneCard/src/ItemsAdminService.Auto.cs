@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                                 #region 获取操作后日志信息
                                 var suc = business.GetUpdateLog(id, parameters);
                                 #endregion
-                                business.SetProperty(id, parameters);
+                                result += business.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
                             }
                         }
@@ -941,7 +941,7 @@ namespace DotNet.Business.OneCard
                                 #region 获取操作后日志信息
                                 var suc = business.GetUpdateLog(id, parameter);
                                 #endregion
-                                business.SetProperty(id, parameter);
+                                result += business.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
                             }
                             helper.CommitTransaction();
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
                                 #region 获取操作后日志信息
                                 var suc = business.GetUpdateLog(id, parameters);
                                 #endregion
-                                business.SetProperty(id, parameters);
+                                result += business.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
                             }
 
@@ -1086,7 +1086,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var suc = business.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                business.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += business.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
                                 i++;
                             }
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
                             var i = 0;
                             foreach (var code in codes)
                             {
-                                business.SetProperty(new KeyValuePair<string, object>(ItemsAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += business.SetProperty(new KeyValuePair<string, object>(ItemsAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1736,8 +1736,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (var entity in entities)
                             {
-                                result = business.UpdateEntity(entity);
                                 var updateLog = business.GetUpdateLog(entity);
+                                result += business.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
