@@ -676,7 +676,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string upLog = objLogic.GetUpdateLog(id, parameters);
-                                objLogic.SetProperty(id, parameters);
+                                result += objLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + upLog);
                             }
                         }
@@ -728,7 +728,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string upLog = objLogic.GetUpdateLog(id, parameter);
-                                objLogic.SetProperty(id, parameter);
+                                result += objLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + upLog);
                             }
                             helper.CommitTransaction();
@@ -780,13 +780,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = objLogic.GetProperties(name, values, ItemsUploadTaskEntity.FieldId);
                                 else
-                                 ids =  (string[])values;
+                                 ids =  Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            objLogic.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string upLog = objLogic.GetUpdateLog(id, parameters);
-                                objLogic.SetProperty(id, parameters);
+                                result += objLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + upLog);
                             }
                             helper.CommitTransaction();
@@ -845,7 +844,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string upLog = objLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                objLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += objLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + upLog);
                                 i += 1;
                             }
@@ -899,7 +898,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                objLogic.SetProperty(new KeyValuePair<string, object>(ItemsUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += objLogic.SetProperty(new KeyValuePair<string, object>(ItemsUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i += 1;
                             }
@@ -1362,8 +1361,8 @@ namespace DotNet.Business.OneCard
                             ItemsUploadTaskManager objLogic = new ItemsUploadTaskManager(helper, userInfo);
                             foreach (ItemsUploadTaskEntity entity in entities)
                             {
-                                result = objLogic.UpdateEntity(entity);
                                 string upLog = objLogic.GetUpdateLog(entity);
+                                result += objLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id  + "，" + upLog ) ;
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
