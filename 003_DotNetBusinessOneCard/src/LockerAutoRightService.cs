@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dataManager.GetUpdateLog(id, parameters);
-                                dataManager.SetProperty(id, parameters);
+                                returnInt += dataManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + log);
@@ -899,7 +899,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dataManager.GetUpdateLog(id, parameter);
-                                dataManager.SetProperty(id, parameter);
+                                returnInt += dataManager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + log);
@@ -963,12 +963,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = dataManager.GetProperties(name, values, LockerAutoRightEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            dataManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = dataManager.GetUpdateLog(id, parameters);
-                                dataManager.SetProperty(id, parameters);
+                                returnInt += dataManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + log);
                             }
@@ -1046,7 +1045,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
                                     string log = dataManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[pos]));
-                                    dataManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[pos]));
+                                    returnInt += dataManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[pos]));
                                     BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(),
                                         "更新(id:" + id + ")：" + log);
                                     pos++;
@@ -1112,7 +1111,7 @@ namespace DotNet.Business.OneCard
                             int pos = 0;
                             foreach (string code in codes)
                             {
-                                dataManager.SetProperty(new KeyValuePair<string, object>(LockerAutoRightEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[pos]));
+                                returnInt += dataManager.SetProperty(new KeyValuePair<string, object>(LockerAutoRightEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[pos]));
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[pos]);
                                 pos++;
                             }
@@ -1680,8 +1679,8 @@ namespace DotNet.Business.OneCard
                             LockerAutoRightManager dataManager = new LockerAutoRightManager(businessHelper, userInfo);
                             foreach (LockerAutoRightEntity entity in entities)
                             {
-                                returnValue = dataManager.UpdateEntity(entity);
                                 string log = dataManager.GetUpdateLog(entity);
+                                returnValue += dataManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
