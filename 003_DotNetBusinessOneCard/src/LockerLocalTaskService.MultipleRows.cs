@@ -797,7 +797,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameters);
-                                bsnEntity.SetProperty(id, parameters);
+                                result += bsnEntity.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
 
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameter);
-                                bsnEntity.SetProperty(id, parameter);
+                                result += bsnEntity.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
@@ -919,13 +919,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = bsnEntity.GetProperties(name, values, LockerLocalTaskEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            bsnEntity.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameters);
-                                bsnEntity.SetProperty(id, parameters);
+                                result += bsnEntity.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
@@ -996,7 +995,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                bsnEntity.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += bsnEntity.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 count++;
                             }
@@ -1059,7 +1058,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                bsnEntity.SetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += bsnEntity.SetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
@@ -1610,7 +1609,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 写日志，在更新前写日志
                                 logText = bsnEntity.GetUpdateLog(entity);
-                                result = bsnEntity.UpdateEntity(entity);
+                                result += bsnEntity.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
