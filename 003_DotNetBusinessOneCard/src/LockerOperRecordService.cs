@@ -786,7 +786,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldLog = lockerOperRecordManager.GetUpdateLog(id, parameters);
-                                lockerOperRecordManager.SetProperty(id, parameters);
+                                myResult += lockerOperRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + oldLog);
                             }
                         }
@@ -843,7 +843,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldLog = lockerOperRecordManager.GetUpdateLog(id, parameter);
-                                lockerOperRecordManager.SetProperty(id, parameter);
+                                myResult += lockerOperRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + oldLog);
                             }
                             bussinessDbHelper.CommitTransaction();
@@ -901,12 +901,11 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             //先获取后更新，否则，当修改 Id 的顺序将得不到更新的数据
                             if (name.ToLower() != "id") ids = lockerOperRecordManager.GetProperties(name, values, LockerOperRecordEntity.FieldId);
-                            else ids = (String[])values;
-                            lockerOperRecordManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string oldLog = lockerOperRecordManager.GetUpdateLog(id, parameters);
-                                lockerOperRecordManager.SetProperty(id, parameters);
+                                myResult += lockerOperRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + oldLog);
                             }
                             bussinessDbHelper.CommitTransaction();
@@ -975,7 +974,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldLog = lockerOperRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                lockerOperRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                myResult += lockerOperRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + oldLog);
                                 count++;
                             }
@@ -1035,7 +1034,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                lockerOperRecordManager.SetProperty(new KeyValuePair<string, object>(LockerOperRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                myResult += lockerOperRecordManager.SetProperty(new KeyValuePair<string, object>(LockerOperRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
@@ -1576,8 +1575,8 @@ namespace DotNet.Business.OneCard
                             LockerOperRecordManager lockerOperRecordManager = new LockerOperRecordManager(bussinessDbHelper, userInfo);
                             foreach (LockerOperRecordEntity entity in entities)
                             {
-                                myResult = lockerOperRecordManager.UpdateEntity(entity);
                                 string strUpdateLog =  lockerOperRecordManager.GetUpdateLog(entity);
+                                myResult += lockerOperRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
