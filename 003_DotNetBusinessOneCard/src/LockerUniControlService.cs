@@ -881,7 +881,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = lockerUniControlManager.GetUpdateLog(id, parameters);
-                                lockerUniControlManager.SetProperty(id, parameters);
+                                returnValue += lockerUniControlManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = lockerUniControlManager.GetUpdateLog(id, parameter);
-                                lockerUniControlManager.SetProperty(id, parameter);
+                                returnValue += lockerUniControlManager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1014,14 +1014,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            lockerUniControlManager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = lockerUniControlManager.GetUpdateLog(id, parameters);
-                                lockerUniControlManager.SetProperty(id, parameters);
+                                returnValue += lockerUniControlManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1100,7 +1099,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = lockerUniControlManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[n]));
-                                lockerUniControlManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[n]));
+                                returnValue += lockerUniControlManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[n]));
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 n++;
@@ -1169,7 +1168,7 @@ namespace DotNet.Business.OneCard
                             int n = 0;
                             foreach (string code in codes)
                             {
-                                lockerUniControlManager.SetProperty(new KeyValuePair<string, object>(LockerUniControlEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[n]));
+                                returnValue += lockerUniControlManager.SetProperty(new KeyValuePair<string, object>(LockerUniControlEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[n]));
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[n]);
                                 n++;
@@ -1772,9 +1771,9 @@ namespace DotNet.Business.OneCard
                             LockerUniControlManager lockerUniControlManager = new LockerUniControlManager(businessDbHelper, userInfo);
                             foreach (LockerUniControlEntity entity in entities)
                             {
-                                returnValue = lockerUniControlManager.UpdateEntity(entity);
-
                                 string updateLog = lockerUniControlManager.GetUpdateLog(entity);
+                                returnValue += lockerUniControlManager.UpdateEntity(entity);
+
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 
