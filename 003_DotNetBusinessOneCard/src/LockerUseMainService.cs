@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
                             foreach (var whereId in whereIds)
                             {
                                 var updateLog = LockerUseMainManager.GetUpdateLog(whereId, parameters);
-                                LockerUseMainManager.SetProperty(whereId, parameters);
+                                result += LockerUseMainManager.SetProperty(whereId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + whereId + ")：" + updateLog);
                             }
                         }
@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
                             foreach (var whereId in whereIds)
                             {
                                 var updateLog = LockerUseMainManager.GetUpdateLog(whereId, parameter);
-                                LockerUseMainManager.SetProperty(whereId, parameter);
+                                result += LockerUseMainManager.SetProperty(whereId, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + whereId + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -966,13 +966,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 whereIds = LockerUseMainManager.GetProperties(name, values, LockerUseMainEntity.FieldId);
                             else
-                                whereIds = (string[])values;
+                                whereIds = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            LockerUseMainManager.SetProperty(whereIds, parameters);
                             foreach (var whereId in whereIds)
                             {
                                 var updateLog = LockerUseMainManager.GetUpdateLog(whereId, parameters);
-                                LockerUseMainManager.SetProperty(whereId, parameters);
+                                result += LockerUseMainManager.SetProperty(whereId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + whereId + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1043,7 +1042,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = LockerUseMainManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                LockerUseMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += LockerUseMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1107,7 +1106,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                LockerUseMainManager.SetProperty(new KeyValuePair<string, object>(LockerUseMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += LockerUseMainManager.SetProperty(new KeyValuePair<string, object>(LockerUseMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1693,8 +1692,8 @@ namespace DotNet.Business.OneCard
                             LockerUseMainManager LockerUseMainManager = new LockerUseMainManager(businessDbHelper, userInfo);
                             foreach (var entity in entities)
                             {
-                                result = LockerUseMainManager.UpdateEntity(entity);
                                 var updateLog = LockerUseMainManager.GetUpdateLog(entity);
+                                result += LockerUseMainManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1923,7 +1922,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             var LockerUseMainManager = new LockerUseMainManager(businessDbHelper, userInfo);
-                            if (!string.IsNullOrEmpty(LockerUseMainEntity.Id.ToString()) || LockerUseMainEntity.Id == 0)
+                            if (!string.IsNullOrEmpty(LockerUseMainEntity.Id.ToString()) && LockerUseMainEntity.Id != 0)
                             {
                                 LockerUseMainManager.Update(LockerUseMainEntity);
                                 LockerUseDetaiEntity.Code = LockerUseMainEntity.Id.ToString();
@@ -1938,7 +1937,7 @@ namespace DotNet.Business.OneCard
                             var tequipdetailManager = new tequipdetailManager(businessDbHelper, userInfo);
                             tequipdetailManager.Update(tequipdetailEntity);
                             var LockerUseDetaiManager = new LockerUseDetaiManager(businessDbHelper, userInfo);
-                            if (!string.IsNullOrEmpty(LockerUseDetaiEntity.Id.ToString()) || LockerUseDetaiEntity.Id == 0)
+                            if (!string.IsNullOrEmpty(LockerUseDetaiEntity.Id.ToString()) && LockerUseDetaiEntity.Id != 0)
                             {
                                 LockerUseDetaiManager.Update(LockerUseDetaiEntity);
                             }
