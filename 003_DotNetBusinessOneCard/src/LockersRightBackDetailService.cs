@@ -765,7 +765,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
                         }
@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
                             dbHelper.CommitTransaction();
@@ -890,13 +890,12 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
                             dbHelper.CommitTransaction();
@@ -961,7 +960,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
                                 i = i + 1;
                             }
@@ -1018,7 +1017,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(LockersRightBackDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(LockersRightBackDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i = i + 1;
                             }
@@ -1552,8 +1551,8 @@ namespace DotNet.Business.OneCard
                             LockersRightBackDetailManager manager = new LockersRightBackDetailManager(dbHelper, userInfo);
 							foreach (LockersRightBackDetailEntity entity in entities)
 							{
-                                result = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),"Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();
