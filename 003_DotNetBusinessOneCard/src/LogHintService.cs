@@ -818,7 +818,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result2 = logHintManager.GetUpdateLog(id, parameters);
-                                logHintManager.SetProperty(id, parameters);
+                                result += logHintManager.SetProperty(id, parameters);
                                 //　记录操作日志
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
                             }
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result2 = logHintManager.GetUpdateLog(id, parameter);
-                                logHintManager.SetProperty(id, parameter);
+                                result += logHintManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
                             }
                             dbHelper.CommitTransaction();
@@ -948,12 +948,11 @@ namespace DotNet.Business.OneCard
                                 // 依替换名称字段查询
                                 ids = logHintManager.GetProperties(name, values, LogHintEntity.FieldId);
                             }
-                            logHintManager.SetProperty(ids, parameters);
                             // 设置
                             foreach (string id in ids)
                             {
                                 string result2 = logHintManager.GetUpdateLog(id, parameters);
-                                logHintManager.SetProperty(id, parameters);
+                                result += logHintManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
                             }
                             dbHelper.CommitTransaction();
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = logHintManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                logHintManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += logHintManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 日志记录
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
@@ -1090,7 +1089,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                logHintManager.SetProperty(new KeyValuePair<string, object>(LogHintEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += logHintManager.SetProperty(new KeyValuePair<string, object>(LogHintEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 日志记录
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1660,8 +1659,8 @@ namespace DotNet.Business.OneCard
                             LogHintManager logHintManager = new LogHintManager(dbHelper, userInfo);
                             foreach (LogHintEntity entity in entities)
                             {
-                                result = logHintManager.UpdateEntity(entity);
                                 string value = logHintManager.GetUpdateLog(entity);
+                                result += logHintManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + value);
                             }
                             //返回编号
