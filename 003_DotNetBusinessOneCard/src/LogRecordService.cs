@@ -951,7 +951,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
-                                procedureLogRecordManager.SetProperty(id, parameters);
+                                valueResult += procedureLogRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -1019,7 +1019,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameter);
-                                procedureLogRecordManager.SetProperty(id, parameter);
+                                valueResult += procedureLogRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -1094,13 +1094,12 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            procedureLogRecordManager.SetProperty(ids, parameters);
 
 
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
-                                procedureLogRecordManager.SetProperty(id, parameters);
+                                valueResult += procedureLogRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -1180,7 +1179,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[intCount]));
-                                procedureLogRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[intCount]));
+                                valueResult += procedureLogRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[intCount]));
                                 BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 intCount++;
                             }
@@ -1254,7 +1253,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
 
-                                procedureLogRecordManager.SetProperty(
+                                valueResult += procedureLogRecordManager.SetProperty(
                                     new KeyValuePair<string, object>(LogRecordEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[intCount]));
 
@@ -1908,8 +1907,8 @@ namespace DotNet.Business.OneCard
                             LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
                             foreach(LogRecordEntity entity in entities)
                             {
-                                resultValue = procedureLogRecordManager.UpdateEntity(entity);
                                 string log = procedureLogRecordManager.GetUpdateLog(entity);
+                                resultValue += procedureLogRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
