@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								var logOld = dbManager.GetUpdateLog(id, parameters);
-								dbManager.SetProperty(id, parameters);
+								num += dbManager.SetProperty(id, parameters);
 
 								BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logOld);
 							}
@@ -995,7 +995,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								var logOld = dbManager.GetUpdateLog(id, parameter);
-								dbManager.SetProperty(id, parameter);
+								num += dbManager.SetProperty(id, parameter);
 
 								BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logOld);
 							}
@@ -1069,15 +1069,14 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
 
-							dbManager.SetProperty(ids, parameters);
 
 							foreach (string id in ids)
 							{
 								var logOld = dbManager.GetUpdateLog(id, parameters);
-								dbManager.SetProperty(id, parameters);
+								num += dbManager.SetProperty(id, parameters);
 
 								BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logOld);
 							}
@@ -1156,7 +1155,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								var logOld = dbManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								num += dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
 								BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logOld);
 
@@ -1228,7 +1227,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string code in codes)
 							{
-								dbManager.SetProperty(new KeyValuePair<string, object>(MerchantInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								num += dbManager.SetProperty(new KeyValuePair<string, object>(MerchantInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 
 								BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 
@@ -1876,8 +1875,8 @@ namespace DotNet.Business.OneCard
                             var dbManager = new MerchantInfoManager(dbHelper, userInfo);
                             foreach (MerchantInfoEntity entity in entities)
                             {
-                                num = dbManager.UpdateEntity(entity);
                                 var logOld = dbManager.GetUpdateLog(entity);
+                                num += dbManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                                             "Id：" + entity.Id + "，" + logOld);
                             }
