@@ -917,7 +917,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                rev += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -982,7 +982,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                rev += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1051,13 +1051,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, Merchant_TicketEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                rev += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1135,7 +1134,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rev += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1201,7 +1200,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rev += manager.SetProperty(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，" + "字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1818,7 +1817,7 @@ namespace DotNet.Business.OneCard
                             {
 
                                 string updateLog = manager.GetUpdateLog(entity); ;
-                                rev = manager.UpdateEntity(entity);
+                                rev += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
