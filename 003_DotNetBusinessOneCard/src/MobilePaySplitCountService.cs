@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                             }
                         }
@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldValue = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -897,13 +897,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string oldValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -969,7 +968,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
                                 index = index + 1;
                             }
@@ -1028,7 +1027,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitCountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitCountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index = index + 1;
                             }
@@ -1558,7 +1557,7 @@ namespace DotNet.Business.OneCard
                             foreach (MobilePaySplitCountEntity entity in entities)
                             {
                                 string oldLogValue = manager.GetUpdateLog(entity);
-                                result = manager.UpdateEntity(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + oldLogValue);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
