@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
 							{
 								string id = array[i];
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								count += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -788,7 +788,7 @@ namespace DotNet.Business.OneCard
 							{
 								string id = array[i];
 								string updateLog = manager.GetUpdateLog(id, parameter);
-								manager.SetProperty(id, parameter);
+								count += manager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelperBiz.CommitTransaction();
@@ -845,15 +845,14 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								values2 = (string[])values;
+								values2 = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							manager.SetProperty(values2, parameters);
 							string[] array = values2;
 							for (int i = 0; i < array.Length; i++)
 							{
 								string id = array[i];
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								count += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelperBiz.CommitTransaction();
@@ -916,7 +915,7 @@ namespace DotNet.Business.OneCard
 							{
 								string id = array[i];
 								string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								index++;
 							}
@@ -985,7 +984,7 @@ namespace DotNet.Business.OneCard
 							for (int i = 0; i < array.Length; i++)
 							{
 								string code = array[i];
-								manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								count += manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							}
@@ -1480,8 +1479,8 @@ namespace DotNet.Business.OneCard
 							for (int i = 0; i < array.Length; i++)
 							{
 								MobilePaySplitDetailEntity entity = array[i];
-								result = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+								result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();
