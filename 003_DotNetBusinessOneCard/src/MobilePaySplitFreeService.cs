@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idArray)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idArray)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1004,12 +1004,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 idArray = manager.GetProperties(name, values, MobilePaySplitFreeEntity.FieldId);
                             else
-                                idArray = (string[])values;
-                            manager.SetProperty(idArray, parameters);
+                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in idArray)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1084,7 +1083,7 @@ namespace DotNet.Business.OneCard
                             foreach (string key in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + updateLog);
                                 i++;
                             }
@@ -1151,7 +1150,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitFreeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitFreeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1745,8 +1744,8 @@ namespace DotNet.Business.OneCard
                             MobilePaySplitFreeManager manager = new MobilePaySplitFreeManager(businessDbHelper, userInfo);
                             foreach (MobilePaySplitFreeEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
