@@ -749,7 +749,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string operationLog = tableManager.GetUpdateLog(id, parameters);
-                                tableManager.SetProperty(id, parameters);
+                                result += tableManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + operationLog);
                             }
                         }
@@ -807,7 +807,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string operationLog = tableManager.GetUpdateLog(id, parameter);
-                                tableManager.SetProperty(id, parameter);
+                                result += tableManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + operationLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -867,13 +867,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tableManager.GetProperties(name, values, MobilePaySplitMainEntity.FieldId);
                             else
-                                ids = (String[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tableManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string operationLog = tableManager.GetUpdateLog(id, parameters);
-                                tableManager.SetProperty(id, parameters);
+                                result += tableManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + operationLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -939,7 +938,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string operationLog = tableManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tableManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tableManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + operationLog);
                                 i++;
                             }
@@ -1000,7 +999,7 @@ namespace DotNet.Business.OneCard
                             Int32 i = 0;
                             foreach (string code in codes)
                             {
-                                tableManager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tableManager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1520,9 +1519,9 @@ namespace DotNet.Business.OneCard
                             MobilePaySplitMainManager tableManager = new MobilePaySplitMainManager(businessDbHelper, userInfo);
                             foreach (MobilePaySplitMainEntity entity in entities)
                             {
-                                result = tableManager.UpdateEntity(entity);
                                 //日志
                                 string operationLog = tableManager.GetUpdateLog(entity);
+                                result += tableManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + operationLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
