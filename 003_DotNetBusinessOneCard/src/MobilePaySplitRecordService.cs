@@ -797,7 +797,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in sIds)
                             {
                                 string sLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sLog);
                             }
                         }
@@ -857,7 +857,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string sLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sLog);
                             }
                             dbHelper.CommitTransaction();
@@ -918,12 +918,11 @@ namespace DotNet.Business.OneCard
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, MobilePaySplitRecordEntity.FieldId);
-                            else ids = (string[])values;
-                            manager.SetProperty(ids as string[], parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string sLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sLog);
                             }
                             dbHelper.CommitTransaction();
@@ -992,7 +991,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string sLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sLog);
                                 i++;
                             }
@@ -1052,7 +1051,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(MobilePaySplitRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1599,8 +1598,8 @@ namespace DotNet.Business.OneCard
                             MobilePaySplitRecordManager manager = new MobilePaySplitRecordManager(dbHelper, userInfo);
                             foreach (MobilePaySplitRecordEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string sLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + sLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
