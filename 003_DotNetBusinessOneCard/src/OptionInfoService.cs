@@ -695,7 +695,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
 								    string log = manager.GetUpdateLog(id, parameters);
-                                    manager.SetProperty(id, parameters);
+                                    rowsAffected += manager.SetProperty(id, parameters);
 									
 							        BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 								}
@@ -757,7 +757,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                rowsAffected += manager.SetProperty(id, parameter);
 									
 							    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
@@ -818,12 +818,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, OptionInfoEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                rowsAffected += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDb.CommitTransaction();
@@ -893,7 +892,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
 								string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rowsAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -954,7 +953,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(OptionInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rowsAffected += manager.SetProperty(new KeyValuePair<string, object>(OptionInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1508,8 +1507,8 @@ namespace DotNet.Business.OneCard
                             OptionInfoManager manager = new OptionInfoManager(businessDb, userInfo);
                             foreach (OptionInfoEntity entity in entities)
                             {
-                                rowsAffected = manager.UpdateEntity(entity);
 								string log = manager.GetUpdateLog(entity);
+                                rowsAffected += manager.UpdateEntity(entity);
 								
                                 BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id："
 									+ entity.Id + "，" + log);

@@ -709,7 +709,7 @@ namespace DotNet.Business.Ticket
                             foreach (string Id in OptionInfoIds)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                rowsAffected += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty03，更新(id:" + Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
@@ -768,7 +768,7 @@ namespace DotNet.Business.Ticket
                             foreach (string Id in OptionInfoIds)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameter);
-                                manager.SetProperty(Id, parameter);
+                                rowsAffected += manager.SetProperty(Id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty04，更新(id:" + Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             helper.CommitTransaction();
@@ -830,12 +830,11 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 OptionInfoIds = manager.GetProperties(name, values, OptionInfoEntity.FieldId);
                             else
-                                OptionInfoIds = (string[])values;
-                            manager.SetProperty(OptionInfoIds, parameters);
+                                OptionInfoIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string Id in OptionInfoIds)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                rowsAffected += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty05，更新(id:" + Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             helper.CommitTransaction();
@@ -902,7 +901,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rowsAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 index++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in ("
@@ -966,7 +965,7 @@ namespace DotNet.Business.Ticket
                             int index = 0;
                             foreach (string Code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(OptionInfoEntity.FieldCode, Code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rowsAffected += manager.SetProperty(new KeyValuePair<string, object>(OptionInfoEntity.FieldCode, Code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 index++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in ("
@@ -1537,8 +1536,8 @@ namespace DotNet.Business.Ticket
                             OptionInfoManager manager = new OptionInfoManager(helper, userInfo);
                             foreach (OptionInfoEntity entity in entities)
                             {
-                                rowsAffected = manager.UpdateEntity(entity);
                                 String updateLog = manager.GetUpdateLog(entity);
+                                rowsAffected += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
