@@ -740,7 +740,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = manager.GetUpdateLog(id, parameters);
-                            manager.SetProperty(id, parameters);
+                            result += manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                         }
                     }
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = manager.GetUpdateLog(id, parameter);
-                            manager.SetProperty(id, parameter);
+                            result += manager.SetProperty(id, parameter);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                         }
                         helperBusiness.CommitTransaction();
@@ -847,14 +847,13 @@ namespace DotNet.Business.OneCard
                         POSInStockSheetDetailManager manager = new POSInStockSheetDetailManager(helperBusiness, userInfo);
                         string[] ids = null;
                         if (name.ToLower() == "id")
-                            ids = (string[])values;
+                            ids = Array.ConvertAll(values, v => Convert.ToString(v));
                         else
                             ids = manager.GetProperties(name, values, POSInStockSheetDetailEntity.FieldId);
-                        manager.SetProperty((object[])ids, parameters);
                         foreach (string id in ids)
                         {
                             string log = manager.GetUpdateLog(id, parameters);
-                            manager.SetProperty(id, parameters);
+                            result += manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                         }
                         helperBusiness.CommitTransaction();
@@ -917,7 +916,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                            manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             i++;
                         }
@@ -973,7 +972,7 @@ namespace DotNet.Business.OneCard
                         int i = 0;
                         foreach (string code in codes)
                         {
-                            manager.SetProperty(new KeyValuePair<string, object>(POSInStockSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            result += manager.SetProperty(new KeyValuePair<string, object>(POSInStockSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                             i++;
                         }
@@ -1482,8 +1481,8 @@ namespace DotNet.Business.OneCard
                         POSInStockSheetDetailManager manager = new POSInStockSheetDetailManager(helperBusiness, userInfo);
                         foreach (POSInStockSheetDetailEntity entity in entities)
                         {
-                            result = manager.UpdateEntity(entity);
                             upadteLog = manager.GetUpdateLog(entity);
+                            result += manager.UpdateEntity(entity);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + upadteLog);
                         }
                         statusCode = StatusCode.OKUpdate.ToString();
