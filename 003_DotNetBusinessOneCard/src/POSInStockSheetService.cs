@@ -818,7 +818,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in Ids)
                             {
                                 string oldEntityLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                value += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + oldEntityLog);
                             }
                         }
@@ -877,7 +877,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in Ids)
                             {
                                 string oldEntityLog = manager.GetUpdateLog(Id, parameter);
-                                manager.SetProperty(Id, parameter);
+                                value += manager.SetProperty(Id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + oldEntityLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -938,13 +938,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 Ids = manager.GetProperties(name, values, POSInStockSheetEntity.FieldId);
                             else
-                                Ids = (string[])values;
-                            manager.SetProperty(Ids, parameters);
+                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
                             foreach (string Id in Ids)
                             {
                                 string oldEntityLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                value += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + oldEntityLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1013,7 +1012,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string oldEntityLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                value += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldEntityLog);
                                 i++;
                             }
@@ -1074,7 +1073,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(POSInStockSheetEntity.FieldCode, code),
+                                value += manager.SetProperty(new KeyValuePair<string, object>(POSInStockSheetEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1625,8 +1624,8 @@ namespace DotNet.Business.OneCard
                             POSInStockSheetManager manager = new POSInStockSheetManager(businessDbHelper, userInfo);
                             foreach (POSInStockSheetEntity entity in entities)
                             {
-                                value = manager.UpdateEntity(entity);
                                 string entityLog = manager.GetUpdateLog(entity);
+                                value += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + entityLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
