@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strOldValues = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                intReturnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strOldValues);
                             }
                         }
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strOldValues = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                intReturnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strOldValues);
                             }
                             dbHelper.CommitTransaction();
@@ -918,12 +918,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, POSPanDianSheetDetailEntity.FieldId);
                             else //说明是Id
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string strOldValues = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                intReturnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strOldValues);
                             }
                             dbHelper.CommitTransaction();
@@ -992,7 +991,7 @@ namespace DotNet.Business.OneCard
                             foreach (String id in ids)
                             {
                                 string strOldValues = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                intReturnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strOldValues);
                                 i++;
                             }
@@ -1056,7 +1055,7 @@ namespace DotNet.Business.OneCard
                             int i = 0; // Id的序号
                             foreach (String code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(POSPanDianSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                intReturnValue += manager.SetProperty(new KeyValuePair<string, object>(POSPanDianSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1610,8 +1609,8 @@ namespace DotNet.Business.OneCard
                             POSPanDianSheetDetailManager manager = new POSPanDianSheetDetailManager(dbHelper, userInfo);
                             foreach (POSPanDianSheetDetailEntity entity in entities)
                             {
-                                intReturnValue = manager.UpdateEntity(entity);
                                 string strLogComment = manager.GetUpdateLog(entity);
+                                intReturnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLogComment);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
