@@ -821,7 +821,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string log = objBLL.GetUpdateLog(id, parameters);
 
-                                objBLL.SetProperty(id, parameters);
+                                result += objBLL.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = objBLL.GetUpdateLog(id, parameter);
-                                objBLL.SetProperty(id, parameter);
+                                result += objBLL.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -941,14 +941,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = objBLL.GetProperties(name, values, POSPanDianSheetEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            objBLL.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string log = objBLL.GetUpdateLog(id, parameters);
-                                objBLL.SetProperty(id, parameters);
+                                result += objBLL.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1021,7 +1020,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string log = objBLL.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
-                                objBLL.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += objBLL.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 
                                 index = index + 1;
@@ -1083,7 +1082,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                objBLL.SetProperty(new KeyValuePair<string, object>(POSPanDianSheetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += objBLL.SetProperty(new KeyValuePair<string, object>(POSPanDianSheetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index = index + 1;
                             }
@@ -1642,8 +1641,8 @@ namespace DotNet.Business.OneCard
                             POSPanDianSheetManager objBLL = new POSPanDianSheetManager(businessDbHelper, userInfo);
                             foreach (POSPanDianSheetEntity entity in entities)
                             {
-                                result = objBLL.UpdateEntity(entity);
                                 string logStr = objBLL.GetUpdateLog(entity);
+                                result += objBLL.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logStr);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
