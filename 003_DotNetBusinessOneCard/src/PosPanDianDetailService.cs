@@ -876,7 +876,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                         }
@@ -941,7 +941,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1009,12 +1009,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, PosPanDianDetailEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1088,7 +1087,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 i++;
                             }
@@ -1157,7 +1156,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(PosPanDianDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(PosPanDianDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 
@@ -1753,8 +1752,8 @@ namespace DotNet.Business.OneCard
                             PosPanDianDetailManager manager = new PosPanDianDetailManager(businessDbHelper, userInfo);
                             foreach (PosPanDianDetailEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string logText = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
