@@ -872,7 +872,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in strIds)
                             {
                                 string strLog = businessManager.GetUpdateLog(id, parameters);
-                                businessManager.SetProperty(id, parameters);
+                                iReturn += businessManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                         }
@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in strIds)
                             {
                                 string strLog = businessManager.GetUpdateLog(id, parameter);
-                                businessManager.SetProperty(id, parameter);
+                                iReturn += businessManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             
@@ -993,13 +993,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = businessManager.GetProperties(name, values, PosPanDianMainEntity.FieldId);
                             else
-                                strIds = (string[])values;
+                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            businessManager.SetProperty(strIds, parameters);
                             foreach (string id in strIds)
                             {
                                 string strLog = businessManager.GetUpdateLog(id, parameters);
-                                businessManager.SetProperty(id, parameters);
+                                iReturn += businessManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
 
@@ -1070,7 +1069,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = businessManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                businessManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                iReturn += businessManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
 
@@ -1137,7 +1136,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                businessManager.SetProperty(new KeyValuePair<string, object>(PosPanDianMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                iReturn += businessManager.SetProperty(new KeyValuePair<string, object>(PosPanDianMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（"+ updateField +"）：" + updateValues[index]);
@@ -1748,9 +1747,9 @@ namespace DotNet.Business.OneCard
                             PosPanDianMainManager businessManager = new PosPanDianMainManager(dbHelperBusiness, userInfo);
                             foreach (PosPanDianMainEntity entity in entities)
                             {
-                                iReturn = businessManager.UpdateEntity(entity);
 
                                 string strLog = businessManager.GetUpdateLog(entity);
+                                iReturn += businessManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
