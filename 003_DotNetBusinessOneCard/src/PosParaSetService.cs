@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = posParaSetManager.GetUpdateLog(id, parameters);
-                                posParaSetManager.SetProperty(id, parameters);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
+                                returnValue += posParaSetManager.SetProperty(id, parameters);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -842,7 +842,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = posParaSetManager.GetUpdateLog(id, parameter);
-                                posParaSetManager.SetProperty(id, parameter);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
+                                returnValue += posParaSetManager.SetProperty(id, parameter);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -907,11 +907,10 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            posParaSetManager.SetProperty(ids, parameters);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
                             foreach (string id in ids)
                             {
                                 string log = posParaSetManager.GetUpdateLog(id, parameters);
-                                posParaSetManager.SetProperty(id, parameters);
+                                returnValue += posParaSetManager.SetProperty(id, parameters);  // 由于业务特殊性，关于重复的代号编号时不让用户修改，因此无需在此支持不唯一的情况
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -978,7 +977,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = posParaSetManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                posParaSetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += posParaSetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1038,7 +1037,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                posParaSetManager.SetProperty(new KeyValuePair<string, object>(PosParaSetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += posParaSetManager.SetProperty(new KeyValuePair<string, object>(PosParaSetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1574,8 +1573,8 @@ namespace DotNet.Business.OneCard
                             PosParaSetManager posParaSetManager = new PosParaSetManager(dbHelperBusiness, userInfo);
                             foreach (PosParaSetEntity entity in entities)
                             {
-                                returnValue = posParaSetManager.UpdateEntity(entity);
                                 string updateLog = posParaSetManager.GetUpdateLog(entity);
+                                returnValue += posParaSetManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
