@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string loggingSessionInfo = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + loggingSessionInfo);
                             }
                         }
@@ -814,7 +814,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string loggingSessionInfo = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + loggingSessionInfo);
                             }
                             dbHelper.CommitTransaction();
@@ -875,13 +875,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string loggingSessionInfo = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + loggingSessionInfo);
                             }
                             dbHelper.CommitTransaction();
@@ -946,7 +945,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string loggingSessionInfo = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + loggingSessionInfo);
                                 iIndex++;
                             }
@@ -1004,7 +1003,7 @@ namespace DotNet.Business.OneCard
                             int iIndex = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(PreCardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(PreCardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[iIndex]);
                                 iIndex++;
                             }
@@ -1532,8 +1531,8 @@ namespace DotNet.Business.OneCard
                             PreCardManager manager = new PreCardManager(dbHelper, userInfo);
                             foreach (PreCardEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string loggingSessionInfo = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUc, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + loggingSessionInfo);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
