@@ -923,7 +923,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -990,7 +990,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1062,13 +1062,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1145,7 +1144,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
@@ -1214,7 +1213,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(PurchaseInStockMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(PurchaseInStockMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1840,8 +1839,8 @@ namespace DotNet.Business.OneCard
                             PurchaseInStockMainManager manager = new PurchaseInStockMainManager(dbHelper, userInfo);
                             foreach (PurchaseInStockMainEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 //日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
