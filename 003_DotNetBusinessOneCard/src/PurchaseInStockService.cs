@@ -855,7 +855,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                         }
@@ -916,7 +916,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -983,13 +983,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (var id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1059,7 +1058,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                                 i++;
                             }
@@ -1123,7 +1122,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(PurchaseInStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(PurchaseInStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1683,8 +1682,8 @@ namespace DotNet.Business.OneCard
                             PurchaseInStockManager manager = new PurchaseInStockManager(businessDbHelper, userInfo);
                             foreach (PurchaseInStockEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string propertyValue = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + propertyValue);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
