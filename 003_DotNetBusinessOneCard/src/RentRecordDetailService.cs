@@ -856,7 +856,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
                         }
@@ -920,7 +920,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
                             helper.CommitTransaction();
@@ -991,11 +991,10 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = manager.GetProperties(name, values, RentRecordDetailEntity.FieldId);
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
                             helper.CommitTransaction();
@@ -1071,7 +1070,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                                 i++;
                             }
@@ -1137,7 +1136,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(RentRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(RentRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1738,8 +1737,8 @@ namespace DotNet.Business.OneCard
                             // 更新实体对象
                             foreach (RentRecordDetailEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 strLogUpdate = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLogUpdate);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
