@@ -850,7 +850,7 @@ namespace DotNet.Business.OneCard
                                 // 返回更新日志
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 // 执行更新语句
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
                                 // 返回更新日志
                                 string updateLog = manager.GetUpdateLog(id, parameter);
                                 // 执行更新语句
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -976,14 +976,13 @@ namespace DotNet.Business.OneCard
                             // 根据条件，得到Ids
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, RentRecordListEntity.FieldId);
-                            else ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 // 返回更新日志
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 // 执行更新语句
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1057,7 +1056,7 @@ namespace DotNet.Business.OneCard
                                 // 返回更新日志
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 执行更新语句
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1122,7 +1121,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(RentRecordListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(RentRecordListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1695,8 +1694,8 @@ namespace DotNet.Business.OneCard
                             string updateLog;
                             foreach (RentRecordListEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 updateLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
