@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard
                             foreach (string eachId in id)
                             {
                                 string uplog = manager.GetUpdateLog(eachId, parameters);
-                                manager.SetProperty(eachId, parameters);
+                                returnValue += manager.SetProperty(eachId, parameters);
                                 // 在用户中心记录用户活动日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + eachId + ")：" + uplog);
                             }
@@ -974,7 +974,7 @@ namespace DotNet.Business.OneCard
                             foreach (string eachId in id)
                             {
                                 string uplog = manager.GetUpdateLog(eachId, parameter);
-                                manager.SetProperty(eachId, parameter);
+                                returnValue += manager.SetProperty(eachId, parameter);
                                 // 在用户中心记录用户活动日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + eachId + ")：" + uplog);
                             }
@@ -1041,11 +1041,10 @@ namespace DotNet.Business.OneCard
                                 id = manager.GetProperties(name, values, RentRecordEntity.FieldId);
                             else
                                 id = values == null ? null : Array.ConvertAll(values, v => Convert.ToString(v));
-                            manager.SetProperty(id, parameters);
                             foreach (string eachId in id)
                             {
                                 string uplog = manager.GetUpdateLog(eachId, parameters);
-                                manager.SetProperty(eachId, parameters);
+                                returnValue += manager.SetProperty(eachId, parameters);
                                 // 在用户中心记录用户活动日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + eachId + ")：" + uplog);
                             }
@@ -1119,7 +1118,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var uplog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 在用户中心记录用户活动日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + uplog);
                                 index++;
@@ -1184,7 +1183,7 @@ namespace DotNet.Business.OneCard
                             var index = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(RentRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(RentRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 在用户中心记录用户活动日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1822,8 +1821,8 @@ namespace DotNet.Business.OneCard
                             // 遍历批量更新到租用设备表
                             foreach (var entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string uplog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + uplog);
                             }
 
