@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameters);
-                                myManager.SetProperty(id, parameters);
+                                count += myManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameter);
-                                myManager.SetProperty(id, parameter);
+                                count += myManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -910,12 +910,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = myManager.GetProperties(name, values, RoomTypeEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            myManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameters);
-                                myManager.SetProperty(id, parameters);
+                                count += myManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -984,7 +983,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = myManager.GetUpdateLog(id,
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                myManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += myManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1045,7 +1044,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                myManager.SetProperty(new KeyValuePair<string, object>(RoomTypeEntity.FieldCode, code),
+                                count += myManager.SetProperty(new KeyValuePair<string, object>(RoomTypeEntity.FieldCode, code),
                                                       new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName,
@@ -1600,8 +1599,8 @@ namespace DotNet.Business.OneCard
                             RoomTypeManager myManager = new RoomTypeManager(dbHelper, userInfo);
                             foreach (RoomTypeEntity entity in entities)
                             {
-                                count = myManager.UpdateEntity(entity);
                                 string updateLog = myManager.GetUpdateLog(entity);
+                                count += myManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
