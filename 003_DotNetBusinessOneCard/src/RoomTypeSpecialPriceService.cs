@@ -1072,7 +1072,7 @@ namespace DotNet.Business.OneCard
                                 //  获得该实体列的日志
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
 
-                                currentManager.SetProperty(id, parameters);
+                                returnInt += currentManager.SetProperty(id, parameters);
 
                                 //  用户日志类型
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, temp_ServiceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
                                 // 获得该实体列的日志
                                 string updateLog = currentManager.GetUpdateLog(id, parameter);
 
-                                currentManager.SetProperty(id, parameter);
+                                returnInt += currentManager.SetProperty(id, parameter);
 
                                 //  用户日志类型
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, temp_ServiceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1239,16 +1239,15 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             //  更新该实体列
-                            currentManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 //  写实体日志
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
 
-                                currentManager.SetProperty(id, parameters);
+                                returnInt += currentManager.SetProperty(id, parameters);
 
                                 //  用户日志类型
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, temp_ServiceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1343,7 +1342,7 @@ namespace DotNet.Business.OneCard
                                 //  获得该实体列的日志
                                 string updateLog = currentManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                currentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnInt += currentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 //  用户日志类型
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, temp_ServiceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1425,7 +1424,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                currentManager.SetProperty(new KeyValuePair<string, object>(RoomTypeSpecialPriceEntity.FieldCode, code),
+                                returnInt += currentManager.SetProperty(new KeyValuePair<string, object>(RoomTypeSpecialPriceEntity.FieldCode, code),
                                                           new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 //  用户日志类型
@@ -2165,10 +2164,10 @@ namespace DotNet.Business.OneCard
                             foreach (RoomTypeSpecialPriceEntity entity in entities)
                             {
                                 //  更新过程中已经进行重复值异常处理
-                                returnInt = currentManager.UpdateEntity(entity);
 
                                 //  返回实体更新日志
                                 string updateLog = currentManager.GetUpdateLog(entity);
+                                returnInt += currentManager.UpdateEntity(entity);
 
                                 //  用户日志类型
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, temp_ServiceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
