@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string sqlModify = roomTypeTicketKindManager.GetUpdateLog(id, parameters);
-                                roomTypeTicketKindManager.SetProperty(id, parameters);
+                                result += roomTypeTicketKindManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlModify);
                             }
                         }
@@ -872,7 +872,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string sqlModify = roomTypeTicketKindManager.GetUpdateLog(id, parameter);
-                                roomTypeTicketKindManager.SetProperty(id, parameter);
+                                result += roomTypeTicketKindManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlModify);
                             }
                             dbHelper.CommitTransaction();
@@ -932,16 +932,15 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             RoomTypeTicketKindManager roomTypeTicketKindManager = new RoomTypeTicketKindManager(dbHelper, userInfo);
                             // -- 执行业务逻辑。
-                            // -- 先更新参数值。
+                            // -- 先获取主键。
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = roomTypeTicketKindManager.GetProperties(name, values, RoomTypeTicketKindEntity.FieldId);
-                            else ids = (string[])values;
-                            roomTypeTicketKindManager.SetProperty(ids, parameters);
-                            // -- 然后设置日志。
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            // -- 然后设置日志并更新参数值。
                             foreach (var id in ids)
                             {
                                 string sqlModify = roomTypeTicketKindManager.GetUpdateLog(id, parameters);
-                                roomTypeTicketKindManager.SetProperty(id, parameters);
+                                result += roomTypeTicketKindManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlModify);
                             }
                             // -- 提交事务。
@@ -1012,7 +1011,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strModify = roomTypeTicketKindManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                roomTypeTicketKindManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += roomTypeTicketKindManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 // 更新日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strModify);
@@ -1077,7 +1076,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                roomTypeTicketKindManager.SetProperty(new KeyValuePair<string, object>(RoomTypeTicketKindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += roomTypeTicketKindManager.SetProperty(new KeyValuePair<string, object>(RoomTypeTicketKindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 // 更新日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1652,8 +1651,8 @@ namespace DotNet.Business.OneCard
                             RoomTypeTicketKindManager roomTypeTicketKindManager = new RoomTypeTicketKindManager(dbHelper, userInfo);
                             foreach (RoomTypeTicketKindEntity entity in entities)
                             {
-                                result = roomTypeTicketKindManager.UpdateEntity(entity);
                                 string sqlModify = roomTypeTicketKindManager.GetUpdateLog(entity);
+                                result += roomTypeTicketKindManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + sqlModify);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
