@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = Manager.GetUpdateLog(id, parameters);
-                                Manager.SetProperty(id, parameters);
+                                result += Manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             } 
                         }
@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = Manager.GetUpdateLog(id, parameter);
-                                Manager.SetProperty(id, parameter);
+                                result += Manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1006,13 +1006,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            Manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = Manager.GetUpdateLog(id, parameters);
-                                Manager.SetProperty(id, parameters);
+                                result += Manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBis.CommitTransaction();
@@ -1084,7 +1083,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string updateLog = Manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                            Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            result += Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             i++;
                         }
@@ -1150,7 +1149,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                Manager.SetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), 
+                                result += Manager.SetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), 
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1751,8 +1750,8 @@ namespace DotNet.Business.OneCard
                             sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                             foreach (sightareaZuHeEntity entity in entities)
                             {
-                                result = Manager.UpdateEntity(entity);
                                 string updateLog = Manager.GetUpdateLog(entity);
+                                result += Manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                 "Id：" + entity.Id + "，" + updateLog);                            
                             }
