@@ -1073,7 +1073,7 @@ namespace DotNet.Business.OneCard
                                 string strLog = manager.GetUpdateLog(id, parameters);
 
                                 // 修改
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
 
                                 // 写入日志
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性03",
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
                                 string strLog = manager.GetUpdateLog(id, parameter);
 
                                 // 修改
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
 
                                 // 写入日志
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性04",
@@ -1237,11 +1237,10 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
 
                             // 直接批量修改
-                            manager.SetProperty(ids, parameters);
 
                             // 修改
                             foreach (string id in ids)
@@ -1250,7 +1249,7 @@ namespace DotNet.Business.OneCard
                                 string strLog = manager.GetUpdateLog(id, parameters);
 
                                 // 修改
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
 
                                 // 写入日志
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性05",
@@ -1336,7 +1335,7 @@ namespace DotNet.Business.OneCard
                                 string strLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[intPos]));
 
                                 // 修改
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[intPos]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[intPos]));
 
                                 // 写入日志
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置批量属性",
@@ -1408,7 +1407,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 // 更新
-                                manager.SetProperty(new KeyValuePair<string, object>(LockersRightEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[intPos]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(LockersRightEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[intPos]));
 
                                 // 写入日志
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "按编号设置批量属性",
@@ -2112,10 +2111,10 @@ namespace DotNet.Business.OneCard
                             LockersRightManager manager = new LockersRightManager(db, userInfo);
                             foreach (LockersRightEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
 
                                 // 获取更新日志
                                 strLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id："
                                     + entity.Id + "，" + strLog);

@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                         }
@@ -962,7 +962,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -1029,13 +1029,12 @@ namespace DotNet.Business.OneCard
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, MemberInfoEntity.FieldId);
-                            else ids = (string[])values;
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             dbHelper.CommitTransaction();
@@ -1112,7 +1111,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logText);
                                 i++;
@@ -1182,7 +1181,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(MemberInfoEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(MemberInfoEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + id + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1801,8 +1800,8 @@ namespace DotNet.Business.OneCard
                             MemberInfoManager manager = new MemberInfoManager(dbHelper,userInfo);
                             foreach (MemberInfoEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string logText = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperAuth,userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(),
                                 "Id：" + entity.Id + "，" + logText);
                             }

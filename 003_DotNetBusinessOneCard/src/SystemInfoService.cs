@@ -801,7 +801,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = systemInfoManager.GetUpdateLog(id, parameters);
-                                systemInfoManager.SetProperty(id, parameters);
+                                result += systemInfoManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -860,7 +860,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = systemInfoManager.GetUpdateLog(id, parameter);
-                                systemInfoManager.SetProperty(id, parameter);
+                                result += systemInfoManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -921,12 +921,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = systemInfoManager.GetProperties(name, values, SystemInfoEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            systemInfoManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = systemInfoManager.GetUpdateLog(id, parameters);
-                                systemInfoManager.SetProperty(id, parameters);
+                                result += systemInfoManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -996,7 +995,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = systemInfoManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                systemInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += systemInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1057,7 +1056,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                systemInfoManager.SetProperty(new KeyValuePair<string, object>(SystemInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += systemInfoManager.SetProperty(new KeyValuePair<string, object>(SystemInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1605,8 +1604,8 @@ namespace DotNet.Business.OneCard
                             SystemInfoManager systemInfoManager = new SystemInfoManager(dbHelper, userInfo);
                             foreach (SystemInfoEntity entity in entities)
                             {
-                                reval = systemInfoManager.UpdateEntity(entity);
                                 string log = systemInfoManager.GetUpdateLog(entity);
+                                reval += systemInfoManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -833,7 +833,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 //添加用户日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 //添加用户日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -965,14 +965,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, SystemInitEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 //添加用户日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1054,7 +1053,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string id in ids)
                                 {
                                     string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                    manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                    result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                     //添加用户日志
                                     BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1124,7 +1123,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
 
-                                manager.SetProperty(
+                                result += manager.SetProperty(
                                     new KeyValuePair<string, Object>(SystemInitEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[index]));
 
@@ -1768,10 +1767,10 @@ namespace DotNet.Business.OneCard
 
                             foreach (SystemInitEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
 
                                 //添加用户日志
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 

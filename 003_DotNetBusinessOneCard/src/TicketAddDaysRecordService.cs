@@ -783,7 +783,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = service.GetUpdateLog(id, parameters);
-                                service.SetProperty(id, parameters);
+                                result += service.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = service.GetUpdateLog(id, parameter);
-                                service.SetProperty(id, parameter);
+                                result += service.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -901,13 +901,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = service.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            service.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = service.GetUpdateLog(id, parameters);
-                                service.SetProperty(id, parameters);
+                                result += service.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -975,7 +974,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = service.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                service.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += service.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1034,7 +1033,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                service.SetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += service.SetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1565,8 +1564,8 @@ namespace DotNet.Business.OneCard
                             TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             foreach (TicketAddDaysRecordEntity entity in entities)
                             {
-                                result = service.UpdateEntity(entity);
                                 string updateLog = service.GetUpdateLog(entity);
+                                result += service.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -842,7 +842,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod()
                                     , "更新(id:" + id + ")：" + updateLog);
                             }
@@ -904,7 +904,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod()
                                     , "更新(id:" + id + ")：" + updateLog);
                             }
@@ -969,11 +969,10 @@ namespace DotNet.Business.OneCard
                                 ids = manager.GetProperties(name, values, TicketAddDaysEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            manager.SetProperty((object[])ids, parameters);
                             foreach (string id in ids)
                             {
                                 var updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod()
                                     , "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1046,7 +1045,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod()
                                     , "更新(id:" + id + ")：" + updateLog);
                                 i++;
@@ -1111,7 +1110,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(TicketAddDaysEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(TicketAddDaysEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod()
                                     , "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1690,8 +1689,8 @@ namespace DotNet.Business.OneCard
                             var manager = new TicketAddDaysManager(businessDbHelper, userInfo);
                             foreach (TicketAddDaysEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 var updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod()
                                     , "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -845,7 +845,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string detailContent = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + detailContent);
@@ -907,7 +907,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string detailContent = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + detailContent);
@@ -972,12 +972,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, TicketBZInEquipEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string detailContent = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + detailContent);
@@ -1049,7 +1048,7 @@ namespace DotNet.Business.OneCard
                             foreach (string tempId in ids)
                             {
                                 string detailContent = manager.GetUpdateLog(tempId, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(tempId, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(tempId, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(),
                                     "更新(id:" + tempId + ")：" + detailContent);
@@ -1113,7 +1112,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string tempCode in codes)
                             {
-                                manager.SetProperty(
+                                result += manager.SetProperty(
                                     new KeyValuePair<string, object>(TicketBZInEquipEntity.FieldCode, tempCode),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
 
@@ -1707,8 +1706,8 @@ namespace DotNet.Business.OneCard
                             TicketBZInEquipManager manager = new TicketBZInEquipManager(helper, userInfo);
                             foreach (TicketBZInEquipEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + updateLog);

@@ -907,7 +907,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1048,13 +1048,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, TicketBackEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1133,7 +1132,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 count++;
@@ -1202,7 +1201,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(TicketBackEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(TicketBackEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，" + "字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
@@ -1802,8 +1801,8 @@ namespace DotNet.Business.OneCard
                             TicketBackManager manager = new TicketBackManager(dbHelperBusiness, userInfo);
                             foreach (TicketBackEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -842,7 +842,7 @@ namespace DotNet.Business.OneCard
                             foreach (var strId in strIds)
                             {
                                 string strNewLog = objContentManager.GetUpdateLog(strId, parameters);
-                                objContentManager.SetProperty(strId, parameters);
+                                result += objContentManager.SetProperty(strId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),
                                 "更新(id:" + strId + ")：" + strNewLog);
                             }
@@ -904,7 +904,7 @@ namespace DotNet.Business.OneCard
                             foreach (var strId in strIds)
                             {
                                 string strNewLog = objContentManager.GetUpdateLog(strId, parameter);
-                                objContentManager.SetProperty(strId, parameter);
+                                result += objContentManager.SetProperty(strId, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(),
                                 "更新(id:" + strId + ")：" + strNewLog);
                             }
@@ -969,12 +969,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = objContentManager.GetProperties(name, values, TicketBuPiaoEntity.FieldId);
                             else
-                                strIds = (string[])values;
-                            objContentManager.SetProperty(strIds, parameters);
+                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var strId in strIds)
                             {
                                 string strNewLog = objContentManager.GetUpdateLog(strId, parameters);
-                                objContentManager.SetProperty(strId, parameters);
+                                result += objContentManager.SetProperty(strId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
                                 "更新(id:" + strId + ")：" + strNewLog);
                             }
@@ -1045,7 +1044,7 @@ namespace DotNet.Business.OneCard
                             foreach (string strId in ids)
                             {
                                 string strNewLog = objContentManager.GetUpdateLog(strId, new KeyValuePair<string, object>(updateField, updateValues[intIndex]));
-                                objContentManager.SetProperty(strId, new KeyValuePair<string, object>(updateField, updateValues[intIndex]));
+                                result += objContentManager.SetProperty(strId, new KeyValuePair<string, object>(updateField, updateValues[intIndex]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + strId + ")：" + strNewLog);
                                 intIndex++;
@@ -1102,7 +1101,7 @@ namespace DotNet.Business.OneCard
                             int intIndex = 0;
                             foreach (string strCode in codes)
                             {
-                                objContentManager.SetProperty(
+                                result += objContentManager.SetProperty(
                                     new KeyValuePair<string, object>(TicketBuPiaoEntity.FieldCode, strCode),
                                     new KeyValuePair<string, object>(updateField, updateValues[intIndex]));
 
@@ -1684,8 +1683,8 @@ namespace DotNet.Business.OneCard
                             string strNewLog = string.Empty;
                             foreach (TicketBuPiaoEntity entity in entities)
                             {
-                                result = objContentManager.UpdateEntity(entity);
                                 strNewLog = objContentManager.GetUpdateLog(entity);
+                                result += objContentManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strNewLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(id, parameters);
-                                ticketDKRecordManager.SetProperty(id, parameters);
+                                result += ticketDKRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -837,7 +837,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(id, parameter);
-                                ticketDKRecordManager.SetProperty(id, parameter);
+                                result += ticketDKRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -898,12 +898,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketDKRecordManager.GetProperties(name, values, TicketDKRecordEntity.FieldId);
                             else
-                                ids = (string[])values;//按主键赋值数组，数量可比查到的多
-                            ticketDKRecordManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));//按主键赋值数组，数量可比查到的多
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(id, parameters);
-                                ticketDKRecordManager.SetProperty(id, parameters);
+                                result += ticketDKRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -970,7 +969,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(id, new KeyValuePair<string, Object>(updateField, updateValues[i]));
-                                ticketDKRecordManager.SetProperty(id, new KeyValuePair<string, Object>(updateField, updateValues[i]));
+                                result += ticketDKRecordManager.SetProperty(id, new KeyValuePair<string, Object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1030,7 +1029,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                ticketDKRecordManager.SetProperty(new KeyValuePair<string, Object>(TicketDKRecordEntity.FieldCode, code), new KeyValuePair<string, Object>(updateField, updateValues[i]));
+                                result += ticketDKRecordManager.SetProperty(new KeyValuePair<string, Object>(TicketDKRecordEntity.FieldCode, code), new KeyValuePair<string, Object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1568,8 +1567,8 @@ namespace DotNet.Business.OneCard
                             TicketDKRecordManager ticketDKRecordManager = new TicketDKRecordManager(dbHelperBusiness, userInfo);
                             foreach (TicketDKRecordEntity entity in entities)
                             {
-                                result = ticketDKRecordManager.UpdateEntity(entity);
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(entity);
+                                result += ticketDKRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

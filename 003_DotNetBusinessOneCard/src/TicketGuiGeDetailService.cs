@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = ticketGuiGeDetailManager.GetUpdateLog(id, parameters);
-                                ticketGuiGeDetailManager.SetProperty(id, parameters);
+                                count += ticketGuiGeDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = ticketGuiGeDetailManager.GetUpdateLog(id, parameter);
-                                ticketGuiGeDetailManager.SetProperty(id, parameter);
+                                count += ticketGuiGeDetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             helper.CommitTransaction();
@@ -922,12 +922,11 @@ namespace DotNet.Business.OneCard
                             TicketGuiGeDetailManager ticketGuiGeDetailManager = new TicketGuiGeDetailManager(helper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = ticketGuiGeDetailManager.GetProperties(name, values, TicketGuiGeDetailEntity.FieldId);
-                            else ids = (string[])values;
-                            ticketGuiGeDetailManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = ticketGuiGeDetailManager.GetUpdateLog(id, parameters);
-                                ticketGuiGeDetailManager.SetProperty(id, parameters);
+                                count += ticketGuiGeDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             helper.CommitTransaction();
@@ -997,7 +996,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = activityManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                activityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += activityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i = i + 1;
                             }
@@ -1059,7 +1058,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                ticketGuiGeDetailManager.SetProperty(new KeyValuePair<string, object>(TicketGuiGeDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += ticketGuiGeDetailManager.SetProperty(new KeyValuePair<string, object>(TicketGuiGeDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i = i + 1;
                             }
@@ -1615,8 +1614,8 @@ namespace DotNet.Business.OneCard
                             TicketGuiGeDetailManager ticketGuiGeDetailManager = new TicketGuiGeDetailManager(helper, userInfo);
                             foreach (TicketGuiGeDetailEntity entity in entities)
                             {
-                                result = ticketGuiGeDetailManager.UpdateEntity(entity);
                                 string log = ticketGuiGeDetailManager.GetUpdateLog(entity);
+                                result += ticketGuiGeDetailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

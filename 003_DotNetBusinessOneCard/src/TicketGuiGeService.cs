@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logParam = ticketGuiGeManager.GetUpdateLog(id, parameters);
-                                ticketGuiGeManager.SetProperty(id, parameters);
+                                returnValue += ticketGuiGeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                             }
                         }
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logParam = ticketGuiGeManager.GetUpdateLog(id, parameter);
-                                ticketGuiGeManager.SetProperty(id, parameter);
+                                returnValue += ticketGuiGeManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                             }
                             entityDbHelper.CommitTransaction();
@@ -948,13 +948,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            ticketGuiGeManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logParam = ticketGuiGeManager.GetUpdateLog(id, parameters);
-                                ticketGuiGeManager.SetProperty(id, parameters);
+                                returnValue += ticketGuiGeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                             }
                             entityDbHelper.CommitTransaction();
@@ -1026,7 +1025,7 @@ namespace DotNet.Business.OneCard
                                 {
                                     string logParam = ticketGuiGeManager.GetUpdateLog(id
                                         , new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                    ticketGuiGeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    returnValue += ticketGuiGeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                                     i = i + 1;
                                 }
@@ -1090,7 +1089,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                ticketGuiGeManager.SetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += ticketGuiGeManager.SetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i = i + 1;
                             }
@@ -1639,8 +1638,8 @@ namespace DotNet.Business.OneCard
                             TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
                             foreach (TicketGuiGeEntity entity in entities)
                             {
-                                returnValue = ticketGuiGeManager.UpdateEntity(entity);
                                 string logParam = ticketGuiGeManager.GetUpdateLog(entity);
+                                returnValue += ticketGuiGeManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logParam);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string content = serviceManager.GetUpdateLog(id, parameters);
-                                serviceManager.SetProperty(id, parameters);
+                                result += serviceManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + content);
                             }
                         }
@@ -967,7 +967,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string content = serviceManager.GetUpdateLog(id, parameter);
-                                serviceManager.SetProperty(id, parameter);
+                                result += serviceManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + content);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1035,13 +1035,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = serviceManager.GetProperties(name, values, TicketLingQuEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            serviceManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string content = serviceManager.GetUpdateLog(id, parameters);
-                                serviceManager.SetProperty(id, parameters);
+                                result += serviceManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + content);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1117,7 +1116,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string content = serviceManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                serviceManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += serviceManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + content);
                                 i = i + 1;
                             }
@@ -1185,7 +1184,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-								serviceManager.SetProperty(new KeyValuePair<string, object>(TicketLingQuEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+								result += serviceManager.SetProperty(new KeyValuePair<string, object>(TicketLingQuEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i = i + 1;
                             }
@@ -1795,8 +1794,8 @@ namespace DotNet.Business.OneCard
                             TicketLingQuManager serviceManager = new TicketLingQuManager(businessDbHelper, userInfo);
                             foreach (TicketLingQuEntity entity in entities)
                             {
-                                result = serviceManager.UpdateEntity(entity);
                                 string content = serviceManager.GetUpdateLog(entity);
+                                result += serviceManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + content);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = ticketSaleDiscountManager.GetUpdateLog(id, parameters);
-                                ticketSaleDiscountManager.SetProperty(id, parameters);
+                                count += ticketSaleDiscountManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = ticketSaleDiscountManager.GetUpdateLog(id, parameter);
-                                ticketSaleDiscountManager.SetProperty(id, parameter);
+                                count += ticketSaleDiscountManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -882,12 +882,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketSaleDiscountManager.GetProperties(name, values, TicketSaleDiscountEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            ticketSaleDiscountManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 var updateLog = ticketSaleDiscountManager.GetUpdateLog(id, parameters);
-                                ticketSaleDiscountManager.SetProperty(id, parameters);
+                                count += ticketSaleDiscountManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -953,7 +952,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketSaleDiscountManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                ticketSaleDiscountManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += ticketSaleDiscountManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1013,7 +1012,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                ticketSaleDiscountManager.SetProperty(new KeyValuePair<string, object>(TicketSaleDiscountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += ticketSaleDiscountManager.SetProperty(new KeyValuePair<string, object>(TicketSaleDiscountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1559,8 +1558,8 @@ namespace DotNet.Business.OneCard
                             TicketSaleDiscountManager ticketSaleDiscountManager = new TicketSaleDiscountManager(dbHelper, userInfo);
                             foreach (TicketSaleDiscountEntity entity in entities)
                             {
-                                count = ticketSaleDiscountManager.UpdateEntity(entity);
                                 string updateLog = ticketSaleDiscountManager.GetUpdateLog(entity);
+                                count += ticketSaleDiscountManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -921,7 +921,7 @@ namespace DotNet.Business.OneCard
                             {
                                 //添加日志
                                 string updateLog = ticketSaleManager.GetUpdateLog(id, parameters);
-                                ticketSaleManager.SetProperty(id, parameters);
+                                returnValue += ticketSaleManager.SetProperty(id, parameters);
 
                                 #region 记录日志
 
@@ -987,7 +987,7 @@ namespace DotNet.Business.OneCard
                             {
                                 //添加日志
                                 string updateLog = ticketSaleManager.GetUpdateLog(id, parameter);
-                                ticketSaleManager.SetProperty(id, parameter);
+                                returnValue += ticketSaleManager.SetProperty(id, parameter);
                                 #region 记录日志
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1054,13 +1054,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketSaleManager.GetProperties(name, values, TicketSaleEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            ticketSaleManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 //添加日志
                                 string updateLog = ticketSaleManager.GetUpdateLog(id, parameters);
-                                ticketSaleManager.SetProperty(id, parameters);
+                                returnValue += ticketSaleManager.SetProperty(id, parameters);
                                 #region 记录日志
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1139,7 +1138,7 @@ namespace DotNet.Business.OneCard
                             {
                                 //添加日志
                                 string updateLog = ticketSaleManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                ticketSaleManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += ticketSaleManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                 #region 记录日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1207,7 +1206,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                ticketSaleManager.SetProperty(new KeyValuePair<string, object>(TicketSaleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += ticketSaleManager.SetProperty(new KeyValuePair<string, object>(TicketSaleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                 #region 记录日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
@@ -1832,9 +1831,9 @@ namespace DotNet.Business.OneCard
                             TicketSaleManager ticketSaleManager = new TicketSaleManager(businessDbHelper, userInfo);
                             foreach (TicketSaleEntity entity in entities)
                             {
-                                returnValue = ticketSaleManager.UpdateEntity(entity);
                                 //添加日志
                                 logText = ticketSaleManager.GetUpdateLog(entity);
+                                returnValue += ticketSaleManager.UpdateEntity(entity);
 
                                 #region 记录日志
 

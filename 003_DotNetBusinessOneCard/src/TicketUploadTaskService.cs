@@ -816,7 +816,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                         }
@@ -876,7 +876,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             helper.CommitTransaction();
@@ -939,11 +939,10 @@ namespace DotNet.Business.OneCard
                                 ids = manager.GetProperties(name, values, TicketUploadTaskEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => Convert.ToString(value));
-                            manager.SetProperty(ids, parameters);//批量更新
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             helper.CommitTransaction();
@@ -1012,7 +1011,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 j++;
                             }
@@ -1074,7 +1073,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(TicketUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(TicketUploadTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j++;
                             }
@@ -1630,8 +1629,8 @@ namespace DotNet.Business.OneCard
                             TicketUploadTaskManager manager = new TicketUploadTaskManager(helper, userInfo);
                             foreach (TicketUploadTaskEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string logText = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

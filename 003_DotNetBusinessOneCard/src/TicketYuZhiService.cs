@@ -827,7 +827,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in targetIds)
                             {
                                 string updateLog = thisBusinessLogic.GetUpdateLog(id, parameters);
-                                thisBusinessLogic.SetProperty(id, parameters);
+                                rows += thisBusinessLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -888,7 +888,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in targetIds)
                             {
                                 string updateLog = thisBusinessLogic.GetUpdateLog(id, parameter);
-                                thisBusinessLogic.SetProperty(id, parameter);
+                                rows += thisBusinessLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -948,12 +948,11 @@ namespace DotNet.Business.OneCard
                             TicketYuZhiManager thisBusinessLogic = new TicketYuZhiManager(dbHelper, userInfo);
                             string[] targetIds = null;
                             if (name.ToLower() != "id") targetIds = thisBusinessLogic.GetProperties(name, values, TicketYuZhiEntity.FieldId);
-                            else targetIds = (string[])values;
-                            thisBusinessLogic.SetProperty(targetIds, parameters);
+                            else targetIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in targetIds)
                             {
                                 string updateLog = thisBusinessLogic.GetUpdateLog(id, parameters);
-                                thisBusinessLogic.SetProperty(id, parameters);
+                                rows += thisBusinessLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1022,7 +1021,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = thisBusinessLogic.GetUpdateLog(id, new KeyValuePair<String, object>(updateField, updateValues[iOrder]));
-                                thisBusinessLogic.SetProperty(id, new KeyValuePair<String, object>(updateField, updateValues[iOrder]));
+                                rows += thisBusinessLogic.SetProperty(id, new KeyValuePair<String, object>(updateField, updateValues[iOrder]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 iOrder++;
                             }
@@ -1084,7 +1083,7 @@ namespace DotNet.Business.OneCard
                             int iOrder = 0;
                             foreach (string code in codes)
                             {
-                                thisBusinessLogic.SetProperty(
+                                rows += thisBusinessLogic.SetProperty(
                                     new KeyValuePair<String, object>(TicketYuZhiEntity.FieldCode, code),
                                     new KeyValuePair<String, object>(updateField, updateValues[iOrder])
                                 );
@@ -1658,8 +1657,8 @@ namespace DotNet.Business.OneCard
                             TicketYuZhiManager thisBusinessLogic = new TicketYuZhiManager(dbHelper, userInfo);
                             foreach (TicketYuZhiEntity entity in entities)
                             {
-                                rows = thisBusinessLogic.UpdateEntity(entity);
                                 statusMessage1 = thisBusinessLogic.GetUpdateLog(entity);
+                                rows += thisBusinessLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + statusMessage1);
                             }
                             baseStatusCode = StatusCode.OKUpdate;

@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketZLYHRecordManager.GetUpdateLog(id, parameters);
-                                ticketZLYHRecordManager.SetProperty(id, parameters);
+                                result += ticketZLYHRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
                                 in ids)
                             {
                                 string updateLog = ticketZLYHRecordManager.GetUpdateLog(id, parameter);
-                                ticketZLYHRecordManager.SetProperty(id, parameter);
+                                result += ticketZLYHRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -913,15 +913,14 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (String[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
 
-                            ticketZLYHRecordManager.SetProperty(ids, parameters);
                             foreach (string id
                                 in ids)
                             {
                                 string updateLog = ticketZLYHRecordManager.GetUpdateLog(id, parameters);
-                                ticketZLYHRecordManager.SetProperty(id, parameters);
+                                result += ticketZLYHRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -989,7 +988,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var updateLog = ticketZLYHRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                ticketZLYHRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += ticketZLYHRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1052,7 +1051,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code
                                 in codes)
                             {
-                                ticketZLYHRecordManager.SetProperty(
+                                result += ticketZLYHRecordManager.SetProperty(
 
                                 new KeyValuePair<string, object>(TicketZLYHRecordEntity.FieldCode, code),
 
@@ -1609,8 +1608,8 @@ namespace DotNet.Business.OneCard
                             TicketZLYHRecordManager ticketZLYHRecordManager = new TicketZLYHRecordManager(dbBusiness, userInfo);
                             foreach (TicketZLYHRecordEntity entity in entities)
                             {
-                                result = ticketZLYHRecordManager.UpdateEntity(entity);
                                 var updateLog = ticketZLYHRecordManager.GetUpdateLog(entity);
+                                result += ticketZLYHRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString(); 

@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
                             foreach (var memberId in memberIds)
                             {
                                 string log = timeCountPayManager.GetUpdateLog(memberId, parameters);
-                                timeCountPayManager.SetProperty(memberId, parameters);
+                                returnValue += timeCountPayManager.SetProperty(memberId, parameters);
 
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + memberId + ")：" + log);
                             }
@@ -1022,7 +1022,7 @@ namespace DotNet.Business.OneCard
                             foreach (var memberId in memberIds)
                             {
                                 string log = timeCountPayManager.GetUpdateLog(memberId, parameter);
-                                timeCountPayManager.SetProperty(memberId, parameter);
+                                returnValue += timeCountPayManager.SetProperty(memberId, parameter);
 
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + memberId + ")：" + log);
                             }
@@ -1098,14 +1098,13 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								memberIds = (string[])values;
+								memberIds = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							timeCountPayManager.SetProperty(memberIds, parameters);
 							
                             foreach (var memberId in memberIds)
                             {
                                 string log = timeCountPayManager.GetUpdateLog(memberId, parameters);
-                                timeCountPayManager.SetProperty(memberId, parameters);
+                                returnValue += timeCountPayManager.SetProperty(memberId, parameters);
 
                                 BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + memberId + ")：" + log);
                             }
@@ -1184,7 +1183,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
                                 string log = iTimeCountPayManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								iTimeCountPayManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								returnValue += iTimeCountPayManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(helper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 								i++;
 							}
@@ -1252,7 +1251,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (var code in codes)
 							{
-								iTimeCountPayManager.SetProperty(
+								returnValue += iTimeCountPayManager.SetProperty(
 									new KeyValuePair<string, object>(TimeCountPayEntity.FieldCode, code),
 									new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(helper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1904,8 +1903,8 @@ namespace DotNet.Business.OneCard
 							TimeCountPayManager timeCountPayManager = new TimeCountPayManager(businessHelper, userInfo);
 							foreach (var entity in entities)
 							{
-								returnValue = timeCountPayManager.UpdateEntity(entity);
 								string log = timeCountPayManager.GetUpdateLog(entity);
+								returnValue += timeCountPayManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(helper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

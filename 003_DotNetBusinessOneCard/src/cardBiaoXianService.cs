@@ -887,7 +887,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ManagerObj.GetUpdateLog(id, parameters);//更新日志
-                                ManagerObj.SetProperty(id, parameters);
+                                returnValue += ManagerObj.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -950,7 +950,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ManagerObj.GetUpdateLog(id, parameter);
-                                ManagerObj.SetProperty(id, parameter);
+                                returnValue += ManagerObj.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper_Business.CommitTransaction();
@@ -1016,12 +1016,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ManagerObj.GetProperties(name, values, cardBiaoXianEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            ManagerObj.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = ManagerObj.GetUpdateLog(id, parameters);
-                                ManagerObj.SetProperty(id, parameters);
+                                returnValue += ManagerObj.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper_Business.CommitTransaction();
@@ -1094,7 +1093,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = ManagerObj.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                ManagerObj.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += ManagerObj.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1157,7 +1156,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                ManagerObj.SetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += ManagerObj.SetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1763,8 +1762,8 @@ namespace DotNet.Business.OneCard
                             cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             foreach (cardBiaoXianEntity entity in entities)
                             {
-                                returnValue = ManagerObj.UpdateEntity(entity);
                                 updateLog = ManagerObj.GetUpdateLog(entity);//更新日志
+                                returnValue += ManagerObj.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -876,7 +876,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 获取更新日志
                                 string updateLog = cardsaledManager.GetUpdateLog(id, parameters);
-                                cardsaledManager.SetProperty(id, parameters);
+                                returnValue += cardsaledManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -939,7 +939,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 获取更新日志
                                 string updateLog = cardsaledManager.GetUpdateLog(id, parameter);
-                                cardsaledManager.SetProperty(id, parameter);
+                                returnValue += cardsaledManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1009,12 +1009,11 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            cardsaledManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 // 获取更新日志
                                 string updateLog = cardsaledManager.GetUpdateLog(id, parameters);
-                                cardsaledManager.SetProperty(id, parameters);
+                                returnValue += cardsaledManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1087,7 +1086,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 获取更新日志
                                 string updateLog = cardsaledManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[valuesIndex]));
-                                cardsaledManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[valuesIndex]));
+                                returnValue += cardsaledManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[valuesIndex]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 valuesIndex++;
                             }
@@ -1152,7 +1151,7 @@ namespace DotNet.Business.OneCard
                             int valuesIndex = 0;
                             foreach (string code in codes)
                             {
-                                cardsaledManager.SetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[valuesIndex]));
+                                returnValue += cardsaledManager.SetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[valuesIndex]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[valuesIndex]);
                                 valuesIndex++;
                             }
@@ -1744,8 +1743,8 @@ namespace DotNet.Business.OneCard
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             foreach (cardsaledEntity entity in entities)
                             {
-                                returnValue = (int)cardsaledManager.UpdateEntity(entity);
                                 updateLog = cardsaledManager.GetUpdateLog(entity);
+                                returnValue += (int)cardsaledManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

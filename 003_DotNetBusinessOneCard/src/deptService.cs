@@ -679,7 +679,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                affected += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
                         }
@@ -735,7 +735,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                affected += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
                             dbHelper.CommitTransaction();
@@ -796,13 +796,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters); //批量处理
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                affected += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
                             dbHelper.CommitTransaction();
@@ -869,7 +868,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[t]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[t]));
+                                affected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[t]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                                 t++;
                             }
@@ -930,7 +929,7 @@ namespace DotNet.Business.OneCard
                             int t = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(deptEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[t]));
+                                affected += manager.SetProperty(new KeyValuePair<string, object>(deptEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[t]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[t]);
                                 t++;
                             }
@@ -1477,8 +1476,8 @@ namespace DotNet.Business.OneCard
                             deptManager manager = new deptManager(dbHelper, userInfo);
                             foreach (deptEntity entity in entities)
                             {
-                                affected = manager.UpdateEntity(entity);
                                 string changeLog = manager.GetUpdateLog(entity);
+                                affected += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + changeLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = m3detailManager.GetUpdateLog(id, parameters);
 
-                                m3detailManager.SetProperty(id, parameters);
+                                result += m3detailManager.SetProperty(id, parameters);
 
                                 //生成数据修改日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -912,7 +912,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = m3detailManager.GetUpdateLog(id, parameter);
-                                m3detailManager.SetProperty(id, parameter);
+                                result += m3detailManager.SetProperty(id, parameter);
                                 //生成数据修改日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -976,12 +976,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = m3detailManager.GetProperties(name, values, m3detailEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            m3detailManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = m3detailManager.GetUpdateLog(id, parameters);
-                                m3detailManager.SetProperty(id, parameters);
+                                result += m3detailManager.SetProperty(id, parameters);
                                 //生成数据修改日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1053,7 +1052,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = m3detailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                m3detailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += m3detailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 //生成数据修改日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
@@ -1116,7 +1115,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                m3detailManager.SetProperty(new KeyValuePair<string, object>(m3detailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += m3detailManager.SetProperty(new KeyValuePair<string, object>(m3detailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 //生成数据修改日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1681,8 +1680,8 @@ namespace DotNet.Business.OneCard
                             m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
                             foreach (m3detailEntity entity in entities)
                             {
-                                result = m3detailManager.UpdateEntity(entity);
                                 string updateLog = m3detailManager.GetUpdateLog(entity);
+                                result += m3detailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             foreach (string ids in id)
                             {
                                 string updateLog = m3mainManager.GetUpdateLog(ids, parameters);
-                                m3mainManager.SetProperty(ids, parameters);
+                                returnValue += m3mainManager.SetProperty(ids, parameters);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + ids + ")：" + updateLog);
                             }
                         }
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (string ids in id)
                             {
                                 string updateLog = m3mainManager.GetUpdateLog(ids, parameter);
-                                m3mainManager.SetProperty(ids, parameter);
+                                returnValue += m3mainManager.SetProperty(ids, parameter);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + ids + ")：" + updateLog);
                             }
                             dataBaseHelper.CommitTransaction();
@@ -955,13 +955,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                id = (string[])values;
+                                id = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            m3mainManager.SetProperty(id, parameters);
                             foreach (string ids in id)
                             {
                                 string updateLog = m3mainManager.GetUpdateLog(ids, parameters);
-                                m3mainManager.SetProperty(ids, parameters);
+                                returnValue += m3mainManager.SetProperty(ids, parameters);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + ids + ")：" + updateLog);
                             }
                             dataBaseHelper.CommitTransaction();
@@ -1031,7 +1030,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 如果需要当前的变更值，应该取当前数据，按照变更前的数据去记录变更日志。
                                 string updateLog = m3mainManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[currentLoop]));
-                                m3mainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[currentLoop]));
+                                returnValue += m3mainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[currentLoop]));
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 currentLoop++;
                             }
@@ -1093,7 +1092,7 @@ namespace DotNet.Business.OneCard
                             int currentLoop = 0;
                             foreach (string code in codes)
                             {
-                                m3mainManager.SetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[currentLoop]));
+                                returnValue += m3mainManager.SetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[currentLoop]));
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[currentLoop]);
                                 currentLoop++;
                             }
@@ -1652,8 +1651,8 @@ namespace DotNet.Business.OneCard
                             m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
                             foreach (m3mainEntity entity in entities)
                             {
-                                returnValue = m3mainManager.UpdateEntity(entity);
                                 string updateLog = m3mainManager.GetUpdateLog(entity);
+                                returnValue += m3mainManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();

@@ -697,7 +697,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = peopleManager.GetUpdateLog(id, parameters);
-                                peopleManager.SetProperty(id, parameters);
+                                returnValue += peopleManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -756,7 +756,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = peopleManager.GetUpdateLog(id, parameter);
-                                peopleManager.SetProperty(id, parameter);
+                                returnValue += peopleManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -816,13 +816,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = peopleManager.GetProperties(name, values,peopleEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            peopleManager.SetProperty((object[])ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             // 获取实体JSON作为操作日志内容
                             foreach (string id in ids)
                             {
                                 string updateLog = peopleManager.GetUpdateLog(id, parameters);
-                                peopleManager.SetProperty(id, parameters);
+                                returnValue += peopleManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -889,7 +888,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = peopleManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                peopleManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += peopleManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" +id+ ")："+ updateLog);
                                 index++;
                             }
@@ -949,7 +948,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                peopleManager.SetProperty(new KeyValuePair<string, object>(peopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += peopleManager.SetProperty(new KeyValuePair<string, object>(peopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField+ "）：" +updateValues[index]);
                                 index++;
                             }
@@ -1492,8 +1491,8 @@ namespace DotNet.Business.OneCard
                             peopleManager peopleManager = new peopleManager(businessDbHelper, userInfo);
                             foreach (peopleEntity entity in entities)
                             {
-                                returnValue = peopleManager.UpdateEntity(entity);
                                 string updateInfo = peopleManager.GetUpdateLog(entity);
+                                returnValue += peopleManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："  +entity.Id + "，" + updateInfo);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();

@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
                                 //取修改的操作日志
                                 string sqlUpdateLog = manager.GetUpdateLog(id, parameters);
                                 //修改数据
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlUpdateLog);
                             }
                         }
@@ -836,7 +836,7 @@ namespace DotNet.Business.OneCard
                                 //取修改的操作日志
                                 string sqlUpdateLog = manager.GetUpdateLog(id, parameter);
                                 //修改数据
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlUpdateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -894,14 +894,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, photoEntity.FieldId);
                             else
-                                ids =(string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids =Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 //取修改的操作日志
                                 string sqlUpdateLog = manager.GetUpdateLog(id, parameters);
                                 //修改数据
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlUpdateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -965,7 +964,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string sqlUpdateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + sqlUpdateLog);
                                 i++;
                             }
@@ -1029,7 +1028,7 @@ namespace DotNet.Business.OneCard
                              int i = 0;
                              foreach (var code in codes)
                              {
-                                 manager.SetProperty(
+                                 result += manager.SetProperty(
                                             new KeyValuePair<string, object>(photoEntity.FieldCode, code)
                                             , new KeyValuePair<string, object>(updateField, updateValues[i])
                                         );
@@ -1557,8 +1556,8 @@ namespace DotNet.Business.OneCard
                             photoManager manager = new photoManager(dbHelper, userInfo);
                             foreach (var entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string sqlUpdateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + sqlUpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

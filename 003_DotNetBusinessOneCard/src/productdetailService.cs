@@ -906,7 +906,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids) //逐一修改
                             {
                                 string updateLog = dataLogic.GetUpdateLog(id, parameters);        
-                                dataLogic.SetProperty(id, parameters);
+                                returnValue += dataLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + updateLog);                                  
                             }
@@ -971,7 +971,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids) //逐一修改
                             {
                                 string updateLog = dataLogic.GetUpdateLog(id, parameter);        
-                                dataLogic.SetProperty(id, parameter);
+                                returnValue += dataLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), 
                                     "更新(id:" + id + ")：" + updateLog);  
                             }
@@ -1042,14 +1042,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             //批量更新
-                            dataLogic.SetProperty(ids, parameters);
                             foreach (string id in ids) //逐一修改
                             {
                                 string updateLog = dataLogic.GetUpdateLog(id, parameters);        
-                                dataLogic.SetProperty(id, parameters);
+                                returnValue += dataLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), 
                                     "更新(id:" + id + ")：" + updateLog);  
                             }
@@ -1124,7 +1123,7 @@ namespace DotNet.Business.OneCard
                                 string updateLog = dataLogic.GetUpdateLog(id,
                                     new KeyValuePair<string, object>(updateField, updateValues[no]));//更新列
 
-                                dataLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[no]));//更新
+                                returnValue += dataLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[no]));//更新
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), 
                                     "更新(id:" + id + ")：" + updateLog);
@@ -1191,7 +1190,7 @@ namespace DotNet.Business.OneCard
                             int no = 0;
                             foreach (string code in codes)
                             {                               
-                                dataLogic.SetProperty(
+                                returnValue += dataLogic.SetProperty(
                                     new KeyValuePair<string, object>(productdetailEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[no]));//更新
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code("
@@ -1791,8 +1790,8 @@ namespace DotNet.Business.OneCard
                             productdetailManager dataLogic = new productdetailManager(dbHelperBus, userInfo);                        
                             foreach (productdetailEntity entity in entities)
                             {
-                                returnValue = dataLogic.UpdateEntity(entity);  
                                 string updateString = dataLogic.GetUpdateLog(entity);
+                                returnValue += dataLogic.UpdateEntity(entity);  
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："
                                     + entity.Id + "，" +  updateString);                            
                             }

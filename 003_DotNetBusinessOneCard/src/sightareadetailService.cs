@@ -716,7 +716,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result_old = currentManager.GetUpdateLog(id, parameters);
-                                currentManager.SetProperty(id, parameters);
+                                result += currentManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                             }
                         }
@@ -771,7 +771,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result_old = currentManager.GetUpdateLog(id, parameter);
-                                currentManager.SetProperty(id, parameter);
+                                result += currentManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                             }
                             currentDbHelper.CommitTransaction();
@@ -829,12 +829,11 @@ namespace DotNet.Business.OneCard
                             sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = currentManager.GetProperties(name, values, sightareadetailEntity.FieldId);
-                            else ids = (string[])values;
-                            currentManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string result_old = currentManager.GetUpdateLog(id, parameters);
-                                currentManager.SetProperty(id, parameters);
+                                result += currentManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                             }
                             currentDbHelper.CommitTransaction();
@@ -899,7 +898,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string result_old = currentManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[num]));
-                                currentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num]));
+                                result += currentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                                 num++;
                             }
@@ -956,7 +955,7 @@ namespace DotNet.Business.OneCard
                             int num = 0;
                             foreach (string code in codes)
                             {
-                                currentManager.SetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[num]));
+                                result += currentManager.SetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[num]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[num]);
                                 num++;
                             }
@@ -1448,8 +1447,8 @@ namespace DotNet.Business.OneCard
                             sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
                             foreach (sightareadetailEntity entity in entities)
                             {
-                                result = currentManager.UpdateEntity(entity);
                                 string updateLog = currentManager.GetUpdateLog(entity);
+                                result += currentManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -828,7 +828,7 @@ namespace DotNet.Business.OneCard
                             foreach (string theId in ids)
                             {
                                 string updateLog = sightareamainManager.GetUpdateLog(theId, parameters);
-                                sightareamainManager.SetProperty(theId, parameters);
+                                result += sightareamainManager.SetProperty(theId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + theId + ")：" + updateLog);
                             }
                         }
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (string theId in ids)
                             {
                                 string updateLog = sightareamainManager.GetUpdateLog(theId, parameter);
-                                sightareamainManager.SetProperty(theId, parameter);
+                                result += sightareamainManager.SetProperty(theId, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + theId + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -955,12 +955,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = sightareamainManager.GetProperties(name, values, sightareamainEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            sightareamainManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string theId in ids)
                             {
                                 string updateLog = sightareamainManager.GetUpdateLog(theId, parameters);
-                                sightareamainManager.SetProperty(theId, parameters);
+                                result += sightareamainManager.SetProperty(theId, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + theId + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1034,7 +1033,7 @@ namespace DotNet.Business.OneCard
                                 foreach (string itemId in ids)
                                 {
                                     string updateLog = sightareamainManager.GetUpdateLog(itemId, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                    sightareamainManager.SetProperty(itemId, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    result += sightareamainManager.SetProperty(itemId, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + itemId + ")：" + updateLog);
                                     ++i;
                                 }
@@ -1100,7 +1099,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string itemId in codes)
                             {
-                                sightareamainManager.SetProperty(new KeyValuePair<string, object>(sightareamainEntity.FieldCode, itemId), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += sightareamainManager.SetProperty(new KeyValuePair<string, object>(sightareamainEntity.FieldCode, itemId), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + itemId + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 ++i;
                             }
@@ -1671,8 +1670,8 @@ namespace DotNet.Business.OneCard
                             sightareamainManager sightareamainManager = new sightareamainManager(businessDbHelper, userInfo);
                             foreach (sightareamainEntity itemsightareamainEntity in entities)
                             {
-                                result = sightareamainManager.UpdateEntity(itemsightareamainEntity);
                                 string updateLog = sightareamainManager.GetUpdateLog(itemsightareamainEntity);
+                                result += sightareamainManager.UpdateEntity(itemsightareamainEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + itemsightareamainEntity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -796,7 +796,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string logInfo = mg.GetUpdateLog(id, parameters);
-                                mg.SetProperty(id, parameters);
+                                k += mg.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
                         }
@@ -855,7 +855,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string logInfo = mg.GetUpdateLog(id, parameter);
-                                mg.SetProperty(id, parameter);
+                                k += mg.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
                             dbHelperBusinessDbType.CommitTransaction();
@@ -915,12 +915,11 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = mg.GetProperties(name, values, socialAddMoneyEntity.FieldId);
-                            else ids = (string[]) values;
-                            mg.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 string logInfo = mg.GetUpdateLog(id, parameters);
-                                mg.SetProperty(id, parameters);
+                                k += mg.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
                             dbHelperBusinessDbType.CommitTransaction();
@@ -989,7 +988,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string logInfo = mg.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                mg.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                k += mg.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                 j += 1;
                             }
@@ -1048,7 +1047,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j += 1;
                             }
@@ -1590,8 +1589,8 @@ namespace DotNet.Business.OneCard
                             var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
                             foreach (socialAddMoneyEntity socialAddMoneyEntity in entities)
                             {
-                                result = mg.UpdateEntity(socialAddMoneyEntity);
                                 string logInfo = mg.GetUpdateLog(socialAddMoneyEntity);
+                                result += mg.UpdateEntity(socialAddMoneyEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + socialAddMoneyEntity.Id + "，" + logInfo);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

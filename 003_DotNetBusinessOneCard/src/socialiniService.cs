@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 修改日志记录
                                 string updateLog = socialiniManager.GetUpdateLog(item, parameters);
-                                socialiniManager.SetProperty(item, parameters);
+                                result += socialiniManager.SetProperty(item, parameters);
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
                             }
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 修改日志记录
                                 string updateLog = socialiniManager.GetUpdateLog(item, parameter);
-                                socialiniManager.SetProperty(item, parameter);
+                                result += socialiniManager.SetProperty(item, parameter);
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
                             }
@@ -997,13 +997,12 @@ namespace DotNet.Business.OneCard
                             {
                                 idResult = values as string[] ?? values.Select(value => value == null ? null : value.ToString()).ToArray();
                             }
-                            socialiniManager.SetProperty(idResult, parameters);
                             //设置属性
                             foreach (var item in idResult)
                             {
                                 // 修改日志记录
                                 string updateLog = socialiniManager.GetUpdateLog(item, parameters);
-                                socialiniManager.SetProperty(item, parameters);
+                                result += socialiniManager.SetProperty(item, parameters);
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
                             }
@@ -1076,7 +1075,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 修改日志记录
                                 string updateLog = socialiniManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                socialiniManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += socialiniManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
@@ -1140,7 +1139,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                socialiniManager.SetProperty(new KeyValuePair<string, object>(socialiniEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += socialiniManager.SetProperty(new KeyValuePair<string, object>(socialiniEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1735,8 +1734,8 @@ namespace DotNet.Business.OneCard
                             socialiniManager socialiniManager = new socialiniManager(dbHelperBusiness, userInfo);
                             foreach (socialiniEntity entity in entities)
                             {
-                                result = socialiniManager.UpdateEntity(entity);
                                 string updateLog = socialiniManager.GetUpdateLog(entity);
+                                result += socialiniManager.UpdateEntity(entity);
                                 //日志记录
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -817,7 +817,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tAccountBackMoneyManager.GetUpdateLog(id, parameters);
-                                tAccountBackMoneyManager.SetProperty(id, parameters);
+                                returnValue += tAccountBackMoneyManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -878,7 +878,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tAccountBackMoneyManager.GetUpdateLog(id, parameter);
-                                tAccountBackMoneyManager.SetProperty(id, parameter);
+                                returnValue += tAccountBackMoneyManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
@@ -942,12 +942,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tAccountBackMoneyManager.GetProperties(name, values, tAccountBackMoneyEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tAccountBackMoneyManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = tAccountBackMoneyManager.GetUpdateLog(id, parameters);
-                                tAccountBackMoneyManager.SetProperty(id, parameters);
+                                returnValue += tAccountBackMoneyManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
@@ -1018,7 +1017,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tAccountBackMoneyManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[indexValue]));
-                                tAccountBackMoneyManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[indexValue]));
+                                returnValue += tAccountBackMoneyManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[indexValue]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 indexValue += 1;
                             }
@@ -1081,7 +1080,7 @@ namespace DotNet.Business.OneCard
                             int indexValue = 0;
                             foreach (string code in codes)
                             {
-                                tAccountBackMoneyManager.SetProperty(new KeyValuePair<string, object>(tAccountBackMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[indexValue]));
+                                returnValue += tAccountBackMoneyManager.SetProperty(new KeyValuePair<string, object>(tAccountBackMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[indexValue]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[indexValue]);
                                 indexValue += 1;
                             }
@@ -1653,8 +1652,8 @@ namespace DotNet.Business.OneCard
                             tAccountBackMoneyManager tAccountBackMoneyManager = new tAccountBackMoneyManager(helper, userInfo);
                             foreach (tAccountBackMoneyEntity tAccountBackMoneyEntity in entities)
                             {
-                                returnValue = tAccountBackMoneyManager.UpdateEntity(tAccountBackMoneyEntity);
                                 string logMessage = tAccountBackMoneyManager.GetUpdateLog(tAccountBackMoneyEntity);
+                                returnValue += tAccountBackMoneyManager.UpdateEntity(tAccountBackMoneyEntity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + tAccountBackMoneyEntity.Id + "，" + logMessage);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -1114,7 +1114,7 @@ namespace DotNet.Business.OneCard
 							foreach(string whereId in whereIds)
 							{
 								string logValue=manager.GetUpdateLog(whereId, parameters);
-								manager.SetProperty(whereId, parameters);
+								value += manager.SetProperty(whereId, parameters);
 								//增加日志
 								BaseLogManager.Instance.Add(userCenterDbHelper
 									, userInfo
@@ -1195,7 +1195,7 @@ namespace DotNet.Business.OneCard
 							foreach(string whereId in whereIds)
 							{
 								string logValue=manager.GetUpdateLog(whereId, parameter);
-								manager.SetProperty(whereId, parameter);
+								value += manager.SetProperty(whereId, parameter);
 								//增加日志
 								BaseLogManager.Instance.Add(userCenterDbHelper
 									, userInfo
@@ -1278,13 +1278,12 @@ namespace DotNet.Business.OneCard
 									, tAccountPayRecordEntity.FieldId
 								);
 							else
-								whereIds=(string[])values;
+								whereIds=Array.ConvertAll(values, v => Convert.ToString(v));
 
-							manager.SetProperty(whereIds, parameters);
 							foreach(string whereId in whereIds)
 							{
 								string logValue=manager.GetUpdateLog(whereId, parameters);
-								manager.SetProperty(whereId, parameters);
+								value += manager.SetProperty(whereId, parameters);
 								//增加日志
 								BaseLogManager.Instance.Add(userCenterDbHelper
 									, userInfo
@@ -1386,7 +1385,7 @@ namespace DotNet.Business.OneCard
 									, new KeyValuePair<string, object>(updateField, updateValues[i])
 								);
 
-								manager.SetProperty(
+								value += manager.SetProperty(
 									id
 									, new KeyValuePair<string, object>(updateField, updateValues[i])
 								);
@@ -1470,7 +1469,7 @@ namespace DotNet.Business.OneCard
 							int i=0;
 							foreach(string code in codes)
 							{
-								manager.SetProperty(
+								value += manager.SetProperty(
 									new KeyValuePair<string, object>(tAccountPayRecordEntity.FieldCode, code)
 									, new KeyValuePair<string, object>(updateField, updateValues[i])
 								);
@@ -2233,8 +2232,8 @@ namespace DotNet.Business.OneCard
 							 );
 							foreach(tAccountPayRecordEntity entity in entities)
 							{
-								value=manager.UpdateEntity(entity);
 								logValue=manager.GetUpdateLog(entity);
+								value+=manager.UpdateEntity(entity);
 								//增加日志
 								BaseLogManager.Instance.Add(userCenterDbHelper
 									, userInfo

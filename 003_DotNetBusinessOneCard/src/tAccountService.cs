@@ -860,7 +860,7 @@ namespace DotNet.Business.OneCard
                                 // 记录日志
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 // 设置指定列的属性
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                                
                             }
                         }
@@ -924,7 +924,7 @@ namespace DotNet.Business.OneCard
                                 // 记录日志
                                 string updateLog = manager.GetUpdateLog(id, parameter);
                                 // 设置指定列的属性
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                            
                             }
                             helperControl.CommitTransaction();
@@ -988,13 +988,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() == "id") ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             else ids = manager.GetProperties(name, values, tAccountEntity.FieldId);
                             // 设置指定列的属性
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 // 记录日志
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 // 设置指定列的属性
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                                
                             }
                             helperControl.CommitTransaction();
@@ -1066,7 +1065,7 @@ namespace DotNet.Business.OneCard
                                 // 记录日志
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 设置指定列的属性
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                                
                                 i++;
                             }
@@ -1129,7 +1128,7 @@ namespace DotNet.Business.OneCard
                             var i = 0;
                             foreach (var code in codes)
                             {                                
-                                manager.SetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1704,8 +1703,8 @@ namespace DotNet.Business.OneCard
                             tAccountManager manager = new tAccountManager(helperControl, userInfo);
                             foreach (tAccountEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);                                
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

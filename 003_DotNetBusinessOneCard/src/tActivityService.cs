@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameters);
-                                tActivityManager.SetProperty(bpId, parameters);
+                                returnValue += tActivityManager.SetProperty(bpId, parameters);
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
                         }
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameter);
-                                tActivityManager.SetProperty(bpId, parameter);
+                                returnValue += tActivityManager.SetProperty(bpId, parameter);
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
                             identityDbFramework.CommitTransaction();
@@ -908,12 +908,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
                             else
-                                arrbpId = (string[])values;
-                            tActivityManager.SetProperty(arrbpId, parameters);
+                                arrbpId = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameters);
-                                tActivityManager.SetProperty(bpId, parameters);
+                                returnValue += tActivityManager.SetProperty(bpId, parameters);
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
                             identityDbFramework.CommitTransaction();
@@ -980,7 +979,7 @@ namespace DotNet.Business.OneCard
                             foreach (string sourceId in ids)
                             {
                                 string updatelog = tActivityManager.GetUpdateLog(sourceId, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tActivityManager.SetProperty(sourceId, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += tActivityManager.SetProperty(sourceId, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + sourceId + ")：" + updatelog);
                                 i++;
                             }
@@ -1040,7 +1039,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tActivityManager.SetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += tActivityManager.SetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1578,8 +1577,8 @@ namespace DotNet.Business.OneCard
                             tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
                             foreach (tActivityEntity entity in entities)
                             {
-                                returnValue = tActivityManager.UpdateEntity(entity);
                                 string _log = tActivityManager.GetUpdateLog(entity);
+                                returnValue += tActivityManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + _log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -846,7 +846,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, parameters);
-                                tActivitySessionAreaManager.SetProperty(id, parameters);
+                                intReturn += tActivitySessionAreaManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
                         }
@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, parameter);
-                                tActivitySessionAreaManager.SetProperty(id, parameter);
+                                intReturn += tActivitySessionAreaManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
 
@@ -972,13 +972,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tActivitySessionAreaManager.GetProperties(name, values, tActivitySessionAreaEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tActivitySessionAreaManager.SetProperty((object[])ids, parameters);
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, parameters);
-                                tActivitySessionAreaManager.SetProperty(id, parameters);
+                                intReturn += tActivitySessionAreaManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
 
@@ -1045,7 +1044,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[bh]));
-                                tActivitySessionAreaManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[bh]));
+                                intReturn += tActivitySessionAreaManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[bh]));
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                                 bh += 1;
                             }
@@ -1103,7 +1102,7 @@ namespace DotNet.Business.OneCard
                             int bh = 0;
                             foreach (string code in codes)
                             {
-                                tActivitySessionAreaManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[bh]));
+                                intReturn += tActivitySessionAreaManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[bh]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[bh]);
                                 bh += 1;
                             }
@@ -1678,8 +1677,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tActivitySessionAreaEntity entity in entities)
                             {
-                                intReturn = tActivitySessionAreaManager.UpdateEntity(entity);
                                 string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(entity);
+                                intReturn += tActivitySessionAreaManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -842,7 +842,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty((object)id, parameters);
+								affectCount += manager.SetProperty((object)id, parameters);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -904,7 +904,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameter);
-								manager.SetProperty((object)id, parameter);
+								affectCount += manager.SetProperty((object)id, parameter);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
@@ -968,12 +968,11 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = manager.GetProperties(name, values, tActivitySessionLockEntity.FieldId);
 							else
-								ids = (string[])values;
-							manager.SetProperty((object[])ids, parameters);
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty((object)id, parameters);
+								affectCount += manager.SetProperty((object)id, parameters);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
@@ -1043,7 +1042,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								manager.SetProperty((object)id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								affectCount += manager.SetProperty((object)id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1106,7 +1105,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (string code in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionLockEntity.FieldCode, code),
+								affectCount += manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionLockEntity.FieldCode, code),
 								                    new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
 								                            "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1691,8 +1690,8 @@ namespace DotNet.Business.OneCard
 							tActivitySessionLockManager manager = new tActivitySessionLockManager(helper, userInfo);
 							foreach (tActivitySessionLockEntity entity in entities)
 							{
-								receiveInt = manager.UpdateEntity(entity);
 								string affectString = manager.GetUpdateLog(entity);
+								receiveInt += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + affectString);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -830,7 +830,7 @@ namespace DotNet.Business.OneCard
                             foreach (string recordId in recordIds)
                             {
                                 string updateLog = manager.GetUpdateLog(recordId, parameters);
-                                manager.SetProperty(recordId, parameters);
+                                result += manager.SetProperty(recordId, parameters);
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + recordId + ")：" + updateLog);
                             }
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (string recordId in recordIds)
                             {
                                 string updateLog = manager.GetUpdateLog(recordId, parameter);
-                                manager.SetProperty(recordId, parameter);
+                                result += manager.SetProperty(recordId, parameter);
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + recordId + ")：" + updateLog);
                             }
@@ -953,13 +953,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 recordIds = manager.GetProperties( name, values, tActivitySessionSeatAllEntity.FieldId );
                             else
-                                recordIds = (string[])values;
+                                recordIds = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(recordIds, parameters);
                             foreach (string recordId in recordIds)
                             {
                                 string updateLog = manager.GetUpdateLog(recordId, parameters);
-                                manager.SetProperty(recordId, parameters);
+                                result += manager.SetProperty(recordId, parameters);
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + recordId + ")：" + updateLog);
                             }
@@ -1031,7 +1030,7 @@ namespace DotNet.Business.OneCard
                             foreach (string recordId in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(recordId, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(recordId, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(recordId, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(),"更新(id:"+recordId+")：" + updateLog);
                                 i++;
@@ -1095,7 +1094,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionSeatAllEntity.FieldCode, code), new KeyValuePair<string, object>(updateField,updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionSeatAllEntity.FieldCode, code), new KeyValuePair<string, object>(updateField,updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code("+code+")，字段（"+updateField+"）："+updateValues[i]);
                                 i++;
@@ -1661,8 +1660,8 @@ namespace DotNet.Business.OneCard
                             tActivitySessionSeatAllManager manager = new tActivitySessionSeatAllManager(dbBussiness, userInfo);
                             foreach (tActivitySessionSeatAllEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

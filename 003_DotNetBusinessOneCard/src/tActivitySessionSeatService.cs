@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string updateLog = tActivitySessionSeatManager.GetUpdateLog(id, parameters);
-                                tActivitySessionSeatManager.SetProperty(id, parameters);
+                                Result += tActivitySessionSeatManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string updateLog = tActivitySessionSeatManager.GetUpdateLog(id, parameter);
-                                tActivitySessionSeatManager.SetProperty(id, parameter);
+                                Result += tActivitySessionSeatManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -989,12 +989,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tActivitySessionSeatManager.GetProperties(name, values, tActivitySessionSeatEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tActivitySessionSeatManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 string updateLog = tActivitySessionSeatManager.GetUpdateLog(id, parameters);
-                                tActivitySessionSeatManager.SetProperty(id, parameters);
+                                Result += tActivitySessionSeatManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1066,7 +1065,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                Result += manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                                 index++;
                             }
@@ -1130,7 +1129,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string Code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionSeatEntity.FieldCode, Code)
+                                Result += manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionSeatEntity.FieldCode, Code)
                                     , new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：" + "Code(" + Code + ")" + "，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1719,8 +1718,8 @@ namespace DotNet.Business.OneCard
                             tActivitySessionSeatManager tActivitySessionSeatManager = new tActivitySessionSeatManager(dbHelper, userInfo);
                             foreach (tActivitySessionSeatEntity entity in entities)
                             {
-                                Result = tActivitySessionSeatManager.UpdateEntity(entity);
                                 string updateLog = tActivitySessionSeatManager.GetUpdateLog(entity);
+                                Result += tActivitySessionSeatManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

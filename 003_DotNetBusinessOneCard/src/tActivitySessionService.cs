@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
-                                m_tActivitySessionManager.SetProperty(id, parameters);
+                                returnValue += m_tActivitySessionManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1003,7 +1003,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameter);
-                                m_tActivitySessionManager.SetProperty(id, parameter);
+                                returnValue += m_tActivitySessionManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helperSub.CommitTransaction();
@@ -1066,12 +1066,11 @@ namespace DotNet.Business.OneCard
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = m_tActivitySessionManager.GetProperties(name, values, tActivitySessionEntity.FieldId);
-                            else ids = (string[])values;
-                            m_tActivitySessionManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
-                                m_tActivitySessionManager.SetProperty(id, parameters);
+                                returnValue += m_tActivitySessionManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helperSub.CommitTransaction();
@@ -1143,7 +1142,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                m_tActivitySessionManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                returnValue += m_tActivitySessionManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 count++;
                             }
@@ -1209,7 +1208,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                m_tActivitySessionManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                returnValue += m_tActivitySessionManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
@@ -1839,8 +1838,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tActivitySessionEntity entity in entities)
                             {
-                                returnValue = m_tActivitySessionManager.UpdateEntity(entity);
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(entity);
+                                returnValue += m_tActivitySessionManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

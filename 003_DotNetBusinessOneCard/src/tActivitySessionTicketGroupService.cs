@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                                tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameter);
-                                tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameter);
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -940,11 +940,10 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            tActivitySessionTicketGroupManagerDbLogic.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                                tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1013,7 +1012,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
-                                tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 updateIndex++;
 
@@ -1076,7 +1075,7 @@ namespace DotNet.Business.OneCard
                             int updateIndex = 0;
                             foreach (string code in codes)
                             {
-                                tActivitySessionTicketGroupManagerDbLogic.SetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
                                 updateIndex++;
 
@@ -1634,8 +1633,8 @@ namespace DotNet.Business.OneCard
                             tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             foreach (tActivitySessionTicketGroupEntity entity in entities)
                             {
-                                returnInt = tActivitySessionTicketGroupManagerDbLogic.UpdateEntity(entity);
                                 string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(entity);
+                                returnInt += tActivitySessionTicketGroupManagerDbLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 
                             }

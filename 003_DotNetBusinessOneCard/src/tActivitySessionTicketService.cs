@@ -702,7 +702,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                                tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameter);
-                                tActivitySessionTicketManagerOBJ.SetProperty(id, parameter);
+                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -808,11 +808,10 @@ namespace DotNet.Business.OneCard
                                 ids = tActivitySessionTicketManagerOBJ.GetProperties(name, values, tActivitySessionTicketEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            tActivitySessionTicketManagerOBJ.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                                tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -872,7 +871,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                tActivitySessionTicketManagerOBJ.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index = index + 1;
                             }
@@ -924,7 +923,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                tActivitySessionTicketManagerOBJ.SetProperty(
+                                result += tActivitySessionTicketManagerOBJ.SetProperty(
                                     new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code)
                                     , new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
@@ -1416,8 +1415,8 @@ namespace DotNet.Business.OneCard
                                 = new tActivitySessionTicketManager(dbHelper, userInfo);
                             foreach (tActivitySessionTicketEntity entity in entities)
                             {
-                                result = tActivitySessionTicketManagerOBJ.UpdateEntity(entity);
                                 string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(entity);
+                                result += tActivitySessionTicketManagerOBJ.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -818,7 +818,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in Ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                returnValue += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                             }
                         }
@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in Ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameter);
-                                manager.SetProperty(Id, parameter);
+                                returnValue += manager.SetProperty(Id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -940,14 +940,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 Ids = manager.GetProperties(name, values, tAddMoneyEntity.FieldId);
                             else
-                                Ids = (string[])values;
+                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(Ids, parameters);
 
                             foreach (var Id in Ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                returnValue += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1016,7 +1015,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                                 i++;
                             }
@@ -1078,7 +1077,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var Code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tAddMoneyEntity.FieldCode, Code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(tAddMoneyEntity.FieldCode, Code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + Code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1638,8 +1637,8 @@ namespace DotNet.Business.OneCard
                             tAddMoneyManager manager = new tAddMoneyManager(dbHelper, userInfo);
                             foreach (tAddMoneyEntity entity in entities)
                             {
-                                intV = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                intV += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
 

@@ -992,7 +992,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(id, parameters);
-                                tAllcardManager.SetProperty(id, parameters);
+                                vResult += tAllcardManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + vUpdateLog);
                             }
                         }
@@ -1064,7 +1064,7 @@ namespace DotNet.Business.OneCard
                             foreach (string name1 in names)
                             {
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(name1, parameter);
-                                tAllcardManager.SetProperty(name1, parameter);
+                                vResult += tAllcardManager.SetProperty(name1, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + name1 + ")：" + vUpdateLog);
                             }
 
@@ -1139,12 +1139,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tAllcardManager.GetProperties(name, values, tAllcardEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tAllcardManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(id, parameters);
-                                tAllcardManager.SetProperty(id, parameters);
+                                vResult += tAllcardManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + vUpdateLog);
                             }
                             bussinessDbHelper.CommitTransaction();
@@ -1225,7 +1224,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                tAllcardManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                vResult += tAllcardManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + vUpdateLog);
                                 i++;
                             }
@@ -1299,7 +1298,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tAllcardManager.SetProperty(new KeyValuePair<string, object>(tAllcardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                vResult += tAllcardManager.SetProperty(new KeyValuePair<string, object>(tAllcardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1976,8 +1975,8 @@ namespace DotNet.Business.OneCard
                             tAllcardManager tAllcardManager = new tAllcardManager(bussinessDbHelper, userInfo);
                             foreach (tAllcardEntity entity in entities)
                             {
-                                vResult = tAllcardManager.UpdateEntity(entity);
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(entity);
+                                vResult += tAllcardManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + vUpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string modifyLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + modifyLog);
                             }
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string modifyLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + modifyLog);
                             }
@@ -956,13 +956,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string modifyLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + modifyLog);
                             }
@@ -1032,7 +1031,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string modifyLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + modifyLog);
                                 index += 1;
@@ -1094,7 +1093,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tCZBackRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tCZBackRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index += 1;
@@ -1658,8 +1657,8 @@ namespace DotNet.Business.OneCard
                             tCZBackRecordManager manager = new tCZBackRecordManager(helper, userInfo);
                             foreach (tCZBackRecordEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string modifyLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 // 记录访问日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + modifyLog);
                             }

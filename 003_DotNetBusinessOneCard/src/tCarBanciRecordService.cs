@@ -1044,7 +1044,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateNote = tCarBanciRecordManager.GetUpdateLog(id, parameters);
-                                tCarBanciRecordManager.SetProperty(id, parameters);
+                                result += tCarBanciRecordManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(
                                     userCenterDbHelper,
@@ -1122,7 +1122,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateNote = tCarBanciRecordManager.GetUpdateLog(id, parameter);
-                                tCarBanciRecordManager.SetProperty(id, parameter);
+                                result += tCarBanciRecordManager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(
                                     userCenterDbHelper,
@@ -1208,12 +1208,11 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            tCarBanciRecordManager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateNote = tCarBanciRecordManager.GetUpdateLog(id, parameters);
-                                tCarBanciRecordManager.SetProperty(id, parameters);
+                                result += tCarBanciRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(
                                     userCenterDbHelper,
                                     userInfo,
@@ -1312,7 +1311,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in ids)
                             {
                                 string updateNote = tCarBanciRecordManager.GetUpdateLog(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tCarBanciRecordManager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tCarBanciRecordManager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(
                                    userCenterDbHelper,
@@ -1395,7 +1394,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tCarBanciRecordManager.SetProperty(new KeyValuePair<string, object>(tCarBanciRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tCarBanciRecordManager.SetProperty(new KeyValuePair<string, object>(tCarBanciRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(
                                     userCenterDbHelper,
                                     userInfo,
@@ -2105,8 +2104,8 @@ namespace DotNet.Business.OneCard
                             tCarBanciRecordManager tCarBanciRecordManager = new tCarBanciRecordManager(businessDbHelper, userInfo);
                             foreach (tCarBanciRecordEntity entity in entities)
                             {
-                                result = tCarBanciRecordManager.UpdateEntity(entity);
                                 string updateNote = tCarBanciRecordManager.GetUpdateLog(entity);
+                                result += tCarBanciRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(
                                     userCenterDbHelper,
                                     userInfo,

@@ -898,7 +898,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);     // 先记录日志再更新，否则更新源数据就变了。
-                                manager.SetProperty(id, parameters);
+                                rowAffected += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -965,7 +965,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);     // 先记录日志再更新，否则更新源数据就变了。
-                                manager.SetProperty(id, parameter);
+                                rowAffected += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1037,13 +1037,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);     // 先记录日志再更新，否则更新源数据就变了。
-                                manager.SetProperty(id, parameters);
+                                rowAffected += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1123,7 +1122,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));     // 先记录日志再更新，否则更新源数据就变了。
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rowAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 ++i;
                             }
@@ -1192,7 +1191,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tCardFTInPosItemEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rowAffected += manager.SetProperty(new KeyValuePair<string, object>(tCardFTInPosItemEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 ++i;
                             }
@@ -1817,8 +1816,8 @@ namespace DotNet.Business.OneCard
                             tCardFTInPosItemManager manager = new tCardFTInPosItemManager(dbHelper, userInfo);
                             foreach (tCardFTInPosItemEntity entity in entities)
                             {
-                                rowAffected = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                rowAffected += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -855,7 +855,7 @@ namespace DotNet.Business.OneCard
 							{
 								// 更新前的内容
 								string changedLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + changedLog);
 							}
 						}
@@ -921,7 +921,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 更新前的内容
                                 string changedLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + changedLog);
 							}
 							businessDbHelper.CommitTransaction();
@@ -990,15 +990,14 @@ namespace DotNet.Business.OneCard
                             }
 							else
                             {
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							manager.SetProperty(ids, parameters);
 
 							foreach (string id in ids)
 							{
                                 // 更新前的内容
                                 string changedLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + changedLog);
 							}
 							businessDbHelper.CommitTransaction();
@@ -1073,7 +1072,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string changed = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + changed);
                                 index++;
@@ -1139,7 +1138,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string code in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(tCardLogicCardnoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								result += manager.SetProperty(new KeyValuePair<string, object>(tCardLogicCardnoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							}
@@ -1714,8 +1713,8 @@ namespace DotNet.Business.OneCard
 							tCardLogicCardnoManager manager = new tCardLogicCardnoManager(businessDbHelper, userInfo);
 							foreach (tCardLogicCardnoEntity entity in entities)
 							{
-								result = manager.UpdateEntity(entity);
 								string changeLog = manager.GetUpdateLog(entity);
+								result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + changeLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                resultCode += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                         }
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                resultCode += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -924,12 +924,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tCardNoAndPeopleEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                resultCode += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -998,7 +997,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string propertyValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                resultCode += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + propertyValue);
                                 i++;
                             }
@@ -1060,7 +1059,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tCardNoAndPeopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                resultCode += manager.SetProperty(new KeyValuePair<string, object>(tCardNoAndPeopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1619,8 +1618,8 @@ namespace DotNet.Business.OneCard
                             tCardNoAndPeopleManager manager = new tCardNoAndPeopleManager(businessDbHelper, userInfo);
                             foreach (tCardNoAndPeopleEntity entity in entities)
                             {
-                                resultCode = manager.UpdateEntity(entity);
                                 string propertyValue = manager.GetUpdateLog(entity);
+                                resultCode += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + propertyValue);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

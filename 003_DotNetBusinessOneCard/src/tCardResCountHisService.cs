@@ -1022,7 +1022,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                                tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameters);
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameter);
-                                tCardResCountHisManagerDataBase.SetProperty(id, parameter);
+                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameter);
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1175,12 +1175,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tCardResCountHisManagerDataBase.GetProperties(name, values, tCardResCountHisEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tCardResCountHisManagerDataBase.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                                tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameters);
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
@@ -1271,7 +1270,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tCardResCountHisManagerDataBase.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1350,7 +1349,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tCardResCountHisManagerDataBase.SetProperty(
+                                returnValue += tCardResCountHisManagerDataBase.SetProperty(
                                     new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i])
                                     );
@@ -2068,8 +2067,8 @@ namespace DotNet.Business.OneCard
                             tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
                             foreach (tCardResCountHisEntity entity in entities)
                             {
-                                returnValue = tCardResCountHisManagerDataBase.UpdateEntity(entity);
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(entity);
+                                returnValue += tCardResCountHisManagerDataBase.UpdateEntity(entity);
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),

@@ -971,7 +971,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = objManager.GetUpdateLog(id, parameters);
-                                objManager.SetProperty(id, parameters);
+                                intReturnValue += objManager.SetProperty(id, parameters);
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = objManager.GetUpdateLog(id, parameter);
-                                objManager.SetProperty(id, parameter);
+                                intReturnValue += objManager.SetProperty(id, parameter);
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1112,12 +1112,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = objManager.GetProperties(name, values, tCardResCountEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            objManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = objManager.GetUpdateLog(id, parameters);
-                                objManager.SetProperty(id, parameters);
+                                intReturnValue += objManager.SetProperty(id, parameters);
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1196,7 +1195,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = objManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                objManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                intReturnValue += objManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
@@ -1267,7 +1266,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                objManager.SetProperty(new KeyValuePair<string, object>(tCardResCountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                intReturnValue += objManager.SetProperty(new KeyValuePair<string, object>(tCardResCountEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1920,8 +1919,8 @@ namespace DotNet.Business.OneCard
                             //批量更新实体
                             foreach (tCardResCountEntity entity in entities)
                             {
-                                returnValue = objManager.UpdateEntity(entity);
                                 string updateLog = objManager.GetUpdateLog(entity);
+                                returnValue += objManager.UpdateEntity(entity);
                                 //业务日志;
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string UpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                count += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
                         }
@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string UpdateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                count += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -762,12 +762,11 @@ namespace DotNet.Business.OneCard
                             tCardShopSplitManager manager = new tCardShopSplitManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") { ids = manager.GetProperties(name, values, tCardShopSplitEntity.FieldId); }
-                            else { ids = (string[])values; }
-                            manager.SetProperty(ids, parameters);
+                            else { ids = Array.ConvertAll(values, v => Convert.ToString(v)); }
                             foreach (string id in ids)
                             {
                                 string UpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                count += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -821,7 +820,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string UpdateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                                 i++;
                             }
@@ -869,7 +868,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 #region 更新记录
-                                manager.SetProperty(new KeyValuePair<string, object>(tCardShopSplitEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += manager.SetProperty(new KeyValuePair<string, object>(tCardShopSplitEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 #endregion
                                 i++;
@@ -1284,8 +1283,8 @@ namespace DotNet.Business.OneCard
                             tCardShopSplitManager manager = new tCardShopSplitManager(businessDbHelper, userInfo);
                             foreach (tCardShopSplitEntity entity in entities)
                             {
-                                count = manager.UpdateEntity(entity);
                                 string UpdateLog = manager.GetUpdateLog(entity);
+                                count += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + UpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

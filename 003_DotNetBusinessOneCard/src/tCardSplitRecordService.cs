@@ -779,7 +779,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tCardSplitRecordManager.GetUpdateLog(id, parameters);
-                                tCardSplitRecordManager.SetProperty(id, parameters);
+                                result += tCardSplitRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tCardSplitRecordManager.GetUpdateLog(id, parameter);
-                                tCardSplitRecordManager.SetProperty(id, parameter);
+                                result += tCardSplitRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -902,13 +902,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tCardSplitRecordManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tCardSplitRecordManager.GetUpdateLog(id, parameters);
-                                tCardSplitRecordManager.SetProperty(id, parameters);
+                                result += tCardSplitRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -975,7 +974,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tCardSplitRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tCardSplitRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tCardSplitRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1035,7 +1034,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tCardSplitRecordManager.SetProperty(new KeyValuePair<string, object>(tCardSplitRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tCardSplitRecordManager.SetProperty(new KeyValuePair<string, object>(tCardSplitRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1581,8 +1580,8 @@ namespace DotNet.Business.OneCard
                             tCardSplitRecordManager tCardSplitRecordManager = new tCardSplitRecordManager(dbHelper, userInfo);
                             foreach (tCardSplitRecordEntity t in entities)
                             {
-                                result = tCardSplitRecordManager.UpdateEntity(t);
                                 string updateLog = tCardSplitRecordManager.GetUpdateLog(t);
+                                result += tCardSplitRecordManager.UpdateEntity(t);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + t.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

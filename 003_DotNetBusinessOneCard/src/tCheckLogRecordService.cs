@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updtateLog = tCheckLogRecordManager.GetUpdateLog(id, parameters);
-                                tCheckLogRecordManager.SetProperty(id, parameters);
+                                rev += tCheckLogRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updtateLog);
                             }
                         }
@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updtateLog = tCheckLogRecordManager.GetUpdateLog(id, parameter);
-                                tCheckLogRecordManager.SetProperty(id, parameter);
+                                rev += tCheckLogRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updtateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -952,11 +952,10 @@ namespace DotNet.Business.OneCard
                                 ids = tCheckLogRecordManager.GetProperties(name, values, tCheckLogRecordEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            tCheckLogRecordManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updtateLog = tCheckLogRecordManager.GetUpdateLog(id, parameters);
-                                tCheckLogRecordManager.SetProperty(id, parameters);
+                                rev += tCheckLogRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updtateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1025,7 +1024,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updtateLog = tCheckLogRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tCheckLogRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rev += tCheckLogRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updtateLog);
                                 i++;
                             }
@@ -1088,7 +1087,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tCheckLogRecordManager.SetProperty(new KeyValuePair<string, object>(tCheckLogRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rev += tCheckLogRecordManager.SetProperty(new KeyValuePair<string, object>(tCheckLogRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1643,8 +1642,8 @@ namespace DotNet.Business.OneCard
                             tCheckLogRecordManager tCheckLogRecordManager = new tCheckLogRecordManager(dbHelper, userInfo);
                             foreach (tCheckLogRecordEntity t in entities)
                             {
-                                rev = tCheckLogRecordManager.UpdateEntity(t);
                                 string updateLog = tCheckLogRecordManager.GetUpdateLog(t);
+                                rev += tCheckLogRecordManager.UpdateEntity(t);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + t.Id + "，" + updateLog);
                             }
                             statusCode = (StatusCode.OKUpdate).ToString();

@@ -800,7 +800,7 @@ using tDebtPerson = tDebtPersonEntity;
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
                         }
@@ -859,7 +859,7 @@ using tDebtPerson = tDebtPersonEntity;
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
                             dbHelper.CommitTransaction();
@@ -922,13 +922,12 @@ using tDebtPerson = tDebtPersonEntity;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tDebtPerson.FieldId);
                             else
-                                ids = (string[])(values);
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                             }
 
@@ -1002,7 +1001,7 @@ using tDebtPerson = tDebtPersonEntity;
                             foreach (string id in ids)
                             {
                                 string changeLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + changeLog);
                                 i++;
@@ -1067,7 +1066,7 @@ using tDebtPerson = tDebtPersonEntity;
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tDebtPerson.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(tDebtPerson.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1617,8 +1616,8 @@ using tDebtPerson = tDebtPersonEntity;
                             tDebtPersonManager manager = new tDebtPersonManager(dbHelper, userInfo);
                             foreach (tDebtPersonEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string changeLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + changeLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -827,7 +827,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in property)
                             {
                                 string updateLog = tDebtRecordManager.GetUpdateLog(id, parameters);
-                                tDebtRecordManager.SetProperty(id, parameters);
+                                num += tDebtRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -889,7 +889,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in items)
                             {
                                 string updateLog = tDebtRecordManager.GetUpdateLog(id, parameter);
-                                tDebtRecordManager.SetProperty(id, parameter);
+                                num += tDebtRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessHelper.CommitTransaction();
@@ -953,12 +953,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 items =  tDebtRecordManager.GetProperties(name, values, tDebtRecordEntity.FieldId);
                             else
-                                items = (string[])values;
-                            tDebtRecordManager.SetProperty(items, parameters);
+                                items = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in items)
                             {
                                 string updateLog = tDebtRecordManager.GetUpdateLog(id, parameters);
-                                tDebtRecordManager.SetProperty(id, parameters);
+                                num += tDebtRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessHelper.CommitTransaction();
@@ -1029,7 +1028,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tDebtRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
-                                tDebtRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                num += tDebtRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 updateIndex++;
                             }
@@ -1092,7 +1091,7 @@ namespace DotNet.Business.OneCard
                                 int updateIndex = 0;
                                 foreach (string code in codes)
                                 {
-                                    tDebtRecordManager.SetProperty(new KeyValuePair<string, object>(tDebtRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                    num += tDebtRecordManager.SetProperty(new KeyValuePair<string, object>(tDebtRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                     BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
                                     updateIndex++;
                                 }
@@ -1665,8 +1664,8 @@ namespace DotNet.Business.OneCard
                             tDebtRecordManager tDebtRecordManager = new tDebtRecordManager(businessHelper, userInfo);
                             foreach (tDebtRecordEntity entity in entities)
                             {
-                                num = tDebtRecordManager.UpdateEntity(entity);
                                 string updateLog = tDebtRecordManager.GetUpdateLog(entity);
+                                num += tDebtRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idValues)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 						}
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idValues)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper2.CommitTransaction();
@@ -948,12 +948,11 @@ namespace DotNet.Business.OneCard
 							if(name.ToLower() != "id")
                                 idValues = manager.GetProperties(name, values, tFaPiaoStockEntity.FieldId);
                             else
-                                idValues = (string[])values;
-							manager.SetProperty(idValues, parameters);
+                                idValues = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in idValues)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper2.CommitTransaction();
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1086,7 +1085,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string code in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								result += manager.SetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, 
 									this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), 
 									"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
@@ -1651,8 +1650,8 @@ namespace DotNet.Business.OneCard
 							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
 							foreach (tFaPiaoStockEntity entity in entities)
 							{
-								result = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+								result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
 							// 日志
 							string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, parameters);
 
-							tFaPiaoUseRecordDetailManager.SetProperty(id, parameters);
+							result += tFaPiaoUseRecordDetailManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						}
 					}
@@ -965,7 +965,7 @@ namespace DotNet.Business.OneCard
 						{
 							// 日志
 							string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, parameter);
-							tFaPiaoUseRecordDetailManager.SetProperty(id, parameter);
+							result += tFaPiaoUseRecordDetailManager.SetProperty(id, parameter);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						}
 						dbHelper2.CommitTransaction();
@@ -1033,14 +1033,13 @@ namespace DotNet.Business.OneCard
 						}
 						else
 						{
-							idList = (string[])values;
+							idList = Array.ConvertAll(values, v => Convert.ToString(v));
 						}
-						tFaPiaoUseRecordDetailManager.SetProperty(idList, parameters);
 						foreach (string id in idList)
 						{
 							// 日志
 							string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, parameters);
-							tFaPiaoUseRecordDetailManager.SetProperty(id, parameters);
+							result += tFaPiaoUseRecordDetailManager.SetProperty(id, parameters);
 							// 日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						}
@@ -1121,7 +1120,7 @@ namespace DotNet.Business.OneCard
 							// 日志
 							string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
-							tFaPiaoUseRecordDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+							result += tFaPiaoUseRecordDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 
 							index++;
@@ -1190,7 +1189,7 @@ namespace DotNet.Business.OneCard
 							// 日志
 							string updateLog = "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index];
 
-							tFaPiaoUseRecordDetailManager.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+							result += tFaPiaoUseRecordDetailManager.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), updateLog);
 
 							index++;
@@ -1831,9 +1830,9 @@ namespace DotNet.Business.OneCard
 						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
 						foreach (tFaPiaoUseRecordDetailEntity entity in entities)
 						{
-							result = tFaPiaoUseRecordDetailManager.UpdateEntity(entity);
 							// 日志
 							string log = tFaPiaoUseRecordDetailManager.GetUpdateLog(entity);
+							result += tFaPiaoUseRecordDetailManager.UpdateEntity(entity);
 							BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 						}
 						statusCode = StatusCode.OKUpdate.ToString();

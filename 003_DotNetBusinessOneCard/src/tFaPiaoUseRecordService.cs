@@ -894,7 +894,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in Ids)
                             {
                                 string updateLog = dataObject.GetUpdateLog(id, parameters);
-                                dataObject.SetProperty(id, parameters);
+                                result += dataObject.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -959,7 +959,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in Ids)
                             {
                                 string updateLog = dataObject.GetUpdateLog(id, parameter);
-                                dataObject.SetProperty(id, parameter);
+                                result += dataObject.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             // 提交事务
@@ -1031,15 +1031,14 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             // 批量更新
-                            dataObject.SetProperty(ids, parameters);
                             // 每个Id单独写日志
                             foreach (string id in ids)
                             {
                                 string updateLog = dataObject.GetUpdateLog(id, parameters);
-                                dataObject.SetProperty(id, parameters);
+                                result += dataObject.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1117,7 +1116,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dataObject.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                dataObject.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += dataObject.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1181,7 +1180,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dataObject.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += dataObject.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1779,8 +1778,8 @@ namespace DotNet.Business.OneCard
                             tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             foreach (tFaPiaoUseRecordEntity entity in entities)
                             {
-                                result = dataObject.UpdateEntity(entity);
                                 string updateLog = dataObject.GetUpdateLog(entity);
+                                result += dataObject.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OK.ToString();

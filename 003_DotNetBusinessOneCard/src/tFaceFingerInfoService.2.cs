@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in updateIds)
                             {
                                 var logInfo = tFaceFingerInfoManager.GetUpdateLog(id, parameters);
-                                tFaceFingerInfoManager.SetProperty(id, parameters);
+                                recordCount += tFaceFingerInfoManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                 
                             }
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in updateIds)
                             {
                                 var logInfo = tFaceFingerInfoManager.GetUpdateLog(id, parameter);
-                                tFaceFingerInfoManager.SetProperty(id, parameter);
+                                recordCount += tFaceFingerInfoManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
 
                             }
@@ -1013,14 +1013,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower()!="id")
                                 updateIds = tFaceFingerInfoManager.GetProperties(name, values, tFaceFingerInfoEntity.FieldId);
                             else
-                                updateIds = (string[])values;
+                                updateIds = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tFaceFingerInfoManager.SetProperty(updateIds, parameters);
 
                             foreach (var id in updateIds)
                             {
                                 var logInfo = tFaceFingerInfoManager.GetUpdateLog(id, parameters);
-                                tFaceFingerInfoManager.SetProperty(id, parameters);
+                                recordCount += tFaceFingerInfoManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
 
                             }
@@ -1094,7 +1093,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var logInfo = tFaceFingerInfoManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                tFaceFingerInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                recordCount += tFaceFingerInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                 index++;
                             }
@@ -1158,7 +1157,7 @@ namespace DotNet.Business.OneCard
                             var index = 0;
                             foreach (var id in codes)
                             {
-                                tFaceFingerInfoManager.SetProperty(new KeyValuePair<string, object>(tFaceFingerInfoEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                recordCount += tFaceFingerInfoManager.SetProperty(new KeyValuePair<string, object>(tFaceFingerInfoEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + id + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1751,8 +1750,8 @@ namespace DotNet.Business.OneCard
                             var tFaceFingerInfoManager = new tFaceFingerInfoManager(helper, userInfo);
                             foreach (tFaceFingerInfoEntity entity in entities)
                             {
-                                recordCount = tFaceFingerInfoManager.UpdateEntity(entity);
                                 handleMessage = tFaceFingerInfoManager.GetUpdateLog(entity);
+                                recordCount += tFaceFingerInfoManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + handleMessage);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

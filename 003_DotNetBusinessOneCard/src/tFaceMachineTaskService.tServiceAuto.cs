@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tFaceMachineTaskManager.GetUpdateLog(id, parameters);
-                                tFaceMachineTaskManager.SetProperty(id, parameters);
+                                result += tFaceMachineTaskManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -883,7 +883,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tFaceMachineTaskManager.GetUpdateLog(id, parameter);
-                                tFaceMachineTaskManager.SetProperty(id, parameter);
+                                result += tFaceMachineTaskManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -945,12 +945,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tFaceMachineTaskManager.GetProperties(name, values, tFaceMachineTaskEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tFaceMachineTaskManager.SetProperty((object[])ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = tFaceMachineTaskManager.GetUpdateLog(id, parameters);
-                                tFaceMachineTaskManager.SetProperty(id, parameters);
+                                result += tFaceMachineTaskManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -1016,7 +1015,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tFaceMachineTaskManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tFaceMachineTaskManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tFaceMachineTaskManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1074,7 +1073,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tFaceMachineTaskManager.SetProperty(new KeyValuePair<string, object>(tFaceMachineTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tFaceMachineTaskManager.SetProperty(new KeyValuePair<string, object>(tFaceMachineTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1637,8 +1636,8 @@ namespace DotNet.Business.OneCard
                             tFaceMachineTaskManager tFaceMachineTaskManager = new tFaceMachineTaskManager(dbHelper, userInfo);
                             foreach (tFaceMachineTaskEntity entity in entities)
                             {
-                                result = tFaceMachineTaskManager.UpdateEntity(entity);
                                 string log = tFaceMachineTaskManager.GetUpdateLog(entity);
+                                result += tFaceMachineTaskManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(ucDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(),"Id："+entity.Id+"，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

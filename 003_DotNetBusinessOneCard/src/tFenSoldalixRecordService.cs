@@ -876,7 +876,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logMessage = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                affectedCount += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logMessage);
                             }
@@ -939,7 +939,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logMessage = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                affectedCount += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logMessage);
                             }
@@ -1005,11 +1005,10 @@ namespace DotNet.Business.OneCard
                                  ids = manager.GetProperties(name, values, tFenSoldalixRecordEntity.FieldId);
                             else
                                  ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logMessage = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                affectedCount += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logMessage);
                             }
@@ -1086,7 +1085,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logMessage = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                affectedCount += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logMessage);
                                 i++;
@@ -1149,7 +1148,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tFenSoldalixRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                affectedCount += manager.SetProperty(new KeyValuePair<string, object>(tFenSoldalixRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1753,8 +1752,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tFenSoldalixRecordEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string logMessage = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logMessage);
                             }

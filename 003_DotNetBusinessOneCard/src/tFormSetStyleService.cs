@@ -864,7 +864,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string value1 = objectValArr[i];
                                 string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameters);
-                                tFormSetStyleManager.SetProperty(value1, parameters);
+                                returnValue += tFormSetStyleManager.SetProperty(value1, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
                             }
                         }
@@ -928,7 +928,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string value1 = objectValArr[i];
                                 string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameter);
-                                tFormSetStyleManager.SetProperty(value1, parameter);
+                                returnValue += tFormSetStyleManager.SetProperty(value1, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
                             }
 
@@ -994,13 +994,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 objectValArr = tFormSetStyleManager.GetProperties(name, values, tFormSetStyleEntity.FieldId);
                             else
-                                objectValArr = (string[])values;
-                            tFormSetStyleManager.SetProperty(objectValArr, parameters);
+                                objectValArr = Array.ConvertAll(values, v => Convert.ToString(v));
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
                                 string value1 = objectValArr[i];
                                 string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameters);
-                                tFormSetStyleManager.SetProperty(value1, parameters);
+                                returnValue += tFormSetStyleManager.SetProperty(value1, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
                             }
 
@@ -1074,7 +1073,7 @@ namespace DotNet.Business.OneCard
                             foreach (string value in ids)
                             {
                                 string value2 = tFormSetStyleManager.GetUpdateLog(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
-                                tFormSetStyleManager.SetProperty(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
+                                returnValue += tFormSetStyleManager.SetProperty(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + value + ")：" + value2);
                                 num++;
                             }
@@ -1139,7 +1138,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string text in codes)
                             {
-                                tFormSetStyleManager.SetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldCode, text), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                returnValue += tFormSetStyleManager.SetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldCode, text), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + text + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j++;
                             }
@@ -1753,8 +1752,8 @@ namespace DotNet.Business.OneCard
                             tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
                             foreach (tFormSetStyleEntity entity in entities)
                             {
-                                returnValue = tFormSetStyleManager.UpdateEntity(entity);
                                 string modifyLog = tFormSetStyleManager.GetUpdateLog(entity);
+                                returnValue += tFormSetStyleManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + modifyLog);
                             }
 

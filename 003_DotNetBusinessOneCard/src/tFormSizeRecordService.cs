@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var dbLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性03",
                         System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + dbLog);
                             }
@@ -1066,7 +1066,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var dbLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性04",
                         System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + dbLog);
                             }
@@ -1141,11 +1141,10 @@ namespace DotNet.Business.OneCard
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
-                            manager.SetProperty(ids, parameters);
                             foreach (var id in ids)
                             {
                                 var dbLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性05",
                         System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + dbLog);
                             }
@@ -1227,7 +1226,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var dbLog= manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置批量属性",
                                     System.Reflection.MethodBase.GetCurrentMethod(),"更新(id:"+id+")："+dbLog);
                                 i++;
@@ -1300,7 +1299,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(
+                                result += manager.SetProperty(
                                     new KeyValuePair<string, object>(tFormSizeRecordEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "按编号设置批量属性",
@@ -1981,8 +1980,8 @@ namespace DotNet.Business.OneCard
                             tFormSizeRecordManager manager = new tFormSizeRecordManager(dbHelper, userInfo);
                             foreach (var entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 var dbLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体",
                         System.Reflection.MethodBase.GetCurrentMethod(),  "Id："+entity.Id+"，"+dbLog);
                             }

@@ -765,7 +765,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = goodsCatalogueManager.GetUpdateLog(id, parameters);
-                                goodsCatalogueManager.SetProperty(id, parameters);
+                                ret += goodsCatalogueManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logInfo);
                             }
@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = goodsCatalogueManager.GetUpdateLog(id, parameter);
-                                goodsCatalogueManager.SetProperty(id, parameter);
+                                ret += goodsCatalogueManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logInfo);
                             }
@@ -877,12 +877,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = goodsCatalogueManager.GetProperties(name, values, tGoodsCatalogueEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            goodsCatalogueManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string logInfo = goodsCatalogueManager.GetUpdateLog(id, parameters);
-                                goodsCatalogueManager.SetProperty(id, parameters);
+                                ret += goodsCatalogueManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logInfo);
                             }
@@ -947,7 +946,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = goodsCatalogueManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                goodsCatalogueManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                ret += goodsCatalogueManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logInfo);
                                 i = i + 1;
@@ -1005,7 +1004,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                goodsCatalogueManager.SetProperty(new KeyValuePair<string, object>(tGoodsCatalogueEntity.FieldCode, code),
+                                ret += goodsCatalogueManager.SetProperty(new KeyValuePair<string, object>(tGoodsCatalogueEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1544,8 +1543,8 @@ namespace DotNet.Business.OneCard
                             tGoodsCatalogueManager goodsCatalogueManager = new tGoodsCatalogueManager(helper, userInfo);
                             foreach (tGoodsCatalogueEntity entity in entities)
                             {
-                                ret = goodsCatalogueManager.UpdateEntity(entity);
                                 string log = goodsCatalogueManager.GetUpdateLog(entity);
+                                ret += goodsCatalogueManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + log);
                             }

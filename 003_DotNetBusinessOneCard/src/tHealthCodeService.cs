@@ -860,7 +860,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tHealthCodeManager.GetUpdateLog(id, parameters);
-                                tHealthCodeManager.SetProperty(id, parameters);
+                                result += tHealthCodeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
 
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tHealthCodeManager.GetUpdateLog(id, parameter);
-                                tHealthCodeManager.SetProperty(id, parameter);
+                                result += tHealthCodeManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDb.CommitTransaction();
@@ -994,13 +994,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tHealthCodeManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = tHealthCodeManager.GetUpdateLog(id, parameters);
-                                tHealthCodeManager.SetProperty(id, parameters);
+                                result += tHealthCodeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDb.CommitTransaction();
@@ -1073,7 +1072,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tHealthCodeManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                tHealthCodeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += tHealthCodeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 index++;
                             }
@@ -1139,7 +1138,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                tHealthCodeManager.SetProperty(new KeyValuePair<string, object>(tHealthCodeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += tHealthCodeManager.SetProperty(new KeyValuePair<string, object>(tHealthCodeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 //增加日志
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1742,8 +1741,8 @@ namespace DotNet.Business.OneCard
                             tHealthCodeManager tHealthCodeManager = new tHealthCodeManager(businessDb, userInfo);
                             foreach (tHealthCodeEntity entity in entities)
                             {
-                                result = tHealthCodeManager.UpdateEntity(entity);
                                 string logText = tHealthCodeManager.GetUpdateLog(entity);
+                                result += tHealthCodeManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

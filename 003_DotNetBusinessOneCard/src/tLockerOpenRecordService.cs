@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(id, parameters);
-                                tLockerOpenRecordManager.SetProperty(id, parameters);
+                                result += tLockerOpenRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(id, parameter);
-                                tLockerOpenRecordManager.SetProperty(id, parameter);
+                                result += tLockerOpenRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -905,12 +905,11 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.BeginTransaction();
                             var tLockerOpenRecordManager = new tLockerOpenRecordManager(dbHelperBusiness, userInfo);
                             string[] ids = null;
-                            if (name.ToLower() != "id") ids = tLockerOpenRecordManager.GetProperties(name, values, tLockerOpenRecordEntity.FieldId); else ids = (string[])values;
-                            tLockerOpenRecordManager.SetProperty(ids, parameters);
+                            if (name.ToLower() != "id") ids = tLockerOpenRecordManager.GetProperties(name, values, tLockerOpenRecordEntity.FieldId); else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(id, parameters);
-                                tLockerOpenRecordManager.SetProperty(id, parameters);
+                                result += tLockerOpenRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -977,7 +976,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tLockerOpenRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tLockerOpenRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1037,7 +1036,7 @@ namespace DotNet.Business.OneCard
                             var i = 0;
                             foreach (var code in codes)
                             {
-                                tLockerOpenRecordManager.SetProperty(new KeyValuePair<string, object>(tLockerOpenRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tLockerOpenRecordManager.SetProperty(new KeyValuePair<string, object>(tLockerOpenRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1573,8 +1572,8 @@ namespace DotNet.Business.OneCard
                             var tLockerOpenRecordManager = new tLockerOpenRecordManager(dbHelperBusiness, userInfo);
                             foreach (var entity in entities)
                             {
-                                result = tLockerOpenRecordManager.UpdateEntity(entity);
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(entity);
+                                result += tLockerOpenRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -697,7 +697,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idArray)
                             {
                                 string message = tLogonUserManager.GetUpdateLog(id, parameters);
-                                tLogonUserManager.SetProperty(id, parameters);
+                                result += tLogonUserManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + message);
                             }
                         }
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in idArray)
                             {
                                 string message = tLogonUserManager.GetUpdateLog(id, parameter);
-                                tLogonUserManager.SetProperty(id, parameter);
+                                result += tLogonUserManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + message);
                             }
                             businessDbHelper.CommitTransaction();
@@ -800,12 +800,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 idArray = tLogonUserManager.GetProperties(name, values, tLogonUserEntity.FieldId);
                             else
-                                idArray = (string[])values;
-                            tLogonUserManager.SetProperty(idArray, parameters);
+                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in idArray)
                             {
                                 string message = tLogonUserManager.GetUpdateLog(id, parameters);
-                                tLogonUserManager.SetProperty(id, parameters);
+                                result += tLogonUserManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + message);
                             }
                             businessDbHelper.CommitTransaction();
@@ -864,7 +863,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string message = tLogonUserManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
-                                tLogonUserManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
+                                result += tLogonUserManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + message);
                                 idIndex++;
                             }
@@ -918,7 +917,7 @@ namespace DotNet.Business.OneCard
                             int idIndex = 0;
                             foreach (string code in codes)
                             {
-                                tLogonUserManager.SetProperty(new KeyValuePair<string, object>(tLogonUserEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
+                                result += tLogonUserManager.SetProperty(new KeyValuePair<string, object>(tLogonUserEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[idIndex]);
                                 idIndex++;
                             }
@@ -1391,8 +1390,8 @@ namespace DotNet.Business.OneCard
                             tLogonUserManager tLogonUserManager = new tLogonUserManager(businessDbHelper, userInfo);
                             foreach (tLogonUserEntity entity in entities)
                             {
-                                result = tLogonUserManager.UpdateEntity(entity);
                                 string message = tLogonUserManager.GetUpdateLog(entity);
+                                result += tLogonUserManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + message);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -803,7 +803,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dbManager.GetUpdateLog(id, parameters);
-                                dbManager.SetProperty(id, parameters);
+                                impactRecords += dbManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -861,7 +861,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dbManager.GetUpdateLog(id, parameter);
-                                dbManager.SetProperty(id, parameter);
+                                impactRecords += dbManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -922,13 +922,12 @@ namespace DotNet.Business.OneCard
                                 ids = dbManager.GetProperties(name, values, tMobileBillCardnoListEntity.FieldId); //查询出Id
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            dbManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = dbManager.GetUpdateLog(id, parameters);
-                                dbManager.SetProperty(id, parameters);
+                                impactRecords += dbManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -999,7 +998,7 @@ namespace DotNet.Business.OneCard
                                     //加入该列的更新日志
                                     string updateLog = dbManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                    dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    impactRecords += dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                     i++;
                                 }
@@ -1060,7 +1059,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dbManager.SetProperty(new KeyValuePair<string, object>(tMobileBillCardnoListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                impactRecords += dbManager.SetProperty(new KeyValuePair<string, object>(tMobileBillCardnoListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1620,8 +1619,8 @@ namespace DotNet.Business.OneCard
                             tMobileBillCardnoListManager dbManager = new tMobileBillCardnoListManager(dbHelper, userInfo);
                             foreach (tMobileBillCardnoListEntity entity in entities)
                             {
-                                impactRecords = dbManager.UpdateEntity(entity);
                                 updateLog = dbManager.GetUpdateLog(entity);
+                                impactRecords += dbManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

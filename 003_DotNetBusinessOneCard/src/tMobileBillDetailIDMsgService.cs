@@ -869,7 +869,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
 
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -934,7 +934,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = manager.GetUpdateLog(id, parameter);
                                 
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -999,14 +999,13 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailIDMsgManager manager = new tMobileBillDetailIDMsgManager(helperBusiness, userInfo);
                             string[] ids = null;
                             if (name.ToLower()=="id")
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             else
                                 ids = manager.GetProperties(name, values, tMobileBillDetailIDMsgEntity.FieldId);
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1083,7 +1082,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 index++;
                             }
@@ -1149,7 +1148,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tMobileBillDetailIDMsgEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(tMobileBillDetailIDMsgEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1745,8 +1744,8 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailIDMsgManager manager = new tMobileBillDetailIDMsgManager(helperBusiness, userInfo);
                             foreach (tMobileBillDetailIDMsgEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
 						        logText = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
 						        
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id +"，" + logText);
                             }

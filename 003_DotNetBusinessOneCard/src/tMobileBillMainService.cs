@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
 							foreach (string s in id)
 							{
 								string log = manager.GetUpdateLog(s, parameters);
-								manager.SetProperty(s, parameters);
+								result += manager.SetProperty(s, parameters);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + s + ")：" + log);							
 							}
 						}
@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
 							foreach (string s in id)
 							{
 								string log = manager.GetUpdateLog(s, parameter);
-								manager.SetProperty(s, parameter);
+								result += manager.SetProperty(s, parameter);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + s + ")：" + log);							
 							}
 							helper.CommitTransaction();
@@ -974,14 +974,13 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								id = (string[])values;
+								id = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							manager.SetProperty((object[])id, parameters);//多键值
 
 							foreach (string s in id)
 							{
 								string log = manager.GetUpdateLog(s, parameters);
-								manager.SetProperty(s, parameters);
+								result += manager.SetProperty(s, parameters);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + s + ")：" + log);
 							}
 							helper.CommitTransaction();
@@ -1052,7 +1051,7 @@ namespace DotNet.Business.OneCard
 							foreach (string item in ids)
 							{
 								string log = manager.GetUpdateLog(item, new KeyValuePair<string, object>(updateField, updateValues[j]));
-								manager.SetProperty(item, new KeyValuePair<string, object>(updateField, updateValues[j]));
+								result += manager.SetProperty(item, new KeyValuePair<string, object>(updateField, updateValues[j]));
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + log);
 								j++;
 							}
@@ -1116,7 +1115,7 @@ namespace DotNet.Business.OneCard
 							int j = 0;
                             foreach (string item in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(tMobileBillMainEntity.FieldCode, item), new KeyValuePair<string, object>(updateField, updateValues[j]));
+								result += manager.SetProperty(new KeyValuePair<string, object>(tMobileBillMainEntity.FieldCode, item), new KeyValuePair<string, object>(updateField, updateValues[j]));
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + item + ")，字段（" + updateField + "）：" + updateValues[j]);
 								j++;
 							}
@@ -1683,7 +1682,7 @@ namespace DotNet.Business.OneCard
 							foreach (tMobileBillMainEntity entity in entities)
 							{
 								log = manager.GetUpdateLog(entity);
-								result = manager.UpdateEntity(entity);
+								result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(helperCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："+entity.Id + "，"+ log);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

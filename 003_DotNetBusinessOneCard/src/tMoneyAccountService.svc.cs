@@ -887,7 +887,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string statusMessage = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + statusMessage);
                             }
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string statusMessage = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + statusMessage);
                             }
@@ -1016,12 +1016,11 @@ namespace DotNet.Business.OneCard
                             tMoneyAccountManager manager = new tMoneyAccountManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, tMoneyAccountEntity.FieldId);
-                            else ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string statusMessage = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + statusMessage);
                             }
@@ -1096,7 +1095,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string statusMessage = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + statusMessage);
                                 index++;
@@ -1165,7 +1164,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tMoneyAccountEntity.FieldCode, code),
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tMoneyAccountEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
@@ -1737,8 +1736,8 @@ namespace DotNet.Business.OneCard
                             tMoneyAccountManager manager = new tMoneyAccountManager(businessDbHelper, userInfo);
                             foreach (tMoneyAccountEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 // 写行为日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

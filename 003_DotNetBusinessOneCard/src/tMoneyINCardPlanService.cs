@@ -844,7 +844,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 获取值
                                 string updateLog = dataBaseLogic.GetUpdateLog(id, parameters);
-                                dataBaseLogic.SetProperty(id, parameters);
+                                num += dataBaseLogic.SetProperty(id, parameters);
                                 // 插入日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 获取值
                                 string updateLog = dataBaseLogic.GetUpdateLog(id, parameter);
-                                dataBaseLogic.SetProperty(id, parameter);
+                                num += dataBaseLogic.SetProperty(id, parameter);
                                 // 插入日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -975,14 +975,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                idArray = (string[])values;
+                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            dataBaseLogic.SetProperty(idArray, parameters);
                             foreach (var id in idArray)
                             {
                                 // 获取值
                                 string updateLog = dataBaseLogic.GetUpdateLog(id, parameters);
-                                dataBaseLogic.SetProperty(id, parameters);
+                                num += dataBaseLogic.SetProperty(id, parameters);
                                 // 插入日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1057,7 +1056,7 @@ namespace DotNet.Business.OneCard
                             {
                                 var updateLog = dataBaseLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                dataBaseLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                num += dataBaseLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 插入日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 
@@ -1123,7 +1122,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                dataBaseLogic.SetProperty(new KeyValuePair<string, object>(tMoneyINCardPlanEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                num += dataBaseLogic.SetProperty(new KeyValuePair<string, object>(tMoneyINCardPlanEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 插入日志
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 
@@ -1697,8 +1696,8 @@ namespace DotNet.Business.OneCard
                             tMoneyINCardPlanManager dataBaseLogic = new tMoneyINCardPlanManager(businessDbHelper, userInfo);
                             foreach (var entity in entities)
                             {
-                                num = dataBaseLogic.UpdateEntity(entity);
                                 var updateLog = dataBaseLogic.GetUpdateLog(entity);
+                                num += dataBaseLogic.UpdateEntity(entity);
                                 // 插入日志
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -816,7 +816,7 @@ namespace DotNet.Business.OneCard
 								// 生成更新日志
 								string updateLog = manager.GetUpdateLog(id, parameters);
 								// 设置属性
-								manager.SetProperty(id , parameters);
+								retVal += manager.SetProperty(id , parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						    }
 					    }
@@ -877,7 +877,7 @@ namespace DotNet.Business.OneCard
 								// 生成更新日志
 								string updateLog = manager.GetUpdateLog(id, parameter);
 								// 设置属性
-								manager.SetProperty(id , parameter);
+								retVal += manager.SetProperty(id , parameter);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						    }
 						    dbHelperBusiness.CommitTransaction();
@@ -943,15 +943,14 @@ namespace DotNet.Business.OneCard
 						    }
 						    else
 						    {
-						        ids = (string[])values;
+						        ids = Array.ConvertAll(values, v => Convert.ToString(v));
 						    }
-						    manager.SetProperty(ids , parameters);
 						    foreach (string id in ids)
 						    {
 								// 生成更新日志
 								string updateLog = manager.GetUpdateLog(id, parameters);
 								// 设置属性
-								manager.SetProperty(id , parameters);
+								retVal += manager.SetProperty(id , parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						    }
 						    dbHelperBusiness.CommitTransaction();
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
 								// 生成更新日志
 								string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								// 设置属性
-								manager.SetProperty(id , new KeyValuePair<string, object>(updateField, updateValues[i]));
+								retVal += manager.SetProperty(id , new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(),
 								    "更新(id:" + id + ")：" + updateLog);
 								i++;
@@ -1089,7 +1088,7 @@ namespace DotNet.Business.OneCard
 						    foreach (string code in codes)
 						    {
 							    // 设置属性
-							    manager.SetProperty(new KeyValuePair<string, object>(tMoneyInChargeDetailEntity.FieldCode, code),
+							    retVal += manager.SetProperty(new KeyValuePair<string, object>(tMoneyInChargeDetailEntity.FieldCode, code),
 							        new KeyValuePair<string, object>(updateField, updateValues[i]));
 							    BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod()
 								    ,"更新：Code(" + code + ")，字段（" + updateField + "）："+ updateValues[i]);
@@ -1640,8 +1639,8 @@ namespace DotNet.Business.OneCard
 						    foreach (tMoneyInChargeDetailEntity entity in entities)
 						    {
 							    // 生成更新日志
-							    retVal = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+							    retVal += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod() , "Id：" + entity.Id +"，" + updateLog);
 						    }
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -51,7 +51,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tMoneyInChargeMainManager.GetUpdateLog(id, parameter);
-                                tMoneyInChargeMainManager.SetProperty(id, parameter);
+                                result += tMoneyInChargeMainManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             bizDb.CommitTransaction();
@@ -115,14 +115,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tMoneyInChargeMainManager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = tMoneyInChargeMainManager.GetUpdateLog(id, parameters);
-                                tMoneyInChargeMainManager.SetProperty(id, parameters);
+                                result += tMoneyInChargeMainManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             bizDb.CommitTransaction();
@@ -199,7 +198,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tMoneyInChargeMainManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                tMoneyInChargeMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += tMoneyInChargeMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 count++;
                             }
@@ -266,7 +265,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                tMoneyInChargeMainManager.SetProperty(new KeyValuePair<string, object>(tMoneyInChargeMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += tMoneyInChargeMainManager.SetProperty(new KeyValuePair<string, object>(tMoneyInChargeMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
@@ -834,9 +833,9 @@ namespace DotNet.Business.OneCard
                             tMoneyInChargeMainManager tMoneyInChargeMainManager = new tMoneyInChargeMainManager(bizDb, userInfo);
                             foreach (tMoneyInChargeMainEntity entity in entities)
                             {
-                                result = tMoneyInChargeMainManager.UpdateEntity(entity);
 
                                 string updateLog = tMoneyInChargeMainManager.GetUpdateLog(entity);
+                                result += tMoneyInChargeMainManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
@@ -1798,7 +1797,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tMoneyInChargeMainManager.GetUpdateLog(id, parameters);
-                                tMoneyInChargeMainManager.SetProperty(id, parameters);
+                                result += tMoneyInChargeMainManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }

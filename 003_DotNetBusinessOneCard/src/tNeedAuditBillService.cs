@@ -831,7 +831,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in theIds)
                             {
                                 string theUpdateLog = dataLogic.GetUpdateLog(id, parameters);
-                                dataLogic.SetProperty(id, parameters);
+                                returnValue += dataLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + theUpdateLog);
                             }
                         }
@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in theIds)
                             {
                                 string theUpdateLog = dataLogic.GetUpdateLog(id, parameter);
-                                dataLogic.SetProperty(id, parameter);
+                                returnValue += dataLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + theUpdateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -958,14 +958,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 theIds = dataLogic.GetProperties(name, values, tNeedAuditBillEntity.FieldId);
                             else
-                                theIds = (string[])values;
+                                theIds = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            dataLogic.SetProperty(theIds, parameters);
 
                             foreach (string id in theIds)
                             {
                                 string theUpdateLog = dataLogic.GetUpdateLog(id, parameters);
-                                dataLogic.SetProperty(id, parameters);
+                                returnValue += dataLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + theUpdateLog);
                             }
 
@@ -1040,7 +1039,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string theUpdateLog = dataLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                dataLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += dataLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + theUpdateLog);
                                 i++;
                             }
@@ -1104,7 +1103,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dataLogic.SetProperty(new KeyValuePair<string, object>(tNeedAuditBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += dataLogic.SetProperty(new KeyValuePair<string, object>(tNeedAuditBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,
@@ -1677,8 +1676,8 @@ namespace DotNet.Business.OneCard
                             tNeedAuditBillManager dataLogic = new tNeedAuditBillManager(dbHelperBusiness, userInfo);
                             foreach (tNeedAuditBillEntity entity in entities)
                             {
-                                returnValue = dataLogic.UpdateEntity(entity);
                                 theUpdateLog = dataLogic.GetUpdateLog(entity);
+                                returnValue += dataLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + theUpdateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

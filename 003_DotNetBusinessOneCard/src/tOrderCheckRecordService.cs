@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
@@ -995,7 +995,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
@@ -1068,14 +1068,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
 
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
                             }
@@ -1154,7 +1153,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strUpdateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
 
@@ -1226,7 +1225,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tOrderCheckRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tOrderCheckRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
 
@@ -1861,8 +1860,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tOrderCheckRecordEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string strUpdateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 
                                 // 2.写入访问日志（例如：查询、更新，删除等日志）；
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);

@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                             foreach( string id in ids)
                             {
                                 string log = tPayInfoManager.GetUpdateLog(id, parameters);
-                                tPayInfoManager.SetProperty(id, parameters);
+                                result += tPayInfoManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
@@ -883,7 +883,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tPayInfoManager.GetUpdateLog(id, parameter);
-                                tPayInfoManager.SetProperty(id, parameter);
+                                result += tPayInfoManager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
@@ -948,14 +948,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
 
-                            tPayInfoManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string log = tPayInfoManager.GetUpdateLog(id, parameters);
-                                tPayInfoManager.SetProperty(id, parameters);
+                                result += tPayInfoManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tPayInfoManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tPayInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tPayInfoManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
@@ -1085,7 +1084,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tPayInfoManager.SetProperty(new KeyValuePair<string, object>(tPayInfoEntity.FieldCode, code) , new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tPayInfoManager.SetProperty(new KeyValuePair<string, object>(tPayInfoEntity.FieldCode, code) , new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code("+code+")，字段（"+updateField+"）：" + updateValues[i]);
                                 i++;
@@ -1651,8 +1650,8 @@ namespace DotNet.Business.OneCard
                             tPayInfoManager tPayInfoManager = new tPayInfoManager(dbHelper, userInfo);
                             foreach (tPayInfoEntity entity in entities)
                             {
-                                result = tPayInfoManager.UpdateEntity(entity);
                                 string changeInfo = tPayInfoManager.GetUpdateLog(entity);
+                                result += tPayInfoManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id  + "，" + changeInfo);
                             }

@@ -832,7 +832,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in strIds)
                             {
                                 string newValues = prop.GetUpdateLog(id, parameters);
-                                prop.SetProperty(id, parameters);
+                                result += prop.SetProperty(id, parameters);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -894,7 +894,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in strIds)
                             {
                                 string newValues = prop.GetUpdateLog(id, parameter);
-                                prop.SetProperty(id, parameter);
+                                result += prop.SetProperty(id, parameter);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -958,12 +958,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = prop.GetProperties(name, values, tPlaceAdminEntity.FieldId);
                             else
-                                strIds = (string[])values;
-                            prop.SetProperty(strIds, parameters);
+                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in strIds)
                             {
                                 string newValues = prop.GetUpdateLog(id, parameters);
-                                prop.SetProperty(id, parameters);
+                                result += prop.SetProperty(id, parameters);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -1034,7 +1033,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string newValues = prop.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                prop.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += prop.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager log1 = BaseLogManager.Instance;
                                 log1.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                                 index++;
@@ -1098,7 +1097,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                prop.SetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += prop.SetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                         "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1664,8 +1663,8 @@ namespace DotNet.Business.OneCard
                             tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
                             foreach (tPlaceAdminEntity entity in entities)
                             {
-                                result = prop.UpdateEntity(entity);
                                 string strLog = prop.GetUpdateLog(entity);
+                                result += prop.UpdateEntity(entity);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }

@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string updateLog = tPlaceAreaSeatManager.GetUpdateLog(id, parameters);
-                                tPlaceAreaSeatManager.SetProperty(id, parameters);
+                                Result += tPlaceAreaSeatManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string updateLog = tPlaceAreaSeatManager.GetUpdateLog(id, parameter);
-                                tPlaceAreaSeatManager.SetProperty(id, parameter);
+                                Result += tPlaceAreaSeatManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -989,12 +989,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tPlaceAreaSeatManager.GetProperties(name, values, tPlaceAreaSeatEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tPlaceAreaSeatManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 string updateLog = tPlaceAreaSeatManager.GetUpdateLog(id, parameters);
-                                tPlaceAreaSeatManager.SetProperty(id, parameters);
+                                Result += tPlaceAreaSeatManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1066,7 +1065,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                Result += manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                                 index++;
                             }
@@ -1130,7 +1129,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string Code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tPlaceAreaSeatEntity.FieldCode, Code)
+                                Result += manager.SetProperty(new KeyValuePair<string, object>(tPlaceAreaSeatEntity.FieldCode, Code)
                                     , new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：" + "Code(" + Code + ")" + "，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1719,8 +1718,8 @@ namespace DotNet.Business.OneCard
                             tPlaceAreaSeatManager tPlaceAreaSeatManager = new tPlaceAreaSeatManager(dbHelper, userInfo);
                             foreach (tPlaceAreaSeatEntity entity in entities)
                             {
-                                Result = tPlaceAreaSeatManager.UpdateEntity(entity);
                                 string updateLog = tPlaceAreaSeatManager.GetUpdateLog(entity);
+                                Result += tPlaceAreaSeatManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

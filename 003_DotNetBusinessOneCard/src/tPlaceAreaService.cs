@@ -891,7 +891,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = itemManager.GetUpdateLog(id, parameters);
-                                itemManager.SetProperty(id, parameters);
+                                result += itemManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -955,7 +955,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = itemManager.GetUpdateLog(id, parameter);
-                                itemManager.SetProperty(id, parameter);
+                                result += itemManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
@@ -1021,12 +1021,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = itemManager.GetProperties(name, values, tPlaceAreaEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            itemManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = itemManager.GetUpdateLog(id, parameters);
-                                itemManager.SetProperty(id, parameters);
+                                result += itemManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
@@ -1101,7 +1100,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = itemManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                itemManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += itemManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1168,7 +1167,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                itemManager.SetProperty(new KeyValuePair<string, object>(tPlaceAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += itemManager.SetProperty(new KeyValuePair<string, object>(tPlaceAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1766,8 +1765,8 @@ namespace DotNet.Business.OneCard
                             tPlaceAreaManager itemManager = new tPlaceAreaManager(helper, userInfo);
                             foreach (tPlaceAreaEntity entity in entities)
                             {
-                                result = itemManager.UpdateEntity(entity);
                                 string updateLog = itemManager.GetUpdateLog(entity);
+                                result += itemManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

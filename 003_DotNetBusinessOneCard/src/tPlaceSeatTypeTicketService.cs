@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(id, parameters);
-								tPlaceSeatTypeTicketManager.SetProperty(id, parameters);
+								returnValue += tPlaceSeatTypeTicketManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(id, parameter);
-								tPlaceSeatTypeTicketManager.SetProperty(id, parameter);
+								returnValue += tPlaceSeatTypeTicketManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -967,14 +967,13 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = tPlaceSeatTypeTicketManager.GetProperties(name, values, tPlaceSeatTypeTicketEntity.FieldId);
 							else
-								ids = Array.ConvertAll(values, Convert.ToString);
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-							tPlaceSeatTypeTicketManager.SetProperty(ids, parameters);
 
 							foreach (string id in ids)
 							{
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(id, parameters);
-								tPlaceSeatTypeTicketManager.SetProperty(id, parameters);
+								returnValue += tPlaceSeatTypeTicketManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -1046,7 +1045,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								tPlaceSeatTypeTicketManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								returnValue += tPlaceSeatTypeTicketManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1111,7 +1110,7 @@ namespace DotNet.Business.OneCard
 
 							foreach (string code in codes)
 							{
-								tPlaceSeatTypeTicketManager.SetProperty(new KeyValuePair<string, object>(tPlaceSeatTypeTicketEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+								returnValue += tPlaceSeatTypeTicketManager.SetProperty(new KeyValuePair<string, object>(tPlaceSeatTypeTicketEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 								i++;
 							}
@@ -1694,8 +1693,8 @@ namespace DotNet.Business.OneCard
 							tPlaceSeatTypeTicketManager tPlaceSeatTypeTicketManager = new tPlaceSeatTypeTicketManager(dbHelper, userInfo);
 							foreach (tPlaceSeatTypeTicketEntity entity in entities)
 							{
-								returnValue = tPlaceSeatTypeTicketManager.UpdateEntity(entity);
 								string updateLog = tPlaceSeatTypeTicketManager.GetUpdateLog(entity);
+								returnValue += tPlaceSeatTypeTicketManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string beforeUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                num += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                             }
 
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string beforeUpdateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                num += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                             }
                             dbHelperBase.CommitTransaction();
@@ -911,11 +911,10 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = values.Select(value => value == null ? null : value.ToString()).ToArray();
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (var id in ids)
                             {
                                 string beforeUpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                num += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                             }
                             dbHelperBase.CommitTransaction();
@@ -983,7 +982,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string beforeUpdateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                num += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                                 i++;
                             }
@@ -1045,7 +1044,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                num += manager.SetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1597,8 +1596,8 @@ namespace DotNet.Business.OneCard
                             var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
                             foreach (var entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -959,7 +959,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string updateLogMessage = manager.GetUpdateLog(id, parameters);
-                                        manager.SetProperty(id, parameters);
+                                        returnValue += manager.SetProperty(id, parameters);
 
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLogMessage);
                                     }
@@ -1028,7 +1028,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string updateLogMessage = manager.GetUpdateLog(id, parameter);
-                                        manager.SetProperty(id, parameter);
+                                        returnValue += manager.SetProperty(id, parameter);
 
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLogMessage);
                                     }
@@ -1099,13 +1099,12 @@ namespace DotNet.Business.OneCard
                                     }
                                     else
                                     {
-                                        ids = (string[])values;
+                                        ids = Array.ConvertAll(values, v => Convert.ToString(v));
                                     }
-                                    manager.SetProperty(ids, parameters);
                                     foreach (string id in ids)
                                     {
                                         string updateLogMessage = manager.GetUpdateLog(id, parameters);
-                                        manager.SetProperty(id, parameters);
+                                        returnValue += manager.SetProperty(id, parameters);
 
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLogMessage);
                                     }
@@ -1186,7 +1185,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string updateLogMessage = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                        manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                        returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLogMessage);
 
@@ -1260,7 +1259,7 @@ namespace DotNet.Business.OneCard
                                     int i = 0;
                                     foreach (string code in codes)
                                     {
-                                        manager.SetProperty(new KeyValuePair<string, object>(tQuanYuTongSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                        returnValue += manager.SetProperty(new KeyValuePair<string, object>(tQuanYuTongSheetDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                         i++;
@@ -1911,9 +1910,9 @@ namespace DotNet.Business.OneCard
                                     tQuanYuTongSheetDetailManager manager = new tQuanYuTongSheetDetailManager(businessDbHelper, userInfo);
                                     foreach (tQuanYuTongSheetDetailEntity entity in entities)
                                     {
-                                        returnValue = manager.UpdateEntity(entity);
 
                                         string updateLogMessage = manager.GetUpdateLog(entity);
+                                        returnValue += manager.UpdateEntity(entity);
                                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLogMessage);
                                     }
                                     statusCode = StatusCode.OKUpdate.ToString();

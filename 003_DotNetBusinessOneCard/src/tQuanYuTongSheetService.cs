@@ -853,7 +853,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tQuanYuTongSheetManager.GetUpdateLog(id, parameters);
-                                tQuanYuTongSheetManager.SetProperty(id, parameters);
+                                result += tQuanYuTongSheetManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -914,7 +914,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tQuanYuTongSheetManager.GetUpdateLog(id, parameter);
-                                tQuanYuTongSheetManager.SetProperty(id, parameter);
+                                result += tQuanYuTongSheetManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -980,13 +980,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tQuanYuTongSheetManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tQuanYuTongSheetManager.GetUpdateLog(id, parameters);
-                                tQuanYuTongSheetManager.SetProperty(id, parameters);
+                                result += tQuanYuTongSheetManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1056,7 +1055,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tQuanYuTongSheetManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tQuanYuTongSheetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tQuanYuTongSheetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1120,7 +1119,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tQuanYuTongSheetManager.SetProperty(new KeyValuePair<string, object>(tQuanYuTongSheetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tQuanYuTongSheetManager.SetProperty(new KeyValuePair<string, object>(tQuanYuTongSheetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1696,8 +1695,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tQuanYuTongSheetEntity entity in entities)
                             {
-                                result = tQuanYuTongSheetManager.UpdateEntity(entity);
                                 string updateLog = tQuanYuTongSheetManager.GetUpdateLog(entity);
+                                result += tQuanYuTongSheetManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();

@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logInfo = tRentBackRecordDetailManager.GetUpdateLog(id, parameters);
-                                tRentBackRecordDetailManager.SetProperty(id, parameters);
+                                rl += tRentBackRecordDetailManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
@@ -997,7 +997,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRentBackRecordDetailManager.GetUpdateLog(id, parameter);
-                                tRentBackRecordDetailManager.SetProperty(id, parameter);
+                                rl += tRentBackRecordDetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1058,12 +1058,11 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
 
                             if (name.ToLower() != "id") ids = tRentBackRecordDetailManager.GetProperties(name, values, tRentBackRecordDetailEntity.FieldId);
-                            else ids = (string[])values;
-                            tRentBackRecordDetailManager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = tRentBackRecordDetailManager.GetUpdateLog(id, parameters);
-                                tRentBackRecordDetailManager.SetProperty(id, parameters);
+                                rl += tRentBackRecordDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbBusiness.CommitTransaction();
@@ -1136,7 +1135,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRentBackRecordDetailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tRentBackRecordDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rl += tRentBackRecordDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 
                                 i++;
@@ -1201,7 +1200,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tRentBackRecordDetailManager.SetProperty(new KeyValuePair<string, object>(tRentBackRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                rl += tRentBackRecordDetailManager.SetProperty(new KeyValuePair<string, object>(tRentBackRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 
@@ -1839,8 +1838,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tRentBackRecordDetailEntity entity in entities)
                             {
-                                result = tRentBackRecordDetailManager.UpdateEntity(entity);
                                 string entryDetail = tRentBackRecordDetailManager.GetUpdateLog(entity);
+                                result += tRentBackRecordDetailManager.UpdateEntity(entity);
 
                                 #region 写日志
 

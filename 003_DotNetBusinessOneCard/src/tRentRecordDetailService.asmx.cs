@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in Ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(Id, parameters);
-                                entityManager.SetProperty(Id, parameters);
+                                result += entityManager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + Id +")：" + updateLog);
                             }
                         }
@@ -714,7 +714,7 @@ namespace DotNet.Business.OneCard
                             foreach (string Id in Ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(Id, parameter);
-                                entityManager.SetProperty(Id, parameter);
+                                result += entityManager.SetProperty(Id, parameter);
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + Id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -765,14 +765,13 @@ namespace DotNet.Business.OneCard
                             string[] Ids = null;
                             if (name.ToLower() != "id") Ids = entityManager.GetProperties(name, values, tRentRecordDetailEntity.FieldId);
                             else
-                                Ids = (string[])values;
+                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            entityManager.SetProperty(Ids, parameters);
 
                             foreach (string Id in Ids)
                             {
                                 string updateLog = entityManager.GetUpdateLog(Id, parameters);
-                                entityManager.SetProperty(Id, parameters);
+                                result += entityManager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(),"更新(id:" + Id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -836,7 +835,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = entityManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                entityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += entityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id +")：" + log);
                                 i += 1;
                             }
@@ -889,7 +888,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                entityManager.SetProperty(new KeyValuePair<string, object>(tRentRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += entityManager.SetProperty(new KeyValuePair<string, object>(tRentRecordDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i += 1;
                             }
@@ -1354,8 +1353,8 @@ namespace DotNet.Business.OneCard
                             var entityManager = new tRentRecordDetailManager(dbHelper, userInfo);
                             foreach (tRentRecordDetailEntity entity in entities)
                             {
-                                result = entityManager.UpdateEntity(entity);
                                 string updateLog = entityManager.GetUpdateLog(entity);
+                                result += entityManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(UserCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

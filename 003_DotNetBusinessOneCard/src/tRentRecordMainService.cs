@@ -789,7 +789,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                value += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                value += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -910,13 +910,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                value += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -983,7 +982,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[iNo]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iNo]));
+                                value += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iNo]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 iNo++;
                             }
@@ -1043,7 +1042,7 @@ namespace DotNet.Business.OneCard
                             int iNo = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tRentRecordMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iNo]));
+                                value += manager.SetProperty(new KeyValuePair<string, object>(tRentRecordMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iNo]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[iNo]);
                                 iNo++;
                             }
@@ -1589,7 +1588,7 @@ namespace DotNet.Business.OneCard
                             foreach (tRentRecordMainEntity entity in entities)
                             {
                                 string log = manager.GetUpdateLog(entity);
-                                value = manager.UpdateEntity(entity);
+                                value += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -803,7 +803,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dal.GetUpdateLog(id, parameters);
-                                dal.SetProperty(id, parameters);
+                                returnValue += dal.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -861,7 +861,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dal.GetUpdateLog(id, parameter);
-                                dal.SetProperty(id, parameter);
+                                returnValue += dal.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -927,13 +927,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            dal.SetProperty(ids as object[], parameters);//批量进行更新
                             foreach (string id in ids)
                             {
                                 string log = dal.GetUpdateLog(id, parameters);
-                                dal.SetProperty(id, parameters);
+                                returnValue += dal.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -1003,7 +1002,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = dal.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                dal.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += dal.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1064,7 +1063,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dal.SetProperty(new KeyValuePair<string, object>(tReportInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += dal.SetProperty(new KeyValuePair<string, object>(tReportInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1616,8 +1615,8 @@ namespace DotNet.Business.OneCard
                             tReportInfoManager dal = new tReportInfoManager(dbHelper, userInfo);
                             foreach (tReportInfoEntity entity in entities)
                             {
-                                returnValue = dal.UpdateEntity(entity);
                                 string log = dal.GetUpdateLog(entity);
+                                returnValue += dal.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

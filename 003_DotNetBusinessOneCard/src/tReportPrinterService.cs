@@ -867,7 +867,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tReportPrinterManager.GetUpdateLog(id, parameters);
-                                tReportPrinterManager.SetProperty(id, parameters);
+                                executeResult += tReportPrinterManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tReportPrinterManager.GetUpdateLog(id, parameter);
-                                tReportPrinterManager.SetProperty(id, parameter);
+                                executeResult += tReportPrinterManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -983,13 +983,12 @@ namespace DotNet.Business.OneCard
                             tReportPrinterManager tReportPrinterManager = new tReportPrinterManager(dbHelperBusiness, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = tReportPrinterManager.GetProperties(name, values, tReportPrinterEntity.FieldId);
-                            else ids = (string[])values;
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tReportPrinterManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string log = tReportPrinterManager.GetUpdateLog(id, parameters);
-                                tReportPrinterManager.SetProperty(id, parameters);
+                                executeResult += tReportPrinterManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1062,7 +1061,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tReportPrinterManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateId]));
-                                tReportPrinterManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateId]));
+                                executeResult += tReportPrinterManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateId]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 updateId++;
                             }
@@ -1125,7 +1124,7 @@ namespace DotNet.Business.OneCard
                             int updateId = 0;
                             foreach (string code in codes)
                             {
-                                tReportPrinterManager.SetProperty(new KeyValuePair<string, object>(tReportPrinterEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateId]));
+                                executeResult += tReportPrinterManager.SetProperty(new KeyValuePair<string, object>(tReportPrinterEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateId]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateId]);
                                 updateId++;
                             }
@@ -1699,8 +1698,8 @@ namespace DotNet.Business.OneCard
                             tReportPrinterManager tReportPrinterManager = new tReportPrinterManager(dbHelperBusiness, userInfo);
                             foreach (tReportPrinterEntity entity in entities)
                             {
-                                executeResult = tReportPrinterManager.UpdateEntity(entity);
                                 string log = tReportPrinterManager.GetUpdateLog(entity);
+                                executeResult += tReportPrinterManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -830,7 +830,7 @@ namespace DotNet.Business.OneCard
 					foreach (string id in ids)
 					{
 						string log = tRoleDataInMenDianManager.GetUpdateLog(id, parameters);
-						tRoleDataInMenDianManager.SetProperty(id, parameters);
+						returnValue += tRoleDataInMenDianManager.SetProperty(id, parameters);
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 					}
@@ -891,7 +891,7 @@ namespace DotNet.Business.OneCard
 					foreach (string id in ids)
 					{
 						string log = tRoleDataInMenDianManager.GetUpdateLog(id, parameter);
-						tRoleDataInMenDianManager.SetProperty(id, parameter);
+						returnValue += tRoleDataInMenDianManager.SetProperty(id, parameter);
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 					}
@@ -954,12 +954,11 @@ namespace DotNet.Business.OneCard
 					if (name.ToLower() != "id")
 						ids = tRoleDataInMenDianManager.GetProperties(name, values, tRoleDataInMenDianEntity.FieldId);
 					else
-						ids = (string[])values;
-					tRoleDataInMenDianManager.SetProperty(ids, parameters);
+						ids = Array.ConvertAll(values, v => Convert.ToString(v));
 					foreach (string id in ids)
 					{
 						string log = tRoleDataInMenDianManager.GetUpdateLog(id, parameters);
-						tRoleDataInMenDianManager.SetProperty(id, parameters);
+						returnValue += tRoleDataInMenDianManager.SetProperty(id, parameters);
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 					}
@@ -1031,7 +1030,7 @@ namespace DotNet.Business.OneCard
 					foreach (string value in ids)
 					{
 						string log = tRoleDataInMenDianManager.GetUpdateLog(value, new KeyValuePair<string, object>(updateField, updateValues[index]));
-						tRoleDataInMenDianManager.SetProperty(value, new KeyValuePair<string, object>(updateField, updateValues[index++]));
+						returnValue += tRoleDataInMenDianManager.SetProperty(value, new KeyValuePair<string, object>(updateField, updateValues[index++]));
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + value + ")：" + log);
 					}
@@ -1092,7 +1091,7 @@ namespace DotNet.Business.OneCard
 					int index = 0;
 					foreach (string code in codes)
 					{
-						tRoleDataInMenDianManager.SetProperty(new KeyValuePair<string, object>(tRoleDataInMenDianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+						returnValue += tRoleDataInMenDianManager.SetProperty(new KeyValuePair<string, object>(tRoleDataInMenDianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index++]);
 					}
@@ -1641,8 +1640,8 @@ namespace DotNet.Business.OneCard
 					tRoleDataInMenDianManager tRoleDataInMenDianManager = new tRoleDataInMenDianManager(helper, userInfo);
 					foreach (tRoleDataInMenDianEntity entity in entities)
 					{
-						returnValue = tRoleDataInMenDianManager.UpdateEntity(entity);
 						string userLog = tRoleDataInMenDianManager.GetUpdateLog(entity);
+						returnValue += tRoleDataInMenDianManager.UpdateEntity(entity);
 						// 记录业务功能日志
 						BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + userLog);
 					}

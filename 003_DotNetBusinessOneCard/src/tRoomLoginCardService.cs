@@ -762,7 +762,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{	
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								value += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}	
 						}
@@ -819,7 +819,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{	
 								string updateLog = manager.GetUpdateLog(id, parameter);
-								manager.SetProperty(id, parameter);
+								value += manager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -879,11 +879,10 @@ namespace DotNet.Business.OneCard
 								ids = manager.GetProperties(name, values, tRoomLoginCardEntity.FieldId);
 							else
 								ids = Array.ConvertAll(values, item => item == null ? null : item.ToString());
-							manager.SetProperty(ids ,parameters);
 							foreach (string id in ids)
 							{	
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								value += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -952,7 +951,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id,new KeyValuePair<string, object>(updateField,updateValues[i]));
-		 						manager.SetProperty(id, new KeyValuePair<string, object>(updateField,updateValues[i]));
+		 						value += manager.SetProperty(id, new KeyValuePair<string, object>(updateField,updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1012,7 +1011,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (string code in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(tRoomLoginCardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField,updateValues[i]));
+								value += manager.SetProperty(new KeyValuePair<string, object>(tRoomLoginCardEntity.FieldCode, code), new KeyValuePair<string, object>(updateField,updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）："+updateValues[i] );
 								i++;
 							}
@@ -1545,8 +1544,8 @@ namespace DotNet.Business.OneCard
 							tRoomLoginCardManager manager = new tRoomLoginCardManager(dbHelper,userInfo);
 							foreach (tRoomLoginCardEntity entity in entities)
 							{
-								value = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+								value += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

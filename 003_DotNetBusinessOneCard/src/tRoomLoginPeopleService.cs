@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
-                                currentManager.SetProperty((object)id, parameters);
+                                count += currentManager.SetProperty((object)id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
                         }
@@ -960,7 +960,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameter);
-                                currentManager.SetProperty((object)id, parameter);
+                                count += currentManager.SetProperty((object)id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
 
@@ -1030,12 +1030,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = currentManager.GetProperties(name, values, tRoomLoginPeopleEntity.FieldId); // 取Ids
                             else
-                                ids = (string[])values;
-                            currentManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach(string id in ids) // 记录设置属性日志
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
-                                currentManager.SetProperty((object)id, parameters);
+                                count += currentManager.SetProperty((object)id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1109,7 +1108,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                currentManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField,  updateValues[i]));
+                                count += currentManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField,  updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1177,7 +1176,7 @@ namespace DotNet.Business.OneCard
                             int i=0;
                             foreach(string code in codes)
                             {
-                                currentManager.SetProperty(new KeyValuePair<string, object>(tRoomLoginPeopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += currentManager.SetProperty(new KeyValuePair<string, object>(tRoomLoginPeopleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1794,8 +1793,8 @@ namespace DotNet.Business.OneCard
                             tRoomLoginPeopleManager currentManager = new tRoomLoginPeopleManager(dbHelperBusiness, userInfo);
                             foreach(tRoomLoginPeopleEntity entity in entities)
                             {
-                                result = currentManager.UpdateEntity(entity);
                                 string updateLog = currentManager.GetUpdateLog(entity);
+                                result += currentManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

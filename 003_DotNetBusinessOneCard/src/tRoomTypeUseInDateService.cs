@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(id, parameters);
-                                tRoomTypeUseInDateManager.SetProperty(id, parameters);
+                                result += tRoomTypeUseInDateManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -845,7 +845,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(id, parameter);
-                                tRoomTypeUseInDateManager.SetProperty(id, parameter);
+                                result += tRoomTypeUseInDateManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();//事务操作
@@ -905,12 +905,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tRoomTypeUseInDateManager.GetProperties(name, values, tRoomTypeUseInDateEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tRoomTypeUseInDateManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(id, parameters);
-                                tRoomTypeUseInDateManager.SetProperty(id, parameters);
+                                result += tRoomTypeUseInDateManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();//事务操作
@@ -978,7 +977,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tRoomTypeUseInDateManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tRoomTypeUseInDateManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1039,7 +1038,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tRoomTypeUseInDateManager.SetProperty(
+                                result += tRoomTypeUseInDateManager.SetProperty(
                                     new KeyValuePair<string, object>(tRoomTypeUseInDateEntity.FieldCode, code), //写条件
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));//写要更新的值
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1577,8 +1576,8 @@ namespace DotNet.Business.OneCard
                             tRoomTypeUseInDateManager tRoomTypeUseInDateManager = new tRoomTypeUseInDateManager(dbHelper, userInfo);
                             foreach (tRoomTypeUseInDateEntity entity in entities)
                             {
-                                result = tRoomTypeUseInDateManager.UpdateEntity(entity);
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(entity);
+                                result += tRoomTypeUseInDateManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -801,7 +801,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 取修改前日志字符串
                                 string updateLog = tRoomUseApplyRecordManager.GetUpdateLog(id, parameters);
-                                tRoomUseApplyRecordManager.SetProperty(id, parameters);
+                                rows += tRoomUseApplyRecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -861,7 +861,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 取修改前日志字符串
                                 string updateLog = tRoomUseApplyRecordManager.GetUpdateLog(id, parameter);
-                                tRoomUseApplyRecordManager.SetProperty(id, parameter);
+                                rows += tRoomUseApplyRecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             bdbHelper.CommitTransaction();
@@ -921,14 +921,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tRoomUseApplyRecordManager.GetProperties(name, values, tRoomUseApplyRecordEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tRoomUseApplyRecordManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 // 取修改前日志字符串
                                 string updateLog = tRoomUseApplyRecordManager.GetUpdateLog(id, parameters);
-                                tRoomUseApplyRecordManager.SetProperty(id, parameters);
+                                rows += tRoomUseApplyRecordManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -998,7 +997,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 取修改前日志字符串
                                 string updateLog = tRoomUseApplyRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                tRoomUseApplyRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rows += tRoomUseApplyRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1058,7 +1057,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                tRoomUseApplyRecordManager.SetProperty(new KeyValuePair<string, object>(tRoomUseApplyRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                rows += tRoomUseApplyRecordManager.SetProperty(new KeyValuePair<string, object>(tRoomUseApplyRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1602,8 +1601,8 @@ namespace DotNet.Business.OneCard
                             tRoomUseApplyRecordManager tRoomUseApplyRecordManager = new tRoomUseApplyRecordManager(bdbHelper, userInfo);
                             foreach (tRoomUseApplyRecordEntity entity in entities)
                             {
-                                rows = tRoomUseApplyRecordManager.UpdateEntity(entity);
                                 string updateLog = tRoomUseApplyRecordManager.GetUpdateLog(entity);
+                                rows += tRoomUseApplyRecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = tRoomUseInBookDetailManager.GetUpdateLog(id, parameters);
-                                tRoomUseInBookDetailManager.SetProperty(id, parameters);
+                                result += tRoomUseInBookDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                         }
@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string strLog = tRoomUseInBookDetailManager.GetUpdateLog(id, parameter);
-                                tRoomUseInBookDetailManager.SetProperty(id, parameter);
+                                result += tRoomUseInBookDetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
 
@@ -965,13 +965,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tRoomUseInBookDetailManager.GetProperties(name, values, tRoomUseInBookDetailEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tRoomUseInBookDetailManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string strLog = tRoomUseInBookDetailManager.GetUpdateLog(id, parameters);
-                                tRoomUseInBookDetailManager.SetProperty(id, parameters);
+                                result += tRoomUseInBookDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1046,7 +1045,7 @@ namespace DotNet.Business.OneCard
                             foreach (string iid in ids)
                             {
                                 string strLog = tRoomUseInBookDetailManager.GetUpdateLog(iid, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                tRoomUseInBookDetailManager.SetProperty(iid, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += tRoomUseInBookDetailManager.SetProperty(iid, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + iid + ")：" + strLog);
                                 j++;
                             }
@@ -1111,7 +1110,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                tRoomUseInBookDetailManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += tRoomUseInBookDetailManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j] + "");
                                 j++;
                             }
@@ -1690,9 +1689,9 @@ namespace DotNet.Business.OneCard
                             tRoomUseInBookDetailManager tRoomUseInBookDetailManager = new tRoomUseInBookDetailManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookDetailEntity entity in entities)
                             {
-                                result = tRoomUseInBookDetailManager.UpdateEntity(entity);
 
                                 string strLog = tRoomUseInBookDetailManager.GetUpdateLog(entity);
+                                result += tRoomUseInBookDetailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnStr += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updLog);
                             }
                         }
@@ -887,7 +887,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var updLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnStr += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -944,12 +944,11 @@ namespace DotNet.Business.OneCard
 
                             tRoomUseInBookPayManager manager = new tRoomUseInBookPayManager(dbHelperBusiness, userInfo);
 
-                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, tRoomUseInBookPayEntity.FieldId) : (string[])values;
-                            manager.SetProperty(ids, parameters);
+                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, tRoomUseInBookPayEntity.FieldId) : Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 var updLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnStr += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updLog);
                             }
 
@@ -1022,7 +1021,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 var update = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnStr += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + update);
                                 i++;
                             }
@@ -1082,7 +1081,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookPayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnStr += manager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookPayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1668,8 +1667,8 @@ namespace DotNet.Business.OneCard
                             tRoomUseInBookPayManager manager = new tRoomUseInBookPayManager(dbHelperBusiness, userInfo);
                             foreach (tRoomUseInBookPayEntity entity in entities)
                             {
-                                returnStr = manager.UpdateEntity(entity);
                                 var update = manager.GetUpdateLog(entity);
+                                returnStr += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + update);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

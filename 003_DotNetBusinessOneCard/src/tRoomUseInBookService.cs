@@ -795,7 +795,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = oldManager.GetUpdateLog(id, parameters);
-                                oldManager.SetProperty(id, parameters);
+                                result += oldManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -853,7 +853,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
                                 string updateLog = oldManager.GetUpdateLog(id, parameter);
-									oldManager.SetProperty(id, parameter);
+									result += oldManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")："+ updateLog);
 							}
 							dbBusiness.CommitTransaction();
@@ -913,12 +913,11 @@ namespace DotNet.Business.OneCard
 								if ( name.ToLower() != "id" )
 									ids = oldManager.GetProperties(name, values, tRoomUseInBookEntity.FieldId);
 								else
-									ids = (string[])values;     
-								oldManager.SetProperty(ids, parameters);
+									ids = Array.ConvertAll(values, v => Convert.ToString(v));     
 								foreach (string id in ids)
 								{
 								    string updateLog = oldManager.GetUpdateLog(id, parameters);
-									oldManager.SetProperty(id, parameters);
+									result += oldManager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								}
 								dbBusiness.CommitTransaction();
@@ -985,7 +984,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = oldManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								oldManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								result += oldManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								index++;
 							}
@@ -1045,7 +1044,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string code in codes)
 							{
-								oldManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								result += oldManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInBookEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							}
@@ -1585,8 +1584,8 @@ namespace DotNet.Business.OneCard
 							tRoomUseInBookManager oldManager = new tRoomUseInBookManager(dbBusiness, userInfo);
 							foreach (tRoomUseInBookEntity entity in entities)
 							{
-								result = oldManager.UpdateEntity(entity);
 								string tempLog = oldManager.GetUpdateLog(entity);
+								result += oldManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + tempLog );
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

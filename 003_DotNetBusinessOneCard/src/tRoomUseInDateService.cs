@@ -810,7 +810,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(id, parameters);
-								tRoomUseInDateManager.SetProperty(id, parameters);
+								returnValue += tRoomUseInDateManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(id, parameter);
-								tRoomUseInDateManager.SetProperty(id, parameter);
+								returnValue += tRoomUseInDateManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -931,13 +931,12 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							tRoomUseInDateManager.SetProperty(ids, parameters);
 							foreach (var id in ids)
 							{
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(id, parameters);
-								tRoomUseInDateManager.SetProperty(id, parameters);
+								returnValue += tRoomUseInDateManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
@@ -1004,7 +1003,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								tRoomUseInDateManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								returnValue += tRoomUseInDateManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1064,7 +1063,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (string code in codes)
 							{
-								tRoomUseInDateManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInDateEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+								returnValue += tRoomUseInDateManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInDateEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：" + "Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 								i++;
 							}
@@ -1607,8 +1606,8 @@ namespace DotNet.Business.OneCard
 							tRoomUseInDateManager tRoomUseInDateManager = new tRoomUseInDateManager(dbHelper, userInfo);
 							foreach (tRoomUseInDateEntity entity in entities)
 							{
-								result = tRoomUseInDateManager.UpdateEntity(entity);
 								string updateLog = tRoomUseInDateManager.GetUpdateLog(entity);
+								result += tRoomUseInDateManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string targetField = tRoomUseInDetailManager.GetUpdateLog(id, parameters);
-                                tRoomUseInDetailManager.SetProperty(id, parameters);
+                                result += tRoomUseInDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + targetField);
                             }
                         }
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string targetField = tRoomUseInDetailManager.GetUpdateLog(id, parameter);
-                                tRoomUseInDetailManager.SetProperty(id, parameter);
+                                result += tRoomUseInDetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + targetField);
                             }
                             bhelper.CommitTransaction();
@@ -933,13 +933,12 @@ namespace DotNet.Business.OneCard
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = tRoomUseInDetailManager.GetProperties(name, values, tRoomUseInDetailEntity.FieldId);
-                            else ids = (string[])values;
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tRoomUseInDetailManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string targetField = tRoomUseInDetailManager.GetUpdateLog(id, parameters);
-                                tRoomUseInDetailManager.SetProperty(id, parameters);
+                                result += tRoomUseInDetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + targetField);
                             }
                             bhelper.CommitTransaction();
@@ -1009,7 +1008,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string targetField = tRoomUseInDetailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tRoomUseInDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tRoomUseInDetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + targetField);
                                 i++;
                             }
@@ -1071,7 +1070,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tRoomUseInDetailManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tRoomUseInDetailManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1642,8 +1641,8 @@ namespace DotNet.Business.OneCard
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             foreach (tRoomUseInDetailEntity entity in entities)
                             {
-                                result = tRoomUseInDetailManager.UpdateEntity(entity);
                                 string entityLog = tRoomUseInDetailManager.GetUpdateLog(entity);
+                                result += tRoomUseInDetailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + entityLog);
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();

@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameters);
-                                myManager.SetProperty(id, parameters);
+                                intReturnValue += myManager.SetProperty(id, parameters);
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameter);
-                                myManager.SetProperty(id, parameter);
+                                intReturnValue += myManager.SetProperty(id, parameter);
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -959,13 +959,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            myManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameters);
-                                myManager.SetProperty(id, parameters);
+                                intReturnValue += myManager.SetProperty(id, parameters);
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1037,7 +1036,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                myManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                intReturnValue += myManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 count++;
@@ -1102,7 +1101,7 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                myManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                intReturnValue += myManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
@@ -1680,8 +1679,8 @@ namespace DotNet.Business.OneCard
                                 new tRoomUseInMainManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInMainEntity entity in entities)
                             {
-                                intReturnValue = myManager.UpdateEntity(entity);
                                 string updateLog = myManager.GetUpdateLog(entity);
+                                intReturnValue += myManager.UpdateEntity(entity);
                                 // 审计使用日志。
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

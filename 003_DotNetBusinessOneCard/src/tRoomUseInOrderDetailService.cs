@@ -807,7 +807,7 @@ namespace DotNet.Business.OneCard
 							{
 								string log = manager.GetUpdateLog(whereValue, parameters);
 
-								manager.SetProperty(whereValue, parameters);
+								result += manager.SetProperty(whereValue, parameters);
 
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + whereValue + ")：" + log);
 							}
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
 							{
 								string log = manager.GetUpdateLog(whereValue, parameter);
 
-								manager.SetProperty(whereValue, parameter);
+								result += manager.SetProperty(whereValue, parameter);
 
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + whereValue + ")：" + log);
 							}
@@ -930,14 +930,13 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id") {
 							    whereValues = manager.GetProperties(name, values, tRoomUseInOrderDetailEntity.FieldId);
 							} else {
-							    whereValues = (string[])values;
+							    whereValues = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-                            manager.SetProperty(whereValues, parameters);
                             foreach (string whereValue in whereValues)
 							{
 								string log = manager.GetUpdateLog(whereValue, parameters);
 
-								manager.SetProperty(whereValue, parameters);
+								result += manager.SetProperty(whereValue, parameters);
 
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + whereValue + ")：" + log);
 							}
@@ -1006,7 +1005,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 								iIndex = iIndex + 1;
 							}
@@ -1067,7 +1066,7 @@ namespace DotNet.Business.OneCard
 							int iIndex = 0;
 							foreach (string code in codes)
 							{
-							    manager.SetProperty(new KeyValuePair<string, object>(tRoomUseInOrderDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
+							    result += manager.SetProperty(new KeyValuePair<string, object>(tRoomUseInOrderDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iIndex]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" +code+ ")，字段（" + updateField +"）：" + updateValues[iIndex]);
 								iIndex = iIndex + 1;
 							}
@@ -1606,8 +1605,8 @@ namespace DotNet.Business.OneCard
 							tRoomUseInOrderDetailManager manager = new tRoomUseInOrderDetailManager(dbHelper, userInfo);
 							foreach (tRoomUseInOrderDetailEntity entity in entities)
 							{
-								result = manager.UpdateEntity(entity);
 								string log = manager.GetUpdateLog(entity);
+								result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -926,7 +926,7 @@ namespace DotNet.Business.OneCard
                             foreach (String id in ids)
                             {
                                 String UpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
                         }
@@ -994,7 +994,7 @@ namespace DotNet.Business.OneCard
                             foreach (String id in ids)
                             {
                                 String UpdateLog = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
 
@@ -1065,12 +1065,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tRoomUseInOrderEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (String id in ids)
                             {
                                 String UpdateLog = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                             }
 
@@ -1149,7 +1148,7 @@ namespace DotNet.Business.OneCard
                             foreach (String id in ids)
                             {
                                 String UpdateLog = manager.GetUpdateLog(id, new KeyValuePair<String, Object>(updateField, updateValues[idNum]));
-                                manager.SetProperty(id, new KeyValuePair<String, Object>(updateField, updateValues[idNum]));
+                                result += manager.SetProperty(id, new KeyValuePair<String, Object>(updateField, updateValues[idNum]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + UpdateLog);
                                 idNum++;
                             }
@@ -1221,7 +1220,7 @@ namespace DotNet.Business.OneCard
                             //执行批量更新
                             foreach (String code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<String, Object>(tRoomUseInOrderEntity.FieldCode, code), new KeyValuePair<String, Object>(updateField, updateValues[codeNum]));
+                                result += manager.SetProperty(new KeyValuePair<String, Object>(tRoomUseInOrderEntity.FieldCode, code), new KeyValuePair<String, Object>(updateField, updateValues[codeNum]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[codeNum]);
                                 codeNum++;
                             }
@@ -1865,8 +1864,8 @@ namespace DotNet.Business.OneCard
                             tRoomUseInOrderManager manager = new tRoomUseInOrderManager(dbHelper, userInfo);
                             foreach (tRoomUseInOrderEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 String UpdateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 #region 记录日志
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + UpdateLog);
                                 #endregion

@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tRoomUseInPayBillManager.GetUpdateLog(id, parameters);
-                                tRoomUseInPayBillManager.SetProperty(id, parameters);
+                                count += tRoomUseInPayBillManager.SetProperty(id, parameters);
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 #endregion
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tRoomUseInPayBillManager.GetUpdateLog(id, parameter);
-                                tRoomUseInPayBillManager.SetProperty(id, parameter);
+                                count += tRoomUseInPayBillManager.SetProperty(id, parameter);
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 #endregion
@@ -953,13 +953,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tRoomUseInPayBillManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string log = tRoomUseInPayBillManager.GetUpdateLog(id, parameters);
-                                tRoomUseInPayBillManager.SetProperty(id, parameters);
+                                count += tRoomUseInPayBillManager.SetProperty(id, parameters);
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 #endregion
@@ -1034,7 +1033,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = tRoomUseInPayBillManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                tRoomUseInPayBillManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                count += tRoomUseInPayBillManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 #endregion
@@ -1096,7 +1095,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                tRoomUseInPayBillManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInPayBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                count += tRoomUseInPayBillManager.SetProperty(new KeyValuePair<string, object>(tRoomUseInPayBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 #endregion
@@ -1659,8 +1658,8 @@ namespace DotNet.Business.OneCard
                             tRoomUseInPayBillManager tRoomUseInPayBillManager = new tRoomUseInPayBillManager(dbHelperBusiness, userInfo);
                             foreach (tRoomUseInPayBillEntity entity in entities)
                             {
-                                count = tRoomUseInPayBillManager.UpdateEntity(entity);
                                 string log = tRoomUseInPayBillManager.GetUpdateLog(entity);
+                                count += tRoomUseInPayBillManager.UpdateEntity(entity);
                                 #region 日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                                 #endregion

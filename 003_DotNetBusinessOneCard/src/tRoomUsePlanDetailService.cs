@@ -693,7 +693,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:"+id+")："+updateValue);
                             }
                         }
@@ -744,7 +744,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateValue = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:"+id+")："+updateValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -796,13 +796,12 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name,values, tRoomUsePlanDetailEntity.FieldId);
-                            else ids = (string[])values;
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateValue = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateValue);
                             }
                             businessDbHelper.CommitTransaction();
@@ -865,7 +864,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                recordCount += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateValue);
                                 index++;
                             }
@@ -919,7 +918,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tRoomUsePlanDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                recordCount += manager.SetProperty(new KeyValuePair<string, object>(tRoomUsePlanDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code("+code+")，字段（"+updateField+"）：" + updateValues[index]);
                                 index++;
                             }
@@ -1396,8 +1395,8 @@ namespace DotNet.Business.OneCard
                             tRoomUsePlanDetailManager manager = new tRoomUsePlanDetailManager(businessDbHelper,userInfo);
                             foreach (tRoomUsePlanDetailEntity entity in entities)
                             {
-                                returnValue = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

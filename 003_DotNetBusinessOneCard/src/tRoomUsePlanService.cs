@@ -728,7 +728,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomUsePlanProvider.GetUpdateLog(id, parameters);
-                                tRoomUsePlanProvider.SetProperty(id, parameters);
+                                result += tRoomUsePlanProvider.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -783,7 +783,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomUsePlanProvider.GetUpdateLog(id, parameter);
-                                tRoomUsePlanProvider.SetProperty(id, parameter);
+                                result += tRoomUsePlanProvider.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -839,13 +839,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tRoomUsePlanProvider.GetProperties(name, values, tRoomUsePlanEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tRoomUsePlanProvider.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomUsePlanProvider.GetUpdateLog(id, parameters);
-                                tRoomUsePlanProvider.SetProperty(id, parameters);
+                                result += tRoomUsePlanProvider.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -909,7 +908,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomUsePlanProvider.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tRoomUsePlanProvider.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tRoomUsePlanProvider.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -964,7 +963,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tRoomUsePlanProvider.SetProperty(new KeyValuePair<string, object>(tRoomUsePlanEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tRoomUsePlanProvider.SetProperty(new KeyValuePair<string, object>(tRoomUsePlanEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1463,7 +1462,7 @@ namespace DotNet.Business.OneCard
                             foreach (tRoomUsePlanEntity entity in entities)
                             {
                                 updateLog = tRoomUsePlanProvider.GetUpdateLog(entity);
-                                result = tRoomUsePlanProvider.UpdateEntity(entity);
+                                result += tRoomUsePlanProvider.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

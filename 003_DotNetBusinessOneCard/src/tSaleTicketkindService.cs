@@ -814,7 +814,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tSaleTicketkindManager.GetUpdateLog(id, parameters);
-                                tSaleTicketkindManager.SetProperty(id, parameters);
+                                count += tSaleTicketkindManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
 
@@ -875,7 +875,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tSaleTicketkindManager.GetUpdateLog(id, parameter);
-                                tSaleTicketkindManager.SetProperty(id, parameter);
+                                count += tSaleTicketkindManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDB.CommitTransaction();
@@ -935,17 +935,16 @@ namespace DotNet.Business.OneCard
                             string[] ids;
                             if (name.ToLower() == "id")
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             else
                             {
                                 ids = tSaleTicketkindManager.GetProperties(name, values, tSaleTicketkindEntity.FieldId);
                             }
-                            tSaleTicketkindManager.SetProperty(ids,parameters);
                             foreach (string id in ids)
                             {
                                 string logText = tSaleTicketkindManager.GetUpdateLog(id, parameters);
-                                tSaleTicketkindManager.SetProperty(id, parameters);
+                                count += tSaleTicketkindManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
                             businessDB.CommitTransaction();
@@ -1014,7 +1013,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = tSaleTicketkindManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tSaleTicketkindManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += tSaleTicketkindManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 i++;
                             }
@@ -1077,7 +1076,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tSaleTicketkindManager.SetProperty(new KeyValuePair<string,object>(tSaleTicketkindEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += tSaleTicketkindManager.SetProperty(new KeyValuePair<string,object>(tSaleTicketkindEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1645,8 +1644,8 @@ namespace DotNet.Business.OneCard
                             tSaleTicketkindManager tSaleTicketkindManager= new tSaleTicketkindManager(businessDB, userInfo);
                             foreach (tSaleTicketkindEntity entity in entities)
                             {
-                                count = tSaleTicketkindManager.UpdateEntity(entity);
                                 string logText = tSaleTicketkindManager.GetUpdateLog(entity);
+                                count += tSaleTicketkindManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenter, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(id, parameters);
-								tShopCountManager.SetProperty(id, parameters);
+								result += tShopCountManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03",MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + itemUpdateLog);
 							}
 						}
@@ -882,7 +882,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(id, parameter);
-								tShopCountManager.SetProperty(id, parameter);
+								result += tShopCountManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04",
 									MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + itemUpdateLog);
 							}
@@ -945,12 +945,11 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = tShopCountManager.GetProperties(name, values, tShopCountEntity.FieldId);
 							else
-								ids = (string[])values;
-							tShopCountManager.SetProperty(ids, parameters);
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							foreach (string id in ids)
 							{
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(id, parameters);
-								tShopCountManager.SetProperty(id, parameters);
+								result += tShopCountManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05",
 									MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + itemUpdateLog);
 							}
@@ -1024,7 +1023,7 @@ namespace DotNet.Business.OneCard
 							{
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(id,
 									new KeyValuePair<string, object>(updateField, updateValues[updateValueIndex]));
-								tShopCountManager.SetProperty(id,
+								result += tShopCountManager.SetProperty(id,
 									new KeyValuePair<string, object>(updateField, updateValues[updateValueIndex]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性",
 									MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + itemUpdateLog);
@@ -1089,7 +1088,7 @@ namespace DotNet.Business.OneCard
 							int updateValueIndex = 0;
 							foreach (string code in codes)
 							{
-								tShopCountManager.SetProperty(new KeyValuePair<string, object>(tShopCountEntity.FieldCode, code),
+								result += tShopCountManager.SetProperty(new KeyValuePair<string, object>(tShopCountEntity.FieldCode, code),
 									new KeyValuePair<string, object>(updateField, updateValues[updateValueIndex]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性",
 									MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateValueIndex]);
@@ -1657,8 +1656,8 @@ namespace DotNet.Business.OneCard
 							tShopCountManager tShopCountManager = new tShopCountManager(dbHelperBusi, userInfo);
 							foreach (tShopCountEntity entity in entities)
 							{
-								result = tShopCountManager.UpdateEntity(entity);
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(entity);
+								result += tShopCountManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体",
 									MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + itemUpdateLog);
 							}

@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
-                                tShopCountSetManager.SetProperty(id, parameters);
+                                result += tShopCountSetManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameter);
-                                tShopCountSetManager.SetProperty(id, parameter);
+                                result += tShopCountSetManager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1017,13 +1017,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tShopCountSetManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
-                                tShopCountSetManager.SetProperty(id, parameters);
+                                result += tShopCountSetManager.SetProperty(id, parameters);
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -1095,7 +1094,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
-                                tShopCountSetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
+                                result += tShopCountSetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 updateValuesIndex++;
@@ -1154,7 +1153,7 @@ namespace DotNet.Business.OneCard
                             int updateValuesIndex = 0;
                             foreach (string code in codes)
                             {
-                                tShopCountSetManager.SetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
+                                result += tShopCountSetManager.SetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateValuesIndex]);
                                 updateValuesIndex++;
                             }
@@ -1730,8 +1729,8 @@ namespace DotNet.Business.OneCard
                             tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
                             foreach (tShopCountSetEntity entity in entities)
                             {
-                                result = tShopCountSetManager.UpdateEntity(entity);
                                 string updateLog = tShopCountSetManager.GetUpdateLog(entity);
+                                result += tShopCountSetManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }

@@ -783,7 +783,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logs = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logs);
                             }
                         }
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logs = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logs);
                             }
                             dataBaseDb.CommitTransaction();
@@ -900,12 +900,11 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tShopSplitRulesEntity.FieldId);
-                            else ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string logs = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logs);
                             }
                             dataBaseDb.CommitTransaction();
@@ -972,7 +971,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logs = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:" + id + ")：" + logs);
                                 j++;
@@ -1033,7 +1032,7 @@ namespace DotNet.Business.OneCard
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j++;
@@ -1570,8 +1569,8 @@ namespace DotNet.Business.OneCard
                             tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
                             foreach (tShopSplitRulesEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

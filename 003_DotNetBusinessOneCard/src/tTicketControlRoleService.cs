@@ -806,7 +806,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string logInfo = manager.GetUpdateLog(id, parameters);
-                                        manager.SetProperty(id, parameters);
+                                        recordAffected += manager.SetProperty(id, parameters);
                                         BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                     }
                                 }
@@ -865,7 +865,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string logInfo = manager.GetUpdateLog(id, parameter);
-                                        manager.SetProperty(id, parameter);
+                                        recordAffected += manager.SetProperty(id, parameter);
                                         BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                     }
                                     businessDb.CommitTransaction();
@@ -928,13 +928,12 @@ namespace DotNet.Business.OneCard
                                         ids = manager.GetProperties(name, values, tTicketControlRoleEntity.FieldId);
                                     }
                                     else {
-                                        ids = (string[])values;
+                                        ids = Array.ConvertAll(values, v => Convert.ToString(v));
                                     }
-                                    manager.SetProperty(ids, parameters);
                                     foreach (string id in ids)
                                     {
                                         string logInfo = manager.GetUpdateLog(id, parameters);
-                                        manager.SetProperty(id, parameters);
+                                        recordAffected += manager.SetProperty(id, parameters);
                                         BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                     }
                                     businessDb.CommitTransaction();
@@ -1002,7 +1001,7 @@ namespace DotNet.Business.OneCard
                                     foreach (string id in ids)
                                     {
                                         string logInfo = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                        manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                        recordAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                         BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                         i++;
                                     }
@@ -1063,7 +1062,7 @@ namespace DotNet.Business.OneCard
                                     int i = 0;
                                     foreach (string code in codes)
                                     {
-                                        manager.SetProperty(new KeyValuePair<string, object>(tTicketControlRoleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                        recordAffected += manager.SetProperty(new KeyValuePair<string, object>(tTicketControlRoleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                         BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                         i++;
                                     }
@@ -1611,8 +1610,8 @@ namespace DotNet.Business.OneCard
                                         tTicketControlRoleManager manager = new tTicketControlRoleManager(businessDb, userInfo); ;
                                         foreach (tTicketControlRoleEntity entity in entities)
                                         {
-                                            recordAffected = manager.UpdateEntity(entity);
                                             string logInfo = manager.GetUpdateLog(entity);
+                                            recordAffected += manager.UpdateEntity(entity);
                                             BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logInfo);
                                         }
                                         statusCode = StatusCode.OKUpdate.ToString();

@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameters);
-                                manager.SetProperty(str, parameters);
+                                num2 += manager.SetProperty(str, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                         }
@@ -715,7 +715,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameter);
-                                manager.SetProperty(str, parameter);
+                                num2 += manager.SetProperty(str, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                             helper2.CommitTransaction();
@@ -770,13 +770,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                properties = (string[]) values;
+                                properties = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            manager.SetProperty((object[]) properties, parameters);
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameters);
-                                manager.SetProperty(str, parameters);
+                                num2 += manager.SetProperty(str, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                             helper2.CommitTransaction();
@@ -835,7 +834,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                manager.SetProperty(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                num2 += manager.SetProperty(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                                 index++;
                             }
@@ -887,7 +886,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string str in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                num2 += manager.SetProperty(new KeyValuePair<string, object>(tUpMoneyDetailEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + str + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1352,8 +1351,8 @@ namespace DotNet.Business.OneCard
                             tUpMoneyDetailManager manager = new tUpMoneyDetailManager(helper2, userInfo);
                             foreach (tUpMoneyDetailEntity entity in entities)
                             {
-                                num2 = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                num2 += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

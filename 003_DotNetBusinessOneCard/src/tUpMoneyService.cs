@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = thisManager.GetUpdateLog(id,parameters);
-                                thisManager.SetProperty(id, parameters);
+                                result += thisManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),"更新(id:"+id+")：" + log);
                             }
                         }
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = thisManager.GetUpdateLog(id,parameter);
-                                thisManager.SetProperty(id, parameter);
+                                result += thisManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -947,12 +947,11 @@ namespace DotNet.Business.OneCard
                             if("id"!=name.ToLower())
                                 ids = thisManager.GetProperties(name, values, tUpMoneyEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            thisManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = thisManager.GetUpdateLog(id,parameters);
-                                thisManager.SetProperty(id, parameters);
+                                result += thisManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1022,7 +1021,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = thisManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                thisManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += thisManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1085,7 +1084,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                thisManager.SetProperty(new KeyValuePair<string, object>(tUpMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += thisManager.SetProperty(new KeyValuePair<string, object>(tUpMoneyEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1669,8 +1668,8 @@ namespace DotNet.Business.OneCard
                             tUpMoneyManager thisManager = new tUpMoneyManager(dbHelperBusiness, userInfo);
                             foreach (tUpMoneyEntity entity in entities)
                             {
-                                result = thisManager.UpdateEntity(entity);
                                 string logText = thisManager.GetUpdateLog(entity);
+                                result += thisManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id+"，"+logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

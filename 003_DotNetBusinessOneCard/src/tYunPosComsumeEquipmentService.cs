@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = tYunPosComsumeEquipmentManager.GetUpdateLog(id, parameters);
-                            tYunPosComsumeEquipmentManager.SetProperty(id, parameters);
+                            returnValue += tYunPosComsumeEquipmentManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性" + "03", method, "更新(id:" + id + ")：" + log);
                         }
                     }
@@ -881,7 +881,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = tYunPosComsumeEquipmentManager.GetUpdateLog(id, parameter);
-                            tYunPosComsumeEquipmentManager.SetProperty(id, parameter);
+                            returnValue += tYunPosComsumeEquipmentManager.SetProperty(id, parameter);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性" + "04", method, "更新(id:" + id + ")：" + log);
                         }
                         dbHelper.CommitTransaction();
@@ -947,13 +947,12 @@ namespace DotNet.Business.OneCard
                         }
                         else
                         {
-                            ids = (string[])values;
+                            ids = Array.ConvertAll(values, v => Convert.ToString(v));
                         }
-                        tYunPosComsumeEquipmentManager.SetProperty(ids, parameters);
                         foreach (string id in ids)
                         {
                             string log = tYunPosComsumeEquipmentManager.GetUpdateLog(id, parameters);
-                            tYunPosComsumeEquipmentManager.SetProperty(id, parameters);
+                            returnValue += tYunPosComsumeEquipmentManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性" + "05", method, "更新(id:" + id + ")：" + log);
                         }
                         dbHelper.CommitTransaction();
@@ -1025,7 +1024,7 @@ namespace DotNet.Business.OneCard
                         foreach (string id in ids)
                         {
                             string log = tYunPosComsumeEquipmentManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                            tYunPosComsumeEquipmentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            returnValue += tYunPosComsumeEquipmentManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置批量属性", method, "更新(id:" + id + ")：" + log);
                             i++;
                         }
@@ -1088,7 +1087,7 @@ namespace DotNet.Business.OneCard
                         int i = 0;
                         foreach (string code in codes)
                         {
-                            tYunPosComsumeEquipmentManager.SetProperty(new KeyValuePair<string, object>(tYunPosComsumeEquipmentEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            returnValue += tYunPosComsumeEquipmentManager.SetProperty(new KeyValuePair<string, object>(tYunPosComsumeEquipmentEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "按编号设置批量属性", method, "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                             i++;
                         }
@@ -1652,8 +1651,8 @@ namespace DotNet.Business.OneCard
                         tYunPosComsumeEquipmentManager tYunPosComsumeEquipmentManager = new tYunPosComsumeEquipmentManager(dbHelper, userInfo);
                         foreach (tYunPosComsumeEquipmentEntity entity in entities)
                         {
-                            returnValue = tYunPosComsumeEquipmentManager.UpdateEntity(entity);
                             string updateLog = tYunPosComsumeEquipmentManager.GetUpdateLog(entity);
+                            returnValue += tYunPosComsumeEquipmentManager.UpdateEntity(entity);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量更新实体", method, "Id：" + entity.Id + "，" + updateLog);
                         }
                         statusCode = StatusCode.OKUpdate.ToString();

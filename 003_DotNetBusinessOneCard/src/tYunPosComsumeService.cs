@@ -855,7 +855,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string log = tYunPosComsumeManager.GetUpdateLog(id, parameters);
-								tYunPosComsumeManager.SetProperty(id, parameters);
+								result += tYunPosComsumeManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"设置属性03",MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + log);
 							}
 						}
@@ -918,7 +918,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string log = tYunPosComsumeManager.GetUpdateLog(id, parameter);
-								tYunPosComsumeManager.SetProperty(id, parameter);
+								result += tYunPosComsumeManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"设置属性04",MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + log);
 							}
 
@@ -989,13 +989,12 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							tYunPosComsumeManager.SetProperty(ids, parameters);
 							foreach (var id in ids)
 							{
 								string log = tYunPosComsumeManager.GetUpdateLog(id, parameters);
-								tYunPosComsumeManager.SetProperty(id, parameters);
+								result += tYunPosComsumeManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"设置属性05",MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + log);
 							}
 
@@ -1069,7 +1068,7 @@ namespace DotNet.Business.OneCard
 							foreach (var id in ids)
 							{
 								string updateLog = tYunPosComsumeManager.GetUpdateLog(id, new KeyValuePair<string,object>(updateField, updateValues[i]));
-								tYunPosComsumeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								result += tYunPosComsumeManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"设置批量属性",MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1135,7 +1134,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (var code in codes)
 							{
-								tYunPosComsumeManager.SetProperty(new KeyValuePair<string, object>(tYunPosComsumeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+								result += tYunPosComsumeManager.SetProperty(new KeyValuePair<string, object>(tYunPosComsumeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"按编号设置批量属性",MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 								i++;
 							}
@@ -1734,8 +1733,8 @@ namespace DotNet.Business.OneCard
 							tYunPosComsumeManager tYunPosComsumeManager = new tYunPosComsumeManager(dbHelperBusiness, userInfo);
 							foreach (tYunPosComsumeEntity entity in entities)
 							{
-								result = tYunPosComsumeManager.UpdateEntity(entity);
                                 string log = tYunPosComsumeManager.GetUpdateLog(entity);
+								result += tYunPosComsumeManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,"批量更新实体",MethodBase.GetCurrentMethod(),"Id：" + entity.Id + "，" + log);
 							}
 							statusCode = StatusCode.OKUpdate.ToString();

@@ -786,7 +786,7 @@ namespace DotNet.Business.OneCard
 						foreach (var id in ids)
 						{
                             string logText = executeManager.GetUpdateLog(id, parameters);
-                            executeManager.SetProperty(id, parameters);
+                            count += executeManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
 						}
 					}
@@ -843,7 +843,7 @@ namespace DotNet.Business.OneCard
 						foreach (var id in ids)
 						{
                             string logText = executeManager.GetUpdateLog(id, parameter);
-                            executeManager.SetProperty(id, parameter);
+                            count += executeManager.SetProperty(id, parameter);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
 						}
 						dbHelper.CommitTransaction();
@@ -902,12 +902,11 @@ namespace DotNet.Business.OneCard
 						if (name.ToLower() != "id")
 							ids = executeManager.GetProperties(name, values, tZLYouHuiPlanAllowTimesEntity.FieldId);
 						else
-							ids = (string[])values;
-						executeManager.SetProperty(ids, parameters);
+							ids = Array.ConvertAll(values, v => Convert.ToString(v));
 						foreach (var id in ids)
 						{
                             string logText = executeManager.GetUpdateLog(id, parameters);
-                            executeManager.SetProperty(id, parameters);
+                            count += executeManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
 						}
 						dbHelper.CommitTransaction();
@@ -973,7 +972,7 @@ namespace DotNet.Business.OneCard
 						foreach (string id in ids)
 						{
 							string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[iValue]));
-							manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iValue]));
+							count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iValue]));
 							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
 							iValue++;
 						}
@@ -1032,7 +1031,7 @@ namespace DotNet.Business.OneCard
 						int iValue = 0;
 						foreach (string code in codes)
 						{                            
-							manager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanAllowTimesEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iValue]));
+							count += manager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanAllowTimesEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iValue]));
 							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[iValue]);
 							iValue++;
 						}
@@ -1568,8 +1567,8 @@ namespace DotNet.Business.OneCard
 						tZLYouHuiPlanAllowTimesManager manager = new tZLYouHuiPlanAllowTimesManager(helper,userInfo);
 						foreach (tZLYouHuiPlanAllowTimesEntity entity in entities)
 						{
-							result = manager.UpdateEntity(entity);
                             string logText = manager.GetUpdateLog(entity);
+							result += manager.UpdateEntity(entity);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
 						}
 						statusCode = StatusCode.OKUpdate.ToString();

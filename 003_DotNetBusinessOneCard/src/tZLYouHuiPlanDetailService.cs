@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                             foreach (var item in id)
                             {
                                 string updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(item, parameters);
-                                tZLYouHuiPlanDetailManager.SetProperty(item, parameters);
+                                result += tZLYouHuiPlanDetailManager.SetProperty(item, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
                             }
                         }
@@ -886,7 +886,7 @@ namespace DotNet.Business.OneCard
                             foreach (var item in id)
                             {
                                 string updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(item, parameter);
-                                tZLYouHuiPlanDetailManager.SetProperty(item, parameter);
+                                result += tZLYouHuiPlanDetailManager.SetProperty(item, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
 
                             }
@@ -947,13 +947,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                             string[] id = null;
-                            if (name.ToLower() != "id") id = tZLYouHuiPlanDetailManager.GetProperties(name, values, tZLYouHuiPlanDetailEntity.FieldId); else id = (string[])values;
+                            if (name.ToLower() != "id") id = tZLYouHuiPlanDetailManager.GetProperties(name, values, tZLYouHuiPlanDetailEntity.FieldId); else id = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            tZLYouHuiPlanDetailManager.SetProperty(id, parameters);
                             foreach (var item in id)
                             {
                                 string updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(item, parameters);
-                                tZLYouHuiPlanDetailManager.SetProperty(item, parameters);
+                                result += tZLYouHuiPlanDetailManager.SetProperty(item, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
 
                             }
@@ -1025,7 +1024,7 @@ namespace DotNet.Business.OneCard
                             foreach (var item in ids)
                             {
                                 string updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(item, new KeyValuePair<string, object>(updateField, updateValues[readRow]));
-                                tZLYouHuiPlanDetailManager.SetProperty(item, new KeyValuePair<string, object>(updateField, updateValues[readRow]));
+                                result += tZLYouHuiPlanDetailManager.SetProperty(item, new KeyValuePair<string, object>(updateField, updateValues[readRow]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + item + ")：" + updateLog);
                                 readRow++;
                             }
@@ -1089,7 +1088,7 @@ namespace DotNet.Business.OneCard
                             int readRow = 0;
                             foreach (var item in codes)
                             {
-                                tZLYouHuiPlanDetailManager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanDetailEntity.FieldCode, item), new KeyValuePair<string, object>(updateField, updateValues[readRow]));
+                                result += tZLYouHuiPlanDetailManager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanDetailEntity.FieldCode, item), new KeyValuePair<string, object>(updateField, updateValues[readRow]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + item + ")，字段（" + updateField + "）：" + updateValues[readRow]);
                                 readRow++;
                             }
@@ -1655,8 +1654,8 @@ namespace DotNet.Business.OneCard
                             tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                             foreach (tZLYouHuiPlanDetailEntity entity in entities)
                             {
-                                result = tZLYouHuiPlanDetailManager.UpdateEntity(entity);
                                 updateLog = tZLYouHuiPlanDetailManager.GetUpdateLog(entity);
+                                result += tZLYouHuiPlanDetailManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："+entity.Id+"，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -817,7 +817,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in idList)
                             {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
-                                tZLYouHuiPlanManager.SetProperty(id, parameters);
+                                value += tZLYouHuiPlanManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         } catch (Exception ex) {
@@ -874,7 +874,7 @@ namespace DotNet.Business.OneCard
                             string[] ids = tZLYouHuiPlanManager.GetProperties(name, values, tZLYouHuiPlanEntity.FieldId);
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameter);
-                                tZLYouHuiPlanManager.SetProperty(id, parameter);
+                                value += tZLYouHuiPlanManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -936,12 +936,11 @@ namespace DotNet.Business.OneCard
                                 ids = tZLYouHuiPlanManager.GetProperties(name, values, tZLYouHuiPlanEntity.FieldId);
                             }
                             else {
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							tZLYouHuiPlanManager.SetProperty(ids, parameters);
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
-                                tZLYouHuiPlanManager.SetProperty(id, parameters);
+                                value += tZLYouHuiPlanManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
                             var updateIndex = 0;
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
-								tZLYouHuiPlanManager.SetProperty(id, new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
+								value += tZLYouHuiPlanManager.SetProperty(id, new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 updateIndex++;
                             }
@@ -1070,7 +1069,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             var updateIndex = 0;
                             foreach (var code in codes) {
-								tZLYouHuiPlanManager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanEntity.FieldCode, code), new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
+								value += tZLYouHuiPlanManager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanEntity.FieldCode, code), new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
 						        BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
                                 updateIndex++;
                             }
@@ -1637,8 +1636,8 @@ namespace DotNet.Business.OneCard
                             tZLYouHuiPlanManager tZLYouHuiPlanManager = new tZLYouHuiPlanManager(dbHelper, userInfo);
                             foreach (tZLYouHuiPlanEntity entity in entities)
                             {
-                                value = tZLYouHuiPlanManager.UpdateEntity(entity);
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(entity);
+                                value += tZLYouHuiPlanManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -1038,7 +1038,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tbackticketMainManager.GetUpdateLog(id, parameters);
-								tbackticketMainManager.SetProperty(id, parameters);
+								count += tbackticketMainManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tbackticketMainManager.GetUpdateLog(id, parameter);
-								tbackticketMainManager.SetProperty(id, parameter);
+								count += tbackticketMainManager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 
@@ -1191,11 +1191,10 @@ namespace DotNet.Business.OneCard
 								ids = tbackticketMainManager.GetProperties(name, values, tbackticketMainEntity.FieldId);
 							else
 								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-							tbackticketMainManager.SetProperty(ids, parameters);
 							foreach (string id in ids)
 							{
 								string updateLog = tbackticketMainManager.GetUpdateLog(id, parameters);
-								tbackticketMainManager.SetProperty(id, parameters);
+								count += tbackticketMainManager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 
@@ -1285,7 +1284,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = tbackticketMainManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-								tbackticketMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								count += tbackticketMainManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1367,7 +1366,7 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (string code in codes)
 							{
-								tbackticketMainManager.SetProperty(new KeyValuePair<string, object>(tbackticketMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+								count += tbackticketMainManager.SetProperty(new KeyValuePair<string, object>(tbackticketMainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
 									"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -2088,8 +2087,8 @@ namespace DotNet.Business.OneCard
 
 							foreach (tbackticketMainEntity entity in entities)
 							{
-								count = tbackticketMainManager.UpdateEntity(entity);
 								string updateLog = tbackticketMainManager.GetUpdateLog(entity);
+								count += tbackticketMainManager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 							}
 

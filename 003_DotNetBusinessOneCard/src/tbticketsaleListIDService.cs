@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
 				            {
 				                string updateLog  = manager.GetUpdateLog(id, parameters);
                             
-							    manager.SetProperty(id, parameters);
+							    result += manager.SetProperty(id, parameters);
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性03", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
                         }
@@ -963,7 +963,7 @@ namespace DotNet.Business.OneCard
 				            {
 				                string updateLog  = manager.GetUpdateLog(id, parameter);
                             
-							    manager.SetProperty(id, parameter);
+							    result += manager.SetProperty(id, parameter);
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性04", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
@@ -1033,15 +1033,14 @@ namespace DotNet.Business.OneCard
 				            }
 				            else
 				            {
-				                ids  = (string[])values;
+				                ids  = Array.ConvertAll(values, v => Convert.ToString(v));
 				            }
-							manager.SetProperty(ids, parameters);
 							
 				            foreach(string id in ids)
 				            {
 				                string updateLog  = manager.GetUpdateLog(id, parameters);
                             
-							    manager.SetProperty(id, parameters);
+							    result += manager.SetProperty(id, parameters);
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性05", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
@@ -1122,7 +1121,7 @@ namespace DotNet.Business.OneCard
 				            {
 				                string updateLog  = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             
-							    manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+							    result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置批量属性", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
@@ -1191,7 +1190,7 @@ namespace DotNet.Business.OneCard
 							int i= 0;
 				            foreach(string code in codes)
 				            {
-							    manager.SetProperty(new KeyValuePair<string, object>(tbticketsaleListIDEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+							    result += manager.SetProperty(new KeyValuePair<string, object>(tbticketsaleListIDEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 								i++;
 							}
@@ -1809,8 +1808,8 @@ namespace DotNet.Business.OneCard
                             
 							foreach(tbticketsaleListIDEntity entity in entities)
 							{
-                                result = manager.UpdateEntity(entity);
 					            updateLog  = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"批量更新实体", MethodBase.GetCurrentMethod(),"Id：" + entity.Id + "，" + updateLog);
 							}
 							

@@ -56,7 +56,7 @@ namespace DotNet.Business.OneCard
                             {
                                 var updateLog = iManager.GetUpdateLog(key, parameters);
                                 // 3.3.2、增加业务逻辑处理代码：循环更新
-                                iManager.SetProperty(key, parameters);
+                                result += iManager.SetProperty(key, parameters);
                                 // 3.3.3、写入业务日志
                                 BaseLogManager.Instance.Add(businessDB, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + updateLog);
                             }
@@ -135,7 +135,7 @@ namespace DotNet.Business.OneCard
                             {
                                 var updateLog = iManager.GetUpdateLog(key, parameter);
                                 // 3.3.2、增加业务逻辑处理代码：循环更新
-                                iManager.SetProperty(key, parameter);
+                                result += iManager.SetProperty(key, parameter);
                                 // 3.3.3、写入业务日志
                                 BaseLogManager.Instance.Add(businessDB, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + updateLog);
                             }
@@ -222,14 +222,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                keys = (string[])values;
+                                keys = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            iManager.SetProperty(keys, parameters);
                             foreach (string key in keys)
                             {
                                 var updateLog = iManager.GetUpdateLog(key, parameters);
                                 // 3.6.2、增加业务逻辑处理代码：循环更新
-                                iManager.SetProperty(key, parameters);
+                                result += iManager.SetProperty(key, parameters);
                                 // 3.7.3、写入业务日志
                                 BaseLogManager.Instance.Add(businessDB, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + updateLog);
                             }
@@ -320,7 +319,7 @@ namespace DotNet.Business.OneCard
                             {
                                 var updateLog = iManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 3.5、增加业务逻辑处理代码：循环
-                                iManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += iManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 3.6、写入业务日志
                                 BaseLogManager.Instance.Add(businessDB, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
@@ -402,7 +401,7 @@ namespace DotNet.Business.OneCard
                             foreach (var code in codes)
                             {
                                 // 3.5、增加业务逻辑处理代码：循环
-                                iManager.SetProperty(new KeyValuePair<string, object>(tbticketsaleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += iManager.SetProperty(new KeyValuePair<string, object>(tbticketsaleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 3.6、写入业务日志
                                 BaseLogManager.Instance.Add(businessDB, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;

@@ -154,8 +154,8 @@ namespace DotNet.Business.OneCard
                             tbticketsaleManager tbticketsaleManager = new tbticketsaleManager(businessDB, userInfo);
                             foreach (tbticketsaleEntity entity in entities)
                             {
-                                num = tbticketsaleManager.UpdateEntity(entity);
                                 string updateLog = tbticketsaleManager.GetUpdateLog(entity);
+                                num += tbticketsaleManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

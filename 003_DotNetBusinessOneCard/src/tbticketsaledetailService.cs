@@ -771,7 +771,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = lManager.GetUpdateLog(id, parameters);
-                                lManager.SetProperty(id, parameters);
+                                result += lManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -831,7 +831,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = lManager.GetUpdateLog(id, parameter);
-                                lManager.SetProperty(id, parameter);
+                                result += lManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             helper.CommitTransaction();
@@ -893,12 +893,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = lManager.GetProperties(name, values, tbticketsaledetailEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            lManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = lManager.GetUpdateLog(id, parameters);
-                                lManager.SetProperty(id, parameters);
+                                result += lManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             helper.CommitTransaction();
@@ -966,7 +965,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = lManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                lManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += lManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1026,7 +1025,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                lManager.SetProperty(new KeyValuePair<string, object>(tbticketsaledetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += lManager.SetProperty(new KeyValuePair<string, object>(tbticketsaledetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1548,8 +1547,8 @@ namespace DotNet.Business.OneCard
                             tbticketsaledetailManager lManager = new tbticketsaledetailManager(helper, userInfo);
                             foreach (tbticketsaledetailEntity entity in entities)
                             {
-                                result = lManager.UpdateEntity(entity);
                                 string log = lManager.GetUpdateLog(entity);
+                                result += lManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = manager.GetUpdateLog(id, parameters);
 
 								// 执行逻辑操作
-								manager.SetProperty(id, parameters);
+								returnValue += manager.SetProperty(id, parameters);
 
 								// 记录日志，多表联动时使用共用的 SQL 连接
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1089,7 +1089,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = manager.GetUpdateLog(id, parameter);
 
 								// 执行逻辑操作
-								manager.SetProperty(id, parameter);
+								returnValue += manager.SetProperty(id, parameter);
 
 								// 记录日志，多表联动时使用共用的 SQL 连接
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1165,15 +1165,14 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = manager.GetProperties(name, values, tbticketsalepayEntity.FieldId);
 							else
-								ids = (string[])values;
-							manager.SetProperty(ids, parameters);//先批量更新完所有本业务的字段，再根据列表记录轨迹
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							foreach (var id in ids)
 							{
 								// 获取日志
 								string updateLog = manager.GetUpdateLog(id, parameters);
 
 								// 执行逻辑操作
-								manager.SetProperty(id, parameters);
+								returnValue += manager.SetProperty(id, parameters);
 
 								// 记录日志，多表联动时使用共用的 SQL 连接
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1262,7 +1261,7 @@ namespace DotNet.Business.OneCard
 								string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
 
 								// 执行逻辑操作
-								manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
+								returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[idIndex]));
 
 								// 记录日志
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1343,7 +1342,7 @@ namespace DotNet.Business.OneCard
 							foreach (var code in  codes)
 							{
 									// 执行逻辑操作
-		                            manager.SetProperty(new KeyValuePair<string, object>(tbticketsalepayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField , updateValues[idIndex]));
+		                            returnValue += manager.SetProperty(new KeyValuePair<string, object>(tbticketsalepayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField , updateValues[idIndex]));
 
 									// 记录日志
 			                        BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code("+ code+ ")，字段（"+ updateField+ "）：" + updateValues[idIndex]);
@@ -2036,8 +2035,8 @@ namespace DotNet.Business.OneCard
 							// 执行逻辑操作
 							foreach (tbticketsalepayEntity entity in entities)
 							{
-								returnValue = manager.UpdateEntity(entity);
 								string updateLog = manager.GetUpdateLog(entity);
+								returnValue += manager.UpdateEntity(entity);
 
 								// 记录日志，多表联动时使用共用的 SQL 连接
 								BaseLogManager.Instance.Add(dbHelperCenter, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);

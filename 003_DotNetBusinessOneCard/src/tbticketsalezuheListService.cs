@@ -805,7 +805,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
-								tbticketsalezuheListMgr.SetProperty(id, parameters);
+								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性03",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
 							}
 						}
@@ -864,7 +864,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameter);
-								tbticketsalezuheListMgr.SetProperty(id, parameter);
+								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性04",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
 							}
 							dbHelper.CommitTransaction();
@@ -925,13 +925,12 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = tbticketsalezuheListMgr.GetProperties(name, values, tbticketsalezuheListEntity.FieldId);
 							else
-								ids = Array.ConvertAll(values, v => v == null ? null : v.ToString());
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-							tbticketsalezuheListMgr.SetProperty(ids, parameters);
 							foreach (string id in ids)
 							{
 								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
-								tbticketsalezuheListMgr.SetProperty(id, parameters);
+								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性05",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
 							}
 							dbHelper.CommitTransaction();
@@ -1003,7 +1002,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								tbticketsalezuheListMgr.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								returnValue += tbticketsalezuheListMgr.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置批量属性",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
 								index++;
 							}
@@ -1065,7 +1064,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string code in codes)
 							{
-								tbticketsalezuheListMgr.SetProperty(new KeyValuePair<string, object>(tbticketsalezuheListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								returnValue += tbticketsalezuheListMgr.SetProperty(new KeyValuePair<string, object>(tbticketsalezuheListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							}
@@ -1627,8 +1626,8 @@ namespace DotNet.Business.OneCard
 
 							foreach (tbticketsalezuheListEntity entity in entities)
 							{
-								result = tbticketsalezuheListMgr.UpdateEntity(entity);
 								temp = tbticketsalezuheListMgr.GetUpdateLog(entity);
+								result += tbticketsalezuheListMgr.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"批量更新实体",System.Reflection.MethodInfo.GetCurrentMethod(),"Id：" + entity.Id + "，" + temp);
 							}
 

@@ -761,7 +761,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string log = m_tbticketsalezuhedetailManager.GetUpdateLog(id, parameters);
-                                m_tbticketsalezuhedetailManager.SetProperty(id, parameters);
+                                obj += m_tbticketsalezuhedetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -819,7 +819,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string log = m_tbticketsalezuhedetailManager.GetUpdateLog(id, parameter);
-                                m_tbticketsalezuhedetailManager.SetProperty(id, parameter);
+                                obj += m_tbticketsalezuhedetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -879,13 +879,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = m_tbticketsalezuhedetailManager.GetProperties(name, values, tbticketsalezuhedetailEntity.FieldId);
                             else
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            m_tbticketsalezuhedetailManager.SetProperty(ids, parameters);//批量更新
                             foreach (string id in ids)
                             {
                                 string log = m_tbticketsalezuhedetailManager.GetUpdateLog(id, parameters);
-                                m_tbticketsalezuhedetailManager.SetProperty(id, parameters);
+                                obj += m_tbticketsalezuhedetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -953,7 +952,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = m_tbticketsalezuhedetailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                m_tbticketsalezuhedetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                obj += m_tbticketsalezuhedetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i += 1;
                             }
@@ -1014,7 +1013,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                m_tbticketsalezuhedetailManager.SetProperty(new KeyValuePair<string, object>(tbticketsalezuhedetailEntity.FieldCode, code),
+                                obj += m_tbticketsalezuhedetailManager.SetProperty(new KeyValuePair<string, object>(tbticketsalezuhedetailEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i += 1;
@@ -1545,8 +1544,8 @@ namespace DotNet.Business.OneCard
                             tbticketsalezuhedetailManager m_tbticketsalezuhedetailManager = new tbticketsalezuhedetailManager(businessDbHelper, userInfo);
                             foreach (tbticketsalezuhedetailEntity entity in entities)
                             {
-                                count = m_tbticketsalezuhedetailManager.UpdateEntity(entity);
                                 string log = m_tbticketsalezuhedetailManager.GetUpdateLog(entity);
+                                count += m_tbticketsalezuhedetailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -891,7 +891,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logstring = tcardpriceManager.GetUpdateLog(id, parameters);
-                                tcardpriceManager.SetProperty(id, parameters);
+                                result += tcardpriceManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:"
                                     + id + ")：" + logstring);
@@ -959,7 +959,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logstring = tcardpriceManager.GetUpdateLog(id, parameter);
-                                tcardpriceManager.SetProperty(id, parameter);
+                                result += tcardpriceManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:"
                                     + id + ")：" + logstring);
@@ -1032,12 +1032,11 @@ namespace DotNet.Business.OneCard
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
-                            tcardpriceManager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string logstring = tcardpriceManager.GetUpdateLog(id, parameters);
-                                tcardpriceManager.SetProperty(id, parameters);
+                                result += tcardpriceManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新(id:"
                                     + id + ")：" + logstring);
@@ -1117,7 +1116,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logstring = tcardpriceManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tcardpriceManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tcardpriceManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "设置批量属性",
                                     System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:"
                                     + id + ")：" + logstring);
@@ -1191,7 +1190,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tcardpriceManager.SetProperty(new KeyValuePair<string, object>(tcardpriceEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tcardpriceManager.SetProperty(new KeyValuePair<string, object>(tcardpriceEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, this.serviceName, "按编号设置批量属性",
                                     System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
@@ -1833,9 +1832,9 @@ namespace DotNet.Business.OneCard
 
                             foreach (tcardpriceEntity entity in entities)
                             {
-                                result = tcardpriceManager.UpdateEntity(entity);
 
                                 string logstring = tcardpriceManager.GetUpdateLog(entity);
+                                result += tcardpriceManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(dataBaseUserCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："
                                    + entity.Id + "，" + logstring);

@@ -779,7 +779,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tcheckrecordManager.GetUpdateLog(id, parameters);
-                                tcheckrecordManager.SetProperty(id, parameters);
+                                result += tcheckrecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tcheckrecordManager.GetUpdateLog(id, parameter);
-                                tcheckrecordManager.SetProperty(id, parameter);
+                                result += tcheckrecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -902,13 +902,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            tcheckrecordManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = tcheckrecordManager.GetUpdateLog(id, parameters);
-                                tcheckrecordManager.SetProperty(id, parameters);
+                                result += tcheckrecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -975,7 +974,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tcheckrecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                tcheckrecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tcheckrecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1035,7 +1034,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                tcheckrecordManager.SetProperty(new KeyValuePair<string, object>(tcheckrecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += tcheckrecordManager.SetProperty(new KeyValuePair<string, object>(tcheckrecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1581,8 +1580,8 @@ namespace DotNet.Business.OneCard
                             tcheckrecordManager tcheckrecordManager = new tcheckrecordManager(dbHelper, userInfo);
                             foreach (tcheckrecordEntity t in entities)
                             {
-                                result = tcheckrecordManager.UpdateEntity(t);
                                 string updateLog = tcheckrecordManager.GetUpdateLog(t);
+                                result += tcheckrecordManager.UpdateEntity(t);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + t.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

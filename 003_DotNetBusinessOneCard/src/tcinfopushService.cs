@@ -837,7 +837,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -969,12 +969,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tcinfopushEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
@@ -1052,7 +1051,7 @@ namespace DotNet.Business.OneCard
                             {
                                 //使用事务
                                 string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField,updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:"+id+")："+log);
                                 i++;
                             }
@@ -1118,7 +1117,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldCode,code), new KeyValuePair<string, object>(updateField, updateValues[i]));
 								BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code("+ code +")，字段（"+ updateField+"）："+updateValues[i]);
                                 i++;
                             }
@@ -1675,8 +1674,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (tcinfopushEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
 								string log = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："+ entity.Id+"，" + log);
                             }
 

@@ -912,7 +912,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in getIds)
                             {
                                 string strContent = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                intReturn += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:"+id + ")：" + strContent);
                             }
                         }
@@ -978,7 +978,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in getIds)
                             {
                                 string strContent = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                intReturn += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:"+id+ ")：" + strContent);
                             }
                             dbHelper.CommitTransaction();
@@ -1047,13 +1047,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 getIds = manager.GetProperties(name, values, tequipdetailEntity.FieldId);
                             else
-                                getIds = (string[])values;
+                                getIds = Array.ConvertAll(values, v => Convert.ToString(v));
                             
-                            manager.SetProperty((object[])getIds, parameters);
                             foreach (string id in getIds)
                             {
                                 string strContent = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                intReturn += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:"+id + ")：" + strContent);
                             }
                             dbHelper.CommitTransaction();
@@ -1131,7 +1130,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string strContent = manager.GetUpdateLog(id,
                                         new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id,
+                                intReturn += manager.SetProperty(id,
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:"+id+ ")：" + strContent);
                                 i++;
@@ -1198,7 +1197,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tequipdetailEntity.FieldCode, code),
+                                intReturn += manager.SetProperty(new KeyValuePair<string, object>(tequipdetailEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" +
                                     updateField + "）：" + updateValues[i]);
@@ -1812,8 +1811,8 @@ namespace DotNet.Business.OneCard
                             tequipdetailManager manager = new tequipdetailManager(dbHelper, userInfo);
                             foreach (tequipdetailEntity entity in entities)
                             {
-                                intReturn = manager.UpdateEntity(entity);
                                 string strUpdateLog = manager.GetUpdateLog(entity);
+                                intReturn += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "批量更新实体",
                                     MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strUpdateLog);
                             }

@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dbLogic.GetUpdateLog(id, parameters);
-                                dbLogic.SetProperty(id, parameters);
+                                returnValue += dbLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -770,7 +770,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dbLogic.GetUpdateLog(id, parameter);
-                                dbLogic.SetProperty(id, parameter);
+                                returnValue += dbLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -830,11 +830,10 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            dbLogic.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = dbLogic.GetUpdateLog(id, parameters);
-                                dbLogic.SetProperty(id, parameters);
+                                returnValue += dbLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -896,7 +895,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = dbLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                dbLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += dbLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -951,7 +950,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                dbLogic.SetProperty(new KeyValuePair<string, object>(tequipiniEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += dbLogic.SetProperty(new KeyValuePair<string, object>(tequipiniEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1446,8 +1445,8 @@ namespace DotNet.Business.OneCard
                             tequipiniManager dbLogic = new tequipiniManager(dbHelper, userInfo);
                             foreach (tequipiniEntity entity in entities)
                             {
-                                returnValue = dbLogic.UpdateEntity(entity);
                                 string updateLog = dbLogic.GetUpdateLog(entity);
+                                returnValue += dbLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

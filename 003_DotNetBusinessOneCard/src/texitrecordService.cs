@@ -846,7 +846,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = texitrecordManager.GetUpdateLog(id, parameters);
-                                texitrecordManager.SetProperty(id, parameters);
+                                result += texitrecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性" + "03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -906,7 +906,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = texitrecordManager.GetUpdateLog(id, parameter);
-                                texitrecordManager.SetProperty(id, parameter);
+                                result += texitrecordManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性" + "04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -971,13 +971,12 @@ namespace DotNet.Business.OneCard
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString()); //通过Id直接更新
 
 
-                            texitrecordManager.SetProperty(ids, parameters);//把查到的Id都批量更新一遍
 
 
                             foreach (string id in ids)
                             {
                                 string updateLog = texitrecordManager.GetUpdateLog(id, parameters);
-                                texitrecordManager.SetProperty(id, parameters);
+                                result += texitrecordManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性" + "05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1049,7 +1048,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = texitrecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                texitrecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += texitrecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1111,7 +1110,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                texitrecordManager.SetProperty(new KeyValuePair<string, object>(texitrecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += texitrecordManager.SetProperty(new KeyValuePair<string, object>(texitrecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1683,8 +1682,8 @@ namespace DotNet.Business.OneCard
                             texitrecordManager texitrecordManager = new texitrecordManager(businessDbHelper, userInfo);
                             foreach (texitrecordEntity entity in entities)
                             {
-                                result = texitrecordManager.UpdateEntity(entity);
                                 string updateLog = texitrecordManager.GetUpdateLog(entity);
+                                result += texitrecordManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -869,7 +869,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								returnValue += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
@@ -934,7 +934,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameter);
-								manager.SetProperty(id, parameter);
+								returnValue += manager.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 
@@ -1004,13 +1004,12 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								ids = (string[])values;
+								ids = Array.ConvertAll(values, v => Convert.ToString(v));
 							}
-							manager.SetProperty(ids, parameters);
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, parameters);
-								manager.SetProperty(id, parameters);
+								returnValue += manager.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 
@@ -1086,7 +1085,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[number]));
-								manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[number]));
+								returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[number]));
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 
 								number++;
@@ -1156,7 +1155,7 @@ namespace DotNet.Business.OneCard
 							int number = 0;
 							foreach (string code in codes)
 							{
-								manager.SetProperty(new KeyValuePair<string, object>(ticketkindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[number]));
+								returnValue += manager.SetProperty(new KeyValuePair<string, object>(ticketkindEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[number]));
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[number]);
 
 								number++;
@@ -1753,9 +1752,9 @@ namespace DotNet.Business.OneCard
 							ticketkindManager manager = new ticketkindManager(dbBusiness, userInfo);
 							foreach (ticketkindEntity entity in entities)
 							{
-								returnValue = manager.UpdateEntity(entity);
 
 								string updateLog = manager.GetUpdateLog(entity);
+								returnValue += manager.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(dbUser, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 
 							}

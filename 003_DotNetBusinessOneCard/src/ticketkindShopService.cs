@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string logInfo = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 string logInfo = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
@@ -981,12 +981,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, ticketkindShopEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 string logInfo = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
@@ -1063,7 +1062,7 @@ namespace DotNet.Business.OneCard
                                 string logInfo = manager.GetUpdateLog(s
                                     , new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 // 更新相应数据
-                                manager.SetProperty(s, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(s, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + s + ")：" + logInfo);
                                 i++;
@@ -1130,7 +1129,7 @@ namespace DotNet.Business.OneCard
                             foreach (string s in codes)
                             {
                                 // 更新相应数据
-                                manager.SetProperty(new KeyValuePair<string, object>(ticketkindShopEntity.FieldCode, s)
+                                result += manager.SetProperty(new KeyValuePair<string, object>(ticketkindShopEntity.FieldCode, s)
                                     , new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性"
                                     , MethodInfo.GetCurrentMethod()
@@ -1723,8 +1722,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (ticketkindShopEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string logInfo = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体"
                                     , MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logInfo);
                             }

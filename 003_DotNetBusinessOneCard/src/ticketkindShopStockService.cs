@@ -810,7 +810,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string log = dalticketkindShopStock.GetUpdateLog(id, parameters);
-								dalticketkindShopStock.SetProperty(id, parameters);
+								value += dalticketkindShopStock.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 							}
 						}
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string log = dalticketkindShopStock.GetUpdateLog(id, parameter);
-								dalticketkindShopStock.SetProperty(id, parameter);
+								value += dalticketkindShopStock.SetProperty(id, parameter);
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 							}
 							//事务提交
@@ -931,13 +931,12 @@ namespace DotNet.Business.OneCard
 							ticketkindShopStockManager dalticketkindShopStock = new ticketkindShopStockManager(db, userInfo);
 							string[] ids = null;
 							if (name.ToLower() != "id") ids = dalticketkindShopStock.GetProperties(name, values, ticketkindShopStockEntity.FieldId);
-							else ids = (string[])values;
-							dalticketkindShopStock.SetProperty(ids, parameters);
+							else ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
 							foreach (string id in ids)
 							{
 								string log = dalticketkindShopStock.GetUpdateLog(id, parameters);
-								dalticketkindShopStock.SetProperty(id, parameters);
+								value += dalticketkindShopStock.SetProperty(id, parameters);
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 							}
 							//事务提交
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
 							foreach (string id in ids)
 							{
 								string log = dalticketkindShopStock.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								dalticketkindShopStock.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								value += dalticketkindShopStock.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 								index++;
 							}
@@ -1071,7 +1070,7 @@ namespace DotNet.Business.OneCard
 							int index = 0;
 							foreach (string codeTmp in codes)
 							{
-								dalticketkindShopStock.SetProperty(new KeyValuePair<string, object>(ticketkindShopStockEntity.FieldCode, codeTmp), new KeyValuePair<string, object>(updateField, updateValues[index]));
+								value += dalticketkindShopStock.SetProperty(new KeyValuePair<string, object>(ticketkindShopStockEntity.FieldCode, codeTmp), new KeyValuePair<string, object>(updateField, updateValues[index]));
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + codeTmp + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							}
@@ -1644,9 +1643,9 @@ namespace DotNet.Business.OneCard
 							ticketkindShopStockManager dalticketkindShopStock = new ticketkindShopStockManager(db,userInfo);
 							foreach (var entity in entities)
 							{
-								value = dalticketkindShopStock.UpdateEntity(entity);
 
 								string log = dalticketkindShopStock.GetUpdateLog(entity);
+								value += dalticketkindShopStock.UpdateEntity(entity);
 								BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
 							}
 

@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = bllWork.GetUpdateLog(id, parameters);
-                                bllWork.SetProperty(id, parameters);
+                                result += bllWork.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = bllWork.GetUpdateLog(id, parameter);
-                                bllWork.SetProperty(id, parameter);
+                                result += bllWork.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -946,14 +946,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            bllWork.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 string updateLog = bllWork.GetUpdateLog(id, parameters);
-                                bllWork.SetProperty(id, parameters);
+                                result += bllWork.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1023,7 +1022,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = bllWork.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                bllWork.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += bllWork.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index = index + 1;
                             }
@@ -1086,7 +1085,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
 
-                                bllWork.SetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += bllWork.SetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index = index + 1;
 
@@ -1648,8 +1647,8 @@ namespace DotNet.Business.OneCard
                             ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
                             foreach (ticketkindspeEntity entity in entities)
                             {
-                                result = bllWork.UpdateEntity(entity);
                                 string updateLog = bllWork.GetUpdateLog(entity);
+                                result += bllWork.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："+ entity.Id + "，" +updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -306,7 +306,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string parameterBefore = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + parameterBefore);
                             }
                         }
@@ -366,7 +366,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string parameterBefore = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + parameterBefore);
                             }
                             dbHelper.CommitTransaction();
@@ -427,11 +427,10 @@ namespace DotNet.Business.OneCard
                             string[] ids;
                             if (name.ToLower() == "id") ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             else ids = manager.GetProperties(name, values, ticketmoneyListCurEntity.FieldId);
-                            manager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string parameterBefore = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + parameterBefore);
                             }
                             dbHelper.CommitTransaction();
@@ -500,7 +499,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string parameterBefore = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[iUpateValue]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iUpateValue]));
+                                ret += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[iUpateValue]));
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + parameterBefore);
                                 iUpateValue++;
                             }
@@ -562,7 +561,7 @@ namespace DotNet.Business.OneCard
                             int iUpateValue = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(ticketmoneyListCurEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iUpateValue]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(ticketmoneyListCurEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[iUpateValue]));
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[iUpateValue]);
                                 iUpateValue++;
                             }

@@ -426,8 +426,8 @@ namespace DotNet.Business.OneCard
                             ticketmoneyListCurManager manager = new ticketmoneyListCurManager(dbHelper, userInfo);
                             foreach (ticketmoneyListCurEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string parameterBefore = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelperUC, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + parameterBefore);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -865,7 +865,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -995,14 +995,13 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             
-                            manager.SetProperty(ids, parameters);  //整批设置
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters); //获取每条记录的更新日志
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
@@ -1080,7 +1079,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "更新(id:" + id + ")：" + log);
                                 i++;
@@ -1150,7 +1149,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(ticketmoneyListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, 
+                                result += manager.SetProperty(new KeyValuePair<string, object>(ticketmoneyListEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, 
                                     updateValues[i]));
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1737,8 +1736,8 @@ namespace DotNet.Business.OneCard
                             ticketmoneyListManager manager = new ticketmoneyListManager(dbHelper, userInfo);
                             foreach (ticketmoneyListEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string log = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "Id：" + entity.Id + "，" + log); //Id是不会变的
                             }
@@ -2209,8 +2208,8 @@ namespace DotNet.Business.OneCard
                             {
                                 ticketmoneyListCurEntity curEntity = new ticketmoneyListCurEntity();
                                 curEntity.GetCopy(entity);
-                                result = manager.UpdateEntity(entity);
                                 string log = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 curManager.UpdateEntity(curEntity);
                                 BaseLogManager.Instance.Add(dbCenter, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), 
                                     "Id：" + entity.Id + "，" + log); //Id是不会变的

@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string op = ticketpaywayLogic.GetUpdateLog(id, parameters);
-                                ticketpaywayLogic.SetProperty(id, parameters);
+                                result += ticketpaywayLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新" + "(" + "id:" + id + ")" + "：" + op);
                             }
                         }
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string op = ticketpaywayLogic.GetUpdateLog(id, parameter);
-                                ticketpaywayLogic.SetProperty(id, parameter);
+                                result += ticketpaywayLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新" + "(" + "id:" + id + ")" + "：" + op);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -933,12 +933,11 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketpaywayLogic.GetProperties(name, values, ticketpaywayEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            ticketpaywayLogic.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string op = ticketpaywayLogic.GetUpdateLog(id, parameters);
-                                ticketpaywayLogic.SetProperty(id, parameters);
+                                result += ticketpaywayLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新" + "(" + "id:" + id + ")" + "：" + op);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string op = ticketpaywayLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[ir]));
-                                ticketpaywayLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[ir]));
+                                result += ticketpaywayLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[ir]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新" + "(" + "id:" + id + ")" + "：" + op);
                                 ir++;
                             }
@@ -1072,7 +1071,7 @@ namespace DotNet.Business.OneCard
                             int ir = 0;
                             foreach (string code in codes)
                             {
-                                ticketpaywayLogic.SetProperty(new KeyValuePair<string, object>(ticketpaywayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[ir]));
+                                result += ticketpaywayLogic.SetProperty(new KeyValuePair<string, object>(ticketpaywayEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[ir]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[ir]);
                                 ir++;
                             }
@@ -1630,8 +1629,8 @@ namespace DotNet.Business.OneCard
                             ticketpaywayManager ticketpaywayLogic = new ticketpaywayManager(dbHelperBusiness, userInfo);
                             foreach (ticketpaywayEntity entity in entities)
                             {
-                                result = ticketpaywayLogic.UpdateEntity(entity);
                                 string op = ticketpaywayLogic.GetUpdateLog(entity);
+                                result += ticketpaywayLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + op);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

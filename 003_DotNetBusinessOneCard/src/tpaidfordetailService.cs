@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logString = dbManager.GetUpdateLog(id, parameters);
-                                dbManager.SetProperty(id, parameters);
+                                returnValue += dbManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logString);
                             }
                         }
@@ -814,7 +814,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logString = dbManager.GetUpdateLog(id, parameter);
-                                dbManager.SetProperty(id, parameter);
+                                returnValue += dbManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "设置属性04", MethodInfo.GetCurrentMethod(),  "更新(id:" + id + ")：" + logString);
                             }
                             businessDB.CommitTransaction();
@@ -877,13 +877,12 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
-                            dbManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logString = dbManager.GetUpdateLog(id, parameters);
-                                dbManager.SetProperty(id, parameters);
+                                returnValue += dbManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logString);
                             }
                             businessDB.CommitTransaction();
@@ -949,7 +948,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logString = dbManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += dbManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logString);
                                 index++;
                             }
@@ -1008,7 +1007,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                dbManager.SetProperty(new KeyValuePair<string, object>(tpaidfordetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += dbManager.SetProperty(new KeyValuePair<string, object>(tpaidfordetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1533,8 +1532,8 @@ namespace DotNet.Business.OneCard
                             tpaidfordetailManager dbManager = new tpaidfordetailManager(businessDB, userInfo);
                             foreach (tpaidfordetailEntity entity in entities)
                             {
-                                returnValue = dbManager.UpdateEntity(entity);
                                 string logString = dbManager.GetUpdateLog(entity);
+                                returnValue += dbManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + logString);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -1049,7 +1049,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = Manager.GetUpdateLog(id, parameters);
                                 // 调用业务函数
-                                Manager.SetProperty(id, parameters);
+                                returnValue += Manager.SetProperty(id, parameters);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1124,7 +1124,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = Manager.GetUpdateLog(id, parameter);
                                 // 调用业务函数
-                                Manager.SetProperty(id, parameter);
+                                returnValue += Manager.SetProperty(id, parameter);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1201,13 +1201,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = Manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            Manager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string logText = Manager.GetUpdateLog(id, parameters);
                                 // 调用业务函数
-                                Manager.SetProperty(id, parameters);
+                                returnValue += Manager.SetProperty(id, parameters);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1295,7 +1294,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string logText = Manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 index++;
                             }
@@ -1373,7 +1372,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string id in codes)
                             {
-                                Manager.SetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += Manager.SetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + id + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -2087,8 +2086,8 @@ namespace DotNet.Business.OneCard
                             // 调用业务函数
                             foreach (tpaidforlistEntity entity in entities)
                             {
-                                returnValue = Manager.UpdateEntity(entity);
                                 string logText = Manager.GetUpdateLog(entity);
+                                returnValue += Manager.UpdateEntity(entity);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }

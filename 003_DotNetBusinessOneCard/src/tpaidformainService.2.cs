@@ -56,7 +56,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in ids)
                             {
                                 var logText = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                result += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,
@@ -149,7 +149,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in ids)
                             {
                                 var logText = manager.GetUpdateLog(Id, parameter);
-                                manager.SetProperty(Id, parameter);
+                                result += manager.SetProperty(Id, parameter);
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,
@@ -246,14 +246,13 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() !="id")
                                 ids = manager.GetProperties(name, values, tpaidformainEntity.FieldId);
                             else
-                                ids = (String[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
-                            manager.SetProperty(ids, parameters);
 
                             foreach (var Id in ids)
                             {
                                 var logText = manager.GetUpdateLog(Id, parameters);
-                                manager.SetProperty(Id, parameters);
+                                result += manager.SetProperty(Id, parameters);
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,
@@ -365,7 +364,7 @@ namespace DotNet.Business.OneCard
                             foreach (var Id in ids)
                             {
                                 var logText = manager.GetUpdateLog(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(Id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,
@@ -463,7 +462,7 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(tpaidformainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tpaidformainEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(
                                     dbHelper,
                                     userInfo,

@@ -176,12 +176,8 @@ namespace DotNet.Business.OneCard
                             // 执行保存
                             foreach (tpaidformainEntity entity in entities)
                             {
-                                // result is overwritten for each entity, so the return value is
-                                // the count from the last update, not the total.
-                                result = tpaidformainManager.UpdateEntity(entity);
-                                // Build the change log after the update, within the same open
-                                // transaction.
                                 string content = tpaidformainManager.GetUpdateLog(entity);
+                                result += tpaidformainManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + content);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

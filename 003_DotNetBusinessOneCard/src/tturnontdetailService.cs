@@ -814,7 +814,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tturnontdetailManager.GetUpdateLog(id, parameters);
-                                tturnontdetailManager.SetProperty(id, parameters);
+                                returnValue += tturnontdetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -874,7 +874,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tturnontdetailManager.GetUpdateLog(id, parameter);
-                                tturnontdetailManager.SetProperty(id, parameter);
+                                returnValue += tturnontdetailManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -935,13 +935,12 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tturnontdetailManager.GetProperties(name, values, tturnontdetailEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            tturnontdetailManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
 
                             foreach (string id in ids)
                             {
                                 string updateLog = tturnontdetailManager.GetUpdateLog(id, parameters);
-                                tturnontdetailManager.SetProperty(id, parameters);
+                                returnValue += tturnontdetailManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1009,7 +1008,7 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 string updateLog = tturnontdetailManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                tturnontdetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += tturnontdetailManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
@@ -1070,7 +1069,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                tturnontdetailManager.SetProperty(new KeyValuePair<string, object>(tturnontdetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += tturnontdetailManager.SetProperty(new KeyValuePair<string, object>(tturnontdetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -1615,8 +1614,8 @@ namespace DotNet.Business.OneCard
                             tturnontdetailManager tturnontdetailManager = new tturnontdetailManager(dbHelperBusiness, userInfo);
                             foreach (var entity in entities)
                             {
-                                returnValue = tturnontdetailManager.UpdateEntity(entity);
                                 string updateLog = tturnontdetailManager.GetUpdateLog(entity);
+                                returnValue += tturnontdetailManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -819,7 +819,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var log = thisManager.GetUpdateLog(id, parameters);
-                                thisManager.SetProperty(id, parameters);
+                                val += thisManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var log = thisManager.GetUpdateLog(id, parameter);
-                                thisManager.SetProperty(id, parameter);
+                                val += thisManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -942,11 +942,10 @@ namespace DotNet.Business.OneCard
                                 ids = thisManager.GetProperties(name, values, tturnontmainEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            thisManager.SetProperty(ids, parameters);
                             foreach (var id in ids)
                             {
                                 var log = thisManager.GetUpdateLog(id, parameters);
-                                thisManager.SetProperty(id, parameters);
+                                val += thisManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
@@ -1015,7 +1014,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids)
                             {
                                 var log = thisManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                thisManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                val += thisManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
@@ -1077,7 +1076,7 @@ namespace DotNet.Business.OneCard
                             var i = 0;
                             foreach (var value in codes)
                             {
-                                thisManager.SetProperty(new KeyValuePair<string, object>(tturnontmainEntity.FieldCode, value), new KeyValuePair<string,object>(updateField, updateValues[i]));
+                                val += thisManager.SetProperty(new KeyValuePair<string, object>(tturnontmainEntity.FieldCode, value), new KeyValuePair<string,object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + value + ")，字段（" + updateField + "）："+updateValues[i]);
                                 i++;
                             }
@@ -1631,8 +1630,8 @@ namespace DotNet.Business.OneCard
                             tturnontmainManager thisManager = new tturnontmainManager(businessDbHelper, userInfo);
                             foreach (var entity in entities)
                             {
-                                val = thisManager.UpdateEntity(entity);
                                 var log = thisManager.GetUpdateLog(entity);
+                                val += thisManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id："
                                 + entity.Id + "，" + log);
                             }

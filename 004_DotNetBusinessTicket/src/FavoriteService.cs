@@ -601,7 +601,7 @@ namespace DotNet.Business.Ticket
                             foreach (string str2 in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str2, parameters);
-                                manager.SetProperty(str2, parameters);
+                                num2 += manager.SetProperty(str2, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty03，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
@@ -653,7 +653,7 @@ namespace DotNet.Business.Ticket
                             foreach (string str2 in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str2, parameter);
-                                manager.SetProperty(str2, parameter);
+                                num2 += manager.SetProperty(str2, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty04，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             helper2.CommitTransaction();
@@ -703,12 +703,11 @@ namespace DotNet.Business.Ticket
                             helper2.Open(this.BusinessDbConnection);
                             helper2.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(helper2, userInfo);
-                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : ((string[]) values);
-                            manager.SetProperty(ids, parameters);
+                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : (Array.ConvertAll(values, v => Convert.ToString(v)));
                             foreach (string str2 in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(str2, parameters);
-                                manager.SetProperty(str2, parameters);
+                                num2 += manager.SetProperty(str2, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty05，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             helper2.CommitTransaction();
@@ -769,7 +768,7 @@ namespace DotNet.Business.Ticket
                             {
                                 string id = ids[num5];
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
+                                num2 += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
                             helper2.CommitTransaction();
@@ -822,7 +821,7 @@ namespace DotNet.Business.Ticket
                             int num4 = 0;
                             foreach (string str in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[num4]));
+                                num2 += manager.SetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[num4]));
                                 num4++;
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -1316,8 +1315,8 @@ namespace DotNet.Business.Ticket
                             for (num3 = 0; num3 < entityArray.Length; num3++)
                             {
                                 FavoriteEntity entity = entityArray[num3];
-                                num2 = manager.UpdateEntity(entity);
                                 string updateLog = manager.GetUpdateLog(entity);
+                                num2 += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

@@ -710,7 +710,7 @@ namespace DotNet.Business.Ticket
 						    foreach (string id in ids)
 						    {
 							    string logText = manager.GetUpdateLog(id, parameters);
-							    manager.SetProperty(id, parameters);
+							    returnValue += manager.SetProperty(id, parameters);
 						        BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "SetProperty03，更新(id:" + id + ")：" + logText, MethodBase.GetCurrentMethod());
 					        }
                         }
@@ -771,7 +771,7 @@ namespace DotNet.Business.Ticket
 						    foreach (string id in ids)
 						    {
 							    string logText = manager.GetUpdateLog(id, parameter);
-							    manager.SetProperty(id, parameter);
+							    returnValue += manager.SetProperty(id, parameter);
 						        BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "SetProperty04，更新(id:" + id + ")：" + logText, MethodBase.GetCurrentMethod());
                             }
 
@@ -838,13 +838,12 @@ namespace DotNet.Business.Ticket
 						    }
 						    else
 						    {
-							    ids = (string[])values;
+							    ids = Array.ConvertAll(values, v => Convert.ToString(v));
 						    }
-						    manager.SetProperty(ids, parameters);
 						    foreach (string id in ids)
 						    {
 							string logText = manager.GetUpdateLog(id, parameters);
-							manager.SetProperty(id, parameters);
+							returnValue += manager.SetProperty(id, parameters);
 						        BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "SetProperty05，更新(id:" + id + ")：" + logText, MethodBase.GetCurrentMethod());
                             }
 
@@ -916,7 +915,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[k]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[k]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[k]));
                                 k++;
 					        }
 						    BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -980,7 +979,7 @@ namespace DotNet.Business.Ticket
                             int k = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(GvOrganizeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[k]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(GvOrganizeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[k]));
                                 k++;
 					        }
 					        BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -1552,8 +1551,8 @@ namespace DotNet.Business.Ticket
 						    GvOrganizeManager manager = new GvOrganizeManager(dbHelperBusiness, userInfo);
 						    foreach (GvOrganizeEntity entityInfo in entities)
 						    {
-							    returnValue = manager.UpdateEntity(entityInfo);
 							    string loggingSessionInfo = manager.GetUpdateLog(entityInfo);
+							    returnValue += manager.UpdateEntity(entityInfo);
 						        BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entityInfo.Id + ")：" + loggingSessionInfo, MethodBase.GetCurrentMethod());
                             }
 

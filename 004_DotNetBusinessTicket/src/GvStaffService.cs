@@ -722,7 +722,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = gvStaffManager.GetUpdateLog(id, parameters);
-                                gvStaffManager.SetProperty(id, parameters);
+                                result += gvStaffManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "SetProperty03，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
@@ -783,7 +783,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = gvStaffManager.GetUpdateLog(id, parameter);
-                                gvStaffManager.SetProperty(id, parameter);
+                                result += gvStaffManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "SetProperty04，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             dbHelper.CommitTransaction();
@@ -846,12 +846,11 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 ids = gvStaffManager.GetProperties(name, values, GvStaffEntity.FieldId);
                             else
-                                ids = (string[])values;
-                            gvStaffManager.SetProperty(ids, parameters);
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (string id in ids)
                             {
                                 string updateLog = gvStaffManager.GetUpdateLog(id, parameters);
-                                gvStaffManager.SetProperty(id, parameters);
+                                result += gvStaffManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "SetProperty05，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             dbHelper.CommitTransaction();
@@ -920,7 +919,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = gvStaffManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                gvStaffManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += gvStaffManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 j++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -981,7 +980,7 @@ namespace DotNet.Business.Ticket
                             int j = 0;
                             foreach (string code in codes)
                             {
-                                gvStaffManager.SetProperty(new KeyValuePair<string, object>(GvStaffEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                result += gvStaffManager.SetProperty(new KeyValuePair<string, object>(GvStaffEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 j++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -1539,8 +1538,8 @@ namespace DotNet.Business.Ticket
                             GvStaffManager gvStaffManager = new GvStaffManager(dbHelper, userInfo);
                             foreach (GvStaffEntity entity in entities)
                             {
-                                result = gvStaffManager.UpdateEntity(entity);
                                 string updateLog = gvStaffManager.GetUpdateLog(entity);
+                                result += gvStaffManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
 
                             }

@@ -741,7 +741,7 @@ namespace DotNet.Business.Ticket
                             foreach (var id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                count += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,
                             "SetProperty03，更新(id:" + id + ")：" + log, System.Reflection.MethodBase.GetCurrentMethod());
                             }
@@ -802,7 +802,7 @@ namespace DotNet.Business.Ticket
                             foreach (var id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                count += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,
                             "SetProperty04，更新(id:" + id + ")：" + log, System.Reflection.MethodBase.GetCurrentMethod());
                             }
@@ -865,13 +865,12 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, MemberEntity.FieldId);
                             else
-                                ids =(string[]) values;
-                            manager.SetProperty(ids, parameters);
+                                ids =Array.ConvertAll(values, v => Convert.ToString(v));
                             foreach (var id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
                           
-                                manager.SetProperty( id, parameters);
+                                count += manager.SetProperty( id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,
                             "SetProperty05，更新(id:" + id + ")："+log, System.Reflection.MethodBase.GetCurrentMethod());
                             }
@@ -942,7 +941,7 @@ namespace DotNet.Business.Ticket
                             foreach (var id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,
@@ -1005,7 +1004,7 @@ namespace DotNet.Business.Ticket
                             int i = 0;
                             foreach (var code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(MemberEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += manager.SetProperty(new KeyValuePair<string, object>(MemberEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName,
@@ -1582,8 +1581,8 @@ namespace DotNet.Business.Ticket
                             MemberManager manager = new MemberManager(businessDbHelper, userInfo);
                             foreach (MemberEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
                                 string strLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id+")："+ strLog,
                               MethodBase.GetCurrentMethod());
                             }

@@ -693,7 +693,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string logText = orderBillManager.GetUpdateLog(id, parameters);
-                                orderBillManager.SetProperty(id, parameters);
+                                result += orderBillManager.SetProperty(id, parameters);
 
                                 // 记录日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty03，更新(id:" + id + ")：" + logText, MethodInfo.GetCurrentMethod());
@@ -755,7 +755,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string logText = orderBillManager.GetUpdateLog(id, parameter);
-                                orderBillManager.SetProperty(id, parameter);
+                                result += orderBillManager.SetProperty(id, parameter);
 
                                 // 记录日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty04，更新(id:" + id + ")：" + logText, MethodInfo.GetCurrentMethod());
@@ -820,15 +820,14 @@ namespace DotNet.Business.Ticket
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
 
                             // 批量操作
-                            orderBillManager.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string logText = orderBillManager.GetUpdateLog(id, parameters);
-                                orderBillManager.SetProperty(id, parameters);
+                                result += orderBillManager.SetProperty(id, parameters);
 
                                 // 记录日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty05，更新(id:" + id + ")：" + logText, MethodInfo.GetCurrentMethod());
@@ -894,7 +893,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string logText = orderBillManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                orderBillManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += orderBillManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetBatchProperties，" + "批量更新数据： 条件（ ids " + " in (" + string.Join(",", ids) + "），" + "对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodInfo.GetCurrentMethod());
@@ -951,7 +950,7 @@ namespace DotNet.Business.Ticket
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                orderBillManager.SetProperty(new KeyValuePair<string, object>(OrderBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += orderBillManager.SetProperty(new KeyValuePair<string, object>(OrderBillEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetBatchPropertiesByCode，" + "批量对应更新数据： 条件（ code " + " in (" + string.Join(",", codes) + "），" + "对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodInfo.GetCurrentMethod());
@@ -1492,9 +1491,9 @@ namespace DotNet.Business.Ticket
                             // 开始更新业务
                             foreach (OrderBillEntity entity in entities)
                             {
-                                result = orderBillManager.UpdateEntity(entity);
                                 // 更新日志
                                 logText = orderBillManager.GetUpdateLog(entity);
+                                result += orderBillManager.UpdateEntity(entity);
                                 // 记录日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + logText, MethodInfo.GetCurrentMethod());
                             }

@@ -779,7 +779,7 @@ namespace DotNet.Business.Ticket
                             {
                                 // 日志
                                 string message = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 // 保存日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty03，更新(id:" + id + ")：" + message, MethodInfo.GetCurrentMethod());
@@ -844,7 +844,7 @@ namespace DotNet.Business.Ticket
                             {
                                 // 日志
                                 string message = manager.GetUpdateLog(id, parameter);
-                                manager.SetProperty(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 // 保存日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty04，更新(id:" + id + ")：" + message, MethodInfo.GetCurrentMethod());
@@ -915,16 +915,15 @@ namespace DotNet.Business.Ticket
                             }
                             else
                             {
-                                ids = (string[])values;
+                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
                             }
                             // 批量更新
-                            manager.SetProperty(ids, parameters);
 
                             foreach (string id in ids)
                             {
                                 // 日志
                                 string message = manager.GetUpdateLog(id, parameters);
-                                manager.SetProperty(id, parameters);
+                                result += manager.SetProperty(id, parameters);
 
                                 // 保存日志
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, this.serviceName, "SetProperty05，更新(id:" + id + ")：" + message, MethodInfo.GetCurrentMethod());
@@ -1005,7 +1004,7 @@ namespace DotNet.Business.Ticket
                                 // 日志
                                 string message = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 
-                                manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 index++;
                             }
 
@@ -1075,7 +1074,7 @@ namespace DotNet.Business.Ticket
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                manager.SetProperty(new KeyValuePair<string, object>(PictureEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(PictureEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 index++;
                             }
 
@@ -1676,9 +1675,9 @@ namespace DotNet.Business.Ticket
                             PictureManager manager = new PictureManager(dbHelper, userInfo);
                             foreach (PictureEntity entity in entities)
                             {
-                                result = manager.UpdateEntity(entity);
 
                                 string log = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbUserCenter, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + log, MethodInfo.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();

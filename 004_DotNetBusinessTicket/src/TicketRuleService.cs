@@ -733,7 +733,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                                dataBaseLogLogic.SetProperty(id, parameters);
+                                result += dataBaseLogLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty03，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
@@ -792,7 +792,7 @@ namespace DotNet.Business.Ticket
                             foreach (string id in ids)
                             {
                                 string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameter);
-                                dataBaseLogLogic.SetProperty(id, parameter);
+                                result += dataBaseLogLogic.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty04，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
@@ -858,11 +858,10 @@ namespace DotNet.Business.Ticket
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            dataBaseLogLogic.SetProperty(ids, parameters);
                             foreach (string id in ids)
                             {
                                 string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                                dataBaseLogLogic.SetProperty(id, parameters);
+                                result += dataBaseLogLogic.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty05，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
@@ -931,7 +930,7 @@ namespace DotNet.Business.Ticket
                                 foreach (string id in ids)
                                 {
                                     string updateLog = dataBaseLogLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                    dataBaseLogLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    result += dataBaseLogLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     i++;
                                 }
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -994,7 +993,7 @@ namespace DotNet.Business.Ticket
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                dataBaseLogLogic.SetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += dataBaseLogLogic.SetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -1562,8 +1561,8 @@ namespace DotNet.Business.Ticket
                             TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
                             foreach (TicketRuleEntity entity in entities)
                             {
-                                result = dataBaseLogLogic.UpdateEntity(entity);
                                 string updateLog = dataBaseLogLogic.GetUpdateLog(entity);
+                                result += dataBaseLogLogic.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
