@@ -625,7 +625,7 @@ namespace DotNet.Business.CardRW
                 return false;
             }
 
-            if (smoney.UseBalanceType == 2 && Posvalue > smoney.Balance2)
+            if (smoney.UseBalanceType != 1 && Posvalue > smoney.Balance2)
             {
 
                 return false;
