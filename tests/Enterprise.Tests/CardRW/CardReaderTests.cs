@@ -114,6 +114,7 @@ namespace Enterprise.Tests.CardRW
         [InlineData("top-up past the limit")]
         [InlineData("negative top-up")]
         [InlineData("negative payment")]
+        [InlineData("payment past the second balance")]
         public void RefusedWritesLeaveTheCardAsItWas(string what)
         {
             Sell(100, 20);
@@ -125,10 +126,37 @@ namespace Enterprise.Tests.CardRW
                 case "sale without four prices": done = reader.CardSale(Order(), new CardMoney { Balance1 = 1 }, new CardPrice[3]); break;
                 case "top-up past the limit": done = reader.SetCardAddMoney(167700, 0, before); break;
                 case "negative top-up": done = reader.SetCardAddMoney(-1, 0, before); break;
+                case "payment past the second balance": before.UseBalanceType = 0; done = reader.SetCardPosMoney(30, before, null); break;
                 default: done = reader.SetCardPosMoney(-1, before, null); break;
             }
             Assert.False(done);
             AssertMoney(100, 20, 1);
+        }
+
+        [Fact]
+        public void ZHPaymentLeavesAUsedUpItemCountAtZero()
+        {
+            var zh = new ZHCardReader(1, 1);
+            CardPrice[] prices = Prices();
+            prices[0].allowtimes = 0;
+            Assert.True(zh.CardIni("FFFFFFFFFFFF", 1));
+            Assert.True(zh.CardSale(Order(), new CardMoney { Balance1 = 100 }, prices));
+            Assert.True(zh.SetCardPosMoney(5, zh.GetCardBalanceMoney(), prices[0]));
+            CardMoney money = zh.GetCardBalanceMoney();
+            Assert.Equal(95m, money.Balance1);
+            Assert.Equal(0, money.Value[8]);
+        }
+
+        [Fact]
+        public void ZHPaymentIsNotTakenPastTheSecondBalance()
+        {
+            var zh = new ZHCardReader(1, 1);
+            Assert.True(zh.CardIni("FFFFFFFFFFFF", 1));
+            Assert.True(zh.CardSale(Order(), new CardMoney { Balance1 = 100, Balance2 = 20 }, Prices()));
+            CardMoney money = zh.GetCardBalanceMoney();
+            money.UseBalanceType = 0;
+            Assert.False(zh.SetCardPosMoney(30, money, null));
+            Assert.Equal(20m, zh.GetCardBalanceMoney().Balance2);
         }
 
         [Fact]

@@ -12,8 +12,8 @@ namespace Enterprise.Tests.CardRW
 
         public void Dispose() => cards.Dispose();
 
-        private void PutIdCard(string sex = "1", string end = "20301231") =>
-            File.WriteAllText(cards.File("idcard.txt"), "name=张三\nsex=" + sex + "\nnation=01\nborn=19900501\naddress=北京市东城区正义路1号\n"
+        private void PutIdCard(string sex = "1", string end = "20301231", string nation = "01") =>
+            File.WriteAllText(cards.File("idcard.txt"), "name=张三\nsex=" + sex + "\nnation=" + nation + "\nborn=19900501\naddress=北京市东城区正义路1号\n"
                 + "idno=11010119900501001X\ndept=北京市公安局东城分局\nbegin=20200101\nend=" + end + "\n");
 
         [Fact]
@@ -70,6 +70,21 @@ namespace Enterprise.Tests.CardRW
             Assert.Equal(0, dev.ReadPeopleInfo());
             Assert.Equal(sexText, dev.Sex);
             Assert.Equal(endText, dev.UserLifeEndDate);
+            dev.Close();
+        }
+
+        [Theory]
+        [InlineData("HXJ15")]
+        [InlineData("T10")]
+        [InlineData("QX100S1")]
+        public void TwoDigitNationCodeIsDecodedOnEveryIdCardReader(string model)
+        {
+            dynamic dev = model == "HXJ15" ? HXJ15PeopleCardReader.GetInstance()
+                : model == "T10" ? (AbstractDev)T10CardReader1.GetInstance() : QX100S1PeopleCardReader.GetInstance();
+            Assert.True(dev.Init(1));
+            PutIdCard(nation: "12");
+            Assert.Equal(0, (int)dev.ReadPeopleInfo());
+            Assert.Equal("侗", (string)dev.Nation);
             dev.Close();
         }
 

@@ -92,5 +92,32 @@ namespace Enterprise.Tests.CardRW
                 terminal.Stop();
             }
         }
+
+        [Fact]
+        public void SetDevtimeTakesAReplyThatArrivesInTwoParts()
+        {
+            var terminal = new TcpListener(IPAddress.Loopback, 0);
+            terminal.Start();
+            YunCardPost.iport = ((IPEndPoint)terminal.LocalEndpoint).Port;
+            Task answering = Task.Run(() =>
+            {
+                using (TcpClient c = terminal.AcceptTcpClient())
+                {
+                    c.GetStream().Read(new byte[64], 0, 64);
+                    c.GetStream().Write(new byte[] { 0x5E, 0x5E, 0x7F }, 0, 3);
+                    System.Threading.Thread.Sleep(200);
+                    c.GetStream().Write(new byte[] { 0x00, 0x02, 0x09, 0x66, 0x6F }, 0, 5);
+                }
+            });
+            try
+            {
+                Assert.True(YunCardPost.SetDevtime("127.0.0.1", 300, new DateTime(2024, 1, 26, 14, 30, 5)));
+                Assert.True(answering.Wait(5000));
+            }
+            finally
+            {
+                terminal.Stop();
+            }
+        }
     }
 }
