@@ -292,6 +292,13 @@ namespace Enterprise.Tests.OneCardSlice1
             Assert.Equal(2, Convert.ToInt32(Row("SELECT Status FROM LockerUseMain WHERE Id = @p0", use.Id)[0]));
             Assert.Equal(use.Id.ToString(), Row("SELECT Code FROM LockerUseDetai WHERE Id = @p0", detail.Id)[0]);
             Assert.Equal(0, Convert.ToInt32(Row("SELECT Status FROM tequip_detail WHERE Id = @p0", equipId)[0]));
+
+            // A new use whose Id is 0 (a client's default) is added, not updated
+            string other = NewCode();
+            client.Add(user, equip, new LockerUseMainEntity { Id = 0, Code = NewCode(), Cardno = other, LockerID = 7, Tequip_detail_Id = equipId, UserCount = 1, Status = 1, DeletionStateCode = 0 },
+                new LockerUseDetaiEntity { Id = 0, Name = "寄存", Cardno = other, LockerID = 7, Tequip_detail_Id = equipId, DeletionStateCode = 0 }, out statusCode, out statusMessage);
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseMain WHERE Cardno = @p0", other));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM LockerUseDetai WHERE Cardno = @p0", other));
         }
 
         [Fact]

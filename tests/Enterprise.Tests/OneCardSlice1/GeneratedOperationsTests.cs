@@ -125,6 +125,10 @@ namespace Enterprise.Tests.OneCardSlice1
             object[] updateArgs = { userInfo, read, null, null };
             Assert.Equal(1, Methods(contract).First(m => m.Name == "Update" && m.GetParameters().Length == 4).Invoke(client, updateArgs));
             Assert.Equal("改过", name.GetValue(Call(client, contract, "GetEntity", userInfo, id)));
+            // SetProperty05 by id takes the object[] that a service call delivers and counts the row it sets
+            string column = (string)entityType.GetField("Field" + name.Name, BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy).GetValue(null);
+            Assert.Equal(1, Call(client, contract, "SetProperty", userInfo, "id", new object[] { id }, new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>(column, "改过5") }));
+            Assert.Equal("改过5", name.GetValue(Call(client, contract, "GetEntity", userInfo, id)));
 
             DataTable byCode = (DataTable)Call(client, contract, "GetDataTable", userInfo, "Code", new[] { code });
             Assert.Equal(id, byCode.Rows.Cast<DataRow>().Single()["Id"].ToString());

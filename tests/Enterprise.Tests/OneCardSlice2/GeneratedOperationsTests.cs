@@ -112,6 +112,10 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(1, (int)Op(contract, "Update", entityType).Invoke(client, args));
             object reread = Op(contract, "GetEntity", typeof(string)).Invoke(client, new object[] { host.User, id });
             Assert.Equal(changed.GetValue(read), changed.GetValue(reread));
+            // SetProperty05 by id takes the object[] that a service call delivers and counts the row it sets
+            List<KeyValuePair<string, object>> set = new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>((string)entityType.GetField("Field" + changed.Name).GetValue(null), "改过5") };
+            Assert.Equal(1, (int)Op(contract, "SetProperty", typeof(string), typeof(object[]), set.GetType()).Invoke(client, new object[] { host.User, "id", new object[] { id }, set }));
+            Assert.Equal("改过5", changed.GetValue(Op(contract, "GetEntity", typeof(string)).Invoke(client, new object[] { host.User, id })));
 
             DataTable table = (DataTable)Op(contract, "GetDataTable", typeof(string), typeof(string[])).Invoke(client, new object[] { host.User, "Id", new[] { id } });
             Assert.Equal(id, table.Rows.Cast<DataRow>().Single()["Id"].ToString());

@@ -135,6 +135,10 @@ namespace Enterprise.Tests.OneCardSlice3
             DataTable paged = (DataTable)Call(client, contract, "GetDataTableByPage", page, typeof(BaseUserInfo), typeof(int).MakeByRefType(), typeof(string), typeof(int), typeof(int), typeof(string), typeof(string), typeof(string));
             Assert.Equal(1, page[1]);
             Assert.Equal(id, paged.Rows[0][field("Id")].ToString());
+            // SetProperty05 by id takes the object[] that a service call delivers and counts the row it sets
+            List<KeyValuePair<string, object>> set = new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>(field(changed.Name), "改5" + id) };
+            Assert.Equal(1, Call(client, contract, "SetProperty", new object[] { userInfo, "id", new object[] { id }, set }, typeof(BaseUserInfo), typeof(string), typeof(object[]), set.GetType()));
+            Assert.Equal("改5" + id, changed.GetValue(Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string))));
 
             Assert.Equal(1, Call(client, contract, "SetDeleted", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string)));
             Assert.Equal(1, Convert.ToInt32(FrameworkDb.Query("SELECT DeletionStateCode FROM `" + table + "` WHERE `" + field("Id") + "` = @p0", id).Rows[0][0]));

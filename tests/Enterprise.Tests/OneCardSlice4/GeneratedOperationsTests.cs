@@ -110,6 +110,10 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(1, Call(client, contract, "Update", new object[] { userInfo, got, null, null }, typeof(BaseUserInfo), entityType, typeof(string).MakeByRefType(), typeof(string).MakeByRefType()));
             object updated = Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string));
             Assert.Equal("改名" + code, entityType.GetProperty("Name").GetValue(updated));
+            // SetProperty05 by id takes the object[] that a service call delivers and counts the row it sets
+            List<KeyValuePair<string, object>> set = new List<KeyValuePair<string, object>> { new KeyValuePair<string, object>(field("Name"), "改5" + code) };
+            Assert.Equal(1, Call(client, contract, "SetProperty", new object[] { userInfo, "id", new object[] { id }, set }, typeof(BaseUserInfo), typeof(string), typeof(object[]), set.GetType()));
+            Assert.Equal("改5" + code, entityType.GetProperty("Name").GetValue(Call(client, contract, "GetEntity", new object[] { userInfo, id }, typeof(BaseUserInfo), typeof(string))));
 
             DataTable found = (DataTable)Call(client, contract, "GetDataTable", new object[] { userInfo, field("Code"), new[] { code } }, typeof(BaseUserInfo), typeof(string), typeof(string[]));
             Assert.Equal(id, found.Rows.Cast<DataRow>().Single()[field("Id")].ToString());
