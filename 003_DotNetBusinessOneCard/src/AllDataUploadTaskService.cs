@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = allDataUploadTaskManager.GetProperties(name, values, AllDataUploadTaskEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = allDataUploadTaskManager.GetUpdateLog(id, parameters);

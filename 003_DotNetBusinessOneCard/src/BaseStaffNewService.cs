@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                             BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = BaseStaffNewManager.GetProperties(name, values, BaseStaffNewEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(id, parameters);

@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = CardPosItemMg.GetProperties(name, values, CardPosItemEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = CardPosItemMg.GetUpdateLog(id, parameters);

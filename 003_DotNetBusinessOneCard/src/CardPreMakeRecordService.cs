@@ -872,7 +872,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List
 					if (name.ToLower() != "id")
 						ids = cardPreMakeRecordManager.GetProperties(name, values, CardPreMakeRecordEntity.FieldId);
 					else
-						ids = Array.ConvertAll(values, v => Convert.ToString(v));
+						ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 					foreach (string id in ids) {
 						string strLog = cardPreMakeRecordManager.GetUpdateLog(id, parameters);
 						result += cardPreMakeRecordManager.SetProperty(id, parameters);

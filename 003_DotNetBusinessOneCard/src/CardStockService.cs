@@ -992,7 +992,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = cardStockManager.GetProperties(name, values, CardStockEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string result1 = cardStockManager.GetUpdateLog(id, parameters);

@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                             CardWaitDownListManager entityManager = new CardWaitDownListManager(businessDbHelper, userInfo);
                             string[] ids = null;
 							if (name.ToLower() != "id") ids = entityManager.GetProperties(name, values, CardWaitDownListEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -1009,7 +1009,7 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = cateringDetailBackManager.GetProperties(name, values, CateringDetailBackEntity.FieldId);
 							else
-								ids = Array.ConvertAll(values, v => Convert.ToString(v));
+								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							foreach (var id in ids)
 							{
 								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);

@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
                                 string[] ids = null;
                                 if (name.ToLower() != "id")
                                     ids = cateringMainManager.GetProperties(name, values, CateringMainEntity.FieldId);
-                                else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                                 foreach (string id in ids)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(id, parameters);

@@ -957,7 +957,7 @@ namespace DotNet.Business.OneCard
                             DataUpLoadRecordManager dataUpLoadRecordManager = new DataUpLoadRecordManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() == "id")
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             else
                                 ids = dataUpLoadRecordManager.GetProperties(name, values, DataUpLoadRecordEntity.FieldId);
 

@@ -1111,7 +1111,7 @@ namespace DotNet.Business.OneCard
                             }
                             else 
                             {
-                                objectIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                objectIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
 
                             foreach (string objectId in objectIds)

@@ -920,7 +920,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = iDTypeManager.GetProperties(name, values, IDTypeEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = iDTypeManager.GetUpdateLog(id, parameters);

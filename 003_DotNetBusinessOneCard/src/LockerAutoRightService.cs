@@ -963,7 +963,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = dataManager.GetProperties(name, values, LockerAutoRightEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = dataManager.GetUpdateLog(id, parameters);

@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             //先获取后更新，否则，当修改 Id 的顺序将得不到更新的数据
                             if (name.ToLower() != "id") ids = lockerOperRecordManager.GetProperties(name, values, LockerOperRecordEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string oldLog = lockerOperRecordManager.GetUpdateLog(id, parameters);

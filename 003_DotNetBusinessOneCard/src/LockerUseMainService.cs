@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 whereIds = LockerUseMainManager.GetProperties(name, values, LockerUseMainEntity.FieldId);
                             else
-                                whereIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                whereIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (var whereId in whereIds)
                             {

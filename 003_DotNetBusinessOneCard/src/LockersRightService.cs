@@ -1237,7 +1237,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
 
                             // 直接批量修改

@@ -845,7 +845,7 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								values2 = Array.ConvertAll(values, v => Convert.ToString(v));
+								values2 = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
 							string[] array = values2;
 							for (int i = 0; i < array.Length; i++)

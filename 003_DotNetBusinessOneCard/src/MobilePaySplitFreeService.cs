@@ -1004,7 +1004,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 idArray = manager.GetProperties(name, values, MobilePaySplitFreeEntity.FieldId);
                             else
-                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
+                                idArray = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in idArray)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);

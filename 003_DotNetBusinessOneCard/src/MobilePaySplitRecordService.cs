@@ -918,7 +918,7 @@ namespace DotNet.Business.OneCard
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, MobilePaySplitRecordEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string sLog = manager.GetUpdateLog(id, parameters);

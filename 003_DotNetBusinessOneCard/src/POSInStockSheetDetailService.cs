@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                         POSInStockSheetDetailManager manager = new POSInStockSheetDetailManager(helperBusiness, userInfo);
                         string[] ids = null;
                         if (name.ToLower() == "id")
-                            ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                         else
                             ids = manager.GetProperties(name, values, POSInStockSheetDetailEntity.FieldId);
                         foreach (string id in ids)

@@ -938,7 +938,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 Ids = manager.GetProperties(name, values, POSInStockSheetEntity.FieldId);
                             else
-                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                Ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string Id in Ids)
                             {

@@ -918,7 +918,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, POSPanDianSheetDetailEntity.FieldId);
                             else //说明是Id
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string strOldValues = manager.GetUpdateLog(id, parameters);

@@ -993,7 +993,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = businessManager.GetProperties(name, values, PosPanDianMainEntity.FieldId);
                             else
-                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                strIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in strIds)
                             {

@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                             // 根据条件，得到Ids
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, RentRecordListEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 // 返回更新日志

@@ -910,7 +910,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = myManager.GetProperties(name, values, RoomTypeEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = myManager.GetUpdateLog(id, parameters);

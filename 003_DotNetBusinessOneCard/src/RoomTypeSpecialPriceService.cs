@@ -1239,7 +1239,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             //  更新该实体列
                             foreach (string id in ids)

@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
                             // -- 先获取主键。
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = roomTypeTicketKindManager.GetProperties(name, values, RoomTypeTicketKindEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             // -- 然后设置日志并更新参数值。
                             foreach (var id in ids)
                             {

@@ -893,7 +893,7 @@ namespace DotNet.Business.OneCard
                             SocialMoneyRecordManager manager = new SocialMoneyRecordManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, SocialMoneyRecordEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);

@@ -921,7 +921,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = systemInfoManager.GetProperties(name, values, SystemInfoEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = systemInfoManager.GetUpdateLog(id, parameters);

@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = service.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

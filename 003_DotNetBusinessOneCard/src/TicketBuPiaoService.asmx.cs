@@ -969,7 +969,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = objContentManager.GetProperties(name, values, TicketBuPiaoEntity.FieldId);
                             else
-                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                strIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var strId in strIds)
                             {
                                 string strNewLog = objContentManager.GetUpdateLog(strId, parameters);

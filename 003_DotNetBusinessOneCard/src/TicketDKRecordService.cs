@@ -898,7 +898,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketDKRecordManager.GetProperties(name, values, TicketDKRecordEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));//按主键赋值数组，数量可比查到的多
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());//按主键赋值数组，数量可比查到的多
                             foreach (string id in ids)
                             {
                                 string updateLog = ticketDKRecordManager.GetUpdateLog(id, parameters);

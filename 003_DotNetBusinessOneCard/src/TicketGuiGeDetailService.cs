@@ -922,7 +922,7 @@ namespace DotNet.Business.OneCard
                             TicketGuiGeDetailManager ticketGuiGeDetailManager = new TicketGuiGeDetailManager(helper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = ticketGuiGeDetailManager.GetProperties(name, values, TicketGuiGeDetailEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = ticketGuiGeDetailManager.GetUpdateLog(id, parameters);

@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = serviceManager.GetProperties(name, values, TicketLingQuEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -882,7 +882,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketSaleDiscountManager.GetProperties(name, values, TicketSaleDiscountEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 var updateLog = ticketSaleDiscountManager.GetUpdateLog(id, parameters);

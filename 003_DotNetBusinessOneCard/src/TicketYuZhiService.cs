@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
                             TicketYuZhiManager thisBusinessLogic = new TicketYuZhiManager(dbHelper, userInfo);
                             string[] targetIds = null;
                             if (name.ToLower() != "id") targetIds = thisBusinessLogic.GetProperties(name, values, TicketYuZhiEntity.FieldId);
-                            else targetIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else targetIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in targetIds)
                             {
                                 string updateLog = thisBusinessLogic.GetUpdateLog(id, parameters);

@@ -1098,7 +1098,7 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								memberIds = Array.ConvertAll(values, v => Convert.ToString(v));
+								memberIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
 							
                             foreach (var memberId in memberIds)

@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = m3detailManager.GetProperties(name, values, m3detailEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = m3detailManager.GetUpdateLog(id, parameters);

@@ -816,7 +816,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = peopleManager.GetProperties(name, values,peopleEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             // 获取实体JSON作为操作日志内容
                             foreach (string id in ids)
                             {

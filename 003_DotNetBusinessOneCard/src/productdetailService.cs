@@ -1042,7 +1042,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             //批量更新
                             foreach (string id in ids) //逐一修改

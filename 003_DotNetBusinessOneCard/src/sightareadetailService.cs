@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = currentManager.GetProperties(name, values, sightareadetailEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string result_old = currentManager.GetUpdateLog(id, parameters);

@@ -955,7 +955,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = sightareamainManager.GetProperties(name, values, sightareamainEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string theId in ids)
                             {
                                 string updateLog = sightareamainManager.GetUpdateLog(theId, parameters);

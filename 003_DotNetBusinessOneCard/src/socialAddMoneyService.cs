@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = mg.GetProperties(name, values, socialAddMoneyEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 string logInfo = mg.GetUpdateLog(id, parameters);

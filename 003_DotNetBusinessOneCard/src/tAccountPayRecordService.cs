@@ -1278,7 +1278,7 @@ namespace DotNet.Business.OneCard
 									, tAccountPayRecordEntity.FieldId
 								);
 							else
-								whereIds=Array.ConvertAll(values, v => Convert.ToString(v));
+								whereIds=Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 							foreach(string whereId in whereIds)
 							{

@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
                             else
-                                arrbpId = Array.ConvertAll(values, v => Convert.ToString(v));
+                                arrbpId = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameters);

@@ -972,7 +972,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tActivitySessionAreaManager.GetProperties(name, values, tActivitySessionAreaEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -953,7 +953,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 recordIds = manager.GetProperties( name, values, tActivitySessionSeatAllEntity.FieldId );
                             else
-                                recordIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                recordIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string recordId in recordIds)
                             {

@@ -989,7 +989,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tActivitySessionSeatManager.GetProperties(name, values, tActivitySessionSeatEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 string updateLog = tActivitySessionSeatManager.GetUpdateLog(id, parameters);

@@ -1066,7 +1066,7 @@ namespace DotNet.Business.OneCard
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = m_tActivitySessionManager.GetProperties(name, values, tActivitySessionEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);

@@ -940,7 +940,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 Ids = manager.GetProperties(name, values, tAddMoneyEntity.FieldId);
                             else
-                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                Ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 
                             foreach (var Id in Ids)

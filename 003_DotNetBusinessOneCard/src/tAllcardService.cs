@@ -1139,7 +1139,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tAllcardManager.GetProperties(name, values, tAllcardEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string vUpdateLog = tAllcardManager.GetUpdateLog(id, parameters);

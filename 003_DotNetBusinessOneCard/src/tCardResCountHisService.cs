@@ -1175,7 +1175,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tCardResCountHisManagerDataBase.GetProperties(name, values, tCardResCountHisEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);

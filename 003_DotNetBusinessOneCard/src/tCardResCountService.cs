@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = objManager.GetProperties(name, values, tCardResCountEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = objManager.GetUpdateLog(id, parameters);

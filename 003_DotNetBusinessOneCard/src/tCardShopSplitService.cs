@@ -762,7 +762,7 @@ namespace DotNet.Business.OneCard
                             tCardShopSplitManager manager = new tCardShopSplitManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") { ids = manager.GetProperties(name, values, tCardShopSplitEntity.FieldId); }
-                            else { ids = Array.ConvertAll(values, v => Convert.ToString(v)); }
+                            else { ids = Array.ConvertAll(values, value => value == null ? null : value.ToString()); }
                             foreach (string id in ids)
                             {
                                 string UpdateLog = manager.GetUpdateLog(id, parameters);

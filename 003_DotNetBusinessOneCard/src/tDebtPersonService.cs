@@ -922,7 +922,7 @@ using tDebtPerson = tDebtPersonEntity;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tDebtPerson.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -953,7 +953,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 items =  tDebtRecordManager.GetProperties(name, values, tDebtRecordEntity.FieldId);
                             else
-                                items = Array.ConvertAll(values, v => Convert.ToString(v));
+                                items = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in items)
                             {
                                 string updateLog = tDebtRecordManager.GetUpdateLog(id, parameters);

@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
 							if(name.ToLower() != "id")
                                 idValues = manager.GetProperties(name, values, tFaPiaoStockEntity.FieldId);
                             else
-                                idValues = Array.ConvertAll(values, v => Convert.ToString(v));
+                                idValues = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in idValues)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);

@@ -1033,7 +1033,7 @@ namespace DotNet.Business.OneCard
 						}
 						else
 						{
-							idList = Array.ConvertAll(values, v => Convert.ToString(v));
+							idList = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 						}
 						foreach (string id in idList)
 						{

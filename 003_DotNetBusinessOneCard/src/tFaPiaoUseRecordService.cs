@@ -1031,7 +1031,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             // 批量更新
                             // 每个Id单独写日志

@@ -1013,7 +1013,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower()!="id")
                                 updateIds = tFaceFingerInfoManager.GetProperties(name, values, tFaceFingerInfoEntity.FieldId);
                             else
-                                updateIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                updateIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 
                             foreach (var id in updateIds)

@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tFaceMachineTaskManager.GetProperties(name, values, tFaceMachineTaskEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = tFaceMachineTaskManager.GetUpdateLog(id, parameters);

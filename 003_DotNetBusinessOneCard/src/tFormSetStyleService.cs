@@ -994,7 +994,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 objectValArr = tFormSetStyleManager.GetProperties(name, values, tFormSetStyleEntity.FieldId);
                             else
-                                objectValArr = Array.ConvertAll(values, v => Convert.ToString(v));
+                                objectValArr = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
                                 string value1 = objectValArr[i];

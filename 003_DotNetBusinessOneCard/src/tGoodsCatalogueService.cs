@@ -877,7 +877,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = goodsCatalogueManager.GetProperties(name, values, tGoodsCatalogueEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string logInfo = goodsCatalogueManager.GetUpdateLog(id, parameters);

@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.BeginTransaction();
                             var tLockerOpenRecordManager = new tLockerOpenRecordManager(dbHelperBusiness, userInfo);
                             string[] ids = null;
-                            if (name.ToLower() != "id") ids = tLockerOpenRecordManager.GetProperties(name, values, tLockerOpenRecordEntity.FieldId); else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            if (name.ToLower() != "id") ids = tLockerOpenRecordManager.GetProperties(name, values, tLockerOpenRecordEntity.FieldId); else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 var updateLog = tLockerOpenRecordManager.GetUpdateLog(id, parameters);

@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 idArray = tLogonUserManager.GetProperties(name, values, tLogonUserEntity.FieldId);
                             else
-                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
+                                idArray = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in idArray)
                             {
                                 string message = tLogonUserManager.GetUpdateLog(id, parameters);

@@ -922,7 +922,7 @@ namespace DotNet.Business.OneCard
                                 ids = dbManager.GetProperties(name, values, tMobileBillCardnoListEntity.FieldId); //查询出Id
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (string id in ids)
                             {

@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
                             tMobileBillDetailIDMsgManager manager = new tMobileBillDetailIDMsgManager(helperBusiness, userInfo);
                             string[] ids = null;
                             if (name.ToLower()=="id")
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             else
                                 ids = manager.GetProperties(name, values, tMobileBillDetailIDMsgEntity.FieldId);
                             foreach (string id in ids)

@@ -767,7 +767,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                properties = Array.ConvertAll(values, v => Convert.ToString(v));
+                                properties = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (string id in properties)
                             {

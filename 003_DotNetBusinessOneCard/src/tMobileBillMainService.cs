@@ -974,7 +974,7 @@ namespace DotNet.Business.OneCard
 							}
 							else
 							{
-								id = Array.ConvertAll(values, v => Convert.ToString(v));
+								id = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
 
 							foreach (string s in id)

@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
                             tMoneyAccountManager manager = new tMoneyAccountManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, tMoneyAccountEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string statusMessage = manager.GetUpdateLog(id, parameters);

@@ -975,7 +975,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                idArray = Array.ConvertAll(values, v => Convert.ToString(v));
+                                idArray = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (var id in idArray)
                             {

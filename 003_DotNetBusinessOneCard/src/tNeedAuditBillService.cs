@@ -958,7 +958,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 theIds = dataLogic.GetProperties(name, values, tNeedAuditBillEntity.FieldId);
                             else
-                                theIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                theIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 
                             foreach (string id in theIds)

@@ -770,7 +770,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                properties = Array.ConvertAll(values, v => Convert.ToString(v));
+                                properties = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (string str in properties)
                             {

@@ -958,7 +958,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 strIds = prop.GetProperties(name, values, tPlaceAdminEntity.FieldId);
                             else
-                                strIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                strIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in strIds)
                             {
                                 string newValues = prop.GetUpdateLog(id, parameters);

@@ -989,7 +989,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tPlaceAreaSeatManager.GetProperties(name, values, tPlaceAreaSeatEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 string updateLog = tPlaceAreaSeatManager.GetUpdateLog(id, parameters);

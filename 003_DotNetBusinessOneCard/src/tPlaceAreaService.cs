@@ -1021,7 +1021,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = itemManager.GetProperties(name, values, tPlaceAreaEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = itemManager.GetUpdateLog(id, parameters);

@@ -1058,7 +1058,7 @@ namespace DotNet.Business.OneCard
                             string[] ids = null;
 
                             if (name.ToLower() != "id") ids = tRentBackRecordDetailManager.GetProperties(name, values, tRentBackRecordDetailEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = tRentBackRecordDetailManager.GetUpdateLog(id, parameters);

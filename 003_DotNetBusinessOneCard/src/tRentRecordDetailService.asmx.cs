@@ -765,7 +765,7 @@ namespace DotNet.Business.OneCard
                             string[] Ids = null;
                             if (name.ToLower() != "id") Ids = entityManager.GetProperties(name, values, tRentRecordDetailEntity.FieldId);
                             else
-                                Ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                Ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 
                             foreach (string Id in Ids)

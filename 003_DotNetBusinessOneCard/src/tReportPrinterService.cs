@@ -983,7 +983,7 @@ namespace DotNet.Business.OneCard
                             tReportPrinterManager tReportPrinterManager = new tReportPrinterManager(dbHelperBusiness, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = tReportPrinterManager.GetProperties(name, values, tReportPrinterEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -954,7 +954,7 @@ namespace DotNet.Business.OneCard
 					if (name.ToLower() != "id")
 						ids = tRoleDataInMenDianManager.GetProperties(name, values, tRoleDataInMenDianEntity.FieldId);
 					else
-						ids = Array.ConvertAll(values, v => Convert.ToString(v));
+						ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 					foreach (string id in ids)
 					{
 						string log = tRoleDataInMenDianManager.GetUpdateLog(id, parameters);

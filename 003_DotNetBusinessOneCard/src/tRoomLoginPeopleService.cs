@@ -1030,7 +1030,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = currentManager.GetProperties(name, values, tRoomLoginPeopleEntity.FieldId); // 取Ids
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach(string id in ids) // 记录设置属性日志
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);

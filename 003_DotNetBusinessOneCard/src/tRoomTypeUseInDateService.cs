@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = tRoomTypeUseInDateManager.GetProperties(name, values, tRoomTypeUseInDateEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = tRoomTypeUseInDateManager.GetUpdateLog(id, parameters);

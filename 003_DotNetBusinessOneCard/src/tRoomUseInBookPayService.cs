@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
 
                             tRoomUseInBookPayManager manager = new tRoomUseInBookPayManager(dbHelperBusiness, userInfo);
 
-                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, tRoomUseInBookPayEntity.FieldId) : Array.ConvertAll(values, v => Convert.ToString(v));
+                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, tRoomUseInBookPayEntity.FieldId) : Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 var updLog = manager.GetUpdateLog(id, parameters);

@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
 								if ( name.ToLower() != "id" )
 									ids = oldManager.GetProperties(name, values, tRoomUseInBookEntity.FieldId);
 								else
-									ids = Array.ConvertAll(values, v => Convert.ToString(v));     
+									ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());     
 								foreach (string id in ids)
 								{
 								    string updateLog = oldManager.GetUpdateLog(id, parameters);

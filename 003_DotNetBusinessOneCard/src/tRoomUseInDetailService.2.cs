@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
                             tRoomUseInDetailManager tRoomUseInDetailManager = new tRoomUseInDetailManager(bhelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = tRoomUseInDetailManager.GetProperties(name, values, tRoomUseInDetailEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

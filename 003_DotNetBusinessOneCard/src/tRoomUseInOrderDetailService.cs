@@ -930,7 +930,7 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id") {
 							    whereValues = manager.GetProperties(name, values, tRoomUseInOrderDetailEntity.FieldId);
 							} else {
-							    whereValues = Array.ConvertAll(values, v => Convert.ToString(v));
+							    whereValues = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
                             foreach (string whereValue in whereValues)
 							{

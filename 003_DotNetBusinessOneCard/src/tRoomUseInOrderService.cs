@@ -1065,7 +1065,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tRoomUseInOrderEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (String id in ids)
                             {
                                 String UpdateLog = manager.GetUpdateLog(id, parameters);

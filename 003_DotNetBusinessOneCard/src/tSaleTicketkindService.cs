@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
                             string[] ids;
                             if (name.ToLower() == "id")
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             else
                             {

@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = tShopCountManager.GetProperties(name, values, tShopCountEntity.FieldId);
 							else
-								ids = Array.ConvertAll(values, v => Convert.ToString(v));
+								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							foreach (string id in ids)
 							{
 								string itemUpdateLog = tShopCountManager.GetUpdateLog(id, parameters);

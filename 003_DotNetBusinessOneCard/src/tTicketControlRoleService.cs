@@ -928,7 +928,7 @@ namespace DotNet.Business.OneCard
                                         ids = manager.GetProperties(name, values, tTicketControlRoleEntity.FieldId);
                                     }
                                     else {
-                                        ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                        ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                                     }
                                     foreach (string id in ids)
                                     {

@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
                             if("id"!=name.ToLower())
                                 ids = thisManager.GetProperties(name, values, tUpMoneyEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = thisManager.GetUpdateLog(id,parameters);

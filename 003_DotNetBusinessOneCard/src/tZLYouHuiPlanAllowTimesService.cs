@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
 						if (name.ToLower() != "id")
 							ids = executeManager.GetProperties(name, values, tZLYouHuiPlanAllowTimesEntity.FieldId);
 						else
-							ids = Array.ConvertAll(values, v => Convert.ToString(v));
+							ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 						foreach (var id in ids)
 						{
                             string logText = executeManager.GetUpdateLog(id, parameters);

@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
                             string[] id = null;
-                            if (name.ToLower() != "id") id = tZLYouHuiPlanDetailManager.GetProperties(name, values, tZLYouHuiPlanDetailEntity.FieldId); else id = Array.ConvertAll(values, v => Convert.ToString(v));
+                            if (name.ToLower() != "id") id = tZLYouHuiPlanDetailManager.GetProperties(name, values, tZLYouHuiPlanDetailEntity.FieldId); else id = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (var item in id)
                             {

@@ -936,7 +936,7 @@ namespace DotNet.Business.OneCard
                                 ids = tZLYouHuiPlanManager.GetProperties(name, values, tZLYouHuiPlanEntity.FieldId);
                             }
                             else {
-								ids = Array.ConvertAll(values, v => Convert.ToString(v));
+								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);

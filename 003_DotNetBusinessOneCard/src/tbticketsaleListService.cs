@@ -990,7 +990,7 @@ namespace DotNet.Business.OneCard
                             // (2) 执行业务操作
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = manager.GetProperties(name, values, tbticketsaleListEntity.FieldId);
-                            else ids = Array.ConvertAll(values, v => Convert.ToString(v));//id值
+                            else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());//id值
                             foreach (string id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);

@@ -222,7 +222,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                keys = Array.ConvertAll(values, v => Convert.ToString(v));
+                                keys = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (string key in keys)
                             {

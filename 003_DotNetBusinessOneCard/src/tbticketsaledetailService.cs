@@ -893,7 +893,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = lManager.GetProperties(name, values, tbticketsaledetailEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string log = lManager.GetUpdateLog(id, parameters);

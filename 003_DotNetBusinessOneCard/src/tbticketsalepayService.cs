@@ -1165,7 +1165,7 @@ namespace DotNet.Business.OneCard
 							if (name.ToLower() != "id")
 								ids = manager.GetProperties(name, values, tbticketsalepayEntity.FieldId);
 							else
-								ids = Array.ConvertAll(values, v => Convert.ToString(v));
+								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							foreach (var id in ids)
 							{
 								// 获取日志

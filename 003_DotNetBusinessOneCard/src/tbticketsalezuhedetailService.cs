@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = m_tbticketsalezuhedetailManager.GetProperties(name, values, tbticketsalezuhedetailEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {

@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             foreach (string id in ids)
                             {

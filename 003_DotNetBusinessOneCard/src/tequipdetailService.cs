@@ -1047,7 +1047,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 getIds = manager.GetProperties(name, values, tequipdetailEntity.FieldId);
                             else
-                                getIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                getIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             
                             foreach (string id in getIds)
                             {

@@ -931,7 +931,7 @@ namespace DotNet.Business.OneCard
 							ticketkindShopStockManager dalticketkindShopStock = new ticketkindShopStockManager(db, userInfo);
 							string[] ids = null;
 							if (name.ToLower() != "id") ids = dalticketkindShopStock.GetProperties(name, values, ticketkindShopStockEntity.FieldId);
-							else ids = Array.ConvertAll(values, v => Convert.ToString(v));
+							else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
 							foreach (string id in ids)
 							{

@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = ticketpaywayLogic.GetProperties(name, values, ticketpaywayEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string op = ticketpaywayLogic.GetUpdateLog(id, parameters);

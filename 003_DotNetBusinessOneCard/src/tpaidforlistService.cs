@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
                             if (name.ToLower() != "id")
                                 ids = Manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string logText = Manager.GetUpdateLog(id, parameters);

@@ -703,7 +703,7 @@ namespace DotNet.Business.Ticket
                             helper2.Open(this.BusinessDbConnection);
                             helper2.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(helper2, userInfo);
-                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : (Array.ConvertAll(values, v => Convert.ToString(v)));
+                            string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : (Array.ConvertAll(values, value => value == null ? null : value.ToString()));
                             foreach (string str2 in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(str2, parameters);

@@ -846,7 +846,7 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 ids = gvStaffManager.GetProperties(name, values, GvStaffEntity.FieldId);
                             else
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
                                 string updateLog = gvStaffManager.GetUpdateLog(id, parameters);

@@ -830,7 +830,7 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 OptionInfoIds = manager.GetProperties(name, values, OptionInfoEntity.FieldId);
                             else
-                                OptionInfoIds = Array.ConvertAll(values, v => Convert.ToString(v));
+                                OptionInfoIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string Id in OptionInfoIds)
                             {
                                 string updateLog = manager.GetUpdateLog(Id, parameters);

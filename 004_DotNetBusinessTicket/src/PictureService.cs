@@ -915,7 +915,7 @@ namespace DotNet.Business.Ticket
                             }
                             else
                             {
-                                ids = Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
                             // 批量更新
 

@@ -865,7 +865,7 @@ namespace DotNet.Business.Ticket
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, TicketEntity.FieldId);
                             else
-                                ids =Array.ConvertAll(values, v => Convert.ToString(v));
+                                ids =Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
