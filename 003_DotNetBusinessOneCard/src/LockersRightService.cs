@@ -1240,8 +1240,6 @@ namespace DotNet.Business.OneCard
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
 
-                            // 直接批量修改
-
                             // 修改
                             foreach (string id in ids)
                             {
