@@ -221,7 +221,7 @@ namespace DotNet.Business.OneCard
 
     /// <summary>
     /// Binds the reply's data member to groupList. In the sample reply above, data is an escaped
-    /// JSON string rather than an array, and Json.NET fills a List only from a JSON array. Members
+    /// JSON string rather than an array, so data reads the list from either form. Members
     /// such as heartbeat have no property here and are skipped under default settings.
     /// </summary>
     public class csGetSaleTicketListRsp
@@ -229,8 +229,23 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 票种分组对象列表
         /// </summary>
-        [Newtonsoft.Json.JsonProperty("data")]
+        [Newtonsoft.Json.JsonIgnore]
         public List<Groupkind> groupList { get; set; }
+
+        [Newtonsoft.Json.JsonProperty("data")]
+        private Newtonsoft.Json.Linq.JToken data
+        {
+            get { return groupList == null ? null : Newtonsoft.Json.Linq.JToken.FromObject(groupList); }
+            set
+            {
+                if (value == null || value.Type == Newtonsoft.Json.Linq.JTokenType.Null)
+                    groupList = null;
+                else if (value.Type == Newtonsoft.Json.Linq.JTokenType.String)
+                    groupList = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Groupkind>>((string)value);
+                else
+                    groupList = value.ToObject<List<Groupkind>>();
+            }
+        }
     }
 
     /// <summary>
