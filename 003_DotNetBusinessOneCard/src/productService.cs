@@ -19,6 +19,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="entity">实体对象</param>
         /// <returns>主键</returns>
+        [System.ServiceModel.OperationContract(Name = "Add2")]
         string Add2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
         #endregion
 
@@ -29,6 +30,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="entity">实体对象</param>
         /// <returns>影响行数</returns>
+        [System.ServiceModel.OperationContract(Name = "Update2")]
         int Update2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage);
         #endregion
 
@@ -41,6 +43,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户</param>
         /// <param name="id">主键</param>
         /// <returns>影响行数</returns>
+        [System.ServiceModel.OperationContract(Name = "SetDeleted4")]
         int SetDeleted2(BaseUserInfo userInfo, string id);
         #endregion
     }
