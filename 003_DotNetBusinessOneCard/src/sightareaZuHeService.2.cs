@@ -24,6 +24,7 @@ namespace DotNet.Business.OneCard
         /// <param name="AddLst">新增的数据详情表</param>
         /// <param name="UpdateLst">修改的数据详情表</param>
         /// <returns></returns>
+        [System.ServiceModel.OperationContract]
         string AddNew(BaseUserInfo userInfo, sightareaZuHeEntity entity, List<sightareadetailEntity> AddLst, List<sightareadetailEntity> UpdateLst, out string statusCode, out string statusMessage);
         #endregion
 
@@ -34,6 +35,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">用户信息</param>
         /// <param name="entityid">数据主表</param>
         /// <returns></returns>
+        [System.ServiceModel.OperationContract]
         int DeleteNew(BaseUserInfo userInfo, string entityid);
         #endregion
 
@@ -46,6 +48,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entity">数据主表</param>
         /// <param name="AddLst">数据详情表</param>
         /// <returns></returns>
+        [System.ServiceModel.OperationContract]
         int UpdateNew(BaseUserInfo userInfo, sightareaZuHeEntity entity, List<sightareadetailEntity> AddLst, out string statusCode, out string statusMessage);
         #endregion
 
@@ -59,6 +62,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entity">数据主表</param>
         /// <param name="AddLst">数据详情表</param>
         /// <returns></returns>
+        [System.ServiceModel.OperationContract]
         string AddNew2(BaseUserInfo userInfo, sightareaZuHeEntity entity, List<sightareadetailEntity> AddLst, out string statusCode, out string statusMessage);
         #endregion
     }
