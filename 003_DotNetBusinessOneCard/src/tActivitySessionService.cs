@@ -2142,16 +2142,27 @@ namespace DotNet.Business.OneCard
                                 {
                                     int iaffected = 0;
                                     string sql = "";
-                                    if (list[i].lockcount > 0 && list[i].seatlockcount == 0)
-                                    { sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatofflinesaleCount =noseatofflinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion; }
-                                    if (list[i].seatlockcount > 0 && list[i].lockcount == 0)
-                                    { sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ",offlinesaleCount =offlinesaleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion; }
-
-                                    iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
-                                    if (iaffected == 0)
+                                    if (list[i].lockcount > 0)
                                     {
-                                        if (helperSub.InTransaction) helperSub.RollbackTransaction();
-                                        return false;
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatofflinesaleCount =noseatofflinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        if (iaffected == 0)
+                                        {
+                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            return false;
+                                        }
+                                        list[i].tActivitySession.IVersion = list[i].tActivitySession.IVersion + 1;
+                                    }
+                                    if (list[i].seatlockcount > 0)
+                                    {
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ",offlinesaleCount =offlinesaleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        if (iaffected == 0)
+                                        {
+                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            return false;
+                                        }
+                                        list[i].tActivitySession.IVersion = list[i].tActivitySession.IVersion + 1;
                                     }
                                     if (list[i].seatlist.Count > 0)
                                     {
@@ -2567,7 +2578,7 @@ namespace DotNet.Business.OneCard
                                     {
                                         if (list[i].OfflineUse == 1 && list[i].OfflineUse != null)///线下售
                                         {
-                                            sql = "update tActivitySession set noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
                                         }
                                         else
                                         {
