@@ -1907,11 +1907,11 @@ namespace DotNet.Business.OneCard
         /// <returns>实体，取不到或出错时为null</returns>
         public socialiniEntity GetEntityBySocialCode(BaseUserInfo userInfo, string SocialCode)
         {
-            using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
             {
                 try
                 {
-                    dbHelper.Open(this.UserCenterDbConnection);
+                    dbHelper.Open(this.BusinessDbConnection);
                     //业务代码数据处理
 
                     socialiniManager socialiniManager = new socialiniManager(dbHelper, userInfo);
