@@ -1920,7 +1920,7 @@ namespace DotNet.Business.OneCard
 
                             int parentId = DotNet.Utilities.ConvertUtil.ToInt32(id);
                             System.Data.DataTable DT = businessDbHelper.Fill("exec List_Sightarea_detail '  and a.ParentID=" + parentId + "'");
-                            sightareadetailManager sightareadetail_Manager = new sightareadetailManager(); ;
+                            sightareadetailManager sightareadetail_Manager = new sightareadetailManager(businessDbHelper, userInfo);
                             foreach (System.Data.DataRow DR in DT.Rows)//遍历分隔区满足条件的所有数据
                             {
                                 sightareadetailEntity sightareadetailEntity = sightareadetail_Manager.GetEntity(DR["id"].ToString());//获取分隔区详细表实体
