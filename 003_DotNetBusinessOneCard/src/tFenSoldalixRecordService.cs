@@ -1951,7 +1951,7 @@ namespace DotNet.Business.OneCard
                                 businessDBHelper.ExecuteNonQuery(UpdateLst[i]);
 
                             //  tFenSoldalixRecord
-                            tFenSoldalixRecordManager tFenSoldalixRecordmanager = new tFenSoldalixRecordManager();
+                            tFenSoldalixRecordManager tFenSoldalixRecordmanager = new tFenSoldalixRecordManager(businessDBHelper, userInfo);
 
                             foreach (tFenSoldalixRecordEntity singleEntity in tFenSoldalixRecordEntityLst)
                             {
@@ -2020,7 +2020,7 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             businessDBHelper.BeginTransaction();
 
-                            tShopCountRecordManager Shopmanager = new tShopCountRecordManager();
+                            tShopCountRecordManager Shopmanager = new tShopCountRecordManager(businessDBHelper, userInfo);
                             Shopmanager.Add(tShopCountRecordEntity);
 
                             businessDBHelper.ExecuteNonQuery(sql);
