@@ -11,16 +11,10 @@ namespace DotNet.Business
     /// </summary>
     public class BaseManager : IBaseManager
     {
-        private IDbHelper dbHelper;
-
         /// <summary>
-        /// 数据库连接(未给出时为业务库的连接)
+        /// 数据库连接
         /// </summary>
-        public IDbHelper DbHelper
-        {
-            get { return this.dbHelper ?? (this.dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, BaseSystemInfo.BusinessDbConnection)); }
-            set { this.dbHelper = value; }
-        }
+        public IDbHelper DbHelper { get; set; }
 
         /// <summary>
         /// 当前操作员
