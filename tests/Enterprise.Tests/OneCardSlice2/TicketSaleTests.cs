@@ -404,8 +404,8 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
-        /// Own sale locks free and seated stock at once; stock that is short, or a session changed since it was
-        /// read (an older version), refuses the whole list and keeps nothing of its earlier items.
+        /// Own sale and the other channel lock free and seated stock at once; stock that is short, or a session
+        /// changed since it was read (an older version), refuses the whole list and keeps nothing of its earlier items.
         /// </summary>
         [Fact]
         public void LockingIsRefusedWhenStockIsShortOrTheSessionChanged()
@@ -424,11 +424,18 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(5, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", first));
             Assert.Equal(0, Int("SELECT NoseatsaleCount FROM tActivitySession WHERE Id = @p0", shortOne));
             Assert.Equal(1, Int("SELECT COUNT(*) FROM tActivitySessionLock WHERE ActivityID IN (@p0, @p1)", first, shortOne));
+
+            string other = Session(10, 10, 0);
+            Assert.True(sessions.TimeLimUseStock(host.User, new List<tActivitySessionAll> { Lock(other, 1, 2, 3) }, 1));
+            Assert.Equal(2, Int("SELECT NoseatofflinesaleCount FROM tActivitySession WHERE Id = @p0", other));
+            Assert.Equal(3, Int("SELECT OfflinesaleCount FROM tActivitySession WHERE Id = @p0", other));
+            Assert.Equal(5, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", other));
         }
 
         /// <summary>
         /// Unlocking (TimeLimUseStockCancel) gives a seated lock's count back, frees its seat and closes the lock;
-        /// a seat no longer locked refuses it and the count stays taken.
+        /// a seat no longer locked refuses it and the count stays taken. The other channel's free lock gives its
+        /// count and its seats in use back.
         /// </summary>
         [Fact]
         public void UnlockingFreesTheSeatAndGivesTheCountBack()
@@ -450,6 +457,13 @@ namespace Enterprise.Tests.OneCardSlice2
 
             Assert.False(sessions.TimeLimUseStockCancel(host.User, new List<tActivitySessionLockEntity> { seatLock() }, 0));
             Assert.Equal(1, Int("SELECT SaleCount FROM tActivitySession WHERE Id = @p0", id));
+
+            string other = Session(10, 10, 0), freeLock = NewCode();
+            FrameworkDb.Query("UPDATE tActivitySession SET NoseatofflinesaleCount = 2, SeatUse = 2 WHERE Id = @p0", other);
+            FrameworkDb.Query("INSERT INTO tActivitySessionLock (Id, ActivityID, Enabled, DeletionStateCode) VALUES (@p0, @p1, 0, 0)", freeLock, other);
+            Assert.True(sessions.TimeLimUseStockCancel(host.User, new List<tActivitySessionLockEntity> { new tActivitySessionLockEntity { Id = freeLock, ActivityID = other, LockCount = 1, SeatUse = 1, Activitytype = 0, OfflineUse = 1, Enabled = 0, DeletionStateCode = 0 } }, 1));
+            Assert.Equal(1, Int("SELECT NoseatofflinesaleCount FROM tActivitySession WHERE Id = @p0", other));
+            Assert.Equal(1, Int("SELECT SeatUse FROM tActivitySession WHERE Id = @p0", other));
         }
 
         /// <summary>

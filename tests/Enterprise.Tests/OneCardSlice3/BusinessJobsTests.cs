@@ -655,7 +655,7 @@ namespace Enterprise.Tests.OneCardSlice3
         }
 
         /// <summary>
-        /// A shop count record is saved and its SQL carried out (Add2).
+        /// A shop count record is saved and its SQL carried out (Add2); when its SQL fails, the record is not kept.
         /// </summary>
         [Fact]
         public void ShopCountRecordIsSavedWithItsSql()
@@ -671,6 +671,10 @@ namespace Enterprise.Tests.OneCardSlice3
                 Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
                 Assert.Equal(12.5m, Convert.ToDecimal(FrameworkDb.Query("SELECT CashMoney FROM tShopCountRecord WHERE Id = @p0", id).Rows[0][0]));
                 Assert.Equal("结算", FrameworkDb.Query("SELECT Name FROM card WHERE Id = @p0", cardId).Rows[0][0]);
+
+                string refused = Unique("C");
+                Assert.ThrowsAny<Exception>(() => host.Client<ItFenSoldalixRecordService>().Add(User, new tShopCountRecordEntity { Id = refused, CountID = "9", CashMoney = 1m, Cardno = cardno }, "update card set NoSuchColumn = 1 where Id = " + cardId, out statusCode, out statusMessage));
+                Assert.Equal(0, Convert.ToInt32(FrameworkDb.Query("SELECT COUNT(*) FROM tShopCountRecord WHERE Id = @p0", refused).Rows[0][0]));
             }
         }
     }
