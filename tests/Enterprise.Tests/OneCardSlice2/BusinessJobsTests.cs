@@ -426,12 +426,12 @@ namespace Enterprise.Tests.OneCardSlice2
 
         /// <summary>
         /// A new combination (AddNew, AddNew2) takes the next BZ and saves its details under its new key; DeleteNew
-        /// flags it deleted with its details. Its own operations are not in its served contract: called in process.
+        /// flags it deleted with its details.
         /// </summary>
         [Fact]
         public void SightAreaCombinationSavesItsDetailsUnderItsNewKeyAndIsDeletedWithThem()
         {
-            sightareaZuHeService service = new sightareaZuHeService();
+            IsightareaZuHeService service = host.Client<IsightareaZuHeService>("sightareaZuHeService");
             int bz = Count("SELECT COALESCE(MAX(BZ), 0) + 1 FROM sightarea_ZuHe");
 
             string id = service.AddNew(host.User, new sightareaZuHeEntity { Code = Unique("Z"), Name = "联票区", DeletionStateCode = 0, Enabled = 1 }, new List<sightareadetailEntity> { AreaDetail("东门"), AreaDetail("西门") }, new List<sightareadetailEntity>(), out statusCode, out statusMessage);
@@ -487,13 +487,13 @@ namespace Enterprise.Tests.OneCardSlice2
         }
 
         /// <summary>
-        /// Adding or deleting a product's item (Add2, SetDeleted2, not in the served contract: called in process)
-        /// sets the product's price to the sum of its live items' prices.
+        /// Adding or deleting a product's item (Add2, SetDeleted2) sets the product's price to the sum of its
+        /// live items' prices.
         /// </summary>
         [Fact]
         public void ProductPriceIsTheSumOfItsLiveItems()
         {
-            IproductdetailService service = new productdetailService();
+            IproductdetailService service = host.Client<IproductdetailService>("productdetailService");
             string code = Unique("P");
             FrameworkDb.Query("INSERT INTO Product (Code, Name, Price, DeletionStateCode) VALUES (@p0, '套餐', 0, 0)", code);
             int product = Count("SELECT Id FROM Product WHERE Code = @p0", code);
@@ -508,13 +508,10 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(20m, Convert.ToDecimal(Scalar("SELECT Price FROM Product WHERE Id = @p0", product)));
         }
 
-        /// <summary>
-        /// The combination's own operations are not in its served contract (no [OperationContract]): called in process.
-        /// </summary>
         [Fact]
         public void SightAreaCombinationUpdateReplacesItsDetails()
         {
-            IsightareaZuHeService service = new sightareaZuHeService();
+            IsightareaZuHeService service = host.Client<IsightareaZuHeService>("sightareaZuHeService");
             string code = Unique("Z");
             FrameworkDb.Query("INSERT INTO sightarea_ZuHe (Code, Name, BZ, DeletionStateCode) VALUES (@p0, '联票区', 2, 0)", code);
             int id = Count("SELECT Id FROM sightarea_ZuHe WHERE Code = @p0", code);
