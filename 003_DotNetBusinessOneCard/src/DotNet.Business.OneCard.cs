@@ -827,7 +827,7 @@ namespace DotNet.Business.OneCard
 							dbHelper.BeginTransaction();
 							tFaceFingerInfoDownLoadManager tFaceFingerInfoDownLoadManager = new tFaceFingerInfoDownLoadManager(dbHelper, userInfo);
 							string[] ids = null;
-							if (name.ToLower() != "id") ids = tFaceFingerInfoDownLoadManager.GetProperties(name, values, tFaceFingerInfoDownLoadEntity.FieldId); else ids = System.Array.ConvertAll(values, v => System.Convert.ToString(v));
+							if (name.ToLower() != "id") ids = tFaceFingerInfoDownLoadManager.GetProperties(name, values, tFaceFingerInfoDownLoadEntity.FieldId); else ids = System.Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							foreach (string id in ids)
 							{
 								string updateLog = tFaceFingerInfoDownLoadManager.GetUpdateLog(id, parameters);

@@ -1044,7 +1044,6 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            //批量更新
                             foreach (string id in ids) //逐一修改
                             {
                                 string updateLog = dataLogic.GetUpdateLog(id, parameters);        

@@ -1033,7 +1033,6 @@ namespace DotNet.Business.OneCard
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            // 批量更新
                             // 每个Id单独写日志
                             foreach (string id in ids)
                             {

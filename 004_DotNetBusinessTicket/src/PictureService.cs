@@ -917,7 +917,6 @@ namespace DotNet.Business.Ticket
                             {
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             }
-                            // 批量更新
 
                             foreach (string id in ids)
                             {
