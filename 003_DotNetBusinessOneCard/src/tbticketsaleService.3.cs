@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
                                     zhifuyinentity.MoneyAccount = paye.MoneyAccount;
                                 }
 
-                                tPayInfoEntityDic.Add(tticketpaywayEntity, zhifuyinentity);
+                                tPayInfoEntityDic.Add(tticketpaywayEntity, tpayway.ScanCodePay >= 1 ? zhifuyinentity : null);
 
                             }
                         }
@@ -1945,6 +1945,10 @@ namespace DotNet.Business.OneCard
                             if (BaseSystemInfo.bHealthCode && !string.IsNullOrEmpty(tCardNoAndPeopleEntityEntityLst[i].IDNumber))
                             {
                                 tempql = cardEntityLst.FirstOrDefault(p => p.Cardno == tCardNoAndPeopleEntityEntityLst[i].Cardno);
+                                if (tempql == null)
+                                {
+                                    continue;
+                                }
                                 tHealthCodeEntity thmentity = new tHealthCodeEntity();
                                 thmentity.Bodate = tempql.Bodate;
                                 thmentity.Cardno = tempql.Cardno;
@@ -1983,9 +1987,6 @@ namespace DotNet.Business.OneCard
                                 ticketmoneyListEntityLst[i].Orderno = intret;
                             }
                             ticketmoneyListEntityLst[i].OperateID = intret;
-                            ticketmoneyListmanager.Add(ticketmoneyListEntityLst[i]);
-
-                            ticketmoneyListmanager.CurrentTableName = ticketmoneyListCurEntity.TableName;
                             ticketmoneyListmanager.Add(ticketmoneyListEntityLst[i]);
                         }
 
@@ -2058,7 +2059,7 @@ namespace DotNet.Business.OneCard
                         for (int i = 0; i < cardEntityLst.Count; i++)
                         {
                             cardEntityLst[i].Orderno = intret;
-                            cardEntityLst[i].CardStatus = tbticketsaleEntity.LineRefundLock == 1 ? 3 : 0;
+                            cardEntityLst[i].CardStatus = tbticketsaleEntity.LineRefundLock == 1 ? 3 : cardEntityLst[i].CardStatus;
                             tcardManager.Add(cardEntityLst[i]);
 
                             //如果是线上人脸,则生成人脸的数据
