@@ -29,6 +29,11 @@ namespace DotNet.Business.OneCard
         {
         }
 
+        private static string SqlIdList(string ids)
+        {
+            return string.Join(",", ids.Split(',').Select(x => long.Parse(x.Trim()).ToString()).ToArray());
+        }
+
 
         static List<string> LockCardCheck = new List<string>();
 
@@ -70,7 +75,7 @@ namespace DotNet.Business.OneCard
                             string sql = "";
                             string Kindno = "0";
                             List<tbticketsaledetailEntity> tbticketsaledetaillist = new List<tbticketsaledetailEntity>();
-                            DataTable dt2 = currentDB.Fill("select * from tb_ticketsale_detail where tb_ticketsale_id='" + tbticketsaleEntity.Tb_ticketsale_id + "'");
+                            DataTable dt2 = currentDB.Fill("select * from tb_ticketsale_detail where tb_ticketsale_id='" + QuoteSqlText(tbticketsaleEntity.Tb_ticketsale_id) + "'");
                             foreach (DataRow dr2 in dt2.Rows)
                             {
                                 tbticketsaledetaillist.Add(new tbticketsaledetailEntity(dr2));
@@ -94,7 +99,7 @@ namespace DotNet.Business.OneCard
                             {
                                 Kindno = Kindno + "," + item.票类ID;
 
-                                sql = "select * from tActivitySessionTicketInUse(nolock) where tActivitySessionID='" + item.选座场次ID + "' and  Kindno in (" + item.票类ID + ") and DeletionStateCode =0";
+                                sql = "select * from tActivitySessionTicketInUse(nolock) where tActivitySessionID='" + QuoteSqlText(item.选座场次ID) + "' and  Kindno in (" + SqlIdList(item.票类ID) + ") and DeletionStateCode =0";
                                 syst = currentDB.Fill(sql);
 
                                 foreach (DataRow dr2 in syst.Rows)
@@ -318,9 +323,12 @@ namespace DotNet.Business.OneCard
                                     }
                                     sql = "update tActivitySession set SeatUse=SeatUse+1,iVersion=iVersion+1 where id ='" + cardEntity.ActivitySessionID + "'";
                                     currentDB.ExecuteNonQuery(sql);
-                                    sql = "update tActivitySessionLock set SeatUse=SeatUse+1 where ActivityID ='" + cardEntity.ActivitySessionID + "'" +
-                                    " and priceareaid ='" + tActivitySessionTicketInUse.SeatType + "' and orderID='" + cardEntity.StockCode + "'";
-                                    currentDB.ExecuteNonQuery(sql);
+                                    if (tActivitySessionTicketInUse != null)
+                                    {
+                                        sql = "update tActivitySessionLock set SeatUse=SeatUse+1 where ActivityID ='" + cardEntity.ActivitySessionID + "'" +
+                                        " and priceareaid ='" + tActivitySessionTicketInUse.SeatType + "' and orderID='" + cardEntity.StockCode + "'";
+                                        currentDB.ExecuteNonQuery(sql);
+                                    }
 
                                     cardEntity.Seatid = Seatid;
                                 }
@@ -337,7 +345,7 @@ namespace DotNet.Business.OneCard
                                             continue;
                                         }
 
-                                        sql = "update tActivitySession set offlinesaleCount =offlinesaleCount+1,SeatUse=SeatUse+1,iVersion=iVersion+1 where id ='" + t.选座场次ID + "' and ValidCount>=offlinesaleCount+saleCount+1 ";
+                                        sql = "update tActivitySession set offlinesaleCount =offlinesaleCount+1,SeatUse=SeatUse+1,iVersion=iVersion+1 where id ='" + QuoteSqlText(t.选座场次ID) + "' and ValidCount>=offlinesaleCount+saleCount+1 ";
                                         n = currentDB.ExecuteNonQuery(sql);
 
                                         if (n == 0)
@@ -352,7 +360,7 @@ namespace DotNet.Business.OneCard
                                         for (int i = 0; i < 3; i++)
                                         {
 
-                                            sql = "select top 1 id ,iVersion from tActivitySessionSeat where  ActivitySessionID= '" + t.选座场次ID + "'" +
+                                            sql = "select top 1 id ,iVersion from tActivitySessionSeat where  ActivitySessionID= '" + QuoteSqlText(t.选座场次ID) + "'" +
                                        "and bUsed =0 and Enabled =1 and SeatType ='" + tActivitySessionTicketInUse.SeatType + "' order by PlaceArea,id ";
                                             dt1 = currentDB.Fill(sql);
                                             if (dt1 == null || dt1.Rows.Count == 0)
