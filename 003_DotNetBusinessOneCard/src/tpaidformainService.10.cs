@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
                                 if (cardEntityLst[i].VIPMode == (decimal)VIPMode.VIP充值卡 && tVIPList != null)
                                 {
                                     tVIPMemberCardEntity tVIPMemberCardEntitytemp = tVIPList.FirstOrDefault(t => t.Cardno == cardEntityLst[i].Cardno);
-                                    if (tVIPMemberCardEntitytemp.Cardno != cardEntityLst[i].Cardno)
+                                    if (tVIPMemberCardEntitytemp.Orderno != cardEntityLst[i].Orderno)
                                     {
                                         decimal temp = (decimal)cardEntityLst[i].Lastmoney + (decimal)cardEntityLst[i].Lastmoney2;
                                         string myTempSql = "update tVIPMemberCard set Balancemoney=Balancemoney-" + temp + ",Givemoney=Givemoney-" + cardEntityLst[i].Lastmoney2 + ",Paymoney=Paymoney-" + cardEntityLst[i].Lastmoney + ",";
