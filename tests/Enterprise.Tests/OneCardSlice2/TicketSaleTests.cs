@@ -249,6 +249,10 @@ namespace Enterprise.Tests.OneCardSlice2
             FrameworkDb.Query("INSERT INTO TicketBZInEquip (EquipNM, PrintCode, DeletionStateCode) VALUES ('other', '0A', 0)");
             int kind = new Random().Next(100000, 2000000000);
             FrameworkDb.Query("INSERT INTO ticket_kind (Code, Name, Charstart, TicketDaysType, StockType, DeletionStateCode) VALUES (@p0, '成人票', 'CR', 1, 0, 0)", kind);
+            // each card gets 20 on account 3: a ledger row and its current-balance row, which takes the ledger row's Id;
+            // other tests put rows of their own in the current table, so the ledger's next Ids are moved past them
+            FrameworkDb.Query("INSERT INTO CardTypeOnAccount (AccountID, Kind_No, AddMoney, DeletionStateCode) SELECT 3, Id, 20, 0 FROM ticket_kind WHERE Code = @p0", kind);
+            FrameworkDb.Query("INSERT INTO ticketmoneyList (Id) SELECT GREATEST(COALESCE(MAX(Id), 0), (SELECT COALESCE(MAX(Id), 0) FROM ticketmoneyList)) + 1 FROM ticketmoneyList_Cur");
             string orderId = NewCode();
             DateTime day = new DateTime(2026, 8, 1);
             tbticketsaleEntity entity = new tbticketsaleEntity { Code = NewCode(), Tb_ticketsale_id = orderId, State = 1, Ifpay2 = 1, Ordertype = 1, Payway = 3, Totalnum = 2, Totalaccount = 60m, Realaccount = 60m, Pdate = day, Bodate = day, DeletionStateCode = 0 };
@@ -272,6 +276,8 @@ namespace Enterprise.Tests.OneCardSlice2
             Assert.Equal(bill, Value("SELECT Orderno FROM tb_ticketsale WHERE Id = @p0", entity.Id).ToString());
             Assert.Equal(2, Int("SELECT COUNT(*) FROM card WHERE Orderno = @p0 AND Bookid = @p1", bill, orderId));
             Assert.Equal(60m, Convert.ToDecimal(Value("SELECT Rec_money FROM ticketpayway WHERE Orderno = @p0", bill)));
+            string ledger = " WHERE OperateID = @p0 AND Kind_no = (SELECT Id FROM ticket_kind WHERE Code = @p1)";
+            Assert.Equal(new[] { 2, 2 }, new[] { Int("SELECT COUNT(*) FROM ticketmoneyList" + ledger, bill, kind), Int("SELECT COUNT(*) FROM ticketmoneyList_Cur" + ledger, bill, kind) });
             entity.Orderno = int.Parse(bill);
             Assert.Equal(bill, build(entity));
         }

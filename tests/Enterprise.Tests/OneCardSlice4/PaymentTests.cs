@@ -313,6 +313,27 @@ namespace Enterprise.Tests.OneCardSlice4
         }
 
         [Fact]
+        public void BackTicketOfAVipCardTopUpTakesOnlyItsMoneyOffTheCard()
+        {
+            ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
+            string vip = NewCode(), back = vip + "b";
+            int kind = Kind(vip);
+            int vipId = Insert("tVIPMemberCard", vip, "Cardno,Kind_no,Orderno,Paymoney,Givemoney,Balancemoney,AllPaymoney,AllGivemoney,Vn", vip, kind, 7, 150m, 0m, 150m, 150m, 0m, 0);
+            string statusCode, statusMessage;
+
+            // the card was opened by order 7; order 8 topped it up with 50
+            client.BackTicket(userInfo, new tpaidformainEntity { Code = back, Totalmoney = -50m }, null,
+                new List<cardEntity> { new cardEntity { Code = vip, Cardno = vip, Kind_no = kind, VIPMode = 9, Orderno = 8, Lastmoney = 50m, Lastmoney2 = 0m } }, new List<tbackticketEntity>(), new List<tCardFTInPosItemEntity>(), new List<tCardResCountEntity>(),
+                null, null, new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity { Id = vipId, Code = vip, Cardno = vip, Kind_no = kind, Orderno = 7, Paymoney = 150m, Givemoney = 0m, Balancemoney = 150m, AllPaymoney = 150m, AllGivemoney = 0m, Vn = 0 } },
+                null, null, null, null, null, null, new List<tShopCountRecordEntity>(), new List<分账账户变更>(), out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            DataRow card = Row("tVIPMemberCard", vip);
+            Assert.Equal(new object[] { 100m, 100m, 1 }, new[] { card["Balancemoney"], card["Paymoney"], card["Vn"] });
+            Assert.NotEqual(4, card["State"]);
+        }
+
+        [Fact]
         public void TicketSaleOfAnInsuredCardNeedingAGuardianInsuresTheGuardianAndCountsTheDaysSale()
         {
             string code = NewCode(), ward = code + "w", guardian = code + "g", today = DateTime.Now.ToString("yyyy-MM-dd");
