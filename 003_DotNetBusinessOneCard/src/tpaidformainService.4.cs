@@ -235,8 +235,9 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
                                 var entity = new ticketmoneyListCurEntity();
-                                // The copy is built but never added.
+                                // The copy is built and then added.
                                 entity.GetCopy(ticketmoneyListEntityLst[i]);
+                                ticketmoneyListCurManager.Add(entity);
                             }
 
                             //保存当前结算方式
