@@ -346,10 +346,10 @@ namespace DotNet.Business.OneCard
 			List<CardStockEntity> CardStockEntityLst, List<tCardResCountEntity> tCardResCountEntityLst,List<tcardsaledEntity> tcardsaledEntityLst,List<tVIPMemberCardEntity> tVIPMemberCardEntityLst,tMobileBillMainEntity tMobileBillMain,
 			out string statusCode, out string statusMessage)
 		{
-			// Forwards with the four trailing arguments set to null.
+			// Forwards the mobile bill, with the three trailing arguments after it set to null.
 			return SaveNew2(userInfo, tpaidformainEntity, ticketpaywayEntityLst, tPayInfoEntity, cardEntityLst, tCardFTInPosItemEntityLst,
 				ticketmoneyListEntityLst, tCardNoAndPeopleEntityEntityLst, CardStockEntityLst, tCardResCountEntityLst, tcardsaledEntityLst, tVIPMemberCardEntityLst, 
-				null, null, null, null,
+				tMobileBillMain, null, null, null,
 				out statusCode, out statusMessage);
 		}
 
