@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
                             tCardNoAndPeopleEntityEntityLst[i].Orderno = insertId;
                             tCardNoAndPeopleEntityEntityLst[i].DeletionStateCode = 0;
                             tCardNoAndPeopleEntityEntityLst[i].Enabled = 1;
-                            strReturn = tCardNoAndPeopleManager.Add(tCardNoAndPeopleEntityEntityLst[i]);
+                            tCardNoAndPeopleManager.Add(tCardNoAndPeopleEntityEntityLst[i]);
                         }
 
                         //保存ticketmoneyList
@@ -219,12 +219,12 @@ namespace DotNet.Business.OneCard
                             if (ticketmoneyListEntityLst[i].Orderno == null || ticketmoneyListEntityLst[i].Orderno == 0)
                                 ticketmoneyListEntityLst[i].Orderno = insertId;
                             ticketmoneyListEntityLst[i].OperateID = insertId;
-                            strReturn = ticketmoneyListManager.Add(ticketmoneyListEntityLst[i]);
+                            string moneyListId = ticketmoneyListManager.Add(ticketmoneyListEntityLst[i]);
 
                             ticketmoneyListManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
                             ticketmoneyListManager.Add(ticketmoneyListEntityLst[i]);
 
-                            ticketmoneyListEntityLst[i].Id = Convert.ToInt32(strReturn);
+                            ticketmoneyListEntityLst[i].Id = Convert.ToInt32(moneyListId);
                         }
                         //保存tCardResCount
                         tCardResCountManager tCardResCountManager = new tCardResCountManager(dbHelperBusiness, userInfo);
@@ -239,7 +239,7 @@ namespace DotNet.Business.OneCard
                                 tCardResCountEntityLst[i].Idnamelist = card.Idnamelist;
                             }
 
-                            strReturn = tCardResCountManager.Add(tCardResCountEntityLst[i]);
+                            tCardResCountManager.Add(tCardResCountEntityLst[i]);
                         }
 
                         //保存ticketpayway
