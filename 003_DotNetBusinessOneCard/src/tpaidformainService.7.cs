@@ -1118,8 +1118,9 @@ namespace DotNet.Business.OneCard
                                     tActivitySessionSeatManager.CurrentTableName = tActivitySessionSeatEntity.TableName;
                                     tActivitySessionSeatManager.Update(se);
                                 }
-                                dbHelperBusiness.ExecuteNonQuery("update tActivitySessionLock set Enabled=1,orderno=" + gNO + " where orderID =" + dbHelperBusiness.GetParameter("OrderID"),
-                                    new IDbDataParameter[] { dbHelperBusiness.MakeParameter("OrderID", tMobileBillMain.Timelimitid + string.Empty) });
+                                if (tMobileBillMain != null)
+                                    dbHelperBusiness.ExecuteNonQuery("update tActivitySessionLock set Enabled=1,orderno=" + gNO + " where orderID =" + dbHelperBusiness.GetParameter("OrderID"),
+                                        new IDbDataParameter[] { dbHelperBusiness.MakeParameter("OrderID", tMobileBillMain.Timelimitid + string.Empty) });
                             }
                             if (string.IsNullOrEmpty(statusCode))
                             {
