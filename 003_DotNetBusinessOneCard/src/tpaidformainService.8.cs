@@ -12,6 +12,10 @@ namespace DotNet.Business.OneCard
     /// </summary>
     public partial class tpaidformainService : MarshalByRefObject, ItpaidformainService, ItpaidformainServiceAuto
     {
+        // Serialises the mobile payment check and the order write of the sales that take one
+        // (ChongZhi, SaveBill, SaveNew2, SaveNew3, BuPiao), so one payment funds one order.
+        private static readonly object payInfoLock = new object();
+
         /// <summary>
         /// 售票业务
         /// </summary>
@@ -27,6 +31,7 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
+                    lock (payInfoLock)
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
