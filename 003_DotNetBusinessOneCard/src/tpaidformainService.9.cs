@@ -337,13 +337,13 @@ namespace DotNet.Business.OneCard
         /// <returns>退票订单</returns>
         public string BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst, List<tbackticketEntity> tbackticketEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<tCardResCountEntity> tCardResCountEntityLst, tbticketsaleEntity tbticketsaleEntity, out string statusCode, out string statusMessage)
         {
-            return BackTicket(userInfo, tpaidformainEntity, Dictionary_Pay, cardEntityLst, tbackticketEntityLst, tCardFTInPosItemEntityLst, tCardResCountEntityLst, null, null, out statusCode, out statusMessage);
+            return BackTicket(userInfo, tpaidformainEntity, Dictionary_Pay, cardEntityLst, tbackticketEntityLst, tCardFTInPosItemEntityLst, tCardResCountEntityLst, tbticketsaleEntity, null, out statusCode, out statusMessage);
         }
         public string BackTicket(BaseUserInfo userInfo, tpaidformainEntity tpaidformainEntity, Dictionary<ticketpaywayEntity, tPayInfoEntity> Dictionary_Pay, List<cardEntity> cardEntityLst, List<tbackticketEntity> tbackticketEntityLst, List<tCardFTInPosItemEntity> tCardFTInPosItemEntityLst, List<tCardResCountEntity> tCardResCountEntityLst, tbticketsaleEntity tbticketsaleEntity, List<tbticketsaleListEntity> tbticketsaleList, out string statusCode, out string statusMessage)
         {
             List<tShopCountRecordEntity> Inserttshopcountrecordlist = new List<tShopCountRecordEntity>();
             List<分账账户变更> payReverseList = new List<分账账户变更>();
-            return BackTicket(userInfo, tpaidformainEntity, Dictionary_Pay, cardEntityLst, tbackticketEntityLst, tCardFTInPosItemEntityLst, tCardResCountEntityLst, null, null, null, null, null, null, null, null, null, Inserttshopcountrecordlist, payReverseList, out statusCode, out statusMessage);
+            return BackTicket(userInfo, tpaidformainEntity, Dictionary_Pay, cardEntityLst, tbackticketEntityLst, tCardFTInPosItemEntityLst, tCardResCountEntityLst, tbticketsaleEntity, tbticketsaleList, null, null, null, null, null, null, null, Inserttshopcountrecordlist, payReverseList, out statusCode, out statusMessage);
         }
     }
 }
