@@ -100,7 +100,7 @@ namespace DotNet.Business.Ticket
                 dataRow = item;
                 // Each row is passed through GetFrom in table order, so the list keeps the order
                 // of dataTable.Rows.
-                modelList.Add(GetFrom(dataRow));
+                modelList.Add(new MemberEntity(dataRow));
             }
 
             return modelList;
