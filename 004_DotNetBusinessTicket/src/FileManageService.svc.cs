@@ -88,6 +88,10 @@ namespace DotNet.Business.Ticket
                     }
 
                     string destFile = Path.Combine(bakDir, Path.GetFileName(fileName));
+                    if (File.Exists(destFile))
+                    {
+                        File.Delete(destFile);
+                    }
 
                     File.Move(fileName, destFile);
 
