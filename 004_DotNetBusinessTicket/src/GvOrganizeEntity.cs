@@ -667,14 +667,14 @@ namespace DotNet.Business.Ticket
 
 		/// <summary>
 		/// Unlike GetSingle, this has no null guard, so the table must not be null. An empty table
-		/// yields an empty list. Each row is read through GetFrom on this same instance.
+		/// yields an empty list. Each row is read through GetFrom into a new instance.
 		/// </summary>
 		public System.Collections.Generic.List<GvOrganizeEntity> GetList(DataTable dataTable)
 		{
 			System.Collections.Generic.List<GvOrganizeEntity> list = new System.Collections.Generic.List<GvOrganizeEntity>();
 			foreach (DataRow dataRow in dataTable.Rows)
 			{
-				list.Add(GetFrom(dataRow));
+				list.Add(new GvOrganizeEntity(dataRow));
 			}
 			return list;
 		}
