@@ -617,9 +617,10 @@ namespace DotNet.Utilities
                     os.OperateStatusMessage = "没有找到对应报表";
                     return os;
                 }
-                // Both date bounds are required for every report. The InCountTime filters below
-                // are built only when both the lower and the upper bound keys exist.
-                if (string.IsNullOrEmpty(sv.maktedate1) || string.IsNullOrEmpty(sv.maktedate2))
+                // Both date bounds are required for every report except the session-date ones.
+                // The InCountTime filters below are built only when both the lower and the upper
+                // bound keys exist.
+                if (ss.reporttype != "bodate" && (string.IsNullOrEmpty(sv.maktedate1) || string.IsNullOrEmpty(sv.maktedate2)))
                 {
                     os.OperateStatusMessage = "统计时间不能为空";
                     return os;
@@ -628,10 +629,11 @@ namespace DotNet.Utilities
                 // The same from/to pair is copied under several keys, one for each date column the
                 // reports filter on: makedate on card, Add_date on ticketpayway, CreateOn on
                 // tbackticket, Passdt on ticketmoneyList. Which keys are added depends on
-                // datetype. With a datetype outside saletime, usetime and InCountTime, no date
-                // keys are added at all.
-                searcharms.Add("datetype", sv.datetype);
-                // The bodate range is passed on only for the sale-time type.
+                // datetype. With a datetype outside saletime, usetime and InCountTime, only the
+                // check reports and the session-date reports get date keys.
+                searcharms.Add("datetype", ss.reporttype == "bodate" ? "bodate" : sv.datetype);
+                // The bodate range is passed on only for the sale-time type and the session-date
+                // reports.
                 if (!string.IsNullOrEmpty(sv.maktedate1) && sv.datetype == "saletime")
                 {
                     searcharms.Add("makedate1", sv.maktedate1);
@@ -639,11 +641,11 @@ namespace DotNet.Utilities
                     searcharms.Add("CreateOn1", sv.maktedate1);
                     searcharms.Add("Passdt1", sv.maktedate1);
                 }
-                if (!string.IsNullOrEmpty(sv.bodate1) && sv.datetype == "saletime")
+                if (!string.IsNullOrEmpty(sv.bodate1) && (sv.datetype == "saletime" || ss.reporttype == "bodate"))
                 {
                     searcharms.Add("bodate1", sv.bodate1);
                 }
-                if (!string.IsNullOrEmpty(sv.bodate2) && sv.datetype == "saletime")
+                if (!string.IsNullOrEmpty(sv.bodate2) && (sv.datetype == "saletime" || ss.reporttype == "bodate"))
                 {
                     searcharms.Add("bodate2", sv.bodate2);
                 }
@@ -687,6 +689,12 @@ namespace DotNet.Utilities
                     searcharms.Add("CreateOn2", sv.maktedate2);
                     searcharms.Add("usedate2", sv.maktedate2);
                     searcharms.Add("Passdt2", sv.maktedate2);
+                }
+                // Check reports have no date type field and filter on the check time only.
+                if (ss.reporttype == "check")
+                {
+                    searcharms["Passdt1"] = sv.maktedate1;
+                    searcharms["Passdt2"] = sv.maktedate2;
                 }
                 if (!string.IsNullOrEmpty(sv.danwei))
                 {
@@ -957,7 +965,7 @@ namespace DotNet.Utilities
             }
             if (parms.ContainsKey("danwei"))
             {
-                where_card = where_card + " and c.Socialno= '" + parms["danwei"] + "' ";
+                where_card = where_card + " and a.Socialno= '" + parms["danwei"] + "' ";
             }
             if (parms.ContainsKey("xingming"))
             {
