@@ -35,22 +35,25 @@ namespace SocketClient.SyncSocketProtocol
             {
                 // The assembler is shared by every request on this object. It must be cleared
                 // first so no key from an earlier command goes out with this one.
-                m_outgoingDataAssembler.Clear();
-                m_outgoingDataAssembler.AddRequest();
-                m_outgoingDataAssembler.AddCommand(ProtocolKey.GetClients);
-
-                SendCommand();
-
-                var ret = RecvCommand();
-
-                if (ret)
+                lock (SyncSocketInvokeElement.Lockobj)
                 {
-                    ret = CheckErrorCode();
+                    m_outgoingDataAssembler.Clear();
+                    m_outgoingDataAssembler.AddRequest();
+                    m_outgoingDataAssembler.AddCommand(ProtocolKey.GetClients);
+
+                    SendCommand();
+
+                    var ret = RecvCommand();
+
                     if (ret)
                     {
-                        // Unlike most commands here, this reply carries its payload under Item,
-                        // not Message.
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Item, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            // Unlike most commands here, this reply carries its payload under Item,
+                            // not Message.
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Item, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -78,7 +81,7 @@ namespace SocketClient.SyncSocketProtocol
                 bool ret;
                 // Holding the shared lock across send and receive keeps another thread's request
                 // from interleaving with this one. It also ensures the reply read is the one for
-                // this request. Reply parsing below runs after the lock is released.
+                // this request. Reply parsing below also runs under the lock.
                 lock (SyncSocketInvokeElement.Lockobj)
                 {
                     m_outgoingDataAssembler.Clear();
@@ -89,15 +92,15 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        // This command answers under the XML key, not Message.
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.XML, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            // This command answers under the XML key, not Message.
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.XML, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -601,7 +604,10 @@ namespace SocketClient.SyncSocketProtocol
             result = "";
             Data = "";
             if (!ReConnectAndLogin(IP, Socket, "admin", "admin"))
+            {
                 result = "ERROR";
+                return;
+            }
             try
             {
                 m_outgoingDataAssembler.Clear();
@@ -643,7 +649,10 @@ namespace SocketClient.SyncSocketProtocol
             result = "";
             Data = "";
             if (!ReConnectAndLogin(IP, Socket, "admin", "admin"))
+            {
                 result = "ERROR";
+                return;
+            }
             try
             {
                 m_outgoingDataAssembler.Clear();
