@@ -273,7 +273,14 @@ namespace SocketClient
             try
             {
                 byte[] RecBuff = new byte[4096];
-                mystate.TcpClient.Client.Receive(RecBuff, 4, SocketFlags.None);
+                int HeadLen = 0;
+                while (HeadLen < 4)
+                {
+                    int HeadBytes = mystate.TcpClient.Client.Receive(RecBuff, HeadLen, 4 - HeadLen, SocketFlags.None);
+                    if (HeadBytes == 0)
+                        throw new SocketException((int)SocketError.ConnectionReset);
+                    HeadLen += HeadBytes;
+                }
                 // BitConverter reads the length in the machine's byte order.
                 int PacketLen = BitConverter.ToInt32(RecBuff, 0);
                 // Limits the payload to 4092 bytes so the prefix and payload fit in the 4096-byte
@@ -287,14 +294,14 @@ namespace SocketClient
                     int RecBytes = mystate.TcpClient.Client.Receive(RecBuff, 4+RecLength, PacketLen - RecLength, SocketFlags.None);
 
                     RecLength = RecLength + RecBytes;
-                    // After more than 50 zero-byte reads the loop stops, and whatever was read is
-                    // still returned as received.
+                    // After more than 50 zero-byte reads the connection is treated as closed and
+                    // the frame is reported as failed.
                     if (RecBytes == 0)
                     {
                         Count++;
                         if (Count > 50)
                         {
-                            break;
+                            throw new SocketException((int)SocketError.ConnectionReset);
                         }
                     }
 
