@@ -32,6 +32,7 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDbHelperMySql.Open(UserCenterDbConnection);
+                    lock (payInfoLock)
                     using (IDbHelper businessDbHelperMySql = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try

@@ -39,6 +39,7 @@ namespace DotNet.Business.OneCard
 				{
 					userCenterDbHelper.Open(UserCenterDbConnection);
 
+					lock (payInfoLock)
 					using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 					{
 						try

@@ -38,6 +38,7 @@ namespace DotNet.Business.OneCard
                 {
                 dbHelper.Open(UserCenterDbConnection);
                
+                lock (payInfoLock)
                 using (IDbHelper dbHelperBusiness = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                 {
                     try

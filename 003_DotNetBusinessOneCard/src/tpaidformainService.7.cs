@@ -51,6 +51,7 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelperUserCenter.Open((string)UserCenterDbConnection);
+                    lock (payInfoLock)
                     using (IDbHelper dbHelperBusiness = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         ticketmoneyListManager tickManager = new ticketmoneyListManager(dbHelperBusiness, userInfo);
