@@ -137,14 +137,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -263,14 +263,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -341,14 +341,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -456,14 +456,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -537,14 +537,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -709,14 +709,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -792,14 +792,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -918,14 +918,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
@@ -1207,14 +1207,14 @@ namespace SocketClient.SyncSocketProtocol
                     SendCommand();
 
                     ret = RecvCommand();
-                }
 
-                if (ret)
-                {
-                    ret = CheckErrorCode();
                     if (ret)
                     {
-                        ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        ret = CheckErrorCode();
+                        if (ret)
+                        {
+                            ret = m_incomingDataParser.GetValue(ProtocolKey.Message, ref Result);
+                        }
                     }
                 }
                 return Result;
