@@ -442,6 +442,12 @@ namespace Enterprise.Tests.OneCardSlice4
             // the quarter is text joined with + to a CASE
             Assert.Equal(new[] { "2026年第一季度,2,60.00,100.00,100.0000" }, batch("201", "usetime"));
             Assert.Equal(new[] { code + "," + code + ",30.00," + sums, code + ",小计,0.00," + sums, "总合计,,0.00," + sums }, batch("112", "saletime"));
+            // a session-date report takes its use-date range alone, the check report keeps to its check time and a sales unit
+            // filters the card reports
+            Assert.Equal(new[] { code + ",2026-02-01," + code + ",3,90.0000,3,0,2,1" }, Rows(new ReportWhere { reportcode = "131", bodate1 = "2026-02-01", bodate2 = "2026-02-01", shangpin = kind }));
+            Assert.Contains(Rows(new ReportWhere { reportcode = "check", maktedate1 = "2026-01-16", maktedate2 = "2026-01-17" }), r => r.Contains("," + code + ","));
+            Assert.DoesNotContain(Rows(new ReportWhere { reportcode = "check", maktedate1 = "2026-01-17", maktedate2 = "2026-01-31" }), r => r.Contains("," + code + ","));
+            Assert.Empty(Rows(new ReportWhere { reportcode = "sale", datetype = "saletime", maktedate1 = "2026-01-01", maktedate2 = "2026-01-31", shangpinname = code, danwei = code }));
             Assert.Equal("没有找到对应报表", ReportHelper.GetReportInfo(Request(new reportitem { reportcode = "none" })).OperateStatusMessage);
             Assert.Equal("没有报表信息", ReportHelper.GetReportInfo(Request(null)).OperateStatusMessage);
             Assert.Equal("统计时间不能为空", ReportHelper.GetReportData(Request(new ReportWhere { reportcode = "100", maktedate1 = "2026-01-01" })).OperateStatusMessage);

@@ -179,7 +179,8 @@ namespace Enterprise.Tests.OneCardSlice4
             return Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM ticket_kind WHERE Name = @p0", name).Rows[0][0]);
         }
 
-        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null, bool saveNew3 = false)
+        private string Sell(string code, int kind, int payId, out string statusCode, out string statusMessage, List<tVIPMemberCardEntity> vipCards = null, bool saveNew3 = false,
+            tMobileBillMainEntity mobileBill = null, List<tActivitySessionSeatEntity> seats = null)
         {
             ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
             int stockId = Insert("CardStock", code, "Cardno,Status", code, 0);
@@ -193,8 +194,13 @@ namespace Enterprise.Tests.OneCardSlice4
             List<tCardNoAndPeopleEntity> people = new List<tCardNoAndPeopleEntity> { new tCardNoAndPeopleEntity { Code = code, Cardno = code, IDNumber = code, Name = "游客" } };
             List<CardStockEntity> stock = new List<CardStockEntity> { new CardStockEntity { Id = stockId, Code = code, Cardno = code, Status = 0 } };
             List<tCardResCountEntity> counts = new List<tCardResCountEntity> { new tCardResCountEntity { Code = code, Cardno = code, KindNo = kind, AllowTimes1 = 1 } };
-            return saveNew3
-                ? client.SaveNew3(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, null, null, null, null, null, null, new List<CardBindEntity>(), out statusCode, out statusMessage)
+            // the seats go to SaveNew3 as counter seats and to the SaveNew2 that takes seats (SaveNew21)
+            if (saveNew3)
+                return client.SaveNew3(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, null, null, null, null, seats, null, new List<CardBindEntity>(), out statusCode, out statusMessage);
+            if (seats != null)
+                return client.SaveNew2(seller, main, payWays, pay, cards, items, ledger, people, stock, seats, counts, new List<tcardsaledEntity>(), out statusCode, out statusMessage);
+            return mobileBill != null
+                ? client.SaveNew2(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, mobileBill, out statusCode, out statusMessage)
                 : client.SaveNew2(seller, main, payWays, pay, cards, items, ledger, people, stock, counts, new List<tcardsaledEntity>(), vipCards, out statusCode, out statusMessage);
         }
 
@@ -207,10 +213,11 @@ namespace Enterprise.Tests.OneCardSlice4
             int payId = Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0);
             string statusCode, statusMessage;
 
-            Sell(code, kind, payId, out statusCode, out statusMessage);
+            string saleId = Sell(code, kind, payId, out statusCode, out statusMessage);
 
             Assert.Equal(StatusCode.OK.ToString(), statusCode);
             int order = (int)Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(order.ToString(), saleId);
             DataRow card = Row("card", code);
             Assert.Equal(order, card["Orderno"]);
             Assert.Equal(new object[] { order, order, order, order, 1 }, new[] { Row("ticketpayway", code)["Orderno"], Row("t_PayInfo", code)["Orderno"], Row("t_Card_ResCount", code)["Orderno"], Row("CardStock", code)["Orderno"], Row("CardStock", code)["Status"] });
@@ -244,6 +251,32 @@ namespace Enterprise.Tests.OneCardSlice4
             Assert.Equal(new[] { payWay["Id"], backOrder, -80m }, new[] { Row("t_PayInfo", back)["Payid"], Row("t_PayInfo", back)["Orderno"], Row("t_PayInfo", back)["PayMoney"] });
             Assert.Equal(1, Row("t_CardNoAndPeople", code)["DeletionStateCode"]);
             Assert.Equal(0, Row("t_Card_ResCount", code)["AllowTimes1"]);
+        }
+
+        /// <summary>
+        /// The other sale forms: SaveNew21 keeps its ledger's current rows, the SaveNew2 given a mobile bill closes it, and SaveNew3 takes
+        /// counter seats with no mobile bill.
+        /// </summary>
+        [Fact]
+        public void TicketSaleFormsWriteTheirLedgerMobileBillAndSeats()
+        {
+            string code = NewCode(), billCode = NewCode(), seatCode = NewCode();
+            int kind = Kind(code);
+            string statusCode, statusMessage;
+
+            Sell(code, kind, Insert("t_PayInfo", code, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0), out statusCode, out statusMessage, seats: new List<tActivitySessionSeatEntity>());
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(Row("tpaidfor_main", code)["Id"], Row("ticketmoneyList_Cur", code)["OperateID"]);
+
+            int billId = Insert("tMobileBillMain", billCode, "JobType", 1);
+            Sell(billCode, kind, Insert("t_PayInfo", billCode, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0), out statusCode, out statusMessage, mobileBill: new tMobileBillMainEntity { Id = billId, Code = billCode, JobType = 1 });
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(new[] { Row("tpaidfor_main", billCode)["Id"], "成功" }, new[] { Row("tMobileBillMain", billCode)["Orderno"], Row("tMobileBillMain", billCode)["Description"] });
+
+            FrameworkDb.Query("INSERT INTO tActivitySessionSeat (Id, Code, BUsed) VALUES (@p0, @p0, 0)", seatCode);
+            Sell(seatCode, kind, Insert("t_PayInfo", seatCode, "PayMoney,Orderno,DeletionStateCode", 80m, 0, 0), out statusCode, out statusMessage, saveNew3: true, seats: new List<tActivitySessionSeatEntity> { new tActivitySessionSeatEntity { Id = seatCode, Code = seatCode, BUsed = 3 } });
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(Row("tpaidfor_main", seatCode)["Id"].ToString(), Row("tActivitySessionSeat", seatCode)["Orderno"]);
         }
 
         [Fact]
@@ -310,6 +343,21 @@ namespace Enterprise.Tests.OneCardSlice4
             DataRow settled = Row("tVIPMemberCard", vip);
             Assert.Equal(new[] { 0m, 4, 2, backOrder }, new[] { settled["Balancemoney"], settled["State"], settled["Vn"], settled["LastOrderno"] });
             Assert.Equal(-20m, FrameworkDb.Query("SELECT Rec_money FROM ticketmoneyList WHERE Cardno = @p0 AND OperateID = @p1", vip, backOrder).Rows[0][0]);
+        }
+
+        [Fact]
+        public void BackTicketOfAReservationWritesItsSaleBill()
+        {
+            ItpaidformainService client = host.Client<ItpaidformainService>("tpaidformainService");
+            string code = NewCode();
+            int saleId = Insert("tb_ticketsale", code, "State", 1);
+            string statusCode, statusMessage;
+
+            client.BackTicket(userInfo, new tpaidformainEntity { Code = code + "b", Totalmoney = 0m }, null, new List<cardEntity>(), new List<tbackticketEntity>(), new List<tCardFTInPosItemEntity>(),
+                new List<tCardResCountEntity>(), new tbticketsaleEntity { Id = saleId, Code = code, State = 0 }, out statusCode, out statusMessage);
+
+            Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(0, Row("tb_ticketsale", code)["State"]);
         }
 
         [Fact]

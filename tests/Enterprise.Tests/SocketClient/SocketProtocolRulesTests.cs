@@ -25,6 +25,7 @@ namespace Enterprise.Tests.SocketClient
         /// </summary>
         [Theory]
         [InlineData("Code=0", 0, 10, true)]   // a packet split across reads
+        [InlineData("Code=0", 100, 0, false)] // a packet cut short by the server closing
         [InlineData("Code=0", 5000, 0, false)] // a length past the receive buffer
         [InlineData("Code=0", -1, 0, false)]
         [InlineData("Code=5", 0, 0, false)]   // an error code from the server

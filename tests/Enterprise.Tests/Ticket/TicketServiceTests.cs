@@ -109,6 +109,11 @@ namespace Enterprise.Tests.Ticket
             Assert.True(service.DeleteFile(TicketDatabase.User, fileName));
             Assert.False(File.Exists(fileName));
             Assert.Equal(content, File.ReadAllBytes(Path.Combine(folder, "bak", "photo.jpg")));
+            // a file of the same name, stored and deleted again, takes the place of the one set aside before
+            byte[] second = { 7, 8 };
+            Assert.True(service.UploadFile(TicketDatabase.User, PostedFile.Of("photo.jpg", second), fileName));
+            Assert.True(service.DeleteFile(TicketDatabase.User, fileName));
+            Assert.Equal(second, File.ReadAllBytes(Path.Combine(folder, "bak", "photo.jpg")));
             Directory.Delete(folder, true);
         }
     }
