@@ -26,7 +26,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             DataTable returnDT = new DataTable(CZRecordEntity.TableName);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -67,7 +67,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -83,7 +83,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (String.IsNullOrEmpty(sort))
             {
@@ -128,7 +128,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -144,7 +144,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (String.IsNullOrEmpty(sort))
             {
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -209,7 +209,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable returnDT = new DataTable(CZRecordEntity.TableName);
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -249,7 +249,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -263,7 +263,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CZRecordEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
             CZRecordEntity entity = null;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -303,7 +303,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CZRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             CZRecordEntity entity = null;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -357,7 +357,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -371,7 +371,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -411,7 +411,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -425,7 +425,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -479,7 +479,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -519,7 +519,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -534,7 +534,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -574,7 +574,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -589,7 +589,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -629,7 +629,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -644,7 +644,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -684,7 +684,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -699,7 +699,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -740,7 +740,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -755,7 +755,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -798,7 +798,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -875,7 +875,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -941,7 +941,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1072,7 +1072,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1088,7 +1088,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1137,7 +1137,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1153,7 +1153,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字符串数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1193,7 +1193,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1208,7 +1208,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValue;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1248,7 +1248,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1264,7 +1264,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, CZRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CZRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1368,7 +1368,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1382,7 +1382,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1422,7 +1422,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1436,7 +1436,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1476,7 +1476,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1490,7 +1490,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1530,7 +1530,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1544,7 +1544,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1584,7 +1584,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1600,7 +1600,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, CZRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1649,7 +1649,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1665,7 +1665,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CZRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1729,7 +1729,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1772,7 +1772,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1786,7 +1786,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             int returnValue = 0;
             string[] ids = null;
@@ -1831,7 +1831,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         } 
         #endregion

@@ -26,7 +26,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             
             DataTable dt = new DataTable(CaiDanModulePicEntity.TableName);
@@ -66,7 +66,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -80,7 +80,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" +
                 selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -125,7 +125,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" +
                 selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -204,7 +204,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" +
                 selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CaiDanModulePic实体</returns>
         public CaiDanModulePicEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             CaiDanModulePicEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -297,7 +297,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -311,7 +311,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CaiDanModulePic实体</returns>
         public CaiDanModulePicEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             CaiDanModulePicEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string result;
@@ -402,7 +402,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -417,7 +417,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string result;
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -471,7 +471,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string result;
@@ -510,7 +510,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -527,7 +527,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string result;
@@ -566,7 +566,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -579,7 +579,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string result;
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -631,7 +631,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string result;
@@ -670,7 +670,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -687,7 +687,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -741,7 +741,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
             int result = 0;
@@ -782,7 +782,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -796,7 +796,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
             int result = 0;
@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -854,7 +854,7 @@ namespace DotNet.Business.OneCard
         /// <returns>整型,返回操成功的记录行数，如果为 -1 则表示失败</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
         /// <returns>整型,返回操成功的记录行数，如果为 -1 则表示失败</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -980,7 +980,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1036,7 +1036,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1051,7 +1051,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1098,7 +1098,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1117,7 +1117,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字段值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             
             string[] result;
@@ -1156,7 +1156,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1170,7 +1170,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字段值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             
             string[] result;
@@ -1209,7 +1209,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1228,7 +1228,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务主键</returns>
         public string Add(BaseUserInfo userInfo, CaiDanModulePicEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1270,7 +1270,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1289,7 +1289,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CaiDanModulePicEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1351,7 +1351,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1406,7 +1406,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int result = 0;
@@ -1445,7 +1445,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -1501,7 +1501,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1517,7 +1517,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
@@ -1557,7 +1557,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1577,7 +1577,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, CaiDanModulePicEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1626,7 +1626,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1644,7 +1644,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CaiDanModulePicEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1693,7 +1693,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1711,7 +1711,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1752,7 +1752,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1768,7 +1768,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
@@ -1811,7 +1811,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

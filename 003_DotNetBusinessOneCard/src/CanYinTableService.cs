@@ -38,7 +38,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable table = new DataTable(CanYinTableEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -78,7 +78,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -92,7 +92,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT："
                                            + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT："
                                            + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort,
                                             int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT："
                                      + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable table = new DataTable(CanYinTableEntity.TableName);
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return table;
         }
         #endregion
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CanYinTableEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             CanYinTableEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -310,7 +310,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -322,7 +322,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CanYinTableEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             CanYinTableEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code："
                                         + code + "，获取 Id");
             string property;
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -427,7 +427,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string property;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string property;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -517,7 +517,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -532,7 +532,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ："
                                            + id + " ，获取数据列：" + targetField);
             string value;
@@ -572,7 +572,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -585,7 +585,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件："
                                         + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string value;
@@ -625,7 +625,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件："
                                             + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string value;
@@ -678,7 +678,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -693,7 +693,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:"
                                         + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
@@ -733,7 +733,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -746,7 +746,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（"
                                         + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（："
                                         + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -844,7 +844,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（"
                                         + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -919,7 +919,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（"
                                         + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -974,7 +974,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -988,7 +988,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("
                                         + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
@@ -1044,7 +1044,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1058,7 +1058,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in ("
                                         + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
@@ -1106,7 +1106,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1122,7 +1122,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件："
                                         + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] properties;
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return properties;
         }
 
@@ -1175,7 +1175,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件："
                                         + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] properties;
@@ -1215,7 +1215,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return properties;
         }
         #endregion
@@ -1233,7 +1233,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, CanYinTableEntity entity, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1274,7 +1274,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1290,7 +1290,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CanYinTableEntity entity, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int result = 0;
             statusCode = string.Empty;
@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1347,7 +1347,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1386,7 +1386,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1398,7 +1398,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件："
                                         + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
@@ -1438,7 +1438,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1489,7 +1489,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1501,7 +1501,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1539,7 +1539,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1557,7 +1557,7 @@ namespace DotNet.Business.OneCard
         /// <returns>键值数组</returns>
         public string BatchAdd(BaseUserInfo userInfo, CanYinTableEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1604,7 +1604,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return id;
         }
 
@@ -1618,7 +1618,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CanYinTableEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
@@ -1666,7 +1666,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1678,7 +1678,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："
                                            + string.Join(",", ids));
             int result = 0;
@@ -1721,7 +1721,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1733,7 +1733,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响条数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code："
                                            + string.Join(",", codes));
             int result = 0;
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

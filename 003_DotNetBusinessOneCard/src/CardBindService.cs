@@ -34,7 +34,7 @@ namespace DotNet.Business.OneCard{
         /// <returns > 数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "方法：获取数据表01，"+
@@ -78,7 +78,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -92,7 +92,7 @@ namespace DotNet.Business.OneCard{
         /// <param name="sort"> 排序（SQL）</param>
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null){
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -141,7 +141,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard{
         /// <param name="sort"> 排序（SQL）</param>
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null) {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard{
                                                       string whereSql = null,
                                                       string group = null) 
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -275,7 +275,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -288,7 +288,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public CardBindEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -331,7 +331,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -344,7 +344,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public CardBindEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -387,7 +387,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -400,7 +400,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -457,7 +457,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -501,7 +501,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -514,7 +514,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -572,7 +572,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -614,7 +614,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -628,7 +628,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string,object> parameter, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -670,7 +670,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -684,7 +684,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -726,7 +726,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -740,7 +740,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -786,7 +786,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string,object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -861,7 +861,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string,object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -926,7 +926,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string,object> parameter)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -994,7 +994,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string,object>> parameters)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1055,7 +1055,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1070,7 +1070,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids,string updateField,string[] updateValues)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1133,7 +1133,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>大于或等于 0 则成功；小于 0 则失败</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes,string updateField,string[] updateValues)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1216,7 +1216,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>列值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1272,7 +1272,7 @@ namespace DotNet.Business.OneCard{
         /// <returns>列值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string,object>> whereParameters, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1314,7 +1314,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1329,7 +1329,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string Add(BaseUserInfo userInfo, CardBindEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1375,7 +1375,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int Update(BaseUserInfo userInfo, CardBindEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1437,7 +1437,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1493,7 +1493,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1506,7 +1506,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string,object> parameter)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1547,7 +1547,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1560,7 +1560,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters)
         {
-           int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+           int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1601,7 +1601,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1614,7 +1614,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1657,7 +1657,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public string BatchAdd(BaseUserInfo userInfo, CardBindEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1738,7 +1738,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int BatchUpdate(BaseUserInfo userInfo, CardBindEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1791,7 +1791,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1804,7 +1804,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1850,7 +1850,7 @@ namespace DotNet.Business.OneCard{
             }
             }
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion
@@ -1863,7 +1863,7 @@ namespace DotNet.Business.OneCard{
         /// <returns></returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             #region 写调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，" +
                               "服务：" + serviceName + "，" +
@@ -1913,7 +1913,7 @@ namespace DotNet.Business.OneCard{
             }
             
             #endregion
-                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+                BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return ret;
         }
         #endregion

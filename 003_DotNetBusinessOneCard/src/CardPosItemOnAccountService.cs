@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dataTable = new DataTable(CardPosItemOnAccountEntity.TableName);
@@ -90,7 +90,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -167,7 +167,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -212,7 +212,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dataTable = new DataTable(CardPosItemOnAccountEntity.TableName);
@@ -272,7 +272,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -287,7 +287,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CardPosItemOnAccountEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             CardPosItemOnAccountEntity entity = null;
@@ -327,7 +327,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -341,7 +341,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CardPosItemOnAccountEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             CardPosItemOnAccountEntity entity = null;
@@ -381,7 +381,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -395,7 +395,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务主键Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string theResult;
@@ -435,7 +435,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
         #endregion
@@ -449,7 +449,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string theResult;
@@ -489,7 +489,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
         #endregion
@@ -503,7 +503,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string theResult;
@@ -543,7 +543,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
         #endregion
@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard
         /// <returns>结果</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string theResult;
@@ -598,7 +598,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
 
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
         /// <returns>结果</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string theResult;
@@ -651,7 +651,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
 
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
         /// <returns>结果</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string theResult;
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
         #endregion
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -772,7 +772,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
@@ -931,7 +931,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -997,7 +997,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1011,7 +1011,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1067,7 +1067,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1081,7 +1081,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1128,7 +1128,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1144,7 +1144,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] theResult;
@@ -1184,7 +1184,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
 
@@ -1197,7 +1197,7 @@ namespace DotNet.Business.OneCard
         /// <returns>结果</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] theResult;
@@ -1237,7 +1237,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return theResult;
         }
         #endregion
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增的主键Id</returns>
         public string Add(BaseUserInfo userInfo, CardPosItemOnAccountEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1296,7 +1296,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CardPosItemOnAccountEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1357,7 +1357,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1371,7 +1371,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
@@ -1411,7 +1411,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1423,7 +1423,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int result = 0;
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -1515,7 +1515,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1527,7 +1527,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns> 
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
@@ -1566,7 +1566,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         } 
         #endregion
@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增执行结果值</returns>
         public string BatchAdd(BaseUserInfo userInfo, CardPosItemOnAccountEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1632,7 +1632,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CardPosItemOnAccountEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1700,7 +1700,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1714,7 +1714,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int result = 0;
@@ -1757,7 +1757,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1771,7 +1771,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
             int result = 0;
@@ -1815,7 +1815,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUC.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

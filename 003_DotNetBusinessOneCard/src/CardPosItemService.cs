@@ -23,7 +23,7 @@ namespace DotNet.Business.OneCard
         #region 取数据集 DataTable GetDataTable(userInfo,fieldName,values)
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dt = new DataTable(CardPosItemEntity.TableName);            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -61,14 +61,14 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
                 #region 取数据集 DataTable GetDataTable(userInfo, selectField,whereSql,sort)
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -110,7 +110,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -118,7 +118,7 @@ namespace DotNet.Business.OneCard
                 #region 取数据集 DataTable GetDataTable(userInfo,parameters,selectField,sort)
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -160,7 +160,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -168,7 +168,7 @@ namespace DotNet.Business.OneCard
                 #region 分页数据 DataTable GetDataTableByPage(userInfo, out recordCount,sort, pageIndex, pageSize, selectField, whereSql)
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dt = new DataTable(CardPosItemEntity.TableName);            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -204,7 +204,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -212,7 +212,7 @@ namespace DotNet.Business.OneCard
                 #region 取实体 CardPosItemEntity GetEntity(userInfo,id)
         public CardPosItemEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
             CardPosItemEntity entity = null;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -248,7 +248,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
         #region 取实体 CardPosItemEntity GetEntityByCode(userInfo,code)
         public CardPosItemEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetEntityByCode" + "，获取实体 Code：" + code);
             CardPosItemEntity entity = null;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -292,14 +292,14 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
                 #region 根据代码取Id string GetIdByCode(userInfo,code)
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
             string objectId;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -336,7 +336,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectId;
         }
         #endregion
@@ -344,7 +344,7 @@ namespace DotNet.Business.OneCard
         #region 由代码取名称 string GetNameByCode(userInfo,code)
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
             string objectName;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -381,7 +381,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectName;
         }
         #endregion
@@ -389,7 +389,7 @@ namespace DotNet.Business.OneCard
         #region 读取名称-根据ID string GetNameById(userInfo,Id)
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
             string objectName;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -426,14 +426,14 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectName;
         }
         #endregion
 		        #region 取某个字段的值 string GetProperty(userInfo, id, targetField)
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string str;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -470,7 +470,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return str;
         }
         #endregion
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
         #region 取某个字段的值 string GetProperty(userInfo, parameter, targetField)
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string str;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -515,7 +515,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return str;
         }
         #endregion
@@ -523,7 +523,7 @@ namespace DotNet.Business.OneCard
         #region 取某个字段的值 string GetProperty(userInfo, parameterList, targetField)
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string str;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -560,7 +560,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return str;
         }
         #endregion
@@ -569,7 +569,7 @@ namespace DotNet.Business.OneCard
         #region 设置某个字段的值int SetProperty(userInfo, id, parameters)
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -610,7 +610,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
         #region 设置某个字段的值int SetProperty(userInfo, whereParameter, parameters)
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -659,7 +659,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
         #region 设置某个字段的值int SetProperty(userInfo, whereParameters, parameters)
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -711,7 +711,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
         #region 设置某个字段的值int SetProperty(userInfo, name, values, parameter)
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -765,14 +765,14 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
         #region 设置某个字段的值int SetProperty(userInfo, name, values, parameters)
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
         /// <returns>执行结果，大于0表示成功</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchProperties" + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -894,7 +894,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
 		#endregion
@@ -910,7 +910,7 @@ namespace DotNet.Business.OneCard
         /// <returns>执行结果，大于0表示成功</returns> 
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -956,7 +956,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
 		#endregion
@@ -964,7 +964,7 @@ namespace DotNet.Business.OneCard
         #region 取列值数组 string[] GetProperties(userInfo, fieldName, values, targetField)
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] strArray;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -1001,7 +1001,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strArray;
         }
         #endregion
@@ -1009,7 +1009,7 @@ namespace DotNet.Business.OneCard
         #region 取列值数组 string[] GetProperties(userInfo, whereParameters, targetField)
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] strArray;            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -1046,7 +1046,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strArray;
         }
         #endregion
@@ -1056,7 +1056,7 @@ namespace DotNet.Business.OneCard
         #region 新增实体 string Add(userInfo,entity)
         public string Add(BaseUserInfo userInfo, CardPosItemEntity entity, out string statusCode, out string statusMessage)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Add");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1097,7 +1097,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1105,7 +1105,7 @@ namespace DotNet.Business.OneCard
         #region 更新实体 int Update(userInfo,entity)
         public int Update(BaseUserInfo userInfo, CardPosItemEntity entity, out string statusCode, out string statusMessage)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Update");
             int value = 0;
             statusCode = string.Empty;
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1156,7 +1156,7 @@ namespace DotNet.Business.OneCard
         #region 置删除状态 int SetDeleted(userInfo, id)
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1194,7 +1194,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1202,7 +1202,7 @@ namespace DotNet.Business.OneCard
         #region 置删除状态 int SetDeleted(userInfo, parameter)
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1240,7 +1240,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1248,7 +1248,7 @@ namespace DotNet.Business.OneCard
         #region 置删除状态 int SetDeleted(userInfo, parameters)
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1286,7 +1286,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
         #region 按编号设置删除标记 int SetDeletedByCode(userInfo,code)
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1332,7 +1332,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1340,7 +1340,7 @@ namespace DotNet.Business.OneCard
                 #region 批量新增实体 string BatchAdd(userInfo,entities)
         public string BatchAdd(BaseUserInfo userInfo, CardPosItemEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchAdd");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1387,7 +1387,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1395,7 +1395,7 @@ namespace DotNet.Business.OneCard
         #region 批量更新 int BatchUpdate(userInfo,entities,statusCode,statusMessage)
         public int BatchUpdate(BaseUserInfo userInfo, CardPosItemEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchUpdate");
             int value = 0;
             statusCode = string.Empty;
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1451,7 +1451,7 @@ namespace DotNet.Business.OneCard
         #region 批量置删除标记 int BatchSetDelete(userInfo, ids)
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int value = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1492,7 +1492,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1500,7 +1500,7 @@ namespace DotNet.Business.OneCard
         #region 按编号批量置删除标记 BatchSetDeleteByCodes
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int value = 0;
             string[] ids = null;
@@ -1543,7 +1543,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion

@@ -31,7 +31,7 @@ namespace DotNet.Business.OneCard
 /// <param name="values">ID 值</param>
 public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
     DataTable dt = new DataTable(CardPreMakeRecordEntity.TableName);
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -69,7 +69,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] 
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return dt;
 }
 #endregion
@@ -84,7 +84,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] 
 /// <param name="sort">排序</param>
 public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 	if (string.IsNullOrEmpty(sort)) {
 		sort = CardPreMakeRecordEntity.FieldSortCode;
@@ -126,7 +126,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, 
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return dt;
 }
 #endregion
@@ -141,7 +141,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, 
 /// <param name="sort">排序</param>
 public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 	if (string.IsNullOrEmpty(sort)) {
 		sort = CardPreMakeRecordEntity.FieldSortCode;
@@ -183,7 +183,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, o
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return dt;
 }
 #endregion
@@ -202,7 +202,7 @@ public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, o
 /// <param name="group">分组</param>
 public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 	// 取实例数据表对象
     DataTable dt = new DataTable(CardPreMakeRecordEntity.TableName);
@@ -238,7 +238,7 @@ public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, 
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return dt;
 }
 #endregion
@@ -251,7 +251,7 @@ public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, 
 /// <param name="id">主键Id</param>
 public CardPreMakeRecordEntity GetEntity(BaseUserInfo userInfo, string id)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
     CardPreMakeRecordEntity entity = null;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -288,7 +288,7 @@ public CardPreMakeRecordEntity GetEntity(BaseUserInfo userInfo, string id)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return entity;
 }
 #endregion
@@ -301,7 +301,7 @@ public CardPreMakeRecordEntity GetEntity(BaseUserInfo userInfo, string id)
 /// <param name="code">条件</param>
 public CardPreMakeRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
     CardPreMakeRecordEntity entity = null;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -338,7 +338,7 @@ public CardPreMakeRecordEntity GetEntityByCode(BaseUserInfo userInfo, string cod
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return entity;
 }
 #endregion
@@ -351,7 +351,7 @@ public CardPreMakeRecordEntity GetEntityByCode(BaseUserInfo userInfo, string cod
 /// <param name="code">代码</param>
 public string GetIdByCode(BaseUserInfo userInfo, string code)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
     string id;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -386,7 +386,7 @@ public string GetIdByCode(BaseUserInfo userInfo, string code)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return id;
 }
 #endregion
@@ -399,7 +399,7 @@ public string GetIdByCode(BaseUserInfo userInfo, string code)
 /// <param name="code">编号</param>
 public string GetNameByCode(BaseUserInfo userInfo, string code)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
     string id;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -434,7 +434,7 @@ public string GetNameByCode(BaseUserInfo userInfo, string code)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return id;
 }
 #endregion
@@ -447,7 +447,7 @@ public string GetNameByCode(BaseUserInfo userInfo, string code)
 /// <param name="Id">Id</param>
 public string GetNameById(BaseUserInfo userInfo, string Id)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
     string id;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -482,7 +482,7 @@ public string GetNameById(BaseUserInfo userInfo, string Id)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return id;
 }
 #endregion
@@ -496,7 +496,7 @@ public string GetNameById(BaseUserInfo userInfo, string Id)
 /// <param name="targetField">返回列</param>
 public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
     string name;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -531,7 +531,7 @@ public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return name;
 }
 #endregion
@@ -545,7 +545,7 @@ public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 /// <param name="targetField">返回列</param>
 public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
     string name;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -580,7 +580,7 @@ public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> pa
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return name;
 }
 #endregion
@@ -594,7 +594,7 @@ public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> pa
 /// <param name="targetField">返回列</param>
 public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
     string name;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -629,7 +629,7 @@ public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, objec
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return name;
 }
 #endregion
@@ -644,7 +644,7 @@ public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, objec
 public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 {
     int result = 0;
-	int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+	int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -679,7 +679,7 @@ public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<strin
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -694,7 +694,7 @@ public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<strin
 public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 {
     int result = 0;
-	int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+	int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -731,7 +731,7 @@ public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> where
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -746,7 +746,7 @@ public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> where
 public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 {
 	int result = 0;
-	int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+	int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -784,7 +784,7 @@ public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>>
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 	return result;
 }
 #endregion
@@ -800,7 +800,7 @@ public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>>
 public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
 		try {
@@ -839,7 +839,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyV
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 	return result;
 }
 #endregion
@@ -855,7 +855,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyV
 public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
 		try {
@@ -898,7 +898,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 	return result;
 }
 #endregion
@@ -913,7 +913,7 @@ public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List
 public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
 		try {
@@ -960,7 +960,7 @@ public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string update
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 	return result;
 }
 #endregion
@@ -975,7 +975,7 @@ public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string update
 public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
 		try {
@@ -1014,7 +1014,7 @@ public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, strin
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 	return result;
 }
 #endregion
@@ -1029,7 +1029,7 @@ public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, strin
 /// <param name="targetField">返回列</param>
 public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
     string[] propertyArray;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -1064,7 +1064,7 @@ public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] 
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return propertyArray;
 }
 #endregion
@@ -1077,7 +1077,7 @@ public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] 
 /// <param name="targetField">返回列</param>
 public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
     string[] propertyArray;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
@@ -1112,7 +1112,7 @@ public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, o
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return propertyArray;
 }
 #endregion
@@ -1127,7 +1127,7 @@ public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, o
 /// <param name="statusMessage">回码标识对应的中文信息</param>
 public string Add(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out string statusCode, out string statusMessage)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
     string result = string.Empty;
 	statusCode = string.Empty;
@@ -1165,7 +1165,7 @@ public string Add(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out str
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1180,7 +1180,7 @@ public string Add(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out str
 /// <param name="statusMessage">回码标识对应的中文信息</param>
 public int Update(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out string statusCode, out string statusMessage)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
     int result = 0;
     statusCode = string.Empty;
@@ -1219,7 +1219,7 @@ public int Update(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out str
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1233,7 +1233,7 @@ public int Update(BaseUserInfo userInfo, CardPreMakeRecordEntity entity, out str
 public int SetDeleted(BaseUserInfo userInfo, string id)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -1267,7 +1267,7 @@ public int SetDeleted(BaseUserInfo userInfo, string id)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1281,7 +1281,7 @@ public int SetDeleted(BaseUserInfo userInfo, string id)
 public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -1315,7 +1315,7 @@ public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parame
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1329,7 +1329,7 @@ public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parame
 public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -1363,7 +1363,7 @@ public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> 
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1377,7 +1377,7 @@ public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> 
 public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
@@ -1411,7 +1411,7 @@ public int SetDeletedByCode(BaseUserInfo userInfo, string code)
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1426,7 +1426,7 @@ public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 /// <param name="statusMessage">回码标识对应的中文信息</param>
 public string BatchAdd(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities, out string statusCode, out string statusMessage)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
     string result = string.Empty;
 	statusCode = string.Empty;
@@ -1469,7 +1469,7 @@ public string BatchAdd(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1484,7 +1484,7 @@ public string BatchAdd(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities
 /// <param name="statusMessage">回码标识对应的中文信息</param>
 public int BatchUpdate(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities, out string statusCode, out string statusMessage)
 {
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
     int result = 0;
     statusCode = string.Empty;
@@ -1527,7 +1527,7 @@ public int BatchUpdate(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities
             dbHelper.Close();
         }
     } // end using dbHelper
-    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+    BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1541,7 +1541,7 @@ public int BatchUpdate(BaseUserInfo userInfo, CardPreMakeRecordEntity[] entities
 public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
 		try {
@@ -1574,7 +1574,7 @@ public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion
@@ -1588,7 +1588,7 @@ public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 {
     int result = 0;
-    int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 	string[] ids = null;
 	using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection)) {
@@ -1623,7 +1623,7 @@ public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 			dbHelper.Close();
 		}
 	} // end using dbHelper
-	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), stepCount);
+	BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
     return result;
 }
 #endregion

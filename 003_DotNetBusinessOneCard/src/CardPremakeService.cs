@@ -45,7 +45,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：" + "*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         } //end public System.Data.DataTable GetDataTable
         #endregion 
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
             string whereSql = null, string sort = null)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表02"
                 + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -174,7 +174,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表03"
                 + "，返回DT：" + selectField + "，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
@@ -224,7 +224,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, 
             string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取分页数据表01"
                 + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -290,7 +290,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         } //end public System.Data.DataTable GetDataTableByPage
         #endregion
@@ -306,7 +306,7 @@ namespace DotNet.Business.OneCard
         public CardPremakeEntity GetEntity(BaseUserInfo userInfo, string id)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取实体01"
                 + "，获取实体 Id：" + id);
@@ -348,7 +348,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public CardPremakeEntity GetEntity
         #endregion
@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
         public CardPremakeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetEntityByCode"
                 + "，获取实体 Code：" + code);
@@ -405,7 +405,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public CardPremakeEntity GetEntityByCode
         #endregion
@@ -420,7 +420,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetIdByCode"
                 + "，根据 Code：" + code + "，获取 Id");
@@ -462,7 +462,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetIdByCode
         #endregion
@@ -477,7 +477,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameByCode"
                 + "，根据 Code：" + code + "，获取 Name");
@@ -519,7 +519,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetNameByCode
         #endregion
@@ -534,7 +534,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameById"
                 + "，根据 Id：" + Id + "，获取 Name");
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetNameById
         #endregion
@@ -592,7 +592,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty01"
                 + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -634,7 +634,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetProperty
         #endregion
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty02"
                 + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetProperty
         #endregion
@@ -708,7 +708,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty03"
                 + "，根据条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
@@ -750,7 +750,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string GetProperty
         #endregion
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string,object>> parameters)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty01"
                 + "，根据id设置列值(Id:" + id + ")：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
@@ -810,7 +810,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetProperty
         #endregion
@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty02"
                 + "，条件：（" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
@@ -871,7 +871,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetProperty
         #endregion
@@ -887,7 +887,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty03"
                 + "，条件（：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
@@ -936,7 +936,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetProperty
         #endregion
@@ -953,7 +953,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty04"
                 + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameter) + "）");
@@ -1005,7 +1005,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetProperty
         #endregion
@@ -1022,7 +1022,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty05"
                 + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
@@ -1079,7 +1079,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetProperty
         #endregion
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchProperties"
                 + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1159,7 +1159,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetBatchProperties
         #endregion
@@ -1176,7 +1176,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchPropertiesByCode"
                 + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1233,7 +1233,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1249,7 +1249,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties01"
                 + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1291,7 +1291,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string,object>> whereParameters, string targetField)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties02"
                 + "，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1349,7 +1349,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1366,7 +1366,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, CardPremakeEntity entity, out string statusCode, out string statusMessage)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Add");
 
@@ -1412,7 +1412,7 @@ namespace DotNet.Business.OneCard
                 }
             }//end using
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string Add
         #endregion
@@ -1429,7 +1429,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, CardPremakeEntity entity, out string statusCode, out string statusMessage)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Update");
 
@@ -1479,7 +1479,7 @@ namespace DotNet.Business.OneCard
                 }
             }//end using
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int Update
         #endregion
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted01"
                 + "，Id（" + id + "）");
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetDeleted
         #endregion
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string,object> parameter)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted02"
                 + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1593,7 +1593,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetDeleted
         #endregion
@@ -1608,7 +1608,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted03"
                 + "，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
@@ -1650,7 +1650,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetDeleted
         #endregion
@@ -1664,7 +1664,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeletedByCode"
                 + "，Code（" + code + "）");
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int SetDeletedByCode
         #endregion
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回新增记录的Id</returns>
         public string BatchAdd(BaseUserInfo userInfo, CardPremakeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchAdd");
 
@@ -1774,7 +1774,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public string BatchAdd
         #endregion
@@ -1791,7 +1791,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, CardPremakeEntity[] entities, out string statusCode, out string statusMessage)
         {
 
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchUpdate");
 
@@ -1845,7 +1845,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int BatchUpdate
         #endregion
@@ -1859,7 +1859,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDelete"
                 + "，批量设置删除标志 ids：" + string.Join(",", ids));
@@ -1906,7 +1906,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int BatchSetDelete
         #endregion
@@ -1920,7 +1920,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDeleteByCodes"
                 + "，Code："+ string.Join(",", codes));
@@ -1969,7 +1969,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }//end public int BatchSetDeleteByCodes
         #endregion

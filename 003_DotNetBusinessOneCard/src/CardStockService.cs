@@ -36,7 +36,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dt = new DataTable(CardStockEntity.TableName);
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT："
                 + selectField + "，条件：" + whereSql + "，排序：" + sort);
@@ -141,7 +141,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -223,7 +223,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT："
                    + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -266,7 +266,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CardStockEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             CardStockEntity entity = null;
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -334,7 +334,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CardStockEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             CardStockEntity entity = null;
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string result;
@@ -428,7 +428,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -442,7 +442,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string result;
@@ -482,7 +482,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -497,7 +497,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
            
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string result;
@@ -537,7 +537,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
             
         }
@@ -553,7 +553,7 @@ namespace DotNet.Business.OneCard
         /// <returns>单个属性</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id
                 + " ，获取数据列：" + targetField);
 
@@ -594,7 +594,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -609,7 +609,7 @@ namespace DotNet.Business.OneCard
         /// <returns>单个属性</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key
                 + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
         /// <returns>单个属性</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters)
                 + "，获取数据列：" + targetField);
 
@@ -706,7 +706,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -721,7 +721,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id
                 + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -763,7 +763,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（"
                 + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（："
                 + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -886,7 +886,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（"
                 + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -953,7 +953,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -969,7 +969,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（"
                 + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1024,7 +1024,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids "
                 + " in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1099,7 +1099,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1115,7 +1115,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code "
                 + " in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1167,7 +1167,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1183,7 +1183,7 @@ namespace DotNet.Business.OneCard
         /// <returns>指定列值集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName
                 + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1224,7 +1224,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return results;
         }
         #endregion
@@ -1239,7 +1239,7 @@ namespace DotNet.Business.OneCard
         /// <returns>指定属性值集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件："
                 + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组："
             + targetField);
@@ -1281,7 +1281,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return results;
         }
         #endregion
@@ -1297,7 +1297,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string Add(BaseUserInfo userInfo, CardStockEntity entity, out string statusCode, out string statusMessage)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1341,7 +1341,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1357,7 +1357,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int Update(BaseUserInfo userInfo, CardStockEntity entity, out string statusCode, out string statusMessage)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1406,7 +1406,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1420,7 +1420,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
@@ -1461,7 +1461,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件："
                 + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1517,7 +1517,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数："
                 + ConvertUtil.ParametersToString(parameters));
 
@@ -1574,7 +1574,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1588,7 +1588,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1630,7 +1630,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string BatchAdd(BaseUserInfo userInfo, CardStockEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1696,7 +1696,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1712,7 +1712,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CardStockEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1764,7 +1764,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："
                 + string.Join(",", ids));
 
@@ -1823,7 +1823,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1837,7 +1837,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否成功</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int callTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -1884,7 +1884,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

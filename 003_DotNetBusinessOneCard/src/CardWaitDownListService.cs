@@ -53,7 +53,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dt = new DataTable(CardWaitDownListEntity.TableName);
@@ -95,7 +95,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -108,7 +108,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
 			if( string.IsNullOrEmpty(sort))
@@ -155,7 +155,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -167,7 +167,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			
 			if( string.IsNullOrEmpty(sort))
@@ -214,7 +214,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 		
@@ -230,7 +230,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dt = new DataTable(CardWaitDownListEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 		#endregion 得到数据表 GetDataTable...
@@ -285,7 +285,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public CardWaitDownListEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             CardWaitDownListEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -326,7 +326,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -341,7 +341,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public CardWaitDownListEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             CardWaitDownListEntity entity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -382,7 +382,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -395,7 +395,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string id = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -433,7 +433,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
         /// <summary>
@@ -443,7 +443,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string name = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -481,7 +481,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
         /// <summary>
@@ -491,7 +491,7 @@ namespace DotNet.Business.OneCard
         /// <param name="Id">Id</param>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string name = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 		#endregion 得到实体 GetEntity...
@@ -544,7 +544,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string value = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -583,7 +583,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -596,7 +596,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string value = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -635,7 +635,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -648,7 +648,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string value = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -687,7 +687,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -699,7 +699,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数值对</param>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -750,7 +750,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">值参数对</param>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -803,7 +803,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">值参数对</param>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -846,7 +846,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">值参数对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -906,7 +906,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -919,7 +919,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">值参数对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -969,7 +969,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -983,7 +983,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1054,7 +1054,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1100,7 +1100,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion GetProperty...
@@ -1116,7 +1116,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValues = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValues;
         }
 
@@ -1168,7 +1168,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValues = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValues;
         }
 		#endregion GetProperties...
@@ -1220,7 +1220,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entity">实体</param>
         public string Add(BaseUserInfo userInfo, CardWaitDownListEntity entity, out string statusCode, out string statusMessage)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1262,7 +1262,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
 
@@ -1273,7 +1273,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entity">实体</param>
         public int Update(BaseUserInfo userInfo, CardWaitDownListEntity entity, out string statusCode, out string statusMessage)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int result = 0;
             statusCode = string.Empty;
@@ -1317,7 +1317,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion 增、删、改对象方法
@@ -1330,7 +1330,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">Id</param>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1370,7 +1370,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1381,7 +1381,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">字段-值</param>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1421,7 +1421,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1432,7 +1432,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">字段-值</param>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1472,7 +1472,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1523,7 +1523,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion 删除状态方法...
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entities">实体集</param>
         public string BatchAdd(BaseUserInfo userInfo, CardWaitDownListEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
 
@@ -1596,7 +1596,7 @@ namespace DotNet.Business.OneCard
         /// <param name="entities">实体集</param>
         public int BatchUpdate(BaseUserInfo userInfo, CardWaitDownListEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1657,7 +1657,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ids">ids</param>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1700,7 +1700,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1712,7 +1712,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
@@ -1758,7 +1758,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

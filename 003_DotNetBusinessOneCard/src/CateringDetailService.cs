@@ -37,7 +37,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
@@ -81,7 +81,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -95,7 +95,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -144,7 +144,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -223,7 +223,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体01</returns>
         public CateringDetailEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -318,7 +318,7 @@ namespace DotNet.Business.OneCard
                     dbHelperLog.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -329,7 +329,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public CateringDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -370,7 +370,7 @@ namespace DotNet.Business.OneCard
                     dbHelperLog.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -381,7 +381,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -435,7 +435,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -489,7 +489,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -532,7 +532,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -545,7 +545,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性01</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -598,7 +598,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -639,7 +639,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -651,7 +651,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -705,7 +705,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -750,7 +750,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -763,7 +763,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -871,7 +871,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -951,7 +951,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1022,7 +1022,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
@@ -1087,7 +1087,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1101,7 +1101,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1169,7 +1169,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性列表</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1210,7 +1210,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1223,7 +1223,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性列表</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1264,7 +1264,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1277,7 +1277,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, CateringDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
             string result = string.Empty;
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1336,7 +1336,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CateringDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
 
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1394,7 +1394,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1436,7 +1436,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1447,7 +1447,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1499,7 +1499,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1541,7 +1541,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1552,7 +1552,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1596,7 +1596,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         /// <summary>
@@ -1608,7 +1608,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增的主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, CateringDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
             string result = string.Empty;
@@ -1660,7 +1660,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1673,7 +1673,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CateringDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
@@ -1728,7 +1728,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1739,7 +1739,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 
@@ -1785,7 +1785,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1796,7 +1796,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
 
@@ -1843,7 +1843,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
     }

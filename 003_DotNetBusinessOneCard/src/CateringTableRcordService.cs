@@ -41,7 +41,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 调试代码，用来记录当前运行时间
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dt = new DataTable(CateringTableRcordEntity.TableName);
@@ -81,7 +81,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             // 返回集合
             return dt;
         }
@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
        /// <returns>返回数据集合</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort)) { sort = CateringTableRcordEntity.FieldSortCode; }
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回待查询的数据集合</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort)) { sort = CateringTableRcordEntity.FieldSortCode; }
@@ -194,7 +194,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -212,7 +212,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回数据集合</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             // 创建一个分页集合
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         /// <summary>
@@ -268,7 +268,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应的实体</returns>
         public CateringTableRcordEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 
             CateringTableRcordEntity entity = null;
@@ -308,7 +308,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CateringTableRcordEntity</returns>
         public CateringTableRcordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetEntityByCode" + "，获取实体 Code：" + code);
 
             //  创建实体
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
      
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             //开始性能测试
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
 
             string result;
@@ -420,7 +420,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -432,7 +432,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CateringTableRcord的Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 
             string result;
@@ -471,7 +471,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
        
@@ -483,7 +483,7 @@ namespace DotNet.Business.OneCard
         /// <returns>根据Id获取Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 
             string result;
@@ -522,7 +522,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -536,7 +536,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回该目标字段的属性</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
             
@@ -575,7 +575,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         /// <summary>
@@ -587,7 +587,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
            
             
@@ -627,13 +627,13 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
             using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
       
@@ -684,7 +684,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0 or 1</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -725,7 +725,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0和1</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -779,7 +779,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -793,7 +793,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
        
@@ -853,7 +853,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0 or 1</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             
             int result = 0;
@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
        
@@ -914,7 +914,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0 or 1</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -965,7 +965,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
        
@@ -980,7 +980,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数量</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchProperties" + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         /// <summary>
@@ -1049,7 +1049,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数量</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             
             int result = 0;
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             
             string[] result;
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             
             string[] result;
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1216,7 +1216,7 @@ namespace DotNet.Business.OneCard
         /// <returns>状态码 用来判定是否运行完毕</returns>
         public string Add(BaseUserInfo userInfo, CateringTableRcordEntity entity, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Add");
             
             string result = string.Empty;
@@ -1259,7 +1259,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1272,7 +1272,7 @@ namespace DotNet.Business.OneCard
         /// <returns>是否执行成功标志</returns>
         public int Update(BaseUserInfo userInfo, CateringTableRcordEntity entity, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Update");
          
             int result = 0;
@@ -1316,7 +1316,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除状态</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 
             int result = 0;
@@ -1367,7 +1367,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1379,7 +1379,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
            
             int result = 0;
@@ -1418,7 +1418,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1430,7 +1430,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
             
             int result = 0;
@@ -1469,7 +1469,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
        
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除标志</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");
             
             int result = 0;
@@ -1522,7 +1522,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1535,7 +1535,7 @@ namespace DotNet.Business.OneCard
         /// <returns>状态码</returns>
         public string BatchAdd(BaseUserInfo userInfo, CateringTableRcordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchAdd");
        
             string result = string.Empty;
@@ -1586,7 +1586,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1599,7 +1599,7 @@ namespace DotNet.Business.OneCard
         /// <returns>bitValue</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CateringTableRcordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchUpdate");
             
             int result = 0;
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1660,7 +1660,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除数量</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
                    
             int result = 0;
@@ -1702,7 +1702,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1714,7 +1714,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除数量</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDeleteByCodes" + "，Code：" + string.Join(",", codes));
 
             int result = 0;
@@ -1760,7 +1760,7 @@ namespace DotNet.Business.OneCard
                     dbHelperBase.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

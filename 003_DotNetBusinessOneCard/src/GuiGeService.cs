@@ -46,7 +46,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectTable;
         } 	
 		#endregion
@@ -109,7 +109,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectTable;
 		} 	
 		#endregion
@@ -179,7 +179,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectTable;
 		} 	
 		#endregion
@@ -252,7 +252,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return objectTable;
 		} 	
 		#endregion
@@ -313,7 +313,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
         public GuiGeEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
 		}
 		#endregion
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public GuiGeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -420,7 +420,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -434,7 +434,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -479,7 +479,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -493,7 +493,7 @@ namespace DotNet.Business.OneCard
         /// <returns>姓名</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -538,7 +538,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -552,7 +552,7 @@ namespace DotNet.Business.OneCard
         /// <returns>姓名</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -597,7 +597,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -614,7 +614,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>目标列</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -660,7 +660,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -677,7 +677,7 @@ namespace DotNet.Business.OneCard
         /// <returns>目标列</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -723,7 +723,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -740,7 +740,7 @@ namespace DotNet.Business.OneCard
         /// <returns>目标列</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -786,7 +786,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -803,7 +803,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -852,7 +852,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -919,7 +919,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -990,7 +990,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>总记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -1066,7 +1066,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1083,7 +1083,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>总记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1164,7 +1164,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新列对应值</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
            
@@ -1232,7 +1232,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1247,7 +1247,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新列对应值</param>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
@@ -1303,7 +1303,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>目标列集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1368,7 +1368,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		#endregion
@@ -1384,7 +1384,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>目标列集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1430,7 +1430,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -1448,7 +1448,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行的主键</returns>
         public string Add(BaseUserInfo userInfo, GuiGeEntity entity, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 
@@ -1500,7 +1500,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, GuiGeEntity entity, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             
@@ -1569,7 +1569,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1632,7 +1632,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		#endregion
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1693,7 +1693,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		#endregion
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1754,7 +1754,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion
@@ -1768,7 +1768,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1815,7 +1815,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1833,7 +1833,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增行的主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, GuiGeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 
@@ -1890,7 +1890,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1906,7 +1906,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, GuiGeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
@@ -1964,7 +1964,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1980,7 +1980,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
@@ -2030,7 +2030,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -2044,7 +2044,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //写访问日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -2096,7 +2096,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

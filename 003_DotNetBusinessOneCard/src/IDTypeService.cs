@@ -34,7 +34,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable result = new DataTable(IDTypeEntity.TableName);
             
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             
             if (string.IsNullOrEmpty(sort))
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -145,7 +145,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters, string selectField = null, string sort = null)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             
             if (string.IsNullOrEmpty(sort))
@@ -192,7 +192,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             
             DataTable result = new DataTable(IDTypeEntity.TableName);
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public IDTypeEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             
             IDTypeEntity entity = null;
@@ -299,7 +299,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -310,7 +310,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public IDTypeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             
             IDTypeEntity entity = null;
@@ -352,7 +352,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             
             string result;
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             
             string result;
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -467,7 +467,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             
             string result;
@@ -508,7 +508,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -520,7 +520,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             
             string result;
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -572,7 +572,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string,object> parameter, string targetField)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             
             string result;
@@ -613,7 +613,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters, string targetField)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             
             string result;
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -675,7 +675,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id +")：" + ConvertUtil.ParametersToString(parameters));
             
             int result = 0;
@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -728,7 +728,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
             int result = 0;
@@ -771,7 +771,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -782,7 +782,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
             int result = 0;
@@ -828,7 +828,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string,object> parameter)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             
             int result = 0;
@@ -888,7 +888,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -899,7 +899,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
             int result = 0;
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -964,7 +964,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             
@@ -1027,7 +1027,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1039,7 +1039,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             
@@ -1092,7 +1092,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1103,7 +1103,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             
             string[] result;
@@ -1144,7 +1144,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             
             string[] result;
@@ -1196,7 +1196,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string Add(BaseUserInfo userInfo, IDTypeEntity entity, out string statusCode, out string statusMessage)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(  userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             
             string id = string.Empty;
@@ -1252,7 +1252,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1263,7 +1263,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int Update(BaseUserInfo userInfo, IDTypeEntity entity, out string statusCode, out string statusMessage)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             
             int result = 0;
@@ -1310,7 +1310,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             
             int result = 0;
@@ -1363,7 +1363,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1374,7 +1374,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             
             int result = 0;
@@ -1415,7 +1415,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             
             int result = 0;
@@ -1467,7 +1467,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             
             int result = 0;
@@ -1520,7 +1520,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1532,7 +1532,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public string BatchAdd(BaseUserInfo userInfo, IDTypeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             
             string result = string.Empty;
@@ -1584,7 +1584,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1595,7 +1595,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int BatchUpdate(BaseUserInfo userInfo, IDTypeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             
             int result = 0;
@@ -1647,7 +1647,7 @@ namespace DotNet.Business.OneCard
                     dbUserCenterHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1658,7 +1658,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
   		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             
             int result = 0;
@@ -1702,7 +1702,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1713,7 +1713,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int mothodDebugId = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             
             int result = 0;
@@ -1760,7 +1760,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), mothodDebugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -32,7 +32,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，方法：获取数据表01"+ "， 返回数据：*，条件："+fieldName+" in ("+string.Join(",", values)+")");
             #endregion
             var result = new DataTable(ItemsAdminEntity.TableName);
@@ -75,7 +75,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：获取数据表02"+"，返回DT："+selectField+"，条件："+whereSql+"，排序："+sort);
             #endregion
             if (string.IsNullOrEmpty(sort))
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -155,7 +155,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：获取数据表03"+"，返回DT："+selectField+"，条件："+ConvertUtil.ParametersToString(parameters)+"，排序："+sort);
             #endregion
             if (string.IsNullOrEmpty(sort))
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -225,7 +225,7 @@ namespace DotNet.Business.OneCard
             int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql+"，排序："+sort+"，页："+pageIndex);
             #endregion
             var result = new DataTable(ItemsAdminEntity.TableName);
@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -285,7 +285,7 @@ namespace DotNet.Business.OneCard
         public ItemsAdminEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
             #endregion
             ItemsAdminEntity result = null;
@@ -327,7 +327,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -340,7 +340,7 @@ namespace DotNet.Business.OneCard
         public ItemsAdminEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             #endregion
             ItemsAdminEntity result = null;
@@ -382,7 +382,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -398,7 +398,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             #endregion
             string result;
@@ -440,7 +440,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             #endregion
             string result;
@@ -498,7 +498,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -514,7 +514,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetNameById，根据 Id："+Id+"，获取 Name");
             #endregion
             string result;
@@ -556,7 +556,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -573,7 +573,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ："+id+" ，获取数据列："+targetField);
             #endregion
              string result;
@@ -615,7 +615,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -629,7 +629,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetProperty02，根据条件："+parameter.Key+"="+parameter.Value.ToString()+"，获取数据列："+targetField);
             #endregion
              string result;
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -685,7 +685,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetProperty03，根据条件："+ConvertUtil.ParametersToString(parameters)+"，获取数据列："+targetField);
             #endregion
              string result;
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -744,7 +744,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")："+ConvertUtil.ParametersToString(parameters));
             #endregion
             var result = 0;
@@ -785,7 +785,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -799,7 +799,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetProperty02，条件：（"+ConvertUtil.ParametersToString(whereParameter)+"），更新：（"+ConvertUtil.ParametersToString(parameters)+"）");
             #endregion
             var result = 0;
@@ -845,7 +845,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetProperty03，条件（："+ConvertUtil.ParametersToString(whereParameters)+"），更新：（"+ConvertUtil.ParametersToString(parameters)+"）");
             #endregion
             var result = 0;
@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -920,7 +920,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetProperty04，条件：（"+name+":"+string.Join(",", values)+"），更新：（"+ConvertUtil.ParametersToString(parameter)+"）");
             #endregion
             var result = 0;
@@ -969,7 +969,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -984,7 +984,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             #endregion
             var result = 0;
@@ -1044,7 +1044,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1059,7 +1059,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             #endregion
             var result = 0;
@@ -1115,7 +1115,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1130,7 +1130,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             #endregion
             var result = 0;
@@ -1178,7 +1178,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1196,7 +1196,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组："+targetField);
             #endregion
              string[] result;
@@ -1238,7 +1238,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1252,7 +1252,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：GetProperties02，条件：" +ConvertUtil.ParametersToString(whereParameters)+"，获取列值数组："+targetField);
             #endregion
              string[] result;
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1310,7 +1310,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, ItemsAdminEntity entity, out string statusCode, out string statusMessage)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：Add");
             #endregion
             var result = string.Empty;
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, ItemsAdminEntity entity, out string statusCode, out string statusMessage)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：Update");
             #endregion
             var result = 0;
@@ -1414,7 +1414,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1430,7 +1430,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetDeleted01，Id（"+id+"）");
             #endregion
             var result = 0;
@@ -1470,7 +1470,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetDeleted02，条件："+parameter.Key+"="+parameter.Value.ToString());
             #endregion
             var result = 0;
@@ -1523,7 +1523,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetDeleted03，参数："+ConvertUtil.ParametersToString(parameters));
             #endregion
             var result = 0;
@@ -1576,7 +1576,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1589,7 +1589,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             #endregion
             var result = 0;
@@ -1629,7 +1629,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, ItemsAdminEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：BatchAdd");
             #endregion
             var result = string.Empty;
@@ -1698,7 +1698,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1716,7 +1716,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, ItemsAdminEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：BatchUpdate");
             #endregion
             var result = 0;
@@ -1767,7 +1767,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1784,7 +1784,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             #endregion
             var result = 0;
@@ -1827,7 +1827,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1840,7 +1840,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             #region default
-                int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+                int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                 LogUtil.WriteLog(" User: " + userInfo.RealName +"，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes) );
             #endregion
             var result = 0;
@@ -1885,7 +1885,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region debug
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }

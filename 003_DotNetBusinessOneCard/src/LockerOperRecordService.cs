@@ -21,7 +21,7 @@ namespace DotNet.Business.OneCard
         #region 外外键
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             DataTable myResult = new DataTable(LockerOperRecordEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -60,7 +60,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
 
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (String.IsNullOrEmpty(sort))
             {
@@ -120,7 +120,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -136,7 +136,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (String.IsNullOrEmpty(sort))
             {
@@ -179,7 +179,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable myResult = new DataTable(LockerOperRecordEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -236,7 +236,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -250,7 +250,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public LockerOperRecordEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
             LockerOperRecordEntity myResult = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -288,7 +288,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -302,7 +302,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public LockerOperRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             LockerOperRecordEntity myResult = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -340,7 +340,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -354,7 +354,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -392,7 +392,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -458,7 +458,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -496,7 +496,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -511,7 +511,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -549,7 +549,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
 
@@ -562,7 +562,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -600,7 +600,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -612,7 +612,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             String myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -716,7 +716,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -756,7 +756,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -824,7 +824,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",",values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -883,7 +883,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",",values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -932,7 +932,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",",ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1002,7 +1002,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
 
@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1062,7 +1062,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1078,7 +1078,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName,string[] values, string targetField)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName+ " in (" + String.Join(",",values) + ")，获取列数组：" + targetField);
             String[] myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1116,7 +1116,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -1128,7 +1128,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             String[] myResult;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1166,7 +1166,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1181,7 +1181,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回信息</param>
         public string Add(BaseUserInfo userInfo, LockerOperRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
             string myResult = string.Empty;
             statusCode = string.Empty;
@@ -1222,7 +1222,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1237,7 +1237,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回信息</param>
         public int Update(BaseUserInfo userInfo, LockerOperRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             int myResult = 0;
             statusCode = string.Empty;
@@ -1280,7 +1280,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1332,7 +1332,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -1343,7 +1343,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1381,7 +1381,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         /// <summary>
@@ -1392,7 +1392,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1430,7 +1430,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         
@@ -1442,7 +1442,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1480,7 +1480,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1495,7 +1495,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回信息</param>
         public string BatchAdd(BaseUserInfo userInfo, LockerOperRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
             string myResult = string.Empty;
             statusCode = string.Empty;
@@ -1542,7 +1542,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1557,7 +1557,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回信息</param>
         public int BatchUpdate(BaseUserInfo userInfo, LockerOperRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
             int myResult = 0;
             statusCode = string.Empty;
@@ -1605,7 +1605,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",",ids));
             int myResult = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1660,7 +1660,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
 
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard
         /// <returns>删除记录数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",",codes));
             int myResult = 0;
             string[] ids = null;
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return myResult;
         }
         #endregion

@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
         /// <returns>{DataTable}：存有满足条件的数据</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             //
@@ -72,7 +72,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return dataTable;
         }
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             //
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return dataTable;
         }
@@ -149,7 +149,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             //
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return dataTable;
         }
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             //
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return dataTable;
         }
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
         /// <returns>LockerUseMainEntity</returns>
         public LockerUseMainEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             //
@@ -312,7 +312,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return LockerUseMainEntity;
         }
@@ -325,7 +325,7 @@ namespace DotNet.Business.OneCard
         /// <returns>LockerUseMainEntity</returns>
         public LockerUseMainEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             //
@@ -366,7 +366,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return LockerUseMainEntity;
         }
@@ -379,7 +379,7 @@ namespace DotNet.Business.OneCard
         /// <returns>System.String.</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             //
@@ -420,7 +420,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return id;
         }
@@ -433,7 +433,7 @@ namespace DotNet.Business.OneCard
         /// <returns>name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             //
@@ -474,7 +474,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return name;
         }
@@ -487,7 +487,7 @@ namespace DotNet.Business.OneCard
         /// <returns>name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             //
@@ -528,7 +528,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return name;
         }
@@ -542,7 +542,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             //
@@ -583,7 +583,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return rev;
         }
@@ -597,7 +597,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string.</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             //
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return rev;
         }
@@ -652,7 +652,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string.</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             //
@@ -693,7 +693,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return rev;
         }
@@ -707,7 +707,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数。</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             //
@@ -749,7 +749,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -763,7 +763,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数。</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //
@@ -806,7 +806,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数。</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //
@@ -866,7 +866,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -881,7 +881,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数。</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             //
@@ -930,7 +930,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数。</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //
@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1014,7 +1014,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0,失败;/0,成功.</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             //
@@ -1071,7 +1071,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1086,7 +1086,7 @@ namespace DotNet.Business.OneCard
         /// <returns>0,失败;/0,成功.</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             //
@@ -1135,7 +1135,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1150,7 +1150,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回指定列的指定多个属性</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             //
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return rev;
         }
@@ -1205,7 +1205,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回列的属性</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             //
@@ -1246,7 +1246,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return rev;
 
@@ -1264,7 +1264,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增表的Id值</returns>
         public string Add(BaseUserInfo userInfo, LockerUseMainEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             //
@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1325,7 +1325,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, LockerUseMainEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             //
@@ -1371,7 +1371,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1386,7 +1386,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             //
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1440,7 +1440,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             //
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             //
@@ -1535,7 +1535,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1548,7 +1548,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             //
@@ -1589,7 +1589,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增表的Id值</returns>
         public string BatchAdd(BaseUserInfo userInfo, LockerUseMainEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             //
@@ -1656,7 +1656,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
 
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Int32.</returns>
         public int BatchUpdate(BaseUserInfo userInfo, LockerUseMainEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             //
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1738,7 +1738,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             //
@@ -1782,7 +1782,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }
@@ -1795,7 +1795,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugStep = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             //
@@ -1841,7 +1841,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStep);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //
             return result;
         }

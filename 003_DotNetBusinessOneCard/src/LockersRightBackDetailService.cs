@@ -23,7 +23,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 			
             DataTable dt = new DataTable(LockersRightBackDetailEntity.TableName);
@@ -63,7 +63,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
         }
 
@@ -72,7 +72,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -116,7 +116,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
         }
 		
@@ -125,7 +125,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters, string selectField = null, string sort = null)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort ); 
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
         }
 		
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex); 
 			
             DataTable dt = new DataTable(LockersRightBackDetailEntity.TableName);
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
         }
 		
@@ -226,7 +226,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public LockersRightBackDetailEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：取实体01，获取实体 Id：" + id ); 
 			
             LockersRightBackDetailEntity entity = null;
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
         }
 		
@@ -276,7 +276,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public LockersRightBackDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetEntityByCode，获取实体 Code：" + code ); 
 			
             LockersRightBackDetailEntity entity = null;
@@ -315,7 +315,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
         }
 		#endregion
@@ -327,7 +327,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id" ); 
 			
             string property;
@@ -366,7 +366,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return property;
         }
 		#endregion
@@ -378,7 +378,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name" ); 
 			
             string property;
@@ -417,7 +417,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return property;
         }
 		#endregion
@@ -429,7 +429,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name" ); 
 			
             string property;
@@ -468,7 +468,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return property;
         }
 		#endregion
@@ -480,7 +480,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField ); 
 			
 			string value;
@@ -519,7 +519,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;	
 		}
 		#endregion
@@ -531,7 +531,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString(   ) + "，获取数据列：" + targetField ); 
 			
 			string value;
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;	
 		}
 		#endregion
@@ -582,7 +582,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField ); 
 			
 			string value;
@@ -621,7 +621,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;	
 		}
 		#endregion
@@ -636,7 +636,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters)); 
 			
 			int result = 0;
@@ -676,7 +676,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -691,7 +691,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）"); 
 			
 			int result = 0;
@@ -732,7 +732,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -746,7 +746,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数</param>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）"); 
 			
 			int result = 0;
@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -805,7 +805,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">参数</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",",values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）"); 
 			
 			int result = 0;
@@ -852,7 +852,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -867,7 +867,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",",values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）"); 
 			
 			int result = 0;
@@ -922,7 +922,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" +  String.Join(",",ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",",updateValues) + "）"); 
 			
 			int result = 0;
@@ -988,7 +988,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" +  String.Join(",",codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",",updateValues) + "）"); 
 			int result = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1045,7 +1045,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1061,7 +1061,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>包含指定字段值的数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",",values) + ")，获取列数组：" + targetField ); 
 			
 			string[] targetValues;
@@ -1100,7 +1100,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return targetValues;
 		}
 		#endregion
@@ -1115,7 +1115,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>包含指定字段值的数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField ); 
 			
 			string[] targetValues;
@@ -1154,7 +1154,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return targetValues;
 		}
 		#endregion
@@ -1165,7 +1165,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string Add(BaseUserInfo userInfo, LockersRightBackDetailEntity entity, out string statusCode, out string statusMessage)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：Add"); 
 			
 			string result = string.Empty;
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1218,7 +1218,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int Update(BaseUserInfo userInfo, LockersRightBackDetailEntity entity, out string statusCode, out string statusMessage)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：Update"); 
 			
         	int result = 0;
@@ -1262,7 +1262,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1273,7 +1273,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetDeleted01，Id（" + id + "）"); 
 			
         	int result = 0;
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString()); 
 			
         	int result = 0;
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1373,7 +1373,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters)); 
 			
         	int result = 0;
@@ -1412,7 +1412,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1423,7 +1423,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：SetDeletedByCode，Code（" + code + "）"); 
 			
         	int result = 0;
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1473,7 +1473,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string BatchAdd(BaseUserInfo userInfo, LockersRightBackDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：BatchAdd"); 
 			
 			string result = string.Empty;
@@ -1521,7 +1521,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1532,7 +1532,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchUpdate(BaseUserInfo userInfo, LockersRightBackDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：BatchUpdate"); 
 			
         	int result = 0;
@@ -1581,7 +1581,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1592,7 +1592,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",",ids)); 
 			
         	int result = 0;
@@ -1634,7 +1634,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1645,7 +1645,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-			int startTS = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName  + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",",codes)); 
 			
         	int result = 0;
@@ -1689,7 +1689,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTS);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion

@@ -37,7 +37,7 @@ namespace DotNet.Business.OneCard
         {
             #region 记录用户操作
 
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             #endregion
@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -111,7 +111,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             #endregion
 
@@ -175,7 +175,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -190,7 +190,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             #endregion
 
@@ -254,7 +254,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
         {
             #region 记录用户操作
 
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField
                 + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -339,7 +339,7 @@ namespace DotNet.Business.OneCard
 
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -354,7 +354,7 @@ namespace DotNet.Business.OneCard
         public LockersRightEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             LockersRightEntity returnValue = null;
             
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -419,7 +419,7 @@ namespace DotNet.Business.OneCard
         public LockersRightEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             LockersRightEntity returnValue = null;
             
@@ -471,7 +471,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -486,7 +486,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             
             string returnValue;
@@ -541,7 +541,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -554,7 +554,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             
             string returnValue;
@@ -609,7 +609,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -621,7 +621,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             
             string returnValue;
@@ -675,7 +675,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnValue = string.Empty;
          
@@ -743,7 +743,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -757,7 +757,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnValue = string.Empty;
          
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnValue = null;
            
@@ -876,7 +876,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -893,7 +893,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             
             int returnValue = 0;
@@ -951,7 +951,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
        
@@ -1027,7 +1027,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1041,7 +1041,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int returnValue = 0;
@@ -1107,7 +1107,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1122,7 +1122,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int returnValue = 0;
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1206,7 +1206,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int returnValue = 0;
@@ -1283,7 +1283,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1298,7 +1298,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
           
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1384,7 +1384,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             
             int returnValue = 0;
@@ -1442,7 +1442,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1457,7 +1457,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue = null;
          
@@ -1510,7 +1510,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1524,7 +1524,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             #region 执行操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValue = null;
           
@@ -1578,7 +1578,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1595,7 +1595,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, LockersRightEntity entity, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             #endregion
 
@@ -1653,7 +1653,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1668,7 +1668,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, LockersRightEntity entity, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             #endregion
 
@@ -1730,7 +1730,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1743,7 +1743,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             #endregion
 
@@ -1792,7 +1792,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1805,7 +1805,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             #endregion
 
@@ -1855,7 +1855,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1868,7 +1868,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             #endregion
 
@@ -1918,7 +1918,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1931,7 +1931,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             #endregion
 
@@ -1985,7 +1985,7 @@ namespace DotNet.Business.OneCard
 
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -2001,7 +2001,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, LockersRightEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             #endregion
 
@@ -2068,7 +2068,7 @@ namespace DotNet.Business.OneCard
 
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -2083,7 +2083,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, LockersRightEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             #endregion
 
@@ -2156,7 +2156,7 @@ namespace DotNet.Business.OneCard
             }
 
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -2169,7 +2169,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             #endregion
 
@@ -2221,7 +2221,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -2234,7 +2234,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             #endregion
 
@@ -2289,7 +2289,7 @@ namespace DotNet.Business.OneCard
             }
             #endregion
 
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -2609,7 +2609,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, LockersRightEntity entity, tequipdetailEntity tequipdetailEntity, ticketmoneyListEntity ticketmoneyList, cardEntity card, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             #endregion
 
@@ -2721,7 +2721,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, LockersRightEntity entity, ticketmoneyListEntity ticketmoneyList, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             #endregion
 
@@ -2807,7 +2807,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, LockersRightEntity entity, tequipdetailEntity tequipdetailEntity, ticketmoneyListEntity ticketmoneyList, ticketmoneyListEntity ticketmoneyList2, cardEntity card, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             #endregion
 
@@ -2893,7 +2893,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -2913,7 +2913,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, LockersRightEntity entity, LockersRightBackDetailEntity LockersRightBackDetailEntity, tequipdetailEntity tequipdetailEntity, ticketmoneyListEntity ticketmoneyList, ticketmoneyListEntity ticketmoneyList2, cardEntity card, out string statusCode, out string statusMessage)
         {
             #region 记录用户操作
-            int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             #endregion
 
@@ -3000,7 +3000,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #endregion
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), milliStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 

@@ -45,7 +45,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
@@ -94,7 +94,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTableResult;
         }
@@ -109,7 +109,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT："+selectField+"，条件："+ whereSql+"，排序："+sort);
 
@@ -163,7 +163,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTableResult;
         }
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT："+selectField+"，条件："+ConvertUtil.ParametersToString(parameters)+"，排序："+sort);
 
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTableResult;
         }
@@ -252,7 +252,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex,
             int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT："+selectField+"，条件："+ whereSql+"，排序："+sort+"，页："+pageIndex);
 
@@ -300,7 +300,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return  dataTableResult;
         }
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public LogRecordEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -367,7 +367,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -380,7 +380,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public LogRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -428,7 +428,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -441,7 +441,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -487,7 +487,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -500,7 +500,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -546,7 +546,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -559,7 +559,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -605,7 +605,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -619,7 +619,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -679,7 +679,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString () + "，获取数据列：" + targetField);
 
@@ -726,7 +726,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -740,7 +740,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件："+ConvertUtil.ParametersToString(parameters)+"，获取数据列："+targetField);
 
@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -804,7 +804,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")："+ConvertUtil.ParametersToString(parameters));
 
@@ -850,7 +850,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -864,7 +864,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -994,7 +994,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":"+string.Join (",",values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -1050,7 +1050,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -1065,7 +1065,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1130,7 +1130,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -1145,7 +1145,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
@@ -1211,7 +1211,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -1226,7 +1226,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
@@ -1289,7 +1289,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }
@@ -1306,7 +1306,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1354,7 +1354,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 
             return valueResult;
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件："+ConvertUtil.ParametersToString(whereParameters)+"，获取列值数组："+targetField);
 
@@ -1417,7 +1417,7 @@ namespace DotNet.Business.OneCard
 
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 
             return valueResult;
@@ -1435,7 +1435,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新流水号</returns>
         public string Add(BaseUserInfo userInfo,LogRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1486,7 +1486,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return resultValue;
         }
@@ -1501,7 +1501,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新受影响数</returns>
         public int Update(BaseUserInfo userInfo,LogRecordEntity entity, out string statusCode, out string statusMessage)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -1553,7 +1553,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultValue;
         }
         /// <summary>
@@ -1564,7 +1564,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1609,7 +1609,7 @@ namespace DotNet.Business.OneCard
                 }
 
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
 
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1670,7 +1670,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 
             return valueResult;
@@ -1685,7 +1685,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1731,7 +1731,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 
 
@@ -1746,7 +1746,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1795,7 +1795,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
 
@@ -1811,7 +1811,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新流水号</returns>
         public string BatchAdd(BaseUserInfo userInfo, LogRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1869,7 +1869,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return resultValue;
         }
@@ -1884,7 +1884,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新受影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, LogRecordEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1942,7 +1942,7 @@ namespace DotNet.Business.OneCard
             }
 
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultValue;
         }
 
@@ -1954,7 +1954,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",",ids));
 
@@ -2002,7 +2002,7 @@ namespace DotNet.Business.OneCard
                 }
 
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
 
@@ -2016,7 +2016,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回受影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -2069,7 +2069,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return valueResult;
         }

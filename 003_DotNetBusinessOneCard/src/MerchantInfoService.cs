@@ -35,7 +35,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, String[] values)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -100,7 +100,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT："
@@ -291,7 +291,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -307,7 +307,7 @@ namespace DotNet.Business.OneCard
 		public MerchantInfoEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
@@ -353,7 +353,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return entity;
 		}
@@ -368,7 +368,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public MerchantInfoEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -409,7 +409,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -480,7 +480,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -524,7 +524,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -539,7 +539,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -583,7 +583,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -600,7 +600,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -646,7 +646,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return strValue;
 		}
@@ -662,7 +662,7 @@ namespace DotNet.Business.OneCard
         /// <returns>符合的属性之一</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
         /// <returns>符合的属性之一</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -762,7 +762,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -781,7 +781,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -843,7 +843,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -889,7 +889,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -906,7 +906,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -954,7 +954,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -972,7 +972,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -1025,7 +1025,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1043,7 +1043,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1106,7 +1106,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1124,7 +1124,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1187,7 +1187,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1205,7 +1205,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1278,7 +1278,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return arrayStr;
 		}
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return arrayStr;
 		}
@@ -1403,7 +1403,7 @@ namespace DotNet.Business.OneCard
 		public string Add(BaseUserInfo userInfo, MerchantInfoEntity entity, out string statusCode, out string statusMessage)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
@@ -1451,7 +1451,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return strValue;
 		}
@@ -1469,7 +1469,7 @@ namespace DotNet.Business.OneCard
 		public int Update(BaseUserInfo userInfo, MerchantInfoEntity entity, out string statusCode, out string statusMessage)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
@@ -1520,7 +1520,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1598,7 +1598,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1643,7 +1643,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1659,7 +1659,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
 			// 调试开始
-			int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			// 程序日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
@@ -1704,7 +1704,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 调试结束
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return num;
 		}
@@ -1719,7 +1719,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1761,7 +1761,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return num;
         }
@@ -1782,7 +1782,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, MerchantInfoEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1837,7 +1837,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strValue;
         }
@@ -1854,7 +1854,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, MerchantInfoEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1909,7 +1909,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return num;
         }
@@ -1924,7 +1924,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
@@ -1970,7 +1970,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return num;
         }
@@ -1985,7 +1985,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -2032,7 +2032,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugNumber);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return num;
         }

@@ -27,7 +27,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName +"，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -81,7 +81,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -126,7 +126,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -184,7 +184,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null
             , string group = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
         /// <returns>OptionInfo实体类</returns>
         public OptionInfoEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             OptionInfoEntity OptionInfoEntity = null;
@@ -295,14 +295,14 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return OptionInfoEntity;
         }
 
         public OptionInfoEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             OptionInfoEntity OptionInfoEntity = null;
@@ -341,7 +341,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return OptionInfoEntity;
         }
@@ -353,7 +353,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键值</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string value;
@@ -394,7 +394,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return value;
         }
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
         /// <returns>代码值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string value;
@@ -446,7 +446,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return value;
         }
@@ -458,7 +458,7 @@ namespace DotNet.Business.OneCard
         /// <returns>代码值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string value;
@@ -497,7 +497,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return value;
         }
@@ -509,7 +509,7 @@ namespace DotNet.Business.OneCard
         /// <returns>代码值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string value;
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return value;
         }
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -603,7 +603,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -616,7 +616,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -661,7 +661,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -674,7 +674,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rowsAffected = 0;
@@ -721,7 +721,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -735,7 +735,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name +":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int rowsAffected = 0;
@@ -785,7 +785,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -799,7 +799,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -863,7 +863,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rowsAffected = 0;
@@ -920,7 +920,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return rowsAffected;
         }
 
@@ -934,7 +934,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -981,7 +981,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
             return rowsAffected;
         }
 
@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] ids;
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return ids;
         }
@@ -1048,7 +1048,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] ids;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1086,7 +1086,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return ids;
         }
@@ -1101,7 +1101,7 @@ namespace DotNet.Business.OneCard
         /// <returns>OptionInfo主键</returns>
         public string Add(BaseUserInfo userInfo, OptionInfoEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string key = string.Empty;
@@ -1147,7 +1147,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return key;
         }
@@ -1159,7 +1159,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int Update(BaseUserInfo userInfo, OptionInfoEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			
             int rowsAffected = 0;
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1219,7 +1219,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1257,7 +1257,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString() );
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1357,7 +1357,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1370,7 +1370,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int rowsAffected = 0;
             using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1411,7 +1411,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1425,7 +1425,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增的主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, OptionInfoEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			
             string key = string.Empty;
@@ -1476,7 +1476,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return key;
         }
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>		
         public int BatchUpdate(BaseUserInfo userInfo, OptionInfoEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			
             int rowsAffected = 0;
@@ -1540,7 +1540,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1552,7 +1552,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int rowsAffected = 0;
@@ -1594,7 +1594,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			
             int rowsAffected = 0;
@@ -1654,7 +1654,7 @@ namespace DotNet.Business.OneCard
                     currentDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
 
             return rowsAffected;
         }

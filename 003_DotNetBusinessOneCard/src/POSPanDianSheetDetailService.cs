@@ -28,7 +28,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dt = new DataTable(POSPanDianSheetDetailEntity.TableName);
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -125,7 +125,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
 
         }
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -204,7 +204,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dt = new DataTable(POSPanDianSheetDetailEntity.TableName);
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -243,7 +243,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务对象实体</returns>
         public POSPanDianSheetDetailEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             POSPanDianSheetDetailEntity entity = null;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -309,7 +309,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务对象实体</returns>
         public POSPanDianSheetDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             POSPanDianSheetDetailEntity entity = null;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -347,7 +347,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -401,7 +401,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strReturn;
         }
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -453,7 +453,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -504,7 +504,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据项内容</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -556,7 +556,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据项内容</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -608,7 +608,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
 
         }
@@ -623,7 +623,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据项内容</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string strReturn;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -661,7 +661,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strReturn;
         }
@@ -675,7 +675,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -714,7 +714,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -728,7 +728,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -782,7 +782,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -899,7 +899,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -949,7 +949,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -964,7 +964,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1019,7 +1019,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1034,7 +1034,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int intReturnValue = 0;
 
@@ -1083,7 +1083,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1098,7 +1098,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据项内容数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] strs;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1136,7 +1136,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strs;
 
@@ -1151,7 +1151,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据项内容数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] strs;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1189,7 +1189,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strs;
         }
 
@@ -1204,7 +1204,7 @@ namespace DotNet.Business.OneCard
         /// <returns>业务对象Id</returns>
         public string Add(BaseUserInfo userInfo, POSPanDianSheetDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string strReturnValue = string.Empty;
             statusCode = string.Empty;
@@ -1245,7 +1245,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturnValue;
         }
 
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, POSPanDianSheetDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int intReturnValue = 0;
             statusCode = string.Empty;
@@ -1303,7 +1303,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1316,7 +1316,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1354,7 +1354,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1368,7 +1368,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1406,7 +1406,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1420,7 +1420,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1459,7 +1459,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1473,7 +1473,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1528,7 +1528,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回最后一个业务对象的Id</returns>
         public string BatchAdd(BaseUserInfo userInfo, POSPanDianSheetDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string strReturnValue = string.Empty;
             statusCode = string.Empty;
@@ -1575,7 +1575,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return strReturnValue;
         }
@@ -1591,7 +1591,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, POSPanDianSheetDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int intReturnValue = 0;
             statusCode = string.Empty;
@@ -1639,7 +1639,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1653,7 +1653,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int intReturnValue = 0;
             using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1694,7 +1694,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }
@@ -1708,7 +1708,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugMethodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int intReturnValue = 0;
             string[] ids = null;
@@ -1752,7 +1752,7 @@ namespace DotNet.Business.OneCard
                     userCenterDb.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugMethodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturnValue;
         }

@@ -26,7 +26,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             DataTable dataTable = new DataTable(PreCardEntity.TableName);
@@ -67,7 +67,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -79,7 +79,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -126,7 +126,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -138,7 +138,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -194,7 +194,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -235,7 +235,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public PreCardEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -285,7 +285,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return preCardEntity;
         }
 
@@ -294,7 +294,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public PreCardEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+this.serviceName+"，方法：GetEntityByCode，获取实体 Code：" + code);
             PreCardEntity preCardEntity = null;
@@ -334,7 +334,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return preCardEntity;
         }
 
@@ -343,7 +343,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string result;
@@ -383,7 +383,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -392,7 +392,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string result;
@@ -432,7 +432,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -441,7 +441,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string result;
@@ -481,7 +481,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -490,7 +490,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
@@ -530,7 +530,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -539,7 +539,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
@@ -579,7 +579,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -588,7 +588,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -629,7 +629,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -680,7 +680,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -730,7 +730,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -739,7 +739,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -793,7 +793,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -850,7 +850,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -907,7 +907,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -916,7 +916,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -973,7 +973,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -982,7 +982,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -1031,7 +1031,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1081,7 +1081,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1090,7 +1090,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1131,7 +1131,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1140,7 +1140,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string Add(BaseUserInfo userInfo, PreCardEntity entity, out string statusCode, out string statusMessage)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 
@@ -1185,7 +1185,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1194,7 +1194,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int Update(BaseUserInfo userInfo, PreCardEntity entity, out string statusCode, out string statusMessage)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             int result = 0;
@@ -1241,7 +1241,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
@@ -1291,7 +1291,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1300,7 +1300,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
@@ -1341,7 +1341,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1350,7 +1350,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1400,7 +1400,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
@@ -1440,7 +1440,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1449,7 +1449,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string BatchAdd(BaseUserInfo userInfo, PreCardEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 
@@ -1500,7 +1500,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1509,7 +1509,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchUpdate(BaseUserInfo userInfo, PreCardEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
@@ -1561,7 +1561,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1570,7 +1570,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             int result = 0;
@@ -1614,7 +1614,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1624,7 +1624,7 @@ namespace DotNet.Business.OneCard
         /// <param name="codes">编号</param>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int iBegin = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             int result = 0;
@@ -1669,7 +1669,7 @@ namespace DotNet.Business.OneCard
                     dbHelperUc.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iBegin);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -38,7 +38,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnDataTable;
         }
@@ -109,7 +109,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
@@ -168,7 +168,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnDataTable;
         }
@@ -184,7 +184,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnDataTable;
         }
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -315,7 +315,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnDataTable;
         }
@@ -330,7 +330,7 @@ namespace DotNet.Business.OneCard
         public RoomTypeSpecialPriceEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
@@ -385,7 +385,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnEntity;
         }
@@ -399,7 +399,7 @@ namespace DotNet.Business.OneCard
         public RoomTypeSpecialPriceEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
@@ -454,7 +454,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnEntity;
         }
@@ -468,7 +468,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -539,7 +539,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
@@ -596,7 +596,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -610,7 +610,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -682,7 +682,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
@@ -808,7 +808,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
@@ -878,7 +878,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
@@ -952,7 +952,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -967,7 +967,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1026,7 +1026,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1041,7 +1041,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1105,7 +1105,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1121,7 +1121,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1282,7 +1282,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1298,7 +1298,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1380,7 +1380,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1396,7 +1396,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStringArray;
         }
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStringArray;
         }
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, RoomTypeSpecialPriceEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             // 获取的数据：未确定字段 */
@@ -1684,7 +1684,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -1696,7 +1696,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, RoomTypeSpecialPriceEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             // 获取的数据：未确定字段 */
@@ -1762,7 +1762,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1779,7 +1779,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
@@ -1834,7 +1834,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1848,7 +1848,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1903,7 +1903,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1917,7 +1917,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
@@ -1972,7 +1972,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -1986,7 +1986,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
@@ -2039,7 +2039,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -2057,7 +2057,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, RoomTypeSpecialPriceEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
@@ -2120,7 +2120,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnString;
         }
@@ -2134,7 +2134,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, RoomTypeSpecialPriceEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
@@ -2206,7 +2206,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -2220,7 +2220,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
@@ -2279,7 +2279,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }
@@ -2293,7 +2293,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 开始时，写调试跟踪代码
-            int tickStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 获取的数据：未确定字段 */
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
@@ -2356,7 +2356,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束时，写调试跟踪代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnInt;
         }

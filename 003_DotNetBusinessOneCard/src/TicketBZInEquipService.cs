@@ -25,7 +25,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">字段取值数组</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		
@@ -81,7 +81,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序(a.name asc,a.value desc)</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             
@@ -128,7 +128,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		
@@ -141,7 +141,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数对</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             
 			if (string.IsNullOrEmpty(sort))
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }		
 		#endregion
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount,
             string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group= null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" +
                 "取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -251,7 +251,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
         /// <returns>对象实体</returns>
         public TicketBZInEquipEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             
 			TicketBZInEquipEntity result = null;
@@ -306,7 +306,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -318,7 +318,7 @@ namespace DotNet.Business.OneCard
         /// <returns>对象实体</returns>
         public TicketBZInEquipEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }		
 		#endregion
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
         /// <returns>对象标识</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			
@@ -418,7 +418,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
         /// <returns>对象名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             
@@ -474,7 +474,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -486,7 +486,7 @@ namespace DotNet.Business.OneCard
         /// <returns>对象名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             
@@ -530,7 +530,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -542,7 +542,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="targetField">返回的列名</param>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			
@@ -584,7 +584,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}		
 
@@ -596,7 +596,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="targetField">返回的列名</param>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="targetField">返回的列名</param>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -706,7 +706,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">列值对</param>		
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -764,7 +764,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">更新列值对</param>		
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -823,7 +823,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">更新列值对</param>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
          
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }	
 
@@ -886,7 +886,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">列值对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
            
@@ -937,7 +937,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -950,7 +950,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">列值对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
            
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
          
@@ -1006,7 +1006,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1019,7 +1019,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">要更新的列值数组</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",",updateValues) + "）");
            
@@ -1079,7 +1079,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1092,7 +1092,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">要更新的列值数组</param>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",",updateValues) + "）");
             
@@ -1146,7 +1146,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		#endregion		
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			
@@ -1204,7 +1204,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -1217,7 +1217,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			
@@ -1259,7 +1259,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1275,7 +1275,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对象标识</returns>
 		public string Add(BaseUserInfo userInfo, TicketBZInEquipEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             
@@ -1321,7 +1321,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -1335,7 +1335,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的行数</returns>
 		public int Update(BaseUserInfo userInfo, TicketBZInEquipEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;            
 		}
 	
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="id">标识Id</param>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             
@@ -1441,7 +1441,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -1452,7 +1452,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameter">条件参数对</param>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             
@@ -1496,7 +1496,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -1507,7 +1507,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">条件参数对</param>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		
@@ -1562,7 +1562,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="code">编码</param>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		#endregion
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增的对象标识</returns>
         public string BatchAdd(BaseUserInfo userInfo, TicketBZInEquipEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
            
@@ -1673,7 +1673,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1685,7 +1685,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响行数</returns> 
         public int BatchUpdate(BaseUserInfo userInfo, TicketBZInEquipEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             
@@ -1739,7 +1739,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;            
         }
 
@@ -1751,7 +1751,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			
@@ -1798,7 +1798,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             
@@ -1859,7 +1859,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		#endregion

@@ -40,7 +40,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 记录开始日志
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             // 写日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable result = new DataTable(TicketLingQuEntity.TableName);
@@ -89,14 +89,14 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 记录开始日志
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             // 写日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
 
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -233,7 +233,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable result = new DataTable(TicketLingQuEntity.TableName);
 
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -292,7 +292,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public TicketLingQuEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             TicketLingQuEntity result = null;
 
@@ -338,7 +338,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -350,7 +350,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public TicketLingQuEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             TicketLingQuEntity result = null;
 
@@ -396,7 +396,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string result;
 
@@ -454,7 +454,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string result;
 
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -524,7 +524,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string result;
 
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -583,7 +583,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
 
@@ -629,7 +629,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -643,7 +643,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
 
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -702,7 +702,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
 
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -761,7 +761,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
 
@@ -808,7 +808,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
 
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
 
@@ -931,7 +931,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
 
@@ -998,7 +998,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1011,7 +1011,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
 
@@ -1071,7 +1071,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1085,7 +1085,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
 
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
 
@@ -1216,7 +1216,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1231,7 +1231,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] result;
 
@@ -1277,7 +1277,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1290,7 +1290,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] result;
 
@@ -1336,7 +1336,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1348,7 +1348,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string Add(BaseUserInfo userInfo, TicketLingQuEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string result = string.Empty;
             statusCode = string.Empty;
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1409,7 +1409,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int Update(BaseUserInfo userInfo, TicketLingQuEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int result = 0;
             statusCode = string.Empty;
@@ -1460,7 +1460,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1472,7 +1472,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
 
@@ -1518,7 +1518,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1530,7 +1530,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
 
@@ -1576,7 +1576,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         
@@ -1589,7 +1589,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
 
@@ -1635,7 +1635,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1647,7 +1647,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
 
@@ -1693,7 +1693,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1705,7 +1705,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string BatchAdd(BaseUserInfo userInfo, TicketLingQuEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
             statusCode = string.Empty;
@@ -1760,7 +1760,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1772,7 +1772,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchUpdate(BaseUserInfo userInfo, TicketLingQuEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
@@ -1828,7 +1828,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1840,7 +1840,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
 
@@ -1889,7 +1889,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         /// <summary>
@@ -1900,7 +1900,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugLogId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
@@ -1951,7 +1951,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 记录结束日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugLogId);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

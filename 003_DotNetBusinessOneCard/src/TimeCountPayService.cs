@@ -27,7 +27,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -146,7 +146,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -163,7 +163,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -237,7 +237,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -285,7 +285,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -300,7 +300,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public TimeCountPayEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             TimeCountPayEntity entity = null;
@@ -347,7 +347,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
 		}
@@ -362,7 +362,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public TimeCountPayEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			TimeCountPayEntity entity = null;
@@ -409,7 +409,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return entity;
 		}
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string propertyValue;
@@ -471,7 +471,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -486,7 +486,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string propertyValue;
@@ -533,7 +533,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string propertyValue;
@@ -595,7 +595,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string propertyValue;
@@ -658,7 +658,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -674,7 +674,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string propertyValue;
@@ -721,7 +721,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -737,7 +737,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string propertyValue;
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -863,7 +863,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -912,7 +912,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int returnValue = 0;
@@ -1052,7 +1052,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1069,7 +1069,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
 		}
@@ -1151,7 +1151,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
@@ -1212,7 +1212,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1229,7 +1229,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
@@ -1282,7 +1282,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1299,7 +1299,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] propertyValues;
@@ -1346,7 +1346,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValues;
 		}
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>ListDT</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] propertyValues;
@@ -1409,7 +1409,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValues;
 		}
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>新增主键</returns>
         public string Add(BaseUserInfo userInfo, TimeCountPayEntity entity, out string statusCode, out string statusMessage)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1477,7 +1477,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1493,7 +1493,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, TimeCountPayEntity entity, out string statusCode, out string statusMessage)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -1546,7 +1546,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1560,7 +1560,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
@@ -1607,7 +1607,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
 		}
 		#endregion
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int returnValue = 0;
@@ -1668,7 +1668,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1682,7 +1682,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
@@ -1729,7 +1729,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1743,7 +1743,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int returnValue = 0;
@@ -1789,7 +1789,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1805,7 +1805,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>新增主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, TimeCountPayEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1861,7 +1861,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1878,7 +1878,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, TimeCountPayEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1935,7 +1935,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1949,7 +1949,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
@@ -1997,7 +1997,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -2011,7 +2011,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
@@ -2062,14 +2062,14 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), callBackDebugId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
 
         public decimal CountMoney(BaseUserInfo userInfo, string RentPlanID, LockersRightEntity LockersRightEntity, out string Msg)
         {
-			int callBackDebugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法： 计算收费金额");
 

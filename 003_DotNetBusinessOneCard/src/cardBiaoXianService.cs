@@ -46,7 +46,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable returnDT = new DataTable(cardBiaoXianEntity.TableName);
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -105,7 +105,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -168,7 +168,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -213,7 +213,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -234,7 +234,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable returnDT = new DataTable(cardBiaoXianEntity.TableName);
@@ -276,7 +276,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -292,7 +292,7 @@ namespace DotNet.Business.OneCard
         public cardBiaoXianEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
             cardBiaoXianEntity returnEntity = null;
@@ -333,7 +333,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnEntity;
         }
@@ -348,7 +348,7 @@ namespace DotNet.Business.OneCard
         public cardBiaoXianEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             cardBiaoXianEntity returnEntity = null;
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             //方法结束
 
             return returnEntity;
@@ -407,7 +407,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string returnStr = null;
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -463,7 +463,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnStr = null;
@@ -504,7 +504,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -519,7 +519,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string returnStr = null;
@@ -560,7 +560,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -577,7 +577,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnStr = null;
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStr;
         }
@@ -633,7 +633,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnStr = null;
@@ -674,7 +674,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStr;
         }
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnStr = null;
@@ -730,7 +730,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStr;
         }
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -853,7 +853,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #region SetProperty(设置属性)   返回值:int
@@ -930,7 +930,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -1049,7 +1049,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1066,7 +1066,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1123,7 +1123,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1137,7 +1137,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1186,7 +1186,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1203,7 +1203,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue = null;
@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #region GetProperties(取实体属性集合)  返回值:string[]
@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValue = null;
@@ -1299,7 +1299,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, cardBiaoXianEntity entity, out string statusCode, out string statusMessage)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
             string returnValue = string.Empty;
@@ -1364,7 +1364,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1382,7 +1382,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, cardBiaoXianEntity entity, out string statusCode, out string statusMessage)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             int returnValue = 0;
@@ -1428,7 +1428,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1447,7 +1447,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1503,7 +1503,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
@@ -1544,7 +1544,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #region SetDeleted(置删除状态)   返回值:int
@@ -1557,7 +1557,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -1598,7 +1598,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #region SetDeletedByCode(置删除状态)   返回值:int
@@ -1611,7 +1611,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
@@ -1652,7 +1652,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1674,7 +1674,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, cardBiaoXianEntity[] entities, out string statusCode, out string statusMessage)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
             string returnValue = string.Empty;
@@ -1725,7 +1725,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1742,7 +1742,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, cardBiaoXianEntity[] entities, out string statusCode, out string statusMessage)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
@@ -1794,7 +1794,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             int returnValue = 0;
@@ -1854,7 +1854,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #region BatchSetDeleteByCodes(批量设置删除标志)	103	返回值:int
@@ -1867,7 +1867,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             //方法开始
-            int debugStartRow = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //输出参数初始化
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             int returnValue = 0;
@@ -1912,7 +1912,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //方法结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartRow);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion

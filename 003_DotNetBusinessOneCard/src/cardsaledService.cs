@@ -32,7 +32,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable( BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
          	LogUtil.WriteLog(" User: "+userInfo.RealName+"，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")"  );
 			
@@ -75,7 +75,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -92,7 +92,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
          	LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：获取数据表02，返回DT："+selectField+"，条件："+whereSql+"，排序："+sort );
 			
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -155,7 +155,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
          	LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：获取数据表03，返回DT："+selectField+"，条件："+ConvertUtil.ParametersToString(parameters)+"，排序："+sort );
 			
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -225,7 +225,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
          	LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：取分页数据表01，分页取DT："+selectField+"，条件："+whereSql+"，排序："+sort+"，页："+pageIndex );
 			
@@ -267,7 +267,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -283,7 +283,7 @@ namespace DotNet.Business.OneCard
         public cardsaledEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：取实体01，获取实体 Id：" + id);
             cardsaledEntity cardsaledEntity = null;
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return cardsaledEntity;
         }
@@ -340,7 +340,7 @@ namespace DotNet.Business.OneCard
         public cardsaledEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetEntityByCode，获取实体 Code：" + code);
             cardsaledEntity cardsaledEntity = null;
@@ -381,7 +381,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return cardsaledEntity;
         }
@@ -397,7 +397,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string returnValue;
@@ -438,7 +438,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -453,7 +453,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnValue;
@@ -494,7 +494,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
            
@@ -511,7 +511,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string returnValue;
@@ -552,7 +552,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -569,7 +569,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnValue;
@@ -610,7 +610,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnValue;
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -679,7 +679,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnValue;
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -780,7 +780,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -797,7 +797,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -856,7 +856,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -903,7 +903,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -918,7 +918,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
@@ -968,7 +968,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -984,7 +984,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -1042,7 +1042,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1058,7 +1058,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1116,7 +1116,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1132,7 +1132,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1181,7 +1181,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1199,7 +1199,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue;
@@ -1240,7 +1240,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValue;
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1310,7 +1310,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, cardsaledEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug( userInfo,  MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo,  MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog( " User: "+userInfo.RealName+"，服务："+serviceName+"，方法：Add" );
 			
@@ -1356,7 +1356,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1372,7 +1372,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, cardsaledEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：Update");
             int returnValue = 0;
@@ -1420,7 +1420,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1436,7 +1436,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
@@ -1477,7 +1477,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1490,7 +1490,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1544,7 +1544,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1598,7 +1598,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
@@ -1639,7 +1639,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1655,7 +1655,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, cardsaledEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchAdd");
            
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, cardsaledEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchUpdate");
             int returnValue = 0;
@@ -1775,7 +1775,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1791,7 +1791,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids) );
 			
@@ -1836,7 +1836,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1852,7 +1852,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 开始调式跟踪
-            int stepCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes) );
             int returnValue = 0;
@@ -1899,7 +1899,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调式跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), stepCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }

@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
     /// <returns>实体peopleEntity</returns>
         public peopleEntity GetEntity(BaseUserInfo userInfo, string id)
     {
-    int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
       peopleEntity entity = null;
       using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
     return entity;
     }
@@ -309,7 +309,7 @@ namespace DotNet.Business.OneCard
     /// <returns>peopleEntity</returns>
     public peopleEntity GetEntityByCode(BaseUserInfo userInfo, string code)
     {
-        int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
         LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
         peopleEntity entity = null;
         using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -348,7 +348,7 @@ namespace DotNet.Business.OneCard
             }
         }
 
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
         return entity;
     }
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
     /// <returns>id</returns>
     public string GetIdByCode(BaseUserInfo userInfo, string code)
     {
-        int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
         LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
         string id;
         using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -400,7 +400,7 @@ namespace DotNet.Business.OneCard
             }
         }
 
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
         return id;
     }
@@ -930,7 +930,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -976,7 +976,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart); ;
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime); ;
             return returnValue;
         }
 
@@ -1359,7 +1359,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetDeletedByCode(BaseUserInfo userInfo, string code)
     {
-        int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
         LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
         int returnValue = 0;
         using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
             }
         }
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
         return returnValue;
     }
 
@@ -1588,7 +1588,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功</returns>
     public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
     {
-        int debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
         LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
         int returnValue = 0;
         string[] ids = null;
@@ -1631,7 +1631,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
             }
         }
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
         return returnValue;
     }
         #endregion

@@ -40,7 +40,7 @@ namespace DotNet.Business.OneCard
             string fieldName, string[] values)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01"
                 + "， 返回数据：" + "*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");            
             
@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -102,7 +102,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表02" + "，返回DT："
             + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}		
 		#endregion
@@ -171,7 +171,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表03" + "，返回DT："
             + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -222,7 +222,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
             string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取分页数据表01" + "，分页取DT："
                 + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             
@@ -289,7 +289,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
 		}  
 		#endregion
@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
 		public productdetailEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 
             productdetailEntity returnValue = null;
@@ -347,7 +347,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}        
 		#endregion
@@ -362,7 +362,7 @@ namespace DotNet.Business.OneCard
         public productdetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {  
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode" + "，获取实体 Code：" + code);
 
             productdetailEntity returnValue = null;
@@ -405,7 +405,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -420,7 +420,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {   
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode" + "，根据 Code："
                 + code + "，获取 Id");
 
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }        
 		#endregion
@@ -480,7 +480,7 @@ namespace DotNet.Business.OneCard
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode" + "，根据 Code："
                 + code + "，获取 Name");
 
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}		
 		#endregion
@@ -540,7 +540,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById" + "，根据 Id："
                 + Id + "，获取 Name");
 
@@ -585,7 +585,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}		
 		#endregion
@@ -601,7 +601,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty01" + "，根据 Id ："
                 + id + " ，获取数据列：" + targetField);
 
@@ -642,7 +642,7 @@ namespace DotNet.Business.OneCard
                 }
             }            
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -656,7 +656,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty02" + "，根据条件：" 
                 + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -697,7 +697,7 @@ namespace DotNet.Business.OneCard
                 }
             }     
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
         }
 
@@ -711,7 +711,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty03" + "，根据条件："
                 + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);          
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);          
             return returnValue;
         }
 		#endregion
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id
                 + ")：" + ConvertUtil.ParametersToString(parameters));
             
@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -826,7 +826,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty02" 
                 + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新："
                 + "（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -871,7 +871,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty03" + "，条件（："       
                 + ConvertUtil.ParametersToString(whereParameters) + "），更新："
                 + "（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty04" + "，条件："
                 + "（" + name + ":" + string.Join(",", values) + "），更新：" 
                 + "（" + ConvertUtil.ParametersToString(parameter) + "）");   
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty05" + "，条件："
                 + "（" + name + ":" + string.Join(",", values) + "），更新：" 
                 + "（" + ConvertUtil.ParametersToString(parameters) + "）");   
@@ -1076,7 +1076,7 @@ namespace DotNet.Business.OneCard
 				}
 			}   
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }   
 
@@ -1091,7 +1091,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchProperties" + "，批量更新数据： "
                 + "条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");  
         
@@ -1154,7 +1154,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }  
 
@@ -1169,7 +1169,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： "
                 + "条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");           
         
@@ -1221,7 +1221,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }  
 		#endregion
@@ -1239,7 +1239,7 @@ namespace DotNet.Business.OneCard
             , string[] values, string targetField)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties01" + "，根据条件："
                 + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1280,7 +1280,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1295,7 +1295,7 @@ namespace DotNet.Business.OneCard
             , List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties02" + "，条件：" 
                 + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1336,7 +1336,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
 		public string Add(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Add");  
             
             string returnValue = string.Empty;
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
 			return returnValue;
 		}
 		#endregion
@@ -1414,7 +1414,7 @@ namespace DotNet.Business.OneCard
 		public int Update(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Update");  
             
             int returnValue = 0;
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
 			return returnValue;
         }
 		#endregion
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");  
             
             int returnValue = 0;
@@ -1518,7 +1518,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
         }
         
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted02" + "，条件：" 
                 + parameter.Key + "=" + parameter.Value.ToString());  
             
@@ -1573,7 +1573,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
         }
         
@@ -1586,7 +1586,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted03" + "，参数："
                 + ConvertUtil.ParametersToString(parameters));  
             
@@ -1628,7 +1628,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
 		}
         
@@ -1641,7 +1641,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");  
                         
             int returnValue = 0;
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
 		}
 		#endregion
@@ -1698,7 +1698,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, productdetailEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchAdd");  
             
             string returnValue = string.Empty;
@@ -1750,7 +1750,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);    
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);    
 			return returnValue;
 		}
 		#endregion
@@ -1767,7 +1767,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, productdetailEntity[] entities, out string statusCode, out string statusMessage)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
               LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchUpdate");  
             
             int returnValue = 0;
@@ -1821,7 +1821,7 @@ namespace DotNet.Business.OneCard
 				}
 			}    
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1836,7 +1836,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
               LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDelete"
                   + "，批量设置删除标志 ids：" + string.Join(",", ids));             
             
@@ -1880,7 +1880,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
         }
         #endregion
@@ -1895,7 +1895,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDeleteByCodes" + "，Code：" + string.Join(",", codes));  
             
             int returnValue = 0;
@@ -1941,7 +1941,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);      
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);      
             return returnValue;
         }
         #endregion
@@ -1958,7 +1958,7 @@ namespace DotNet.Business.OneCard
 		public string Add2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage)
 		{
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Add");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -2014,7 +2014,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -2031,7 +2031,7 @@ namespace DotNet.Business.OneCard
         public int Update2(BaseUserInfo userInfo, productdetailEntity entity, out string statusCode, out string statusMessage)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Update");
 
             int returnValue = 0;
@@ -2081,7 +2081,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -2096,7 +2096,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted2(BaseUserInfo userInfo, string id)
         {
             //调试代码
-            int watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 
             int returnValue = 0;
@@ -2151,7 +2151,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试代码
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion

@@ -23,7 +23,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dataTable = new DataTable(tAccountBackMoneyEntity.TableName);
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -78,7 +78,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -127,7 +127,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dataTable = new DataTable(tAccountBackMoneyEntity.TableName);
@@ -240,7 +240,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -250,7 +250,7 @@ namespace DotNet.Business.OneCard
         public tAccountBackMoneyEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tAccountBackMoneyEntity entity = null;
@@ -294,7 +294,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
         public tAccountBackMoneyEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tAccountBackMoneyEntity entity = null;
@@ -348,7 +348,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -358,7 +358,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string returnValue = String.Empty;
@@ -402,7 +402,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -412,7 +412,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnValue = String.Empty;
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string returnValue = String.Empty;
@@ -510,7 +510,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -520,7 +520,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnValue = String.Empty;
@@ -564,7 +564,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -574,7 +574,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string,object> parameter, string targetField)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnValue = String.Empty;
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -628,7 +628,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnValue = String.Empty;
@@ -672,7 +672,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -682,7 +682,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -737,7 +737,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -844,7 +844,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -854,7 +854,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
@@ -907,7 +907,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -917,7 +917,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
@@ -975,7 +975,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -985,7 +985,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1047,7 +1047,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1058,7 +1058,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1120,7 +1120,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             //定义返回的返回
@@ -1165,7 +1165,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1175,7 +1175,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnValue = null;
@@ -1219,7 +1219,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1231,7 +1231,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tAccountBackMoneyEntity entity, out string statusCode, out string statusMessage)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string returnValue = string.Empty;
@@ -1276,7 +1276,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1286,7 +1286,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tAccountBackMoneyEntity entity, out string statusCode, out string statusMessage)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int returnValue = 0;
@@ -1337,7 +1337,7 @@ namespace DotNet.Business.OneCard
 
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1347,7 +1347,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1402,7 +1402,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
@@ -1446,7 +1446,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1457,7 +1457,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
@@ -1501,7 +1501,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1566,7 +1566,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tAccountBackMoneyEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string returnValue = string.Empty;
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1631,7 +1631,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tAccountBackMoneyEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
@@ -1684,7 +1684,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1695,7 +1695,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
@@ -1741,7 +1741,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1753,7 +1753,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             //调试：方法执行的开始
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
@@ -1800,7 +1800,7 @@ namespace DotNet.Business.OneCard
             }
 
             //调试：结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
     }

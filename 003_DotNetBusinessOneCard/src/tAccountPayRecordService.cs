@@ -29,7 +29,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 			 + "，方法：" + "获取数据表01" + "， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			DataTable dt = new DataTable(tAccountPayRecordEntity.TableName);
@@ -91,7 +91,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 
@@ -102,7 +102,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if(string.IsNullOrEmpty(sort))
@@ -168,7 +168,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 
@@ -179,7 +179,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if(string.IsNullOrEmpty(sort))
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable dt = new DataTable(tAccountPayRecordEntity.TableName);
@@ -325,7 +325,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 
@@ -336,7 +336,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tAccountPayRecordEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 			tAccountPayRecordEntity entity=null;
@@ -397,7 +397,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tAccountPayRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetEntityByCode" + "，获取实体 Code：" + code);
 			tAccountPayRecordEntity entity=null;
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 
@@ -482,7 +482,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
 			string id;
@@ -546,7 +546,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return id;
 		}
 
@@ -559,7 +559,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 			string name;
@@ -623,7 +623,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return name;
 		}
 
@@ -636,7 +636,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 			string name;
@@ -700,7 +700,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return name;
 		}
 
@@ -713,7 +713,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string value;
@@ -777,7 +777,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -790,7 +790,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string value;
@@ -851,7 +851,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -864,7 +864,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string value;
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -936,7 +936,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int value=0;
@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1010,7 +1010,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int value=0;
@@ -1077,7 +1077,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1087,7 +1087,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int value=0;
@@ -1157,7 +1157,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1166,7 +1166,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int value=0;
@@ -1240,7 +1240,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1249,7 +1249,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int value=0;
@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1338,7 +1338,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetBatchProperties" + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int value=0;
@@ -1434,7 +1434,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1444,7 +1444,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
@@ -1518,7 +1518,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] valueArray;
@@ -1592,7 +1592,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return valueArray;
 		}
 
@@ -1605,7 +1605,7 @@ namespace DotNet.Business.OneCard
 		/// </returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] values;
@@ -1666,7 +1666,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return values;
 		}
 
@@ -1677,7 +1677,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>字符ID</returns>
 		public string Add(BaseUserInfo userInfo, tAccountPayRecordEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "Add");
 			string id=string.Empty;
@@ -1742,7 +1742,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return id;
 		}
 
@@ -1753,7 +1753,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int Update(BaseUserInfo userInfo, tAccountPayRecordEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "Update");
 			int value=0;
@@ -1820,7 +1820,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1831,7 +1831,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 			int value=0;
@@ -1893,7 +1893,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1904,7 +1904,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int value=0;
@@ -1966,7 +1966,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1977,7 +1977,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
 			int value=0;
@@ -2039,7 +2039,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -2050,7 +2050,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");
 			int value=0;
@@ -2114,7 +2114,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -2125,7 +2125,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>字符ID</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tAccountPayRecordEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "BatchAdd");
 			string id=string.Empty;
@@ -2196,7 +2196,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return id;
 		}
 
@@ -2207,7 +2207,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tAccountPayRecordEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "BatchUpdate");
 			int value=0;
@@ -2281,7 +2281,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -2293,7 +2293,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "BatchSetDelete" + "，批量设置删除标志 ids：" + string.Join(",", ids));
 			int value=0;
@@ -2358,7 +2358,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -2369,7 +2369,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>0:无更新，1:更新</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
 			 + "，方法：" + "BatchSetDeleteByCodes" + "，Code：" + string.Join(",", codes));
 			int value=0;
@@ -2435,7 +2435,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 

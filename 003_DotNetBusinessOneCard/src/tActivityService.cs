@@ -36,7 +36,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable 返回列（所有列），根据某列的in 查询</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -90,7 +90,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable 返回列，根据条件 不传条件则返回本表所有列，按代码排序列排序（不传则按创建时间排序）</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -133,7 +133,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -147,7 +147,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable 返回列，根据条件 不传条件则返回本表所有列，按代码排序列排序（不传则按创建时间排序）</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -190,7 +190,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable 返回列，根据条件 不传条件则返回本表所有列，按代码排序列排序（不传则按创建时间排序）</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -246,7 +246,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tActivityEntity 返回指定Id的对象</returns>
         public tActivityEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tActivityEntity entity = null;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -297,7 +297,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -309,7 +309,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tActivityEntity 返回指定代码 的对象</returns>
         public tActivityEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tActivityEntity entity = null;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -347,7 +347,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string Id 对象主键Id，根据 代码 返回 主键Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string identityId = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -398,7 +398,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return identityId;
         }
 
@@ -410,7 +410,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string Name 对象名称，根据 代码 返回 主键Id</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string identityId = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return identityId;
         }
 
@@ -460,7 +460,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string Name 对象名称，根据 代码 返回 主键Id</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string Name = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -498,7 +498,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Name;
         }
         #endregion
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string 指定列名,唯一列 的 值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string requestIP = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -550,7 +550,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return requestIP;
         }
 
@@ -563,7 +563,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string 指定列名的 值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string requestIP = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -601,7 +601,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return requestIP;
         }
 
@@ -614,7 +614,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string 返回指定条件的列，为空时返回null</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string requestIP = String.Empty;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -652,7 +652,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return requestIP;
         }
         #endregion
@@ -666,7 +666,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<String, Object>> parameters)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             string log = string.Empty;
@@ -706,7 +706,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<String, Object> whereParameter, List<KeyValuePair<String, Object>> parameters)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -772,7 +772,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> whereParameters, List<KeyValuePair<String, Object>> parameters)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -815,7 +815,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<String, Object> parameter)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -875,7 +875,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -889,7 +889,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<String, Object>> parameters)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -939,7 +939,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -953,7 +953,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1007,7 +1007,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1021,7 +1021,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1067,7 +1067,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1082,7 +1082,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string[] 返回指定列名 数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue = { string.Empty };
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1120,7 +1120,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1133,7 +1133,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string[] 返回指定列名 数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnStringArray = { string.Empty };
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1171,7 +1171,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStringArray;
         }
         #endregion
@@ -1186,7 +1186,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string 主键Id</returns>
         public string Add(BaseUserInfo userInfo, tActivityEntity entity, out string statusCode, out string statusMessage)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string Id = String.Empty;
             statusCode = String.Empty;
@@ -1227,7 +1227,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Id;
         }
 
@@ -1241,7 +1241,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int Update(BaseUserInfo userInfo, tActivityEntity entity, out string statusCode, out string statusMessage)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int returnValue = 0;
             statusCode = String.Empty;
@@ -1284,7 +1284,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1296,7 +1296,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1334,7 +1334,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1346,7 +1346,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1384,7 +1384,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1396,7 +1396,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1434,7 +1434,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1446,7 +1446,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1484,7 +1484,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1498,7 +1498,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string 最后新增的主键Id</returns>
         public string BatchAdd(BaseUserInfo userInfo, tActivityEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string Id = String.Empty;
             statusCode = String.Empty;
@@ -1545,7 +1545,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Id;
         }
 
@@ -1559,7 +1559,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 最后一次更新的影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, tActivityEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
             statusCode = String.Empty;
@@ -1607,7 +1607,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
             using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1660,7 +1660,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard
         /// <returns>int 更新行数，0=失败, 正数＝影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int userInfoId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
             string[] Ids = null;
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
                     dbFramework.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), userInfoId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion

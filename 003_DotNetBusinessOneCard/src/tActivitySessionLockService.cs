@@ -35,7 +35,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>符合条件的记录</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：" + "*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
 			DataTable receiveDT = new DataTable(tActivitySessionLockEntity.TableName);
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveDT;
         }
 
@@ -92,7 +92,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -138,7 +138,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveDT;
 		}
 
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -200,7 +200,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveDT;
 		}
 
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>符合条件的记录</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			
 			DataTable receiveDT = new DataTable(tActivitySessionLockEntity.TableName);
@@ -260,7 +260,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveDT;
 		}
 
@@ -278,7 +278,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>符合条件的记录</returns>
         public tActivitySessionLockEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 			
 			tActivitySessionLockEntity receiveEntity = null;
@@ -318,7 +318,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveEntity;
 		}
 
@@ -332,7 +332,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public tActivitySessionLockEntity GetEntityByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetEntityByCode" + "，获取实体 Code：" + code);
 			
 			tActivitySessionLockEntity entity = null;
@@ -372,7 +372,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 
@@ -390,7 +390,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id数组</returns>
 		public string GetIdByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
 			
 			string receiveString;
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 			
 			string receiveString;
@@ -484,7 +484,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -494,7 +494,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(DotNet.Utilities.BaseUserInfo userInfo, string Id)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 
             string receiveString;
@@ -534,7 +534,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveString;
         }
 
@@ -549,7 +549,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>字段对应的值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string receiveString;
@@ -589,7 +589,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -604,7 +604,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>字段对应的值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			
 			string receiveString;
@@ -644,7 +644,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -655,7 +655,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>字段对应的值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			
             string receiveString;
@@ -695,7 +695,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -712,7 +712,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			
 			int affectCount = 0;
@@ -754,7 +754,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -769,7 +769,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
 			int affectCount = 0;
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
 			int affectCount = 0;
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -883,7 +883,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameter">参数</param>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			
 			int affectCount = 0;
@@ -932,7 +932,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">参数</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
 			int affectCount = 0;
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">被更新字段值</param>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchProperties" + "，批量更新数据： 条件（ ids " +" in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues ) +"）");
 			
 			int affectCount = 0;
@@ -1071,7 +1071,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		
@@ -1086,7 +1086,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">被更新字段值</param>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code " +" in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues ) +"）");
 			
 			int affectCount = 0;
@@ -1136,7 +1136,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return affectCount;
 		}
 		#endregion
@@ -1153,7 +1153,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字段值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			
             string[] receiveString;
@@ -1193,7 +1193,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveString;
 		}
 
@@ -1204,7 +1204,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字段值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			
             string[] receiveString;
@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveString;
 		}
 		
@@ -1261,7 +1261,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">返回状态信息</param>
 		public string Add(BaseUserInfo userInfo, tActivitySessionLockEntity entity, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Add");
 
             string receiveString = string.Empty;
@@ -1306,7 +1306,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
 		}
 
@@ -1321,7 +1321,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">返回状态信息</param>
 		public int Update(BaseUserInfo userInfo, tActivitySessionLockEntity entity, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Update");
 			
 			int receiveInt = 0;
@@ -1367,7 +1367,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveInt;
 		}
 
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>操作影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 
             int receiveInt = 0;
@@ -1423,7 +1423,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
 		}
 
@@ -1439,7 +1439,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>操作影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int receiveInt = 0;
@@ -1479,7 +1479,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
 		}
 
@@ -1491,7 +1491,7 @@ namespace DotNet.Business.OneCard
         /// <returns>操作影响的行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int receiveInt = 0;
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
         }
 
@@ -1545,7 +1545,7 @@ namespace DotNet.Business.OneCard
         /// <returns>操作影响的行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");
 
             int receiveInt = 0;
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
 		}
 
@@ -1604,7 +1604,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">返回状态信息</param>
 		public string BatchAdd(BaseUserInfo userInfo, tActivitySessionLockEntity[] entities, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchAdd");
 			string receiveString = string.Empty;
 			statusCode = string.Empty;
@@ -1654,7 +1654,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveString;
         }
 
@@ -1669,7 +1669,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">返回状态信息</param>
 		public int BatchUpdate(BaseUserInfo userInfo, tActivitySessionLockEntity[] entities, out string statusCode, out string statusMessage)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchUpdate");
 			
 			int receiveInt = 0;
@@ -1721,7 +1721,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return receiveInt;
         }
 
@@ -1735,7 +1735,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>操作影响的行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDelete" + "，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int receiveInt = 0;
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
 		}
 
@@ -1792,7 +1792,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>操作影响的行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "BatchSetDeleteByCodes" + "，Code：" + string.Join(",", codes));
 
             int receiveInt = 0;
@@ -1837,7 +1837,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return receiveInt;
 		}
 

@@ -46,7 +46,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，方法：获取数据表01"
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -110,7 +110,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -179,7 +179,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -253,7 +253,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -301,7 +301,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
         public tAllcardEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -367,7 +367,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
             #endregion 收尾
         }
@@ -383,7 +383,7 @@ namespace DotNet.Business.OneCard
         public tAllcardEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
             #endregion 收尾
         }
@@ -446,7 +446,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -492,7 +492,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Id;
             #endregion 收尾
         }
@@ -508,7 +508,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -554,7 +554,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
             #endregion 收尾
         }
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -616,7 +616,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
             #endregion 收尾
         }
@@ -637,7 +637,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -684,7 +684,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -701,7 +701,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -749,7 +749,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -814,7 +814,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -950,7 +950,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -967,7 +967,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1019,7 +1019,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1037,7 +1037,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1094,7 +1094,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1172,7 +1172,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1190,7 +1190,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1254,7 +1254,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1272,7 +1272,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1350,7 +1350,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1414,7 +1414,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1461,7 +1461,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tAllcardEntity entity, out string statusCode, out string statusMessage)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Id;
             #endregion 收尾
         }
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tAllcardEntity entity, out string statusCode, out string statusMessage)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1603,7 +1603,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1667,7 +1667,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1683,7 +1683,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1731,7 +1731,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1747,7 +1747,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1795,7 +1795,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1811,7 +1811,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1858,7 +1858,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -1876,7 +1876,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tAllcardEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -1932,7 +1932,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return Id;
             #endregion 收尾
         }
@@ -1950,7 +1950,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tAllcardEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -2007,7 +2007,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -2023,7 +2023,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -2074,7 +2074,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }
@@ -2090,7 +2090,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             #region 预处理
-            int token = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(
                 " User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -2143,7 +2143,7 @@ namespace DotNet.Business.OneCard
             }
 
             #region 收尾
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), token);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return vResult;
             #endregion 收尾
         }

@@ -28,7 +28,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                              + "，方法：获取数据表01， 返回数据：*，条件："+fieldName +" in ("+ String.Join(",", values)  + ")");
 
@@ -70,7 +70,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT："
                              + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -135,7 +135,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT："
                              + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -200,7 +200,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null,string group = null)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                              + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT："
                              + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -264,7 +264,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tCardLogicCardnoEntity</returns>
         public tCardLogicCardnoEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 								+ "，服务：" + serviceName + "，方法：取实体01，获取实体 Id："
 								+ id);
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return entity;
         }
         #endregion
@@ -334,7 +334,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tCardLogicCardnoEntity</returns>
         public tCardLogicCardnoEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                     + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code："
                     + code);
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
         ///<returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                     + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code："
                     + code + "，获取 Id");
@@ -428,7 +428,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -442,7 +442,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                     + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code："
                     + code + "，获取 Name");
@@ -482,7 +482,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -495,7 +495,7 @@ namespace DotNet.Business.OneCard
         ///<returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                     + "，服务：" + serviceName + "，方法：GetNameById，根据 Id："
                     + Id + "，获取 Name");
@@ -535,7 +535,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #region public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ："
                              + id + " ，获取数据列：" + targetField);
             string result;
@@ -588,7 +588,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -603,7 +603,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件："
                              + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
@@ -642,7 +642,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -657,7 +657,7 @@ namespace DotNet.Business.OneCard
         /// <returns>string</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件："
                              + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
@@ -696,7 +696,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -711,7 +711,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:"+id+")："
 							+ ConvertUtil.ParametersToString(parameters));
@@ -755,7 +755,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -770,7 +770,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetProperty02，条件：（"
 							+ ConvertUtil.ParametersToString(whereParameter) + "），更新：（"
@@ -816,7 +816,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -831,7 +831,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetProperty03，条件（："
 							+ ConvertUtil.ParametersToString(whereParameters) + "），更新：（"
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetProperty04，条件：（"
 							+ name + ":" + string.Join("," ,values) + "），更新：（"
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -964,7 +964,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetProperty05，条件：（"
 							+ name + ":" + string.Join("," , values) + "），更新：（"
@@ -1024,7 +1024,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids "
 							+ " in (" + String.Join(",", ids) + "），对应更新（列"
@@ -1101,7 +1101,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1117,7 +1117,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code "
 							+ " in (" + String.Join(",", codes) + "），对应更新（列"
@@ -1166,7 +1166,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1182,7 +1182,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>string[]</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] result;
@@ -1221,7 +1221,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1236,7 +1236,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>string[]</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：GetProperties02，条件："
 							+ ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组："
@@ -1277,7 +1277,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
         }
 		#endregion
@@ -1295,7 +1295,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tCardLogicCardnoEntity entity,
 			out string statusCode, out string statusMessage)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：Add");
 			string result = string.Empty;
@@ -1337,7 +1337,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tCardLogicCardnoEntity entity,
 			out string statusCode, out string statusMessage)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：Update");
 			int result = 0;
@@ -1398,7 +1398,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1411,7 +1411,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                                 + "，服务：" + serviceName + "，方法：SetDeleted01，Id（"
                                 + id + "）");
@@ -1451,7 +1451,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1465,7 +1465,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                                 + "，服务：" + serviceName + "，方法：SetDeleted02，条件："
                                 + parameter.Key + "=" + parameter.Value.ToString());
@@ -1505,7 +1505,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1519,7 +1519,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                                 + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" +
                                 ConvertUtil.ParametersToString(parameters));
@@ -1559,7 +1559,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1573,7 +1573,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新状态</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                                 + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（"
                                 + code + "）");
@@ -1613,7 +1613,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1630,7 +1630,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tCardLogicCardnoEntity[] entities,
 			out string statusCode, out string statusMessage)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：BatchAdd");
 			string result = string.Empty;
@@ -1678,7 +1678,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1694,7 +1694,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tCardLogicCardnoEntity[] entities,
 			out string statusCode, out string statusMessage)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：BatchUpdate");
 			int result = 0;
@@ -1743,7 +1743,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1755,7 +1755,7 @@ namespace DotNet.Business.OneCard
         ///<returns>更新行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 								+ "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："
 								+ String.Join(",", ids));
@@ -1799,7 +1799,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1812,7 +1812,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 							+ "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code："
 							+ String.Join(",", codes));
@@ -1859,7 +1859,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion

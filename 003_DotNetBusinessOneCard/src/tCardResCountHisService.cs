@@ -31,7 +31,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -85,7 +85,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -100,7 +100,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -157,7 +157,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -172,7 +172,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -229,7 +229,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -253,7 +253,7 @@ namespace DotNet.Business.OneCard
             string selectField = null, string whereSql = null, string group = null)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -308,7 +308,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
         public tCardResCountHisEntity GetEntity(DotNet.Utilities.BaseUserInfo userInfo, string id)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -376,7 +376,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -389,7 +389,7 @@ namespace DotNet.Business.OneCard
         public tCardResCountHisEntity GetEntityByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -441,7 +441,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -457,7 +457,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -580,7 +580,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -593,7 +593,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(DotNet.Utilities.BaseUserInfo userInfo, string Id)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -648,7 +648,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, string targetField)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -730,7 +730,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -782,7 +782,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -795,7 +795,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -861,7 +861,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -929,7 +929,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -984,7 +984,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -998,7 +998,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             // 添加接口方法调试信息
@@ -1057,7 +1057,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1072,7 +1072,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             // 添加接口方法调试信息
@@ -1135,7 +1135,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1151,7 +1151,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             // 添加接口方法调试信息
@@ -1217,7 +1217,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1232,7 +1232,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(DotNet.Utilities.BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1309,7 +1309,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1324,7 +1324,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(DotNet.Utilities.BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1392,7 +1392,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1410,7 +1410,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1477,7 +1477,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1549,7 +1549,7 @@ namespace DotNet.Business.OneCard
         public string Add(DotNet.Utilities.BaseUserInfo userInfo, tCardResCountHisEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1604,7 +1604,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
         public int Update(DotNet.Utilities.BaseUserInfo userInfo, tCardResCountHisEntity entity, out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1677,7 +1677,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1693,7 +1693,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, string id)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1747,7 +1747,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1760,7 +1760,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1814,7 +1814,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1827,7 +1827,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1881,7 +1881,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1895,7 +1895,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -1950,7 +1950,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -1966,7 +1966,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tCardResCountHisEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -2028,7 +2028,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -2044,7 +2044,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tCardResCountHisEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -2107,7 +2107,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -2122,7 +2122,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -2180,7 +2180,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;
@@ -2192,7 +2192,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(DotNet.Utilities.BaseUserInfo userInfo, string[] codes)
         {
             // 开始调试
-            int intDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             // 添加接口方法调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName
@@ -2253,7 +2253,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             // 返回
             return returnValue;

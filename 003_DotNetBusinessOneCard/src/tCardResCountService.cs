@@ -39,7 +39,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             //定义输出
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dtReturn;
         }
 
@@ -104,7 +104,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -160,7 +160,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dtReturn;
         }
 
@@ -175,7 +175,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -230,7 +230,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dtReturn;
         }
 
@@ -254,7 +254,7 @@ namespace DotNet.Business.OneCard
                      int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             //定义输出
@@ -303,7 +303,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dtReturn;
         }
 
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
         public tCardResCountEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
             //定义输出
@@ -368,7 +368,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entityReturn;
         }
 
@@ -381,7 +381,7 @@ namespace DotNet.Business.OneCard
         public tCardResCountEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             //定义输出
@@ -429,7 +429,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entityReturn;
         }
 
@@ -446,7 +446,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             //输出
@@ -493,7 +493,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -506,7 +506,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             //输出
@@ -553,7 +553,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -566,7 +566,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             //输出
@@ -613,7 +613,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -633,7 +633,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             //输出
@@ -680,7 +680,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -694,7 +694,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, Object> parameter, string targetField)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             //输出
@@ -741,7 +741,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -755,7 +755,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             //输出
@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -820,7 +820,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             //输出
@@ -868,7 +868,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -883,7 +883,7 @@ namespace DotNet.Business.OneCard
                                List<KeyValuePair<string, object>> parameters)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //输出
@@ -932,7 +932,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
                                List<KeyValuePair<string, object>> parameters)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //输出
@@ -998,7 +998,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1013,7 +1013,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, KeyValuePair<string, Object> parameter)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             //输出
@@ -1070,7 +1070,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1085,7 +1085,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             //输出
@@ -1146,7 +1146,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1160,7 +1160,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             //定义输出
@@ -1226,7 +1226,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1240,7 +1240,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             //定义输出
@@ -1297,7 +1297,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1318,7 +1318,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
             //输出
@@ -1365,7 +1365,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1379,7 +1379,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             //输出
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tCardResCountEntity entity, out string statusCode, out string statusMessage)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
             //输出
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return strReturnValue;
         }
 
@@ -1509,7 +1509,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tCardResCountEntity entity, out string statusCode, out string statusMessage)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
             //输出
@@ -1561,7 +1561,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1574,7 +1574,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             //输出
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1634,7 +1634,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             //输出
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1694,7 +1694,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             //输出
@@ -1741,7 +1741,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1754,7 +1754,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             //输出
@@ -1801,7 +1801,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -1819,7 +1819,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tCardResCountEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
             //输出
@@ -1878,7 +1878,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return strReturnValue;
         }
 
@@ -1892,7 +1892,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tCardResCountEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
             //输出
@@ -1953,7 +1953,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1966,7 +1966,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             //输出
@@ -2018,7 +2018,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 
@@ -2031,7 +2031,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             //调试开始时间
-            int intStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             //服务器端输出调试信息
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             //输出
@@ -2085,7 +2085,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //调试结束
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), intStartTime);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return intReturnValue;
         }
 

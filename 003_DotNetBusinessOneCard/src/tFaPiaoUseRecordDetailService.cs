@@ -38,7 +38,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
 			DataTable dataTable = new DataTable(tFaPiaoUseRecordDetailEntity.TableName);
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -98,7 +98,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)		
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
 			if (String.IsNullOrEmpty(sort))
@@ -146,7 +146,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -163,7 +163,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string,object>> parameters, string selectField = null, string sort = null)			
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 	
 			if (string.IsNullOrEmpty(sort))
@@ -211,7 +211,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)		
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
 			DataTable dataTable = new DataTable(tFaPiaoUseRecordDetailEntity.TableName);
@@ -275,7 +275,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -289,7 +289,7 @@ namespace DotNet.Business.OneCard
 		public tFaPiaoUseRecordDetailEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
 			tFaPiaoUseRecordDetailEntity entity = null;
@@ -332,7 +332,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return entity;
 		}
@@ -346,7 +346,7 @@ namespace DotNet.Business.OneCard
 		public tFaPiaoUseRecordDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
 
@@ -390,7 +390,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return tFaPiaoUseRecordDetailEntity;
 		}
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
 		public string GetIdByCode(BaseUserInfo userInfo, string code)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
 			string id = string.Empty;
@@ -447,7 +447,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return id;
 		}
@@ -461,7 +461,7 @@ namespace DotNet.Business.OneCard
 		public string GetNameByCode(BaseUserInfo userInfo, string code)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
 			string name = string.Empty;
@@ -504,7 +504,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return name;
 		}
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
 		public string GetNameById(BaseUserInfo userInfo, String Id)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
 			string name = string.Empty;
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return name;
 		}
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)				
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
 			string result = string.Empty;
@@ -619,7 +619,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
         }
@@ -634,7 +634,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
 
@@ -678,7 +678,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -693,7 +693,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
 			string result = string.Empty;
@@ -736,7 +736,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)		
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
 
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -815,7 +815,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 
@@ -864,7 +864,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -879,7 +879,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 
@@ -929,7 +929,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -945,7 +945,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
 			int result = 0;
@@ -995,7 +995,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1011,7 +1011,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			int result = 0;
@@ -1070,7 +1070,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1086,7 +1086,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)		
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
 			int result = 0;
@@ -1152,7 +1152,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1168,7 +1168,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)	 
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
 			int result = 0;
@@ -1221,7 +1221,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1241,7 +1241,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)		
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
 			string[] result = null;
@@ -1284,7 +1284,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1299,7 +1299,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)	
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
 			string[] result = null;
@@ -1342,7 +1342,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
 		public string Add(BaseUserInfo userInfo, tFaPiaoUseRecordDetailEntity entity, out string statusCode, out string statusMessage)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 
 			string id = string.Empty;
@@ -1409,7 +1409,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return id;
         }
@@ -1428,7 +1428,7 @@ namespace DotNet.Business.OneCard
 		public int Update(BaseUserInfo userInfo, tFaPiaoUseRecordDetailEntity entity, out string statusCode, out string statusMessage)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
 
 			int result = 0;
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1495,7 +1495,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
 			int result = 0;
@@ -1541,7 +1541,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
 			int result = 0;
@@ -1601,7 +1601,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1615,7 +1615,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
 			int result = 0;
@@ -1660,7 +1660,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
 		}
@@ -1674,7 +1674,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
 			int result = 0;
@@ -1719,7 +1719,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
 		}
@@ -1737,7 +1737,7 @@ namespace DotNet.Business.OneCard
 		public string BatchAdd(BaseUserInfo userInfo, tFaPiaoUseRecordDetailEntity[] entities, out string statusCode, out string statusMessage)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 
 			string result = string.Empty;
@@ -1795,7 +1795,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return result;
         }
@@ -1811,7 +1811,7 @@ namespace DotNet.Business.OneCard
 		public int BatchUpdate(BaseUserInfo userInfo, tFaPiaoUseRecordDetailEntity[] entities, out string statusCode, out string statusMessage)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
 			int result = 0;
@@ -1867,7 +1867,7 @@ namespace DotNet.Business.OneCard
 			}
 
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1881,7 +1881,7 @@ namespace DotNet.Business.OneCard
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
 			// 开始跟踪
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
 			int result = 0;
@@ -1930,7 +1930,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 			// 结束跟踪
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
 		}
@@ -1944,7 +1944,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 开始跟踪
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
 
             int result = 0;
@@ -1993,7 +1993,7 @@ namespace DotNet.Business.OneCard
                 dbHelper.Close();
             }
             // 结束跟踪
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
 

@@ -35,7 +35,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dtReturn = new DataTable(tMobileBillDetailIDMsgEntity.TableName);
@@ -78,7 +78,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dtReturn;
 		}
         #endregion
@@ -94,7 +94,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dtReturn;
 		}
         #endregion
@@ -158,7 +158,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法：获取数据表03，返回DT：" + selectField + "，条件：" +ConvertUtil.ParametersToString(parameters)  + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dtReturn;
 		}
 		#endregion
@@ -228,7 +228,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, 
 		                                    int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			
             DataTable dtReturn = new DataTable(tMobileBillDetailIDMsgEntity.TableName);
@@ -273,7 +273,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return dtReturn;
 		}
 		#endregion
@@ -287,7 +287,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
         public tMobileBillDetailIDMsgEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：取实体01，获取实体 Id："+ id);
             tMobileBillDetailIDMsgEntity entity = null;
 
@@ -328,7 +328,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 		#endregion
@@ -342,7 +342,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tMobileBillDetailIDMsgEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetEntityByCode，获取实体 Code：" + code);
 			tMobileBillDetailIDMsgEntity entity = null;
 
@@ -383,7 +383,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		#endregion
@@ -397,7 +397,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string returnValue = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -437,7 +437,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
 		}
 		#endregion
@@ -451,7 +451,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnValue = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -491,7 +491,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
 		}
 		#endregion
@@ -505,7 +505,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetNameById，根据 Id："+ Id + "，获取 Name");
             string returnValue = null;
 
@@ -546,7 +546,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return returnValue;
 		}
 		#endregion
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperty01，根据 Id ："+ id + " ，获取数据列："+ targetField);
 			string returnValue = null;
 
@@ -602,7 +602,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -615,7 +615,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnValue = null;
 
@@ -656,7 +656,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -669,7 +669,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperty03，根据条件："+ DotNet.Utilities.ConvertUtil.ParametersToString( parameters) + "，获取数据列："+ targetField);
 			string returnValue = null;
 
@@ -710,7 +710,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -725,7 +725,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty01，根据id设置列值(Id:" + id + ")："+ DotNet.Utilities.ConvertUtil.ParametersToString( parameters));
             
             int returnValue = 0;
@@ -770,7 +770,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -785,7 +785,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int returnValue = 0;
@@ -832,7 +832,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			int returnValue = 0;
@@ -895,7 +895,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name+":"+string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
 			int returnValue = 0;
@@ -963,7 +963,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetProperty05，条件：（" + name+":"+string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) +"）" );
 
 			int returnValue = 0;
@@ -1034,7 +1034,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1050,7 +1050,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("  + string.Join(",", ids)+ "），对应更新（列"+updateField+"的值 " +  string.Join(",", updateValues) +"）" );
       
 			int returnValue = 0;
@@ -1111,7 +1111,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1127,7 +1127,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",",codes)  + "），对应更新（列"+updateField+"的值 " +  string.Join(",", updateValues) +"）" );
       
 			int returnValue = 0;
@@ -1177,7 +1177,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1194,7 +1194,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性值</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperties01，根据条件：" + fieldName+" in ("+ string.Join(",", values) + ")，获取列数组："+targetField);
 			string[] returnValue;
 
@@ -1235,7 +1235,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性值</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组："+targetField);
 			string[] returnValues;
 
@@ -1291,7 +1291,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValues;
 		}
 		#endregion
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, tMobileBillDetailIDMsgEntity entity, out string statusCode, out string statusMessage)
         {
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：Add");
 			string returnValue = string.Empty;
 			statusCode = string.Empty;
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int Update(BaseUserInfo userInfo, tMobileBillDetailIDMsgEntity entity, out string statusCode, out string statusMessage)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：Update");
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1418,7 +1418,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
         #endregion
@@ -1432,7 +1432,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
 
@@ -1474,7 +1474,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted02，条件："+parameter.Key + "="+parameter.Value.ToString() );
             int returnValue = 0;
 
@@ -1530,7 +1530,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1544,7 +1544,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeleted03，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString( parameters));
             int returnValue = 0;
 
@@ -1586,7 +1586,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1600,7 +1600,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
 
@@ -1642,7 +1642,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1658,7 +1658,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tMobileBillDetailIDMsgEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchAdd");
 			string returnValue = string.Empty;
 			statusCode = string.Empty;
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tMobileBillDetailIDMsgEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchUpdate");
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1775,7 +1775,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1789,7 +1789,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchSetDelete，批量设置删除标志 ids："+ string.Join(",", ids));
             int returnValue = 0;
 
@@ -1833,7 +1833,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1847,7 +1847,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int debugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: "+userInfo.RealName+"，服务："+serviceName+"，方法：BatchSetDeleteByCodes，Code："+ string.Join(",", codes));
             int returnValue = 0;
             string[] ids = null;
@@ -1896,7 +1896,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndex);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion

@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
             #region # 获取数据表01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(  " User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			DataTable dataTable = new DataTable(tMobileBillMainEntity.TableName);
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
             #endregion
 		}
@@ -105,7 +105,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
             #region # 获取数据表02
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"获取数据表02"+"，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if(string.IsNullOrEmpty(sort))
 			{
@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
             #endregion
 		}
@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort=null)
 		{
             #region # 获取数据表03
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"获取数据表03"+"，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if(string.IsNullOrEmpty(sort))
 			{
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
             #endregion
 		}
@@ -233,7 +233,7 @@ namespace DotNet.Business.OneCard
 				,string sort, int pageIndex, int pageSize, string selectField = null, string whereSql=null, string group = null)
 		{
             #region # 取分页数据表01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"取分页数据表01"+"，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex.ToString());
 			DataTable dataTable = new DataTable(tMobileBillMainEntity.TableName);
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
             #endregion
 		}
@@ -286,7 +286,7 @@ namespace DotNet.Business.OneCard
 		public tMobileBillMainEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
             #region # 取实体01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"取实体01"+"，获取实体 Id：" + id);
 			tMobileBillMainEntity entity = null;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
             #endregion
 		}
@@ -337,7 +337,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tMobileBillMainEntity</returns>
 		public tMobileBillMainEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetEntityByCode"+"，获取实体 Code：" + code);
 			tMobileBillMainEntity entity = null;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
 		}
 
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
             string result;
@@ -427,7 +427,7 @@ namespace DotNet.Business.OneCard
                     helperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
             string result;
@@ -484,7 +484,7 @@ namespace DotNet.Business.OneCard
                     helperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -496,7 +496,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
             string result;
@@ -536,7 +536,7 @@ namespace DotNet.Business.OneCard
                     helperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -557,7 +557,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             #region # 获取属性01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetProperty01"+"，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string result;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -595,7 +595,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
             #endregion
 		}
@@ -610,7 +610,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             #region # 获取属性02
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetProperty02"+"，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string result = string.Empty;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -648,7 +648,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
             #endregion
 		}
@@ -663,7 +663,7 @@ namespace DotNet.Business.OneCard
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             #region # 获取属性03
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetProperty03"+"，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string result = string.Empty;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -701,7 +701,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
             #endregion
  		}
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
             #region # 设置属性01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetProperty01"+"，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -758,7 +758,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -773,7 +773,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
             #region # 设置属性02
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetProperty02"+"，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -828,7 +828,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             #region # 设置属性03
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetProperty03"+"，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -872,7 +872,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -888,7 +888,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             #region # 设置属性04
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetProperty04"+"，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -951,7 +951,7 @@ namespace DotNet.Business.OneCard
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             #region # 设置属性05
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetProperty05"+"，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1007,7 +1007,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
             }
@@ -1024,7 +1024,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             #region # 批量设置属性
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetBatchProperties"+"，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int result =0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1079,7 +1079,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;	
             #endregion
 		}
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
             #region # 按编号批量设置属性
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetBatchPropertiesByCode"+"，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int result =0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1143,7 +1143,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;	
 			#endregion
 		}
@@ -1163,7 +1163,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
             #region # 取多属性01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetProperties01"+"，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] result;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1216,7 +1216,7 @@ namespace DotNet.Business.OneCard
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
             #region # 取多属性02
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"GetProperties02"+"，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] result;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1254,7 +1254,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1275,7 +1275,7 @@ namespace DotNet.Business.OneCard
 		public string Add(BaseUserInfo userInfo, tMobileBillMainEntity entity, out string statusCode, out string statusMessage)
 		{
             #region # Add
-            int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "Add");
 			string id=string.Empty;
 			statusCode=string.Empty;
@@ -1316,7 +1316,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), tickCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return id;
             #endregion
 		}
@@ -1332,7 +1332,7 @@ namespace DotNet.Business.OneCard
 		public int Update(BaseUserInfo userInfo, tMobileBillMainEntity entity, out string statusCode, out string statusMessage)
 		{
             #region # Update
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"Update");
 			int result = 0;
 			statusCode=string.Empty;
@@ -1375,7 +1375,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1389,7 +1389,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             #region # 置删除状态01
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetDeleted01"+"，Id（" + id+"）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1441,7 +1441,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             #region # 置删除状态02
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetDeleted02"+"，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1479,7 +1479,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1493,7 +1493,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             #region # 置删除状态03
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetDeleted03"+"，参数：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1531,7 +1531,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1545,7 +1545,7 @@ namespace DotNet.Business.OneCard
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
             #region # 按编号置删除状态
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"SetDeletedByCode"+"，Code（" + code+"）");
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1583,7 +1583,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1599,7 +1599,7 @@ namespace DotNet.Business.OneCard
 		public string BatchAdd(BaseUserInfo userInfo, tMobileBillMainEntity[] entities, out string statusCode, out string statusMessage)
 		{
 			#region # BatchAdd
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"BatchAdd");
 			string id=string.Empty;
 			statusCode=string.Empty;
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return id;
 			#endregion
 		}
@@ -1662,7 +1662,7 @@ namespace DotNet.Business.OneCard
 		public int BatchUpdate(BaseUserInfo userInfo, tMobileBillMainEntity[] entities, out string statusCode, out string statusMessage)
 		{
             #region # BatchUpdate
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(  " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"BatchUpdate");
 			int result = 0;
 			statusCode=string.Empty;
@@ -1711,7 +1711,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1726,7 +1726,7 @@ namespace DotNet.Business.OneCard
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             #region # 批量置删除状态
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"BatchSetDelete"+"，批量设置删除标志 ids：" + string.Join(",", ids));
 			int result = 0;
 			using (IDbHelper helperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1768,7 +1768,7 @@ namespace DotNet.Business.OneCard
 					helperCenter.Close();
 				}
     		}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}
@@ -1782,7 +1782,7 @@ namespace DotNet.Business.OneCard
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             #region # 批量置删除状态(编号数组)
-			int tickCount = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog( " User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+"BatchSetDeleteByCodes"+"，Code：" + string.Join(",", codes));
 			int result = 0;
 			string[] ids=null;
@@ -1826,7 +1826,7 @@ namespace DotNet.Business.OneCard
 				}
     		}
 			
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), tickCount);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
             #endregion
 		}

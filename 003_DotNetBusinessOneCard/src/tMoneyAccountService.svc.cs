@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">列值</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，方法：获取数据表01， 返回数据：*，条件："
                 + fieldName + " in (" + String.Join(",", values) + ")");
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -90,7 +90,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：获取数据表02，返回DT："
                 + selectField
@@ -145,7 +145,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -159,7 +159,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：获取数据表03，返回DT："
                 + selectField
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -235,7 +235,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize,
             string selectField = null, string whereSql = null, string group = null)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：取分页数据表01，分页取DT："
@@ -285,7 +285,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -299,7 +299,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">Id</param>
         public tMoneyAccountEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tMoneyAccountEntity entity = null;
@@ -341,7 +341,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -352,7 +352,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public tMoneyAccountEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tMoneyAccountEntity entity = null;
@@ -394,7 +394,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetIdByCode，根据 Code："
                 + code + "，获取 Id");
@@ -450,7 +450,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -464,7 +464,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetNameByCode，根据 Code："
                 + code + "，获取 Name");
@@ -506,7 +506,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetNameById，根据 Id："
                 + Id + "，获取 Name");
@@ -560,7 +560,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -574,7 +574,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">列名</param>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetProperty01，根据 Id ："
                 + id
@@ -619,7 +619,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -631,7 +631,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetProperty02，根据条件："
                 + parameter.Key + "=" + parameter.Value.ToString()
@@ -676,7 +676,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -688,7 +688,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetProperty03，根据条件："
                 + ConvertUtil.ParametersToString(parameters)
@@ -732,7 +732,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -747,7 +747,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新键值对</param>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")："
                 + ConvertUtil.ParametersToString(parameters)
@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -804,7 +804,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新键值对</param>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetProperty02，条件：（"
                 + ConvertUtil.ParametersToString(whereParameter)
@@ -851,7 +851,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -863,7 +863,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新键值对</param>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetProperty03，条件（："
                 + ConvertUtil.ParametersToString(whereParameters)
@@ -914,7 +914,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">更新键值对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetProperty04，条件：（"
                 + name + ":" + String.Join(",", values)
@@ -981,7 +981,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -994,7 +994,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新键值对</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetProperty05，条件：（"
                 + name + ":" + String.Join(",", values)
@@ -1049,7 +1049,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1063,7 +1063,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("
@@ -1125,7 +1125,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1139,7 +1139,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
@@ -1196,7 +1196,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1213,7 +1213,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param> 
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetProperties01，根据条件："
                 + fieldName + " in (" + String.Join(",", values) + ")，获取列数组："
@@ -1256,7 +1256,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
 
@@ -1268,7 +1268,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：GetProperties02，条件："
                 + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组："
@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public string Add(BaseUserInfo userInfo, tMoneyAccountEntity entity, out string statusCode, out string statusMessage)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：Add");
             string result = string.Empty;
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1382,7 +1382,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public int Update(BaseUserInfo userInfo, tMoneyAccountEntity entity, out string statusCode, out string statusMessage)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：Update");
             int result = 0;
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1440,7 +1440,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">Id</param>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1492,7 +1492,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">条件</param>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetDeleted02，条件："
                 + parameter.Key + "=" + parameter.Value.ToString());
@@ -1534,7 +1534,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1545,7 +1545,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">条件</param>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
@@ -1586,7 +1586,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1597,7 +1597,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">Code</param>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
@@ -1639,7 +1639,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1654,7 +1654,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public string BatchAdd(BaseUserInfo userInfo, tMoneyAccountEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
@@ -1704,7 +1704,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1717,7 +1717,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public int BatchUpdate(BaseUserInfo userInfo, tMoneyAccountEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：BatchUpdate");
             int result = 0;
@@ -1768,7 +1768,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1779,7 +1779,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ids">删除Id集合</param>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："
                 + String.Join(",", ids));
@@ -1824,7 +1824,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1835,7 +1835,7 @@ namespace DotNet.Business.OneCard
         /// <param name="codes">Code 数组</param>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int iCurrent = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："
                 + serviceName + "，方法：BatchSetDeleteByCodes，Code："
                 + String.Join(",", codes));
@@ -1882,7 +1882,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 调试代码，有选择将执行代码加入队列，以便查看每一行代码的执行时间
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iCurrent);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -28,7 +28,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		 public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		 {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName+ "，方法：获取数据表01， 返回数据：*，条件：" + fieldName+ " in (" + string.Join( "," , values)+ ")");
 			DataTable dataTable = new DataTable(tMoneyInChargeDetailEntity.TableName);
 				using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -67,7 +67,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
         //-----------------------------------------------------------
@@ -81,7 +81,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName 
 				+ "，方法：获取数据表02，返回DT："+ selectField + "，条件："+ whereSql  + "，排序："+  sort );
 			if(string.IsNullOrEmpty(sort))
@@ -125,7 +125,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
         //--------------------------
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName 
 				+ "，方法：获取数据表03，返回DT："+ selectField+ "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序："+  sort );
 			if(string.IsNullOrEmpty(sort))
@@ -183,7 +183,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
 
@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
         /// <returns>当前页的数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName
                     + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序："
                     + sort + "，页：" + pageIndex);
@@ -243,7 +243,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -258,7 +258,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tMoneyInChargeDetailEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			tMoneyInChargeDetailEntity entity = null;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 
@@ -308,7 +308,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public tMoneyInChargeDetailEntity GetEntityByCode( BaseUserInfo userInfo, string code)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			tMoneyInChargeDetailEntity entity = null;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -346,7 +346,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		#endregion
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" 
                 + code + "，获取 Id");
 			string retVal;
@@ -400,7 +400,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" 
                 + code + "，获取 Name");
 			string retVal;
@@ -454,7 +454,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id 
                 + "，获取 Name");
 			string retVal;
@@ -508,7 +508,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -524,7 +524,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id 
                 + " ，获取数据列：" + targetField);
 			string retVal;
@@ -563,7 +563,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo ,KeyValuePair<string, object> parameter, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" 
                 + parameter.Key + "=" + parameter.Value.ToString()+ "，获取数据列：" + targetField);
 			string retVal = string.Empty;
@@ -615,7 +615,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         /// <summary>
@@ -628,7 +628,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" 
                 + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string retVal;
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -683,7 +683,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id +")："
 				+ ConvertUtil.ParametersToString(parameters));
 			int retVal = 0;
@@ -725,7 +725,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" 
 			    + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int retVal = 0;
@@ -781,7 +781,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" 
 			    + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int retVal = 0;
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         /// <summary>
@@ -854,7 +854,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty( BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（"
 			+ name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int retVal = 0;
@@ -904,7 +904,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         /// <summary>
@@ -918,7 +918,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values
 			, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（"
 			+ name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int retVal = 0;
@@ -977,7 +977,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -991,7 +991,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（" +
                 " ids " + " in (" + string.Join("," , ids)+ "），对应更新（列" + updateField+ "的值 " + string.Join(",", updateValues)
                 + "）");
@@ -1052,7 +1052,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
 
@@ -1066,7 +1066,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 	    LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（" +
                 " code " + " in (" + string.Join("," , codes)+ "），对应更新（列" + updateField+ "的值 " + string.Join(",", updateValues)
                 + "）");
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
         #endregion
@@ -1135,7 +1135,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join( "," , values) 
                 + ")，获取列数组：" + targetField);
 			string[] retVal;
@@ -1174,7 +1174,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod() , startTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod() , debugStartTime);
 			return retVal;
 		}
 
@@ -1187,7 +1187,7 @@ namespace DotNet.Business.OneCard
         /// <returns>列值数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) 
                 + "，获取列值数组：" + targetField);
 			string[] retVal;
@@ -1226,7 +1226,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -1241,7 +1241,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id</returns>
         public string Add( BaseUserInfo userInfo, tMoneyInChargeDetailEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string retVal = string.Empty;
 			statusCode = string.Empty ;
@@ -1282,7 +1282,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int Update( BaseUserInfo userInfo, tMoneyInChargeDetailEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int retVal = 0;
 			statusCode = string.Empty ;
@@ -1338,7 +1338,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
         #endregion
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int retVal = 0;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
 
@@ -1403,7 +1403,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int retVal = 0;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1441,7 +1441,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
         /// <summary>
@@ -1452,7 +1452,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int retVal = 0;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1490,7 +1490,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
         #region 按编号删除
@@ -1502,7 +1502,7 @@ namespace DotNet.Business.OneCard
         /// <returns>自影响记录数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int retVal = 0;
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1540,7 +1540,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
         #endregion
@@ -1558,7 +1558,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增Id</returns>
         public string BatchAdd(BaseUserInfo userInfo, tMoneyInChargeDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string retVal = string.Empty;
 			statusCode = string.Empty;
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
         }
 
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, tMoneyInChargeDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int retVal = 0;
 			statusCode = string.Empty;
@@ -1669,7 +1669,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;
 		}
             
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join( ",", ids));
 			int retVal = 0; 
 			using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1722,7 +1722,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;		
 		}
 
@@ -1734,7 +1734,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-			int startTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join("," , codes));
 			int retVal = 0; 
 			string[] ids = null;
@@ -1777,7 +1777,7 @@ namespace DotNet.Business.OneCard
 					dbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return retVal;		
 		}
   		

@@ -38,7 +38,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
             DataTable result = new DataTable(tOrderCheckRecordEntity.TableName);
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -99,7 +99,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -231,7 +231,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable result = new DataTable(tOrderCheckRecordEntity.TableName);
@@ -281,7 +281,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -293,7 +293,7 @@ namespace DotNet.Business.OneCard
         public tOrderCheckRecordEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 
             tOrderCheckRecordEntity result = null;
@@ -343,7 +343,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -353,7 +353,7 @@ namespace DotNet.Business.OneCard
         public tOrderCheckRecordEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetEntityByCode" + "，获取实体 Code：" + code);
 
             tOrderCheckRecordEntity result = null;
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -414,7 +414,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
 
             string result;
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -475,7 +475,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 
             string result;
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -535,7 +535,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 
             string result;
@@ -585,7 +585,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -595,7 +595,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string result;
@@ -645,7 +645,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -655,7 +655,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string result;
@@ -705,7 +705,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -715,7 +715,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string result;
@@ -765,7 +765,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -776,7 +776,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -894,7 +894,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -960,7 +960,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -971,7 +971,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
@@ -1030,7 +1030,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1041,7 +1041,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -1109,7 +1109,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1119,7 +1119,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，" + "批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1202,7 +1202,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，" + "批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
             int result = 0;
@@ -1263,7 +1263,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1273,7 +1273,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，" + "根据条件：" + fieldName + " in (" + String.Join(",", values) + ")" + "，获取列数组：" + targetField);
 
             string[] result;
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，" + "条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] result;
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tOrderCheckRecordEntity entity,out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1448,7 +1448,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1458,7 +1458,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tOrderCheckRecordEntity entity,out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1526,7 +1526,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
@@ -1577,7 +1577,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1587,7 +1587,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int result = 0;
@@ -1638,7 +1638,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1709,7 +1709,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
@@ -1759,7 +1759,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1769,7 +1769,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tOrderCheckRecordEntity[] entities,out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1828,7 +1828,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1838,7 +1838,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tOrderCheckRecordEntity[] entities,out string statusCode, out string statusMessage)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1899,7 +1899,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1909,7 +1909,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 
             int result = 0;
@@ -1962,7 +1962,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1972,7 +1972,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 开始调试
-            int iDebugIndex = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
             int result = 0;
@@ -2029,7 +2029,7 @@ namespace DotNet.Business.OneCard
             }
 
             // 结束调试
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), iDebugIndex);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

@@ -44,7 +44,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dt = new DataTable(tPlaceSeatTypeEntity.TableName);
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -84,7 +84,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -101,7 +101,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -145,7 +145,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -162,7 +162,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -227,7 +227,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dt = new DataTable(tPlaceSeatTypeEntity.TableName);
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -266,7 +266,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -283,7 +283,7 @@ namespace DotNet.Business.OneCard
         public tPlaceSeatTypeEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tPlaceSeatTypeEntity entity = null;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -322,7 +322,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -337,7 +337,7 @@ namespace DotNet.Business.OneCard
         public tPlaceSeatTypeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tPlaceSeatTypeEntity entity = null;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -376,7 +376,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -393,7 +393,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string targetField = tPlaceSeatTypeEntity.FieldId;
             string property = string.Empty;
@@ -433,7 +433,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string targetField = tPlaceSeatTypeEntity.FieldName;
             string property = string.Empty;
@@ -488,7 +488,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -503,7 +503,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string columnName = tPlaceSeatTypeEntity.FieldName;
             string property = string.Empty;
@@ -543,7 +543,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string property = string.Empty;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -600,7 +600,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -616,7 +616,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string property = string.Empty;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -655,7 +655,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string property = string.Empty;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -710,7 +710,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -728,7 +728,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -902,7 +902,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -949,7 +949,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1021,7 +1021,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1038,7 +1038,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1093,7 +1093,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1108,7 +1108,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1175,7 +1175,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] property = new string[] { };
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1214,7 +1214,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -1230,7 +1230,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] property = new string[] { };
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
         }
         #endregion
@@ -1288,7 +1288,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tPlaceSeatTypeEntity entity, out string statusCode, out string statusMessage)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1330,7 +1330,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1347,7 +1347,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tPlaceSeatTypeEntity entity, out string statusCode, out string statusMessage)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1408,7 +1408,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1447,7 +1447,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1501,7 +1501,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1570,7 +1570,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1609,7 +1609,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1626,7 +1626,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tPlaceSeatTypeEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1674,7 +1674,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1689,7 +1689,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tPlaceSeatTypeEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1738,7 +1738,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1753,7 +1753,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
             using (IDbHelper userCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1795,7 +1795,7 @@ namespace DotNet.Business.OneCard
                 }
             }// end using
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 服务开始调试。
-            int intDebugIndentCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
             string[] Ids = null;
@@ -1854,7 +1854,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 服务结束调试。
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intDebugIndentCount);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion

@@ -42,7 +42,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			DataTable dataTable = new DataTable(tPlaceSeatTypeTicketEntity.TableName);
@@ -83,7 +83,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -98,7 +98,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (String.IsNullOrEmpty(sort))
@@ -143,7 +143,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -158,7 +158,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表(只取基本信息)</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (String.IsNullOrEmpty(sort))
@@ -203,7 +203,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -222,7 +222,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表(只取基本信息)</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable dataTable = new DataTable(tPlaceSeatTypeTicketEntity.TableName);
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -275,7 +275,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tPlaceSeatTypeTicketEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			tPlaceSeatTypeTicketEntity tPlaceSeatTypeTicketEntity = null;
@@ -315,7 +315,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return tPlaceSeatTypeTicketEntity;
 		}
@@ -328,7 +328,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tPlaceSeatTypeTicketEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			tPlaceSeatTypeTicketEntity tPlaceSeatTypeTicketEntity = null;
@@ -369,7 +369,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return tPlaceSeatTypeTicketEntity;
 		}
@@ -383,7 +383,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id序号</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string returnValue;
@@ -423,7 +423,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -436,7 +436,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			string returnValue;
@@ -476,7 +476,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -489,7 +489,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string returnValue;
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -544,7 +544,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>目标列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string returnValue;
@@ -584,7 +584,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -598,7 +598,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对象属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string returnValue;
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -652,7 +652,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对象属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string returnValue;
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -708,7 +708,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
@@ -749,7 +749,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -763,7 +763,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -805,7 +805,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -819,7 +819,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -865,7 +865,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int returnValue = 0;
@@ -929,7 +929,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
@@ -1073,7 +1073,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1088,7 +1088,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
@@ -1138,7 +1138,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对象属性集合</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] returnValue;
@@ -1195,7 +1195,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1209,7 +1209,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对象属性集合</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] returnValue;
@@ -1249,7 +1249,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1266,7 +1266,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>键值</returns>
 		public string Add(BaseUserInfo userInfo, tPlaceSeatTypeTicketEntity entity, out string statusCode, out string statusMessage)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string returnValue = string.Empty;
@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1328,7 +1328,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int Update(BaseUserInfo userInfo, tPlaceSeatTypeTicketEntity entity, out string statusCode, out string statusMessage)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int returnValue = 0;
@@ -1375,7 +1375,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int returnValue = 0;
@@ -1430,7 +1430,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int returnValue = 0;
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1496,7 +1496,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1549,7 +1549,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int returnValue = 0;
@@ -1590,7 +1590,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1607,7 +1607,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>键值</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tPlaceSeatTypeTicketEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string returnValue = string.Empty;
@@ -1657,7 +1657,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1674,7 +1674,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的记录数</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tPlaceSeatTypeTicketEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int returnValue = 0;
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1738,7 +1738,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			int returnValue = 0;
@@ -1781,7 +1781,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1794,7 +1794,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响的行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			int returnValue = 0;
@@ -1838,7 +1838,7 @@ namespace DotNet.Business.OneCard
 					dbHelperCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return returnValue;
 		}
@@ -1855,7 +1855,7 @@ namespace DotNet.Business.OneCard
     /// <returns>键值</returns>
     public string BatchAdd(BaseUserInfo userInfo, List<tPlaceSeatTypeTicketEntity> entitiesList, List<tActivitySessionTicketInUseEntity> UseEntitiesList, out string statusCode, out string statusMessage)
     {
-      int beginTickCount = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+      int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
       LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
       string returnValue = string.Empty;
@@ -1914,7 +1914,7 @@ namespace DotNet.Business.OneCard
           dbHelperCenter.Close();
         }
       }
-      BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTickCount);
+      BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
       return returnValue;
     }

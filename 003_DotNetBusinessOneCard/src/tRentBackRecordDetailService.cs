@@ -35,7 +35,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable recordDataTable = new DataTable(tRentBackRecordDetailEntity.TableName);
@@ -84,7 +84,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return recordDataTable;
@@ -99,7 +99,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return recordDataTable;
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
             if (string.IsNullOrEmpty(sort))
@@ -223,7 +223,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return recordDataTable;
@@ -246,7 +246,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据库中的记录</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable recordDataTable = new DataTable(tRentBackRecordDetailEntity.TableName);
@@ -294,7 +294,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return recordDataTable;
@@ -309,7 +309,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public tRentBackRecordDetailEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             tRentBackRecordDetailEntity entity = null;
@@ -357,7 +357,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return entity;
@@ -368,7 +368,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public tRentBackRecordDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             tRentBackRecordDetailEntity entity = null;
@@ -416,7 +416,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return entity;
@@ -431,7 +431,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string targetValue = string.Empty;
@@ -479,7 +479,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -490,7 +490,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string targetValue = string.Empty;
@@ -538,7 +538,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -549,7 +549,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string targetValue = string.Empty;
@@ -597,7 +597,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -608,7 +608,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string targetValue = string.Empty;
@@ -656,7 +656,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string targetValue = string.Empty;
@@ -715,7 +715,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -726,7 +726,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string targetValue = string.Empty;
@@ -774,7 +774,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValue;
@@ -789,7 +789,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int rl = 0;
@@ -838,7 +838,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rl = 0;
@@ -899,7 +899,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
         ///<param name="parameters">需要设置的值</param> 
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rl = 0;
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -977,7 +977,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int rl = 0;
@@ -1028,7 +1028,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -1039,7 +1039,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rl = 0;
@@ -1092,7 +1092,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -1103,7 +1103,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rl = 0;
@@ -1169,7 +1169,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -1180,7 +1180,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rl = 0;
@@ -1234,7 +1234,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return rl;
@@ -1249,7 +1249,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] targetValues;
@@ -1297,7 +1297,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValues;
@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] targetValues;
@@ -1356,7 +1356,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return targetValues;
@@ -1376,7 +1376,7 @@ namespace DotNet.Business.OneCard
         /// <returns>新增记录的主键</returns>
         public string Add(BaseUserInfo userInfo, tRentBackRecordDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新影响条数</returns>
         public int Update(BaseUserInfo userInfo, tRentBackRecordDetailEntity entity, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1497,7 +1497,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1569,7 +1569,7 @@ namespace DotNet.Business.OneCard
         ///<param name="parameter">字段信息</param>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int result = 0;
@@ -1612,7 +1612,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1625,7 +1625,7 @@ namespace DotNet.Business.OneCard
         ///<param name="parameters">字段信息</param>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -1668,7 +1668,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1679,7 +1679,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
@@ -1722,7 +1722,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1742,7 +1742,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增记录的主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, tRentBackRecordDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1800,7 +1800,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1816,7 +1816,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后一次更新影响条数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, tRentBackRecordDetailEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1876,7 +1876,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1887,7 +1887,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int result = 0;
@@ -1932,7 +1932,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;
@@ -1943,7 +1943,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int logId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
             int result = 0;
@@ -1992,7 +1992,7 @@ namespace DotNet.Business.OneCard
 
             #region 写出日志
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), logId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             #endregion
 
             return result;

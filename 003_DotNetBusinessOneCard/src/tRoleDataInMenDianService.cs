@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>DataTable</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName
 				+ "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
@@ -71,7 +71,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>DataTable</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02"
 				+ "，返回DT：" + selectField
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>DataTable</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03"
 				+ "，返回DT：" + selectField
@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize,
 			string selectField = null, string whereSql = null, string group = null)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01"
 				+ "，分页取DT：" + selectField
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -273,7 +273,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>tRoleDataInMenDianEntity</returns>
 		public tRoleDataInMenDianEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01"
 				+ "，获取实体 Id：" + id);
@@ -312,7 +312,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>tRoleDataInMenDian</returns>
 		public tRoleDataInMenDianEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode"
 				+ "，获取实体 Code：" + code);
@@ -363,7 +363,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode"
 				+ "，根据 Code：" + code + "，获取 Id");
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -427,7 +427,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode"
 				+ "，根据 Code：" + code + "，获取 Name");
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById"
 				+ "，根据 Id：" + Id + "，获取 Name");
@@ -517,7 +517,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -533,7 +533,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>指定的列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01"
 				+ "，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -572,7 +572,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>指定的列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02"
 				+ "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
@@ -625,7 +625,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -639,7 +639,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>指定的列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03"
 				+ "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
@@ -678,7 +678,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -697,7 +697,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01"
 				+ "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
@@ -737,7 +737,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02"
 				+ "，条件：（" + ConvertUtil.ParametersToString(whereParameter)
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03"
 				+ "，条件（：" + ConvertUtil.ParametersToString(whereParameters)
@@ -854,7 +854,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04"
 				+ "，条件：（" + name + ":" + string.Join(",", values)
@@ -917,7 +917,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05"
 				+ "，条件：（" + name + ":" + string.Join(",", values)
@@ -984,7 +984,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties"
 				+ "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1057,7 +1057,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1071,7 +1071,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode"
 				+ "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1117,7 +1117,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>指定的列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01"
 				+ "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1173,7 +1173,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1187,7 +1187,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>指定的列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02"
 				+ "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1226,7 +1226,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1242,7 +1242,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string Add(BaseUserInfo userInfo, tRoleDataInMenDianEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1283,7 +1283,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1297,7 +1297,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int Update(BaseUserInfo userInfo, tRoleDataInMenDianEntity entity, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1353,7 +1353,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01"
 				+ "，Id（" + id + "）");
@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
 				dbHelper.Close();
 			}
 
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		/// <summary>
@@ -1404,7 +1404,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02"
 				+ "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		/// <summary>
@@ -1454,7 +1454,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03"
 				+ "，参数：" + ConvertUtil.ParametersToString(parameters));
@@ -1493,7 +1493,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1505,7 +1505,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode"
 				+ "，Code（" + code + "）");
@@ -1544,7 +1544,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1560,7 +1560,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tRoleDataInMenDianEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1608,7 +1608,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1622,7 +1622,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tRoleDataInMenDianEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1669,7 +1669,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1681,7 +1681,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete"
 				+ "，批量设置删除标志 " + "ids：" + string.Join(",", ids));
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1735,7 +1735,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int logId = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			// 开始记录操作日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes"
 				+ "，Code：" + string.Join(",", codes));
@@ -1780,7 +1780,7 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Close();
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), logId);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion

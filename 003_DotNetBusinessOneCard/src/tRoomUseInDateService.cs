@@ -39,7 +39,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：" + "*" + "，条件：" + fieldName + " in (" + string.Join(",", values) +")" );
 			DataTable resultTable = new DataTable(tRoomUseInDateEntity.TableName);
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -79,7 +79,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return resultTable;
 		}
 
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表02" + "，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return resultTable;
 		}
 
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "获取数据表03" + "，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -195,7 +195,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return resultTable;
 		}
 		#endregion
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取分页数据表01" + "，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable resultTable = new DataTable(tRoomUseInDateEntity.TableName);
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -254,7 +254,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return resultTable;
 		}
 		#endregion
@@ -268,7 +268,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tRoomUseInDateEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 			tRoomUseInDateEntity tRoomUseInDateEntity = null;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -307,7 +307,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return tRoomUseInDateEntity;
 		}
 		#endregion
@@ -321,7 +321,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tRoomUseInDateEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，获取实体 Code：" + code);
 			tRoomUseInDateEntity tRoomUseInDateEntity = null;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return tRoomUseInDateEntity;
 		}
 
@@ -372,7 +372,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>编号</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，根据 Code：" + code + "，获取 Id" );
 			string tRoomUseInDateId;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -411,7 +411,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return tRoomUseInDateId;
 		}
 
@@ -423,7 +423,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>编号</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，根据 Code：" + code + "，获取 Name" );
 			string tRoomUseInDateName;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -462,7 +462,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return tRoomUseInDateName;
 		}
 
@@ -474,7 +474,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>编号</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，根据 Id：" + Id + "，获取 Name" );
 			string tRoomUseInDateName;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -513,7 +513,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return tRoomUseInDateName;
 		}
 		#endregion
@@ -528,7 +528,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string propertyVaule;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -567,7 +567,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return propertyVaule;
 		}
 
@@ -580,7 +580,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>全部组合的列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string propertyVaule;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -619,7 +619,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return propertyVaule;
 		}
 
@@ -632,7 +632,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>全部组合的列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string propertyVaule;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return propertyVaule;
 		}
 		#endregion
@@ -686,7 +686,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -725,7 +725,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -895,7 +895,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -909,7 +909,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -963,7 +963,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -977,7 +977,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1031,7 +1031,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1045,7 +1045,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1091,7 +1091,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1107,7 +1107,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] propertyVaules;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1146,7 +1146,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return propertyVaules;
 		}
 
@@ -1159,7 +1159,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] propertyVaules;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1198,7 +1198,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return propertyVaules;
 		}
 		#endregion
@@ -1214,7 +1214,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键</returns>
 		public string Add(BaseUserInfo userInfo, tRoomUseInDateEntity entity, out string statusCode, out string statusMessage)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name);
 			string resultId = string.Empty;
 			statusCode = string.Empty;
@@ -1255,7 +1255,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return resultId;
 		}
 
@@ -1267,7 +1267,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int Update(BaseUserInfo userInfo, tRoomUseInDateEntity entity, out string statusCode, out string statusMessage)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name);
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1310,7 +1310,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1324,7 +1324,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1363,7 +1363,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1375,7 +1375,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1413,7 +1413,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1425,7 +1425,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，Code（" + code + "）");
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1513,7 +1513,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1527,7 +1527,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string BatchAdd(BaseUserInfo userInfo, tRoomUseInDateEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name);
 			string result = string.Empty;
 			statusCode = string.Empty;
@@ -1574,7 +1574,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1588,7 +1588,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tRoomUseInDateEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name);
 			int result = 0;
 			statusCode = string.Empty;
@@ -1636,7 +1636,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，批量设置删除标志 ids：" + string.Join(",", ids));
 			int returnValue = 0;
 			using (IDbHelper userCenterDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1690,7 +1690,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 
@@ -1702,7 +1702,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int doDebug = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + MethodInfo.GetCurrentMethod().Name + "，Code：" + string.Join(",", codes));
 			int returnValue = 0;
 			string[] ids = null;
@@ -1745,7 +1745,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), doDebug);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion

@@ -27,7 +27,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>查询出的数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName +" in (" + string.Join(",", values ) + ")");
 			DataTable dataTable = new DataTable(tRoomUseInOrderDetailEntity.TableName);
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 		    return dataTable;
 		}
 
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql +"，排序：" + sort );
 			if (string.IsNullOrEmpty(sort)) 
@@ -127,7 +127,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
 		}
 		
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, 
 		    string selectField = null, string sort = null)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) +"，排序：" + sort );
 			if (string.IsNullOrEmpty(sort)) 
@@ -187,7 +187,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
 		
 		}
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable dataTable = new DataTable(tRoomUseInOrderDetailEntity.TableName);
@@ -247,7 +247,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
 		}
 
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public tRoomUseInOrderDetailEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			tRoomUseInOrderDetailEntity entity = null;
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		
@@ -310,7 +310,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public tRoomUseInOrderDetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			tRoomUseInOrderDetailEntity entity = null;
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string id;
@@ -401,7 +401,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return id;
 		}
 		
@@ -413,7 +413,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			string name;
@@ -453,7 +453,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return name;
 		}
 		
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string name;
@@ -505,7 +505,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return name;
 		}
 		
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string value;
@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 		
@@ -571,7 +571,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string value;
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string value;
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 		
@@ -676,7 +676,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">参数集合</param>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		
@@ -731,7 +731,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">设置列属性集合</param>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -775,7 +775,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">设置列属性集合</param>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -834,7 +834,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameter">设置列属性</param>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
@@ -897,7 +897,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		
@@ -910,7 +910,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">设置列属性集合</param>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -965,7 +965,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -978,7 +978,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">与 Id 数组对应的更新值</param>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids ) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues ) + "）");
             int result = 0;
@@ -1034,7 +1034,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 		
@@ -1047,7 +1047,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">与编号数组对应的更新值</param>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
@@ -1095,7 +1095,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 		}
 
@@ -1109,7 +1109,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values ) + ")，获取列数组：" + targetField);
 			string[] value;
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] value;
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return value;
 		}
 		
@@ -1214,7 +1214,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">状态描述</param>
 		public string Add(BaseUserInfo userInfo, tRoomUseInOrderDetailEntity entity, out string statusCode, out string statusMessage)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string result = string.Empty;
@@ -1256,7 +1256,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">状态描述</param>
 		public int Update(BaseUserInfo userInfo, tRoomUseInOrderDetailEntity entity, out string statusCode, out string statusMessage)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int result = 0;
 			statusCode = string.Empty;
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="id"></param>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int result = 0;
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1373,7 +1373,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameter">条件属性</param>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件："+parameter.Key+"="+parameter.Value.ToString());
 			int result = 0;
@@ -1412,7 +1412,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1423,7 +1423,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">条件属性集合</param>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1473,7 +1473,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="code">编号</param>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int result = 0;
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1525,7 +1525,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">状态描述</param>
 		public string BatchAdd(BaseUserInfo userInfo, tRoomUseInOrderDetailEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string result = string.Empty;
@@ -1573,7 +1573,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1586,7 +1586,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">状态描述</param>
 		public int BatchUpdate(BaseUserInfo userInfo, tRoomUseInOrderDetailEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int result = 0;
@@ -1635,7 +1635,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="ids">ID数组</param>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			int result = 0;
@@ -1688,7 +1688,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="codes">编号数组</param>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int nStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			int result = 0;
@@ -1743,7 +1743,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), nStart);
+			BaseBusinessLogic.EndDebug( MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 	}

@@ -46,7 +46,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="values">条件字段值</param>
 				public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 					DataTable dataTable = new DataTable(tTicketControlRoleEntity.TableName);
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -85,7 +85,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return dataTable;
 				}
                 #endregion
@@ -99,7 +99,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="sort">排序表达式</param>
 				public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 					if (string.IsNullOrEmpty(sort))
 					{
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }     
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return dataTable;
 				}
                 #endregion
@@ -156,7 +156,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="sort">排序表达式</param>
 				public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 					if (string.IsNullOrEmpty(sort))
 					{
@@ -199,7 +199,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }     
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return dataTable;
 				}
                 #endregion
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="pageSize">每页行数</param>
 				public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 					DataTable dataTable = new DataTable(tTicketControlRoleEntity.TableName);
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -253,7 +253,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return dataTable;
 				}
                 #endregion
@@ -267,7 +267,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="id">对象Id</param>
                 public tTicketControlRoleEntity GetEntity(BaseUserInfo userInfo, string id)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                     LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
                     tTicketControlRoleEntity entity = null;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -305,7 +305,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return entity;
                 }
                 #endregion
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="code">对象Code</param>
                 public tTicketControlRoleEntity GetEntityByCode(BaseUserInfo userInfo, string code)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
                     LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
                     tTicketControlRoleEntity entity = null;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -355,7 +355,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return entity;
                 }
                 #endregion
@@ -371,7 +371,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="userInfo">操作用户</param>
 				public string GetIdByCode(BaseUserInfo userInfo, string code)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -409,7 +409,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordValue;
 				}
                 #endregion
@@ -422,7 +422,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="userInfo">操作用户</param>
 				public string GetNameByCode(BaseUserInfo userInfo, string code)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -460,7 +460,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }  
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordValue;
 				}
                 #endregion
@@ -473,7 +473,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="userInfo">操作用户</param>
 				public string GetNameById(BaseUserInfo userInfo, string Id)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -511,7 +511,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }  
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordValue;
 				}
                 #endregion
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="targetField">目标列名</param>
                 public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -563,7 +563,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
                     }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordValue;
                 }
                 #endregion
@@ -577,7 +577,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameter">查询条件</param>
                 public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -615,7 +615,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }        
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordValue;
                 }
                 #endregion
@@ -629,7 +629,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">查询条件</param>
                 public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 					string recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }    
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordValue;
                 }
                 #endregion
@@ -681,7 +681,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">更新参数</param>
                 public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
                     int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();                                
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">更新参数</param>
                 public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
                     int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -774,7 +774,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -788,7 +788,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">更新参数</param>
                 public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
                     int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -831,7 +831,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
                     }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -846,7 +846,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameter">更新参数</param>
                 public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
                     }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -907,7 +907,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">更新参数</param>
                 public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -960,7 +960,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
                     }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -975,7 +975,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="ids">源主键数组</param>
                 public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1029,7 +1029,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
                     }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
                 }
                 #endregion
@@ -1044,7 +1044,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="codes">源编号数组</param>
                 public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
                     int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1090,7 +1090,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }
                     }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordAffected;
                 }
                 #endregion
@@ -1107,7 +1107,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="values">设置条件的字段值可选值</param>
                 public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 					string[] recordValue;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1145,7 +1145,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }    
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordValue;
                 }
                 #endregion
@@ -1159,7 +1159,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="whereParameters">查询条件</param>
                 public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 					string[] recordValues;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1197,7 +1197,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }    
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
                     return recordValues;
                 }  
                 #endregion
@@ -1212,7 +1212,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="entity">操作实体</param>
 				public string Add(BaseUserInfo userInfo, tTicketControlRoleEntity entity, out string statusCode, out string statusMessage)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 					string recordId = string.Empty;
 					statusCode = string.Empty;
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordId;
 				}
                 #endregion
@@ -1268,7 +1268,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="entity">操作实体</param>
 				public int Update(BaseUserInfo userInfo, tTicketControlRoleEntity entity, out string statusCode, out string statusMessage)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
 					int recordAffected = 0;
 					statusCode = string.Empty;
@@ -1311,7 +1311,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
 				}
                 #endregion
@@ -1324,7 +1324,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="id">对象Id</param>
                 public int SetDeleted(BaseUserInfo userInfo, string id)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
                 }
                 #endregion
@@ -1375,7 +1375,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameter">查询参数</param>
                 public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 					int recordAffected = 0;
                     using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1413,7 +1413,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
                 }
                 #endregion
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="parameters">查询参数</param>
                 public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1464,7 +1464,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
                 }
                 #endregion
@@ -1477,7 +1477,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="code">Code</param>
                 public int SetDeletedByCode(BaseUserInfo userInfo, string code)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1515,7 +1515,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
                     }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
                 }
                 #endregion
@@ -1530,7 +1530,7 @@ namespace DotNet.Business.OneCard
                 /// <param name="statusMessage">业务状态对应的消息</param>
                 public string BatchAdd(BaseUserInfo userInfo, tTicketControlRoleEntity[] entities, out string statusCode, out string statusMessage)
                 {
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 					string recordId = string.Empty;
 					statusCode = string.Empty;
@@ -1577,7 +1577,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordId;
                 }
                 #endregion
@@ -1592,7 +1592,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="entities">数据对象数组</param>
 				public int BatchUpdate(BaseUserInfo userInfo, tTicketControlRoleEntity[] entities, out string statusCode, out string statusMessage)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 					int recordAffected = 0;
 					statusCode = string.Empty;
@@ -1640,7 +1640,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+					BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
 				}
                 #endregion
@@ -1653,7 +1653,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="ids">Id数组</param>
 				public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 					int recordAffected = 0;
 				    using (IDbHelper userCenterDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1694,7 +1694,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
 				}
                 #endregion
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
 				/// <param name="codes">编号数组</param>
 				public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 				{
-					int debugId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+					int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 					LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 					int recordAffected = 0;
 					string[] ids = null;
@@ -1750,7 +1750,7 @@ namespace DotNet.Business.OneCard
                             userCenterDb.Close();
                         }       
 				    }
-				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugId);
+				    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 					return recordAffected;
 				}
                 #endregion

@@ -33,7 +33,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：" + "*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dtBusiness = new DataTable(tYunPosComsumeEquipmentEntity.TableName);
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -74,7 +74,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return dtBusiness;
         }
 
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表" + "02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return dtBusiness;
         }
         /// <summary>
@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "获取数据表" + "03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -193,7 +193,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return dtBusiness;
         }
 
@@ -212,7 +212,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dtBusiness = new DataTable(tYunPosComsumeEquipmentEntity.TableName);
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -252,7 +252,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return dtBusiness;
         }
 
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
         public tYunPosComsumeEquipmentEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取实体01，获取实体 Id：" + id);
             tYunPosComsumeEquipmentEntity entity = null;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -305,7 +305,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return entity;
         }
 
@@ -318,7 +318,7 @@ namespace DotNet.Business.OneCard
         public tYunPosComsumeEquipmentEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetEntityByCode，获取实体 Code：" + code);
             tYunPosComsumeEquipmentEntity entity = null;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -358,7 +358,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return entity;
         }
 
@@ -371,7 +371,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetIdByCode，根据 Code：" + code + "，获取 Id");
             string id;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -411,7 +411,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return id;
         }
 
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameByCode，根据 Code：" + code + "，获取 Name");
             string name;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -464,7 +464,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return name;
         }
 
@@ -476,7 +476,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameById，根据 Id：" + Id + "，获取 Name");
             string name;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -516,7 +516,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return name;
         }
 
@@ -530,7 +530,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string value;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return value;
         }
 
@@ -584,7 +584,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string value;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return value;
         }
 
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string value;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -678,7 +678,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return value;
         }
 
@@ -691,7 +691,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -733,7 +733,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -746,7 +746,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -789,7 +789,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -925,7 +925,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -982,7 +982,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -997,7 +997,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1055,7 +1055,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1070,7 +1070,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1133,7 +1133,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] propertyValues;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1173,7 +1173,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return propertyValues;
         }
 
@@ -1187,7 +1187,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] propertyValues;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1227,7 +1227,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return propertyValues;
         }
 
@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tYunPosComsumeEquipmentEntity entity, out string statusCode, out string statusMessage)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Add");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1287,7 +1287,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1301,7 +1301,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tYunPosComsumeEquipmentEntity entity, out string statusCode, out string statusMessage)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "Update");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1346,7 +1346,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1358,7 +1358,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1398,7 +1398,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1410,7 +1410,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1463,7 +1463,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1503,7 +1503,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1556,7 +1556,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1571,7 +1571,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tYunPosComsumeEquipmentEntity[] entities, out string statusCode, out string statusMessage)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchAdd");
             string returnValue = string.Empty;
             statusCode = string.Empty;
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1634,7 +1634,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tYunPosComsumeEquipmentEntity[] entities, out string statusCode, out string statusMessage)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchUpdate");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1684,7 +1684,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         /// <summary>
@@ -1696,7 +1696,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
             IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1737,7 +1737,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
 
@@ -1750,7 +1750,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             MethodBase method = MethodBase.GetCurrentMethod();
-            int debugIndentID = BaseBusinessLogic.StartDebug(userInfo, method);
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, method);
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
             string[] ids = null;
@@ -1791,7 +1791,7 @@ namespace DotNet.Business.OneCard
             {
                 dbHelperUserCenter.Close();
             }
-            BaseBusinessLogic.EndDebug(method, debugIndentID);
+            BaseBusinessLogic.EndDebug(method, debugStartTime);
             return returnValue;
         }
         #endregion

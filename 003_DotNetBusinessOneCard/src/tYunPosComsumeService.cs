@@ -34,7 +34,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return dt;
 		}
 		#endregion
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField  + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return dt;
 		}
 		#endregion
@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField  + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return dt;
 		}
 		#endregion
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>分页数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField  + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return dt;
 		}
 		#endregion
@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public tYunPosComsumeEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -311,7 +311,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return tYunPosComsumeEntity;
 		}
 		#endregion
@@ -325,7 +325,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tYunPosComsumeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -367,7 +367,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 
 			return tYunPosComsumeEntity;
 		}
@@ -384,7 +384,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>主键 Id</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -426,7 +426,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 
 			return result;
 		}
@@ -441,7 +441,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>项目名称 Name</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -483,7 +483,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 
 			return result;
 		}
@@ -498,7 +498,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>项目名称 Name</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -540,7 +540,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 
 			return result;
 		}
@@ -556,7 +556,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -598,7 +598,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -612,7 +612,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>一个属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -654,7 +654,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -668,7 +668,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>一个属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -710,7 +710,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -724,7 +724,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -779,7 +779,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">属性列表</param>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -822,7 +822,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">属性列表</param>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -881,7 +881,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -895,7 +895,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameter">设置属性</param>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" +  String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -962,7 +962,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="parameters">设置属性列表</param>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" +  String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1024,7 +1024,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1038,7 +1038,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">更新字段值</param>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -1099,7 +1099,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1113,7 +1113,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="updateValues">更新字段值</param>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -1165,7 +1165,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1178,7 +1178,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1220,7 +1220,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1234,7 +1234,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值列表</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1276,7 +1276,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体的ID</returns>
 		public string Add(BaseUserInfo userInfo, tYunPosComsumeEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1354,7 +1354,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>受影响的行数</returns>
 		public int Update(BaseUserInfo userInfo, tYunPosComsumeEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -1400,7 +1400,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1416,7 +1416,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>受影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1458,7 +1458,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1471,7 +1471,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>受影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1513,7 +1513,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1526,7 +1526,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>受影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1568,7 +1568,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1580,7 +1580,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="code">编码</param>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1621,7 +1621,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1642,7 +1642,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>最后一个新增实体的ID</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tYunPosComsumeEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1697,7 +1697,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1711,7 +1711,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="statusMessage">返回的状态消息（解释代码的含义）</param>
 		public int BatchUpdate(BaseUserInfo userInfo, tYunPosComsumeEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1765,7 +1765,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="ids">主键数组</param>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 
@@ -1828,7 +1828,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion
@@ -1840,7 +1840,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="codes">编号数组</param>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int startTicks = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());// 调试跟踪用
 			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
 
@@ -1892,7 +1892,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startTicks);// 调试跟踪用
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);// 调试跟踪用
 			return result;
 		}
 		#endregion

@@ -47,7 +47,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据列表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			DataTable dataTable = new DataTable(tZLYouHuiPlanAllowTimesEntity.TableName);
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -85,7 +85,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
 		/// <summary>
@@ -98,7 +98,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据列表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if(string.IsNullOrEmpty(sort))
 			{
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
 
@@ -154,7 +154,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据列表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + parameters.ParametersToString() + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
                 userCenterDbHelper.Dispose();
             }
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 		#endregion
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据列表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable dataTable = new DataTable(tZLYouHuiPlanAllowTimesEntity.TableName);
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -253,7 +253,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		}
 		#endregion
@@ -267,7 +267,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tZLYouHuiPlanAllowTimesEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			tZLYouHuiPlanAllowTimesEntity entity = null;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		/// <summary>
@@ -315,7 +315,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tZLYouHuiPlanAllowTimesEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			tZLYouHuiPlanAllowTimesEntity entity = null;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -352,7 +352,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		#endregion
@@ -366,7 +366,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -403,7 +403,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 		#endregion
@@ -417,7 +417,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>名称</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -454,7 +454,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 		/// <summary>
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Name</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -502,7 +502,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 		#endregion
@@ -517,7 +517,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -554,7 +554,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 
@@ -567,7 +567,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -604,7 +604,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 
@@ -617,7 +617,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性值</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + parameters.ParametersToString() + "，获取数据列：" + targetField);
 			string returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -654,7 +654,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + parameters.ParametersToString());
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -705,7 +705,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 		/// <summary>
@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + whereParameter.ParametersToString() + "），更新：（" + parameters.ParametersToString() + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -756,7 +756,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 
@@ -769,7 +769,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + whereParameters.ParametersToString() + "），更新：（" + parameters.ParametersToString() + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 
@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + parameter.ParametersToString() + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + parameters.ParametersToString() + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -933,7 +933,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 
@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 
@@ -1014,7 +1014,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int count = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1059,7 +1059,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return count;
 		}
 		#endregion
@@ -1075,7 +1075,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值集合</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 
@@ -1125,7 +1125,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>列值集合</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + whereParameters.ParametersToString() + "，获取列值数组：" + targetField);
 			string[] returnString;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1162,7 +1162,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnString;
 		}
 		#endregion
@@ -1178,7 +1178,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string Add(BaseUserInfo userInfo, tZLYouHuiPlanAllowTimesEntity entity, out string statusCode, out string statusMessage)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string result = string.Empty;
 			statusCode = string.Empty;
@@ -1218,7 +1218,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1234,7 +1234,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int Update(BaseUserInfo userInfo, tZLYouHuiPlanAllowTimesEntity entity, out string statusCode, out string statusMessage)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int result = 0;
 			statusCode = string.Empty;
@@ -1276,7 +1276,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1290,7 +1290,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>int</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int result = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1327,7 +1327,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int result = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1376,7 +1376,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1388,7 +1388,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + parameters.ParametersToString());
 			int result = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1425,7 +1425,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1437,7 +1437,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int result = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1474,7 +1474,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string BatchAdd(BaseUserInfo userInfo, tZLYouHuiPlanAllowTimesEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string result = string.Empty;
 			statusCode = string.Empty;
@@ -1534,7 +1534,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1550,7 +1550,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tZLYouHuiPlanAllowTimesEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int result = 0;
 			statusCode = string.Empty;
@@ -1597,7 +1597,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1611,7 +1611,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			int result = 0;
 			IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType);
@@ -1651,7 +1651,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1663,7 +1663,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			int result = 0;
 			string[] ids = null;
@@ -1705,7 +1705,7 @@ namespace DotNet.Business.OneCard
 				userCenterDbHelper.Close();
 				userCenterDbHelper.Dispose();
 			}
-			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+			 BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion

@@ -33,7 +33,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName  + " in (" + String.Join(",", values) + ")");
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
@@ -132,7 +132,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
@@ -188,7 +188,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -199,7 +199,7 @@ namespace DotNet.Business.OneCard
             string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
         public tZLYouHuiPlanEntity GetEntity(BaseUserInfo userInfo, string id)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -309,7 +309,7 @@ namespace DotNet.Business.OneCard
         public tZLYouHuiPlanEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
@@ -351,7 +351,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -362,7 +362,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
@@ -457,7 +457,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -468,7 +468,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
@@ -510,7 +510,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -525,7 +525,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -567,7 +567,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -578,7 +578,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
@@ -620,7 +620,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -631,7 +631,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
@@ -673,7 +673,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
@@ -730,7 +730,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -742,7 +742,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -796,7 +796,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -841,7 +841,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -853,7 +853,7 @@ namespace DotNet.Business.OneCard
             KeyValuePair<string, object> parameter)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -912,7 +912,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -978,7 +978,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids)+ "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1047,7 +1047,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1097,7 +1097,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
         #endregion
@@ -1111,7 +1111,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1153,7 +1153,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return items;
         }
 
@@ -1164,7 +1164,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
 			// 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1206,7 +1206,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return items;
         }
 
@@ -1220,7 +1220,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tZLYouHuiPlanEntity entity, out string statusCode, out string statusMessage)
         {
 			//记录Debug日志
-			int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
 			//记录Log日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
@@ -1263,7 +1263,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
 			//记录Debug日志
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1277,7 +1277,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tZLYouHuiPlanEntity entity, out string statusCode, out string statusMessage)
         {
 			//记录Debug日志
-			int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
 			//记录Log日志
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
 			//记录Debug日志
-			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+			BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1337,7 +1337,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
@@ -1379,7 +1379,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1432,7 +1432,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
@@ -1485,7 +1485,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1496,7 +1496,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
@@ -1537,7 +1537,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tZLYouHuiPlanEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
@@ -1603,7 +1603,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
         
@@ -1613,7 +1613,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tZLYouHuiPlanEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
@@ -1665,7 +1665,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1676,7 +1676,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
@@ -1721,7 +1721,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 
@@ -1732,7 +1732,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 记录 Debug 日志
-            int debugIndent = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 
             // 记录 Log 日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
             } // using IDbHelper
 
             // 记录 Debug 日志
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugIndent);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return value;
         }
 

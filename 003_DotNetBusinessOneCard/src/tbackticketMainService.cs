@@ -53,7 +53,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，方法：{1}， 返回数据：*，条件：{2} in ({3})", userInfo.RealName, "获取数据表01", fieldName, string.Join(",", values)));
 
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -123,7 +123,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，返回DT：{3}，条件：{4}，排序：{5}",
 				userInfo.RealName, serviceName, "获取数据表02", selectField, whereSql, sort));
@@ -181,7 +181,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，返回DT：{3}，条件：{4}，排序：{5}",
 				userInfo.RealName, serviceName, "获取数据表03", selectField, ConvertUtil.ParametersToString(parameters), sort));
@@ -256,7 +256,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，分页取DT：{3}，条件：{4}，排序：{5}，页：{6}",
 				userInfo.RealName, serviceName, "取分页数据表01", selectField, whereSql, sort, pageIndex));
@@ -328,7 +328,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return dataTable;
 		}
@@ -343,7 +343,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tbackticketMainEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，获取实体 Id：{3}",
 				userInfo.RealName, serviceName, "取实体01", id));
@@ -394,7 +394,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return tbackticketMainEntity;
 		}
@@ -409,7 +409,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public tbackticketMainEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，获取实体 Code：{3}",
 				userInfo.RealName, serviceName, "GetEntityByCode", code));
@@ -461,7 +461,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return tbackticketMainEntity;
 		}
@@ -476,7 +476,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对应编号的ID</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据 Code：{3}，获取 Id",
 				userInfo.RealName, serviceName, "GetIdByCode", code));
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -544,7 +544,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对应编号的Name属性</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据 Code：{3}，获取 Name",
 				userInfo.RealName, serviceName, "GetNameByCode", code));
@@ -597,7 +597,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -612,7 +612,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>对应Id的名称属性</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据 Id：{3}，获取 Name",
 				userInfo.RealName, serviceName, "GetNameById", Id));
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -681,7 +681,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据 Id ：{3} ，获取数据列：{4}",
 				userInfo.RealName, serviceName, "GetProperty01", id, targetField));
@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -747,7 +747,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据条件：{3}，获取数据列：{4}",
 				userInfo.RealName, serviceName, "GetProperty02", parameter.Key + "=" + parameter.Value.ToString(), targetField));
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -813,7 +813,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据条件：{3}，获取数据列：{4}",
 				userInfo.RealName, serviceName, "GetProperty03", ConvertUtil.ParametersToString(parameters), targetField));
@@ -866,7 +866,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValue;
 		}
@@ -882,7 +882,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据id设置列值(Id:{3})：{4}",
 				userInfo.RealName, serviceName, "SetProperty01", id, ConvertUtil.ParametersToString(parameters)));
@@ -935,7 +935,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件：（{3}），更新：（{4}）",
 				userInfo.RealName, serviceName, "SetProperty02", ConvertUtil.ParametersToString(whereParameter), ConvertUtil.ParametersToString(parameters)));
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1013,7 +1013,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件（：{3}），更新：（{4}）",
 				userInfo.RealName, serviceName, "SetProperty03", ConvertUtil.ParametersToString(whereParameters), ConvertUtil.ParametersToString(parameters)));
@@ -1069,7 +1069,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1083,7 +1083,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件：（{3}），更新：（{4}）",
 				userInfo.RealName, serviceName, "SetProperty04", name + ":" + string.Join(",", values), ConvertUtil.ParametersToString(parameter)));
@@ -1147,7 +1147,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1161,7 +1161,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件：（{3}），更新：（{4}）",
 				userInfo.RealName, serviceName, "SetProperty05", name + ":" + string.Join(",", values), ConvertUtil.ParametersToString(parameters)));
@@ -1229,7 +1229,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1246,7 +1246,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，批量更新数据： 条件（ ids  in ({3}），对应更新（列{4}的值 {5}）",
 				userInfo.RealName, serviceName, "SetBatchProperties", string.Join(",", ids), updateField, string.Join(",", updateValues)));
@@ -1321,7 +1321,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，批量对应更新数据： 条件（ code  in ({3}），对应更新（列{4}的值 {5}）",
 				userInfo.RealName, serviceName, "SetBatchPropertiesByCode", string.Join(",", codes), updateField, string.Join(",", updateValues)));
@@ -1404,7 +1404,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1422,7 +1422,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，根据条件：{3}，获取列数组：{4}",
 				userInfo.RealName, serviceName, "GetProperties01", fieldName + " in (" + string.Join(",", values) + ")", targetField));
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValues;
 		}
@@ -1488,7 +1488,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件：{3}，获取列值数组：{4}",
 				userInfo.RealName, serviceName, "GetProperties02", ConvertUtil.ParametersToString(whereParameters), targetField));
@@ -1539,7 +1539,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return propertyValues;
 		}
@@ -1556,7 +1556,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string Add(BaseUserInfo userInfo, tbackticketMainEntity entity, out string statusCode, out string statusMessage)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}", userInfo.RealName, serviceName, "Add"));
 
@@ -1613,7 +1613,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return id;
 		}
@@ -1630,7 +1630,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int Update(BaseUserInfo userInfo, tbackticketMainEntity entity, out string statusCode, out string statusMessage)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}", userInfo.RealName, serviceName, "Update"));
 
@@ -1688,7 +1688,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1703,7 +1703,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，Id（{3}）",
 				userInfo.RealName, serviceName, "SetDeleted01", id));
@@ -1757,7 +1757,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1769,7 +1769,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，条件：{3}",
 				userInfo.RealName, serviceName, "SetDeleted02", parameter.Key + "=" + parameter.Value.ToString()));
@@ -1823,7 +1823,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1835,7 +1835,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，参数：{3}",
 				userInfo.RealName, serviceName, "SetDeleted03", DotNet.Utilities.ConvertUtil.ParametersToString(parameters)));
@@ -1889,7 +1889,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1905,7 +1905,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，Code（{3}）",
 				userInfo.RealName, serviceName, "SetDeletedByCode", code));
@@ -1957,7 +1957,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -1974,7 +1974,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string BatchAdd(BaseUserInfo userInfo, tbackticketMainEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}", userInfo.RealName, serviceName, "BatchAdd"));
 
@@ -2043,7 +2043,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return id;
 		}
@@ -2060,7 +2060,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchUpdate(BaseUserInfo userInfo, tbackticketMainEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}", userInfo.RealName, serviceName, "BatchUpdate"));
 
@@ -2127,7 +2127,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -2142,7 +2142,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，批量设置删除标志 ids：{3}",
 				userInfo.RealName, serviceName, "BatchSetDelete", String.Join(",", ids)));
@@ -2205,7 +2205,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}
@@ -2220,7 +2220,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int milliStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
 			LogUtil.WriteLog(string.Format(" User: {0}，服务：{1}，方法：{2}，Code：{3}",
 				userInfo.RealName, serviceName, "BatchSetDeleteByCodes", String.Join(",", codes)));
@@ -2284,7 +2284,7 @@ namespace DotNet.Business.OneCard
 
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), milliStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
 			return count;
 		}

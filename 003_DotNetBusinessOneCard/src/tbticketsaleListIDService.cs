@@ -27,7 +27,7 @@ namespace DotNet.Business.OneCard
 		#region 获取数据表 GetDataTable:01
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			
             DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
@@ -70,7 +70,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-	 	    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+	 	    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			
 			if (string.IsNullOrEmpty(sort))
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -151,7 +151,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             
 			if (string.IsNullOrEmpty(sort))
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -218,7 +218,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo,out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			
 			DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
@@ -260,7 +260,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -275,7 +275,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tbticketsaleListIDEntity</returns>
         public tbticketsaleListIDEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -318,7 +318,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return entity;
         }
@@ -333,7 +333,7 @@ namespace DotNet.Business.OneCard
         /// <returns>tbticketsaleListIDEntity</returns>
         public tbticketsaleListIDEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {		    
-			int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -377,7 +377,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return entity;
         }
@@ -392,7 +392,7 @@ namespace DotNet.Business.OneCard
         /// <returns>[Id]列的值</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -433,7 +433,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
         /// <returns>[Name]列的值</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -491,7 +491,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -506,7 +506,7 @@ namespace DotNet.Business.OneCard
         /// <returns>所选编号的Name值</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {		    
-			int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -549,7 +549,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -565,7 +565,7 @@ namespace DotNet.Business.OneCard
         /// <returns>所查找的字符串值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id,string targetField)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -608,7 +608,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
         /// <returns>所查找的字符串值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -683,7 +683,7 @@ namespace DotNet.Business.OneCard
         /// <returns>所查找的字符串值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -726,7 +726,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -751,7 +751,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -796,7 +796,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -857,7 +857,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -922,7 +922,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -939,7 +939,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -991,7 +991,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1068,7 +1068,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1085,7 +1085,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，"
                     + "批量更新数据： 条件（ ids  in (" + string.Join(",", ids) +"），"
@@ -1150,7 +1150,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1167,7 +1167,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo,  string[] codes, string updateField,  string[] updateValues)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，"
                     + "批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) +"），"
@@ -1219,7 +1219,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1236,7 +1236,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字符串数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values,string targetField)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1280,7 +1280,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1296,7 +1296,7 @@ namespace DotNet.Business.OneCard
         /// <returns>字符串数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo,  List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1339,7 +1339,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1357,7 +1357,7 @@ namespace DotNet.Business.OneCard
         /// <returns>id</returns>
         public string Add(BaseUserInfo userInfo, tbticketsaleListIDEntity entity, out string statusCode, out string statusMessage)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1401,7 +1401,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1418,7 +1418,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int Update(BaseUserInfo userInfo, tbticketsaleListIDEntity entity, out string statusCode, out string statusMessage)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int result = 0;
@@ -1466,7 +1466,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1526,7 +1526,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1541,7 +1541,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1584,7 +1584,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1599,7 +1599,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1642,7 +1642,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1657,7 +1657,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1718,7 +1718,7 @@ namespace DotNet.Business.OneCard
         /// <returns>id</returns>
         public string BatchAdd(BaseUserInfo userInfo, tbticketsaleListIDEntity[] entities, out string statusCode, out string statusMessage)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1769,7 +1769,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1786,7 +1786,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, tbticketsaleListIDEntity[] entities, out string statusCode, out string statusMessage)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int result = 0;
@@ -1840,7 +1840,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1856,7 +1856,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
@@ -1902,7 +1902,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }
@@ -1917,7 +1917,7 @@ namespace DotNet.Business.OneCard
         /// <returns>更新的记录数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-		    int callIndex = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+		    int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -1964,7 +1964,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),callIndex);
+		    BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			
             return result;
         }

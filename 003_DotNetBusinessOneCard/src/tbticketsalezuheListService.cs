@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01" +
 				"， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values)+")");
 
@@ -74,7 +74,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return dt;
 		}
 
@@ -83,7 +83,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02" +
 				"，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
@@ -130,7 +130,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return dt;
 		}
 
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03" +
 				"，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return dt;
 		}
 
@@ -195,7 +195,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01" +
 				"，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -240,7 +240,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return dt;
 		}
 
@@ -253,7 +253,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public tbticketsalezuheListEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01" +
 				"，获取实体 Id：" + id);
 
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return tbticketsalezuheListEntity;
 		}
 
@@ -305,7 +305,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public tbticketsalezuheListEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode" +
 				"，获取实体 Code：" + code);
 
@@ -348,7 +348,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return tbticketsalezuheListEntity;
 		}
 
@@ -361,7 +361,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode" +
 				"，根据 Code：" + code + "，获取 Id");
 
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -413,7 +413,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode" +
 				"，根据 Code：" + code + "，获取 Name");
 
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -465,7 +465,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById" +
 				"，根据 Id：" + Id + "，获取 Name");
 
@@ -508,7 +508,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -517,7 +517,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01" +
 				"，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -560,7 +560,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -569,7 +569,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02" +
 				"，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -612,7 +612,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -621,7 +621,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03" +
 				"，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -673,7 +673,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01" +
 				"，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -718,7 +718,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02" +
 				"，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -772,7 +772,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -781,7 +781,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03" +
 				"，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -830,7 +830,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04" +
 				"，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter)+ "）");
 
@@ -891,7 +891,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05" +
 				"，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -957,7 +957,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -967,7 +967,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids ,string updateField, string[] updateValues)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties" +
 				"，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + ")" +
 				"），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1031,7 +1031,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1041,7 +1041,7 @@ namespace DotNet.Business.OneCard
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo,
 			string[] codes, string updateField, string[] updateValues)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode" +
 				"，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + ")" +
 				"），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1092,7 +1092,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1105,7 +1105,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01" +
 				"，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1157,7 +1157,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());			
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02" +
 				"，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1200,7 +1200,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1213,7 +1213,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string Add(BaseUserInfo userInfo, tbticketsalezuheListEntity entity, out string statusCode, out string statusMessage)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 
 			string returnValue = string.Empty;
@@ -1258,7 +1258,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1271,7 +1271,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int Update(BaseUserInfo userInfo, tbticketsalezuheListEntity entity, out string statusCode, out string statusMessage)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
 
 			int returnValue = 0;
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1334,7 +1334,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01" +
 				"，Id（" + id + "）");
 
@@ -1376,7 +1376,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1385,7 +1385,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02" +
 				"，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1436,7 +1436,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03" +
 				"，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1487,7 +1487,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode" +
 				"，Code（" + code + "）");
 
@@ -1529,7 +1529,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1542,7 +1542,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public string BatchAdd(BaseUserInfo userInfo, tbticketsalezuheListEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 
 			string returnValue = string.Empty;
@@ -1594,7 +1594,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1603,7 +1603,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int BatchUpdate(BaseUserInfo userInfo, tbticketsalezuheListEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
 			int result = 0;
@@ -1657,7 +1657,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return result;
 		}
 
@@ -1666,7 +1666,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete" +
 				"，批量设置删除标志 ids：" + string.Join(",", ids));
 
@@ -1711,7 +1711,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 
@@ -1720,7 +1720,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int debugLevel = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug((BaseUserInfo)userInfo,System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes" +
 				"，Code：" + string.Join(",", codes));
 
@@ -1766,7 +1766,7 @@ namespace DotNet.Business.OneCard
 					userCenterDbHelper.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugLevel);
+			BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(),debugStartTime);
 			return returnValue;
 		}
 

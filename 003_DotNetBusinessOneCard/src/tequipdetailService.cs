@@ -44,7 +44,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
             string sort = null)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -167,7 +167,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -214,7 +214,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return table;
         }
 
@@ -233,7 +233,7 @@ namespace DotNet.Business.OneCard
             string selectField=null, string whereSql=null, string group=null)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -276,7 +276,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return table;
         }
         #endregion
@@ -292,7 +292,7 @@ namespace DotNet.Business.OneCard
         public tequipdetailEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -334,7 +334,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -346,7 +346,7 @@ namespace DotNet.Business.OneCard
         public tequipdetailEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -514,7 +514,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -527,7 +527,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -574,7 +574,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -590,7 +590,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -635,7 +635,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -707,7 +707,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -749,7 +749,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
         #endregion
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -827,7 +827,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter)
                 + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return intReturn;
         }
@@ -891,7 +891,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> parameters)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) 
                 + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -939,7 +939,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -956,7 +956,7 @@ namespace DotNet.Business.OneCard
             KeyValuePair<string, object> parameter)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values)
                 + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -1007,7 +1007,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1023,7 +1023,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) 
                 + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -1081,7 +1081,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1097,7 +1097,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) 
                 + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1161,7 +1161,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1176,7 +1176,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes)
                 + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
@@ -1229,7 +1229,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1293,7 +1293,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strArrayReturn;
         }
 
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) 
                 + "，获取列值数组：" + targetField);
@@ -1351,7 +1351,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strArrayReturn;
         }
 
@@ -1372,7 +1372,7 @@ namespace DotNet.Business.OneCard
             out string statusMessage)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
@@ -1419,7 +1419,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -1434,7 +1434,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tequipdetailEntity entity, out string statusCode, out string statusMessage)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -1481,7 +1481,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1550,7 +1550,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1592,7 +1592,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1607,7 +1607,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1649,7 +1649,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1662,7 +1662,7 @@ namespace DotNet.Business.OneCard
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1704,7 +1704,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
         #endregion
@@ -1723,7 +1723,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tequipdetailEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
@@ -1776,7 +1776,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return strReturn;
         }
 
@@ -1791,7 +1791,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tequipdetailEntity[] entities, out string statusCode, out string statusMessage)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
@@ -1844,7 +1844,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1857,7 +1857,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
@@ -1902,7 +1902,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1915,7 +1915,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 
@@ -1962,7 +1962,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 
@@ -1978,7 +1978,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tequipdetailEntity entity, cardEntity cardEntity, out string statusCode, out string statusMessage)
         {
             //调用请求统计
-            int intLog = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录调试日志
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
@@ -2035,7 +2035,7 @@ namespace DotNet.Business.OneCard
             }
 
             //方法结束，调试统计
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), intLog);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return intReturn;
         }
 

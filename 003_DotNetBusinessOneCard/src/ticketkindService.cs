@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			DataTable dt = new DataTable(ticketkindEntity.TableName);
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -73,7 +73,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 		#endregion
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -136,7 +136,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 		#endregion
@@ -152,7 +152,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -199,7 +199,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
 		}
 		#endregion
@@ -219,7 +219,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			DataTable dt = new DataTable(ticketkindEntity.TableName);
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -261,7 +261,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dt;
 		} 
 		#endregion
@@ -275,7 +275,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public ticketkindEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			ticketkindEntity entity = null;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		#endregion
@@ -331,7 +331,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public ticketkindEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			ticketkindEntity entity = null;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -373,7 +373,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return entity;
 		}
 		#endregion
@@ -387,7 +387,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
 			string returnValue;
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
 			string returnValue;
@@ -487,7 +487,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -501,7 +501,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
 			string returnValue;
@@ -544,7 +544,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -559,7 +559,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
 			string returnValue;
@@ -602,7 +602,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -617,7 +617,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string returnValue;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -659,7 +659,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -674,7 +674,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string returnValue;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -716,7 +716,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -731,7 +731,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -774,7 +774,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -789,7 +789,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -833,7 +833,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -895,7 +895,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -963,7 +963,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -979,7 +979,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1038,7 +1038,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1054,7 +1054,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		} 
 		#endregion
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes,string updateField, string[] updateValues)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1186,7 +1186,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1202,7 +1202,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName,string[] values, string targetField)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] returnValues;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValues;
 		}
 		#endregion
@@ -1259,7 +1259,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] returnValues;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1301,7 +1301,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValues;
 		}
 		#endregion
@@ -1317,7 +1317,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string Add(BaseUserInfo userInfo, ticketkindEntity entity, out string statusCode, out string statusMessage)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string returnValue = string.Empty;
 			statusCode = string.Empty;
@@ -1361,7 +1361,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1377,7 +1377,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int Update(BaseUserInfo userInfo, ticketkindEntity entity, out string statusCode, out string statusMessage)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1424,7 +1424,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1438,7 +1438,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1480,7 +1480,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1536,7 +1536,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1550,7 +1550,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1592,7 +1592,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1606,7 +1606,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1663,7 +1663,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public string BatchAdd(BaseUserInfo userInfo, ticketkindEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string returnValue = string.Empty;
 			statusCode = string.Empty;
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1731,7 +1731,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchUpdate(BaseUserInfo userInfo, ticketkindEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1786,7 +1786,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1800,7 +1800,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			int returnValue = 0;
 			using (IDbHelper dbUser = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1845,7 +1845,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		}
 		#endregion
@@ -1859,7 +1859,7 @@ namespace DotNet.Business.OneCard
 		/// <returns></returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			int watchId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			int returnValue = 0;
 			string[] ids = null;
@@ -1907,7 +1907,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watchId);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return returnValue;
 		} 
 		#endregion

@@ -41,7 +41,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
             // 记录服务进入日志
-	        int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+	        int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")"); // 业务日志
             // 准备返回值
@@ -94,7 +94,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -110,7 +110,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                           // 当前服务名
                 + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);   // 业务日志
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                           // 当前服务名
                 + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);// 业务日志
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -264,7 +264,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName
                 + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -335,7 +335,7 @@ namespace DotNet.Business.OneCard
         public tpaidforlistEntity GetEntity(BaseUserInfo userInfo, string id)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                            // 当前服务名
                 + "，方法：取实体01，获取实体 Id：" + id);                                     // 业务日志
@@ -388,7 +388,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -402,7 +402,7 @@ namespace DotNet.Business.OneCard
         public tpaidforlistEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                            // 当前服务名
                 + "，方法：GetEntityByCode，获取实体 Code：" + code);                                     // 业务日志
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                           // 当前服务名
                 + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");               // 业务日志
@@ -522,7 +522,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -536,7 +536,7 @@ namespace DotNet.Business.OneCard
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                           // 当前服务名
                 + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");               // 业务日志
@@ -589,7 +589,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -603,7 +603,7 @@ namespace DotNet.Business.OneCard
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName                                           // 当前服务名
                 + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");               // 业务日志
@@ -656,7 +656,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);    // 业务日志
             // 准备返回值
@@ -723,7 +723,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -739,7 +739,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);    // 业务日志
             // 准备返回值
@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -807,7 +807,7 @@ namespace DotNet.Business.OneCard
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);    // 业务日志
             // 准备返回值
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -878,7 +878,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                                // 当前用户
                 + "，服务：" + serviceName                                              // 当前服务名
                 + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));    // 业务日志
@@ -932,7 +932,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                                // 当前用户
                 + "，服务：" + serviceName + "，方法：SetProperty02，条件：（"
                 + ConvertUtil.ParametersToString(whereParameter) + "），更新：（"
@@ -1005,7 +1005,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1021,7 +1021,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                                // 当前用户
                 + "，服务：" + serviceName + "，方法：SetProperty03，条件（："
                 + ConvertUtil.ParametersToString(whereParameters) + "），更新：（"
@@ -1080,7 +1080,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（"
                 + ConvertUtil.ParametersToString(parameter) + "）");     // 业务日志
@@ -1157,7 +1157,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1173,7 +1173,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                                // 当前用户
                 + "，服务：" + serviceName + "，方法：SetProperty05，条件：（"
                 + name + ":" + string.Join(",", values) + "），更新：（"
@@ -1239,7 +1239,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1255,7 +1255,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("
                 + string.Join(",", ids)
@@ -1327,7 +1327,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1343,7 +1343,7 @@ namespace DotNet.Business.OneCard
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in ("
                 + string.Join(",", codes)
@@ -1406,7 +1406,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName + "，方法：GetProperties01，根据条件："
                 + fieldName + " in (" + string.Join(",", values) + ")"                    // 业务日志
@@ -1480,7 +1480,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1496,7 +1496,7 @@ namespace DotNet.Business.OneCard
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                                // 当前用户
                 + "，服务：" + serviceName + "，方法：GetProperties02，条件："
                 + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);                // 业务日志
@@ -1549,7 +1549,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1569,7 +1569,7 @@ namespace DotNet.Business.OneCard
         public string Add(BaseUserInfo userInfo, tpaidforlistEntity entity, out string statusCode, out string statusMessage)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add"); // 业务日志
             // 准备返回值
             string returnValue = string.Empty;
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1640,7 +1640,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tpaidforlistEntity entity, out string statusCode, out string statusMessage)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update"); // 业务日志
             // 准备返回值
             int returnValue = 0;
@@ -1696,7 +1696,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
         {
             int returnValue = 0;
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");             // 业务日志
             // 声明数据库连接
@@ -1765,7 +1765,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1780,7 +1780,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());// 业务日志
             // 准备返回值
@@ -1832,7 +1832,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1847,7 +1847,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：SetDeleted03，参数："
                 + ConvertUtil.ParametersToString(parameters));     // 业务日志
@@ -1900,7 +1900,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1915,7 +1915,7 @@ namespace DotNet.Business.OneCard
         {
             int returnValue = 0;
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");             // 业务日志
             // 声明数据库连接
@@ -1965,7 +1965,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -1984,7 +1984,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tpaidforlistEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");            // 业务日志
             // 准备返回值
             string returnValue = string.Empty;
@@ -2044,7 +2044,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -2061,7 +2061,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tpaidforlistEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");            // 业务日志
             // 准备返回值
             int returnValue = 0;
@@ -2122,7 +2122,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -2137,7 +2137,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："
                 + string.Join(",", ids));              // 业务日志
@@ -2193,7 +2193,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }
@@ -2207,7 +2207,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 记录服务进入日志
-            int iStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName                            // 当前用户
                 + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));                     // 业务日志
             // 准备返回值
@@ -2264,7 +2264,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录服务离开日志
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), iStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             // 返回值
             return returnValue;
         }

@@ -25,7 +25,7 @@ namespace DotNet.Business.OneCard
             List<KeyValuePair<string, object>> whereParameters,
             List<KeyValuePair<string, object>> parameters)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                MethodBase.GetCurrentMethod(),
-               debugNumber);
+               debugStartTime);
 
             return result;
         }
@@ -117,7 +117,7 @@ namespace DotNet.Business.OneCard
             object[] values,
             KeyValuePair<string, object> parameter)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -193,7 +193,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                     MethodBase.GetCurrentMethod(),
-                    debugNumber);
+                    debugStartTime);
 
             return result;
         }
@@ -215,7 +215,7 @@ namespace DotNet.Business.OneCard
             object[] values,
             List<KeyValuePair<string, object>> parameters)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                     MethodBase.GetCurrentMethod(),
-                    debugNumber);
+                    debugStartTime);
 
             return result;
 
@@ -319,7 +319,7 @@ namespace DotNet.Business.OneCard
             String updateField,
             String[] updateValues)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug( userInfo, MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                 MethodBase.GetCurrentMethod(),
-                debugNumber);
+                debugStartTime);
 
             return result;
 
@@ -432,7 +432,7 @@ namespace DotNet.Business.OneCard
             String updateField,
             String[] updateValues)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -507,7 +507,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                 MethodBase.GetCurrentMethod(),
-                debugNumber);
+                debugStartTime);
 
             return result;
 
@@ -533,7 +533,7 @@ namespace DotNet.Business.OneCard
         {
             String[] result = null;
             //开启性能监控
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录访问痕迹
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -597,7 +597,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                 MethodBase.GetCurrentMethod(),
-                debugNumber);
+                debugStartTime);
 
             return result;
 
@@ -621,7 +621,7 @@ namespace DotNet.Business.OneCard
         {
             String[] result = null;
             //开启性能监控
-            int debugNumber = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             //记录访问痕迹
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + serviceName
@@ -685,7 +685,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                 MethodBase.GetCurrentMethod(),
-                debugNumber);
+                debugStartTime);
 
             return result;
         }
@@ -707,7 +707,7 @@ namespace DotNet.Business.OneCard
             out string statusCode,
             out string statusMessage)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -772,7 +772,7 @@ namespace DotNet.Business.OneCard
             }
             BaseBusinessLogic.EndDebug(
                MethodBase.GetCurrentMethod(),
-               debugNumber);
+               debugStartTime);
             return result;
         }
         #endregion
@@ -792,7 +792,7 @@ namespace DotNet.Business.OneCard
             out string statusCode,
             out string statusMessage)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod())
                 ;
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
                MethodBase.GetCurrentMethod(),
-               debugNumber);
+               debugStartTime);
 
             return result;
         }
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
             BaseUserInfo userInfo,
             string id)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
 
             BaseBusinessLogic.EndDebug(
               MethodBase.GetCurrentMethod(),
-              debugNumber);
+              debugStartTime);
             return result;
         }
         #endregion
@@ -960,7 +960,7 @@ namespace DotNet.Business.OneCard
             BaseUserInfo userInfo,
             KeyValuePair<string, object> parameter)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -1022,7 +1022,7 @@ namespace DotNet.Business.OneCard
             }
             BaseBusinessLogic.EndDebug(
              MethodBase.GetCurrentMethod(),
-             debugNumber);
+             debugStartTime);
             return result;
         }
         #endregion
@@ -1039,7 +1039,7 @@ namespace DotNet.Business.OneCard
             BaseUserInfo userInfo,
             List<KeyValuePair<string, object>> parameters)
         {
-            int debugNumber = BaseBusinessLogic.StartDebug(
+            int debugStartTime = BaseBusinessLogic.StartDebug(
                 userInfo,
                 MethodBase.GetCurrentMethod());
 
@@ -1103,7 +1103,7 @@ namespace DotNet.Business.OneCard
             }
             BaseBusinessLogic.EndDebug(
              MethodBase.GetCurrentMethod(),
-             debugNumber);
+             debugStartTime);
             return result;
         }
         #endregion

@@ -15,7 +15,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int returnValue = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode" + "，Code（" + code + "）");
             int result = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -62,7 +62,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录用法计时结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), returnValue);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
         public string BatchAdd(BaseUserInfo userInfo, tpaidformainEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录开始执行日志
-            int returnValue = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
             statusCode = string.Empty;
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //记录用法计时结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), returnValue);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -155,7 +155,7 @@ namespace DotNet.Business.OneCard
         public int BatchUpdate(BaseUserInfo userInfo, tpaidformainEntity[] entities, out string statusCode, out string statusMessage)
         {
             // 记录开始执行日志
-            int returnValue = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             // 记录用法计时结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), returnValue);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             // 记录开始执行日志
-            int returnValue = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             // string.Join throws on a null ids array before any connection is opened.
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
@@ -268,7 +268,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //记录用法计时结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), returnValue);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -281,7 +281,7 @@ namespace DotNet.Business.OneCard
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             // 记录开始执行日志
-            int returnValue = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] codeIDs = null;
@@ -329,7 +329,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             //记录用法计时结束
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), returnValue);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

@@ -36,7 +36,7 @@ namespace DotNet.Business.Ticket
         /// <returns>成功或失败</returns>
         public bool UploadFile(BaseUserInfo userInfo, HttpPostedFile uploadFile, string fileName)
         {
-            int i = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             bool result = false;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -71,7 +71,7 @@ namespace DotNet.Business.Ticket
         /// <returns>删除是否成功</returns>
         public bool DeleteFile(BaseUserInfo userInfo, string fileName)
         {
-            int i = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -118,7 +118,7 @@ namespace DotNet.Business.Ticket
         /// <returns>文件</returns>
         public byte[] GetFile(BaseUserInfo userInfo, string fileName)
         {
-            int i = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try

@@ -28,7 +28,7 @@ namespace DotNet.Business.Ticket
         /// <returns>查询到的数据</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 		    DataTable dataTableReturn = new DataTable(GvOrganizeEntity.TableName);
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -68,7 +68,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTableReturn;
         }
 		#endregion
@@ -84,7 +84,7 @@ namespace DotNet.Business.Ticket
         /// <returns>数据集表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             if (String.IsNullOrEmpty(sort))
             {
                 sort = GvOrganizeEntity.FieldSortCode;
@@ -128,7 +128,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTableReturn;
         }
 		#endregion
@@ -144,7 +144,7 @@ namespace DotNet.Business.Ticket
         /// <returns>数据集表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             if (String.IsNullOrEmpty(sort))
             {
                 sort = GvOrganizeEntity.FieldSortCode;
@@ -188,7 +188,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTableReturn;
         }
 		#endregion
@@ -208,7 +208,7 @@ namespace DotNet.Business.Ticket
         /// <returns>分页取出的数据表</returns> 
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 		    DataTable dataTable = new DataTable(GvOrganizeEntity.TableName);
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -247,7 +247,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 	    #endregion
@@ -261,7 +261,7 @@ namespace DotNet.Business.Ticket
         /// <returns>数据实体</returns>
         public GvOrganizeEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             GvOrganizeEntity entityReturn = null;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -300,7 +300,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entityReturn;
         }
 		#endregion
@@ -313,7 +313,7 @@ namespace DotNet.Business.Ticket
         /// <param name="code">唯一索引值</param>
         public GvOrganizeEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             GvOrganizeEntity entityReturn = null;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -352,7 +352,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entityReturn;
         }
         #endregion
@@ -365,7 +365,7 @@ namespace DotNet.Business.Ticket
         /// <param name="code">代码编码</param>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string valueReturn = string.Empty;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -404,7 +404,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -419,7 +419,7 @@ namespace DotNet.Business.Ticket
         /// <returns>一个属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string valueReturn = string.Empty;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -458,7 +458,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -473,7 +473,7 @@ namespace DotNet.Business.Ticket
         /// <returns>条件查询得到的属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string valueReturn = string.Empty;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -512,7 +512,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -527,7 +527,7 @@ namespace DotNet.Business.Ticket
         /// <returns>列值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string valueReturn = string.Empty;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -566,7 +566,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -581,7 +581,7 @@ namespace DotNet.Business.Ticket
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -621,7 +621,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -636,7 +636,7 @@ namespace DotNet.Business.Ticket
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -677,7 +677,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -692,7 +692,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -736,7 +736,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -752,7 +752,7 @@ namespace DotNet.Business.Ticket
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -800,7 +800,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -816,7 +816,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -873,7 +873,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -889,7 +889,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -944,7 +944,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -961,7 +961,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 
@@ -1025,7 +1025,7 @@ namespace DotNet.Business.Ticket
         /// <returns>条件查询得到的结果数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string[] valueReturn = null;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1064,7 +1064,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -1079,7 +1079,7 @@ namespace DotNet.Business.Ticket
         /// <returns>条件查询得到的实体值集合</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string[] valueReturn = null;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return valueReturn;
         }
 		#endregion
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.Ticket
         /// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, GvOrganizeEntity entity, out string statusCode, out string statusMessage)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string returnValue = string.Empty;
             statusCode = string.Empty;
 
@@ -1177,7 +1177,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1193,7 +1193,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, GvOrganizeEntity entity, out string statusCode, out string statusMessage)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
             statusCode = string.Empty;
 
@@ -1239,7 +1239,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1292,7 +1292,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1306,7 +1306,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1345,7 +1345,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1359,7 +1359,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1398,7 +1398,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1412,7 +1412,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1452,7 +1452,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1468,7 +1468,7 @@ namespace DotNet.Business.Ticket
         /// <returns>主键</returns>
         public string BatchAdd(BaseUserInfo userInfo, GvOrganizeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string returnValue = string.Empty;
             statusCode = string.Empty;
 
@@ -1517,7 +1517,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }		
 		#endregion
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, GvOrganizeEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
             statusCode = string.Empty;
 
@@ -1583,7 +1583,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion
@@ -1597,7 +1597,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1640,7 +1640,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1654,7 +1654,7 @@ namespace DotNet.Business.Ticket
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             int returnValue = 0;
 
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
@@ -1698,7 +1698,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
         #endregion
@@ -1717,7 +1717,7 @@ namespace DotNet.Business.Ticket
         /// <returns>主键</returns>
         public string Add(BaseUserInfo userInfo, GvOrganizeEntity entity, bool identity, out string statusCode, out string statusMessage)
         {
-            int contextId = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             string returnValue = string.Empty;
             statusCode = string.Empty;
 
@@ -1758,7 +1758,7 @@ namespace DotNet.Business.Ticket
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), contextId);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
         }
 		#endregion

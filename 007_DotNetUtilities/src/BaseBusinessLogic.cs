@@ -105,9 +105,9 @@ namespace DotNet.Utilities
         /// <summary>
         /// 方法结束,写出所用时间
         /// </summary>
-        public static void EndDebug(MethodBase methodBase, int milliStart)
+        public static void EndDebug(MethodBase methodBase, int debugStartTime)
         {
-            Debug.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + methodBase.ReflectedType.Name + "." + methodBase.Name + " 结束,用时 " + (Environment.TickCount - milliStart) + " 毫秒");
+            Debug.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + methodBase.ReflectedType.Name + "." + methodBase.Name + " 结束,用时 " + (Environment.TickCount - debugStartTime) + " 毫秒");
         }
     }
 }
