@@ -218,8 +218,7 @@ namespace DotNet.Business.CardRW
                     retmsg = SetMsg(rect);
                     // On a failed read, the card number is fetched separately only when the card
                     // is flagged as new (code 7), because ReadData returns no usable data then.
-                    bool flag2 = this.b新卡;
-                    if (flag2)
+                    if (this.b新卡)
                     {
                         StringBuilder scardNo = new StringBuilder(CardBufferSize);
                         GetCardNo(scardNo);
@@ -362,12 +361,10 @@ namespace DotNet.Business.CardRW
                 Msg = "";
                 // The port is closed only if this instance opened it. Otherwise the method returns
                 // false with an empty Msg and no device call.
-                bool bOpenPort = this.bOpenPort;
-                if (bOpenPort)
+                if (this.bOpenPort)
                 {
                     int rect = ClosePort();
-                    bool flag2 = 0 == rect;
-                    if (flag2)
+                    if (0 == rect)
                         flag = true;
                     Msg = SetMsg(rect);
                 }
