@@ -112,26 +112,19 @@ namespace DotNet.Business.CardRW
         {
             // Maps a device return code to a status text. Code 6 and anything above 7 fall through
             // to the unknown-error text.
-            bool flag = ( 0 == iMsg);
-            if (flag)
+            if ( 0 == iMsg)
                 return "操作成功";
-            flag = ( 1 == iMsg);
-            if (flag)
+            if ( 1 == iMsg)
                 return "无卡";
-            flag = ( 2 == iMsg);
-            if (flag)
+            if ( 2 == iMsg)
                 return "卡错误";
-            flag = ( 3 == iMsg);
-            if (flag)
+            if ( 3 == iMsg)
                 return "密码错误";
-            flag = ( 4 == iMsg);
-            if (flag)
+            if ( 4 == iMsg)
                 return "串口通讯错误";
-            flag = ( 5 == iMsg);
-            if (flag)
+            if ( 5 == iMsg)
                 return "授权错误";
-            flag = ( 7 == iMsg);
-            if (flag)
+            if ( 7 == iMsg)
             {
                 // A side effect: code 7 sets b新卡, and SetMsg never clears it. Only ReadCardNO
                 // resets it to false.
