@@ -637,8 +637,8 @@ namespace DotNet.Business.CardRW
                     // failure text.
                     if (this.idev > 0)
                     {
-                        int aaa = device_close(this.idev);
-                        if (aaa == 0)
+                        int closeResult = device_close(this.idev);
+                        if (closeResult == 0)
                         {
                             IDCard1.Message1 += "读卡器已关闭！!!";
                         }
@@ -770,8 +770,8 @@ namespace DotNet.Business.CardRW
                 {
                     if (Port > 0)
                     {
-                        int aaa = device_close(Port);
-                        if (aaa == 0)
+                        int closeResult = device_close(Port);
+                        if (closeResult == 0)
                         {
                             IDCard1.Message1 += "读卡器已关闭！";
                         }
