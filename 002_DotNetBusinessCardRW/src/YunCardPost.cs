@@ -67,7 +67,7 @@ namespace DotNet.Business.CardRW
 
            
             // DayOfWeek counts from Sunday = 0, so Saturday is sent as 6.
-            sendByte.Add((byte)(int)dt.DayOfWeek);
+            sendByte.Add((byte)dt.DayOfWeek);
             // The XOR check covers everything from the command byte (index 5) to the last payload
             // byte. The header and the length are not included. It must be appended last, because
             // it depends on every byte before it.
