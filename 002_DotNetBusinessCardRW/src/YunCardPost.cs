@@ -875,17 +875,17 @@ namespace DotNet.Business.CardRW
             if (recvByte.Length > 6 && recvByte[6] == 0x66)
             {
                 byte[] mbyte = new byte[4];
-                byte[] mtBye = new byte[2];
+                byte[] mCount = new byte[2];
                 // The reply layout is: total count in bytes 7 and 8, total money in tenths in
                 // bytes 9 to 12, and the second count in bytes 13 and 14.
-                memcpy1(mtBye, recvByte, 7, 2);
+                memcpy1(mCount, recvByte, 7, 2);
 
-                one.postallcount = ByteArrayToInt(mtBye);
+                one.postallcount = ByteArrayToInt(mCount);
                 memcpy1(mbyte, recvByte, 9, 4);
                 one.postallmoney = ByteArrayToDecimal10(mbyte);
 
-                memcpy1(mtBye, recvByte, 13, 2);
-                one.postrealcount = ByteArrayToInt(mtBye);
+                memcpy1(mCount, recvByte, 13, 2);
+                one.postrealcount = ByteArrayToInt(mCount);
 
             }
             return one;
