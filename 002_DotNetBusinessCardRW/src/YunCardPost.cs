@@ -768,27 +768,27 @@ namespace DotNet.Business.CardRW
                      string tStr = "20" + mByte[0] + "-" + mByte[1] + "-" + mByte[2] + " " + mByte[3] + ":" + mByte[4] + ":" + mByte[5];
                      one.posttime = Convert.ToDateTime(tStr);
 
-                     byte[] mDate = new byte[3];
-                     memcpy1(mDate, mByte, 6, 3);
+                     byte[] mField = new byte[3];
+                     memcpy1(mField, mByte, 6, 3);
                      // The card number is 3 bytes, most significant first, shown as at least six
                      // decimal digits. For example, 00 30 39 gives "012345".
-                     one.cardno = ByteArrayToInt(mDate).ToString().PadLeft(6, '0');
+                     one.cardno = ByteArrayToInt(mField).ToString().PadLeft(6, '0');
 
                      byte[] mDevId = new byte[2];
                      memcpy1(mDevId, mByte, 9, 2);
                      one.devid = ByteArrayToInt(mDevId);
 
-                     // mDate is reused for each 3-byte field. Every copy overwrites all three
+                     // mField is reused for each 3-byte field. Every copy overwrites all three
                      // bytes.
-                     memcpy1(mDate, mByte, 11, 3);
+                     memcpy1(mField, mByte, 11, 3);
                      // Money fields are in tenths. For example, 00 00 7B gives 12.3.
-                     one.postmoney = ByteArrayToDecimal10(mDate);
+                     one.postmoney = ByteArrayToDecimal10(mField);
                      one.rate = mByte[14];
-                     memcpy1(mDate, mByte, 15, 3);
-                     one.balance1 = ByteArrayToDecimal10(mDate);
+                     memcpy1(mField, mByte, 15, 3);
+                     one.balance1 = ByteArrayToDecimal10(mField);
 
-                     memcpy1(mDate, mByte, 18, 3);
-                     one.balance2 = ByteArrayToDecimal10(mDate);
+                     memcpy1(mField, mByte, 18, 3);
+                     one.balance2 = ByteArrayToDecimal10(mField);
 
                      // Bytes 25 to 57 of each record are not read.
                      one.posttype = mByte[21];
@@ -947,22 +947,22 @@ namespace DotNet.Business.CardRW
                     string tStr = "20" + mByte[0] + "-" + mByte[1] + "-" + mByte[2] + " " + mByte[3] + ":" + mByte[4] + ":" + mByte[5];
                     one.posttime = Convert.ToDateTime(tStr);
 
-                    byte[] mDate = new byte[3];
-                    memcpy1(mDate, mByte, 6, 3);
-                    one.cardno = ByteArrayToInt(mDate).ToString().PadLeft(6, '0');
+                    byte[] mField = new byte[3];
+                    memcpy1(mField, mByte, 6, 3);
+                    one.cardno = ByteArrayToInt(mField).ToString().PadLeft(6, '0');
 
                     byte[] mDevId = new byte[2];
                     memcpy1(mDevId, mByte, 9, 2);
                     one.devid = ByteArrayToInt(mDevId);
 
-                    memcpy1(mDate, mByte, 11, 3);
-                    one.postmoney = ByteArrayToDecimal10(mDate);
+                    memcpy1(mField, mByte, 11, 3);
+                    one.postmoney = ByteArrayToDecimal10(mField);
                     one.rate = mByte[14];
-                    memcpy1(mDate, mByte, 15, 3);
-                    one.balance1 = ByteArrayToDecimal10(mDate);
+                    memcpy1(mField, mByte, 15, 3);
+                    one.balance1 = ByteArrayToDecimal10(mField);
 
-                    memcpy1(mDate, mByte, 18, 3);
-                    one.balance2 = ByteArrayToDecimal10(mDate);
+                    memcpy1(mField, mByte, 18, 3);
+                    one.balance2 = ByteArrayToDecimal10(mField);
 
                     one.posttype = mByte[21];
                     one.ordertype = mByte[22];
