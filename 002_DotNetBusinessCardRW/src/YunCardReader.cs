@@ -466,24 +466,24 @@ namespace DotNet.Business.CardRW {
             {
                 return smoney;
             }
-            byte mSector = (byte)(OrderArea * 4);
-            if(CardAuthentication(mSector) == true)
+            byte mBlockNo = (byte)(OrderArea * 4);
+            if(CardAuthentication(mBlockNo) == true)
             {
                 byte[] mBuff = new byte[16];
-                mSector = (byte)(OrderArea * 4 + 2);
+                mBlockNo = (byte)(OrderArea * 4 + 2);
                 //读出控制块
-                if(CardBlockRead(mSector, mBuff) == true)
+                if(CardBlockRead(mBlockNo, mBuff) == true)
                 {
                     OrderFlag = mBuff[0];
                     smoney.flagOK = OrderFlag;
                 }
                 if(OrderFlag == 0x55)
                 {
-                    mSector = (byte)(MoneyArea * 4);
-                    if(CardAuthentication(mSector) == true)
+                    mBlockNo = (byte)(MoneyArea * 4);
+                    if(CardAuthentication(mBlockNo) == true)
                     {
                         //读取传统M1卡
-                        if(CardBlockRead(mSector, mBuff) == true)
+                        if(CardBlockRead(mBlockNo, mBuff) == true)
                         {
                             byte[] tmp = new byte[4];
                             IC.memcpy1(tmp, mBuff, 0, 4);
@@ -500,11 +500,11 @@ namespace DotNet.Business.CardRW {
                 }
                 else
                 {
-                    mSector = (byte)(MoneyArea2 * 4);
-                    if(CardAuthentication(mSector) == true)
+                    mBlockNo = (byte)(MoneyArea2 * 4);
+                    if(CardAuthentication(mBlockNo) == true)
                     {
                         //读取传统M1卡
-                        if(CardBlockRead(mSector, mBuff) == true)
+                        if(CardBlockRead(mBlockNo, mBuff) == true)
                         {
                             byte[] tmp = new byte[4];
                             IC.memcpy1(tmp, mBuff, 0, 4);
@@ -785,10 +785,10 @@ namespace DotNet.Business.CardRW {
                 return mstr;
             }
             byte[] mBuff = new byte[16];
-            byte mSector = (byte)(OrderArea * 4);
-            if(CardAuthentication(mSector) == true)
+            byte mBlockNo = (byte)(OrderArea * 4);
+            if(CardAuthentication(mBlockNo) == true)
             {
-                if(CardBlockRead(mSector, mBuff) == true)
+                if(CardBlockRead(mBlockNo, mBuff) == true)
                 {
                     byte[] mNumber = new byte[3];
                     IC.memcpy1(mNumber, mBuff, 1, 3);
@@ -812,10 +812,10 @@ namespace DotNet.Business.CardRW {
                 return mOrder;
             }
             byte[] mBuff = new byte[16];
-            byte mSector = (byte)(OrderArea * 4);
-            if(CardAuthentication(mSector) == true)
+            byte mBlockNo = (byte)(OrderArea * 4);
+            if(CardAuthentication(mBlockNo) == true)
             {
-                if(CardBlockRead(mSector, mBuff) == true)
+                if(CardBlockRead(mBlockNo, mBuff) == true)
                 {
                     mOrder.beginflag = mBuff[0];
                     byte[] mNumber = new byte[3];
@@ -830,8 +830,8 @@ namespace DotNet.Business.CardRW {
                     IC.memcpy1(temp, mBuff, 14, 2);
                     mOrder.cardtype = IC.ByteArrayToInt(temp);
                 }
-                mSector = (byte)(OrderArea * 4 + 1);
-                if(CardBlockRead(mSector, mBuff) == true)
+                mBlockNo = (byte)(OrderArea * 4 + 1);
+                if(CardBlockRead(mBlockNo, mBuff) == true)
                 {
                     byte[] mNumber = new byte[3];
                     IC.memcpy1(mNumber, mBuff, 0, 3);
