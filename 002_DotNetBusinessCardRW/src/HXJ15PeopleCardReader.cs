@@ -635,21 +635,21 @@ namespace DotNet.Business.CardRW
         /// </summary>
         private string ConvBorn(byte[] cDate, int nType)
         {
-            byte[] bRequstNo = new byte[4];
+            byte[] bPart = new byte[4];
             byte[] cYear = new byte[10];
             byte[] cMonth = new byte[6];
             byte[] cDay = new byte[6];
             memcpy(cYear, cDate, 8);
             for (int i = 0; i < 4; i++)
             {
-                bRequstNo[i] = cDate[8 + i];
+                bPart[i] = cDate[8 + i];
             }
-            memcpy(cMonth, bRequstNo, 4);
+            memcpy(cMonth, bPart, 4);
             for (int i = 0; i < 4; i++)
             {
-                bRequstNo[i] = cDate[12 + i];
+                bPart[i] = cDate[12 + i];
             }
-            memcpy(cDay, bRequstNo, 4);
+            memcpy(cDay, bPart, 4);
             string sYear = System.Text.Encoding.Unicode.GetString(cYear, 0, 8).Replace("\0", "");
             string sMonth = System.Text.Encoding.Unicode.GetString(cMonth, 0, 4).Replace("\0", "");
             string sDay = System.Text.Encoding.Unicode.GetString(cDay, 0, 4).Replace("\0", "");
