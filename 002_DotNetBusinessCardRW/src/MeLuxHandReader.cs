@@ -754,9 +754,9 @@ namespace DotNet.Business.CardRW
 
     public class MsgArgs : System.EventArgs
     {
-        public MsgArgs(byte[] data, msgType smgtype, MeLuxSocketUserToken userToken)
+        public MsgArgs(byte[] data, msgType msgtype, MeLuxSocketUserToken userToken)
         {
-            this.msgType = smgtype;
+            this.msgType = msgtype;
             this.Data = data;
             this.UserToken = userToken;
         }
