@@ -221,12 +221,12 @@ namespace DotNet.Business.CardRW
 
         public override void PWMBeep(int times)
         {
-            byte ishas = 0;
+            byte duration = 0;
             byte[] pbuff = new byte[255];
             // Duration is a byte, so values above 255 clamp to 255. Negative values wrap in the
             // cast, e.g. -1 becomes 255.
-            if (times > 255) { ishas = 255; } else { ishas = (byte)times; }
-            byte result2 = YKCardReader.API_ControlBuzzer(IntPtr.Zero, 0, 1, ishas, pbuff);
+            if (times > 255) { duration = 255; } else { duration = (byte)times; }
+            byte result2 = YKCardReader.API_ControlBuzzer(IntPtr.Zero, 0, 1, duration, pbuff);
         }
 
         #endregion
