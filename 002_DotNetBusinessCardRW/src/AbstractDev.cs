@@ -117,15 +117,13 @@ namespace DotNet.Business.CardRW
         public byte[] IntToByteArray(int value, int len)
         {
             string str = value.ToString("X2");
-            byte[] re = HexStringToByteArray(str, len);
-            return re;
+            return HexStringToByteArray(str, len);
         }
 
         public int ByteArrayToInt(byte[] s)
         {
             string str = ByteArrayToHexString(s);
-            int s1 = Convert.ToInt32(str, 16);
-            return s1;
+            return Convert.ToInt32(str, 16);
         }
 
         /// <summary>
@@ -134,15 +132,13 @@ namespace DotNet.Business.CardRW
         public byte[] DecimalToByteArray10(decimal value, int len)
         {
             int r = Convert.ToInt32(value * 10);
-            byte[] re = IntToByteArray(r, len);
-            return re;
+            return IntToByteArray(r, len);
         }
 
         public decimal ByteArrayToDecimal10(byte[] s)
         {
             int s2 = ByteArrayToInt(s);
-            decimal re = Convert.ToDecimal(s2) / 10;
-            return re;
+            return Convert.ToDecimal(s2) / 10;
         }
 
         /// <summary>
@@ -158,8 +154,7 @@ namespace DotNet.Business.CardRW
                     value = value + " ";
                 }
             }
-            byte[] byStr = System.Text.Encoding.Default.GetBytes(value);
-            return byStr;
+            return System.Text.Encoding.Default.GetBytes(value);
         }
 
         public string ByteArrayToString(byte[] value)

@@ -728,8 +728,7 @@ namespace DotNet.Business.CardRW
         public int ByteArrayToInt(byte[] s)
         {
             string str = ByteArrayToHexString(s);
-            int i32 = Convert.ToInt32(str, 16);
-            return i32;
+            return Convert.ToInt32(str, 16);
         }
         public string ByteArrayToHexString(byte[] s)
         {

@@ -1227,8 +1227,7 @@ namespace DotNet.Business.CardRW
             // "X2" gives at least two hex digits. HexStringToByteArray then pads with leading
             // zeros, so 5 with len 2 gives 00 05.
             string str = value.ToString("X2");
-            byte[] re = HexStringToByteArray(str, len);
-            return re;
+            return HexStringToByteArray(str, len);
         }
 
         /// <summary>
@@ -1242,8 +1241,7 @@ namespace DotNet.Business.CardRW
             // or above come out negative, because Convert.ToInt32 reads the hex as two's
             // complement.
             string str = ByteArrayToHexString(s);
-            int s1 = Convert.ToInt32(str, 16);
-            return s1;
+            return Convert.ToInt32(str, 16);
         }
 
         /// <summary>
@@ -1255,8 +1253,7 @@ namespace DotNet.Business.CardRW
         {
             // The value is scaled by 100 and rounded half to even. For example, 3.456 becomes 346.
             int r = Convert.ToInt32(value * 100);
-            byte[] re = IntToByteArray(r, len);
-            return re;
+            return IntToByteArray(r, len);
         }
 
         /// <summary>
@@ -1267,8 +1264,7 @@ namespace DotNet.Business.CardRW
         private static decimal ByteArrayToDecimal100(byte[] s)
         {
             int s2 = ByteArrayToInt(s);
-            decimal re = Convert.ToDecimal(s2) / 100;
-            return re;
+            return Convert.ToDecimal(s2) / 100;
         }
 
         /// <summary>
@@ -1281,8 +1277,7 @@ namespace DotNet.Business.CardRW
             // The value is scaled by 10 and rounded half to even. For example, 12.34 becomes 123,
             // and with len 3 it is sent as 00 00 7B.
             int r = Convert.ToInt32(value * 10);
-            byte[] re = IntToByteArray(r, len);
-            return re;
+            return IntToByteArray(r, len);
         }
 
         /// <summary>
@@ -1293,8 +1288,7 @@ namespace DotNet.Business.CardRW
         private static decimal ByteArrayToDecimal10(byte[] s)
         {
             int s2 = ByteArrayToInt(s);
-            decimal re = Convert.ToDecimal(s2) / 10;
-            return re;
+            return Convert.ToDecimal(s2) / 10;
         }
 
 
@@ -1315,8 +1309,7 @@ namespace DotNet.Business.CardRW
                     value = value + " ";
                 }
             }
-            byte[] byStr = System.Text.Encoding.Default.GetBytes(value);
-            return byStr;
+            return System.Text.Encoding.Default.GetBytes(value);
         }
 
         /// <summary>
