@@ -49,33 +49,33 @@ namespace SocketClient
 
             protocolText = protocolText.Replace('\n', ' ');
 
-            string[] params1 = protocolText.Split('\r');
-            if (params1.Length < 2) return false;
+            string[] lines = protocolText.Split('\r');
+            if (lines.Length < 2) return false;
 
-            for (int i = 0; i < params1.Length; ++i)
+            for (int i = 0; i < lines.Length; ++i)
             {
-                string[] params2 = params1[i].Split('=');
-                if (params2.Length > 1)
+                string[] parts = lines[i].Split('=');
+                if (parts.Length > 1)
                 {
-                    if (params2[0].Trim().Equals(ProtocolKey.Command, StringComparison.CurrentCultureIgnoreCase))
+                    if (parts[0].Trim().Equals(ProtocolKey.Command, StringComparison.CurrentCultureIgnoreCase))
                     {
-                        m_command = params2[1];
+                        m_command = parts[1];
                         continue;
                     }
 
-                    if (params2.Length > 2)
+                    if (parts.Length > 2)
                     {
-                        m_names.Add(params2[0].Trim().ToLower());
+                        m_names.Add(parts[0].Trim().ToLower());
 
-                        string str1 = params2[1];
-                        for (int j = 2; j < params2.Length; ++j) str1 += "=" + params2[j];
+                        string value = parts[1];
+                        for (int j = 2; j < parts.Length; ++j) value += "=" + parts[j];
 
-                        m_values.Add(str1);
+                        m_values.Add(value);
                     }
                     else
                     {
-                        m_names.Add(params2[0].Trim().ToLower());
-                        m_values.Add(params2[1]);
+                        m_names.Add(parts[0].Trim().ToLower());
+                        m_values.Add(parts[1]);
                     }
                 }
 
