@@ -88,7 +88,6 @@ namespace SocketClient
                 // always the empty dirName.
                 if (!DoDownload(Path.GetFileName(fileName),0, ref fileSize))
                     throw new Exception(ErrorString);
-                long bytesToReceive = fileSize;
 
                 byte[] buff = new byte[PacketSize];
 
