@@ -71,7 +71,7 @@ namespace SocketClient
         /// <returns>是否成功</returns>
         public bool DoDownloadFile(string fileName)
         {
-            bool flag = false;
+            bool downloaded = false;
 
             // Any existing local file is removed first, so the download always starts from an
             // empty file.
@@ -98,7 +98,7 @@ namespace SocketClient
                     localFile.Write(buff, 0, iDataLen);
                 }
 
-                flag = true;
+                downloaded = true;
 
             }
             catch (Exception ex)
@@ -111,7 +111,7 @@ namespace SocketClient
                 localFile.Close();
             }
 
-            return flag;
+            return downloaded;
 
         }
         
