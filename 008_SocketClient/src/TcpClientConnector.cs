@@ -272,7 +272,7 @@ namespace SocketClient
 
             try
             {
-                byte[] RecBuff = new byte[4096];
+                byte[] RecBuff = new byte[ProtocolConst.ReceiveBufferSize];
                 int HeadLen = 0;
                 while (HeadLen < 4)
                 {
