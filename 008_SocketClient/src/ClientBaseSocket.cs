@@ -78,8 +78,7 @@ namespace SocketClient
                     SendCommand();
                     if (RecvCommand())
                     {
-                        bool result = CheckErrorCode();
-                        return result;
+                        return CheckErrorCode();
                     }
                 }
 
