@@ -113,17 +113,17 @@ namespace SocketClient.SyncSocketProtocol
         /// </summary>
         public LogMsg GetLogMsg(ref int count)
         {
-            LogMsg ms = null;
+            LogMsg logMsg = null;
             count = 0;
             if (ReceiveList.Count > 0)
             {
                 lock (lockobj)
                 {
-                    ms = ReceiveList.Dequeue();
+                    logMsg = ReceiveList.Dequeue();
                     count = ReceiveList.Count;
                 }
             }
-            return ms;
+            return logMsg;
 
         }
         /// <summary>
