@@ -166,7 +166,7 @@ namespace AutoUpdate
             if (File.Exists(downpath))
                 File.Delete(downpath);
 
-            bool flag=false;
+            bool downloaded=false;
             WebRequest req = null;
             WebResponse res = null; 
             try          
@@ -214,7 +214,7 @@ namespace AutoUpdate
                         sr.Close();
                         datasource.Close();
 
-                        flag = true;
+                        downloaded = true;
                     }
                 }
            }
@@ -235,7 +235,7 @@ namespace AutoUpdate
                     req = null;
                 }
             }
-           return flag;
+           return downloaded;
         }
     }
 }
