@@ -207,12 +207,12 @@ namespace AutoUpdate
 
                     if (strRes != "not found")
                     {
-                        FileStream datasource = new FileStream(downpath, FileMode.OpenOrCreate, FileAccess.Write);
-                        datasource.Write(byArr, 0, byArr.Length);                        
+                        FileStream localFile = new FileStream(downpath, FileMode.OpenOrCreate, FileAccess.Write);
+                        localFile.Write(byArr, 0, byArr.Length);                        
 
                         stream.Close();
                         sr.Close();
-                        datasource.Close();
+                        localFile.Close();
 
                         downloaded = true;
                     }
