@@ -25,7 +25,7 @@ namespace TalviBex
 			// The GUID names the outgoing interface to look up; a failed lookup surfaces as an
 			// exception rather than a null pPoint.
 			m_ConnectionPointContainer.FindConnectionPoint( ref aGUID, out pPoint );
-			m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)pPoint;
+			m_ConnectionPoint = pPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 		public _DZAZFingerActivexTEvents_EventProvider( object pContainer )
