@@ -803,7 +803,7 @@ namespace DotNet.Utilities
         /// Returns the SQL batch for the report name, or an empty string for an unknown name. Date
         /// and text values are embedded as quoted literals.
         /// </summary>
-        public static string GetReportSQL(string reportid, Dictionary<string, string> parms)
+        public static string GetReportSQL(string reportname, Dictionary<string, string> parms)
         {
             // Everything below reads only from the cleaned copy. Any new key spliced into the SQL
             // must go through SafeParms, and it must be added to NumericKeys if it will be written
@@ -1026,7 +1026,7 @@ namespace DotNet.Utilities
 
             // Most batches create, fill and drop their own # temporary tables within one batch.
             // The last statement returning rows is the one that is read.
-            switch (reportid)
+            switch (reportname)
             {
                 case "按日期场次":
                     {
