@@ -811,7 +811,7 @@ namespace DotNet.Utilities
             parms = SafeParms(parms);
             var sql = "";
             var where_filter = "";
-            var str = "";
+            var where_passdt = "";
             var where_receiveListed = "";
             var where_backticket = "";
             var where_ticketmoneyListed = "";
@@ -953,11 +953,11 @@ namespace DotNet.Utilities
             // reports and the admission part of the combined report read from ticketmoneyList.
             if (parms.ContainsKey("Passdt1"))
             {
-                str = str + " and a.Passdt >= '" + parms["Passdt1"] + "'";
+                where_passdt = where_passdt + " and a.Passdt >= '" + parms["Passdt1"] + "'";
             }
             if (parms.ContainsKey("Passdt2"))
             {
-                str = str + " and a.Passdt <= '" + parms["Passdt2"] + "'";
+                where_passdt = where_passdt + " and a.Passdt <= '" + parms["Passdt2"] + "'";
             }
             if (parms.ContainsKey("shebei"))
             {
@@ -1111,7 +1111,7 @@ namespace DotNet.Utilities
                                     left join ticket_kind e on a.kind_no = e.Id 
                                     left outer join tequip_ini b on a.TerminalNum=b.Code                                    
                                     left outer join CardPosItem d on a.PosItem=d.id
-                                    where a.rectype = 1 and a.Status =0  " + str + where_filter + " order by a.id ";
+                                    where a.rectype = 1 and a.Status =0  " + where_passdt + where_filter + " order by a.id ";
                     }
                     break;
 
@@ -1506,10 +1506,10 @@ namespace DotNet.Utilities
 							                from ticketmoneyList(nolock)   a  
 							                left join tpaidfor_main  a1 on a.orderno  =a1.Id
                                             left join tSaleType(nolock)   d on a1.paidtype = d.Code
-							                left join (select distinct orderno,tPayWayid,BillType from ticketpayway(nolock) a where BillType =0 and orderno in (select orderno from ticketmoneyList a  where 1=1 " + str + @")  ) e on a.orderno =e.orderno  
+							                left join (select distinct orderno,tPayWayid,BillType from ticketpayway(nolock) a where BillType =0 and orderno in (select orderno from ticketmoneyList a  where 1=1 " + where_passdt + @")  ) e on a.orderno =e.orderno  
 							                left join t_PayWay(nolock)   b on e.tPayWayid = b.id 
                                             left join ticket_kind(nolock)   f on a.kind_no = f.id						
-                                            where a.rectype  =1  and ISNULL(a.orderno,0) > 0 and PosItem in (select id from CardPosItem where AllowUseTimes=0 ) " + str + where_filter + where_card_cardnoNOOKkind_no;
+                                            where a.rectype  =1  and ISNULL(a.orderno,0) > 0 and PosItem in (select id from CardPosItem where AllowUseTimes=0 ) " + where_passdt + where_filter + where_card_cardnoNOOKkind_no;
                         sql += @" SELECT 销售渠道, 产品,收款方式,销售单号,sum(销售数) as 销售数,sum(销售金额) as 销售金额,sum(入园人数) 入园人数,sum(退货数) as 退货数,sum(退货金额) as 退货金额,sum(合计数量) as 合计数量,sum(合计金额) as 合计金额
 					                    into #Tmp_SaleCardRpt2
 							                        from #Tmp_SaleCardRpt	
