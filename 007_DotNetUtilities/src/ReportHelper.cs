@@ -492,8 +492,7 @@ namespace DotNet.Utilities
                     pp.inputtype = "select";
                     pp.canshukey = "mendian";
                     reportinfo.paras.Add(pp);
-                    string mendian = "select  id code,name from MerchantInfo where  isnull(DeletionStateCode,0) <> 1  ";
-                    da = DBServiceHelper.businessDbHelper.Fill(mendian);
+                    da = DBServiceHelper.businessDbHelper.Fill("select  id code,name from MerchantInfo where  isnull(DeletionStateCode,0) <> 1  ");
                     for (int i = 0; i < da.Rows.Count; i++)
                     {
                         item = new dataItems();
