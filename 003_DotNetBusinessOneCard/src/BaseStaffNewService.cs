@@ -44,12 +44,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
 
                             dt = BaseStaffNewManager.GetDataTable(fieldName, values, BaseStaffNewEntity.FieldSortCode);
                             dt.TableName = BaseStaffNewEntity.TableName;
@@ -61,7 +61,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -106,12 +106,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
 
                             dt = BaseStaffNewManager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = BaseStaffNewEntity.TableName;
@@ -123,7 +123,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -168,12 +168,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
 
                             dt = BaseStaffNewManager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = BaseStaffNewEntity.TableName;
@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -231,12 +231,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            dt = DbLogic.GetDataTableByPage(userCenterDbHelper, out recordCount, BaseStaffNewEntity.TableName, BaseStaffNewEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, BaseStaffNewEntity.TableName, BaseStaffNewEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = BaseStaffNewEntity.TableName;
                         }
                         catch (Exception ex)
@@ -246,7 +246,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -286,12 +286,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             entity = BaseStaffNewManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -301,7 +301,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -341,12 +341,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             entity = BaseStaffNewManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -356,7 +356,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -396,12 +396,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldCode, code), BaseStaffNewEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -411,7 +411,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -451,12 +451,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldCode, code), BaseStaffNewEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -506,12 +506,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldId, Id), BaseStaffNewEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -521,7 +521,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -562,12 +562,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -577,7 +577,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -618,12 +618,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -633,7 +633,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -674,12 +674,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -728,12 +728,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             string log = BaseStaffNewManager.GetUpdateLog(id, parameters);
                             count = BaseStaffNewManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
@@ -745,7 +745,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -784,12 +784,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             string id = BaseStaffNewManager.GetProperty(whereParameter, BaseStaffNewEntity.FieldId);
                             string log = BaseStaffNewManager.GetUpdateLog(id, parameters);
                             count = BaseStaffNewManager.SetProperty(id, parameters);
@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -841,12 +841,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             string[] ids = BaseStaffNewManager.GetProperties(whereParameters, BaseStaffNewEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -902,13 +902,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            userCenterDbHelper.BeginTransaction();
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             string[] ids = BaseStaffNewManager.GetProperties(name, values, BaseStaffNewEntity.FieldId);
 
                             foreach (string id in ids)
@@ -917,17 +917,17 @@ namespace DotNet.Business.OneCard
                                 count += BaseStaffNewManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -967,13 +967,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            userCenterDbHelper.BeginTransaction();
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = BaseStaffNewManager.GetProperties(name, values, BaseStaffNewEntity.FieldId);
                             else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
@@ -983,17 +983,17 @@ namespace DotNet.Business.OneCard
                                 count += BaseStaffNewManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1035,12 +1035,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             #region 检查批量数据的完整性
                             if (ids.Length != updateValues.Length)
                             {
@@ -1049,7 +1049,7 @@ namespace DotNet.Business.OneCard
                                 throw exError;
                             }
                             #endregion 检查批量数据的完整性
-                            userCenterDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int counter = 0;
                             foreach (string id in ids)
                             {
@@ -1059,17 +1059,17 @@ namespace DotNet.Business.OneCard
 
                                 counter++;
                             }
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1109,13 +1109,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
-                            userCenterDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int counter = 0;
                             foreach (string code in codes)
                             {
@@ -1123,17 +1123,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[counter]);
                                 counter++;
                             }
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1175,12 +1175,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1190,7 +1190,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1231,12 +1231,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1246,7 +1246,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1287,12 +1287,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             value = BaseStaffNewManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
@@ -1305,7 +1305,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1406,12 +1406,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             count = BaseStaffNewManager.SetDeleted(id);
                         }
                         catch (Exception ex)
@@ -1421,7 +1421,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1461,12 +1461,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
 
                             count = BaseStaffNewManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
@@ -1477,7 +1477,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1517,12 +1517,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
 
                             count = BaseStaffNewManager.SetDeleted(parameters);
                         }
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1571,12 +1571,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             count = BaseStaffNewManager.SetDeleted(new KeyValuePair<string, object>(BaseStaffNewEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1587,7 +1587,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1628,13 +1628,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            userCenterDbHelper.BeginTransaction();
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             foreach (BaseStaffNewEntity entity in entities)
                             {
                                 value = BaseStaffNewManager.AddEntity(entity);
@@ -1642,17 +1642,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1693,13 +1693,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            userCenterDbHelper.BeginTransaction();
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
                             foreach (BaseStaffNewEntity entity in entities)
                             {
                                 string log = BaseStaffNewManager.GetUpdateLog(entity);
@@ -1708,17 +1708,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = BaseStaffNewManager.GetStateMessage(statusCode);
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1758,25 +1758,25 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            userCenterDbHelper.Open(BusinessDbConnection);
-                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(userCenterDbHelper, userInfo);
-                            userCenterDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            BaseStaffNewManager BaseStaffNewManager = new BaseStaffNewManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             count = BaseStaffNewManager.SetDeleted(ids);
-                            userCenterDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            userCenterDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            userCenterDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

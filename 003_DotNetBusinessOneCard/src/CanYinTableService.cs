@@ -48,12 +48,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             table = canYinTableManager.GetDataTable(fieldName, values, CanYinTableEntity.FieldSortCode);
                             table.TableName = CanYinTableEntity.TableName;
                         }
@@ -64,7 +64,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -107,12 +107,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             table = canYinTableManager.GetDataTable(selectField, whereSql, sort);
                             table.TableName = CanYinTableEntity.TableName;
                         }
@@ -123,7 +123,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -166,12 +166,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             table = canYinTableManager.GetDataTable(selectField, parameters, sort);
                             table.TableName = CanYinTableEntity.TableName;
                         }
@@ -182,7 +182,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -226,12 +226,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            table = DbLogic.GetDataTableByPage(dbHelper1, out recordCount,
+                            businessDbHelper.Open(BusinessDbConnection);
+                            table = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount,
                                     CanYinTableEntity.TableName, CanYinTableEntity.FieldId,
                                     sort, pageIndex, pageSize, selectField, whereSql, group);
                             table.TableName = CanYinTableEntity.TableName;
@@ -243,7 +243,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -281,12 +281,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             entity = canYinTableManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -332,12 +332,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             entity = canYinTableManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -347,7 +347,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -386,12 +386,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             property = canYinTableManager.GetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldCode, code), CanYinTableEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -401,7 +401,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -437,12 +437,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             property = canYinTableManager.GetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldCode, code), CanYinTableEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -452,7 +452,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -488,12 +488,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             property = canYinTableManager.GetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldId, Id), CanYinTableEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -503,7 +503,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -543,12 +543,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             value = canYinTableManager.GetProperty(new KeyValuePair<string, object>(CanYinTableEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -596,12 +596,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             value = canYinTableManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -649,12 +649,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             value = canYinTableManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -664,7 +664,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -702,12 +702,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             string updateLog = canYinTableManager.GetUpdateLog(id, parameters);
                             result = canYinTableManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -755,12 +755,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             string id = canYinTableManager.GetProperty(whereParameter, CanYinTableEntity.FieldId);
                             string updateLog = canYinTableManager.GetUpdateLog(id, parameters);
                             result = canYinTableManager.SetProperty(id, parameters);
@@ -773,7 +773,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -809,12 +809,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             string[] ids = canYinTableManager.GetProperties(whereParameters, CanYinTableEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -830,7 +830,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -867,13 +867,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            dbHelper1.BeginTransaction();
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             string[] ids = canYinTableManager.GetProperties(name, values, CanYinTableEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -881,17 +881,17 @@ namespace DotNet.Business.OneCard
                                 result += canYinTableManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -928,13 +928,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            dbHelper1.BeginTransaction();
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
@@ -950,17 +950,17 @@ namespace DotNet.Business.OneCard
                                 result += canYinTableManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -999,19 +999,19 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, exception);
                                 throw exception;
                             }
-                            dbHelper1.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string id in ids)
                             {
@@ -1020,17 +1020,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1067,13 +1067,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
-                            dbHelper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string code in codes)
                             {
@@ -1082,17 +1082,17 @@ namespace DotNet.Business.OneCard
                                                             "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1133,12 +1133,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             properties = canYinTableManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1186,12 +1186,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             properties = canYinTableManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1242,12 +1242,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             id = canYinTableManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = canYinTableManager.GetStateMessage(statusCode);
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1300,12 +1300,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager manager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager manager = new CanYinTableManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1357,12 +1357,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             result = canYinTableManager.SetDeleted(id);
                         }
                         catch (Exception ex)
@@ -1372,7 +1372,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1409,12 +1409,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             result = canYinTableManager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
@@ -1424,7 +1424,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1460,12 +1460,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodInfo.GetCurrentMethod(), "参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             result = canYinTableManager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1509,12 +1509,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             result = canYinTableManager.SetDeleted(new KeyValuePair<string, object>(CanYinTableEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodInfo.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1525,7 +1525,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1566,13 +1566,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            dbHelper1.BeginTransaction();
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             foreach (CanYinTableEntity entity in entities)
                             {
                                 id = canYinTableManager.AddEntity(entity);
@@ -1580,17 +1580,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = canYinTableManager.GetStateMessage(statusCode);
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1627,13 +1627,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            dbHelper1.BeginTransaction();
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             foreach (CanYinTableEntity entity in entities)
                             {
                                 string updateLog = canYinTableManager.GetUpdateLog(entity);
@@ -1642,17 +1642,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = canYinTableManager.GetStateMessage(statusCode);
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1689,25 +1689,25 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
-                            dbHelper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = canYinTableManager.SetDeleted(ids);
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1743,28 +1743,28 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper1.Open(BusinessDbConnection);
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             id = canYinTableManager.GetProperties(CanYinTableEntity.FieldCode, codes, CanYinTableEntity.FieldId);
-                            dbHelper1.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = canYinTableManager.SetDeleted(id);
-                            dbHelper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id："
                                                                 + string.Join(",", id));
                         }
                         catch (Exception ex)
                         {
-                            dbHelper1.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

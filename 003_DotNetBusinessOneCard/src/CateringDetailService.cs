@@ -42,12 +42,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
             var result = new DataTable(CateringDetailEntity.TableName);
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -61,7 +61,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -72,12 +72,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -105,12 +105,12 @@ namespace DotNet.Business.OneCard
             }
 
             var result = new DataTable(CateringDetailEntity.TableName);
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -124,7 +124,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -135,12 +135,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -167,12 +167,12 @@ namespace DotNet.Business.OneCard
             }
 
             var result = new DataTable(CateringDetailEntity.TableName);
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -197,12 +197,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -228,12 +228,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             var result = new DataTable(CateringDetailEntity.TableName);
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -256,12 +256,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -282,12 +282,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             CateringDetailEntity result = null;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -299,7 +299,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -310,12 +310,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -334,12 +334,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             CateringDetailEntity result = null;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -351,7 +351,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -362,12 +362,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -387,12 +387,12 @@ namespace DotNet.Business.OneCard
 
             string result;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -415,12 +415,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -441,12 +441,12 @@ namespace DotNet.Business.OneCard
 
             string result;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -458,7 +458,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -469,12 +469,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -495,12 +495,12 @@ namespace DotNet.Business.OneCard
 
             string result;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -523,12 +523,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -550,12 +550,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -566,7 +566,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -577,12 +577,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -603,12 +603,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -619,7 +619,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -630,12 +630,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -656,12 +656,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -672,7 +672,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -683,12 +683,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -710,11 +710,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -726,11 +726,11 @@ namespace DotNet.Business.OneCard
                             var log = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
 
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -741,12 +741,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -768,11 +768,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -785,11 +785,11 @@ namespace DotNet.Business.OneCard
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
 
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -800,12 +800,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -827,11 +827,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -846,12 +846,12 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
 
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -862,12 +862,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -890,11 +890,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -910,14 +910,14 @@ namespace DotNet.Business.OneCard
                                 string updateLog = manager.GetUpdateLog(id, parameter);
                                 result += manager.SetProperty(id, parameter);
 
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -928,12 +928,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -956,11 +956,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -980,7 +980,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
                             dbHelper.CommitTransaction();
@@ -988,7 +988,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -999,12 +999,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1027,12 +1027,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1045,7 +1045,7 @@ namespace DotNet.Business.OneCard
                             if (ids.Length != updateValues.Length)
                             {
                                 var ex = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                                 throw ex;
                             }
 
@@ -1057,7 +1057,7 @@ namespace DotNet.Business.OneCard
                                 var log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
                                 result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
 
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 
                                 valueIndex++;
                             }
@@ -1067,7 +1067,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1078,12 +1078,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1106,11 +1106,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1126,7 +1126,7 @@ namespace DotNet.Business.OneCard
                             {
                                 result += manager.SetProperty(new KeyValuePair<string, object>(CateringDetailEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[valueIndex]));
 
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[valueIndex]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[valueIndex]);
 
                                 valueIndex++;
                             }
@@ -1135,7 +1135,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1146,12 +1146,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1174,12 +1174,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] result;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1190,7 +1190,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1201,12 +1201,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1228,12 +1228,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] result;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1244,7 +1244,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1255,12 +1255,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1283,11 +1283,11 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1299,11 +1299,11 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1314,12 +1314,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1344,11 +1344,11 @@ namespace DotNet.Business.OneCard
             statusCode = string.Empty;
             string log = string.Empty;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1359,11 +1359,11 @@ namespace DotNet.Business.OneCard
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1374,12 +1374,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1399,12 +1399,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1416,7 +1416,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1427,12 +1427,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1451,12 +1451,12 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1468,7 +1468,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1479,12 +1479,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1504,12 +1504,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1521,7 +1521,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1532,12 +1532,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1557,11 +1557,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1572,11 +1572,11 @@ namespace DotNet.Business.OneCard
                             CateringDetailManager manager = new CateringDetailManager(dbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(CateringDetailEntity.FieldCode, code) });
 
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1587,12 +1587,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1614,11 +1614,11 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1630,7 +1630,7 @@ namespace DotNet.Business.OneCard
                             foreach (CateringDetailEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1640,7 +1640,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1651,12 +1651,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1679,11 +1679,11 @@ namespace DotNet.Business.OneCard
 
             int result = 0;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1698,7 +1698,7 @@ namespace DotNet.Business.OneCard
                                 string log = manager.GetUpdateLog(entity);
                                 result += manager.UpdateEntity(entity);
 
-                                BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1708,7 +1708,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1719,12 +1719,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1744,12 +1744,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 
             int result = 0;
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1765,7 +1765,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1776,12 +1776,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1803,11 +1803,11 @@ namespace DotNet.Business.OneCard
             int result = 0;
             string[] ids = null;
 
-            using (IDbHelper dbHelperLog = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperLog.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1818,12 +1818,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
-                            BaseLogManager.Instance.Add(dbHelperLog, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1834,12 +1834,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperLog, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperLog.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 

@@ -52,13 +52,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 dtCateringMain = cateringMainManager.GetDataTable(fieldName, values, CateringMainEntity.FieldSortCode);
                                 dtCateringMain.TableName = CateringMainEntity.TableName;
                             }
@@ -69,7 +69,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -117,13 +117,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 dtCateringMain = cateringMainManager.GetDataTable(selectField, whereSql, sort);
                                 dtCateringMain.TableName = CateringMainEntity.TableName;
                             }
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -182,13 +182,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 dtCateringMain = cateringMainManager.GetDataTable(selectField, parameters, sort);
                                 dtCateringMain.TableName = CateringMainEntity.TableName;
                             }
@@ -199,7 +199,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -246,13 +246,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                dtCateringMain = DbLogic.GetDataTableByPage(dbHelper2, out recordCount, CateringMainEntity.TableName, CateringMainEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                                dtCateringMain = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, CateringMainEntity.TableName, CateringMainEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                                 dtCateringMain.TableName = CateringMainEntity.TableName;
                             }
                             catch (Exception ex)
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -303,13 +303,13 @@ namespace DotNet.Business.OneCard
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 cateringMainEntity = cateringMainManager.GetEntity(id);
                             }
                             catch (Exception ex)
@@ -319,7 +319,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -358,13 +358,13 @@ namespace DotNet.Business.OneCard
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 cateringMainEntity = cateringMainManager.GetEntityByCode(code);
                             }
                             catch (Exception ex)
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -415,13 +415,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号",
                         MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 idByCode = cateringMainManager.GetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldCode, code), CateringMainEntity.FieldId);
                             }
                             catch (Exception ex)
@@ -431,7 +431,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -472,13 +472,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name",
                         MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldCode, code), CateringMainEntity.FieldName);
                             }
                             catch (Exception ex)
@@ -488,7 +488,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -529,13 +529,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name",
                         MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldId, Id), CateringMainEntity.FieldName);
                             }
                             catch (Exception ex)
@@ -545,7 +545,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -591,13 +591,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperty(new KeyValuePair<string, object>(CateringMainEntity.FieldId, id), targetField);
                             }
                             catch (Exception ex)
@@ -607,7 +607,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -649,13 +649,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperty(parameter, targetField);
                             }
                             catch (Exception ex)
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -707,13 +707,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperty(parameters, targetField);
                             }
                             catch (Exception ex)
@@ -723,7 +723,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -765,13 +765,13 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 string updateLog = cateringMainManager.GetUpdateLog(id, parameters);
                                 result = cateringMainManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
@@ -783,7 +783,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -821,13 +821,13 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 string id = cateringMainManager.GetProperty(whereParameter, CateringMainEntity.FieldId);
                                 string updateLog = cateringMainManager.GetUpdateLog(id, parameters);
                                 result = cateringMainManager.SetProperty(id, parameters);
@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -879,13 +879,13 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 string[] ids = cateringMainManager.GetProperties(whereParameters, CateringMainEntity.FieldId);
                                 foreach (string id in ids)
                                 {
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -940,14 +940,14 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.Open(BusinessDbConnection);
+                                businessDbHelper.BeginTransaction();
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 string[] ids = cateringMainManager.GetProperties(name, values, CateringMainEntity.FieldId);
                                 foreach (string id in ids)
                                 {
@@ -955,17 +955,17 @@ namespace DotNet.Business.OneCard
                                     result += cateringMainManager.SetProperty(id, parameter);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 }
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1004,14 +1004,14 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.Open(BusinessDbConnection);
+                                businessDbHelper.BeginTransaction();
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 string[] ids = null;
                                 if (name.ToLower() != "id")
                                     ids = cateringMainManager.GetProperties(name, values, CateringMainEntity.FieldId);
@@ -1022,17 +1022,17 @@ namespace DotNet.Business.OneCard
                                     result += cateringMainManager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 }
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1075,20 +1075,20 @@ namespace DotNet.Business.OneCard
 
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始",
                             MethodBase.GetCurrentMethod());
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 if (!(ids.Length == updateValues.Length))
                                 {
                                     Exception ex = new Exception("源键值数组与更新键值数组数量不符");
                                     BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                     throw ex;
                                 }
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.BeginTransaction();
                                 int i = 0;//记录列表id位置，并与列表更新值对应
                                 foreach (string id in ids)
                                 {
@@ -1097,17 +1097,17 @@ namespace DotNet.Business.OneCard
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                     i++;//列表值位置加1
                                 }
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1147,14 +1147,14 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
-                                dbHelper2.BeginTransaction();
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
+                                businessDbHelper.BeginTransaction();
                                 int i = 0;//记录列表id位置，并与列表更新值对应
                                 foreach (string code in codes)
                                 {
@@ -1163,17 +1163,17 @@ namespace DotNet.Business.OneCard
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                     i++;//列表值位置加1
                                 }
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1221,13 +1221,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperties(fieldName, values, targetField);
                             }
                             catch (Exception ex)
@@ -1237,7 +1237,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1279,13 +1279,13 @@ namespace DotNet.Business.OneCard
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02",
                             MethodBase.GetCurrentMethod());
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.GetProperties(whereParameters, targetField);
                             }
                             catch (Exception ex)
@@ -1295,7 +1295,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1340,13 +1340,13 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(UserCenterDbConnection);
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.AddEntity(entity);
 
                                 statusCode = StatusCode.OKAdd.ToString();
@@ -1360,7 +1360,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1401,13 +1401,13 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 updateLog = cateringMainManager.GetUpdateLog(entity);
                                 result = cateringMainManager.UpdateEntity(entity);
                                 statusCode = StatusCode.OKUpdate.ToString();
@@ -1421,7 +1421,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1458,13 +1458,13 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.SetDeleted(id, false);
                             }
                             catch (Exception ex)
@@ -1474,7 +1474,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1512,13 +1512,13 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                             }
                             catch (Exception ex)
@@ -1528,7 +1528,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1566,13 +1566,13 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.SetDeleted(parameters, false);
                             }
                             catch (Exception ex)
@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1619,13 +1619,13 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 result = cateringMainManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(CateringMainEntity.FieldCode, code) });
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                             }
@@ -1636,7 +1636,7 @@ namespace DotNet.Business.OneCard
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1678,14 +1678,14 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.Open(BusinessDbConnection);
+                                businessDbHelper.BeginTransaction();
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 foreach (CateringMainEntity entity in entities)
                                 {
                                     result = cateringMainManager.AddEntity(entity);
@@ -1694,17 +1694,17 @@ namespace DotNet.Business.OneCard
 
                                 statusCode = StatusCode.OKAdd.ToString();
                                 statusMessage = cateringMainManager.GetStateMessage(statusCode);
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1744,14 +1744,14 @@ namespace DotNet.Business.OneCard
                     try
                     {
                         dbHelper.Open(UserCenterDbConnection);
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.Open(BusinessDbConnection);
+                                businessDbHelper.BeginTransaction();
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 foreach (CateringMainEntity entity in entities)
                                 {
                                     string updateLog = cateringMainManager.GetUpdateLog(entity);
@@ -1760,17 +1760,17 @@ namespace DotNet.Business.OneCard
                                 }
                                 statusCode = StatusCode.OKUpdate.ToString();
                                 statusMessage = cateringMainManager.GetStateMessage(statusCode);
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1809,26 +1809,26 @@ namespace DotNet.Business.OneCard
                         dbHelper.Open(UserCenterDbConnection);
                         BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
-                                dbHelper2.BeginTransaction();
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
+                                businessDbHelper.BeginTransaction();
                                 result = cateringMainManager.SetDeleted(ids, false);
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1867,28 +1867,28 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(UserCenterDbConnection);
 
-                        using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                        using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                         {
                             try
                             {
-                                dbHelper2.Open(BusinessDbConnection);
+                                businessDbHelper.Open(BusinessDbConnection);
 
-                                CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                                CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                                 ids = cateringMainManager.GetProperties(CateringMainEntity.FieldCode, codes, CateringMainEntity.FieldId);
-                                dbHelper2.BeginTransaction();
+                                businessDbHelper.BeginTransaction();
                                 result = cateringMainManager.SetDeleted(ids, false);
-                                dbHelper2.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                             }
                             catch (Exception ex)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
                             finally
                             {
-                                dbHelper2.Close();
+                                businessDbHelper.Close();
                             }
                         }
                     }
@@ -1930,47 +1930,47 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper2.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            dbHelper2.BeginTransaction();
-                            CateringMainManager cateringMainManager = new CateringMainManager(dbHelper2, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            CateringMainManager cateringMainManager = new CateringMainManager(businessDbHelper, userInfo);
                             cateringMainManager.Add(CateringMainEntity);
-                            CateringDetailManager cateringDetailManager = new CateringDetailManager(dbHelper2, userInfo);
+                            CateringDetailManager cateringDetailManager = new CateringDetailManager(businessDbHelper, userInfo);
                             foreach (CateringDetailEntity item in CateringDetailEntityLst)
                             {
                                 cateringDetailManager.Add(item);
                             }
-                            CateringTableRcordManager cateringTableRcordManager = new CateringTableRcordManager(dbHelper2, userInfo);
+                            CateringTableRcordManager cateringTableRcordManager = new CateringTableRcordManager(businessDbHelper, userInfo);
                             foreach (CateringTableRcordEntity item in CateringTableRcordEntityLst)
                             {
                                 cateringTableRcordManager.Add(item);
                             }
-                            CanYinTableManager canYinTableManager = new CanYinTableManager(dbHelper2, userInfo);
+                            CanYinTableManager canYinTableManager = new CanYinTableManager(businessDbHelper, userInfo);
                             foreach (CanYinTableEntity item in CanYinTableEntityLst)
                             {
                                 canYinTableManager.Update(item);
                             }
 
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (dbHelper2.InTransaction) dbHelper2.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (dbHelper2.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2005,39 +2005,39 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper2.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            dbHelper2.BeginTransaction();
-                            CateringDetailManager manager = new CateringDetailManager(dbHelper2, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            CateringDetailManager manager = new CateringDetailManager(businessDbHelper, userInfo);
                             foreach (CateringDetailEntity entity1 in CateringDetailEntityLst)
                             {
                                 manager.Add(entity1);
                             }
                             foreach (string entity1 in UpdateSql)
                             {
-                                dbHelper2.ExecuteNonQuery(entity1);
+                                businessDbHelper.ExecuteNonQuery(entity1);
                             }
 
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (dbHelper2.InTransaction) dbHelper2.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (dbHelper2.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2073,39 +2073,39 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelper2.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            dbHelper2.BeginTransaction();
-                            CateringDetailManager manager = new CateringDetailManager(dbHelper2, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            CateringDetailManager manager = new CateringDetailManager(businessDbHelper, userInfo);
                             foreach (CateringDetailEntity entity1 in CateringDetailEntityLst)
                             {
                                 manager.Update(entity1);
                             }
                             foreach (string entity1 in UpdateSql)
                             {
-                                dbHelper2.ExecuteNonQuery(entity1);
+                                businessDbHelper.ExecuteNonQuery(entity1);
                             }
 
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (dbHelper2.InTransaction) dbHelper2.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (dbHelper2.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                dbHelper2.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

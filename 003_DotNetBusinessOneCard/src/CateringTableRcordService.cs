@@ -45,13 +45,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：" + "获取数据表01" + "， 返回数据：*" + "，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dt = new DataTable(CateringTableRcordEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     // 日志记录
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取数据表01", System.Reflection.MethodInfo.GetCurrentMethod()); using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表01", System.Reflection.MethodInfo.GetCurrentMethod()); using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
@@ -62,7 +62,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -73,12 +73,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -101,12 +101,12 @@ namespace DotNet.Business.OneCard
 
             if (string.IsNullOrEmpty(sort)) { sort = CateringTableRcordEntity.FieldSortCode; }
             DataTable dt = new DataTable(CateringTableRcordEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取数据表02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -118,7 +118,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -129,12 +129,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -158,12 +158,12 @@ namespace DotNet.Business.OneCard
 
             if (string.IsNullOrEmpty(sort)) { sort = CateringTableRcordEntity.FieldSortCode; }
             DataTable dt = new DataTable(CateringTableRcordEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取数据表03", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取数据表03", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -175,7 +175,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -186,12 +186,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -218,16 +218,16 @@ namespace DotNet.Business.OneCard
             // 创建一个分页集合
             DataTable dt = new DataTable(CateringTableRcordEntity.TableName);
             // /创建账户中心数据库
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 // 试图测试
                 try
                 {
                     // 打开账户中心数据库
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     // 将此时段的相关信息记入日志
                     // (取分页数据表01)
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "取分页数据表01", System.Reflection.MethodInfo.GetCurrentMethod()); using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取分页数据表01", System.Reflection.MethodInfo.GetCurrentMethod()); using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
@@ -237,7 +237,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -248,12 +248,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -272,12 +272,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "取实体01" + "，获取实体 Id：" + id);
 
             CateringTableRcordEntity entity = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "取实体01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取实体01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -289,7 +289,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -300,12 +300,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -325,12 +325,12 @@ namespace DotNet.Business.OneCard
 
             //  创建实体
             CateringTableRcordEntity entity = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按编号取实体", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号取实体", System.Reflection.MethodInfo.GetCurrentMethod());
      
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -342,7 +342,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -353,12 +353,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -379,15 +379,15 @@ namespace DotNet.Business.OneCard
 
             string result;
             // 获取数据库Helper 用户中心的是UserCenterDbType
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 // 错误优先
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     
                     // 日志记录
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按Id取编号", System.Reflection.MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取编号", System.Reflection.MethodInfo.GetCurrentMethod());
                     //   业务数据库Helper
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -401,7 +401,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -412,12 +412,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -436,12 +436,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 
             string result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按Id取Name", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取Name", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -452,7 +452,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -463,12 +463,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -487,12 +487,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 
             string result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按Id取Name", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按Id取Name", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -503,7 +503,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -514,12 +514,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -540,12 +540,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty01" + "，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
             
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取属性01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -556,7 +556,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -567,12 +567,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -592,12 +592,12 @@ namespace DotNet.Business.OneCard
            
             
             string result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取属性02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -608,7 +608,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -619,12 +619,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -636,12 +636,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "获取属性03", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "获取属性03", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -652,7 +652,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -663,12 +663,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -688,11 +688,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty01" + "，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -701,12 +701,12 @@ namespace DotNet.Business.OneCard
                             CateringTableRcordManager manager = new CateringTableRcordManager(dbHelper, userInfo);
                             string strLog = manager.GetUpdateLog(id,parameters);
                             result = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性01", System.Reflection.MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + strLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性01", System.Reflection.MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + strLog);
 
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -717,12 +717,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -742,11 +742,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -756,11 +756,11 @@ namespace DotNet.Business.OneCard
                             string id = manager.GetProperty(whereParameter, CateringTableRcordEntity.FieldId);
                             string strLog = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性02", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + strLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性02", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + strLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -771,12 +771,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -797,11 +797,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -813,13 +813,13 @@ namespace DotNet.Business.OneCard
                             {
                                 string strLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                         
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -830,12 +830,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -857,11 +857,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -874,14 +874,14 @@ namespace DotNet.Business.OneCard
                             {
                                 string strLog = manager.GetUpdateLog(id,parameter);
                                 result += manager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -892,12 +892,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -918,11 +918,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -939,14 +939,14 @@ namespace DotNet.Business.OneCard
                             {
                                 string strLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                             }
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -957,12 +957,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -984,12 +984,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchProperties" + "，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置批量属性-开始", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性-开始", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -999,7 +999,7 @@ namespace DotNet.Business.OneCard
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                                 throw ex;
                             }
                             dbHelper.BeginTransaction();
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string strLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + strLog);
                                 index++;
                             }
                             dbHelper.CommitTransaction();
@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1027,12 +1027,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1053,11 +1053,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1069,7 +1069,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 result += manager.SetProperty(new KeyValuePair<string, object>(CateringTableRcordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
                             dbHelper.CommitTransaction();
@@ -1077,7 +1077,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1088,12 +1088,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1114,12 +1114,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             
             string[] result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "取多属性01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取多属性01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1130,7 +1130,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1141,12 +1141,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1166,12 +1166,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             
             string[] result;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "取多属性02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "取多属性02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1182,7 +1182,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1193,12 +1193,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1221,11 +1221,11 @@ namespace DotNet.Business.OneCard
             
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1236,11 +1236,11 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKAdd.ToString();
 
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "新增，Id（" + result + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1251,12 +1251,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1278,11 +1278,11 @@ namespace DotNet.Business.OneCard
             int result = 0;
             statusCode = string.Empty;
             string strLog = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1293,11 +1293,11 @@ namespace DotNet.Business.OneCard
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1308,12 +1308,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1332,12 +1332,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted01" + "，Id（" + id + "）");
 
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "置删除状态01", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态01", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1348,7 +1348,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1359,12 +1359,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1383,12 +1383,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString());
            
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "置删除状态02", System.Reflection.MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态02", System.Reflection.MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1399,7 +1399,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo,ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo,ex);
                             throw ex;
                         }
                         finally
@@ -1410,12 +1410,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1434,12 +1434,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
             
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "置删除状态03", System.Reflection.MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "置删除状态03", System.Reflection.MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1450,7 +1450,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1461,12 +1461,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1485,11 +1485,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "SetDeletedByCode" + "，Code（" + code + "）");
             
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1499,11 +1499,11 @@ namespace DotNet.Business.OneCard
 
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(CateringTableRcordEntity.FieldCode, code) });
 
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "按编号置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "按编号置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1514,12 +1514,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1540,11 +1540,11 @@ namespace DotNet.Business.OneCard
        
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
                             foreach (CateringTableRcordEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + result + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
 
@@ -1567,7 +1567,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1578,12 +1578,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1604,11 +1604,11 @@ namespace DotNet.Business.OneCard
             
             int result = 0;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1620,7 +1620,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string strLog = manager.GetUpdateLog(entity);
                                 result += manager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1629,7 +1629,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1640,12 +1640,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1664,12 +1664,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：" + "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
                    
             int result = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1683,7 +1683,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1694,12 +1694,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1719,11 +1719,11 @@ namespace DotNet.Business.OneCard
 
             int result = 0;
             string[] ids = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(this.UserCenterDbConnection);
+                    userCenterDbHelper.Open(this.UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1736,12 +1736,12 @@ namespace DotNet.Business.OneCard
                             result = manager.SetDeleted(ids,false);
                             dbHelper.CommitTransaction();
                             //LOG
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, this.serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1752,12 +1752,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);

@@ -203,12 +203,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(helper2, out recordCount, GuiGeGroupEntity.TableName, GuiGeGroupEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, GuiGeGroupEntity.TableName, GuiGeGroupEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = GuiGeGroupEntity.TableName;
                         }
                         catch (Exception exception)
@@ -218,7 +218,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -30,12 +30,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",",values) + ")");
 
             DataTable dt = new DataTable(LockerLocalTaskEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -48,7 +48,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -59,12 +59,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -87,12 +87,12 @@ namespace DotNet.Business.OneCard
                 sort = LockerLocalTaskEntity.FieldSortCode;
 
             DataTable dt = new DataTable(LockerLocalTaskEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -104,7 +104,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -115,12 +115,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -143,12 +143,12 @@ namespace DotNet.Business.OneCard
                 sort = LockerLocalTaskEntity.FieldSortCode;
 
             DataTable dt = new DataTable(LockerLocalTaskEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -160,7 +160,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -171,12 +171,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -201,12 +201,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dt = new DataTable(LockerLocalTaskEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -218,7 +218,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -229,12 +229,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -256,12 +256,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             LockerLocalTaskEntity entity = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -272,7 +272,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -283,12 +283,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -307,12 +307,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             LockerLocalTaskEntity entity = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -335,12 +335,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -361,12 +361,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -378,7 +378,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -389,12 +389,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -413,12 +413,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -429,7 +429,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -440,12 +440,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -464,12 +464,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -480,7 +480,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -491,12 +491,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -516,12 +516,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -532,7 +532,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -543,12 +543,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -568,12 +568,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -584,7 +584,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -595,12 +595,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -619,12 +619,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -635,7 +635,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -646,12 +646,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -671,11 +671,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -685,11 +685,11 @@ namespace DotNet.Business.OneCard
                             // 写日志，在更新前写日志
                             string logText = bsnEntity.GetUpdateLog(id, parameters);
                             result = bsnEntity.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logText);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logText);
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -700,12 +700,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -725,11 +725,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -741,11 +741,11 @@ namespace DotNet.Business.OneCard
                             string logText = bsnEntity.GetUpdateLog(id, parameters);
 
                             result = bsnEntity.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新" + "(Id:" + id + ")：" + logText);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新" + "(Id:" + id + ")：" + logText);
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -756,12 +756,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -780,11 +780,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -798,13 +798,13 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameters);
                                 result += bsnEntity.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
 
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -815,12 +815,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -840,11 +840,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -859,14 +859,14 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameter);
                                 result += bsnEntity.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
                         }
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -877,12 +877,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -902,11 +902,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -925,14 +925,14 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, parameters);
                                 result += bsnEntity.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
                         }
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -943,12 +943,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -970,12 +970,12 @@ namespace DotNet.Business.OneCard
 
             int result = 0;
 
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -987,7 +987,7 @@ namespace DotNet.Business.OneCard
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exBsnDb = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                                 throw exBsnDb;
                             }
                             bsnDb.BeginTransaction();
@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string logText = bsnEntity.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 result += bsnEntity.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 count++;
                             }
                             bsnDb.CommitTransaction();
@@ -1004,7 +1004,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1015,12 +1015,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1042,11 +1042,11 @@ namespace DotNet.Business.OneCard
                 "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
 
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1059,7 +1059,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 result += bsnEntity.SetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
                             bsnDb.CommitTransaction();
@@ -1067,7 +1067,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1078,12 +1078,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1105,12 +1105,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",",values) + ")，获取列数组：" + targetField);
 
             string[] result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1122,7 +1122,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1133,12 +1133,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1158,12 +1158,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1174,7 +1174,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1185,12 +1185,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1215,11 +1215,11 @@ namespace DotNet.Business.OneCard
 
             string id = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1229,11 +1229,11 @@ namespace DotNet.Business.OneCard
                             id = bsnEntity.AddEntity(entity);
                             statusCode = StatusCode.OK.ToString();
             		        statusMessage = bsnEntity.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1244,12 +1244,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1272,11 +1272,11 @@ namespace DotNet.Business.OneCard
             statusCode = string.Empty;
 
             string logText = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1289,11 +1289,11 @@ namespace DotNet.Business.OneCard
                             result = bsnEntity.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
             		        statusMessage = bsnEntity.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1304,12 +1304,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1327,12 +1327,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" +id + "）");
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" +id + "）");
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1343,7 +1343,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1354,12 +1354,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1377,12 +1377,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1404,12 +1404,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1427,12 +1427,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1454,12 +1454,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1478,11 +1478,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1490,11 +1490,11 @@ namespace DotNet.Business.OneCard
                             bsnDb.Open(BusinessDbConnection);
                             LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
                             result = bsnEntity.SetDeleted(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code));
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception exBsnDb)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1505,12 +1505,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1530,11 +1530,11 @@ namespace DotNet.Business.OneCard
 
             string primaryKey = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1545,7 +1545,7 @@ namespace DotNet.Business.OneCard
                             foreach (LockerLocalTaskEntity entity in entities)
                             {
                                 primaryKey = bsnEntity.AddEntity(entity);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + primaryKey + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + primaryKey + "）");
                             }
                             statusCode = StatusCode.OK.ToString();
             		        statusMessage = bsnEntity.GetStateMessage(statusCode);
@@ -1554,7 +1554,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1565,12 +1565,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1592,11 +1592,11 @@ namespace DotNet.Business.OneCard
             statusCode = string.Empty;
 
             string logText = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1610,7 +1610,7 @@ namespace DotNet.Business.OneCard
                                 // 写日志，在更新前写日志
                                 logText = bsnEntity.GetUpdateLog(entity);
                                 result += bsnEntity.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
             		        statusMessage = bsnEntity.GetStateMessage(statusCode);
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1630,12 +1630,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1654,12 +1654,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
 
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1673,7 +1673,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1684,12 +1684,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1708,11 +1708,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null; 
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper bsnDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1723,12 +1723,12 @@ namespace DotNet.Business.OneCard
                             bsnDb.BeginTransaction();
                             result = bsnEntity.SetDeleted(ids);
                             bsnDb.CommitTransaction();
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception exBsnDb)
                         {
                             bsnDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, exBsnDb);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exBsnDb);
                             throw exBsnDb;
                         }
                         finally
@@ -1739,12 +1739,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception exCurrentDb)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, exCurrentDb);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exCurrentDb);
                     throw exCurrentDb;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);

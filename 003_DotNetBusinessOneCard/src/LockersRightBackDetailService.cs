@@ -1229,12 +1229,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper bllDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            bllDbHelper.Open(BusinessDbConnection);
-                            LockersRightBackDetailManager manager = new LockersRightBackDetailManager(bllDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LockersRightBackDetailManager manager = new LockersRightBackDetailManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
 							statusCode = StatusCode.OKUpdate.ToString();
@@ -1248,7 +1248,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            bllDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

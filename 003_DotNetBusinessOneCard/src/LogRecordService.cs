@@ -51,44 +51,44 @@ namespace DotNet.Business.OneCard
 
             DataTable dataTableResult = new DataTable(LogRecordEntity.TableName);
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
 
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             dataTableResult = procedureLogRecordManager.GetDataTable(fieldName, values, LogRecordEntity.FieldSortCode);
                             dataTableResult.TableName = LogRecordEntity.TableName;
 
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -120,44 +120,44 @@ namespace DotNet.Business.OneCard
 
             DataTable dataTableResult = new DataTable(LogRecordEntity.TableName);
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             dataTableResult = procedureLogRecordManager.GetDataTable(selectField, whereSql, sort);
 
                             dataTableResult.TableName = LogRecordEntity.TableName;
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -189,44 +189,44 @@ namespace DotNet.Business.OneCard
 
             DataTable dataTableResult = new DataTable(LogRecordEntity.TableName);
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             dataTableResult = procedureLogRecordManager.GetDataTable(selectField, parameters, sort);
 
                             dataTableResult.TableName = LogRecordEntity.TableName;
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -258,43 +258,43 @@ namespace DotNet.Business.OneCard
 
             DataTable dataTableResult = new DataTable(LogRecordEntity.TableName);
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            dataTableResult = DbLogic.GetDataTableByPage(dbHelperParameterBusinessDB, out recordCount,
+                            dataTableResult = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount,
                             LogRecordEntity.TableName, LogRecordEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTableResult.TableName = LogRecordEntity.TableName;
 
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -323,20 +323,20 @@ namespace DotNet.Business.OneCard
 
             LogRecordEntity entity = null;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
 
                             entity = procedureLogRecordManager.GetEntity(id);
@@ -344,24 +344,24 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -386,19 +386,19 @@ namespace DotNet.Business.OneCard
 
             LogRecordEntity entity = null;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
 
                             entity = procedureLogRecordManager.GetEntityByCode(code);
@@ -406,24 +406,24 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -447,42 +447,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(new KeyValuePair<string, object>(LogRecordEntity.FieldCode, code), LogRecordEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -506,42 +506,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(new KeyValuePair<string, object>(LogRecordEntity.FieldCode, code), LogRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -565,42 +565,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(new KeyValuePair<string, object>(LogRecordEntity.FieldId, Id), LogRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -625,42 +625,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(new KeyValuePair<string, object>(LogRecordEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -685,42 +685,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -746,42 +746,42 @@ namespace DotNet.Business.OneCard
 
             string valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -810,42 +810,42 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
                             valueResult = procedureLogRecordManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -870,44 +870,44 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             string id = procedureLogRecordManager.GetProperty(whereParameter, LogRecordEntity.FieldId);
 
                             string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
                             valueResult = procedureLogRecordManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -933,48 +933,48 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             string[] ids = procedureLogRecordManager.GetProperties(whereParameters, LogRecordEntity.FieldId);
 
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
                                 valueResult += procedureLogRecordManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1000,52 +1000,52 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            dbHelperParameterBusinessDB.BeginTransaction();
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             string[] ids = procedureLogRecordManager.GetProperties(name, values, LogRecordEntity.FieldId);
 
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameter);
                                 valueResult += procedureLogRecordManager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1071,20 +1071,20 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            dbHelperParameterBusinessDB.BeginTransaction();
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
@@ -1100,32 +1100,32 @@ namespace DotNet.Business.OneCard
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, parameters);
                                 valueResult += procedureLogRecordManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1152,61 +1152,61 @@ namespace DotNet.Business.OneCard
             int valueResult = 0;
 
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
 
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex2 = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex2);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                                 throw ex2;
                             }
-                            dbHelperParameterBusinessDB.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int intCount=0;
                             foreach (string id in ids)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[intCount]));
                                 valueResult += procedureLogRecordManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[intCount]));
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 intCount++;
                             }
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1233,22 +1233,22 @@ namespace DotNet.Business.OneCard
             int valueResult = 0;
 
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
 
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
-                            dbHelperParameterBusinessDB.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int intCount = 0;
                             foreach (string code in codes)
                             {
@@ -1257,34 +1257,34 @@ namespace DotNet.Business.OneCard
                                     new KeyValuePair<string, object>(LogRecordEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[intCount]));
 
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（"+updateField+"）：" + updateValues[intCount]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（"+updateField+"）：" + updateValues[intCount]);
                                 intCount++;
                             }
 
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1313,42 +1313,42 @@ namespace DotNet.Business.OneCard
 
             string[] valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1375,42 +1375,42 @@ namespace DotNet.Business.OneCard
 
             string[] valueResult;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1442,46 +1442,46 @@ namespace DotNet.Business.OneCard
             string resultValue = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             resultValue = procedureLogRecordManager.AddEntity(entity);
 
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = procedureLogRecordManager.GetStateMessage(statusCode);
 
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + resultValue + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + resultValue + ")");
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1509,17 +1509,17 @@ namespace DotNet.Business.OneCard
             statusCode = string.Empty;
 
             string log = string.Empty;
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             log = procedureLogRecordManager.GetUpdateLog(entity);
                             resultValue = procedureLogRecordManager.UpdateEntity(entity);
@@ -1527,28 +1527,28 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = procedureLogRecordManager.GetStateMessage(statusCode);
 
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1570,42 +1570,42 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "置删除状态01" , MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01" , MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1629,42 +1629,42 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
 
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString ());
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString ());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1691,42 +1691,42 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1754,43 +1754,43 @@ namespace DotNet.Business.OneCard
 
 
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             valueResult = procedureLogRecordManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(LogRecordEntity.FieldCode, code) });
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号："+code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号："+code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1819,51 +1819,51 @@ namespace DotNet.Business.OneCard
 
             statusCode = string.Empty;
        
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            dbHelperParameterBusinessDB.BeginTransaction();
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             foreach(LogRecordEntity entity in entities)
                             {
                                 resultValue = procedureLogRecordManager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + resultValue + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + resultValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = procedureLogRecordManager.GetStateMessage(statusCode);
 
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1892,51 +1892,51 @@ namespace DotNet.Business.OneCard
 
 
             statusCode = string.Empty;
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            dbHelperParameterBusinessDB.BeginTransaction();
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             foreach(LogRecordEntity entity in entities)
                             {
                                 string log = procedureLogRecordManager.GetUpdateLog(entity);
                                 resultValue += procedureLogRecordManager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = procedureLogRecordManager.GetStateMessage(statusCode);
 
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -1960,45 +1960,45 @@ namespace DotNet.Business.OneCard
 
             int valueResult = 0;
 
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",",ids));
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",",ids));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
-                            dbHelperParameterBusinessDB.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             valueResult = procedureLogRecordManager.SetDeleted(ids, false);
-                            dbHelperParameterBusinessDB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -2023,48 +2023,48 @@ namespace DotNet.Business.OneCard
             int valueResult = 0;
 
             string[] ids = null;
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
 
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
 
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
                             ids = procedureLogRecordManager.GetProperties(LogRecordEntity.FieldCode, codes, LogRecordEntity.FieldId);
 
-                            dbHelperParameterBusinessDB.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             valueResult = procedureLogRecordManager.SetDeleted(ids, false);
-                            dbHelperParameterBusinessDB.CommitTransaction();
-                            BaseLogManager.Instance.Add(dbHelperParameterUserCenterDB, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",",  ids));
+                            businessDbHelper.CommitTransaction();
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",",  ids));
                         }
                         catch (Exception ex)
                         {
-                            dbHelperParameterBusinessDB.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbHelperParameterUserCenterDB, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
 
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
 
             }
@@ -2079,24 +2079,24 @@ namespace DotNet.Business.OneCard
 
         public void Add(BaseUserInfo userInfo, string TabCode, string TabNM, string LogText, int Type)
         {
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             LogRecordEntity log = new LogRecordEntity();
                             log.LogText = LogText;
                             log.Type = Type;
                             log.TabCode = TabCode;
                             log.TabNM = TabNM;
                             log.MerchantInfoID = userInfo.MerchantID;
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             procedureLogRecordManager.AddEntity(log);
                         }
@@ -2107,7 +2107,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2118,24 +2118,24 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
             }
         }
 
         public void Add(BaseUserInfo userInfo, string terminal, string TabCode, string TabNM, string LogText, int Type)
         {
-            using (IDbHelper dbHelperParameterUserCenterDB = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperParameterUserCenterDB.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperParameterBusinessDB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperParameterBusinessDB.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             LogRecordEntity log = new LogRecordEntity();
                             log.LogText = LogText;
                             log.Type = Type;
@@ -2143,7 +2143,7 @@ namespace DotNet.Business.OneCard
                             log.TabNM = TabNM;
                             log.Terminal = terminal;
                             log.MerchantInfoID = userInfo.MerchantID;
-                            LogRecordManager procedureLogRecordManager = new LogRecordManager(dbHelperParameterBusinessDB, userInfo);
+                            LogRecordManager procedureLogRecordManager = new LogRecordManager(businessDbHelper, userInfo);
 
                             procedureLogRecordManager.AddEntity(log);
                         }
@@ -2154,7 +2154,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperParameterBusinessDB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2165,7 +2165,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    dbHelperParameterUserCenterDB.Close();
+                    userCenterDbHelper.Close();
                 }
             }
         }

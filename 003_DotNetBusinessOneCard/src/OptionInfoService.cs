@@ -31,12 +31,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName +"，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -60,12 +60,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -89,12 +89,12 @@ namespace DotNet.Business.OneCard
                 sort = OptionInfoEntity.FieldSortCode;
             }
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -107,7 +107,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -118,12 +118,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -147,12 +147,12 @@ namespace DotNet.Business.OneCard
                 sort = OptionInfoEntity.FieldSortCode;
             }
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取数据表03", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -165,7 +165,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -176,12 +176,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -207,12 +207,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dataTable = new DataTable(OptionInfoEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -225,7 +225,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -236,12 +236,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -260,12 +260,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             OptionInfoEntity OptionInfoEntity = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取实体01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -276,7 +276,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -287,12 +287,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -306,12 +306,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
             OptionInfoEntity OptionInfoEntity = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号取实体", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -322,7 +322,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -333,12 +333,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -358,12 +358,12 @@ namespace DotNet.Business.OneCard
 
             string value;
 
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按Id取编号", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -386,12 +386,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -410,12 +410,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string value;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -427,7 +427,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -438,12 +438,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -462,12 +462,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string value;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -489,12 +489,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -513,12 +513,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string value;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "获取属性03", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -540,12 +540,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -564,11 +564,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -579,12 +579,12 @@ namespace DotNet.Business.OneCard
 							string log = manager.GetUpdateLog(id, parameters);
                             rowsAffected = manager.SetProperty(id, parameters);
 							
-                            BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性01", System.Reflection.MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", System.Reflection.MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
                             
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -595,12 +595,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -619,11 +619,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -638,11 +638,11 @@ namespace DotNet.Business.OneCard
 								
 							    rowsAffected = manager.SetProperty(id, parameters);
 								 
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性02", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -653,12 +653,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -678,11 +678,11 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -697,12 +697,12 @@ namespace DotNet.Business.OneCard
 								    string log = manager.GetUpdateLog(id, parameters);
                                     rowsAffected += manager.SetProperty(id, parameters);
 									
-							        BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+							        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
 								}
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -713,12 +713,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -739,11 +739,11 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name +":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -759,14 +759,14 @@ namespace DotNet.Business.OneCard
                                 string log = manager.GetUpdateLog(id, parameter);
                                 rowsAffected += manager.SetProperty(id, parameter);
 									
-							    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+							    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDb.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -777,12 +777,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -802,11 +802,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -823,14 +823,14 @@ namespace DotNet.Business.OneCard
                             {
                                 string log = manager.GetUpdateLog(id, parameters);
                                 rowsAffected += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDb.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -841,12 +841,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -867,12 +867,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -884,7 +884,7 @@ namespace DotNet.Business.OneCard
                             {
                                 // 数量不符
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(currentDb, userInfo, exception);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exception);
                                 throw exception;
                             }
                             businessDb.BeginTransaction();
@@ -893,7 +893,7 @@ namespace DotNet.Business.OneCard
                             {
 								string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 rowsAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
                             businessDb.CommitTransaction();
@@ -901,7 +901,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -912,12 +912,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -937,11 +937,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -954,7 +954,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 rowsAffected += manager.SetProperty(new KeyValuePair<string, object>(OptionInfoEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
                             businessDb.CommitTransaction();
@@ -962,7 +962,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -973,12 +973,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1000,12 +1000,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] ids;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取多属性01", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1027,12 +1027,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1051,12 +1051,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] ids;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "取多属性02", System.Reflection.MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", System.Reflection.MethodInfo.GetCurrentMethod());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1067,7 +1067,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1078,12 +1078,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1106,11 +1106,11 @@ namespace DotNet.Business.OneCard
 
             string key = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1122,13 +1122,13 @@ namespace DotNet.Business.OneCard
                                 statusCode = StatusCode.OKAdd.ToString();
                                 statusMessage = manager.GetStateMessage(statusCode);
 								
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(),
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodInfo.GetCurrentMethod(),
 									"新增，Id（" + key + ")");
 								
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1139,12 +1139,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1165,11 +1165,11 @@ namespace DotNet.Business.OneCard
             int rowsAffected = 0;
             statusCode = string.Empty;
 			string log = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1182,13 +1182,13 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
 							
-							BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), 
+							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodInfo.GetCurrentMethod(), 
 								"更新：Id（" + entity.Id.ToString() + "），" + log);
 							
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1199,12 +1199,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1222,12 +1222,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态01", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", System.Reflection.MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1238,7 +1238,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1249,12 +1249,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1272,12 +1272,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString() );
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态02", System.Reflection.MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", System.Reflection.MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1288,7 +1288,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1299,12 +1299,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1322,12 +1322,12 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "置删除状态03", System.Reflection.MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", System.Reflection.MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1338,7 +1338,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1349,12 +1349,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1373,11 +1373,11 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodInfo.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1387,12 +1387,12 @@ namespace DotNet.Business.OneCard
                                 OptionInfoManager OptionInfoManager = new OptionInfoManager(businessDb, userInfo);
                                 rowsAffected = OptionInfoManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(
                                     OptionInfoEntity.FieldCode, code) });
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), 
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), 
                                     "编号：" + code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1403,12 +1403,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1430,11 +1430,11 @@ namespace DotNet.Business.OneCard
 			
             string key = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1445,7 +1445,7 @@ namespace DotNet.Business.OneCard
                             foreach (OptionInfoEntity entity in entities)
                             {
                                 key = manager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(),
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodInfo.GetCurrentMethod(),
 									"Id（" + key + "）");
                                
                             }
@@ -1457,7 +1457,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1468,12 +1468,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1493,11 +1493,11 @@ namespace DotNet.Business.OneCard
 			
             int rowsAffected = 0;
             statusCode = string.Empty;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1510,7 +1510,7 @@ namespace DotNet.Business.OneCard
 								string log = manager.GetUpdateLog(entity);
                                 rowsAffected += manager.UpdateEntity(entity);
 								
-                                BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id："
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodInfo.GetCurrentMethod(), "Id："
 									+ entity.Id + "，" + log);
 								
                             }
@@ -1521,7 +1521,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1532,12 +1532,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1556,12 +1556,12 @@ namespace DotNet.Business.OneCard
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int rowsAffected = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1575,7 +1575,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1586,12 +1586,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1611,11 +1611,11 @@ namespace DotNet.Business.OneCard
 			
             int rowsAffected = 0;
             string[] ids = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     
                     using (IDbHelper businessDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1628,14 +1628,14 @@ namespace DotNet.Business.OneCard
                             rowsAffected = manager.SetDeleted(ids, false);
                             businessDb.CommitTransaction();
                             
-							BaseLogManager.Instance.Add(currentDb, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id："
+							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodInfo.GetCurrentMethod(), "Id："
 									+ string.Join(",", ids));
 
                         }
                         catch (Exception ex)
                         {
                             businessDb.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1646,12 +1646,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(currentDb, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodInfo.GetCurrentMethod(), debugStartTime);

@@ -55,12 +55,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             dataTable = ticketGuiGeManager.GetDataTable(fieldName, values, TicketGuiGeEntity.FieldSortCode);
                             dataTable.TableName = TicketGuiGeEntity.TableName;
                         }
@@ -71,7 +71,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -112,12 +112,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             dataTable = ticketGuiGeManager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = TicketGuiGeEntity.TableName;
                         }
@@ -128,7 +128,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -170,12 +170,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             dataTable = ticketGuiGeManager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = TicketGuiGeEntity.TableName;
                         }
@@ -186,7 +186,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -229,12 +229,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(entityDbHelper, out recordCount,
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount,
                                 TicketGuiGeEntity.TableName, TicketGuiGeEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = TicketGuiGeEntity.TableName;
                         }
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
 
@@ -283,12 +283,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             ticketGuiGeEntity = ticketGuiGeManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -334,12 +334,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             ticketGuiGeEntity = ticketGuiGeManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -387,12 +387,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldCode, code), TicketGuiGeEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -402,7 +402,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -440,12 +440,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldCode, code), TicketGuiGeEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -493,12 +493,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldId, Id), TicketGuiGeEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -508,7 +508,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -547,12 +547,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(new KeyValuePair<string, object>(TicketGuiGeEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -562,7 +562,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -599,12 +599,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -614,7 +614,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -651,12 +651,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -666,7 +666,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -704,12 +704,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             string logParam = ticketGuiGeManager.GetUpdateLog(id, parameters);
                             returnValue = ticketGuiGeManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logParam);
@@ -721,7 +721,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -760,12 +760,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             string id = ticketGuiGeManager.GetProperty(whereParameter, TicketGuiGeEntity.FieldId);
                             string logParam = ticketGuiGeManager.GetUpdateLog(id, parameters);
                             returnValue = ticketGuiGeManager.SetProperty(id, parameters);
@@ -778,7 +778,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -815,12 +815,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             string[] ids = ticketGuiGeManager.GetProperties(whereParameters, TicketGuiGeEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -836,7 +836,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -873,13 +873,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            entityDbHelper.BeginTransaction();
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             string[] ids = ticketGuiGeManager.GetProperties(name, values, TicketGuiGeEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -887,17 +887,17 @@ namespace DotNet.Business.OneCard
                                 returnValue += ticketGuiGeManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                             }
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -934,13 +934,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            entityDbHelper.BeginTransaction();
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
@@ -956,17 +956,17 @@ namespace DotNet.Business.OneCard
                                 returnValue += ticketGuiGeManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                             }
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1005,12 +1005,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1019,7 +1019,7 @@ namespace DotNet.Business.OneCard
                             }
                             else
                             {
-                                entityDbHelper.BeginTransaction();
+                                businessDbHelper.BeginTransaction();
                                 int i = 0;
                                 foreach (string id in ids)
                                 {
@@ -1029,18 +1029,18 @@ namespace DotNet.Business.OneCard
                                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logParam);
                                     i = i + 1;
                                 }
-                                entityDbHelper.CommitTransaction();
+                                businessDbHelper.CommitTransaction();
                             }
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1078,13 +1078,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
-                            entityDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
 
                             int i = 0;
                             foreach (string code in codes)
@@ -1093,17 +1093,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i = i + 1;
                             }
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1143,12 +1143,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1158,7 +1158,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1195,12 +1195,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1210,7 +1210,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1250,12 +1250,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = ticketGuiGeManager.GetStateMessage(statusCode);
@@ -1268,7 +1268,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1307,12 +1307,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             logParam = ticketGuiGeManager.GetUpdateLog(entity);
                             returnValue = ticketGuiGeManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1362,12 +1362,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1377,7 +1377,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1412,12 +1412,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", System.Reflection.MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1427,7 +1427,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1463,12 +1463,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", System.Reflection.MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1513,12 +1513,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             returnValue = ticketGuiGeManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(TicketGuiGeEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1529,7 +1529,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1567,13 +1567,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            entityDbHelper.BeginTransaction();
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             foreach (TicketGuiGeEntity entity in entities)
                             {
                                 returnValue = ticketGuiGeManager.AddEntity(entity);
@@ -1581,17 +1581,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = ticketGuiGeManager.GetStateMessage(statusCode);
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1629,13 +1629,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            entityDbHelper.BeginTransaction();
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             foreach (TicketGuiGeEntity entity in entities)
                             {
                                 string logParam = ticketGuiGeManager.GetUpdateLog(entity);
@@ -1644,17 +1644,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = ticketGuiGeManager.GetStateMessage(statusCode);
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1690,25 +1690,25 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
-                            entityDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             returnValue = ticketGuiGeManager.SetDeleted(ids, false);
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1744,27 +1744,27 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper entityDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            entityDbHelper.Open(BusinessDbConnection);
-                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(entityDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            TicketGuiGeManager ticketGuiGeManager = new TicketGuiGeManager(businessDbHelper, userInfo);
                             ids = ticketGuiGeManager.GetProperties(TicketGuiGeEntity.FieldCode, codes, TicketGuiGeEntity.FieldId);
-                            entityDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = ticketGuiGeManager.SetDeleted(ids, false);
-                            entityDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            entityDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            entityDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

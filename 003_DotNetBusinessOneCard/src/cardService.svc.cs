@@ -1892,27 +1892,27 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+            using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
             {
                 try
                 {
-                    dbHelperUserCenter.Open(BusinessDbConnection);
-                    dbHelperUserCenter.BeginTransaction();
-                    cardManager cardManager = new cardManager(dbHelperUserCenter, userInfo);
-                    m3detailManager m3detailManager = new m3detailManager(dbHelperUserCenter, userInfo);
+                    businessDbHelper.Open(BusinessDbConnection);
+                    businessDbHelper.BeginTransaction();
+                    cardManager cardManager = new cardManager(businessDbHelper, userInfo);
+                    m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
 
-                    CardPreMakeRecordManager pcManager = new CardPreMakeRecordManager(dbHelperUserCenter, userInfo);
+                    CardPreMakeRecordManager pcManager = new CardPreMakeRecordManager(businessDbHelper, userInfo);
                     string sqlStr = string.Empty;
                     DataTable dt;
                     foreach (cardEntity entity in cardEntityLst)
                     {
-                        sqlStr = "select id from card where cardno=" + dbHelperUserCenter.GetParameter("Cardno");
-                        dt = dbHelperUserCenter.Fill(sqlStr, new IDbDataParameter[] { dbHelperUserCenter.MakeParameter("Cardno", entity.Cardno) });
+                        sqlStr = "select id from card where cardno=" + businessDbHelper.GetParameter("Cardno");
+                        dt = businessDbHelper.Fill(sqlStr, new IDbDataParameter[] { businessDbHelper.MakeParameter("Cardno", entity.Cardno) });
                         if (dt!=null && dt.Rows.Count > 0)
                         {
                             statusCode = StatusCode.UnknowCode.ToString();
                             statusMessage = "票号[" + entity.Cardno + "]已存在库存中,无法再次入库";
-                            dbHelperUserCenter.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             return "";
                         }
 
@@ -1930,26 +1930,26 @@ namespace DotNet.Business.OneCard
                         m3detailManager.Add(entity);
                     }
                     statusCode = StatusCode.OKAdd.ToString();
-                    dbHelperUserCenter.CommitTransaction();
+                    businessDbHelper.CommitTransaction();
                     return "";
 
                 }
                 catch (Exception ex)
                 {
-                    dbHelperUserCenter.RollbackTransaction();
+                    businessDbHelper.RollbackTransaction();
                     statusCode = StatusCode.UnknowCode.ToString();
                     statusMessage = ex.Message;
                     return "";
                 }
                 finally
                 {
-                    if (dbHelperUserCenter.InTransaction)
+                    if (businessDbHelper.InTransaction)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusCode = StatusCode.UnknowCode.ToString();
                         statusMessage = "入库失败，票号数据未入库";
                     }
-                    dbHelperUserCenter.Close();
+                    businessDbHelper.Close();
                 }
             }
         }
@@ -1961,45 +1961,45 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+            using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
             {
                 try
                 {
-                    dbHelperUserCenter.Open(BusinessDbConnection);
-                    dbHelperUserCenter.BeginTransaction();
-                    CardPreMakeRecordManager pcManager = new CardPreMakeRecordManager(dbHelperUserCenter, userInfo);
+                    businessDbHelper.Open(BusinessDbConnection);
+                    businessDbHelper.BeginTransaction();
+                    CardPreMakeRecordManager pcManager = new CardPreMakeRecordManager(businessDbHelper, userInfo);
                     pcManager.Add(CardPreMakeRecordEntity);
-                    cardManager cardManager = new cardManager(dbHelperUserCenter, userInfo);
+                    cardManager cardManager = new cardManager(businessDbHelper, userInfo);
                     if (cardManager.Update(cardEntity) < 1)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusMessage="更新Card表失败";
                         return "";
                     }
 
-                    m3detailManager m3detailManager = new m3detailManager(dbHelperUserCenter, userInfo);
+                    m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
                     m3detailManager.Add(m3detailEntity);
                     statusCode = StatusCode.OKAdd.ToString();
-                    dbHelperUserCenter.CommitTransaction();
+                    businessDbHelper.CommitTransaction();
                     return "";
 
                 }
                 catch (Exception ex)
                 {
-                    dbHelperUserCenter.RollbackTransaction();
+                    businessDbHelper.RollbackTransaction();
                     statusCode = StatusCode.UnknowCode.ToString();
                     statusMessage = ex.Message;
                     return "";
                 }
                 finally
                 {
-                    if (dbHelperUserCenter.InTransaction)
+                    if (businessDbHelper.InTransaction)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusCode = StatusCode.UnknowCode.ToString();
                         statusMessage = "预制失败";
                     }
-                    dbHelperUserCenter.Close();
+                    businessDbHelper.Close();
                 }
             }
         }
@@ -2012,43 +2012,43 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+            using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
             {
                 try
                 {
-                    dbHelperUserCenter.Open(BusinessDbConnection);
-                    dbHelperUserCenter.BeginTransaction();
-                    cardManager manager = new cardManager(dbHelperUserCenter, userInfo);
+                    businessDbHelper.Open(BusinessDbConnection);
+                    businessDbHelper.BeginTransaction();
+                    cardManager manager = new cardManager(businessDbHelper, userInfo);
                     if (manager.Update(cardEntity) < 1)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusMessage = "更新Card表失败";
                         return "";
                     }
 
-                    m3detailManager m3detailManager = new m3detailManager(dbHelperUserCenter, userInfo);
+                    m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
                     m3detailManager.Add(m3detailEntity);
                     statusCode = StatusCode.OKAdd.ToString();
-                    dbHelperUserCenter.CommitTransaction();
+                    businessDbHelper.CommitTransaction();
                     return "";
 
                 }
                 catch (Exception ex)
                 {
-                    dbHelperUserCenter.RollbackTransaction();
+                    businessDbHelper.RollbackTransaction();
                     statusCode = StatusCode.UnknowCode.ToString();
                     statusMessage = ex.Message;
                     return "";
                 }
                 finally
                 {
-                    if (dbHelperUserCenter.InTransaction)
+                    if (businessDbHelper.InTransaction)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusCode = StatusCode.UnknowCode.ToString();
                         statusMessage = "领取失败";
                     }
-                    dbHelperUserCenter.Close();
+                    businessDbHelper.Close();
                 }
             }
         }
@@ -2061,14 +2061,14 @@ namespace DotNet.Business.OneCard
             string result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+            using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
             {
                 try
                 {
-                    dbHelperUserCenter.Open(BusinessDbConnection);
-                    dbHelperUserCenter.BeginTransaction();
-                    cardManager cardManager = new cardManager(dbHelperUserCenter, userInfo);
-                    m3detailManager m3detailManager = new m3detailManager(dbHelperUserCenter, userInfo);
+                    businessDbHelper.Open(BusinessDbConnection);
+                    businessDbHelper.BeginTransaction();
+                    cardManager cardManager = new cardManager(businessDbHelper, userInfo);
+                    m3detailManager m3detailManager = new m3detailManager(businessDbHelper, userInfo);
                     foreach (cardEntity entity in cardEntityLst)
                     {
                         cardManager.Update(entity);
@@ -2080,26 +2080,26 @@ namespace DotNet.Business.OneCard
                     }
 
                     statusCode = StatusCode.OKAdd.ToString();
-                    dbHelperUserCenter.CommitTransaction();
+                    businessDbHelper.CommitTransaction();
                     return "";
 
                 }
                 catch (Exception ex)
                 {
-                    dbHelperUserCenter.RollbackTransaction();
+                    businessDbHelper.RollbackTransaction();
                     statusCode = StatusCode.UnknowCode.ToString();
                     statusMessage = ex.Message;
                     return "";
                 }
                 finally
                 {
-                    if (dbHelperUserCenter.InTransaction)
+                    if (businessDbHelper.InTransaction)
                     {
-                        dbHelperUserCenter.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
                         statusCode = StatusCode.UnknowCode.ToString();
                         statusMessage = "领取失败，票号所有人权限未更改";
                     }
-                    dbHelperUserCenter.Close();
+                    businessDbHelper.Close();
                 }
             }
         }

@@ -56,12 +56,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             dataTable = m3mainManager.GetDataTable(fieldName, values, m3mainEntity.FieldSortCode);
                             dataTable.TableName = m3mainEntity.TableName;
                         }
@@ -72,7 +72,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -116,12 +116,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             dataTable = m3mainManager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = m3mainEntity.TableName;
                         }
@@ -132,7 +132,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -176,12 +176,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             dataTable = m3mainManager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = m3mainEntity.TableName;
                         }
@@ -192,7 +192,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -235,12 +235,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(dataBaseHelper, out recordCount, m3mainEntity.TableName, m3mainEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, m3mainEntity.TableName, m3mainEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = m3mainEntity.TableName;
                         }
                         catch (Exception ex)
@@ -250,7 +250,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -287,12 +287,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             entity = m3mainManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -302,7 +302,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -339,12 +339,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             entity = m3mainManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -354,7 +354,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -391,12 +391,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             idField = m3mainManager.GetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldCode, code), m3mainEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -445,12 +445,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             nameField = m3mainManager.GetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldCode, code), m3mainEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -460,7 +460,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -497,12 +497,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             nameField = m3mainManager.GetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldId, Id), m3mainEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -512,7 +512,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -552,12 +552,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             targetFieldValue = m3mainManager.GetProperty(new KeyValuePair<string, object>(m3mainEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -567,7 +567,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -605,12 +605,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             targetFieldValue = m3mainManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -620,7 +620,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -658,12 +658,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             targetFieldValue = m3mainManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -673,7 +673,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -710,12 +710,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             string updateLog = m3mainManager.GetUpdateLog(id, parameters);
                             returnValue = m3mainManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -764,12 +764,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             string id = m3mainManager.GetProperty(whereParameter, m3mainEntity.FieldId);
                             string updateLog = m3mainManager.GetUpdateLog(id, parameters);
                             returnValue = m3mainManager.SetProperty(id, parameters);
@@ -782,7 +782,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -819,12 +819,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             string[] id = m3mainManager.GetProperties(whereParameters, m3mainEntity.FieldId);
                             foreach (string ids in id)
                             {
@@ -840,7 +840,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -879,13 +879,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            dataBaseHelper.BeginTransaction();
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             string[] id = m3mainManager.GetProperties(name, values, m3mainEntity.FieldId);
                             foreach (string ids in id)
                             {
@@ -893,17 +893,17 @@ namespace DotNet.Business.OneCard
                                 returnValue += m3mainManager.SetProperty(ids, parameter);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + ids + ")：" + updateLog);
                             }
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -941,13 +941,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            dataBaseHelper.BeginTransaction();
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             string[] id = null;
                             if (name.ToLower() != "id")
                             {
@@ -963,17 +963,17 @@ namespace DotNet.Business.OneCard
                                 returnValue += m3mainManager.SetProperty(ids, parameters);
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + ids + ")：" + updateLog);
                             }
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1012,19 +1012,19 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exception1 = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, exception1);
                                 throw exception1;
                             }
-                            dataBaseHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int currentLoop = 0;
                             foreach (string id in ids)
                             {
@@ -1034,17 +1034,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 currentLoop++;
                             }
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1082,13 +1082,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
-                            dataBaseHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int currentLoop = 0;
                             foreach (string code in codes)
                             {
@@ -1096,17 +1096,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[currentLoop]);
                                 currentLoop++;
                             }
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1145,12 +1145,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1160,7 +1160,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1198,12 +1198,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1213,7 +1213,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1252,12 +1252,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.AddEntity(entity);
                             statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = m3mainManager.GetStateMessage(statusCode);
@@ -1270,7 +1270,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1310,12 +1310,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             updateLog = m3mainManager.GetUpdateLog(entity);
                             returnValue = m3mainManager.UpdateEntity(entity);
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
@@ -1329,7 +1329,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1367,12 +1367,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1382,7 +1382,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1419,12 +1419,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1434,7 +1434,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1471,12 +1471,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1486,7 +1486,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1522,12 +1522,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             returnValue = m3mainManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(m3mainEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1538,7 +1538,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1579,13 +1579,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            dataBaseHelper.BeginTransaction();
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             foreach (m3mainEntity entity in entities)
                             {
                                 returnValue = m3mainManager.AddEntity(entity);
@@ -1593,17 +1593,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKAdd.ToString();
                             statusMessage = m3mainManager.GetStateMessage(statusCode);
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1642,13 +1642,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            dataBaseHelper.BeginTransaction();
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             foreach (m3mainEntity entity in entities)
                             {
                                 string updateLog = m3mainManager.GetUpdateLog(entity);
@@ -1657,17 +1657,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = DotNet.Utilities.StatusCode.OKUpdate.ToString();
                             statusMessage = m3mainManager.GetStateMessage(statusCode);
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1704,25 +1704,25 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
-                            dataBaseHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             returnValue = m3mainManager.SetDeleted(ids, false);
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1759,27 +1759,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDataBaseHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseHelper.Open(BusinessDbConnection);
-                            m3mainManager m3mainManager = new m3mainManager(dataBaseHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            m3mainManager m3mainManager = new m3mainManager(businessDbHelper, userInfo);
                             ids = m3mainManager.GetProperties(m3mainEntity.FieldCode, codes, m3mainEntity.FieldId);
-                            dataBaseHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = m3mainManager.SetDeleted(ids, false);
-                            dataBaseHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDataBaseHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            dataBaseHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDataBaseHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -33,12 +33,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             dt = currentManager.GetDataTable(fieldName, values, sightareadetailEntity.FieldSortCode);
                             dt.TableName = sightareadetailEntity.TableName;
                         }
@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -84,13 +84,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             dt = currentManager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = sightareadetailEntity.TableName;
                         }
@@ -101,7 +101,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -136,13 +136,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             dt = currentManager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = sightareadetailEntity.TableName;
                         }
@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -191,12 +191,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            dt = DbLogic.GetDataTableByPage(currentDbHelper, out recordCount, sightareadetailEntity.TableName, sightareadetailEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, sightareadetailEntity.TableName, sightareadetailEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = sightareadetailEntity.TableName;
                         }
                         catch (Exception ex)
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
 
                     }
@@ -239,12 +239,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             entity = currentManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -254,7 +254,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -287,12 +287,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             entity = currentManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -302,7 +302,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -334,12 +334,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldCode, code), sightareadetailEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -379,12 +379,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldCode, code), sightareadetailEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -394,7 +394,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -424,12 +424,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldId, Id), sightareadetailEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -439,7 +439,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -470,12 +470,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(new KeyValuePair<string, object>(sightareadetailEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -485,7 +485,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -516,12 +516,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -531,7 +531,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -561,12 +561,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -609,12 +609,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             string result_old = currentManager.GetUpdateLog(id, parameters);
                             result = currentManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + result_old);
@@ -626,7 +626,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -657,12 +657,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             string id = currentManager.GetProperty(whereParameter, sightareadetailEntity.FieldId);
                             string result_old = currentManager.GetUpdateLog(id, parameters);
                             result = currentManager.SetProperty(id, parameters);
@@ -675,7 +675,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -706,12 +706,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             string[] ids = currentManager.GetProperties(whereParameters, sightareadetailEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -727,7 +727,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -760,13 +760,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             string[] ids = currentManager.GetProperties(name, values, sightareadetailEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -774,17 +774,17 @@ namespace DotNet.Business.OneCard
                                 result += currentManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -820,13 +820,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = currentManager.GetProperties(name, values, sightareadetailEntity.FieldId);
                             else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
@@ -836,17 +836,17 @@ namespace DotNet.Business.OneCard
                                 result += currentManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -879,12 +879,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             // 源键值数组与更新键值数组数量必须相等
                             if (ids.Length != updateValues.Length)
                             {
@@ -893,7 +893,7 @@ namespace DotNet.Business.OneCard
                                 throw ex;
 
                             }
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int num = 0;
                             foreach (string id in ids)
                             {
@@ -902,17 +902,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result_old);
                                 num++;
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -944,14 +944,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
 
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int num = 0;
                             foreach (string code in codes)
                             {
@@ -959,17 +959,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[num]);
                                 num++;
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1000,12 +1000,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1045,12 +1045,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1060,7 +1060,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1092,12 +1092,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1140,12 +1140,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
 
                             // 所要记录的原有日志
                             updateLog = currentManager.GetUpdateLog(entity);
@@ -1163,7 +1163,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1197,12 +1197,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.SetDeleted(id);
                         }
                         catch (Exception ex)
@@ -1212,7 +1212,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1245,12 +1245,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", System.Reflection.MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1293,12 +1293,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", System.Reflection.MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1338,12 +1338,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(sightareadetailEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1354,7 +1354,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1385,13 +1385,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             foreach (sightareadetailEntity entity in entities)
                             {
                                 result = currentManager.AddEntity(entity);
@@ -1399,17 +1399,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1438,13 +1438,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             foreach (sightareadetailEntity entity in entities)
                             {
                                 string updateLog = currentManager.GetUpdateLog(entity);
@@ -1453,17 +1453,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1495,25 +1495,25 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = currentManager.SetDeleted(ids);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1545,27 +1545,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             ids = currentManager.GetProperties(sightareadetailEntity.FieldCode, codes, sightareadetailEntity.FieldId);
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = currentManager.SetDeleted(ids);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1632,19 +1632,19 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
                             result = currentManager.AddEntity(entity);
                             if (tPosDownTaskEntityLst != null)
                                 {
                                 for(int i = 0; i<tPosDownTaskEntityLst.Count; i++)
                                 {
-                                    Business.OneCard.tPosDownTaskManager manager = new Business.OneCard.tPosDownTaskManager(currentDbHelper, userInfo);
+                                    Business.OneCard.tPosDownTaskManager manager = new Business.OneCard.tPosDownTaskManager(businessDbHelper, userInfo);
                                     manager.AddEntity(tPosDownTaskEntityLst[i]);
                                 }
 
@@ -1652,17 +1652,17 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1694,13 +1694,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            sightareadetailManager currentManager = new sightareadetailManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            sightareadetailManager currentManager = new sightareadetailManager(businessDbHelper, userInfo);
 
                             // 所要记录的原有日志
                             updateLog = currentManager.GetUpdateLog(entity);
@@ -1709,7 +1709,7 @@ namespace DotNet.Business.OneCard
                             {
                                 for (int i = 0; i < tPosDownTaskEntityLst.Count; i++)
                                 {
-                                    Business.OneCard.tPosDownTaskManager manager = new Business.OneCard.tPosDownTaskManager(currentDbHelper, userInfo);
+                                    Business.OneCard.tPosDownTaskManager manager = new Business.OneCard.tPosDownTaskManager(businessDbHelper, userInfo);
                                     manager.AddEntity(tPosDownTaskEntityLst[i]);
                                 }
 
@@ -1718,17 +1718,17 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = currentManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

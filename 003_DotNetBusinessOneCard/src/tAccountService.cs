@@ -55,12 +55,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(fieldName, values, tAccountEntity.FieldSortCode);
                             result.TableName = tAccountEntity.TableName;
                         }
@@ -71,7 +71,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -112,12 +112,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);                            
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);                            
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(selectField, whereSql, sort);
                             result.TableName = tAccountEntity.TableName;                              
                         }
@@ -128,7 +128,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -171,12 +171,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);                            
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);                            
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(selectField, parameters, sort);
                             result.TableName = tAccountEntity.TableName;                              
                         }
@@ -187,7 +187,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -234,12 +234,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            result = DbLogic.GetDataTableByPage(helperControl, out recordCount, tAccountEntity.TableName, tAccountEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            result = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tAccountEntity.TableName, tAccountEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             result.TableName = tAccountEntity.TableName;
                         }
                         catch (Exception ex)
@@ -249,7 +249,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -291,12 +291,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -306,7 +306,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -345,12 +345,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -401,12 +401,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldCode, code), tAccountEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -416,7 +416,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -454,12 +454,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldCode, code), tAccountEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -507,12 +507,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldId, Id), tAccountEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -522,7 +522,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -566,12 +566,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tAccountEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -581,7 +581,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -621,12 +621,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -636,7 +636,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -673,12 +673,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -688,7 +688,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -729,12 +729,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 记录日志
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             // 设置指定列的属性
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -788,12 +788,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 获取查询Id
                             string id = manager.GetProperty(whereParameter, tAccountEntity.FieldId);
                             // 记录日志
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -847,12 +847,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 获取查询Id
                             var ids = manager.GetProperties(whereParameters, tAccountEntity.FieldId);
                             foreach (string id in ids)
@@ -871,7 +871,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -910,13 +910,13 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 获取查询Id
                             var ids = manager.GetProperties(name, values, tAccountEntity.FieldId);
                             foreach (string id in ids)
@@ -927,17 +927,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameter);
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                            
                             }
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -976,13 +976,13 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 获取查询Id
                             string[] ids = null;
                             if (name.ToLower() == "id") ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
@@ -996,17 +996,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameters);
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                                
                             }
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1046,19 +1046,19 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(helper, userInfo, ex);
                                 throw ex;
                             }
-                            helperControl.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             var i = 0;
                             foreach (var id in ids)
                             {
@@ -1069,17 +1069,17 @@ namespace DotNet.Business.OneCard
                                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);                                
                                 i++;
                             }
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1118,13 +1118,13 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
-                            helperControl.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             var i = 0;
                             foreach (var code in codes)
                             {                                
@@ -1132,17 +1132,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1183,12 +1183,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1198,7 +1198,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1235,12 +1235,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1292,12 +1292,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1310,7 +1310,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1355,12 +1355,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1374,7 +1374,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1414,12 +1414,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(id);
                         }
                         catch (Exception ex)
@@ -1429,7 +1429,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1468,12 +1468,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1519,12 +1519,12 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
@@ -1534,7 +1534,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1571,12 +1571,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>(tAccountEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1587,7 +1587,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1628,13 +1628,13 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             foreach (tAccountEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
@@ -1642,17 +1642,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1694,13 +1694,13 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             foreach (tAccountEntity entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
@@ -1709,17 +1709,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1759,25 +1759,25 @@ namespace DotNet.Business.OneCard
                     helper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
-                            helperControl.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids);
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1816,28 +1816,28 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             // 获取查询Id
                             ids = manager.GetProperties(tAccountEntity.FieldCode, codes, tAccountEntity.FieldId);
-                            helperControl.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids);
-                            helperControl.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperControl.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1875,34 +1875,34 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(UserCenterDbConnection);
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
 
                             //保证唯一
                             if (entity.BPosBag1 == 1)
-                                helperControl.ExecuteNonQuery("update t_Account set bPosBag1=0 where id <>" + result);
+                                businessDbHelper.ExecuteNonQuery("update t_Account set bPosBag1=0 where id <>" + result);
                             if (entity.BPosBag2 == 1)
-                                helperControl.ExecuteNonQuery("update t_Account set bPosBag2=0 where id <>" + result);
-                            helperControl.CommitTransaction();
+                                businessDbHelper.ExecuteNonQuery("update t_Account set bPosBag2=0 where id <>" + result);
+                            businessDbHelper.CommitTransaction();
 
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if(helperControl.InTransaction) helperControl.RollbackTransaction();
-                            helperControl.Close();
+                            if(businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1940,34 +1940,34 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(UserCenterDbConnection);
-                    using (IDbHelper helperControl = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperControl.Open(BusinessDbConnection);
-                            helperControl.BeginTransaction();
-                            tAccountManager manager = new tAccountManager(helperControl, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tAccountManager manager = new tAccountManager(businessDbHelper, userInfo);
                             result = manager.UpdateEntity(entity);
 
                             //保证唯一
                             if (entity.BPosBag1 == 1)
-                                helperControl.ExecuteNonQuery("update t_Account set bPosBag1=0 where id <>" + entity.Id);
+                                businessDbHelper.ExecuteNonQuery("update t_Account set bPosBag1=0 where id <>" + entity.Id);
                             if (entity.BPosBag2 == 1)
-                                helperControl.ExecuteNonQuery("update t_Account set bPosBag2=0 where id <>" + entity.Id);
-                            helperControl.CommitTransaction();
+                                businessDbHelper.ExecuteNonQuery("update t_Account set bPosBag2=0 where id <>" + entity.Id);
+                            businessDbHelper.CommitTransaction();
 
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
                         {
-                            helperControl.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if(helperControl.InTransaction) helperControl.RollbackTransaction();
-                            helperControl.Close();
+                            if(businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -40,40 +40,40 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             dataTable = tActivityManager.GetDataTable(fieldName, values, tActivityEntity.FieldSortCode);
                             dataTable.TableName = tActivityEntity.TableName;
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -97,40 +97,40 @@ namespace DotNet.Business.OneCard
                 sort = tActivityEntity.FieldSortCode;
             }
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             dataTable = tActivityManager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = tActivityEntity.TableName;
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -154,40 +154,40 @@ namespace DotNet.Business.OneCard
                 sort = tActivityEntity.FieldSortCode;
             }
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             dataTable = tActivityManager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = tActivityEntity.TableName;
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -210,40 +210,40 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dataTable = new DataTable(tActivityEntity.TableName);
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(identityDbFramework, out recordCount, tActivityEntity.TableName, tActivityEntity.FieldId,
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tActivityEntity.TableName, tActivityEntity.FieldId,
                                                                  sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = tActivityEntity.TableName;
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -262,39 +262,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tActivityEntity entity = null;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             entity = tActivityManager.GetEntity(id);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -312,39 +312,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tActivityEntity entity = null;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             entity = tActivityManager.GetEntityByCode(code);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -363,39 +363,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string identityId = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             identityId = tActivityManager.GetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code), tActivityEntity.FieldId);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -413,39 +413,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string identityId = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             identityId = tActivityManager.GetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code), tActivityEntity.FieldName);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -463,39 +463,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string Name = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             Name = tActivityManager.GetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldId, Id), tActivityEntity.FieldName);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -515,39 +515,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string requestIP = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             requestIP = tActivityManager.GetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldId, id), targetField);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -566,39 +566,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string requestIP = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             requestIP = tActivityManager.GetProperty(parameter, targetField);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -617,39 +617,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string requestIP = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             requestIP = tActivityManager.GetProperty(parameters, targetField);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -670,40 +670,40 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
             string log = string.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             log = tActivityManager.GetUpdateLog(id, parameters);
                             returnValue = tActivityManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -722,41 +722,41 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             string bpId = tActivityManager.GetProperty(whereParameter, tActivityEntity.FieldId);
                             string log = tActivityManager.GetUpdateLog(bpId, parameters);
                             returnValue = tActivityManager.SetProperty(bpId, parameters);
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + bpId + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + bpId + ")：" + log);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -775,44 +775,44 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             string[] arrbpId = tActivityManager.GetProperties(whereParameters, tActivityEntity.FieldId);
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameters);
                                 returnValue += tActivityManager.SetProperty(bpId, parameters);
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -832,47 +832,47 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             string[] arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
                             foreach (string bpId in arrbpId)
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameter);
                                 returnValue += tActivityManager.SetProperty(bpId, parameter);
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -892,18 +892,18 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             string[] arrbpId = null;
                             if (name.ToLower() != "id")
                                 arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
@@ -913,30 +913,30 @@ namespace DotNet.Business.OneCard
                             {
                                 string log = tActivityManager.GetUpdateLog(bpId, parameters);
                                 returnValue += tActivityManager.SetProperty(bpId, parameters);
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
                             }
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -956,55 +956,55 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                                 throw ex;
                             }
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string sourceId in ids)
                             {
                                 string updatelog = tActivityManager.GetUpdateLog(sourceId, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 returnValue += tActivityManager.SetProperty(sourceId, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + sourceId + ")：" + updatelog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + sourceId + ")：" + updatelog);
                                 i++;
                             }
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1024,47 +1024,47 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
                                 returnValue += tActivityManager.SetProperty(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1085,39 +1085,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnValue = { string.Empty };
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnValue = tActivityManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1136,39 +1136,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnStringArray = { string.Empty };
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnStringArray = tActivityManager.GetProperties(whereParameters, targetField);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1190,41 +1190,41 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string Id = String.Empty;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             Id = tActivityManager.AddEntity(entity);
                             statusCode = StatusCode.OK.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + Id + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + Id + ")");
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1246,42 +1246,42 @@ namespace DotNet.Business.OneCard
             int returnValue = 0;
             statusCode = String.Empty;
             string _log = string.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             _log = tActivityManager.GetUpdateLog(entity);
                             returnValue = tActivityManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + _log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + _log);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1299,39 +1299,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnValue = tActivityManager.SetDeleted(id, false);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1349,39 +1349,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnValue = tActivityManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1399,39 +1399,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnValue = tActivityManager.SetDeleted(parameters, false);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1449,39 +1449,39 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             returnValue = tActivityManager.SetDeleted(new KeyValuePair<string, object>(tActivityEntity.FieldCode, code));
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (System.Exception ex)
                         {
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1502,47 +1502,47 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string Id = String.Empty;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             foreach (tActivityEntity entity in entities)
                             {
                                 Id = tActivityManager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + Id + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + Id + "）");
                             }
                             statusCode = StatusCode.OK.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1563,48 +1563,48 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             foreach (tActivityEntity entity in entities)
                             {
                                 string _log = tActivityManager.GetUpdateLog(entity);
                                 returnValue += tActivityManager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + _log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + _log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1622,42 +1622,42 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int returnValue = 0;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             returnValue = tActivityManager.SetDeleted(ids, false);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1676,43 +1676,43 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnValue = 0;
             string[] Ids = null;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
                             Ids = tActivityManager.GetProperties(tActivityEntity.FieldCode, codes, tActivityEntity.FieldId);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = tActivityManager.SetDeleted(Ids, false);
-                            identityDbFramework.CommitTransaction();
-                            BaseLogManager.Instance.Add(dbFramework, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", Ids));
+                            businessDbHelper.CommitTransaction();
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", Ids));
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
-                            BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (System.Exception ex)
                 {
-                    BaseExceptionManager.LogException(dbFramework, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1731,22 +1731,22 @@ namespace DotNet.Business.OneCard
         {
             string Id = string.Empty;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             string Ids = "";
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
-                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(identityDbFramework, userInfo);
-                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(identityDbFramework, userInfo);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
+                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
+                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(businessDbHelper, userInfo);
                             //第四步：遍历各个场次，展开数据保存到表1，表2和表4
                             for (int i = 0; i < tActivityAllLst.Count; i++)
                             {
@@ -1801,16 +1801,16 @@ namespace DotNet.Business.OneCard
                             Id = Ids;
                             statusCode = StatusCode.OK.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1820,7 +1820,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1831,24 +1831,24 @@ namespace DotNet.Business.OneCard
         {
             string Id = string.Empty;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                             string Ids = "";
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
-                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(identityDbFramework, userInfo);
-                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(identityDbFramework, userInfo);
-                            tPlaceAdminManager tPlaceAdminManager = new tPlaceAdminManager(identityDbFramework, userInfo);
-                            tActivitySessionAreaManager tActivitySessionAreaManager = new tActivitySessionAreaManager(identityDbFramework, userInfo);
-                            tActivitySessionSeatManager tActivitySessionSeatManager = new tActivitySessionSeatManager(identityDbFramework, userInfo);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
+                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
+                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(businessDbHelper, userInfo);
+                            tPlaceAdminManager tPlaceAdminManager = new tPlaceAdminManager(businessDbHelper, userInfo);
+                            tActivitySessionAreaManager tActivitySessionAreaManager = new tActivitySessionAreaManager(businessDbHelper, userInfo);
+                            tActivitySessionSeatManager tActivitySessionSeatManager = new tActivitySessionSeatManager(businessDbHelper, userInfo);
                             foreach (var item in tActivitylist)//保存tactivity--保存场地价格的时候调用
                             {
                                 if (item.Id == null)//保存到表1
@@ -1942,16 +1942,16 @@ namespace DotNet.Business.OneCard
                             Id = Ids;
                             statusCode = StatusCode.OK.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1961,7 +1961,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1972,25 +1972,25 @@ namespace DotNet.Business.OneCard
         {
             string Id = string.Empty;
             statusCode = String.Empty;
-            using (IDbHelper dbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbFramework.Open(UserCenterDbConnection);
-                    using (IDbHelper identityDbFramework = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            identityDbFramework.Open(BusinessDbConnection);
-                            identityDbFramework.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                             string Ids = "";
-                            tActivityManager tActivityManager = new tActivityManager(identityDbFramework, userInfo);
-                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(identityDbFramework, userInfo);
-                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(identityDbFramework, userInfo);
-                            tPlaceAdminManager tPlaceAdminManager = new tPlaceAdminManager(identityDbFramework, userInfo);
-                            tActivitySessionAreaManager tActivitySessionAreaManager = new tActivitySessionAreaManager(identityDbFramework, userInfo);
-                            tActivitySessionSeatManager tActivitySessionSeatManager = new tActivitySessionSeatManager(identityDbFramework, userInfo);
-                            tActivitySessionTicketInUseManager tActivitySessionTicketInUseManager = new tActivitySessionTicketInUseManager(identityDbFramework, userInfo);
+                            tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
+                            tActivitySessionManager tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
+                            tActivitySessionTicketManager tActivitySessionTicketManager = new tActivitySessionTicketManager(businessDbHelper, userInfo);
+                            tPlaceAdminManager tPlaceAdminManager = new tPlaceAdminManager(businessDbHelper, userInfo);
+                            tActivitySessionAreaManager tActivitySessionAreaManager = new tActivitySessionAreaManager(businessDbHelper, userInfo);
+                            tActivitySessionSeatManager tActivitySessionSeatManager = new tActivitySessionSeatManager(businessDbHelper, userInfo);
+                            tActivitySessionTicketInUseManager tActivitySessionTicketInUseManager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             foreach (var item in tActivitySessionTicketInUseEntityLst)//取消订单时保存使用状态为"0"的原票种在表11，以便恢复可数-重新排队
                             {
                                 tActivitySessionTicketInUseManager.Add(item);
@@ -2084,16 +2084,16 @@ namespace DotNet.Business.OneCard
                             Id = Ids;
                             statusCode = StatusCode.OK.ToString();
                             statusMessage = tActivityManager.GetStateMessage(statusCode);
-                            identityDbFramework.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            identityDbFramework.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            identityDbFramework.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2103,7 +2103,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    dbFramework.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 

@@ -49,21 +49,21 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable dtReturn = new DataTable(tActivitySessionEntity.TableName);
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             dtReturn = m_tActivitySessionManager.GetDataTable(fieldName, values, tActivitySessionEntity.FieldSortCode);
                             dtReturn.TableName = tActivitySessionEntity.TableName; //表名
@@ -72,24 +72,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -116,21 +116,21 @@ namespace DotNet.Business.OneCard
                 sort = tActivitySessionEntity.FieldSortCode;
             }
             DataTable dtReturn = new DataTable(tActivitySessionEntity.TableName);
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             dtReturn = m_tActivitySessionManager.GetDataTable(selectField, whereSql, sort);
                             dtReturn.TableName = tActivitySessionEntity.TableName; //表名
@@ -139,24 +139,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -183,21 +183,21 @@ namespace DotNet.Business.OneCard
                 sort = tActivitySessionEntity.FieldSortCode;
             }
             DataTable dtReturn = new DataTable(tActivitySessionEntity.TableName);
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             dtReturn = m_tActivitySessionManager.GetDataTable(selectField, parameters, sort);
                             dtReturn.TableName = tActivitySessionEntity.TableName; //表名
@@ -206,24 +206,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -249,46 +249,46 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dtReturn = new DataTable(tActivitySessionEntity.TableName);
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            dtReturn = DbLogic.GetDataTableByPage(helperSub, out recordCount, tActivitySessionEntity.TableName, tActivitySessionEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            dtReturn = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tActivitySessionEntity.TableName, tActivitySessionEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dtReturn.TableName = tActivitySessionEntity.TableName; //表名
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -310,45 +310,45 @@ namespace DotNet.Business.OneCard
 
             tActivitySessionEntity entity = null;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             entity = m_tActivitySessionManager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -370,45 +370,45 @@ namespace DotNet.Business.OneCard
 
             tActivitySessionEntity entity = null;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             entity = m_tActivitySessionManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -430,47 +430,47 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             propertyValue = m_tActivitySessionManager.GetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code), tActivitySessionEntity.FieldId);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -492,47 +492,47 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             propertyValue = m_tActivitySessionManager.GetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code), tActivitySessionEntity.FieldName);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -554,47 +554,47 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             propertyValue = m_tActivitySessionManager.GetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldId, Id), tActivitySessionEntity.FieldName);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -617,22 +617,22 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             propertyValue = m_tActivitySessionManager.GetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldId, id), targetField);
 
@@ -640,24 +640,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -680,22 +680,22 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             propertyValue = m_tActivitySessionManager.GetProperty(parameter, targetField);
 
@@ -703,24 +703,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -743,22 +743,22 @@ namespace DotNet.Business.OneCard
 
             string propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             propertyValue = m_tActivitySessionManager.GetProperty(parameters, targetField);
 
@@ -766,24 +766,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -804,44 +804,44 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
                             returnValue = m_tActivitySessionManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -862,45 +862,45 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             string id = m_tActivitySessionManager.GetProperty(whereParameter, tActivitySessionEntity.FieldId);
                             string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
                             returnValue = m_tActivitySessionManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性02", MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -921,48 +921,48 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             string[] ids = m_tActivitySessionManager.GetProperties(whereParameters, tActivitySessionEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
                                 returnValue += m_tActivitySessionManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -984,52 +984,52 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             string[] ids = m_tActivitySessionManager.GetProperties(name, values, tActivitySessionEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameter);
                                 returnValue += m_tActivitySessionManager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperSub.RollbackTransaction(); //回滚事务
+                            businessDbHelper.RollbackTransaction(); //回滚事务
                                                              // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1050,19 +1050,19 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             string[] ids = null;
                             if (name.ToLower() != "id") ids = m_tActivitySessionManager.GetProperties(name, values, tActivitySessionEntity.FieldId);
@@ -1071,32 +1071,32 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, parameters);
                                 returnValue += m_tActivitySessionManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperSub.RollbackTransaction(); //回滚事务
+                            businessDbHelper.RollbackTransaction(); //回滚事务
                                                              // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1117,59 +1117,59 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                                 throw ex;
                             }
-                            helperSub.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int count = 0;
                             foreach (string id in ids)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 returnValue += m_tActivitySessionManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 count++;
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            helperSub.RollbackTransaction();
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1191,51 +1191,51 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int returnValue = 0;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
-                            helperSub.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int count = 0;
                             foreach (string code in codes)
                             {
                                 returnValue += m_tActivitySessionManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            helperSub.RollbackTransaction();
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1259,22 +1259,22 @@ namespace DotNet.Business.OneCard
 
             string[] propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             propertyValue = m_tActivitySessionManager.GetProperties(fieldName, values, targetField);
 
@@ -1282,24 +1282,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1322,22 +1322,22 @@ namespace DotNet.Business.OneCard
 
             string[] propertyValue;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             propertyValue = m_tActivitySessionManager.GetProperties(whereParameters, targetField);
 
@@ -1345,24 +1345,24 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1386,45 +1386,45 @@ namespace DotNet.Business.OneCard
 
             string returnValue = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             returnValue = m_tActivitySessionManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1449,47 +1449,47 @@ namespace DotNet.Business.OneCard
             int returnValue = 0;
             statusCode = string.Empty;
             string updateLog = string.Empty;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             updateLog = m_tActivitySessionManager.GetUpdateLog(entity);
                             returnValue = m_tActivitySessionManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1510,45 +1510,45 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "置删除状态01", MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             returnValue = m_tActivitySessionManager.SetDeleted(id, false);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1570,45 +1570,45 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "置删除状态02", MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             returnValue = m_tActivitySessionManager.SetDeleted(parameter);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1630,45 +1630,45 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "置删除状态03", MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             returnValue = m_tActivitySessionManager.SetDeleted(parameters, false);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1690,46 +1690,46 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             returnValue = m_tActivitySessionManager.SetDeleted(new KeyValuePair<string, object>(tActivitySessionEntity.FieldCode, code));
                             //记录日志
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "按编号置删除状态", MethodInfo.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodInfo.GetCurrentMethod(), "编号：" + code);
 
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1753,51 +1753,51 @@ namespace DotNet.Business.OneCard
 
             string returnValue = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             foreach (tActivitySessionEntity entity in entities)
                             {
                                 returnValue = m_tActivitySessionManager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + returnValue + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            helperSub.RollbackTransaction();
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1821,53 +1821,53 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
             statusCode = string.Empty;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
                             foreach (tActivitySessionEntity entity in entities)
                             {
                                 string updateLog = m_tActivitySessionManager.GetUpdateLog(entity);
                                 returnValue += m_tActivitySessionManager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = m_tActivitySessionManager.GetStateMessage(statusCode);
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            helperSub.RollbackTransaction();
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1888,47 +1888,47 @@ namespace DotNet.Business.OneCard
 
             int returnValue = 0;
 
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     //记录日志
-                    BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
 
-                            helperSub.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = m_tActivitySessionManager.SetDeleted(ids, false);
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            helperSub.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             // 输出错误日志
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1951,49 +1951,49 @@ namespace DotNet.Business.OneCard
             int returnValue = 0;
 
             string[] ids = null;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     //业务逻辑
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(helperSub, userInfo);
+                            tActivitySessionManager m_tActivitySessionManager = new tActivitySessionManager(businessDbHelper, userInfo);
                             ids = m_tActivitySessionManager.GetProperties(tActivitySessionEntity.FieldCode, codes, tActivitySessionEntity.FieldId);
-                            helperSub.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = m_tActivitySessionManager.SetDeleted(ids, false);
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 
                             //记录日志
-                            BaseLogManager.Instance.Add(helperMaster, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
                             // 输出错误日志
-                            helperSub.RollbackTransaction();
-                            BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
                     // 输出错误日志
-                    BaseExceptionManager.LogException(helperMaster, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -2012,18 +2012,18 @@ namespace DotNet.Business.OneCard
         public bool TimeLimUseStock(BaseUserInfo userInfo, List<tActivitySessionAll> list, int offline)
         {
             bool result = false;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
-                            tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(businessDbHelper, userInfo);
 
                             ///非淘票票
                             if (offline == 0)
@@ -2034,11 +2034,11 @@ namespace DotNet.Business.OneCard
                                     int iaffected = 0;
                                     if (list[i].lockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
 
                                             return false;
                                         }
@@ -2046,11 +2046,11 @@ namespace DotNet.Business.OneCard
                                     }
                                     if (list[i].seatlockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ", saleCount =saleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ", saleCount =saleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
 
                                             return false;
                                         }
@@ -2061,11 +2061,11 @@ namespace DotNet.Business.OneCard
                                         foreach (tActivitySessionSeatEntity info in list[i].seatlist)
                                         {
                                             var dd = info;
-                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + helperSub.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("StockCode", ToParameterValue(info.StockCode)), helperSub.MakeParameter("Id", ToParameterValue(info.Id)) });
+                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + businessDbHelper.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("StockCode", ToParameterValue(info.StockCode)), businessDbHelper.MakeParameter("Id", ToParameterValue(info.Id)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                             dd.BUsed = 3;
@@ -2089,11 +2089,11 @@ namespace DotNet.Business.OneCard
                                     int iaffected = 0;
                                     if (list[i].lockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and yuliuCount>=yuliuOnlinesaleCount+yuliusaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and yuliuCount>=yuliuOnlinesaleCount+yuliusaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
 
                                             return false;
                                         }
@@ -2101,11 +2101,11 @@ namespace DotNet.Business.OneCard
                                     }
                                     if (list[i].seatlockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ", saleCount =saleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ", saleCount =saleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
 
                                             return false;
                                         }
@@ -2116,11 +2116,11 @@ namespace DotNet.Business.OneCard
                                         foreach (tActivitySessionSeatEntity info in list[i].seatlist)
                                         {
                                             var dd = info;
-                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + helperSub.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("StockCode", ToParameterValue(info.StockCode)), helperSub.MakeParameter("Id", ToParameterValue(info.Id)) });
+                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + businessDbHelper.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("StockCode", ToParameterValue(info.StockCode)), businessDbHelper.MakeParameter("Id", ToParameterValue(info.Id)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                             dd.BUsed = 3;
@@ -2144,22 +2144,22 @@ namespace DotNet.Business.OneCard
                                     string sql = "";
                                     if (list[i].lockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatofflinesaleCount =noseatofflinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].lockcount + ", noseatofflinesaleCount =noseatofflinesaleCount+" + list[i].lockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + list[i].lockcount + "  and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         list[i].tActivitySession.IVersion = list[i].tActivitySession.IVersion + 1;
                                     }
                                     if (list[i].seatlockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ",offlinesaleCount =offlinesaleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + list[i].seatlockcount + ",offlinesaleCount =offlinesaleCount+" + list[i].seatlockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + list[i].seatlockcount + " and iVersion =" + list[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(list[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         list[i].tActivitySession.IVersion = list[i].tActivitySession.IVersion + 1;
@@ -2169,11 +2169,11 @@ namespace DotNet.Business.OneCard
                                         foreach (tActivitySessionSeatEntity info in list[i].seatlist)
                                         {
                                             var dd = info;
-                                            sql = "update tActivitySessionSeat set bUsed =3,bUsedTime=getdate(),stockCode=" + helperSub.GetParameter("StockCode") + " ,paidtype=" + info.Paidtype + " ,LockTerminal=" + helperSub.GetParameter("LockTerminal") + ",LockTime=getdate() ,iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("StockCode", ToParameterValue(info.StockCode)), helperSub.MakeParameter("LockTerminal", ToParameterValue(info.LockTerminal)), helperSub.MakeParameter("Id", ToParameterValue(info.Id)) });
+                                            sql = "update tActivitySessionSeat set bUsed =3,bUsedTime=getdate(),stockCode=" + businessDbHelper.GetParameter("StockCode") + " ,paidtype=" + info.Paidtype + " ,LockTerminal=" + businessDbHelper.GetParameter("LockTerminal") + ",LockTime=getdate() ,iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("StockCode", ToParameterValue(info.StockCode)), businessDbHelper.MakeParameter("LockTerminal", ToParameterValue(info.LockTerminal)), businessDbHelper.MakeParameter("Id", ToParameterValue(info.Id)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                             dd.BUsed = 3;
@@ -2189,17 +2189,17 @@ namespace DotNet.Business.OneCard
                                     }
                                 }
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             result = true;
                         }
                         catch (Exception ex)
                         {
-                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2209,7 +2209,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2230,22 +2230,22 @@ namespace DotNet.Business.OneCard
         {
             Msg = "";
             bool result = false;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //执行时段请求
                             if (时段请求.Count > 0)
                             {
-                                tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(helperSub, userInfo);
+                                tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(businessDbHelper, userInfo);
 
                                 for (int i = 0; i < 时段请求.Count; i++)
                                 {
@@ -2253,25 +2253,25 @@ namespace DotNet.Business.OneCard
                                     int iaffected = 0;
                                     if (时段请求[i].lockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 时段请求[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + 时段请求[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + 时段请求[i].lockcount + "  and iVersion =" + 时段请求[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(时段请求[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 时段请求[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + 时段请求[i].lockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + 时段请求[i].lockcount + "  and iVersion =" + 时段请求[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(时段请求[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
                                             Msg = "时段库存不足";
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         时段请求[i].tActivitySession.IVersion = 时段请求[i].tActivitySession.IVersion + 1;
                                     }
                                     if (时段请求[i].seatlockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 时段请求[i].seatlockcount + ", saleCount =saleCount+" + 时段请求[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + 时段请求[i].seatlockcount + " and iVersion =" + 时段请求[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(时段请求[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 时段请求[i].seatlockcount + ", saleCount =saleCount+" + 时段请求[i].seatlockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + 时段请求[i].seatlockcount + " and iVersion =" + 时段请求[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(时段请求[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
                                             Msg = "时段库存不足";
 
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         时段请求[i].tActivitySession.IVersion = 时段请求[i].tActivitySession.IVersion + 1;
@@ -2281,13 +2281,13 @@ namespace DotNet.Business.OneCard
                                         foreach (tActivitySessionSeatEntity info in 时段请求[i].seatlist)
                                         {
                                             var dd = info;
-                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + helperSub.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("StockCode", ToParameterValue(info.StockCode)), helperSub.MakeParameter("Id", ToParameterValue(info.Id)) });
+                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + businessDbHelper.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("StockCode", ToParameterValue(info.StockCode)), businessDbHelper.MakeParameter("Id", ToParameterValue(info.Id)) });
                                             if (iaffected == 0)
                                             {
                                                 Msg = "时段库存不足";
 
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                             dd.BUsed = 3;
@@ -2307,7 +2307,7 @@ namespace DotNet.Business.OneCard
                             //执行座位请求
                             if (座位请求.Count > 0)
                             {
-                                tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(helperSub, userInfo);
+                                tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(businessDbHelper, userInfo);
 
                                 for (int i = 0; i < 座位请求.Count; i++)
                                 {
@@ -2315,25 +2315,25 @@ namespace DotNet.Business.OneCard
                                     int iaffected = 0;
                                     if (座位请求[i].lockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 座位请求[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + 座位请求[i].lockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + 座位请求[i].lockcount + "  and iVersion =" + 座位请求[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(座位请求[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 座位请求[i].lockcount + ", noseatsaleCount =noseatsaleCount+" + 座位请求[i].lockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and noseatnum>=noseatofflinesaleCount+noseatsaleCount+" + 座位请求[i].lockcount + "  and iVersion =" + 座位请求[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(座位请求[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
                                             Msg = "座位库存不足";
 
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         座位请求[i].tActivitySession.IVersion = 座位请求[i].tActivitySession.IVersion + 1;
                                     }
                                     if (座位请求[i].seatlockcount > 0)
                                     {
-                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 座位请求[i].seatlockcount + ", saleCount =saleCount+" + 座位请求[i].seatlockcount + ",iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + 座位请求[i].seatlockcount + " and iVersion =" + 座位请求[i].tActivitySession.IVersion;
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("Id", ToParameterValue(座位请求[i].tActivitySession.Id)) });
+                                        sql = "update tActivitySession set SeatUse=SeatUse+" + 座位请求[i].seatlockcount + ", saleCount =saleCount+" + 座位请求[i].seatlockcount + ",iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and ValidCount>=offlinesaleCount+saleCount+" + 座位请求[i].seatlockcount + " and iVersion =" + 座位请求[i].tActivitySession.IVersion;
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", ToParameterValue(座位请求[i].tActivitySession.Id)) });
                                         if (iaffected == 0)
                                         {
                                             Msg = "座位库存不足";
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                         座位请求[i].tActivitySession.IVersion = 座位请求[i].tActivitySession.IVersion + 1;
@@ -2343,13 +2343,13 @@ namespace DotNet.Business.OneCard
                                         foreach (tActivitySessionSeatEntity info in 座位请求[i].seatlist)
                                         {
                                             var dd = info;
-                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + helperSub.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + helperSub.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("StockCode", ToParameterValue(info.StockCode)), helperSub.MakeParameter("Id", ToParameterValue(info.Id)) });
+                                            sql = "update tActivitySessionSeat set bUsed =3,stockCode=" + businessDbHelper.GetParameter("StockCode") + ",paidtype=" + info.Paidtype + " ,bUsedTime=getdate()  ,iVersion=iVersion+1 where id =" + businessDbHelper.GetParameter("Id") + " and bUsed =0 and iVersion =" + info.IVersion + "";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("StockCode", ToParameterValue(info.StockCode)), businessDbHelper.MakeParameter("Id", ToParameterValue(info.Id)) });
                                             if (iaffected == 0)
                                             {
                                                 Msg = "座位库存不足";
 
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                             dd.BUsed = 3;
@@ -2373,11 +2373,11 @@ namespace DotNet.Business.OneCard
                                 //更新锁定数量
                                 foreach (RoomUpdateMsg info in RoomUpdateMsgLst)
                                 {
-                                     sql = "update tRoomTypeUseInDate set UseCount =UseCount+" + info.Count + ",UseCount2 =UseCount2+" + info.Count + "  where  MerchantID=" + helperSub.GetParameter("MerchantID") + "  and RoomTypeID =" + helperSub.GetParameter("RoomTypeID") + " and UseDate >=" + helperSub.GetParameter("BeginUseDate") + " and UseDate <=" + helperSub.GetParameter("EndUseDate") + "  and " + info.AllCount + ">=(UseCount+" + info.Count + ")";
-                                    iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("MerchantID", ToParameterValue(info.MerchantID)), helperSub.MakeParameter("RoomTypeID", ToParameterValue(info.RoomType)), helperSub.MakeParameter("BeginUseDate", ToParameterValue(info.BeginUseDate)), helperSub.MakeParameter("EndUseDate", ToParameterValue(info.EndUseDate)) });
+                                     sql = "update tRoomTypeUseInDate set UseCount =UseCount+" + info.Count + ",UseCount2 =UseCount2+" + info.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + " and UseDate <=" + businessDbHelper.GetParameter("EndUseDate") + "  and " + info.AllCount + ">=(UseCount+" + info.Count + ")";
+                                    iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", ToParameterValue(info.MerchantID)), businessDbHelper.MakeParameter("RoomTypeID", ToParameterValue(info.RoomType)), businessDbHelper.MakeParameter("BeginUseDate", ToParameterValue(info.BeginUseDate)), businessDbHelper.MakeParameter("EndUseDate", ToParameterValue(info.EndUseDate)) });
                                     if (iaffected == 0)
                                     {
-                                        if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                        if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                         Msg = "房间库存不足";
                                         return false;
                                     }
@@ -2386,21 +2386,21 @@ namespace DotNet.Business.OneCard
                                 //更新预定数量
                                 for (int i = 0; i < HotelBook.批量更新.Count; i++)
                                 {
-                                    helperSub.ExecuteNonQuery(HotelBook.批量更新[i]);
+                                    businessDbHelper.ExecuteNonQuery(HotelBook.批量更新[i]);
                                 }
 
-                                tRoomUseInBookManager book = new tRoomUseInBookManager(helperSub, userInfo);
+                                tRoomUseInBookManager book = new tRoomUseInBookManager(businessDbHelper, userInfo);
                                 book.Add(HotelBook.tRoomUseInBookEntity);
 
                                 //增加日志
-                                tRoomUseInDetailManager detail = new tRoomUseInDetailManager(helperSub, userInfo);
+                                tRoomUseInDetailManager detail = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                                 foreach (tRoomUseInDetailEntity info in HotelBook.tRoomUseInDetailEntityLst)
                                 {
                                     detail.Add(info);
                                 }
 
                                 //增加预定单
-                                tRoomUseInBookLstManager lst = new tRoomUseInBookLstManager(helperSub, userInfo);
+                                tRoomUseInBookLstManager lst = new tRoomUseInBookLstManager(businessDbHelper, userInfo);
                                 foreach (tRoomUseInBookLstEntity info in HotelBook.tRoomUseInBookLstEntityLst)
                                 {
                                     lst.Add(info);
@@ -2409,23 +2409,23 @@ namespace DotNet.Business.OneCard
                                 //增加缴费记录
                                 foreach (tRoomUseInPayBillEntity pay in HotelBook.缴费记录)
                                 {
-                                    tRoomUseInPayBillManager detail2 = new tRoomUseInPayBillManager(helperSub, userInfo);
+                                    tRoomUseInPayBillManager detail2 = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
                                     detail2.Add(pay);
                                 }
                             }
 
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             result = true;
                         }
                         catch (Exception ex)
                         {
                             Msg = "服务异常：" + ex.Message;
-                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2435,7 +2435,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2451,20 +2451,20 @@ namespace DotNet.Business.OneCard
         public bool TimeLimUseStockCancel(BaseUserInfo userInfo, List<tActivitySessionLockEntity> list, int offline)
         {
             bool result = false;
-            using (IDbHelper helperMaster = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
                     string sql = string.Empty;
                     int iaffected = 0;
-                    helperMaster.Open(UserCenterDbConnection);
-                    using (IDbHelper helperSub = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helperSub.Open(BusinessDbConnection);
-                            helperSub.BeginTransaction();
-                            tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(helperSub, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionLockManager tActivitySessionLock = new tActivitySessionLockManager(businessDbHelper, userInfo);
                             //非淘票票
                             if (offline == 0)
                             {
@@ -2472,11 +2472,11 @@ namespace DotNet.Business.OneCard
                                 {
                                     if (list[i].Activitytype == 0 && list[i].Activitytype != null)///非会员卡
                                     {
-                                        sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ",noseatsaleCount =noseatsaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where  noseatsaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                        sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ",noseatsaleCount =noseatsaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where  noseatsaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                     }
@@ -2484,31 +2484,31 @@ namespace DotNet.Business.OneCard
                                     {
                                         if (list[i].IsUseSeat == 1 && list[i].IsUseSeat != null)///有座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", saleCount =saleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where saleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", saleCount =saleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where saleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         else//无座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatsaleCount =noseatsaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where noseatsaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatsaleCount =noseatsaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where noseatsaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(list[i].SeatId))
                                         {
-                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and   id =" + helperSub.GetParameter("SeatId") + " ";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
+                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and   id =" + businessDbHelper.GetParameter("SeatId") + " ";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
@@ -2524,11 +2524,11 @@ namespace DotNet.Business.OneCard
                                 {
                                     if (list[i].Activitytype == 0 && list[i].Activitytype != null)///非会员卡
                                     {
-                                        sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ",yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where  yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                        sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ",yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where  yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                     }
@@ -2536,31 +2536,31 @@ namespace DotNet.Business.OneCard
                                     {
                                         if (list[i].IsUseSeat == 1 && list[i].IsUseSeat != null)///有座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         else//无座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", yuliuOnlinesaleCount =yuliuOnlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where yuliuOnlinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(list[i].SeatId))
                                         {
-                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and   id =" + helperSub.GetParameter("SeatId") + " ";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
+                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and   id =" + businessDbHelper.GetParameter("SeatId") + " ";
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
@@ -2578,16 +2578,16 @@ namespace DotNet.Business.OneCard
                                     {
                                         if (list[i].OfflineUse == 1 && list[i].OfflineUse != null)///线下售
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
                                         }
                                         else
                                         {
-                                            sql = "update tActivitySession set yuliusaleCount =yuliusaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where yuliusaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
+                                            sql = "update tActivitySession set yuliusaleCount =yuliusaleCount -" + list[i].LockCount + " ,iVersion=iVersion+1 where yuliusaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
                                         }
-                                        iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                        iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                         if (iaffected == 0)
                                         {
-                                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                             return false;
                                         }
                                     }
@@ -2595,43 +2595,43 @@ namespace DotNet.Business.OneCard
                                     {
                                         if (list[i].IsUseSeat == 1 && list[i].IsUseSeat != null)///有座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", offlinesaleCount =offlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where offlinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", offlinesaleCount =offlinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where offlinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         else//无座
                                         {
-                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + helperSub.GetParameter("ActivityID");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
+                                            sql = "update tActivitySession set SeatUse =SeatUse-" + list[i].SeatUse + ", noseatofflinesaleCount =noseatofflinesaleCount -" + list[i].LockCount + ",iVersion=iVersion+1 where noseatofflinesaleCount>=" + list[i].LockCount + " and  id =" + businessDbHelper.GetParameter("ActivityID");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(list[i].SeatId))
                                         {
-                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype =null,stockCode='',LockTerminal='' where bUsed=3 and  id =" + helperSub.GetParameter("SeatId");
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
+                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype =null,stockCode='',LockTerminal='' where bUsed=3 and  id =" + businessDbHelper.GetParameter("SeatId");
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("SeatId", ToParameterValue(list[i].SeatId)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
                                         else
                                         {
-                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and ActivitySessionID=" + helperSub.GetParameter("ActivityID")
-                                     + "  and  stockCode =" + helperSub.GetParameter("OrderID") + " and SeatType=" + helperSub.GetParameter("Priceareaid") + " and IsUseSeat='"
+                                            sql = "update tActivitySessionSeat set bUsed =0,paidtype=null,stockCode='',LockTerminal='' where bUsed=3 and ActivitySessionID=" + businessDbHelper.GetParameter("ActivityID")
+                                     + "  and  stockCode =" + businessDbHelper.GetParameter("OrderID") + " and SeatType=" + businessDbHelper.GetParameter("Priceareaid") + " and IsUseSeat='"
                                      + list[i].IsUseSeat + "'";
-                                            iaffected = helperSub.ExecuteNonQuery(sql, new IDbDataParameter[] { helperSub.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)), helperSub.MakeParameter("OrderID", ToParameterValue(list[i].OrderID)), helperSub.MakeParameter("Priceareaid", ToParameterValue(list[i].Priceareaid)) });
+                                            iaffected = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("ActivityID", ToParameterValue(list[i].ActivityID)), businessDbHelper.MakeParameter("OrderID", ToParameterValue(list[i].OrderID)), businessDbHelper.MakeParameter("Priceareaid", ToParameterValue(list[i].Priceareaid)) });
                                             if (iaffected == 0)
                                             {
-                                                if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                                 return false;
                                             }
                                         }
@@ -2641,17 +2641,17 @@ namespace DotNet.Business.OneCard
                                     tActivitySessionLock.Update(list[i]);
                                 }
                             }
-                            helperSub.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             result = true;
                         }
                         catch (Exception ex)
                         {
-                            if (helperSub.InTransaction) helperSub.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            helperSub.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2661,7 +2661,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    helperMaster.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;

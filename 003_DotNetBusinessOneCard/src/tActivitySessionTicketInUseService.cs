@@ -92,40 +92,40 @@ namespace DotNet.Business.OneCard
                 sort = tActivitySessionTicketInUseEntity.FieldSortCode;
             }
             DataTable dataTable = new DataTable(tActivitySessionTicketInUseEntity.TableName);
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             dataTable = manager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = tActivitySessionTicketInUseEntity.TableName;
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -264,39 +264,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tActivitySessionTicketInUseEntity entity = null;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -315,39 +315,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tActivitySessionTicketInUseEntity entity = null;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -526,39 +526,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketInUseEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -578,39 +578,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -630,39 +630,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -684,40 +684,40 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -737,41 +737,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tActivitySessionTicketInUseEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -791,23 +791,23 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, tActivitySessionTicketInUseEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(conUC,
+                                BaseLogManager.Instance.Add(userCenterDbHelper,
                                     userInfo,
                                     serviceName,
                                     "设置属性03",
@@ -817,23 +817,23 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -854,47 +854,47 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            conB.BeginTransaction();
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, tActivitySessionTicketInUseEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);
                                 result += manager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -915,18 +915,18 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            conB.BeginTransaction();
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tActivitySessionTicketInUseEntity.FieldId);
@@ -936,30 +936,30 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);
                                 result += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -983,55 +983,55 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception serviceEx = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(conUC, userInfo, serviceEx);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, serviceEx);
                                 throw serviceEx;
                             }
-                            conB.BeginTransaction();//开启事务  
+                            businessDbHelper.BeginTransaction();//开启事务  
                             int j = 0;
                             foreach (string id in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 j++;
                             }
-                            conB.CommitTransaction();//提交事务  
+                            businessDbHelper.CommitTransaction();//提交事务  
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1056,24 +1056,24 @@ namespace DotNet.Business.OneCard
                 "），对应更新（列" + updateField + "的值 " +
                 string.Join(",", updateValues) + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
 
-                            conB.BeginTransaction();//开启事务  
+                            businessDbHelper.BeginTransaction();//开启事务  
                             int i = 0;
                             foreach (string code in codes)
                             {
                                 result += manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionTicketInUseEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(conUC,
+                                BaseLogManager.Instance.Add(userCenterDbHelper,
                                     userInfo,
                                     serviceName,
                                     "按编号设置批量属性",
@@ -1081,28 +1081,28 @@ namespace DotNet.Business.OneCard
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1125,39 +1125,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] result;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1177,39 +1177,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] result;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1233,41 +1233,41 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1290,42 +1290,42 @@ namespace DotNet.Business.OneCard
             int result = 0;
             statusCode = string.Empty;
             string updateLog = string.Empty;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1346,39 +1346,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1397,39 +1397,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1448,39 +1448,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1499,39 +1499,39 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>(tActivitySessionTicketInUseEntity.FieldCode, code));
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1555,47 +1555,47 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            conB.BeginTransaction();
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             foreach (tActivitySessionTicketInUseEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1617,49 +1617,49 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            conB.BeginTransaction();
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             string updateLog = string.Empty;
                             foreach (tActivitySessionTicketInUseEntity entity in entities)
                             {
                                 updateLog = manager.GetUpdateLog(entity);
                                 result += manager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1678,42 +1678,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
-                            conB.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
-                            conB.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
@@ -1733,43 +1733,43 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
-            using (IDbHelper conUC = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    conUC.Open(UserCenterDbConnection);
-                    using (IDbHelper conB = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            conB.Open(BusinessDbConnection);
-                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(conB, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tActivitySessionTicketInUseManager manager = new tActivitySessionTicketInUseManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(tActivitySessionTicketInUseEntity.FieldCode, codes, tActivitySessionTicketInUseEntity.FieldId);
-                            conB.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
-                            conB.CommitTransaction();
-                            BaseLogManager.Instance.Add(conUC, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            businessDbHelper.CommitTransaction();
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            conB.RollbackTransaction();
-                            BaseExceptionManager.LogException(conUC, userInfo, ex);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            conB.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex2)
                 {
-                    BaseExceptionManager.LogException(conUC, userInfo, ex2);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex2);
                     throw ex2;
                 }
                 finally
                 {
-                    conUC.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);

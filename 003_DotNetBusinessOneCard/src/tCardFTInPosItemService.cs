@@ -28,13 +28,13 @@ namespace DotNet.Business.OneCard
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dTable = new DataTable(tCardFTInPosItemEntity.TableName);
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -48,7 +48,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -61,13 +61,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -92,13 +92,13 @@ namespace DotNet.Business.OneCard
             if (string.IsNullOrEmpty(sort)) { sort = tCardFTInPosItemEntity.FieldSortCode; }
             DataTable dTable = new DataTable(tCardFTInPosItemEntity.TableName);
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -112,7 +112,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -125,13 +125,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -156,13 +156,13 @@ namespace DotNet.Business.OneCard
             if (string.IsNullOrEmpty(sort)) { sort = tCardFTInPosItemEntity.FieldSortCode; }
             DataTable dTable = new DataTable(tCardFTInPosItemEntity.TableName);
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -176,7 +176,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -189,13 +189,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -222,13 +222,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
             DataTable dTable = new DataTable(tCardFTInPosItemEntity.TableName);
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -241,7 +241,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -254,13 +254,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -281,13 +281,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             tCardFTInPosItemEntity entity = null;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -300,7 +300,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -313,13 +313,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -341,13 +341,13 @@ namespace DotNet.Business.OneCard
 
             tCardFTInPosItemEntity entity = null;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -373,13 +373,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -400,13 +400,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -419,7 +419,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -432,13 +432,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -459,13 +459,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -491,13 +491,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -518,13 +518,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -537,7 +537,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -550,13 +550,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -579,13 +579,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -598,7 +598,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -611,13 +611,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -639,13 +639,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -658,7 +658,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -671,13 +671,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -699,13 +699,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string returnValue = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -718,7 +718,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -731,13 +731,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -761,11 +761,11 @@ namespace DotNet.Business.OneCard
 
             int rowAffected = 0;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -775,12 +775,12 @@ namespace DotNet.Business.OneCard
                             tCardFTInPosItemManager manager = new tCardFTInPosItemManager(dbHelper, userInfo);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             rowAffected = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -793,13 +793,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -821,11 +821,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -836,12 +836,12 @@ namespace DotNet.Business.OneCard
                             string id = manager.GetProperty(whereParameter, tCardFTInPosItemEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);     // 先记录日志再更新，否则更新源数据就变了。
                             rowAffected = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -854,13 +854,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -882,11 +882,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -899,13 +899,13 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);     // 先记录日志再更新，否则更新源数据就变了。
                                 rowAffected += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -918,13 +918,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -948,11 +948,11 @@ namespace DotNet.Business.OneCard
 
             int rowAffected = 0;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -966,7 +966,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameter);     // 先记录日志再更新，否则更新源数据就变了。
                                 rowAffected += manager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
                         }
@@ -974,7 +974,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -987,13 +987,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1017,11 +1017,11 @@ namespace DotNet.Business.OneCard
 
             int rowAffected = 0;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1043,7 +1043,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, parameters);     // 先记录日志再更新，否则更新源数据就变了。
                                 rowAffected += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
                         }
@@ -1051,7 +1051,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1064,13 +1064,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1094,13 +1094,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
                                 // 异常日志
-                                BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                                 throw ex;
                             }
@@ -1123,7 +1123,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));     // 先记录日志再更新，否则更新源数据就变了。
                                 rowAffected += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 ++i;
                             }
                             dbHelper.CommitTransaction();
@@ -1132,7 +1132,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1145,13 +1145,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1174,11 +1174,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1192,7 +1192,7 @@ namespace DotNet.Business.OneCard
                             foreach (string code in codes)
                             {
                                 rowAffected += manager.SetProperty(new KeyValuePair<string, object>(tCardFTInPosItemEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 ++i;
                             }
                             dbHelper.CommitTransaction();
@@ -1201,7 +1201,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1214,13 +1214,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1243,13 +1243,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
             string[] returnValue = new string[0];
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1262,7 +1262,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1275,13 +1275,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1303,13 +1303,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
             string[] returnValue = new string[0];
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1335,13 +1335,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1367,11 +1367,11 @@ namespace DotNet.Business.OneCard
             string returnValue = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1382,12 +1382,12 @@ namespace DotNet.Business.OneCard
                             returnValue = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1400,13 +1400,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1432,11 +1432,11 @@ namespace DotNet.Business.OneCard
             statusCode = string.Empty;
             string updateLog = string.Empty;
 
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1448,12 +1448,12 @@ namespace DotNet.Business.OneCard
                             rowAffected = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1466,13 +1466,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -1495,13 +1495,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1514,7 +1514,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1527,13 +1527,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1554,13 +1554,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1573,7 +1573,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1586,13 +1586,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1613,13 +1613,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1632,7 +1632,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1645,13 +1645,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1673,11 +1673,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1686,12 +1686,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             tCardFTInPosItemManager manager = new tCardFTInPosItemManager(dbHelper, userInfo);
                             rowAffected = manager.SetDeleted(new KeyValuePair<string, object>(tCardFTInPosItemEntity.FieldCode, code)); ;
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
                         {
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1704,13 +1704,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1734,11 +1734,11 @@ namespace DotNet.Business.OneCard
 
             string returnValue = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1750,7 +1750,7 @@ namespace DotNet.Business.OneCard
                             foreach (tCardFTInPosItemEntity entity in entities)
                             {
                                 returnValue = manager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1760,7 +1760,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1772,12 +1772,12 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1801,11 +1801,11 @@ namespace DotNet.Business.OneCard
 
             int rowAffected = 0;
             statusCode = string.Empty;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1818,7 +1818,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
                                 rowAffected += manager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1828,7 +1828,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1840,12 +1840,12 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1867,13 +1867,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
             int rowAffected = 0;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1889,7 +1889,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1902,13 +1902,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1930,11 +1930,11 @@ namespace DotNet.Business.OneCard
 
             int rowAffected = 0;
             string[] ids = null;
-            using (IDbHelper dbHelper01 = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelper01.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1946,13 +1946,13 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             rowAffected = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
-                            BaseLogManager.Instance.Add(dbHelper01, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
                             // 异常日志
-                            BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                             throw ex;
                         }
@@ -1965,13 +1965,13 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 异常日志
-                    BaseExceptionManager.LogException(dbHelper01, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
 
                     throw ex;
                 }
                 finally
                 {
-                    dbHelper01.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);

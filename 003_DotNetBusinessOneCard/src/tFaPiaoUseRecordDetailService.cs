@@ -48,12 +48,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						dataTable = tFaPiaoUseRecordDetailManager.GetDataTable(fieldName, values, tFaPiaoUseRecordDetailEntity.FieldSortCode);
 						dataTable.TableName = tFaPiaoUseRecordDetailEntity.TableName;
 					}
@@ -66,7 +66,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -112,12 +112,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						dataTable = tFaPiaoUseRecordDetailManager.GetDataTable(selectField, whereSql, sort);
 						dataTable.TableName = tFaPiaoUseRecordDetailEntity.TableName;
 					}
@@ -130,7 +130,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -177,12 +177,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						dataTable = tFaPiaoUseRecordDetailManager.GetDataTable(selectField, parameters, sort);
 						dataTable.TableName = tFaPiaoUseRecordDetailEntity.TableName;
 					}
@@ -195,7 +195,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -242,12 +242,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						dataTable = DbLogic.GetDataTableByPage(dbHelper2, out recordCount, tFaPiaoUseRecordDetailEntity.TableName, tFaPiaoUseRecordDetailEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+						businessDbHelper.Open(BusinessDbConnection);
+						dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tFaPiaoUseRecordDetailEntity.TableName, tFaPiaoUseRecordDetailEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
 						dataTable.TableName = tFaPiaoUseRecordDetailEntity.TableName;
 					}
 					catch (Exception ex)
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -299,12 +299,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						entity = tFaPiaoUseRecordDetailManager.GetEntity(id);
 					}
 					catch (Exception ex)
@@ -316,7 +316,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -357,12 +357,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						tFaPiaoUseRecordDetailEntity = tFaPiaoUseRecordDetailManager.GetEntityByCode(code);
 					}
 					catch (Exception ex)
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -414,12 +414,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						id = tFaPiaoUseRecordDetailManager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldCode, code), tFaPiaoUseRecordDetailEntity.FieldId);
 					}
 					catch (Exception ex)
@@ -431,7 +431,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -471,12 +471,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						name = tFaPiaoUseRecordDetailManager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldCode, code), tFaPiaoUseRecordDetailEntity.FieldName);
 					}
 					catch (Exception ex)
@@ -488,7 +488,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -528,12 +528,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						name = tFaPiaoUseRecordDetailManager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldId, Id), tFaPiaoUseRecordDetailEntity.FieldName);
 					}
 					catch (Exception ex)
@@ -545,7 +545,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -586,12 +586,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldId, id), targetField);
 					}
 					catch (Exception ex)
@@ -603,7 +603,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -645,12 +645,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.GetProperty(parameter, targetField);
 					}
 					catch (Exception ex)
@@ -662,7 +662,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -703,12 +703,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.GetProperty(parameters, targetField);
 					}
 					catch (Exception ex)
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -762,12 +762,12 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+                        businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
                         // 日志
                         string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, parameters);						
 
@@ -784,7 +784,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -825,12 +825,12 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						string id = tFaPiaoUseRecordDetailManager.GetProperty(whereParameter, tFaPiaoUseRecordDetailEntity.FieldId);
 						// 日志
 						string updateLog = tFaPiaoUseRecordDetailManager.GetUpdateLog(id, parameters);						
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -888,12 +888,12 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+                        businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						string[] idList = tFaPiaoUseRecordDetailManager.GetProperties(whereParameters, tFaPiaoUseRecordDetailEntity.FieldId);
 						foreach (string id in idList)
 						{
@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -953,13 +953,13 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
-                        dbHelper2.BeginTransaction();
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+                        businessDbHelper.Open(BusinessDbConnection);
+                        businessDbHelper.BeginTransaction();
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						string[] idList = tFaPiaoUseRecordDetailManager.GetProperties(name, values, tFaPiaoUseRecordDetailEntity.FieldId);
 						foreach (string id in idList)
 						{
@@ -968,18 +968,18 @@ namespace DotNet.Business.OneCard
 							result += tFaPiaoUseRecordDetailManager.SetProperty(id, parameter);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						}
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-                        dbHelper2.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 						throw ex;
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1019,13 +1019,13 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
-                        dbHelper2.BeginTransaction();
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+                        businessDbHelper.Open(BusinessDbConnection);
+                        businessDbHelper.BeginTransaction();
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						string[] idList = null;
 						if (name.ToLower() != "id")
 						{
@@ -1043,18 +1043,18 @@ namespace DotNet.Business.OneCard
 							// 日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 						}
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-                        dbHelper2.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 						throw ex;
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1097,13 +1097,13 @@ namespace DotNet.Business.OneCard
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
+                        businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						if (ids.Length != updateValues.Length)
 						{
 							Exception exception = new Exception("源键值数组与更新键值数组数量不符");
@@ -1112,7 +1112,7 @@ namespace DotNet.Business.OneCard
 							throw exception;
 						}
 
-						dbHelper2.BeginTransaction();
+						businessDbHelper.BeginTransaction();
 
 						int index = 0;
 						foreach (string id in ids)
@@ -1125,18 +1125,18 @@ namespace DotNet.Business.OneCard
 
 							index++;
 						}
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-                        dbHelper2.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 						throw ex;
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1176,13 +1176,13 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-                        dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
-                        dbHelper2.BeginTransaction();
+                        businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
+                        businessDbHelper.BeginTransaction();
 						int index = 0;
 						foreach (string code in codes)
 						{
@@ -1194,18 +1194,18 @@ namespace DotNet.Business.OneCard
 
 							index++;
 						}
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-                        dbHelper2.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 						throw ex;
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1251,12 +1251,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.GetProperties(fieldName, values, targetField);
 					}
 					catch (Exception ex)
@@ -1268,7 +1268,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1309,12 +1309,12 @@ namespace DotNet.Business.OneCard
 				dbHelper.Open(UserCenterDbConnection);
 				// 日志
 				BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.GetProperties(whereParameters, targetField);
 					}
 					catch (Exception ex)
@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1372,12 +1372,12 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Open(UserCenterDbConnection);
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						id = tFaPiaoUseRecordDetailManager.AddEntity(entity);
 
 						statusCode = StatusCode.OKAdd.ToString();
@@ -1393,7 +1393,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1439,13 +1439,13 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Open(UserCenterDbConnection);
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						log = tFaPiaoUseRecordDetailManager.GetUpdateLog(entity);
 
 						result = tFaPiaoUseRecordDetailManager.UpdateEntity(entity);
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1506,13 +1506,13 @@ namespace DotNet.Business.OneCard
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.SetDeleted(id, false);
 
 					}
@@ -1525,7 +1525,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1566,13 +1566,13 @@ namespace DotNet.Business.OneCard
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
 
 					}
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1626,13 +1626,13 @@ namespace DotNet.Business.OneCard
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.SetDeleted(parameters, false);
 					}
 					catch (Exception ex)
@@ -1644,7 +1644,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1682,13 +1682,13 @@ namespace DotNet.Business.OneCard
 			try
 			{
 				dbHelper.Open(UserCenterDbConnection);
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						result = tFaPiaoUseRecordDetailManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tFaPiaoUseRecordDetailEntity.FieldCode, code) });
 
 						// 日志
@@ -1703,7 +1703,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1748,13 +1748,13 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Open(UserCenterDbConnection);
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						dbHelper2.BeginTransaction();
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						businessDbHelper.BeginTransaction();
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 
 						foreach (tFaPiaoUseRecordDetailEntity entity in entities)
 						{
@@ -1766,11 +1766,11 @@ namespace DotNet.Business.OneCard
 						statusCode = StatusCode.OKAdd.ToString();
 						statusMessage = tFaPiaoUseRecordDetailManager.GetStateMessage(statusCode);
 
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-						dbHelper2.RollbackTransaction();
+						businessDbHelper.RollbackTransaction();
 
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -1779,7 +1779,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1821,13 +1821,13 @@ namespace DotNet.Business.OneCard
 			{
 				dbHelper.Open(UserCenterDbConnection);
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
-						dbHelper2.BeginTransaction();
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+						businessDbHelper.Open(BusinessDbConnection);
+						businessDbHelper.BeginTransaction();
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						foreach (tFaPiaoUseRecordDetailEntity entity in entities)
 						{
 							// 日志
@@ -1837,11 +1837,11 @@ namespace DotNet.Business.OneCard
 						}
 						statusCode = StatusCode.OKUpdate.ToString();
 						statusMessage = tFaPiaoUseRecordDetailManager.GetStateMessage(statusCode);
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-						dbHelper2.RollbackTransaction();
+						businessDbHelper.RollbackTransaction();
 
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -1850,7 +1850,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1892,20 +1892,20 @@ namespace DotNet.Business.OneCard
 				// 日志
                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-				using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+				using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 				{
 					try
 					{
-						dbHelper2.Open(BusinessDbConnection);
+						businessDbHelper.Open(BusinessDbConnection);
 
-						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
-						dbHelper2.BeginTransaction();
+						tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
+						businessDbHelper.BeginTransaction();
 						result = tFaPiaoUseRecordDetailManager.SetDeleted((string[])ids, false);
-						dbHelper2.CommitTransaction();
+						businessDbHelper.CommitTransaction();
 					}
 					catch (Exception ex)
 					{
-						dbHelper2.RollbackTransaction();
+						businessDbHelper.RollbackTransaction();
 
 						// 异常日志
 						BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -1914,7 +1914,7 @@ namespace DotNet.Business.OneCard
 					}
 					finally
 					{
-						dbHelper2.Close();
+						businessDbHelper.Close();
 					}
 				}
 			}
@@ -1953,22 +1953,22 @@ namespace DotNet.Business.OneCard
             try
             {
                 dbHelper.Open(UserCenterDbConnection);
-                using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                 {
                     try
                     {
-                        dbHelper2.Open(BusinessDbConnection);
-                        tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(dbHelper2, userInfo);
+                        businessDbHelper.Open(BusinessDbConnection);
+                        tFaPiaoUseRecordDetailManager tFaPiaoUseRecordDetailManager = new tFaPiaoUseRecordDetailManager(businessDbHelper, userInfo);
 						idList = tFaPiaoUseRecordDetailManager.GetProperties(tFaPiaoUseRecordDetailEntity.FieldCode, codes, tFaPiaoUseRecordDetailEntity.FieldId);
-                        dbHelper2.BeginTransaction();
+                        businessDbHelper.BeginTransaction();
                         result = tFaPiaoUseRecordDetailManager.SetDeleted((string[])idList, false);
-                        dbHelper2.CommitTransaction();
+                        businessDbHelper.CommitTransaction();
                         // 日志
                         BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + String.Join(",", idList));
                     }
                     catch (Exception ex)
                     {
-                        dbHelper2.RollbackTransaction();
+                        businessDbHelper.RollbackTransaction();
 
                         // 异常日志
                         BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -1977,7 +1977,7 @@ namespace DotNet.Business.OneCard
                     }
                     finally
                     {
-                        dbHelper2.Close();
+                        businessDbHelper.Close();
                     }
                 }
             }

@@ -1933,12 +1933,12 @@ namespace DotNet.Business.OneCard
             string returnValue = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper CenterdbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
 
-                    CenterdbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper businessDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1988,7 +1988,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    CenterdbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 
@@ -2006,12 +2006,12 @@ namespace DotNet.Business.OneCard
             string returnValue = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper CenterdbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
 
-                    CenterdbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper businessDBHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -2053,7 +2053,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    CenterdbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 

@@ -41,12 +41,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             dataTable = tFormSetStyleManager.GetDataTable(fieldName, values, tFormSetStyleEntity.FieldSortCode);
                             dataTable.TableName = tFormSetStyleEntity.TableName;
                         }
@@ -57,7 +57,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -105,12 +105,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             dataTable = tFormSetStyleManager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = tFormSetStyleEntity.TableName;
                         }
@@ -121,7 +121,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -169,12 +169,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             dataTable = tFormSetStyleManager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = tFormSetStyleEntity.TableName;
                         }
@@ -185,7 +185,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -232,12 +232,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(dbHelperInventory, out recordCount, tFormSetStyleEntity.TableName, tFormSetStyleEntity.FieldId,
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tFormSetStyleEntity.TableName, tFormSetStyleEntity.FieldId,
                                    sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = tFormSetStyleEntity.TableName;
                         }
@@ -248,7 +248,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -289,12 +289,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             tFormSetStyleEntity = tFormSetStyleManager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -345,12 +345,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             tFormSetStyleEntity = tFormSetStyleManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -401,12 +401,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             id = tFormSetStyleManager.GetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldCode, code), tFormSetStyleEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -416,7 +416,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -457,12 +457,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectValId = tFormSetStyleManager.GetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldCode, code), tFormSetStyleEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -472,7 +472,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -513,12 +513,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectValName = tFormSetStyleManager.GetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldId, Id), tFormSetStyleEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -528,7 +528,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -569,12 +569,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectVal = tFormSetStyleManager.GetProperty(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -584,7 +584,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -625,12 +625,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectVal = tFormSetStyleManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -640,7 +640,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -681,12 +681,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectVal = tFormSetStyleManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -696,7 +696,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -735,13 +735,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             string objectVal = tFormSetStyleManager.GetUpdateLog(id, parameters);
                             returnValue = tFormSetStyleManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + objectVal);
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -793,13 +793,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             string objectVal = tFormSetStyleManager.GetProperty(whereParameter, tFormSetStyleEntity.FieldId);
                             string objectVal2 = tFormSetStyleManager.GetUpdateLog(objectVal, parameters);
                             returnValue = tFormSetStyleManager.SetProperty(objectVal, parameters);
@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -852,13 +852,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             string[] objectValArr = tFormSetStyleManager.GetProperties(whereParameters, tFormSetStyleEntity.FieldId);
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
@@ -875,7 +875,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -915,14 +915,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             string[] objectValArr = tFormSetStyleManager.GetProperties(name, values, tFormSetStyleEntity.FieldId);
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
@@ -932,17 +932,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
                             }
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -982,14 +982,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             string[] objectValArr = null;
                             if (name.ToLower() != "id")
                                 objectValArr = tFormSetStyleManager.GetProperties(name, values, tFormSetStyleEntity.FieldId);
@@ -1003,17 +1003,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
                             }
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1056,19 +1056,19 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex2 = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
                                 throw ex2;
                             }
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int num = 0;
                             foreach (string value in ids)
                             {
@@ -1077,17 +1077,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + value + ")：" + value2);
                                 num++;
                             }
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1128,13 +1128,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int j = 0;
                             foreach (string text in codes)
                             {
@@ -1142,17 +1142,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + text + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j++;
                             }
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1194,12 +1194,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectValArr = tFormSetStyleManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1209,7 +1209,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1250,12 +1250,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectValArr = tFormSetStyleManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1265,7 +1265,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1312,13 +1312,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
 
                             returnValue = tFormSetStyleManager.AddEntity(entity);
 
@@ -1336,7 +1336,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1380,12 +1380,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             objectVal = tFormSetStyleManager.GetUpdateLog(entity);
                             returnValue = tFormSetStyleManager.UpdateEntity(entity);
 
@@ -1402,7 +1402,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1443,12 +1443,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             returnValue = tFormSetStyleManager.SetDeleted(id, false);
 
                         }
@@ -1459,7 +1459,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1500,12 +1500,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             returnValue = tFormSetStyleManager.SetDeleted(parameter);
 
                         }
@@ -1516,7 +1516,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1557,12 +1557,12 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             returnValue = tFormSetStyleManager.SetDeleted(parameters, false);
 
                         }
@@ -1573,7 +1573,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1612,12 +1612,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             returnValue = tFormSetStyleManager.SetDeleted(new KeyValuePair<string, object>(tFormSetStyleEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1628,7 +1628,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1671,14 +1671,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             foreach (tFormSetStyleEntity entity in entities)
                             {
                                 returnValue = tFormSetStyleManager.AddEntity(entity);
@@ -1689,17 +1689,17 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tFormSetStyleManager.GetStateMessage(statusCode);
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1742,14 +1742,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             foreach (tFormSetStyleEntity entity in entities)
                             {
                                 string modifyLog = tFormSetStyleManager.GetUpdateLog(entity);
@@ -1760,17 +1760,17 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tFormSetStyleManager.GetStateMessage(statusCode);
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1811,27 +1811,27 @@ namespace DotNet.Business.OneCard
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
 
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = tFormSetStyleManager.SetDeleted(ids, false);
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1872,29 +1872,29 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             ids = tFormSetStyleManager.GetProperties(tFormSetStyleEntity.FieldCode, codes, tFormSetStyleEntity.FieldId);
-                            dbHelperInventory.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             returnValue = tFormSetStyleManager.SetDeleted(ids, false);
 
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1938,13 +1938,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(this.UserCenterDbConnection);
 
-                    using (IDbHelper dbHelperInventory = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperInventory.Open(this.BusinessDbConnection);
-                            dbHelperInventory.BeginTransaction();
-                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(dbHelperInventory, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
                             if (AddentityLst.Count > 0)
                             {
                                 for (int i = 0; i < AddentityLst.Count; i++)
@@ -1959,7 +1959,7 @@ namespace DotNet.Business.OneCard
                                     tFormSetStyleManager.Update(UpdateentityLst[i]);
                                 }
                             }
-                            dbHelperInventory.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tFormSetStyleManager.GetStateMessage(statusCode);
 
@@ -1967,13 +1967,13 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            dbHelperInventory.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperInventory.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

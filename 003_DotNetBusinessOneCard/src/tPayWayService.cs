@@ -26,12 +26,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             entities = manager.GetDataTable(fieldName, values, tPayWayEntity.FieldSortCode);
                             entities.TableName = tPayWayEntity.TableName;
                         }
@@ -42,7 +42,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -75,12 +75,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             entities = manager.GetDataTable(selectField, whereSql, sort);
                             entities.TableName = tPayWayEntity.TableName;
                         }
@@ -91,7 +91,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -124,12 +124,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             entities = manager.GetDataTable(selectField, parameters, sort);
                             entities.TableName = tPayWayEntity.TableName;
                         }
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -169,12 +169,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            entities = DbLogic.GetDataTableByPage(helper2, out recordCount, tPayWayEntity.TableName, tPayWayEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            entities = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tPayWayEntity.TableName, tPayWayEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             entities.TableName = tPayWayEntity.TableName;
                         }
                         catch (Exception exception)
@@ -184,7 +184,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -213,12 +213,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception exception)
@@ -228,7 +228,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -257,12 +257,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception exception)
@@ -272,7 +272,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -301,12 +301,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldCode, code), tPayWayEntity.FieldId);
                         }
                         catch (Exception exception)
@@ -316,7 +316,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -345,12 +345,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldCode, code), tPayWayEntity.FieldName);
                         }
                         catch (Exception exception)
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -389,12 +389,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldId, Id), tPayWayEntity.FieldName);
                         }
                         catch (Exception exception)
@@ -404,7 +404,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -433,12 +433,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldId, id), targetField);
                         }
                         catch (Exception exception)
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -477,12 +477,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception exception)
@@ -492,7 +492,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -521,12 +521,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception exception)
@@ -536,7 +536,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -564,12 +564,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             num2 = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
@@ -581,7 +581,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -609,12 +609,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tPayWayEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             num2 = manager.SetProperty(id, parameters);
@@ -627,7 +627,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -655,12 +655,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(whereParameters, tPayWayEntity.FieldId);
                             foreach (string str in properties)
                             {
@@ -676,7 +676,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -704,13 +704,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(name, values, tPayWayEntity.FieldId);
                             foreach (string str in properties)
                             {
@@ -718,17 +718,17 @@ namespace DotNet.Business.OneCard
                                 num2 += manager.SetProperty(str, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -756,13 +756,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string[] properties = null;
                             if (name.ToLower() != "id")
                             {
@@ -778,17 +778,17 @@ namespace DotNet.Business.OneCard
                                 num2 += manager.SetProperty(str, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -817,19 +817,19 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(helper, userInfo, exception);
                                 throw exception;
                             }
-                            helper2.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string str in ids)
                             {
@@ -838,17 +838,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                                 index++;
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception2);
                             throw exception2;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -876,13 +876,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
-                            helper2.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string str in codes)
                             {
@@ -890,17 +890,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + str + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -929,12 +929,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             strArray = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception exception)
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -973,12 +973,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             strArray = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception exception)
@@ -988,7 +988,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1017,12 +1017,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1065,12 +1065,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetUpdateLog(entity);
                             num2 = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1084,7 +1084,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1113,12 +1113,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(id, false);
                         }
                         catch (Exception exception)
@@ -1128,7 +1128,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1157,12 +1157,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception exception)
@@ -1172,7 +1172,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1201,12 +1201,12 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception exception)
@@ -1216,7 +1216,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1244,12 +1244,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tPayWayEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1289,13 +1289,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             foreach (tPayWayEntity entity in entities)
                             {
                                 str = manager.AddEntity(entity);
@@ -1303,17 +1303,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1342,13 +1342,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             foreach (tPayWayEntity entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
@@ -1357,17 +1357,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1396,25 +1396,25 @@ namespace DotNet.Business.OneCard
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
-                            helper2.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             num2 = manager.SetDeleted(ids, false);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1443,27 +1443,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            tPayWayManager manager = new tPayWayManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             properties = manager.GetProperties(tPayWayEntity.FieldCode, codes, tPayWayEntity.FieldId);
-                            helper2.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             num2 = manager.SetDeleted(properties, false);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", properties));
                         }
                         catch (Exception exception)
                         {
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

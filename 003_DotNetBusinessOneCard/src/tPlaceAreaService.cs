@@ -1936,26 +1936,26 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper itemHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            itemHelper.Open(BusinessDbConnection);
-                            itemHelper.BeginTransaction();
-                            itemHelper.ExecuteNonQuery("update tPlaceArea set DeletionStateCode=1 where id= " + itemHelper.GetParameter("Id"), new IDbDataParameter[] { itemHelper.MakeParameter("Id", tPlaceAreaEntity.Id) });
-                            itemHelper.ExecuteNonQuery("update tPlaceAreaSeat set DeletionStateCode=1 where PlaceID=" + itemHelper.GetParameter("PlaceID") + " and PlaceAreaID= " + itemHelper.GetParameter("PlaceAreaID"), new IDbDataParameter[] { itemHelper.MakeParameter("PlaceID", tPlaceAreaEntity.PlaceID), itemHelper.MakeParameter("PlaceAreaID", tPlaceAreaEntity.Id) });
-                            itemHelper.CommitTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            businessDbHelper.ExecuteNonQuery("update tPlaceArea set DeletionStateCode=1 where id= " + businessDbHelper.GetParameter("Id"), new IDbDataParameter[] { businessDbHelper.MakeParameter("Id", tPlaceAreaEntity.Id) });
+                            businessDbHelper.ExecuteNonQuery("update tPlaceAreaSeat set DeletionStateCode=1 where PlaceID=" + businessDbHelper.GetParameter("PlaceID") + " and PlaceAreaID= " + businessDbHelper.GetParameter("PlaceAreaID"), new IDbDataParameter[] { businessDbHelper.MakeParameter("PlaceID", tPlaceAreaEntity.PlaceID), businessDbHelper.MakeParameter("PlaceAreaID", tPlaceAreaEntity.Id) });
+                            businessDbHelper.CommitTransaction();
                             result = 1;
 
                         }
                         catch (Exception exception)
                         {
-                            itemHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw exception;
                         }
                         finally
                         {
-                            itemHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
 

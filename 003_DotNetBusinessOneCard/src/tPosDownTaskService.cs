@@ -32,12 +32,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(fieldName, values, tPosDownTaskEntity.FieldSortCode);
                             dt.TableName = tPosDownTaskEntity.TableName;
                         }
@@ -48,7 +48,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -90,12 +90,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = tPosDownTaskEntity.TableName;
                         }
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -148,12 +148,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = tPosDownTaskEntity.TableName;
                         }
@@ -164,7 +164,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -206,12 +206,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dt = DbLogic.GetDataTableByPage(dbHelperBase, out recordCount, tPosDownTaskEntity.TableName,
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tPosDownTaskEntity.TableName,
                                 tPosDownTaskEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = tPosDownTaskEntity.TableName;
                         }
@@ -222,7 +222,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -259,12 +259,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -274,7 +274,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -309,12 +309,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -360,12 +360,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldCode, code), tPosDownTaskEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -411,12 +411,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldCode, code), tPosDownTaskEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -426,7 +426,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -462,12 +462,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldId, Id), tPosDownTaskEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -477,7 +477,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -514,12 +514,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tPosDownTaskEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -566,12 +566,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -581,7 +581,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -618,12 +618,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -633,7 +633,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -671,12 +671,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             string beforeUpdateLog = manager.GetUpdateLog(id, parameters);
                             num = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + beforeUpdateLog);
@@ -688,7 +688,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -724,12 +724,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tPosDownTaskEntity.FieldId);
                             string beforeUpdateLog = manager.GetUpdateLog(id, parameters);
                             num = manager.SetProperty(id, parameters);
@@ -742,7 +742,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -777,12 +777,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, tPosDownTaskEntity.FieldId);
                             foreach (var id in ids)
                             {
@@ -799,7 +799,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -836,13 +836,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dbHelperBase.BeginTransaction();
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, tPosDownTaskEntity.FieldId);
                             foreach (var id in ids)
                             {
@@ -850,17 +850,17 @@ namespace DotNet.Business.OneCard
                                 num += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                             }
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -897,13 +897,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dbHelperBase.BeginTransaction();
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tPosDownTaskEntity.FieldId);
@@ -917,17 +917,17 @@ namespace DotNet.Business.OneCard
                                 num += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                             }
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -965,19 +965,19 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 var ex = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
-                            dbHelperBase.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (var id in ids)
                             {
@@ -986,17 +986,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + beforeUpdateLog);
                                 i++;
                             }
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1034,13 +1034,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
-                            dbHelperBase.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (var code in codes)
                             {
@@ -1048,17 +1048,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1099,12 +1099,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1114,7 +1114,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1151,12 +1151,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1166,7 +1166,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1204,12 +1204,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1222,7 +1222,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1261,12 +1261,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1280,7 +1280,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1318,12 +1318,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             num = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1333,7 +1333,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1369,12 +1369,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             num = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1384,7 +1384,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1420,12 +1420,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             num = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1435,7 +1435,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1470,12 +1470,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             num = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tPosDownTaskEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1486,7 +1486,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1525,13 +1525,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dbHelperBase.BeginTransaction();
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             foreach (tPosDownTaskEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
@@ -1539,17 +1539,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1587,13 +1587,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dbHelperBase.BeginTransaction();
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             foreach (var entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
@@ -1602,17 +1602,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1650,25 +1650,25 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
-                            dbHelperBase.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             num = manager.SetDeleted(ids, false);
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1704,27 +1704,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(tPosDownTaskEntity.FieldCode, codes, tPosDownTaskEntity.FieldId);
-                            dbHelperBase.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             num = manager.SetDeleted(ids, false);
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1758,45 +1758,45 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBase.Open(BusinessDbConnection);
-                            dbHelperBase.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                             for (int i = 0; i < tPosDownTaskEntityLst.Count; i++)
                             {
-                                var manager = new tPosDownTaskManager(dbHelperBase, userInfo);
+                                var manager = new tPosDownTaskManager(businessDbHelper, userInfo);
                                 manager.AddEntity(tPosDownTaskEntityLst[i]);
                             }
 
                             for (int i = 0; i < CardWaitDownListEntityLst.Count; i++)
                             {
-                                var manager = new CardWaitDownListManager(dbHelperBase, userInfo);
+                                var manager = new CardWaitDownListManager(businessDbHelper, userInfo);
                                 manager.AddEntity(CardWaitDownListEntityLst[i]);
                             }
 
-                            var cardmanager = new cardManager(dbHelperBase, userInfo);
+                            var cardmanager = new cardManager(businessDbHelper, userInfo);
                             int updateCount = cardmanager.UpdateEntity(cardEntity);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "挂失解挂", MethodBase.GetCurrentMethod(), "修改，Id（" + result + ")");
                             if (updateCount != 1)
                             {
-                                dbHelperBase.RollbackTransaction();
-                                dbHelperBase.Close();
+                                businessDbHelper.RollbackTransaction();
+                                businessDbHelper.Close();
                                 return result;
                             }
-                            dbHelperBase.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperBase.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBase.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

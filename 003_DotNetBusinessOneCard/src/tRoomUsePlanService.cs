@@ -1604,28 +1604,28 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                            
                             //批量更新推送的日历
                             foreach (tRoomUseInDateEntity item in HotelLogin.房间日历)
                             {
-                                tRoomUseInDateManager m = new tRoomUseInDateManager(iDbHelper, userInfo);
+                                tRoomUseInDateManager m = new tRoomUseInDateManager(businessDbHelper, userInfo);
                                 m.Update(item);
                             }
                             //批量更新推送的入住计划
                             foreach (tRoomUsePlanEntity item in HotelLogin.入住计划)
                             {
-                                tRoomUsePlanManager m = new tRoomUsePlanManager(iDbHelper, userInfo);
+                                tRoomUsePlanManager m = new tRoomUsePlanManager(businessDbHelper, userInfo);
                                 if (string.IsNullOrEmpty(item.Id))
                                 {
                                     item.Id = item.Code;
@@ -1639,36 +1639,36 @@ namespace DotNet.Business.OneCard
                             //批量保存推送的清单
                             foreach (tRoomUseInDetailEntity item in HotelLogin.清单明细)
                             {
-                                tRoomUseInDetailManager m = new tRoomUseInDetailManager(iDbHelper, userInfo);
+                                tRoomUseInDetailManager m = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                                 m.Add(item);
                                 
                             }
                             //批量保存推送的发卡
                             foreach (tRoomLoginCardEntity item in HotelLogin.房卡发行)
                             {
-                                tRoomLoginCardManager m = new tRoomLoginCardManager(iDbHelper, userInfo);
+                                tRoomLoginCardManager m = new tRoomLoginCardManager(businessDbHelper, userInfo);
                                 m.Add(item);
                             }
                             for (int i = 0; i < HotelLogin.批量更新.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(HotelLogin.批量更新[i]);
+                                businessDbHelper.ExecuteNonQuery(HotelLogin.批量更新[i]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1678,7 +1678,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -1692,47 +1692,47 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();                           
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();                           
                           
                             //批量更新经过修改的入住计划
-                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(iDbHelper, userInfo);
+                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(businessDbHelper, userInfo);
                             foreach (tRoomUsePlanEntity entity in tRoomUsePlanEntityLst)
                                 tRoomUsePlanProvider.Update(entity);
 
-                            tRoomUseInMainManager tRoomUseInMainProvider = new tRoomUseInMainManager(iDbHelper, userInfo);
+                            tRoomUseInMainManager tRoomUseInMainProvider = new tRoomUseInMainManager(businessDbHelper, userInfo);
                             //更新主表
                             tRoomUseInMainProvider.Update(tRoomUseInMainEntity);
                             //重新计算房间日历
                             for (int i = 0; i < 批量更新.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(批量更新[i]);
+                                businessDbHelper.ExecuteNonQuery(批量更新[i]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1742,7 +1742,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -1753,45 +1753,45 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            RentRecordManager RentRecordProvider = new RentRecordManager(iDbHelper, userInfo);
+                            RentRecordManager RentRecordProvider = new RentRecordManager(businessDbHelper, userInfo);
                             RentRecordProvider.Update(RentRecordEntity);
 
-                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(iDbHelper, userInfo);
+                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(businessDbHelper, userInfo);
                             foreach (RentRecordDetailEntity entity in RentRecordDetailEntityLst)
                                 RentRecordDetailProvider.Update(entity);
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
 
                             foreach (RentRecordListEntity entity in RentRecordListEntityLstUpdate)
                                 RentRecordListProvider.Update(entity);
 
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1801,7 +1801,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -1812,20 +1812,20 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //优惠券记录
-                            TicketZLYHRecordManager TicketZLYHRecordProvider = new TicketZLYHRecordManager(iDbHelper, userInfo);
+                            TicketZLYHRecordManager TicketZLYHRecordProvider = new TicketZLYHRecordManager(businessDbHelper, userInfo);
                             foreach (TicketZLYHRecordEntity entity in Rent_Back.优惠票号)
                             {
                                 TicketZLYHRecordProvider.Add(entity);
@@ -1835,33 +1835,33 @@ namespace DotNet.Business.OneCard
                             {
                                 if (Rent_Back.tpaidformainEntity != null)
                                 {
-                                    tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                                    tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                                     string tpaidformainEntityId = tpaidformainProvider.Add(Rent_Back.tpaidformainEntity);
                                     Rent_Back.RentRecordEntity.BackMoneyOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
 
                                     if (Rent_Back.cardEntity != null)
                                     {
-                                        cardManager cardProvider = new cardManager(iDbHelper, userInfo);
+                                        cardManager cardProvider = new cardManager(businessDbHelper, userInfo);
                                         Rent_Back.cardEntity.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         cardProvider.Update(Rent_Back.cardEntity);
                                     }
                                     if (Rent_Back.tbackticketEntity != null)
                                     {
-                                        tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                                        tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                                         Rent_Back.tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         tbackticketProvider.Add(Rent_Back.tbackticketEntity);
                                     }
 
                                     foreach (Rent_BackMoneyPayway bmp in Rent_Back.退款方式)
                                     {
-                                        ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                                        ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
 
                                         bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
 
                                         string ticketpaywayEntityId = ticketpaywayProvider.Add(bmp.ticketpaywayEntity);
                                         if (bmp.tPayInfoEntity != null)
                                         {
-                                            tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
+                                            tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
                                             bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                             bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                             tPayInfoProvider.Add(bmp.tPayInfoEntity);
@@ -1870,41 +1870,41 @@ namespace DotNet.Business.OneCard
                                 }
                             }
 
-                            RentRecordManager RentRecordProvider = new RentRecordManager(iDbHelper, userInfo);
+                            RentRecordManager RentRecordProvider = new RentRecordManager(businessDbHelper, userInfo);
                             //更新押金单作废
                             Rent_Back.RentRecordEntity.BackBillOrderno = 0;
                             RentRecordProvider.Update(Rent_Back.RentRecordEntity);
 
-                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(iDbHelper, userInfo);
+                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(businessDbHelper, userInfo);
                             foreach (RentRecordDetailEntity entity in Rent_Back.RentRecordDetailEntityLst)
                                 RentRecordDetailProvider.Update(entity);
 
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
                             foreach (RentRecordListEntity entity in Rent_Back.RentRecordListEntityLstUpdate)
                                 RentRecordListProvider.Update(entity);
                             for (int i = 0; i < Rent_Back.更新Sql.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(Rent_Back.更新Sql[i]);
+                                businessDbHelper.ExecuteNonQuery(Rent_Back.更新Sql[i]);
                             }
 
 
 
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1914,7 +1914,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -1925,20 +1925,20 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //保存租赁记录
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
                             foreach (RentRecordListEntity entity in RentRecordListEntityLst)
                             {
                                 RentRecordListProvider.Add(entity);
@@ -1948,34 +1948,34 @@ namespace DotNet.Business.OneCard
                             //保存优惠券使用
                             if (ticketmoneyListEntity != null)
                             {
-                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(iDbHelper, userInfo);
+                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(businessDbHelper, userInfo);
                                 ticketmoneyListProvider.Add(ticketmoneyListEntity);
                             }
                             foreach (string sql in UpdateLst)
                             {
-                                if (iDbHelper.ExecuteNonQuery(sql) < 1)
+                                if (businessDbHelper.ExecuteNonQuery(sql) < 1)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "扣租赁余额失败";
                                     return result;
                                 }
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1985,7 +1985,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -1996,54 +1996,54 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //保存租赁记录
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
                             RentRecordListProvider.Update(RentRecordListEntity);
 
                             //另外更新租赁余额
                             //保存优惠券使用
                             if (ticketmoneyListEntity != null)
                             {
-                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(iDbHelper, userInfo);
+                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(businessDbHelper, userInfo);
                                 ticketmoneyListProvider.Add(ticketmoneyListEntity);
                             }
                             foreach (string sql in UpdateLst)
                             {
-                                if (iDbHelper.ExecuteNonQuery(sql) < 1)
+                                if (businessDbHelper.ExecuteNonQuery(sql) < 1)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "扣租赁余额失败";
                                     return result;
                                 }
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2053,7 +2053,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2064,20 +2064,20 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //保存租赁记录
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
                             foreach (RentRecordListEntity entity in RentRecordListEntityLst)
                             {
                                 RentRecordListProvider.Update(entity);
@@ -2087,37 +2087,37 @@ namespace DotNet.Business.OneCard
                             //保存优惠券使用
                             foreach (ticketmoneyListEntity entity in ticketmoneyListEntityLst)
                             {
-                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(iDbHelper, userInfo);
+                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(businessDbHelper, userInfo);
                                 ticketmoneyListProvider.Add(entity);
                             }
 
 
                             foreach (string sql in UpdateLst)
                             {
-                                if (iDbHelper.ExecuteNonQuery(sql) < 1)
+                                if (businessDbHelper.ExecuteNonQuery(sql) < 1)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "扣租赁余额失败";
                                     return result;
                                 }
                             }
 
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2127,7 +2127,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2137,40 +2137,40 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();                     
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();                     
 
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
 
                             foreach (RentRecordListEntity entity in RentRecordListEntityLstUpdate)
                                 RentRecordListProvider.Update(entity);
 
-                            iDbHelper.ExecuteNonQuery("update card set Yajin=Yajin+" + 押金 + "  where id = " + cardEntity.Id);
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.ExecuteNonQuery("update card set Yajin=Yajin+" + 押金 + "  where id = " + cardEntity.Id);
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2180,7 +2180,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2194,39 +2194,39 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             foreach (Rent_YaJinDetail detail in Rent_YaJin.押金票号明细)
                             {
-                                tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                                tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                                 string tpaidformainEntityId = tpaidformainProvider.Add(detail.tpaidformainEntity);
 
-                                cardManager cardProvider = new cardManager(iDbHelper, userInfo);
+                                cardManager cardProvider = new cardManager(businessDbHelper, userInfo);
                                 detail.押金票号.BackTicketOrderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                 cardProvider.Update(detail.押金票号);
 
-                                tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                                tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                                 detail.退款票号.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                 tbackticketProvider.Add(detail.退款票号);
 
                                 foreach (Rent_BackMoneyPayway bmp in detail.退款方式)
                                 {
-                                    ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                                    ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
                                     bmp.ticketpaywayEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                     string ticketpaywayEntityId = ticketpaywayProvider.Add(bmp.ticketpaywayEntity);
                                     if (bmp.tPayInfoEntity != null)
                                     {
-                                        tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
+                                        tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
                                         bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                         bmp.tPayInfoEntity.Orderno = DotNet.Utilities.ConvertUtil.ToInt32(tpaidformainEntityId);
                                         tPayInfoProvider.Add(bmp.tPayInfoEntity);
@@ -2235,30 +2235,30 @@ namespace DotNet.Business.OneCard
                             }
                             foreach (string sql in Rent_YaJin.更新Sql)
                             {
-                                iDbHelper.ExecuteNonQuery(sql);
+                                businessDbHelper.ExecuteNonQuery(sql);
                             }
                             //保存优惠券使用
                             foreach (ticketmoneyListEntity entity in Rent_YaJin.ticketmoneyListEntityLst)
                             {
-                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(iDbHelper, userInfo);
+                                ticketmoneyListManager ticketmoneyListProvider = new ticketmoneyListManager(businessDbHelper, userInfo);
                                 ticketmoneyListProvider.Add(entity);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2268,7 +2268,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2282,73 +2282,73 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //退款单
-                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(Rent_Back.tpaidformainEntity);
                             int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                             RentRecordEntity.BackMoneyOrderno = billid;
 
-                            tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                            tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                             Rent_Back.tbackticketEntity.OperateID = billid;
                             tbackticketProvider.Add(Rent_Back.tbackticketEntity);
 
-                            cardManager cardProvider = new cardManager(iDbHelper, userInfo);
+                            cardManager cardProvider = new cardManager(businessDbHelper, userInfo);
                             Rent_Back.cardEntity.BackTicketOrderno = billid;
                             cardProvider.Update(Rent_Back.cardEntity);
 
                             foreach (Rent_BackMoneyPayway bmp in Rent_Back.退款方式)
                             {
-                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
                                 bmp.ticketpaywayEntity.Orderno = billid;
                                 string ticketpaywayEntityId = ticketpaywayProvider.Add(bmp.ticketpaywayEntity);
                                 if (bmp.tPayInfoEntity != null)
                                 {
-                                    tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
+                                    tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
                                     bmp.tPayInfoEntity.Orderno = billid;
                                     bmp.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                     tPayInfoProvider.Add(bmp.tPayInfoEntity);
                                 }
                             }
 
-                            RentRecordManager RentRecordProvider = new RentRecordManager(iDbHelper, userInfo);
+                            RentRecordManager RentRecordProvider = new RentRecordManager(businessDbHelper, userInfo);
                             RentRecordProvider.Update(RentRecordEntity);
 
-                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(iDbHelper, userInfo);
+                            RentRecordDetailManager RentRecordDetailProvider = new RentRecordDetailManager(businessDbHelper, userInfo);
                             foreach (RentRecordDetailEntity entity in RentRecordDetailEntityLst)
                                 RentRecordDetailProvider.Update(entity);
 
-                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(iDbHelper, userInfo);
+                            RentRecordListManager RentRecordListProvider = new RentRecordListManager(businessDbHelper, userInfo);
                             foreach (RentRecordListEntity entity in RentRecordListEntityLstUpdate)
                                 RentRecordListProvider.Update(entity);
 
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2358,7 +2358,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2372,20 +2372,20 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                 
                             //批量更新经过修改的入住计划
-                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(iDbHelper, userInfo);
+                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(businessDbHelper, userInfo);
                             foreach (tRoomUsePlanEntity entity in tRoomUsePlanEntityLst)
                                 tRoomUsePlanProvider.Update(entity);
 
@@ -2393,14 +2393,14 @@ namespace DotNet.Business.OneCard
                             //重新计算房间日历
                             for (int i = 0; i < 批量更新.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(批量更新[i]);
+                                businessDbHelper.ExecuteNonQuery(批量更新[i]);
                             }
                             if (tRoomUseInBookEntity != null)
                             {
-                                tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
+                                tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(businessDbHelper, userInfo);
                                 tRoomUseInBookProvider.Update(tRoomUseInBookEntity);
                             }
-                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(iDbHelper, userInfo);
+                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookLstEntity entity in tRoomUseInBookLstEntityLst)
                             {
                                 tRoomUseInBookLstProvider.Update(entity);
@@ -2408,36 +2408,36 @@ namespace DotNet.Business.OneCard
                             //批量更新推送的日历
                             foreach (RoomUpdateMsg item in RoomUpdateMsgLst)
                             {
-                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + iDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + iDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + iDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + iDbHelper.GetParameter("EndUseDate") + "   ";
-                                int count = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("MerchantID", item.MerchantID), iDbHelper.MakeParameter("RoomTypeID", item.RoomType), iDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), iDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
+                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + businessDbHelper.GetParameter("EndUseDate") + "   ";
+                                int count = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", item.MerchantID), businessDbHelper.MakeParameter("RoomTypeID", item.RoomType), businessDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), businessDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
                                 if (count == 0)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "释放房间类型库存失败";
                                     return result;
                                 }
                             }
-                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(iDbHelper, userInfo);
+                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                             for (int k = 0; k < tRoomUseInDetailEntityLst.Count; k++)
                             {
                                 tRoomUseInDetailProvider.Update(tRoomUseInDetailEntityLst[k]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
 
@@ -2448,7 +2448,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2461,22 +2461,22 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
-                            tRoomUseInOrderManager tRoomUseInOrderProvider = new tRoomUseInOrderManager(iDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tRoomUseInOrderManager tRoomUseInOrderProvider = new tRoomUseInOrderManager(businessDbHelper, userInfo);
                             //保存订单
                             tRoomUseInOrderProvider.Add(tRoomUseInOrderEntity);
                             //保存订单明细
-                            tRoomUseInOrderDetailManager tRoomUseInOrderDetailProvider = new tRoomUseInOrderDetailManager(iDbHelper, userInfo);
+                            tRoomUseInOrderDetailManager tRoomUseInOrderDetailProvider = new tRoomUseInOrderDetailManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInOrderDetailEntity entity in tRoomUseInOrderDetailEntityLst)
                             {
                                 tRoomUseInOrderDetailProvider.Add(entity);
@@ -2484,24 +2484,24 @@ namespace DotNet.Business.OneCard
                             //更新日历
                             for (int i = 0; i < UpdateLst.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(UpdateLst[i]);
+                                businessDbHelper.ExecuteNonQuery(UpdateLst[i]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2511,7 +2511,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2524,45 +2524,45 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
-                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(iDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInDetailEntity entity in tRoomUseInDetailEntityLst)
                             {
                                 tRoomUseInDetailProvider.Add(entity);
                             }
-                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(iDbHelper, userInfo);
+                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInPayBillEntity entity in 缴费记录)
                             {
                                 tRoomUseInPayBillProvider.Add(entity);
                             }
                             if (!string.IsNullOrEmpty(UpdateSql))
-                                iDbHelper.ExecuteNonQuery(UpdateSql);
-                            iDbHelper.CommitTransaction();
+                                businessDbHelper.ExecuteNonQuery(UpdateSql);
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
 
@@ -2573,7 +2573,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2586,76 +2586,76 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                             //退款单
 
-                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(Hotel_OrderBack.tpaidformainEntity);
                             int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
 
                             //保存主表
-                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
+                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(businessDbHelper, userInfo);
                             tRoomUseInBookProvider.Update(Hotel_OrderBack.tRoomUseInBookEntity);
                             //保存房间表
-                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(iDbHelper, userInfo);
+                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookLstEntity entity in Hotel_OrderBack.tRoomUseInBookLstEntityLst)
                             {
                                 tRoomUseInBookLstProvider.Update(entity);
                             }
                             foreach (RoomUpdateMsg item in Hotel_OrderBack.RoomUpdateMsgLst)
                             {
-                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + iDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + iDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + iDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + iDbHelper.GetParameter("EndUseDate") + "   ";
-                                int count = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("MerchantID", item.MerchantID), iDbHelper.MakeParameter("RoomTypeID", item.RoomType), iDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), iDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
+                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + businessDbHelper.GetParameter("EndUseDate") + "   ";
+                                int count = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", item.MerchantID), businessDbHelper.MakeParameter("RoomTypeID", item.RoomType), businessDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), businessDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
                                 if (count == 0)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "释放房间类型库存失败";
                                     return result;
                                 }
                             }
 
-                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(iDbHelper, userInfo);
+                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                             for (int i = 0; i < Hotel_OrderBack.tRoomUseInDetailEntityLst.Count; i++)
                             {
                                 Hotel_OrderBack.tRoomUseInDetailEntityLst[i].OldBillID = billid.ToString();
                                 tRoomUseInDetailProvider.Update(Hotel_OrderBack.tRoomUseInDetailEntityLst[i]);
                             }
-                            cardManager cardProvider = new cardManager(iDbHelper, userInfo);
+                            cardManager cardProvider = new cardManager(businessDbHelper, userInfo);
                             for (int i = 0; i < Hotel_OrderBack.cardEntityLst.Count; i++)
                             {
                                 Hotel_OrderBack.cardEntityLst[i].BackTicketOrderno = billid;
                                 cardProvider.Update(Hotel_OrderBack.cardEntityLst[i]);
                             }
-                            tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                            tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                             for (int i = 0; i < Hotel_OrderBack.tbackticketEntityLst.Count; i++)
                             {
                                 Hotel_OrderBack.tbackticketEntityLst[i].OperateID = billid;
                                 tbackticketProvider.Add(Hotel_OrderBack.tbackticketEntityLst[i]);
                             }
-                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(iDbHelper, userInfo);
+                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
                             for (int i = 0; i < Hotel_OrderBack.tRoomUseInPayBillEntityLst.Count; i++)
                             {
                                 Hotel_OrderBack.tRoomUseInPayBillEntityLst[i].Orderno = billid.ToString();
                                 tRoomUseInPayBillProvider.Add(Hotel_OrderBack.tRoomUseInPayBillEntityLst[i]);
                             }
 
-                            ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                            ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
                             foreach (ticketpaywayEntity entity in Hotel_OrderBack.ticketpaywayEntityLst)
                             {
                                 ticketpaywayProvider.Update(entity);
                             }
 
-                            tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
+                            tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
                             foreach (退款组合 entity in Hotel_OrderBack.退款组合Lst)
                             {
                                 entity.ticketpaywayEntity.Orderno = billid;
@@ -2668,22 +2668,22 @@ namespace DotNet.Business.OneCard
                                 }
                             }
 
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2693,7 +2693,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2707,107 +2707,107 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             if (tRoomUseInBookEntity != null)
                             {
-                                tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
+                                tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(businessDbHelper, userInfo);
                                 tRoomUseInBookProvider.Update(tRoomUseInBookEntity);
                             }
-                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(iDbHelper, userInfo);
+                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookLstEntity entity in tRoomUseInBookLstEntityLst)
                             {
                                 tRoomUseInBookLstProvider.Update(entity);
                             }
                             foreach (RoomUpdateMsg item in RoomUpdateMsgLst)
                             {
-                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + iDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + iDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + iDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + iDbHelper.GetParameter("EndUseDate") + "   ";
-                                int count = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("MerchantID", item.MerchantID), iDbHelper.MakeParameter("RoomTypeID", item.RoomType), iDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), iDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
+                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + "     and UseDate <" + businessDbHelper.GetParameter("EndUseDate") + "   ";
+                                int count = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", item.MerchantID), businessDbHelper.MakeParameter("RoomTypeID", item.RoomType), businessDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), businessDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
                                 if (count == 0)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "释放房间类型库存失败";
                                     return result;
                                 }
                             }
 
-                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(iDbHelper, userInfo);
+                            tRoomUseInDetailManager tRoomUseInDetailProvider = new tRoomUseInDetailManager(businessDbHelper, userInfo);
                             for (int i = 0; i < tRoomUseInDetailEntityLst.Count; i++)
                             {
                                 tRoomUseInDetailProvider.Update(tRoomUseInDetailEntityLst[i]);
                             }
-                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(iDbHelper, userInfo);
+                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
                             tRoomUseInPayBillProvider.Add(tRoomUseInPayBillEntity);
 
                             foreach (Hotel_BackMoneyPayway entity in Hotel_BackMoneyPaywayLst)
                             {
                                 //退款单
-                                tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                                tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                                 result = tpaidformainProvider.AddEntity(entity.tpaidformainEntity);
                                 int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                                 entity.tpaidformainEntity.Id = billid;
 
-                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
                                 entity.ticketpaywayEntity.Orderno = billid;
                                 string ticketpaywayEntityId = ticketpaywayProvider.Add(entity.ticketpaywayEntity);
                                 if (entity.ticketpaywayEntityOld != null)
                                     ticketpaywayProvider.Update(entity.ticketpaywayEntityOld);
                                 if (entity.tPayInfoEntity != null)
                                 {
-                                    tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
+                                    tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
                                     entity.tPayInfoEntity.Orderno = billid;
                                     entity.tPayInfoEntity.Payid = DotNet.Utilities.ConvertUtil.ToInt32(ticketpaywayEntityId);
                                     tPayInfoProvider.Add(entity.tPayInfoEntity);
                                 }
 
-                                tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                                tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                                 foreach (tbackticketEntity backticket in entity.tbackticketEntityLst)
                                 {
                                     backticket.OperateID = billid;
                                     tbackticketProvider.Add(backticket);
                                 }
 
-                                cardManager cardProvider = new cardManager(iDbHelper, userInfo);
+                                cardManager cardProvider = new cardManager(businessDbHelper, userInfo);
                                 foreach (cardEntity card in entity.cardEntityLst)
                                 {
                                     card.BackTicketOrderno = billid;
                                     cardProvider.Update(card);
                                 }
                             }
-                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(iDbHelper, userInfo);
+                            tRoomUsePlanManager tRoomUsePlanProvider = new tRoomUsePlanManager(businessDbHelper, userInfo);
                             foreach (tRoomUsePlanEntity entity in tRoomUsePlanEntityLst)
                                 tRoomUsePlanProvider.Update(entity);
                             //重新计算房间日历
                             for (int i = 0; i < 批量更新.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(批量更新[i]);
+                                businessDbHelper.ExecuteNonQuery(批量更新[i]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
 
@@ -2818,7 +2818,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2832,36 +2832,36 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             string Qty = string.Empty;
                             string CouponID = string.Empty;
                             string TransactionNum = string.Empty;
                             List<CardStockEntity> CardStockEntityLst = new List<CardStockEntity>();
 
-                            ticketkindManager ticketkindProvider = new ticketkindManager(iDbHelper, userInfo);
+                            ticketkindManager ticketkindProvider = new ticketkindManager(businessDbHelper, userInfo);
                             List<ticketkindEntity> ticketkindEntityLst = new List<ticketkindEntity>();
 
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
 
                             //退款单
-                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(iDbHelper, userInfo);
+                            tpaidformainManager tpaidformainProvider = new tpaidformainManager(businessDbHelper, userInfo);
                             result = tpaidformainProvider.AddEntity(tpaidformainEntity);
                             int billid = DotNet.Utilities.ConvertUtil.ToInt32(result);
                             tpaidformainEntity.Id = billid;
 
                             if (Dictionary_Pay != null)
                             {
-                                tPayInfoManager tPayInfoProvider = new tPayInfoManager(iDbHelper, userInfo);
-                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(iDbHelper, userInfo);
+                                tPayInfoManager tPayInfoProvider = new tPayInfoManager(businessDbHelper, userInfo);
+                                ticketpaywayManager ticketpaywayProvider = new ticketpaywayManager(businessDbHelper, userInfo);
                                 foreach (KeyValuePair<ticketpaywayEntity, tPayInfoEntity> pair in Dictionary_Pay)
                                 {
                                     ticketpaywayEntity entity = pair.Key;
@@ -2882,20 +2882,20 @@ namespace DotNet.Business.OneCard
                             //票号
                             if (tbackticketEntity != null)
                             {
-                                tbackticketManager tbackticketProvider = new tbackticketManager(iDbHelper, userInfo);
+                                tbackticketManager tbackticketProvider = new tbackticketManager(businessDbHelper, userInfo);
                                 tbackticketEntity.OperateID = DotNet.Utilities.ConvertUtil.ToInt32(billid);
                                 tbackticketProvider.Add(tbackticketEntity);
                             }
                             //保存主表
-                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
+                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(businessDbHelper, userInfo);
                             tRoomUseInBookProvider.Update(HotelBackBook.主表);
                             //保存房间表
-                            tRoomUseInBookDetailManager tRoomUseInBookDetailProvider = new tRoomUseInBookDetailManager(iDbHelper, userInfo);
+                            tRoomUseInBookDetailManager tRoomUseInBookDetailProvider = new tRoomUseInBookDetailManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookDetailEntity entity in HotelBackBook.tRoomUseInBookDetailEntityLst)
                             {
                                 tRoomUseInBookDetailProvider.Update(entity);
                             }
-                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(iDbHelper, userInfo);
+                            tRoomUseInBookLstManager tRoomUseInBookLstProvider = new tRoomUseInBookLstManager(businessDbHelper, userInfo);
 
                             foreach (tRoomUseInBookLstEntity entity in HotelBackBook.tRoomUseInBookLstEntityLst)
                             {
@@ -2903,42 +2903,42 @@ namespace DotNet.Business.OneCard
                             }
                             //更新押金使用状态
 
-                            tRoomUseInBookPayManager tRoomUseInBookPayProvider = new tRoomUseInBookPayManager(iDbHelper, userInfo);
+                            tRoomUseInBookPayManager tRoomUseInBookPayProvider = new tRoomUseInBookPayManager(businessDbHelper, userInfo);
                             tRoomUseInBookPayEntity.OrderNo = billid;
                             tRoomUseInBookPayProvider.Add(tRoomUseInBookPayEntity);
 
                             for (int i = 0; i < HotelBackBook.UpdateLst.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(HotelBackBook.UpdateLst[i]);
+                                businessDbHelper.ExecuteNonQuery(HotelBackBook.UpdateLst[i]);
                             }
 
                             foreach (RoomUpdateMsg item in HotelBackBook.RoomUpdateMsgLst)
                             {
-                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + iDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + iDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + iDbHelper.GetParameter("BeginUseDate") + "     and UseDate <=" + iDbHelper.GetParameter("EndUseDate") + "   ";
-                                int count = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("MerchantID", item.MerchantID), iDbHelper.MakeParameter("RoomTypeID", item.RoomType), iDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), iDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
+                                string sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + "     and UseDate <=" + businessDbHelper.GetParameter("EndUseDate") + "   ";
+                                int count = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", item.MerchantID), businessDbHelper.MakeParameter("RoomTypeID", item.RoomType), businessDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), businessDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
                                 if (count == 0)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "释放房间类型库存失败";
                                     return result;
                                 }
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -2948,7 +2948,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -2961,58 +2961,58 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             //主表加没有支付
-                            string sql = "update tRoomUseInBook set State =2,Des=" + iDbHelper.GetParameter("Des") + "    where  id=" + iDbHelper.GetParameter("Id") + "  and  State=1  and PayState=0 ";
-                            int count = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("Des", tRoomUseInBookEntity.Des ?? string.Empty), iDbHelper.MakeParameter("Id", tRoomUseInBookEntity.Id) });
+                            string sql = "update tRoomUseInBook set State =2,Des=" + businessDbHelper.GetParameter("Des") + "    where  id=" + businessDbHelper.GetParameter("Id") + "  and  State=1  and PayState=0 ";
+                            int count = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("Des", tRoomUseInBookEntity.Des ?? string.Empty), businessDbHelper.MakeParameter("Id", tRoomUseInBookEntity.Id) });
                             if (count == 0)
                             {
-                                if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                 statusMessage = "取消订单失败，订单状态已改变";
                                 return result;
                             }
                             for (int i = 0; i < UpdateLst.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(UpdateLst[i]);
+                                businessDbHelper.ExecuteNonQuery(UpdateLst[i]);
                             }
                             foreach (RoomUpdateMsg item in RoomUpdateMsgLst)
                             {
-                                sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + iDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + iDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + iDbHelper.GetParameter("BeginUseDate") + "     and UseDate <=" + iDbHelper.GetParameter("EndUseDate") + "   ";
-                                int count2 = iDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { iDbHelper.MakeParameter("MerchantID", item.MerchantID), iDbHelper.MakeParameter("RoomTypeID", item.RoomType), iDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), iDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
+                                sql = "update tRoomTypeUseInDate set UseCount =UseCount-" + item.Count + ",UseCount2 =UseCount2-" + item.Count + "  where  MerchantID=" + businessDbHelper.GetParameter("MerchantID") + "  and  RoomTypeID =" + businessDbHelper.GetParameter("RoomTypeID") + " and UseDate >=" + businessDbHelper.GetParameter("BeginUseDate") + "     and UseDate <=" + businessDbHelper.GetParameter("EndUseDate") + "   ";
+                                int count2 = businessDbHelper.ExecuteNonQuery(sql, new IDbDataParameter[] { businessDbHelper.MakeParameter("MerchantID", item.MerchantID), businessDbHelper.MakeParameter("RoomTypeID", item.RoomType), businessDbHelper.MakeParameter("BeginUseDate", item.BeginUseDate), businessDbHelper.MakeParameter("EndUseDate", item.EndUseDate) });
                                 if (count2 == 0)
                                 {
-                                    if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                                    if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                                     statusMessage = "释放房间类型库存失败";
                                     return result;
                                 }
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -3022,7 +3022,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
@@ -3035,46 +3035,46 @@ namespace DotNet.Business.OneCard
             String result = string.Empty;
             statusCode = string.Empty;
             statusMessage = string.Empty;
-            using (IDbHelper user = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    user.Open(UserCenterDbConnection);
-                    using (IDbHelper iDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            iDbHelper.Open(BusinessDbConnection);
-                            iDbHelper.BeginTransaction();
-                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(iDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tRoomUseInBookManager tRoomUseInBookProvider = new tRoomUseInBookManager(businessDbHelper, userInfo);
                             tRoomUseInBookProvider.Update(tRoomUseInBookEntity);
-                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(iDbHelper, userInfo);
+                            tRoomUseInPayBillManager tRoomUseInPayBillProvider = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
                             tRoomUseInPayBillProvider.Add(tRoomUseInPayBillEntity);
-                            tRoomUseInBookDetailManager tRoomUseInBookDetailProvider = new tRoomUseInBookDetailManager(iDbHelper, userInfo);
+                            tRoomUseInBookDetailManager tRoomUseInBookDetailProvider = new tRoomUseInBookDetailManager(businessDbHelper, userInfo);
                             foreach (tRoomUseInBookDetailEntity entity in tRoomUseInBookDetailEntityLst)
                             {
                                 tRoomUseInBookDetailProvider.Update(entity);
                             }
                             for (int i = 0; i < UpdateLst.Count; i++)
                             {
-                                iDbHelper.ExecuteNonQuery(UpdateLst[i]);
+                                businessDbHelper.ExecuteNonQuery(UpdateLst[i]);
                             }
-                            iDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OKUpdate.ToString();
                         }
                         catch (Exception ex)
                         {
-                            if (iDbHelper.InTransaction) iDbHelper.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
-                            if (iDbHelper.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                iDbHelper.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            iDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -3084,7 +3084,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    user.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;

@@ -57,43 +57,43 @@ namespace DotNet.Business.OneCard
                 "， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable myDataTable = new DataTable(tShopCountSetEntity.TableName);
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取数据表01", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             myDataTable = tShopCountSetManager.GetDataTable(fieldName, values, tShopCountSetEntity.FieldSortCode);
                             myDataTable.TableName = tShopCountSetEntity.TableName;
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -124,43 +124,43 @@ namespace DotNet.Business.OneCard
                 sort = tShopCountSetEntity.FieldSortCode;
             }
             DataTable myDataTable = new DataTable(tShopCountSetEntity.TableName);
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取数据表02", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             myDataTable = tShopCountSetManager.GetDataTable(selectField, whereSql, sort);
                             myDataTable.TableName = tShopCountSetEntity.TableName;
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -191,43 +191,43 @@ namespace DotNet.Business.OneCard
                 sort = tShopCountSetEntity.FieldSortCode;
             }
             DataTable myDataTable = new DataTable(tShopCountSetEntity.TableName);
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取数据表03", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             myDataTable = tShopCountSetManager.GetDataTable(selectField, parameters, sort);
                             myDataTable.TableName = tShopCountSetEntity.TableName;
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -261,41 +261,41 @@ namespace DotNet.Business.OneCard
                 "，页：" + pageIndex);
 
             DataTable myDataTable = new DataTable(tShopCountSetEntity.TableName);
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            myDataTable = DbLogic.GetDataTableByPage(compDbHelper, out recordCount, tShopCountSetEntity.TableName, tShopCountSetEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql,group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            myDataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tShopCountSetEntity.TableName, tShopCountSetEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql,group);
                             myDataTable.TableName = tShopCountSetEntity.TableName;
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -315,42 +315,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tShopCountSetEntity tShopCountSetEntity = null;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "取实体01", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             tShopCountSetEntity = tShopCountSetManager.GetEntity(id);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -370,41 +370,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tShopCountSetEntity tShopCountSetEntity = null;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按编号取实体", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             tShopCountSetEntity = tShopCountSetManager.GetEntityByCode(code);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -424,41 +424,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按Id取编号", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             result = tShopCountSetManager.GetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code), tShopCountSetEntity.FieldId);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -478,42 +478,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code), tShopCountSetEntity.FieldName);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -533,41 +533,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             result = tShopCountSetManager.GetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldId, Id), tShopCountSetEntity.FieldName);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -588,42 +588,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取属性01", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldId, id), targetField);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -644,42 +644,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取属性02", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -700,42 +700,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "获取属性03", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -756,42 +756,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
                             result = tShopCountSetManager.SetProperty(id, parameters);
 
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -812,43 +812,43 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             string id = tShopCountSetManager.GetProperty(whereParameter, tShopCountSetEntity.FieldId);
                             string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
                             result = tShopCountSetManager.SetProperty(id, parameters);
 
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性02", System.Reflection.MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", System.Reflection.MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -869,46 +869,46 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             string[] ids = tShopCountSetManager.GetProperties(whereParameters, tShopCountSetEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
                                 result += tShopCountSetManager.SetProperty(id, parameters);
 
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -930,51 +930,51 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             string[] ids = tShopCountSetManager.GetProperties(name, values, tShopCountSetEntity.FieldId);
                             foreach (string id in ids)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameter);
                                 result += tShopCountSetManager.SetProperty(id, parameter);
 
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -996,20 +996,20 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
@@ -1024,30 +1024,30 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, parameters);
                                 result += tShopCountSetManager.SetProperty(id, parameters);
 
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1069,26 +1069,26 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodBase.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                                 throw ex;
                             }
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
 
                             int updateValuesIndex = 0;
                             foreach (string id in ids)
@@ -1096,31 +1096,31 @@ namespace DotNet.Business.OneCard
                                 string updateLog = tShopCountSetManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
                                 result += tShopCountSetManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
 
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 updateValuesIndex++;
                             }
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1134,51 +1134,51 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
 
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
 
                             int updateValuesIndex = 0;
                             foreach (string code in codes)
                             {
                                 result += tShopCountSetManager.SetProperty(new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateValuesIndex]));
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateValuesIndex]);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateValuesIndex]);
                                 updateValuesIndex++;
                             }
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1200,42 +1200,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "取多属性01", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1256,42 +1256,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] result;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     // 操作记录日志
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "取多属性02", System.Reflection.MethodBase.GetCurrentMethod());
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", System.Reflection.MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1314,42 +1314,42 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"新增，Id（" + result + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"新增，Id（" + result + ")");
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1373,43 +1373,43 @@ namespace DotNet.Business.OneCard
             int result = 0;
             statusCode = string.Empty;
             string updateLog = string.Empty;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             updateLog = tShopCountSetManager.GetUpdateLog(entity);
 
                             result = tShopCountSetManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() + "），" + updateLog);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1429,41 +1429,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "置删除状态01", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + id + "）");
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + id + "）");
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.SetDeleted(id, false);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1483,41 +1483,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "置删除状态02", System.Reflection.MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", System.Reflection.MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1537,41 +1537,41 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "置删除状态03", System.Reflection.MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", System.Reflection.MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.SetDeleted(parameters, false);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1591,42 +1591,42 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
 
                             result = tShopCountSetManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tShopCountSetEntity.FieldCode, code) });
 
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception innerEx)
                         {
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1649,49 +1649,49 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             foreach (tShopCountSetEntity entity in entities)
                             {
                                 result = tShopCountSetManager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"Id（" + result + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(),"Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
 
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1714,51 +1714,51 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             foreach (tShopCountSetEntity entity in entities)
                             {
                                 string updateLog = tShopCountSetManager.GetUpdateLog(entity);
                                 result += tShopCountSetManager.UpdateEntity(entity);
 
-                                BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tShopCountSetManager.GetStateMessage(statusCode);
 
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1778,43 +1778,43 @@ namespace DotNet.Business.OneCard
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = tShopCountSetManager.SetDeleted(ids, false);
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
@@ -1835,46 +1835,46 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
-            using (IDbHelper bizDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    bizDbHelper.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper compDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            compDbHelper.Open(BusinessDbConnection);
-                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(compDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopCountSetManager tShopCountSetManager = new tShopCountSetManager(businessDbHelper, userInfo);
                             ids = tShopCountSetManager.GetProperties(tShopCountSetEntity.FieldCode, codes, tShopCountSetEntity.FieldId);
 
-                            compDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = tShopCountSetManager.SetDeleted(ids, false);
-                            compDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 
-                            BaseLogManager.Instance.Add(bizDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception innerEx)
                         {
-                            compDbHelper.RollbackTransaction();
-                            BaseExceptionManager.LogException(bizDbHelper, userInfo, innerEx);
+                            businessDbHelper.RollbackTransaction();
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, innerEx);
                             throw innerEx;
                         }
                         finally
                         {
-                            compDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    BaseExceptionManager.LogException(bizDbHelper, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    bizDbHelper.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);

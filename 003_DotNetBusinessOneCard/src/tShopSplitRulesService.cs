@@ -44,12 +44,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取数据表01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(fieldName, values, tShopSplitRulesEntity.FieldSortCode);
                             dt.TableName = tShopSplitRulesEntity.TableName;
                         }
@@ -60,7 +60,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -101,12 +101,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取数据表02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = tShopSplitRulesEntity.TableName;
                         }
@@ -117,7 +117,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -158,12 +158,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取数据表03", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = tShopSplitRulesEntity.TableName;
                         }
@@ -174,7 +174,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -215,12 +215,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "取分页数据表01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            dt = DbLogic.GetDataTableByPage(dataBaseDb, out recordCount, tShopSplitRulesEntity.TableName, tShopSplitRulesEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tShopSplitRulesEntity.TableName, tShopSplitRulesEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = tShopSplitRulesEntity.TableName;
                         }
                         catch (Exception ex)
@@ -230,7 +230,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -265,12 +265,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "取实体01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -315,12 +315,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号取实体", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -330,7 +330,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -365,12 +365,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按Id取编号", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldCode, code), tShopSplitRulesEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -380,7 +380,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -415,12 +415,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldCode, code), tShopSplitRulesEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -465,12 +465,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按Id取Name", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldId, Id), tShopSplitRulesEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -480,7 +480,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -516,12 +516,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取属性01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -531,7 +531,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -567,12 +567,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取属性02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -582,7 +582,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -618,12 +618,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "获取属性03", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -633,7 +633,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -668,12 +668,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             string logs = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logs);
@@ -685,7 +685,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -720,12 +720,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tShopSplitRulesEntity.FieldId);
                             string logs = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
@@ -738,7 +738,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -773,12 +773,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, tShopSplitRulesEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -794,7 +794,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -830,13 +830,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            dataBaseDb.BeginTransaction();
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, tShopSplitRulesEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -844,17 +844,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logs);
                             }
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -890,13 +890,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            dataBaseDb.BeginTransaction();
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tShopSplitRulesEntity.FieldId);
@@ -907,17 +907,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logs);
                             }
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -954,19 +954,19 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "设置批量属性-开始", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exx = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(userCenterDb, userInfo, exx);
                                 throw exx;
                             }
-                            dataBaseDb.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int j = 0;
                             foreach (string id in ids)
                             {
@@ -976,17 +976,17 @@ namespace DotNet.Business.OneCard
                                     "更新(id:" + id + ")：" + logs);
                                 j++;
                             }
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1022,13 +1022,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
-                            dataBaseDb.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int j = 0;
                             foreach (string code in codes)
                             {
@@ -1037,17 +1037,17 @@ namespace DotNet.Business.OneCard
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j++;
                             }
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1084,12 +1084,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "取多属性01", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1099,7 +1099,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1135,12 +1135,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "取多属性02", System.Reflection.MethodBase.GetCurrentMethod());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1150,7 +1150,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1187,12 +1187,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1205,7 +1205,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1243,12 +1243,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1262,7 +1262,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1297,12 +1297,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "置删除状态01", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             reslut = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1347,12 +1347,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "置删除状态02", System.Reflection.MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             reslut = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1397,12 +1397,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "置删除状态03", System.Reflection.MethodBase.GetCurrentMethod(), "参数：" + parameters.ParametersToString());
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             reslut = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1412,7 +1412,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1446,12 +1446,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             reslut = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tShopSplitRulesEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1499,13 +1499,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            dataBaseDb.BeginTransaction();
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             foreach (tShopSplitRulesEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
@@ -1513,17 +1513,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1560,13 +1560,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            dataBaseDb.BeginTransaction();
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             foreach (tShopSplitRulesEntity entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
@@ -1575,17 +1575,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1620,25 +1620,25 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDb.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + String.Join(",", ids));
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
-                            dataBaseDb.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             reslut = manager.SetDeleted(ids, false);
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1673,27 +1673,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     userCenterDb.Open(UserCenterDbConnection);
-                    using (IDbHelper dataBaseDb = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dataBaseDb.Open(BusinessDbConnection);
-                            tShopSplitRulesManager manager = new tShopSplitRulesManager(dataBaseDb, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tShopSplitRulesManager manager = new tShopSplitRulesManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(tShopSplitRulesEntity.FieldCode, codes, tShopSplitRulesEntity.FieldId);
-                            dataBaseDb.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             reslut = manager.SetDeleted(ids, false);
-                            dataBaseDb.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDb, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + String.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            dataBaseDb.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(userCenterDb, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dataBaseDb.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

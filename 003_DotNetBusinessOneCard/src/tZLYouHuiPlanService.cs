@@ -39,12 +39,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName  + " in (" + String.Join(",", values) + ")");
 			
             DataTable dt = new DataTable(tZLYouHuiPlanEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -57,7 +57,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -67,10 +67,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -95,12 +95,12 @@ namespace DotNet.Business.OneCard
                 sort = tZLYouHuiPlanEntity.FieldSortCode;
             }
             DataTable dt = new DataTable(tZLYouHuiPlanEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -113,7 +113,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -123,10 +123,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -151,12 +151,12 @@ namespace DotNet.Business.OneCard
                 sort = tZLYouHuiPlanEntity.FieldSortCode;
             }
             DataTable dt = new DataTable(tZLYouHuiPlanEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -179,10 +179,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -205,12 +205,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 						
             DataTable dt = new DataTable(tZLYouHuiPlanEntity.TableName);
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -223,7 +223,7 @@ namespace DotNet.Business.OneCard
                             dt.TableName = tZLYouHuiPlanEntity.TableName;
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -233,10 +233,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -262,12 +262,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			
             tZLYouHuiPlanEntity entity = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -279,7 +279,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -289,10 +289,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                     dbHelperBase.Close();
+                     userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -315,12 +315,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			
             tZLYouHuiPlanEntity entity = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -332,7 +332,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -342,10 +342,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                     dbHelperBase.Close();
+                     userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -368,12 +368,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -385,7 +385,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -395,10 +395,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -421,12 +421,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -438,7 +438,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -448,10 +448,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -474,12 +474,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -491,7 +491,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -501,10 +501,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -531,12 +531,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -558,10 +558,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -584,12 +584,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -601,7 +601,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -611,10 +611,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -637,12 +637,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			
             string value = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -654,7 +654,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -664,10 +664,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -695,11 +695,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -708,10 +708,10 @@ namespace DotNet.Business.OneCard
                             tZLYouHuiPlanManager tZLYouHuiPlanManager = new tZLYouHuiPlanManager(dbHelper, userInfo);
                             string log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
                             value = tZLYouHuiPlanManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -721,10 +721,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -748,11 +748,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -762,10 +762,10 @@ namespace DotNet.Business.OneCard
                             string id = tZLYouHuiPlanManager.GetProperty(whereParameter, tZLYouHuiPlanEntity.FieldId);
                             string log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
                             value = tZLYouHuiPlanManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性02", MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -775,10 +775,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -802,11 +802,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -818,11 +818,11 @@ namespace DotNet.Business.OneCard
                             {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
                                 value += tZLYouHuiPlanManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -832,10 +832,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -859,11 +859,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -875,13 +875,13 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameter);
                                 value += tZLYouHuiPlanManager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -891,10 +891,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -918,11 +918,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -941,13 +941,13 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, parameters);
                                 value += tZLYouHuiPlanManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             dbHelper.CommitTransaction();
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -957,10 +957,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -984,12 +984,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids)+ "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
 
                             if (ids.Length != updateValues.Length) {
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(dbHelperBase, userInfo, exception);
+                                BaseExceptionManager.LogException(userCenterDbHelper, userInfo, exception);
                                 throw exception;
                             }
                             dbHelper.BeginTransaction();
@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
                             foreach (var id in ids) {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(id, new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
 								value += tZLYouHuiPlanManager.SetProperty(id, new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 updateIndex++;
                             }
                             dbHelper.CommitTransaction();
@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1026,10 +1026,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1053,11 +1053,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1070,7 +1070,7 @@ namespace DotNet.Business.OneCard
                             var updateIndex = 0;
                             foreach (var code in codes) {
 								value += tZLYouHuiPlanManager.SetProperty(new KeyValuePair<string, object>(tZLYouHuiPlanEntity.FieldCode, code), new KeyValuePair<string, Object>(updateField, updateValues[updateIndex]));
-						        BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
+						        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodInfo.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
                                 updateIndex++;
                             }
                             dbHelper.CommitTransaction();
@@ -1078,7 +1078,7 @@ namespace DotNet.Business.OneCard
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1088,10 +1088,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1117,12 +1117,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
 			
             string[] items;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1144,10 +1144,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1170,12 +1170,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			
             string[] items;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1187,7 +1187,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1197,10 +1197,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1227,11 +1227,11 @@ namespace DotNet.Business.OneCard
 						
 			string value = string.Empty;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1241,10 +1241,10 @@ namespace DotNet.Business.OneCard
                             value = tZLYouHuiPlanManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1254,10 +1254,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -1285,11 +1285,11 @@ namespace DotNet.Business.OneCard
 			int value = 0;
             statusCode = string.Empty;
             string log = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1300,10 +1300,10 @@ namespace DotNet.Business.OneCard
                             value = tZLYouHuiPlanManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodInfo.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + log);
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1313,10 +1313,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -1343,12 +1343,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "置删除状态01", MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态01", MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1360,7 +1360,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1370,10 +1370,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1396,12 +1396,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "置删除状态02", MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态02", MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1413,7 +1413,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1423,10 +1423,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1449,12 +1449,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "置删除状态03", MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "置删除状态03", MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1466,7 +1466,7 @@ namespace DotNet.Business.OneCard
 
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1476,10 +1476,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1502,11 +1502,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1515,10 +1515,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             tZLYouHuiPlanManager tZLYouHuiPlanManager = new tZLYouHuiPlanManager(dbHelper, userInfo);
                             value = tZLYouHuiPlanManager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tZLYouHuiPlanEntity.FieldCode, code) });
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "按编号置删除状态", MethodInfo.GetCurrentMethod(), "编号：" + code);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodInfo.GetCurrentMethod(), "编号：" + code);
                         } catch (Exception ex) {
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1528,10 +1528,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1559,11 +1559,11 @@ namespace DotNet.Business.OneCard
             string value = string.Empty;
             statusCode = string.Empty;
             
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1576,7 +1576,7 @@ namespace DotNet.Business.OneCard
                             foreach (tZLYouHuiPlanEntity entity in entities)
                             {
                                 value = tZLYouHuiPlanManager.AddEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + value + "）");
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodInfo.GetCurrentMethod(), "Id（" + value + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
@@ -1584,7 +1584,7 @@ namespace DotNet.Business.OneCard
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1594,10 +1594,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -1620,11 +1620,11 @@ namespace DotNet.Business.OneCard
 			
             int value = 0;
             statusCode = string.Empty;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1638,7 +1638,7 @@ namespace DotNet.Business.OneCard
                             {
                                 var log = tZLYouHuiPlanManager.GetUpdateLog(entity);
                                 value += tZLYouHuiPlanManager.UpdateEntity(entity);
-                                BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodInfo.GetCurrentMethod(), "Id：" + entity.Id + "，" + log);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
@@ -1646,7 +1646,7 @@ namespace DotNet.Business.OneCard
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1656,10 +1656,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                    // 记录错误日志
-                   BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                   BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                    throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                }
 
             } // using IDbHelper
@@ -1682,12 +1682,12 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 			
             int value = 0;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
-                    BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + String.Join(",", ids));
+                    userCenterDbHelper.Open(UserCenterDbConnection);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + String.Join(",", ids));
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1702,7 +1702,7 @@ namespace DotNet.Business.OneCard
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1712,10 +1712,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1739,11 +1739,11 @@ namespace DotNet.Business.OneCard
 			
             int value = 0;
             string[] ids = null;
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -1755,11 +1755,11 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
                             value = tZLYouHuiPlanManager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + String.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodInfo.GetCurrentMethod(), "Id：" + String.Join(",", ids));
                         } catch (Exception ex) {
                             dbHelper.RollbackTransaction();
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         } finally {
                             dbHelper.Close();
@@ -1769,10 +1769,10 @@ namespace DotNet.Business.OneCard
 
                 } catch (Exception ex) {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 } finally {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1798,11 +1798,11 @@ namespace DotNet.Business.OneCard
             string value = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1830,14 +1830,14 @@ namespace DotNet.Business.OneCard
                             dbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
 
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1851,12 +1851,12 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper
@@ -1876,11 +1876,11 @@ namespace DotNet.Business.OneCard
             string value = string.Empty;
             statusCode = string.Empty;
 
-            using (IDbHelper dbHelperBase = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    dbHelperBase.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
@@ -1910,14 +1910,14 @@ namespace DotNet.Business.OneCard
 
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = tZLYouHuiPlanManager.GetStateMessage(statusCode);
-                            BaseLogManager.Instance.Add(dbHelperBase, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + value + ")");
                         }
                         catch (Exception ex)
                         {
                             dbHelper.RollbackTransaction();
 
                             // 记录错误日志
-                            BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
@@ -1931,12 +1931,12 @@ namespace DotNet.Business.OneCard
                 catch (Exception ex)
                 {
                     // 记录错误日志
-                    BaseExceptionManager.LogException(dbHelperBase, userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
                     throw ex;
                 }
                 finally
                 {
-                    dbHelperBase.Close();
+                    userCenterDbHelper.Close();
                 }
 
             } // using IDbHelper

@@ -31,13 +31,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			
             DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"获取数据表01", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"获取数据表01", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -50,7 +50,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -61,12 +61,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -95,13 +95,13 @@ namespace DotNet.Business.OneCard
 				sort = tbticketsaleListIDEntity.FieldSortCode;
 			}
 			DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"获取数据表02", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"获取数据表02", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -114,7 +114,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -125,12 +125,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -159,13 +159,13 @@ namespace DotNet.Business.OneCard
 				sort = tbticketsaleListIDEntity.FieldSortCode;
 			}
 			DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo,serviceName,"获取数据表03", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo,serviceName,"获取数据表03", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -189,12 +189,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -222,13 +222,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			
 			DataTable result = new DataTable(tbticketsaleListIDEntity.TableName);
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo,serviceName,"取分页数据表01", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo,serviceName,"取分页数据表01", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -240,7 +240,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -251,12 +251,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{					
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -397,13 +397,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按Id取编号", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按Id取编号", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -414,7 +414,7 @@ namespace DotNet.Business.OneCard
                             result = manager.GetProperty(new KeyValuePair<string, object>(tbticketsaleListIDEntity.FieldCode, code), tbticketsaleListIDEntity.FieldId);
                         }
                         catch (Exception ex) {
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally {
@@ -424,12 +424,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -453,13 +453,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按Id取Name", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按Id取Name", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -471,7 +471,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -482,12 +482,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -511,13 +511,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按Id取Name", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按Id取Name", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -529,7 +529,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -540,12 +540,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -570,13 +570,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"获取属性01", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"获取属性01", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -588,7 +588,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -599,12 +599,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -629,13 +629,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"获取属性02", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"获取属性02", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -647,7 +647,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -658,12 +658,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -688,13 +688,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
 			string result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"获取属性03", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"获取属性03", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -706,7 +706,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -717,12 +717,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -756,11 +756,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -772,11 +772,11 @@ namespace DotNet.Business.OneCard
 							
                             result = manager.SetProperty(id, parameters);
 							
-							BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性01", MethodBase.GetCurrentMethod(),"更新 (Id:" + id + ")：" + updateLog);
+							BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置属性01", MethodBase.GetCurrentMethod(),"更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -787,12 +787,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -817,11 +817,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -833,11 +833,11 @@ namespace DotNet.Business.OneCard
                             
 				            string updateLog  = manager.GetUpdateLog(id, parameters);
 							result = manager.SetProperty(id, parameters);
-							BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性02", MethodBase.GetCurrentMethod(),"更新(Id:" + id + ")：" + updateLog);
+							BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置属性02", MethodBase.GetCurrentMethod(),"更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -848,12 +848,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -878,11 +878,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -897,12 +897,12 @@ namespace DotNet.Business.OneCard
 				                string updateLog  = manager.GetUpdateLog(id, parameters);
                             
 							    result += manager.SetProperty(id, parameters);
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性03", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置属性03", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -913,12 +913,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -944,11 +944,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -964,14 +964,14 @@ namespace DotNet.Business.OneCard
 				                string updateLog  = manager.GetUpdateLog(id, parameter);
                             
 							    result += manager.SetProperty(id, parameter);
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性04", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置属性04", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
                         }
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -982,12 +982,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1013,11 +1013,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1041,14 +1041,14 @@ namespace DotNet.Business.OneCard
 				                string updateLog  = manager.GetUpdateLog(id, parameters);
                             
 							    result += manager.SetProperty(id, parameters);
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置属性05", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置属性05", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							helper.CommitTransaction();
                         }
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1059,12 +1059,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1092,13 +1092,13 @@ namespace DotNet.Business.OneCard
                     + "对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) +"）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置批量属性-开始", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置批量属性-开始", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.OneCard
 							if (ids.Length != updateValues.Length)
 							{
 							    Exception argExp = new Exception("源键值数组与更新键值数组数量不符");
-                                BaseExceptionManager.LogException(currentDb,userInfo, argExp);
+                                BaseExceptionManager.LogException(userCenterDbHelper,userInfo, argExp);
                                 throw argExp;
 							}
 							
@@ -1122,7 +1122,7 @@ namespace DotNet.Business.OneCard
 				                string updateLog  = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             
 							    result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"设置批量属性", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"设置批量属性", MethodBase.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 								i++;
 							}
 							helper.CommitTransaction();
@@ -1130,7 +1130,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1141,12 +1141,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1174,11 +1174,11 @@ namespace DotNet.Business.OneCard
                     + "对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) +"）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
                         try
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
 				            foreach(string code in codes)
 				            {
 							    result += manager.SetProperty(new KeyValuePair<string, object>(tbticketsaleListIDEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按编号设置批量属性", MethodBase.GetCurrentMethod(),"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
 								i++;
 							}
 							helper.CommitTransaction();
@@ -1199,7 +1199,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1210,12 +1210,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1241,13 +1241,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 
 			string[] result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"取多属性01", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"取多属性01", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1271,12 +1271,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1301,13 +1301,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
 			string[] result;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"取多属性02", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"取多属性02", MethodBase.GetCurrentMethod());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1319,7 +1319,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1330,12 +1330,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1488,13 +1488,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"置删除状态01", MethodBase.GetCurrentMethod(),"Id（" + id + "）");
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"置删除状态01", MethodBase.GetCurrentMethod(),"Id（" + id + "）");
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1506,7 +1506,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1517,12 +1517,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1546,13 +1546,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"置删除状态02", MethodBase.GetCurrentMethod(),"条件：" + parameter.Key + "=" + parameter.Value.ToString());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"置删除状态02", MethodBase.GetCurrentMethod(),"条件：" + parameter.Key + "=" + parameter.Value.ToString());
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1564,7 +1564,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1575,12 +1575,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1604,13 +1604,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"置删除状态03", MethodBase.GetCurrentMethod(),"参数：" + ConvertUtil.ParametersToString(parameters));
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"置删除状态03", MethodBase.GetCurrentMethod(),"参数：" + ConvertUtil.ParametersToString(parameters));
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1622,7 +1622,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1633,12 +1633,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1662,11 +1662,11 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
                         try 
@@ -1675,11 +1675,11 @@ namespace DotNet.Business.OneCard
                             tbticketsaleListIDManager manager = new tbticketsaleListIDManager(helper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>(tbticketsaleListIDEntity.FieldCode, code));
 
-							BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按编号置删除状态", MethodBase.GetCurrentMethod(),"编号：" + code );
+							BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按编号置删除状态", MethodBase.GetCurrentMethod(),"编号：" + code );
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1690,12 +1690,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1861,13 +1861,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 
 			int result = 0;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"批量置删除状态", MethodBase.GetCurrentMethod(),"Id：" + string.Join(",", ids));
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"批量置删除状态", MethodBase.GetCurrentMethod(),"Id：" + string.Join(",", ids));
 					
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -1882,7 +1882,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1893,12 +1893,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1923,11 +1923,11 @@ namespace DotNet.Business.OneCard
 
 			int result = 0;
 			string[] ids = null;
-            using (IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType)) 
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
                         try 
@@ -1939,12 +1939,12 @@ namespace DotNet.Business.OneCard
                             result = manager.SetDeleted(ids);
 							helper.CommitTransaction();
 							
-                            BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"批量置删除状态", MethodBase.GetCurrentMethod(),"Id：" + string.Join(",", ids));
+                            BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"批量置删除状态", MethodBase.GetCurrentMethod(),"Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1955,12 +1955,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			

@@ -58,13 +58,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             dataTable = manager.GetDataTable(fieldName, values, tcardsaledEntity.FieldSortCode);
                             dataTable.TableName = tcardsaledEntity.TableName;
                         }
@@ -76,7 +76,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -121,13 +121,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             dataTable = manager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = tcardsaledEntity.TableName;
                         }
@@ -139,7 +139,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -184,13 +184,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             dataTable = manager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = tcardsaledEntity.TableName;
                         }
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -247,13 +247,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(currentDbHelper, out recordCount, tcardsaledEntity.TableName, tcardsaledEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tcardsaledEntity.TableName, tcardsaledEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = tcardsaledEntity.TableName;
                         }
                         catch (Exception ex)
@@ -264,7 +264,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -303,13 +303,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -320,7 +320,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -359,13 +359,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
@@ -376,7 +376,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -415,13 +415,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 new KeyValuePair<string, object>(tcardsaledEntity.FieldCode, code),
                                 tcardsaledEntity.FieldId
@@ -435,7 +435,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -473,13 +473,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 new KeyValuePair<string, object>(tcardsaledEntity.FieldCode, code),
                                 tcardsaledEntity.FieldName
@@ -493,7 +493,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -532,13 +532,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 new KeyValuePair<string, object>(tcardsaledEntity.FieldId, Id),
                                 tcardsaledEntity.FieldName
@@ -552,7 +552,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -591,13 +591,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 new KeyValuePair<string, object>(tcardsaledEntity.FieldId, id),
                                 targetField
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -650,13 +650,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 parameter, targetField);
                         }
@@ -668,7 +668,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -707,13 +707,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(
                                 parameters, targetField);
                         }
@@ -725,7 +725,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -762,13 +762,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             string log = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
@@ -781,7 +781,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -819,13 +819,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tcardsaledEntity.FieldId);
                             string log = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
@@ -839,7 +839,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -877,13 +877,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, tcardsaledEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -900,7 +900,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -939,14 +939,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, tcardsaledEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -954,18 +954,18 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1004,14 +1004,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tcardsaledEntity.FieldId);
@@ -1023,18 +1023,18 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1073,20 +1073,20 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                                 throw ex;
                             }
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string id in ids)
                             {
@@ -1095,18 +1095,18 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i++;
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1145,15 +1145,15 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
 
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
@@ -1161,18 +1161,18 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1211,13 +1211,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1228,7 +1228,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1267,13 +1267,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1284,7 +1284,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1325,13 +1325,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1346,7 +1346,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1388,13 +1388,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             log = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1410,7 +1410,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1449,13 +1449,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1466,7 +1466,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1505,13 +1505,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1522,7 +1522,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1561,13 +1561,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1578,7 +1578,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1616,13 +1616,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tcardsaledEntity.FieldCode, code) });
 
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
@@ -1635,7 +1635,7 @@ namespace DotNet.Business.OneCard
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1676,14 +1676,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             foreach (tcardsaledEntity entity in entities)
                             {
                                 result = manager.AddEntity(entity);
@@ -1691,18 +1691,18 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1743,14 +1743,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            currentDbHelper.BeginTransaction();
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             foreach (tcardsaledEntity entity in entities)
                             {
                                 string log = manager.GetUpdateLog(entity);
@@ -1759,18 +1759,18 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1809,27 +1809,27 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1868,30 +1868,30 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(tcardsaledEntity.FieldCode, codes, tcardsaledEntity.FieldId);
 
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted((string[])ids, false);
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1926,31 +1926,31 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper currentDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
                             // 业务数据库打开
-                            currentDbHelper.Open(BusinessDbConnection);
-                            tcardsaledManager manager = new tcardsaledManager(currentDbHelper, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcardsaledManager manager = new tcardsaledManager(businessDbHelper, userInfo);
 
                             //删除 本次csv里包含的cardno的数据
-                            currentDbHelper.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             foreach (string cardno in CardNoLst)
                                 manager.SetDeletedByCardno(cardno);
 
-                            currentDbHelper.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             result = CardNoLst.Count;
                         }
                         catch (Exception ex)
                         {
-                            currentDbHelper.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
                             // 业务数据库关闭
-                            currentDbHelper.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -32,12 +32,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(fieldName, values, tcinfopushEntity.FieldSortCode);
 							result.TableName=tcinfopushEntity.TableName;
                         }
@@ -48,7 +48,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -97,12 +97,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(selectField, whereSql, sort);
 							result.TableName=tcinfopushEntity.TableName;
                         }
@@ -113,7 +113,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -162,12 +162,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetDataTable(selectField, parameters, sort);
 							result.TableName=tcinfopushEntity.TableName;
                         }
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -227,12 +227,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-							result = DbLogic.GetDataTableByPage(helper1, out recordCount, tcinfopushEntity.TableName, tcinfopushEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+							result = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tcinfopushEntity.TableName, tcinfopushEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
 							result.TableName=tcinfopushEntity.TableName;
                         }
 						catch (Exception ex)
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -282,12 +282,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
 						catch (Exception ex)
@@ -297,7 +297,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -334,12 +334,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
 						catch (Exception ex)
@@ -349,7 +349,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -387,12 +387,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldCode, code), tcinfopushEntity.FieldId);
                         }
 						catch (Exception ex)
@@ -402,7 +402,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -440,12 +440,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldCode, code), tcinfopushEntity.FieldName);
                         }
 						catch (Exception ex)
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -487,12 +487,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							result = manager.GetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldId, Id), tcinfopushEntity.FieldName);
                         }
 						catch (Exception ex)
@@ -502,7 +502,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -539,12 +539,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>(tcinfopushEntity.FieldId, id), targetField);
                         }
 						catch (Exception ex)
@@ -554,7 +554,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -597,12 +597,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameter, targetField);
                         }
 						catch (Exception ex)
@@ -612,7 +612,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -656,12 +656,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(parameters, targetField);
                         }
 						catch (Exception ex)
@@ -671,7 +671,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -712,12 +712,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             string log = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
 							BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + log);
@@ -729,7 +729,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -769,12 +769,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tcinfopushEntity.FieldId);
                             string log = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
@@ -787,7 +787,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -827,12 +827,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, tcinfopushEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -890,14 +890,14 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-							helper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+							businessDbHelper.BeginTransaction();
 
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, tcinfopushEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -906,17 +906,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
-							helper1.CommitTransaction();
+							businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -957,14 +957,14 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-							helper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+							businessDbHelper.BeginTransaction();
 
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, tcinfopushEntity.FieldId);
@@ -977,17 +977,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
 
-							helper1.CommitTransaction();
+							businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1031,12 +1031,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             if (!(ids.Length == updateValues.Length))
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1044,7 +1044,7 @@ namespace DotNet.Business.OneCard
 								throw ex;
                             }
 
-                            helper1.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
 
                             int i = 0;
                             foreach (string id in ids)
@@ -1056,17 +1056,17 @@ namespace DotNet.Business.OneCard
                                 i++;
                             }
 
-                            helper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1106,14 +1106,14 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 
-                            helper1.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
@@ -1122,17 +1122,17 @@ namespace DotNet.Business.OneCard
                                 i++;
                             }
 
-                            helper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1180,12 +1180,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
 						catch (Exception ex)
@@ -1195,7 +1195,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1235,12 +1235,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.GetProperties(whereParameters, targetField);
                         }
 						catch (Exception ex)
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1290,12 +1290,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
 							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1344,12 +1344,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							log = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
 							statusCode = StatusCode.OKUpdate.ToString();
@@ -1363,7 +1363,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							helper1.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1400,12 +1400,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（"+id+"）");
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(id,false);
 							
                         }
@@ -1416,7 +1416,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1452,12 +1452,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(new KeyValuePair<string, object>[]{parameter} );
                         }
 						catch (Exception ex)
@@ -1467,7 +1467,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1503,12 +1503,12 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(parameters,false);
                         }
 						catch (Exception ex)
@@ -1518,7 +1518,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1553,12 +1553,12 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(new KeyValuePair<string, object>[]{new KeyValuePair<string, object>(tcinfopushEntity.FieldCode,code)});
 
 							BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
@@ -1570,7 +1570,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1604,14 +1604,14 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            helper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 
                             foreach (tcinfopushEntity entity in entities)
                             {
@@ -1621,17 +1621,17 @@ namespace DotNet.Business.OneCard
 
 							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
-                            helper1.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1663,14 +1663,14 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            helper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
 
                             foreach (tcinfopushEntity entity in entities)
                             {
@@ -1681,18 +1681,18 @@ namespace DotNet.Business.OneCard
 
 							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
-							helper1.CommitTransaction();
+							businessDbHelper.CommitTransaction();
                             
                         }
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1727,27 +1727,27 @@ namespace DotNet.Business.OneCard
                     userCenterHelper.Open(UserCenterDbConnection);
 					BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
-							helper1.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
+							businessDbHelper.BeginTransaction();
 
 							result = manager.SetDeleted(ids,false);
 
-							helper1.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
 						finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1785,30 +1785,30 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper helper1 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            helper1.Open(BusinessDbConnection);
-                            tcinfopushManager manager = new tcinfopushManager(helper1, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            tcinfopushManager manager = new tcinfopushManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(tcinfopushEntity.FieldCode, codes, tcinfopushEntity.FieldId);
 
-                            helper1.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
 
 							result = manager.SetDeleted(ids,false);
 
-							helper1.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 							BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 						}
 						catch (Exception ex)
                         {
-							helper1.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(userCenterHelper, userInfo, ex);
 							throw ex;
                         }
                         finally
                         {
-                            helper1.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -42,12 +42,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             dataTable = manager.GetDataTable(fieldName, values, ticketkindShopEntity.FieldSortCode);
                             dataTable.TableName = ticketkindShopEntity.TableName;
@@ -60,7 +60,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -102,12 +102,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             dataTable = manager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = ticketkindShopEntity.TableName;
@@ -121,7 +121,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -163,12 +163,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             dataTable = manager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = ticketkindShopEntity.TableName;
@@ -182,7 +182,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -220,12 +220,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(cmdBusVender, out recordCount, ticketkindShopEntity.TableName
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, ticketkindShopEntity.TableName
                                 , ticketkindShopEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = ticketkindShopEntity.TableName;
 
@@ -237,7 +237,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -274,12 +274,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
@@ -289,7 +289,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -327,12 +327,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
 
                         }
@@ -343,7 +343,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -381,12 +381,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             id = manager.GetProperty(new KeyValuePair<string, object>(ticketkindShopEntity.FieldCode, code)
                                 , ticketkindShopEntity.FieldId);
                         }
@@ -397,7 +397,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -436,12 +436,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             name = manager.GetProperty(new KeyValuePair<string, object>(ticketkindShopEntity.FieldCode, code)
                                 , ticketkindShopEntity.FieldName);
                         }
@@ -452,7 +452,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -490,12 +490,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             name = manager.GetProperty(new KeyValuePair<string, object>(ticketkindShopEntity.FieldId, Id)
                                 , ticketkindShopEntity.FieldName);
                         }
@@ -506,7 +506,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -545,12 +545,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.GetProperty(new KeyValuePair<string, object>
                                 (ticketkindShopEntity.FieldId, id), targetField);
                         }
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -602,12 +602,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             result = manager.GetProperty(parameter, targetField);
                         }
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -659,12 +659,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             result = manager.GetProperty(parameters, targetField);
                         }
@@ -675,7 +675,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -715,12 +715,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     //用户中心的服务器可能和生产服务器不是一台，所以不能设定开始结束。
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             string logInfo = manager.GetUpdateLog(id, parameters);
 
                             result = manager.SetProperty(id, parameters);
@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -776,12 +776,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     //用户中心的服务器可能和生产服务器不是一台，所以不能设定开始结束。
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, ticketkindShopEntity.FieldId);
                             string logInfo = manager.GetUpdateLog(id, parameters);
                             result = manager.SetProperty(id, parameters);
@@ -795,7 +795,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -837,12 +837,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     //用户中心的服务器可能和生产服务器不是一台，所以不能设定开始结束。
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(whereParameters, ticketkindShopEntity.FieldId);
                             foreach (var id in ids)
                             {
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -901,14 +901,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             //业务服务器使用事务
-                            cmdBusVender.BeginTransaction();
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             string[] ids = manager.GetProperties(name, values, ticketkindShopEntity.FieldId);
                             foreach (var id in ids)
                             {
@@ -917,17 +917,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -969,14 +969,14 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             //业务服务器使用事务
-                            cmdBusVender.BeginTransaction();
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                                 ids = manager.GetProperties(name, values, ticketkindShopEntity.FieldId);
@@ -989,17 +989,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05"
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1040,12 +1040,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             // 源键值数组与更新键值数组数量不符
                             if (ids.Length != updateValues.Length)
@@ -1055,7 +1055,7 @@ namespace DotNet.Business.OneCard
                                 throw ex;
                             }
 
-                            cmdBusVender.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string s in ids)
                             {
@@ -1067,17 +1067,17 @@ namespace DotNet.Business.OneCard
                                     , MethodInfo.GetCurrentMethod(), "更新(id:" + s + ")：" + logInfo);
                                 i++;
                             }
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1118,13 +1118,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
-                            cmdBusVender.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string s in codes)
                             {
@@ -1136,17 +1136,17 @@ namespace DotNet.Business.OneCard
                                     , "更新：Code(" + s + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1187,12 +1187,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             result = manager.GetProperties(fieldName, values, targetField);
                         }
@@ -1203,7 +1203,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1244,12 +1244,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodInfo.GetCurrentMethod());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             result = manager.GetProperties(whereParameters, targetField);
                         }
@@ -1260,7 +1260,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1302,13 +1302,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     //用户中心的服务器可能和生产服务器不是一台，所以不能设定开始结束。
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -1322,7 +1322,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1365,12 +1365,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     //用户中心的服务器可能和生产服务器不是一台，所以不能设定开始结束。
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             logInfo = manager.GetUpdateLog(entity);
                             result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1386,7 +1386,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1425,12 +1425,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01"
                         , MethodInfo.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
@@ -1440,7 +1440,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1479,12 +1479,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02"
                         , MethodInfo.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1494,7 +1494,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1533,12 +1533,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03"
                         , MethodInfo.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
@@ -1548,7 +1548,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1586,12 +1586,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(ticketkindShopEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态"
                                 , MethodInfo.GetCurrentMethod(), "编号：" + code);
@@ -1603,7 +1603,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1644,13 +1644,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            cmdBusVender.BeginTransaction();
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             foreach (ticketkindShopEntity entity in entities)
                             {
@@ -1660,17 +1660,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1712,13 +1712,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            cmdBusVender.BeginTransaction();
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
 
                             foreach (ticketkindShopEntity entity in entities)
                             {
@@ -1729,17 +1729,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1778,25 +1778,25 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态"
                         , MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
-                            cmdBusVender.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1835,28 +1835,28 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
 
-                    using (IDbHelper cmdBusVender = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            cmdBusVender.Open(BusinessDbConnection);
-                            ticketkindShopManager manager = new ticketkindShopManager(cmdBusVender, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindShopManager manager = new ticketkindShopManager(businessDbHelper, userInfo);
                             ids = manager.GetProperties(ticketkindShopEntity.FieldCode, codes, ticketkindShopEntity.FieldId);
-                            cmdBusVender.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(ids, false);
-                            cmdBusVender.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态"
                                 , MethodInfo.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (Exception ex)
                         {
-                            cmdBusVender.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            cmdBusVender.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

@@ -51,12 +51,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             dt = bllWork.GetDataTable(fieldName, values, ticketkindspeEntity.FieldSortCode);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
@@ -67,7 +67,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -108,12 +108,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             dt = bllWork.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
@@ -124,7 +124,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -167,12 +167,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             dt = bllWork.GetDataTable(selectField, parameters, sort);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
@@ -183,7 +183,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -230,12 +230,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            dt = DbLogic.GetDataTableByPage(dbHelperWork, out recordCount, ticketkindspeEntity.TableName, ticketkindspeEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, ticketkindspeEntity.TableName, ticketkindspeEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -284,12 +284,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             entity = bllWork.GetEntity(id);
                         }
@@ -300,7 +300,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -335,12 +335,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             entity = bllWork.GetEntityByCode(code);
                         }
@@ -351,7 +351,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -388,12 +388,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldId);
                         }
                         catch (Exception ex)
@@ -403,7 +403,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -440,12 +440,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldName);
                         }
                         catch (Exception ex)
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -491,12 +491,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, Id), ticketkindspeEntity.FieldName);
                         }
@@ -507,7 +507,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -546,12 +546,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -599,12 +599,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValue = bllWork.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
@@ -614,7 +614,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -652,12 +652,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValue = bllWork.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
@@ -667,7 +667,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -703,12 +703,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {   
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             string updateLog = bllWork.GetUpdateLog(id, parameters);
                             result = bllWork.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -756,12 +756,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             string id = bllWork.GetProperty(whereParameter, ticketkindspeEntity.FieldId);
                             string updateLog = bllWork.GetUpdateLog(id, parameters);
                             result = bllWork.SetProperty(id, parameters);
@@ -774,7 +774,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -810,12 +810,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             string[] ids = bllWork.GetProperties(whereParameters, ticketkindspeEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -831,7 +831,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -868,13 +868,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                 
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            dbHelperWork.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             string[] ids = bllWork.GetProperties(name, values, ticketkindspeEntity.FieldId);
                             foreach (string id in ids)
                             {
@@ -883,17 +883,17 @@ namespace DotNet.Business.OneCard
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -932,13 +932,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            dbHelperWork.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
@@ -956,17 +956,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1004,12 +1004,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1017,7 +1017,7 @@ namespace DotNet.Business.OneCard
                                 throw ex;
                             }
 
-                            dbHelperWork.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string id in ids)
                             {
@@ -1026,17 +1026,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index = index + 1;
                             }
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1073,14 +1073,14 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            dbHelperWork.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string code in codes)
                             {
@@ -1090,17 +1090,17 @@ namespace DotNet.Business.OneCard
                                 index = index + 1;
 
                             }
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1139,12 +1139,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValues = bllWork.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
@@ -1154,7 +1154,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1191,12 +1191,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             propertyValues = bllWork.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
@@ -1206,7 +1206,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1249,12 +1249,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                 
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             result = bllWork.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1310,12 +1310,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                 
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             updateLog = bllWork.GetUpdateLog(entity);
                             result = bllWork.UpdateEntity(entity);
@@ -1330,7 +1330,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1367,12 +1367,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             result = bllWork.SetDeleted(id, false);
 
                         }
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1418,12 +1418,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             result = bllWork.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
@@ -1433,7 +1433,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1468,12 +1468,12 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             result = bllWork.SetDeleted(parameters, false);
 
                         }
@@ -1484,7 +1484,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1517,12 +1517,12 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             result = bllWork.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string,object>(ticketkindspeEntity.FieldCode,code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1573,13 +1573,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                 
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            dbHelperWork.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             foreach (ticketkindspeEntity entity in entities)
                             {
@@ -1588,17 +1588,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1638,13 +1638,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                 
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            dbHelperWork.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             foreach (ticketkindspeEntity entity in entities)
                             {
                                 string updateLog = bllWork.GetUpdateLog(entity);
@@ -1653,17 +1653,17 @@ namespace DotNet.Business.OneCard
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = bllWork.GetStateMessage(statusCode);
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1700,25 +1700,25 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
-                            dbHelperWork.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             result = bllWork.SetDeleted(ids, false);
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1756,28 +1756,28 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (IDbHelper dbHelperWork = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperWork.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(dbHelperWork, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
                             ids = bllWork.GetProperties(ticketkindspeEntity.FieldCode, codes, ticketkindspeEntity.FieldId);
-                            dbHelperWork.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             result = bllWork.SetDeleted(ids, false);
-                            dbHelperWork.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                       
                         }
                         catch (Exception ex)
                         {
-                            dbHelperWork.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperWork.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }

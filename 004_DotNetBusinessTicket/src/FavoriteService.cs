@@ -25,12 +25,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable01，返回DT：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             table2 = manager.GetDataTable(fieldName, values, FavoriteEntity.FieldSortCode);
                             table2.TableName = FavoriteEntity.TableName;
                         }
@@ -42,7 +42,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -76,12 +76,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             table2 = manager.GetDataTable(selectField, whereSql, sort);
                             table2.TableName = FavoriteEntity.TableName;
                         }
@@ -93,7 +93,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -127,12 +127,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTable03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             table2 = manager.GetDataTable(selectField, parameters, sort);
                             table2.TableName = FavoriteEntity.TableName;
                         }
@@ -144,7 +144,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -174,12 +174,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetDataTableByPage01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            dataTable = DbLogic.GetDataTableByPage(helper2, out recordCount, FavoriteEntity.TableName, FavoriteEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            dataTable = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, FavoriteEntity.TableName, FavoriteEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dataTable.TableName = FavoriteEntity.TableName;
                         }
                         catch (Exception exception2)
@@ -190,7 +190,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -220,12 +220,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetEntity01，获取实体 Id：" + id, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entity = manager.GetEntity(id);
                         }
                         catch (Exception exception2)
@@ -236,7 +236,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -266,12 +266,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetEntityByCode，获取实体 Code：" + code, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception exception2)
@@ -282,7 +282,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -312,12 +312,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetIdByCode，根据 Code：" + code + "，获取 Id", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, code), FavoriteEntity.FieldId);
                         }
                         catch (Exception exception2)
@@ -328,7 +328,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -358,12 +358,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldId, id), targetField);
                         }
                         catch (Exception exception2)
@@ -374,7 +374,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -404,12 +404,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception exception2)
@@ -420,7 +420,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -450,12 +450,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             str = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception exception2)
@@ -466,7 +466,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -495,13 +495,13 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         string updateLog;
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(id, parameters);
                             num2 = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty01，更新数据 (Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
@@ -514,7 +514,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -543,12 +543,12 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, FavoriteEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);
                             num2 = manager.SetProperty(id, parameters);
@@ -562,7 +562,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -591,12 +591,12 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(whereParameters, FavoriteEntity.FieldId);
                             foreach (string str2 in properties)
                             {
@@ -613,7 +613,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -642,13 +642,13 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(name, values, FavoriteEntity.FieldId);
                             foreach (string str2 in properties)
                             {
@@ -656,18 +656,18 @@ namespace DotNet.Business.Ticket
                                 num2 += manager.SetProperty(str2, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty04，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -696,13 +696,13 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : (Array.ConvertAll(values, value => value == null ? null : value.ToString()));
                             foreach (string str2 in ids)
                             {
@@ -710,18 +710,18 @@ namespace DotNet.Business.Ticket
                                 num2 += manager.SetProperty(str2, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty05，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -750,20 +750,20 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
                             int num5;
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 exception = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(helper, userInfo, exception);
                                 throw exception;
                             }
-                            helper2.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             for (num5 = 0; num5 < ids.Length; num5++)
                             {
                                 string id = ids[num5];
@@ -771,18 +771,18 @@ namespace DotNet.Business.Ticket
                                 num2 += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -811,13 +811,13 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
-                            helper2.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int num4 = 0;
                             foreach (string str in codes)
                             {
@@ -825,18 +825,18 @@ namespace DotNet.Business.Ticket
                                 num4++;
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -866,12 +866,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             properties = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception exception2)
@@ -882,7 +882,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -912,12 +912,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField, MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             properties = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception exception2)
@@ -928,7 +928,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -958,12 +958,12 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             str = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
@@ -977,7 +977,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1008,12 +1008,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     string updateLog = string.Empty;
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
                             num2 = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1027,7 +1027,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                         BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "Update，更新日志(Id:" + entity.Id.ToString() + ")：" + updateLog, MethodBase.GetCurrentMethod());
                     }
@@ -1058,12 +1058,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted01，设置删除标志(Id:" + id + ")", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(id, false);
                         }
                         catch (Exception exception2)
@@ -1074,7 +1074,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1104,12 +1104,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted02，设置删除标志，条件：" + parameter.Key + "=" + parameter.Value.ToString(), MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(parameter);
                         }
                         catch (Exception exception2)
@@ -1120,7 +1120,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1150,12 +1150,12 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeleted03，设置删除标志：" + ConvertUtil.ParametersToString(parameters), MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             num2 = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception exception2)
@@ -1166,7 +1166,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1195,12 +1195,12 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string idByCode = manager.GetIdByCode(code);
                             num2 = manager.SetDeleted(idByCode, false);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeletedByCode，设置删除标志(Id:" + idByCode + ")", MethodBase.GetCurrentMethod());
@@ -1213,7 +1213,7 @@ namespace DotNet.Business.Ticket
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1243,15 +1243,15 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         FavoriteEntity[] entityArray;
                         int num3;
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entityArray = entities;
                             for (num3 = 0; num3 < entityArray.Length; num3++)
                             {
@@ -1261,18 +1261,18 @@ namespace DotNet.Business.Ticket
                             }
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1302,15 +1302,15 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         FavoriteEntity[] entityArray;
                         int num3;
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entityArray = entities;
                             for (num3 = 0; num3 < entityArray.Length; num3++)
                             {
@@ -1321,18 +1321,18 @@ namespace DotNet.Business.Ticket
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1362,26 +1362,26 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids), MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
-                            helper2.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             num2 = manager.SetDeleted(ids, false);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1410,28 +1410,28 @@ namespace DotNet.Business.Ticket
                 try
                 {
                     helper.Open(this.UserCenterDbConnection);
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(FavoriteEntity.FieldCode, (string[]) codes, FavoriteEntity.FieldId);
-                            helper2.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             num2 = manager.SetDeleted(properties, false);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchDeleteByCodes，批量设置删除标志 Ids：" + string.Join(",", properties), MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1461,26 +1461,26 @@ namespace DotNet.Business.Ticket
                 {
                     helper.Open(this.UserCenterDbConnection);
                     BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量插入数据", MethodBase.GetCurrentMethod());
-                    using (IDbHelper helper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         try
                         {
-                            helper2.Open(this.BusinessDbConnection);
-                            helper2.BeginTransaction();
-                            FavoriteManager manager = new FavoriteManager(helper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             num2 = manager.BatchAdd(ids);
-                            helper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
                         {
                             exception = exception2;
-                            helper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(helper, userInfo, exception);
                             throw exception;
                         }
                         finally
                         {
-                            helper2.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
