@@ -8,19 +8,19 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice1
+namespace Enterprise.Tests.OneCardCardsAndLockers
 {
     /// <summary>
-    /// The slice's own business operations through the host: catering orders and their return, mobile-pay splits,
+    /// The services' own business operations through the host: catering orders and their return, mobile-pay splits,
     /// merchants, card stock, cards, locker rights.
     /// </summary>
-    [Collection("OneCardSlice1Host")]
+    [Collection("OneCardCardsAndLockersHost")]
     public class BusinessJobsTests
     {
-        private readonly Slice1Host host;
-        private readonly BaseUserInfo user = Slice1Host.User();
+        private readonly CardsAndLockersHost host;
+        private readonly BaseUserInfo user = CardsAndLockersHost.User();
 
-        public BusinessJobsTests(Slice1Host host)
+        public BusinessJobsTests(CardsAndLockersHost host)
         {
             this.host = host;
         }
@@ -978,7 +978,7 @@ namespace Enterprise.Tests.OneCardSlice1
         {
             ILogRecordService client = host.Client<ILogRecordService>("LogRecordService");
             string tab = NewCode(), terminalTab = NewCode();
-            BaseUserInfo merchantUser = Slice1Host.User();
+            BaseUserInfo merchantUser = CardsAndLockersHost.User();
             merchantUser.MerchantID = 12;
 
             client.Add(merchantUser, tab, "卡表", "发卡", 2);

@@ -8,18 +8,18 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice1
+namespace Enterprise.Tests.OneCardCardsAndLockers
 {
     /// <summary>
-    /// Every service of slice 1 in the running host: Add, GetEntity, Update, GetDataTable, GetDataTableByPage and SetDeleted
+    /// Every service that Services lists, in the running host: Add, GetEntity, Update, GetDataTable, GetDataTableByPage and SetDeleted
     /// through its I…Service contract (which holds the …ServiceAuto operations), each entity filled from its own properties.
     /// </summary>
-    [Collection("OneCardSlice1Host")]
+    [Collection("OneCardCardsAndLockersHost")]
     public class GeneratedOperationsTests
     {
-        private readonly Slice1Host host;
+        private readonly CardsAndLockersHost host;
 
-        public GeneratedOperationsTests(Slice1Host host)
+        public GeneratedOperationsTests(CardsAndLockersHost host)
         {
             this.host = host;
         }
@@ -90,7 +90,7 @@ namespace Enterprise.Tests.OneCardSlice1
             Type contract = serviceType.GetInterfaces().Single(i => i.Name == "I" + serviceName);
             Assert.Contains(host.Address(serviceName, contract.Name), host.Output);
             object client = host.Client(contract, serviceName);
-            BaseUserInfo userInfo = Slice1Host.User();
+            BaseUserInfo userInfo = CardsAndLockersHost.User();
             MethodInfo add = Methods(contract).First(m => m.Name == "Add" && m.GetParameters().Length == 4);
             Type entityType = add.GetParameters()[1].ParameterType;
             string code = "S1" + Guid.NewGuid().ToString("N").Substring(0, 10);

@@ -11,18 +11,18 @@ using Enterprise.Tests.Framework;
 using Host;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice1
+namespace Enterprise.Tests.OneCardCardsAndLockers
 {
     /// <summary>
-    /// The host (host/ServiceHosting) serving every service class on an ephemeral port of 127.0.0.1, opened once for the slice's tests.
+    /// The host (host/ServiceHosting) serving every service class that GeneratedOperationsTests.Services lists on an ephemeral port of 127.0.0.1, opened once for their tests.
     /// </summary>
-    public class Slice1Host : IDisposable
+    public class CardsAndLockersHost : IDisposable
     {
         public readonly int Port;
         public readonly string Output;
         private readonly List<ServiceHost> hosts;
 
-        public Slice1Host()
+        public CardsAndLockersHost()
         {
             FrameworkDb.Configure();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -65,8 +65,8 @@ namespace Enterprise.Tests.OneCardSlice1
         }
     }
 
-    [CollectionDefinition("OneCardSlice1Host")]
-    public class Slice1HostCollection : ICollectionFixture<Slice1Host>
+    [CollectionDefinition("OneCardCardsAndLockersHost")]
+    public class CardsAndLockersHostCollection : ICollectionFixture<CardsAndLockersHost>
     {
     }
 }
