@@ -7,22 +7,22 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice2
+namespace Enterprise.Tests.OneCardStockAndActivities
 {
     /// <summary>
     /// The ticket sale (tbticketsaleService: saving a sale, checking tickets in, picking tickets up, undoing a
     /// lock, building the sale bill, taking tickets), the online sale's lookups (DSCommon) and the activity
     /// sessions' stock and seat locks (tActivitySessionService).
     /// </summary>
-    [Collection("OneCardSlice2")]
+    [Collection("OneCardStockAndActivities")]
     public class TicketSaleTests
     {
-        private readonly Slice2Host host;
+        private readonly StockAndActivitiesHost host;
         private readonly ItbticketsaleService sale;
         private readonly ItActivitySessionService sessions;
         private string statusCode, statusMessage;
 
-        public TicketSaleTests(Slice2Host host)
+        public TicketSaleTests(StockAndActivitiesHost host)
         {
             this.host = host;
             sale = host.Client<ItbticketsaleService>("tbticketsaleService");

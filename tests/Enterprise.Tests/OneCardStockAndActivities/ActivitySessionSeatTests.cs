@@ -6,20 +6,20 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice2
+namespace Enterprise.Tests.OneCardStockAndActivities
 {
     /// <summary>
     /// tActivitySessionSeatService's own operations through the host: a session's areas, seats, tickets and
     /// activity saved in one transaction, SQL lists run in one transaction, seat states set.
     /// </summary>
-    [Collection("OneCardSlice2")]
+    [Collection("OneCardStockAndActivities")]
     public class ActivitySessionSeatTests
     {
-        private readonly Slice2Host host;
+        private readonly StockAndActivitiesHost host;
         private readonly ItActivitySessionSeatService client;
         private string statusCode, statusMessage;
 
-        public ActivitySessionSeatTests(Slice2Host host)
+        public ActivitySessionSeatTests(StockAndActivitiesHost host)
         {
             this.host = host;
             client = host.Client<ItActivitySessionSeatService>("tActivitySessionSeatService");

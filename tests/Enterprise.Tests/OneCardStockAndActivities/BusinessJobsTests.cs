@@ -7,21 +7,21 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice2
+namespace Enterprise.Tests.OneCardStockAndActivities
 {
     /// <summary>
-    /// The slice's own business operations through the host: POS stock-taking, purchases into stock and the
+    /// The services' own business operations through the host: POS stock-taking, purchases into stock and the
     /// in-stock and stock-taking sheets, accounts, top-ups, activities with their sessions, seats and prices,
     /// sight-area details with their POS download tasks and combinations, gate areas, products' items, social
     /// insurers.
     /// </summary>
-    [Collection("OneCardSlice2")]
+    [Collection("OneCardStockAndActivities")]
     public class BusinessJobsTests
     {
-        private readonly Slice2Host host;
+        private readonly StockAndActivitiesHost host;
         private string statusCode, statusMessage;
 
-        public BusinessJobsTests(Slice2Host host)
+        public BusinessJobsTests(StockAndActivitiesHost host)
         {
             this.host = host;
         }

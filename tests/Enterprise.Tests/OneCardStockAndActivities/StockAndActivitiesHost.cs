@@ -12,24 +12,24 @@ using Enterprise.Tests.Framework;
 using Host;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice2
+namespace Enterprise.Tests.OneCardStockAndActivities
 {
-    [CollectionDefinition("OneCardSlice2")]
-    public class Slice2Collection : ICollectionFixture<Slice2Host>
+    [CollectionDefinition("OneCardStockAndActivities")]
+    public class StockAndActivitiesCollection : ICollectionFixture<StockAndActivitiesHost>
     {
     }
 
     /// <summary>
     /// The host's services opened once on an ephemeral port of 127.0.0.1, with a client per contract.
     /// </summary>
-    public class Slice2Host : IDisposable
+    public class StockAndActivitiesHost : IDisposable
     {
         public readonly int Port;
         public readonly string Output;
         private readonly List<ServiceHost> hosts;
         public readonly BaseUserInfo User = new BaseUserInfo { Id = "7", RealName = "测试员", UserName = "tester" };
 
-        public Slice2Host()
+        public StockAndActivitiesHost()
         {
             FrameworkDb.Configure();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -8,20 +8,20 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice2
+namespace Enterprise.Tests.OneCardStockAndActivities
 {
     /// <summary>
-    /// The generated operations (…ServiceAuto) of every service of slice 2, called through the host at the
+    /// The generated operations (…ServiceAuto) of every service that Services lists, called through the host at the
     /// endpoint of the service's own contract (I…Service, which holds them): Add hands back the new key, by
     /// which the entity is read back, updated, found and flagged deleted.
     /// </summary>
-    [Collection("OneCardSlice2")]
+    [Collection("OneCardStockAndActivities")]
     public class GeneratedOperationsTests
     {
         private static readonly string[] AuditFields = { "Id", "SortCode", "CreateOn", "CreateUserId", "CreateBy", "ModifiedOn", "ModifiedUserId", "ModifiedBy", "DeletionStateCode" };
-        private readonly Slice2Host host;
+        private readonly StockAndActivitiesHost host;
 
-        public GeneratedOperationsTests(Slice2Host host)
+        public GeneratedOperationsTests(StockAndActivitiesHost host)
         {
             this.host = host;
         }
