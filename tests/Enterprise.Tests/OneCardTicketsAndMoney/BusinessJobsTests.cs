@@ -7,10 +7,10 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice3
+namespace Enterprise.Tests.OneCardTicketsAndMoney
 {
     /// <summary>
-    /// The slice's own business operations, each through its service as the host serves it.
+    /// The ticket, card and money services' own business operations, each through its service as the host serves it.
     /// </summary>
     public class BusinessJobsTests
     {
@@ -32,7 +32,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string cardno = Unique("F");
             int cardId = InsertCard(cardno);
-            using (Slice3Host host = new Slice3Host(typeof(tFaceFingerInfoService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFaceFingerInfoService)))
             {
                 ItFaceFingerInfoService client = host.Client<ItFaceFingerInfoService>();
                 string statusCode, statusMessage;
@@ -49,7 +49,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void StockListsUpdateTheKnownStockAndAddTheNewInOneTransaction()
         {
-            using (Slice3Host host = new Slice3Host(typeof(ticketkindShopStockService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketkindShopStockService)))
             {
                 IticketkindShopStockService client = host.Client<IticketkindShopStockService>();
                 string statusCode, statusMessage;
@@ -77,7 +77,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string cardno = Unique("E");
             int cardId = InsertCard(cardno);
-            using (Slice3Host host = new Slice3Host(typeof(tequipdetailService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tequipdetailService)))
             {
                 ItequipdetailService client = host.Client<ItequipdetailService>();
                 string statusCode, statusMessage;
@@ -105,7 +105,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string code1 = Unique("M"), code2 = Unique("M");
             FrameworkDb.Query("INSERT INTO ticketmoneyList_Cur (Code, Name, `InOut`, Cardno, DeletionStateCode) VALUES (@p0, 'a', 1, 'c1', 0), (@p1, 'b', 1, 'c2', 0)", code1, code2);
-            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListCurService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketmoneyListCurService)))
             {
                 IticketmoneyListCurService client = host.Client<IticketmoneyListCurService>();
                 string id1 = client.GetIdByCode(User, code1), id2 = client.GetIdByCode(User, code2);
@@ -130,7 +130,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void TicketKindUpdateWritesItsShopsAndStockUnderTheKind()
         {
-            using (Slice3Host host = new Slice3Host(typeof(ticketkindService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketkindService)))
             {
                 IticketkindService client = host.Client<IticketkindService>();
                 string statusCode, statusMessage;
@@ -159,7 +159,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void FaceDownloadIsWrittenWithItsMachineTaskAndBothAreUpdatedTogether()
         {
-            using (Slice3Host host = new Slice3Host(typeof(tFaceFingerInfoDownLoadService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFaceFingerInfoDownLoadService)))
             {
                 ItFaceFingerInfoDownLoadService client = host.Client<ItFaceFingerInfoDownLoadService>();
                 string statusCode, statusMessage, idNumber = Unique("ID");
@@ -191,13 +191,13 @@ namespace Enterprise.Tests.OneCardSlice3
             int orderno = new Random().Next(100000, int.MaxValue);
             string statusCode, statusMessage;
             string payWayId;
-            using (Slice3Host host = new Slice3Host(typeof(ticketpaywayService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketpaywayService)))
             {
                 IticketpaywayService payWays = host.Client<IticketpaywayService>();
                 payWays.Add(User, new ticketpaywayEntity { Code = code, Name = "现金", Orderno = orderno, Rec_money = 50m }, out statusCode, out statusMessage);
                 payWayId = payWays.GetIdByCode(User, code);
             }
-            using (Slice3Host host = new Slice3Host(typeof(tDebtRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tDebtRecordService)))
             {
                 ItDebtRecordService client = host.Client<ItDebtRecordService>();
                 ticketpaywayEntity payWay = new ticketpaywayEntity { Id = int.Parse(payWayId), Code = code, Name = "挂账", Orderno = orderno, Rec_money = 50m, Debt = "1", DebtPeople = "王五" };
@@ -221,7 +221,7 @@ namespace Enterprise.Tests.OneCardSlice3
         public void LogonUserAddNewAddsANewNameAndOnlyChangesThePasswordOfAKnownOne()
         {
             string userName = Unique("u");
-            using (Slice3Host host = new Slice3Host(typeof(tLogonUserService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tLogonUserService)))
             {
                 ItLogonUserService client = host.Client<ItLogonUserService>();
                 string statusCode, statusMessage;
@@ -241,7 +241,7 @@ namespace Enterprise.Tests.OneCardSlice3
         public void TopUpWithDeductionSavesTheFormItsPayWaysRecordAndDeductionsUnderOneOrderNumber()
         {
             string code = Unique("D");
-            using (Slice3Host host = new Slice3Host(typeof(TicketDKRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(TicketDKRecordService)))
             {
                 ITicketDKRecordService client = host.Client<ITicketDKRecordService>();
                 string statusCode, statusMessage;
@@ -264,7 +264,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void CountMoneyChargesAFixedSumPerLockerOrByTheTimeUntilTheServerClock()
         {
-            using (Slice3Host host = new Slice3Host(typeof(TimeCountPayService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(TimeCountPayService)))
             {
                 ITimeCountPayService client = host.Client<ITimeCountPayService>();
                 string statusCode, statusMessage, msg;
@@ -285,7 +285,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void TicketKindJobsNumberTheKindAndWriteTheirListsUnderTheKeyTheyHandBack()
         {
-            using (Slice3Host host = new Slice3Host(typeof(ticketkindService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketkindService)))
             {
                 IticketkindService client = host.Client<IticketkindService>();
                 string statusCode, statusMessage, code = Unique("K");
@@ -321,7 +321,7 @@ namespace Enterprise.Tests.OneCardSlice3
             int countId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_Card_ResCount WHERE Code = @p0", code).Rows[0][0]);
             int saleId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tb_ticketsale WHERE Code = @p0", code).Rows[0][0]);
             DateTime end = new DateTime(2026, 5, 2, 18, 0, 0);
-            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketmoneyListService)))
             {
                 string statusCode, statusMessage;
                 string id = host.Client<IticketmoneyListService>().Add(User, new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Name = "取票", Cardno = code } },
@@ -344,7 +344,7 @@ namespace Enterprise.Tests.OneCardSlice3
             string code = Unique("A"), cardno = Unique("C");
             int formId = InsertPaidForm(code), cardId = InsertCard(cardno);
             FrameworkDb.Query("INSERT INTO ticketpayway (Code, Name, Orderno, OperateOrder, DeletionStateCode) VALUES (@p0, '首次', @p1, 2, 0)", code, formId);
-            using (Slice3Host host = new Slice3Host(typeof(ticketmoneyListService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketmoneyListService)))
             {
                 string statusCode, statusMessage;
                 string payWayId = host.Client<IticketmoneyListService>().CardAddMoney(User, new tpaidformainEntity { Id = formId, Code = code, Name = "续费" }, new cardEntity { Id = cardId, Cardno = cardno, Name = "续费卡", Enabled = 1 },
@@ -364,7 +364,7 @@ namespace Enterprise.Tests.OneCardSlice3
         public void ChargePlansTakeTheNextCodeWithTheirDetailsAndSaveNew2ReplacesTheDetails()
         {
             string name = Unique("H");
-            using (Slice3Host host = new Slice3Host(typeof(tMoneyInChargeMainService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tMoneyInChargeMainService)))
             {
                 ItMoneyInChargeMainService client = host.Client<ItMoneyInChargeMainService>();
                 string statusCode, statusMessage;
@@ -389,7 +389,7 @@ namespace Enterprise.Tests.OneCardSlice3
         [Fact]
         public void SaveBillWritesTheBillAndItsThreeListsUnderItsIdOrNothing()
         {
-            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tMobileBillMainService)))
             {
                 ItMobileBillMainService client = host.Client<ItMobileBillMainService>();
                 string statusCode, statusMessage, code = Unique("B");
@@ -423,7 +423,7 @@ namespace Enterprise.Tests.OneCardSlice3
             string tableCode = Unique("Z");
             FrameworkDb.Query("INSERT INTO CanYinTable (Code, Name, State, DeletionStateCode) VALUES (@p0, '一号桌', 0, 0)", tableCode);
             int tableId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM CanYinTable WHERE Code = @p0", tableCode).Rows[0][0]);
-            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tMobileBillMainService)))
             {
                 ItMobileBillMainService client = host.Client<ItMobileBillMainService>();
                 string statusCode, statusMessage, code = Unique("B");
@@ -462,7 +462,7 @@ namespace Enterprise.Tests.OneCardSlice3
             int oldId = Convert.ToInt32(tables.Rows[0][0]), newId = Convert.ToInt32(tables.Rows[1][0]);
             FrameworkDb.Query("INSERT INTO tMobileBillMain (Code, Name, BatchBZ, TableID, DeletionStateCode) VALUES (@p0, '单', @p1, @p2, 0)", code, batch, oldId);
             BaseUserInfo user = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3", MerchantID = merchantId };
-            using (Slice3Host host = new Slice3Host(typeof(tMobileBillMainService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tMobileBillMainService)))
             {
                 string statusCode, statusMessage;
                 host.Client<ItMobileBillMainService>().Update(user, new CanYinTableEntity { Id = oldId, Code = code, Name = "旧桌", State = 1, BatchBZ = batch, Peoplecount = 4 },
@@ -494,7 +494,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string code = Unique("V");
             int stockId = InsertInvoiceStock(code);
-            using (Slice3Host host = new Slice3Host(typeof(tFaPiaoUseRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFaPiaoUseRecordService)))
             {
                 ItFaPiaoUseRecordService client = host.Client<ItFaPiaoUseRecordService>();
                 string statusCode, statusMessage;
@@ -519,7 +519,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string code = Unique("V"), cardno = Unique("C");
             int stockId = InsertInvoiceStock(code), paidFormId = InsertPaidForm(code), cardId = InsertCard(cardno);
-            using (Slice3Host host = new Slice3Host(typeof(tFaPiaoUseRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFaPiaoUseRecordService)))
             {
                 ItFaPiaoUseRecordService client = host.Client<ItFaPiaoUseRecordService>();
                 string statusCode, statusMessage;
@@ -551,7 +551,7 @@ namespace Enterprise.Tests.OneCardSlice3
         public void AddEntityNewAddsAnEquipmentAndAPosWithItsParametersUnderItsKey()
         {
             string code = Unique("Q"), pos = Unique("Q");
-            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tequipiniService)))
             {
                 ItequipiniService client = host.Client<ItequipiniService>();
                 string statusCode, statusMessage;
@@ -572,7 +572,7 @@ namespace Enterprise.Tests.OneCardSlice3
         public void PosTasksAreWrittenWithTheEquipmentInOneTransaction()
         {
             string code = Unique("Q");
-            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tequipiniService)))
             {
                 ItequipiniService client = host.Client<ItequipiniService>();
                 string statusCode, statusMessage;
@@ -615,7 +615,7 @@ namespace Enterprise.Tests.OneCardSlice3
             int cabinetId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM tequip_ini WHERE Code = @p0", cabinet).Rows[0][0]);
             FrameworkDb.Query("INSERT INTO PosParaSet (Code, Name, EquipID, DeletionStateCode) VALUES (@p0, '参数', @p1, 0)", pos, posId);
             FrameworkDb.Query("INSERT INTO tequip_detail (Code, Name, ParentId, DeletionStateCode) VALUES (@p0, '一号柜', @p1, 0), (@p0, '二号柜', @p1, 0), (@p0, '别的柜', @p2, 0)", cabinet, cabinetId, posId);
-            using (Slice3Host host = new Slice3Host(typeof(tequipiniService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tequipiniService)))
             {
                 ItequipiniService client = host.Client<ItequipiniService>();
                 Func<string, int[]> states = sql => client.GetDataTableBySql(User, sql).Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0])).ToArray();
@@ -638,7 +638,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string cardno = Unique("R");
             int cardId = InsertCard(cardno);
-            using (Slice3Host host = new Slice3Host(typeof(tFenSoldalixRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFenSoldalixRecordService)))
             {
                 string statusCode, statusMessage;
                 List<tFenSoldalixRecordEntity> records = new List<tFenSoldalixRecordEntity>
@@ -662,7 +662,7 @@ namespace Enterprise.Tests.OneCardSlice3
         {
             string cardno = Unique("R");
             int cardId = InsertCard(cardno);
-            using (Slice3Host host = new Slice3Host(typeof(tFenSoldalixRecordService)))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tFenSoldalixRecordService)))
             {
                 string statusCode, statusMessage;
                 string id = Unique("C");

@@ -8,10 +8,10 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice3
+namespace Enterprise.Tests.OneCardTicketsAndMoney
 {
     /// <summary>
-    /// The generated operations of every service of slice 3, through the host's service hosting.
+    /// The generated operations of every service that Services lists, through the host's service hosting.
     /// </summary>
     public class GeneratedOperationsTests
     {
@@ -74,13 +74,13 @@ namespace Enterprise.Tests.OneCardSlice3
         [MemberData(nameof(Services))]
         public void AddGetUpdateFindSetDeletedAndDeleteThroughTheHost(Type serviceType)
         {
-            using (Slice3Host host = new Slice3Host(serviceType))
+            using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(serviceType))
             {
                 Run(serviceType, host);
             }
         }
 
-        private static void Run(Type serviceType, Slice3Host host)
+        private static void Run(Type serviceType, TicketsAndMoneyHost host)
         {
             // The service's own contract, or its …Auto contract where the own interface is no service contract.
             Type contract = serviceType.GetInterfaces().Where(i => i.IsDefined(typeof(System.ServiceModel.ServiceContractAttribute), false))

@@ -7,19 +7,19 @@ using Enterprise.Tests.Framework;
 using Host;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice3
+namespace Enterprise.Tests.OneCardTicketsAndMoney
 {
     /// <summary>
     /// One service class of OneCard served as Host.ServiceHosting serves it (its URL, one endpoint per
     /// contract with the host's binding) on an ephemeral port. (Under Mono, with every service of the
     /// host opened on one port, the first calls wait about a second per opened service.)
     /// </summary>
-    public sealed class Slice3Host : IDisposable
+    public sealed class TicketsAndMoneyHost : IDisposable
     {
         private readonly ServiceHost serviceHost;
         private readonly string baseAddress;
 
-        public Slice3Host(Type serviceType)
+        public TicketsAndMoneyHost(Type serviceType)
         {
             FrameworkDb.Configure();
             Assert.Contains(serviceType, ServiceHosting.FindServiceTypes(serviceType.Assembly));
