@@ -6,21 +6,21 @@ using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
-using static Enterprise.Tests.OneCardSlice4.Slice4Host;
+using static Enterprise.Tests.OneCardPaymentsAndRooms.PaymentsAndRoomsHost;
 
-namespace Enterprise.Tests.OneCardSlice4
+namespace Enterprise.Tests.OneCardPaymentsAndRooms
 {
     /// <summary>
     /// The jobs of tRoomUsePlanService through the host: rentals and their return, and the hotel's check-out, extension,
     /// room switch, orders and bookings' cancel and refund.
     /// </summary>
-    [Collection(Slice4Host.Collection)]
+    [Collection(PaymentsAndRoomsHost.Collection)]
     public class RoomUsePlanTests
     {
-        private readonly Slice4Host host;
+        private readonly PaymentsAndRoomsHost host;
         private readonly BaseUserInfo userInfo = new BaseUserInfo { Id = "44", RealName = "前台", UserName = "desk" };
 
-        public RoomUsePlanTests(Slice4Host host)
+        public RoomUsePlanTests(PaymentsAndRoomsHost host)
         {
             this.host = host;
         }

@@ -7,20 +7,20 @@ using DotNet.Business.OneCard;
 using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
-using static Enterprise.Tests.OneCardSlice4.Slice4Host;
+using static Enterprise.Tests.OneCardPaymentsAndRooms.PaymentsAndRoomsHost;
 
-namespace Enterprise.Tests.OneCardSlice4
+namespace Enterprise.Tests.OneCardPaymentsAndRooms
 {
     /// <summary>
     /// The payments of tpaidformainService (a card top-up, its refund and the refund's audit) through the host.
     /// </summary>
-    [Collection(Slice4Host.Collection)]
+    [Collection(PaymentsAndRoomsHost.Collection)]
     public class PaymentTests
     {
-        private readonly Slice4Host host;
+        private readonly PaymentsAndRoomsHost host;
         private readonly BaseUserInfo userInfo = new BaseUserInfo { Id = "43", RealName = "收银", UserName = "cashier" };
 
-        public PaymentTests(Slice4Host host)
+        public PaymentTests(PaymentsAndRoomsHost host)
         {
             this.host = host;
         }
@@ -32,7 +32,7 @@ namespace Enterprise.Tests.OneCardSlice4
 
         private static int Insert(string table, string code, string columns, params object[] values)
         {
-            Slice4Host.Insert(table, code, columns, values);
+            PaymentsAndRoomsHost.Insert(table, code, columns, values);
             return Convert.ToInt32(Row(table, code)["Id"]);
         }
 

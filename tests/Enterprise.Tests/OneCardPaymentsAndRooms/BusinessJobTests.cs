@@ -12,18 +12,18 @@ using Newtonsoft.Json;
 using OperateResult;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice4
+namespace Enterprise.Tests.OneCardPaymentsAndRooms
 {
     /// <summary>
-    /// The slice's own business operations through the services opened as the host opens them.
+    /// The payment and room services' own business operations, through the services opened as the host opens them.
     /// </summary>
-    [Collection(Slice4Host.Collection)]
+    [Collection(PaymentsAndRoomsHost.Collection)]
     public class BusinessJobTests
     {
-        private readonly Slice4Host host;
+        private readonly PaymentsAndRoomsHost host;
         private readonly BaseUserInfo userInfo = new BaseUserInfo { Id = "42", RealName = "前台", UserName = "desk" };
 
-        public BusinessJobTests(Slice4Host host)
+        public BusinessJobTests(PaymentsAndRoomsHost host)
         {
             this.host = host;
         }
@@ -178,7 +178,7 @@ namespace Enterprise.Tests.OneCardSlice4
                 new List<tPlaceAreaSeatEntity> { seat("A"), seat("A"), seat("B") }, out statusCode, out statusMessage));
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
-            Assert.Equal("A区", Slice4Host.Row("tPlaceArea", code)["Name"]);
+            Assert.Equal("A区", PaymentsAndRoomsHost.Row("tPlaceArea", code)["Name"]);
             Assert.Equal(3, FrameworkDb.Query("SELECT * FROM tPlaceAreaSeat WHERE PlaceAreaID = @p0", code).Rows.Count);
             // the seat types are recounted from the view v_tPlaceSeatTypeStock (UPDATE … FROM): the place's seats not deleted
             DataTable types = FrameworkDb.Query("SELECT SeatCount FROM tPlaceSeatType WHERE PlaceID = @p0 ORDER BY Id", place);

@@ -8,25 +8,25 @@ using DotNet.Utilities;
 using Enterprise.Tests.Framework;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice4
+namespace Enterprise.Tests.OneCardPaymentsAndRooms
 {
     /// <summary>
-    /// The generated operations of every service of slice 4, through the running host.
+    /// The generated operations of every service of ServiceTypes, through the running host.
     /// </summary>
-    [Collection(Slice4Host.Collection)]
+    [Collection(PaymentsAndRoomsHost.Collection)]
     public class GeneratedOperationsTests
     {
         private static readonly string[] SetByManager = { "SortCode", "CreateOn", "CreateUserId", "CreateBy", "ModifiedOn", "ModifiedUserId", "ModifiedBy", "DeletionStateCode" };
-        private readonly Slice4Host host;
+        private readonly PaymentsAndRoomsHost host;
 
-        public GeneratedOperationsTests(Slice4Host host)
+        public GeneratedOperationsTests(PaymentsAndRoomsHost host)
         {
             this.host = host;
         }
 
         public static IEnumerable<object[]> Services()
         {
-            return Slice4Host.ServiceTypes.Select(t => new object[] { t });
+            return PaymentsAndRoomsHost.ServiceTypes.Select(t => new object[] { t });
         }
 
         private static object Call(object client, Type contract, string name, object[] args, params Type[] types)

@@ -11,19 +11,19 @@ using Enterprise.Tests.Framework;
 using Host;
 using Xunit;
 
-namespace Enterprise.Tests.OneCardSlice4
+namespace Enterprise.Tests.OneCardPaymentsAndRooms
 {
     /// <summary>
-    /// The services of slice 4 and the server time (UtiServices) opened as the host opens them (one ServiceHost each, one endpoint per contract,
-    /// the host's binding), once on an ephemeral port for the test classes of the slice; opening every service of the
+    /// The payment, room and place services (ServiceTypes) and the server time (UtiServices) opened as the host opens them (one ServiceHost each, one endpoint per contract,
+    /// the host's binding), once on an ephemeral port for their test classes; opening every service of the
     /// host takes minutes under Mono.
     /// </summary>
-    public sealed class Slice4Host : IDisposable
+    public sealed class PaymentsAndRoomsHost : IDisposable
     {
-        public const string Collection = "OneCard slice 4 host";
+        public const string Collection = "OneCard payments and rooms host";
 
         /// <summary>
-        /// The service classes of slice 4 in the build.
+        /// The payment, room, place, shop, report and VIP card service classes in the build.
         /// </summary>
         public static readonly Type[] ServiceTypes =
         {
@@ -78,7 +78,7 @@ namespace Enterprise.Tests.OneCardSlice4
         public readonly string Output;
         private readonly List<ServiceHost> hosts;
 
-        public Slice4Host()
+        public PaymentsAndRoomsHost()
         {
             FrameworkDb.Configure();
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -113,10 +113,10 @@ namespace Enterprise.Tests.OneCardSlice4
     }
 
     /// <summary>
-    /// The test classes of slice 4 share one opening of the services.
+    /// The test classes of the payment and room services share one opening of the services.
     /// </summary>
-    [CollectionDefinition(Slice4Host.Collection)]
-    public class Slice4HostCollection : ICollectionFixture<Slice4Host>
+    [CollectionDefinition(PaymentsAndRoomsHost.Collection)]
+    public class PaymentsAndRoomsHostCollection : ICollectionFixture<PaymentsAndRoomsHost>
     {
     }
 }
