@@ -300,7 +300,7 @@ CREATE TABLE IF NOT EXISTS OptionInfo (
   ModifiedUserId VARCHAR(50) NULL,
   ModifiedBy VARCHAR(50) NULL
 ) DEFAULT CHARSET=utf8mb4;
--- 003 slice 1
+-- 003: cards, lockers, catering, mobile pay and merchants
 CREATE TABLE `AllDataUploadTask` (
   `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `Name` VARCHAR(255),
@@ -1685,7 +1685,7 @@ CREATE TABLE `m3_main` (
   `ModifiedBy` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
--- 003 slice 2
+-- 003: POS stock, accounts, activities and ticket sales
 CREATE TABLE POSInStockSheetDetail (
   Id VARCHAR(50) NOT NULL PRIMARY KEY,
   Code VARCHAR(255),
@@ -3379,7 +3379,7 @@ CREATE TABLE `tturnon_tmain` (
 ) DEFAULT CHARSET=utf8mb4;
 
 
--- 003 slice 3
+-- 003: tickets, card records and money
 CREATE TABLE `TicketAddDays` (
   `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `Name` VARCHAR(255),
@@ -5326,7 +5326,7 @@ CREATE TABLE `ticketpayway` (
   `ModifiedBy` VARCHAR(255)
 ) DEFAULT CHARSET=utf8mb4;
 
--- 003 slice 4
+-- 003: payments, rooms, places and reports
 
 CREATE TABLE `t_PayInfo` (
   `Id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,

@@ -70,7 +70,7 @@ namespace Enterprise.Tests.OneCardPaymentsAndRooms
             FieldInfo keyIsIdentity = entityType.GetField("keyIsIdentity");
             bool identity = keyIsIdentity != null ? (bool)keyIsIdentity.GetValue(null) : entityType.GetProperty("Id").PropertyType != typeof(string);
             string table = (string)entityType.GetField("TableName").GetValue(null);
-            BaseUserInfo userInfo = new BaseUserInfo { Id = "41", RealName = "四号", UserName = "slice4" };
+            BaseUserInfo userInfo = new BaseUserInfo { Id = "41", RealName = "四号", UserName = "paymentsAndRooms" };
 
             object entity = Activator.CreateInstance(entityType);
             Dictionary<PropertyInfo, object> filled = new Dictionary<PropertyInfo, object>();

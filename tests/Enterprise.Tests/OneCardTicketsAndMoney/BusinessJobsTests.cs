@@ -14,7 +14,7 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
     /// </summary>
     public class BusinessJobsTests
     {
-        private static readonly BaseUserInfo User = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3" };
+        private static readonly BaseUserInfo User = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "ticketsAndMoney" };
 
         private static string Unique(string prefix)
         {
@@ -461,7 +461,7 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
             DataTable tables = FrameworkDb.Query("SELECT Id FROM CanYinTable WHERE Code = @p0 ORDER BY Id", code);
             int oldId = Convert.ToInt32(tables.Rows[0][0]), newId = Convert.ToInt32(tables.Rows[1][0]);
             FrameworkDb.Query("INSERT INTO tMobileBillMain (Code, Name, BatchBZ, TableID, DeletionStateCode) VALUES (@p0, '单', @p1, @p2, 0)", code, batch, oldId);
-            BaseUserInfo user = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3", MerchantID = merchantId };
+            BaseUserInfo user = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "ticketsAndMoney", MerchantID = merchantId };
             using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(tMobileBillMainService)))
             {
                 string statusCode, statusMessage;

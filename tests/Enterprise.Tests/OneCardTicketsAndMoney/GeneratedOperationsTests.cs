@@ -92,7 +92,7 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
             FieldInfo keyIsIdentity = entityType.GetField("keyIsIdentity", statics);
             bool identity = keyIsIdentity != null && (bool)keyIsIdentity.GetValue(null);
             string table = (string)entityType.GetField("TableName", statics).GetValue(null);
-            BaseUserInfo userInfo = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "slice3" };
+            BaseUserInfo userInfo = new BaseUserInfo { Id = "33", RealName = "三号", UserName = "ticketsAndMoney" };
 
             object entity = Activator.CreateInstance(entityType);
             Dictionary<PropertyInfo, object> filled = new Dictionary<PropertyInfo, object>();
