@@ -59,8 +59,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetDataTable(fieldName, values, sightareaZuHeEntity.FieldSortCode);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetDataTable(fieldName, values, sightareaZuHeEntity.FieldSortCode);
                             result.TableName = sightareaZuHeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -119,8 +119,8 @@ namespace DotNet.Business.OneCard
                         try
                         { 
                         dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        result = Manager.GetDataTable(selectField, whereSql, sort);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        result = manager.GetDataTable(selectField, whereSql, sort);
                         result.TableName = sightareaZuHeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -179,8 +179,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetDataTable(selectField, parameters, sort);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetDataTable(selectField, parameters, sort);
                             result.TableName = sightareaZuHeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -300,8 +300,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        sightareaZuHeEntity = Manager.GetEntity(id);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        sightareaZuHeEntity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -354,8 +354,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection);  
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        sightareaZuHeEntity = Manager.GetEntityByCode(code);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        sightareaZuHeEntity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -410,8 +410,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            Id = Manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), sightareaZuHeEntity.FieldId);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            Id = manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), sightareaZuHeEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -465,8 +465,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        Name = Manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), sightareaZuHeEntity.FieldName);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        Name = manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), sightareaZuHeEntity.FieldName);
 
                         }
                         catch (Exception ex)
@@ -522,8 +522,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        Name = Manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldId, Id), sightareaZuHeEntity.FieldName);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        Name = manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldId, Id), sightareaZuHeEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -582,8 +582,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldId, id), targetField);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -638,8 +638,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetProperty(parameter, targetField);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -695,8 +695,8 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetProperty(parameters, targetField);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -751,9 +751,9 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            string updateLog = Manager.GetUpdateLog(id, parameters);
-                            result = Manager.SetProperty(id, parameters);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -809,10 +809,10 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            string id = Manager.GetProperty(whereParameter, sightareaZuHeEntity.FieldId);
-                            string updateLog = Manager.GetUpdateLog(id, parameters);
-                            result = Manager.SetProperty(id, parameters);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            string id = manager.GetProperty(whereParameter, sightareaZuHeEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -868,12 +868,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
   
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            string[] ids = Manager.GetProperties(whereParameters, sightareaZuHeEntity.FieldId);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, sightareaZuHeEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = Manager.GetUpdateLog(id, parameters);
-                                result += Manager.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             } 
                         }
@@ -932,12 +932,12 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.Open(this.BusinessDbConnection);
                             dbHelperBis.BeginTransaction();
 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            string[] ids = Manager.GetProperties(name, values, sightareaZuHeEntity.FieldId);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            string[] ids = manager.GetProperties(name, values, sightareaZuHeEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = Manager.GetUpdateLog(id, parameter);
-                                result += Manager.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -998,11 +998,11 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
                             dbHelperBis.BeginTransaction();
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
-                                ids = Manager.GetProperties(name, values, sightareaZuHeEntity.FieldId);
+                                ids = manager.GetProperties(name, values, sightareaZuHeEntity.FieldId);
                             }
                             else
                             {
@@ -1010,8 +1010,8 @@ namespace DotNet.Business.OneCard
                             }
                             foreach (string id in ids)
                             {
-                                string updateLog = Manager.GetUpdateLog(id, parameters);
-                                result += Manager.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelperBis.CommitTransaction();
@@ -1071,7 +1071,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                         if (ids.Length != updateValues.Length)
                         {
                             Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1082,8 +1082,8 @@ namespace DotNet.Business.OneCard
                         int i = 0;
                         foreach (string id in ids)
                         {
-                            string updateLog = Manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                            result += Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                            result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             i++;
                         }
@@ -1143,13 +1143,13 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
 
                             dbHelperBis.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                result += Manager.SetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), 
+                                result += manager.SetProperty(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code), 
                                     new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
@@ -1216,8 +1216,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection); 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetProperties(fieldName, values, targetField);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1273,8 +1273,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.GetProperties(whereParameters, targetField);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1333,10 +1333,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.AddEntity(entity);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
@@ -1393,11 +1393,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            updateLog = Manager.GetUpdateLog(entity);
-                            result = Manager.UpdateEntity(entity);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
@@ -1456,8 +1456,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.SetDeleted(id);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.SetDeleted(id);
                         }
                         catch (Exception ex)
                         {
@@ -1511,8 +1511,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.SetDeleted(parameter);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
@@ -1566,8 +1566,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            result = Manager.SetDeleted(parameters);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            result = manager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
                         {
@@ -1620,8 +1620,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection); 
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                        result = Manager.SetDeleted(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code));
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        result = manager.SetDeleted(new KeyValuePair<string, object>(sightareaZuHeEntity.FieldCode, code));
                         BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
@@ -1682,16 +1682,16 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.Open(this.BusinessDbConnection);
                             dbHelperBis.BeginTransaction();
 
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
 
                             foreach (sightareaZuHeEntity entity in entities)
                             {
-                                result = Manager.AddEntity(entity);
+                                result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
 
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperBis.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1747,17 +1747,17 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
                             dbHelperBis.BeginTransaction();
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                             foreach (sightareaZuHeEntity entity in entities)
                             {
-                                string updateLog = Manager.GetUpdateLog(entity);
-                                result += Manager.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                 "Id：" + entity.Id + "，" + updateLog);                            
                             }
                        
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelperBis.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1815,9 +1815,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                         dbHelperBis.Open(this.BusinessDbConnection);
-                        sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                        sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                         dbHelperBis.BeginTransaction();
-                        result = Manager.SetDeleted(ids);
+                        result = manager.SetDeleted(ids);
                         dbHelperBis.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1875,10 +1875,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelperBis.Open(this.BusinessDbConnection);
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                            ids = Manager.GetProperties(sightareaZuHeEntity.FieldCode, codes, sightareaZuHeEntity.FieldId);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            ids = manager.GetProperties(sightareaZuHeEntity.FieldCode, codes, sightareaZuHeEntity.FieldId);
                             dbHelperBis.BeginTransaction();
-                            result = Manager.SetDeleted(ids);
+                            result = manager.SetDeleted(ids);
                             dbHelperBis.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
 
@@ -1932,17 +1932,17 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.BeginTransaction();
 
                             //保存主表数据
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
                             string id = "";
                             if (!entity.Id.HasValue || entity.Id == 0)
                             {
                                 int maxSortCode = Common.GetValidMaxCodeUnDel(dbHelperBis, "sightarea_ZuHe", "BZ");
                                 entity.BZ = maxSortCode;
-                                id = Manager.AddEntity(entity);
+                                id = manager.AddEntity(entity);
                             }
                             else
                             {
-                                Manager.Update(entity);
+                                manager.Update(entity);
                                 id = entity.Id.ToString();
                             }
 
@@ -1966,7 +1966,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.CommitTransaction();
 
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
@@ -2012,9 +2012,9 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.BeginTransaction();
 
                             //保存主表数据
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
 
-                            int retuest = Manager.Update(entity);
+                            int retuest = manager.Update(entity);
                             result = retuest;
 
                             //保存子表数据
@@ -2032,7 +2032,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.CommitTransaction();
 
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
                         {
@@ -2076,8 +2076,8 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.BeginTransaction();
 
                             //保存主表数据
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis, userInfo);
-                           string id=Manager.AddEntity(entity);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
+                           string id=manager.AddEntity(entity);
 
                              result=id;
                             //保存子表数据
@@ -2093,7 +2093,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBis.CommitTransaction();
 
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
                         {
@@ -2145,9 +2145,9 @@ namespace DotNet.Business.OneCard
                             }
 
                             //保存主表数据
-                            sightareaZuHeManager Manager = new sightareaZuHeManager(dbHelperBis);
+                            sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis);
 
-                            result = Manager.SetDeleted(entityid);
+                            result = manager.SetDeleted(entityid);
 
                             dbHelperBis.CommitTransaction();
 

@@ -44,8 +44,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            dt = service.GetDataTable(fieldName, values, TicketAddDaysRecordEntity.FieldSortCode);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(fieldName, values, TicketAddDaysRecordEntity.FieldSortCode);
                             dt.TableName = TicketAddDaysRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -102,8 +102,8 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
 
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            dt = service.GetDataTable(selectField, whereSql, sort);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = TicketAddDaysRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -159,8 +159,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            dt = service.GetDataTable(selectField, parameters, sort);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = TicketAddDaysRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -274,8 +274,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            entity = service.GetEntity(id);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -324,8 +324,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            entity = service.GetEntityByCode(code);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -378,8 +378,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), TicketAddDaysRecordEntity.FieldId);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), TicketAddDaysRecordEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -425,8 +425,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), TicketAddDaysRecordEntity.FieldName);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), TicketAddDaysRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -472,8 +472,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldId, Id), TicketAddDaysRecordEntity.FieldName);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldId, Id), TicketAddDaysRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -522,8 +522,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldId, id), targetField);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -573,8 +573,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(parameter, targetField);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -624,8 +624,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.GetProperty(parameters, targetField);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -677,9 +677,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            string updateLog = service.GetUpdateLog(id, parameters);
-                            result = service.SetProperty(id, parameters);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -727,10 +727,10 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
 
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            string id = service.GetProperty(whereParameter, TicketAddDaysRecordEntity.FieldId);
-                            string updateLog = service.GetUpdateLog(id, parameters);
-                            result = service.SetProperty(id, parameters);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, TicketAddDaysRecordEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性02", System.Reflection.MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -778,12 +778,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
 
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            string[] ids = service.GetProperties(whereParameters, TicketAddDaysRecordEntity.FieldId);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, TicketAddDaysRecordEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = service.GetUpdateLog(id, parameters);
-                                result += service.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -836,12 +836,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            string[] ids = service.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = service.GetUpdateLog(id, parameter);
-                                result += service.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -896,17 +896,17 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = service.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
+                                ids = manager.GetProperties(name, values, TicketAddDaysRecordEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {
-                                string updateLog = service.GetUpdateLog(id, parameters);
-                                result += service.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -961,7 +961,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -972,9 +972,9 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = service.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                result += service.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1028,12 +1028,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                result += service.SetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1092,9 +1092,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
 
-                            result = service.GetProperties(fieldName, values, targetField);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1144,9 +1144,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
 
-                            result = service.GetProperties(whereParameters, targetField);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1197,10 +1197,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            strResult = service.AddEntity(entity);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            strResult = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = service.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "新增，Id（" + strResult + ")");
                         }
                         catch (Exception ex)
@@ -1251,11 +1251,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            updateLog = service.GetUpdateLog(entity);
-                            result = service.UpdateEntity(entity);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = service.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "更新", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
@@ -1304,8 +1304,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.SetDeleted(id);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(id);
                         }
                         catch (Exception ex)
                         {
@@ -1353,8 +1353,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.SetDeleted(parameter);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
@@ -1402,8 +1402,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.SetDeleted(parameters);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
                         {
@@ -1449,8 +1449,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            result = service.SetDeleted(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code));
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>(TicketAddDaysRecordEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code );
 
                         }
@@ -1502,14 +1502,14 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             foreach (TicketAddDaysRecordEntity entity in entities)
                             {
-                                strResult =  service.AddEntity(entity);
+                                strResult =  manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量新增实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id（" + strResult + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = service.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1561,15 +1561,15 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             foreach (TicketAddDaysRecordEntity entity in entities)
                             {
-                                string updateLog = service.GetUpdateLog(entity);
-                                result += service.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量更新实体", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = service.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1619,9 +1619,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
-                            result = service.SetDeleted(ids);
+                            result = manager.SetDeleted(ids);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1671,10 +1671,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
-                            ids = service.GetProperties(TicketAddDaysRecordEntity.FieldCode, codes, TicketAddDaysRecordEntity.FieldId);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            ids = manager.GetProperties(TicketAddDaysRecordEntity.FieldCode, codes, TicketAddDaysRecordEntity.FieldId);
                             dbHelper.BeginTransaction();
-                            result = service.SetDeleted(ids);
+                            result = manager.SetDeleted(ids);
                             dbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userDb, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
@@ -1728,10 +1728,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
 
-                            TicketAddDaysRecordManager service = new TicketAddDaysRecordManager(dbHelper, userInfo);
+                            TicketAddDaysRecordManager manager = new TicketAddDaysRecordManager(dbHelper, userInfo);
                             for (int i = 0; i < TicketAddDaysRecordEntityLst.Count; i++)
                             {
-                                service.Add(TicketAddDaysRecordEntityLst[i]);
+                                manager.Add(TicketAddDaysRecordEntityLst[i]);
                             }
 
                             cardManager cService = new cardManager(dbHelper, userInfo);

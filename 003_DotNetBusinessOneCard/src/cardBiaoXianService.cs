@@ -61,8 +61,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnDT = ManagerObj.GetDataTable(fieldName, values, cardBiaoXianEntity.FieldSortCode);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnDT = manager.GetDataTable(fieldName, values, cardBiaoXianEntity.FieldSortCode);
                             returnDT.TableName = cardBiaoXianEntity.TableName;
                         }
                         catch (Exception ex)
@@ -124,8 +124,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnDT = ManagerObj.GetDataTable(selectField, whereSql, sort);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnDT = manager.GetDataTable(selectField, whereSql, sort);
                             returnDT.TableName = cardBiaoXianEntity.TableName;
                         }
                         catch (Exception ex)
@@ -187,8 +187,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnDT = ManagerObj.GetDataTable(selectField, parameters, sort);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnDT = manager.GetDataTable(selectField, parameters, sort);
                             returnDT.TableName = cardBiaoXianEntity.TableName;
                         }
                         catch (Exception ex)
@@ -307,8 +307,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnEntity = ManagerObj.GetEntity(id);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnEntity = manager.GetEntity(id);
                         }
 
                         catch (Exception ex)
@@ -363,8 +363,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnEntity = ManagerObj.GetEntityByCode(code);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnEntity = manager.GetEntityByCode(code);
                         }
 
                         catch (Exception ex)
@@ -422,8 +422,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), cardBiaoXianEntity.FieldId);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), cardBiaoXianEntity.FieldId);
                         }
 
                         catch (Exception ex)
@@ -478,8 +478,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), cardBiaoXianEntity.FieldName);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), cardBiaoXianEntity.FieldName);
                         }
 
                         catch (Exception ex)
@@ -534,8 +534,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldId, Id), cardBiaoXianEntity.FieldName);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldId, Id), cardBiaoXianEntity.FieldName);
                         }
 
                         catch (Exception ex)
@@ -592,8 +592,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldId, id), targetField);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldId, id), targetField);
                         }
 
                         catch (Exception ex)
@@ -648,8 +648,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(parameter, targetField);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(parameter, targetField);
                         }
 
                         catch (Exception ex)
@@ -704,8 +704,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnStr = ManagerObj.GetProperty(parameters, targetField);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnStr = manager.GetProperty(parameters, targetField);
                         }
 
                         catch (Exception ex)
@@ -766,9 +766,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            string updateLog = ManagerObj.GetUpdateLog(id, parameters);//更新日志
-                            returnValue = ManagerObj.SetProperty(id, parameters);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            string updateLog = manager.GetUpdateLog(id, parameters);//更新日志
+                            returnValue = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
 
@@ -824,10 +824,10 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
 
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            string id = ManagerObj.GetProperty(whereParameter, cardBiaoXianEntity.FieldId);
-                            string updateLog = ManagerObj.GetUpdateLog(id, parameters);//更新日志
-                            returnValue = ManagerObj.SetProperty(id, parameters);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            string id = manager.GetProperty(whereParameter, cardBiaoXianEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);//更新日志
+                            returnValue = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
 
@@ -882,12 +882,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            string[] ids = ManagerObj.GetProperties(whereParameters, cardBiaoXianEntity.FieldId);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            string[] ids = manager.GetProperties(whereParameters, cardBiaoXianEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = ManagerObj.GetUpdateLog(id, parameters);//更新日志
-                                returnValue += ManagerObj.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);//更新日志
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -945,12 +945,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
                             dbHelper_Business.BeginTransaction();
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            string[] ids = ManagerObj.GetProperties(name, values, cardBiaoXianEntity.FieldId);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            string[] ids = manager.GetProperties(name, values, cardBiaoXianEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = ManagerObj.GetUpdateLog(id, parameter);
-                                returnValue += ManagerObj.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper_Business.CommitTransaction();
@@ -1011,16 +1011,16 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
                             dbHelper_Business.BeginTransaction();
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = ManagerObj.GetProperties(name, values, cardBiaoXianEntity.FieldId);
+                                ids = manager.GetProperties(name, values, cardBiaoXianEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
-                                string updateLog = ManagerObj.GetUpdateLog(id, parameters);
-                                returnValue += ManagerObj.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper_Business.CommitTransaction();
@@ -1081,7 +1081,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             if (!ids.Length.Equals(updateValues.Length))
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1092,8 +1092,8 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = ManagerObj.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                returnValue += ManagerObj.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1151,12 +1151,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             dbHelper_Business.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                returnValue += ManagerObj.SetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1218,8 +1218,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.GetProperties(fieldName, values, targetField);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.GetProperties(fieldName, values, targetField);
                         }
 
                         catch (Exception ex)
@@ -1273,8 +1273,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.GetProperties(whereParameters, targetField);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.GetProperties(whereParameters, targetField);
                         }
 
                         catch (Exception ex)
@@ -1334,10 +1334,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.AddEntity(entity);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = ManagerObj.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
 
@@ -1398,11 +1398,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            updateLog = ManagerObj.GetUpdateLog(entity);//更新日志
-                            returnValue = ManagerObj.UpdateEntity(entity);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            updateLog = manager.GetUpdateLog(entity);//更新日志
+                            returnValue = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = ManagerObj.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
 
@@ -1462,8 +1462,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.SetDeleted(id, false);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.SetDeleted(id, false);
                         }
 
                         catch (Exception ex)
@@ -1518,8 +1518,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.SetDeleted(parameter);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.SetDeleted(parameter);
                         }
 
                         catch (Exception ex)
@@ -1572,8 +1572,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.SetDeleted(parameters, false);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.SetDeleted(parameters, false);
                         }
 
                         catch (Exception ex)
@@ -1625,8 +1625,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            returnValue = ManagerObj.SetDeleted(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code));
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>(cardBiaoXianEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
 
@@ -1690,14 +1690,14 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
                             dbHelper_Business.BeginTransaction();
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             foreach (cardBiaoXianEntity entity in entities)
                             {
-                                returnValue = ManagerObj.AddEntity(entity);
+                                returnValue = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = ManagerObj.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper_Business.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1759,15 +1759,15 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
                             dbHelper_Business.BeginTransaction();
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             foreach (cardBiaoXianEntity entity in entities)
                             {
-                                updateLog = ManagerObj.GetUpdateLog(entity);//更新日志
-                                returnValue += ManagerObj.UpdateEntity(entity);
+                                updateLog = manager.GetUpdateLog(entity);//更新日志
+                                returnValue += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = ManagerObj.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper_Business.CommitTransaction();
                         }
 
@@ -1825,9 +1825,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
                             dbHelper_Business.BeginTransaction();
-                            returnValue = ManagerObj.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             dbHelper_Business.CommitTransaction();
                         }
 
@@ -1882,10 +1882,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
-                            ids = ManagerObj.GetProperties(cardBiaoXianEntity.FieldCode, codes, cardBiaoXianEntity.FieldId);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);//实例化业务类
+                            ids = manager.GetProperties(cardBiaoXianEntity.FieldCode, codes, cardBiaoXianEntity.FieldId);
                             dbHelper_Business.BeginTransaction();
-                            returnValue = ManagerObj.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             dbHelper_Business.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + String.Join(",", ids));
                         }
@@ -1941,14 +1941,14 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper_Business.Open(this.BusinessDbConnection);
                             dbHelper_Business.BeginTransaction();
-                            cardBiaoXianManager ManagerObj = new cardBiaoXianManager(dbHelper_Business, userInfo);
+                            cardBiaoXianManager manager = new cardBiaoXianManager(dbHelper_Business, userInfo);
                             foreach (cardBiaoXianEntity entity in cardBiaoXianEntityLst)
                             {
-                                if (entity.Id != null) result = ManagerObj.UpdateEntity(entity);
-                                else ManagerObj.Add(entity);
+                                if (entity.Id != null) result = manager.UpdateEntity(entity);
+                                else manager.Add(entity);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = ManagerObj.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper_Business.CommitTransaction();
                         }
                         catch (Exception ex)

@@ -58,8 +58,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnDataTable = tActivitySessionTicketGroupManagerDbLogic.GetDataTable(fieldName, values, tActivitySessionTicketGroupEntity.FieldSortCode);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnDataTable = manager.GetDataTable(fieldName, values, tActivitySessionTicketGroupEntity.FieldSortCode);
                             returnDataTable.TableName = tActivitySessionTicketGroupEntity.TableName;
                         }
                         catch (Exception ex)
@@ -114,8 +114,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnDataTable = tActivitySessionTicketGroupManagerDbLogic.GetDataTable(selectField, whereSql, sort);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnDataTable = manager.GetDataTable(selectField, whereSql, sort);
                             returnDataTable.TableName = tActivitySessionTicketGroupEntity.TableName;
                         }
                         catch (Exception ex)
@@ -170,8 +170,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnDataTable = tActivitySessionTicketGroupManagerDbLogic.GetDataTable(selectField, parameters, sort);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnDataTable = manager.GetDataTable(selectField, parameters, sort);
                             returnDataTable.TableName = tActivitySessionTicketGroupEntity.TableName;
                         }
                         catch (Exception ex)
@@ -281,8 +281,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnEntity = tActivitySessionTicketGroupManagerDbLogic.GetEntity(id);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnEntity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -333,8 +333,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnEntity = tActivitySessionTicketGroupManagerDbLogic.GetEntityByCode(code);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnEntity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -385,8 +385,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), tActivitySessionTicketGroupEntity.FieldId);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), tActivitySessionTicketGroupEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -437,8 +437,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), tActivitySessionTicketGroupEntity.FieldName);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), tActivitySessionTicketGroupEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -489,8 +489,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldId, Id), tActivitySessionTicketGroupEntity.FieldName);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldId, Id), tActivitySessionTicketGroupEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -542,8 +542,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldId, id), targetField);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -595,8 +595,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(parameter, targetField);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -648,8 +648,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.GetProperty(parameters, targetField);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -700,9 +700,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                            returnInt = tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            returnInt = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -754,10 +754,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            string id = tActivitySessionTicketGroupManagerDbLogic.GetProperty(whereParameter, tActivitySessionTicketGroupEntity.FieldId);
-                            string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                            returnInt = tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, tActivitySessionTicketGroupEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            returnInt = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -808,12 +808,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            string[] ids = tActivitySessionTicketGroupManagerDbLogic.GetProperties(whereParameters, tActivitySessionTicketGroupEntity.FieldId);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, tActivitySessionTicketGroupEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                returnInt += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -868,12 +868,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            string[] ids = tActivitySessionTicketGroupManagerDbLogic.GetProperties(name, values, tActivitySessionTicketGroupEntity.FieldId);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, tActivitySessionTicketGroupEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameter);
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                returnInt += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -930,11 +930,11 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
-                                ids = tActivitySessionTicketGroupManagerDbLogic.GetProperties(name, values, tActivitySessionTicketGroupEntity.FieldId);
+                                ids = manager.GetProperties(name, values, tActivitySessionTicketGroupEntity.FieldId);
                             }
                             else
                             {
@@ -942,8 +942,8 @@ namespace DotNet.Business.OneCard
                             }
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, parameters);
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                returnInt += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
@@ -1000,7 +1000,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1011,8 +1011,8 @@ namespace DotNet.Business.OneCard
                             int updateIndex = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                returnInt += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 updateIndex++;
 
@@ -1070,12 +1070,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
                             int updateIndex = 0;
                             foreach (string code in codes)
                             {
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.SetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
+                                returnInt += manager.SetProperty(new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[updateIndex]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[updateIndex]);
                                 updateIndex++;
 
@@ -1134,8 +1134,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnStrings = tActivitySessionTicketGroupManagerDbLogic.GetProperties(fieldName, values, targetField);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnStrings = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1187,8 +1187,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnStrings = tActivitySessionTicketGroupManagerDbLogic.GetProperties(whereParameters, targetField);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnStrings = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1241,10 +1241,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnString = tActivitySessionTicketGroupManagerDbLogic.AddEntity(entity);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnString = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnString + ")");
                         }
                         catch (Exception ex)
@@ -1299,11 +1299,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(entity);
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.UpdateEntity(entity);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            returnValue = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode); 
+                            statusMessage = manager.GetStateMessage(statusCode); 
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
@@ -1355,8 +1355,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.SetDeleted(id);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnValue = manager.SetDeleted(id);
                         }
                         catch (Exception ex)
                         {
@@ -1407,8 +1407,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
                         {
@@ -1460,8 +1460,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.SetDeleted(parameters);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            returnValue = manager.SetDeleted(parameters);
                         }
                         catch (Exception ex)
                         {
@@ -1511,8 +1511,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper,userInfo);
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code) });
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper,userInfo);
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tActivitySessionTicketGroupEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
@@ -1567,14 +1567,14 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             foreach (tActivitySessionTicketGroupEntity entity in entities)
                             {
-                                returnString = tActivitySessionTicketGroupManagerDbLogic.AddEntity(entity);
+                                returnString = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnString + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1630,16 +1630,16 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             foreach (tActivitySessionTicketGroupEntity entity in entities)
                             {
-                                string updateLog = tActivitySessionTicketGroupManagerDbLogic.GetUpdateLog(entity);
-                                returnInt += tActivitySessionTicketGroupManagerDbLogic.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                returnInt += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
 
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = tActivitySessionTicketGroupManagerDbLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
 
                         }
@@ -1693,9 +1693,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
-                            returnValue =  tActivitySessionTicketGroupManagerDbLogic.SetDeleted(ids);
+                            returnValue =  manager.SetDeleted(ids);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1748,10 +1748,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketGroupManager tActivitySessionTicketGroupManagerDbLogic = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
-                            ids = tActivitySessionTicketGroupManagerDbLogic.GetProperties(tActivitySessionTicketGroupEntity.FieldCode, codes, tActivitySessionTicketGroupEntity.FieldId);
+                            tActivitySessionTicketGroupManager manager = new tActivitySessionTicketGroupManager(dbHelper, userInfo);
+                            ids = manager.GetProperties(tActivitySessionTicketGroupEntity.FieldCode, codes, tActivitySessionTicketGroupEntity.FieldId);
                             dbHelper.BeginTransaction();
-                            returnValue = tActivitySessionTicketGroupManagerDbLogic.SetDeleted(ids);
+                            returnValue = manager.SetDeleted(ids);
                             dbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + String.Join(",", ids));
                         }

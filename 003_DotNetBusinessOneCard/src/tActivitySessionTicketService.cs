@@ -293,8 +293,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            tActivitySessionTicketEntityOBJ = tActivitySessionTicketManagerOBJ.GetEntityByCode(code);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            tActivitySessionTicketEntityOBJ = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -341,8 +341,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code), tActivitySessionTicketEntity.FieldId);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code), tActivitySessionTicketEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -385,8 +385,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code), tActivitySessionTicketEntity.FieldName);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code), tActivitySessionTicketEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -429,9 +429,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
 
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldId, Id), tActivitySessionTicketEntity.FieldName);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldId, Id), tActivitySessionTicketEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -475,8 +475,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldId, id), targetField);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -519,8 +519,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(parameter, targetField);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -563,8 +563,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperty(parameters, targetField);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -606,9 +606,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                            result = tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性01", System.Reflection.MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -651,10 +651,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            string id = tActivitySessionTicketManagerOBJ.GetProperty(whereParameter, tActivitySessionTicketEntity.FieldId);
-                            string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                            result = tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, tActivitySessionTicketEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性02", System.Reflection.MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -697,12 +697,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            string[] ids = tActivitySessionTicketManagerOBJ.GetProperties(whereParameters, tActivitySessionTicketEntity.FieldId);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, tActivitySessionTicketEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -748,12 +748,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();        //SQLite下批量更新效率慢
 
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            string[] ids = tActivitySessionTicketManagerOBJ.GetProperties(name, values, tActivitySessionTicketEntity.FieldId);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, tActivitySessionTicketEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameter);
-                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -802,16 +802,16 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
                             dbHelper.BeginTransaction();        //SQLite下批量更新效率慢
 
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = tActivitySessionTicketManagerOBJ.GetProperties(name, values, tActivitySessionTicketEntity.FieldId);
+                                ids = manager.GetProperties(name, values, tActivitySessionTicketEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, parameters);
-                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -859,7 +859,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -870,8 +870,8 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = tActivitySessionTicketManagerOBJ.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                result += tActivitySessionTicketManagerOBJ.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index = index + 1;
                             }
@@ -918,12 +918,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();        //SQLite使用事务批量 更新 效率快
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                result += tActivitySessionTicketManagerOBJ.SetProperty(
+                                result += manager.SetProperty(
                                     new KeyValuePair<string, object>(tActivitySessionTicketEntity.FieldCode, code)
                                     , new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
@@ -973,8 +973,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperties(fieldName, values,targetField);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperties(fieldName, values,targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1017,8 +1017,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(BusinessDbConnection);
-                            tActivitySessionTicketManager tActivitySessionTicketManagerOBJ = new tActivitySessionTicketManager(dbHelper, userInfo);
-                            result = tActivitySessionTicketManagerOBJ.GetProperties(whereParameters, targetField);
+                            tActivitySessionTicketManager manager = new tActivitySessionTicketManager(dbHelper, userInfo);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {

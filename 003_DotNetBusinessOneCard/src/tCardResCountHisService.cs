@@ -53,8 +53,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetDataTable(fieldName, values,
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetDataTable(fieldName, values,
                                 tCardResCountHisEntity.FieldSortCode);
                             returnValue.TableName = tCardResCountHisEntity.TableName;
                         }
@@ -126,8 +126,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetDataTable(selectField, whereSql, sort);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetDataTable(selectField, whereSql, sort);
                             returnValue.TableName = tCardResCountHisEntity.TableName;
                         }
                         catch (Exception ex)
@@ -198,8 +198,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetDataTable(selectField, parameters, sort);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetDataTable(selectField, parameters, sort);
                             returnValue.TableName = tCardResCountHisEntity.TableName;
                         }
                         catch (Exception ex)
@@ -346,8 +346,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetEntity(id);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -411,8 +411,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetEntityByCode(code);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -479,8 +479,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperty(
                                 new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code),
                                 tCardResCountHisEntity.FieldId
                                 );
@@ -547,8 +547,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperty(
                                 new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code),
                                 tCardResCountHisEntity.FieldName
                                 );
@@ -615,8 +615,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperty(
                                 new KeyValuePair<string, object>(tCardResCountHisEntity.FieldId, Id),
                                 tCardResCountHisEntity.FieldName
                                 );
@@ -686,9 +686,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             KeyValuePair<string, object> parameter = new KeyValuePair<string, object>(tCardResCountHisEntity.FieldId, id);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(parameter, targetField);
+                            returnValue = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -752,8 +752,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(parameter, targetField);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -817,8 +817,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperty(parameters, targetField);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -879,9 +879,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                            returnValue = tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            string logInfo = manager.GetUpdateLog(id, parameters);
+                            returnValue = manager.SetProperty(id, parameters);
 
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -947,10 +947,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            string id = tCardResCountHisManagerDataBase.GetProperty(whereParameter, tCardResCountHisEntity.FieldId);
-                            string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                            returnValue = tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            string id = manager.GetProperty(whereParameter, tCardResCountHisEntity.FieldId);
+                            string logInfo = manager.GetUpdateLog(id, parameters);
+                            returnValue = manager.SetProperty(id, parameters);
 
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1017,12 +1017,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            string[] ids = tCardResCountHisManagerDataBase.GetProperties(whereParameters, tCardResCountHisEntity.FieldId);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, tCardResCountHisEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                                string logInfo = manager.GetUpdateLog(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1091,12 +1091,12 @@ namespace DotNet.Business.OneCard
                         {
                             helperBusiness.Open(BusinessDbConnection);
                             helperBusiness.BeginTransaction();
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            string[] ids = tCardResCountHisManagerDataBase.GetProperties(name, values, tCardResCountHisEntity.FieldId);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            string[] ids = manager.GetProperties(name, values, tCardResCountHisEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameter);
-                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameter);
+                                string logInfo = manager.GetUpdateLog(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1170,16 +1170,16 @@ namespace DotNet.Business.OneCard
                         {
                             helperBusiness.Open(BusinessDbConnection);
                             helperBusiness.BeginTransaction();
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = tCardResCountHisManagerDataBase.GetProperties(name, values, tCardResCountHisEntity.FieldId);
+                                ids = manager.GetProperties(name, values, tCardResCountHisEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
-                                string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, parameters);
-                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, parameters);
+                                string logInfo = manager.GetUpdateLog(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
@@ -1256,7 +1256,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1269,8 +1269,8 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                returnValue += tCardResCountHisManagerDataBase.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string logInfo = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1344,12 +1344,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             helperBusiness.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                returnValue += tCardResCountHisManagerDataBase.SetProperty(
+                                returnValue += manager.SetProperty(
                                     new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code),
                                     new KeyValuePair<string, object>(updateField, updateValues[i])
                                     );
@@ -1433,8 +1433,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperties(fieldName, values, targetField);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1499,8 +1499,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.GetProperties(whereParameters,
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.GetProperties(whereParameters,
                                 targetField
                                 );
                         }
@@ -1568,10 +1568,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.AddEntity(entity);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
                                 serviceName, "新增实体", MethodBase.GetCurrentMethod(),
@@ -1640,11 +1640,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(entity);
-                            returnValue = tCardResCountHisManagerDataBase.UpdateEntity(entity);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            logInfo = manager.GetUpdateLog(entity);
+                            returnValue = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
                                 serviceName, "更新", MethodBase.GetCurrentMethod(),
@@ -1716,8 +1716,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(id, false);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
@@ -1784,8 +1784,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
                         {
@@ -1851,8 +1851,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(parameters, false);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
@@ -1914,8 +1914,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code) });
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tCardResCountHisEntity.FieldCode, code) });
 
                             // 添加日志
                             BaseLogManager.Instance.Add(dbHelper, userInfo,
@@ -1986,17 +1986,17 @@ namespace DotNet.Business.OneCard
                         {
                             helperBusiness.Open(BusinessDbConnection);
                             helperBusiness.BeginTransaction();
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             foreach (tCardResCountHisEntity entity in entities)
                             {
-                                returnValue = tCardResCountHisManagerDataBase.AddEntity(entity);
+                                returnValue = manager.AddEntity(entity);
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "批量新增实体", MethodBase.GetCurrentMethod(),
                                     "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             helperBusiness.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2064,18 +2064,18 @@ namespace DotNet.Business.OneCard
                         {
                             helperBusiness.Open(BusinessDbConnection);
                             helperBusiness.BeginTransaction();
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             foreach (tCardResCountHisEntity entity in entities)
                             {
-                                string logInfo = tCardResCountHisManagerDataBase.GetUpdateLog(entity);
-                                returnValue += tCardResCountHisManagerDataBase.UpdateEntity(entity);
+                                string logInfo = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 // 添加日志
                                 BaseLogManager.Instance.Add(dbHelper, userInfo,
                                     serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
                                     "Id：" + entity.Id + "，" + logInfo);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = tCardResCountHisManagerDataBase.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             helperBusiness.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2146,9 +2146,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
                             helperBusiness.BeginTransaction();
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             helperBusiness.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2212,11 +2212,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helperBusiness.Open(BusinessDbConnection);
-                            tCardResCountHisManager tCardResCountHisManagerDataBase = new tCardResCountHisManager(helperBusiness, userInfo);
-                            ids = tCardResCountHisManagerDataBase.GetProperties(
+                            tCardResCountHisManager manager = new tCardResCountHisManager(helperBusiness, userInfo);
+                            ids = manager.GetProperties(
                                 tCardResCountHisEntity.FieldCode, codes, tCardResCountHisEntity.FieldId);
                             helperBusiness.BeginTransaction();
-                            returnValue = tCardResCountHisManagerDataBase.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             helperBusiness.CommitTransaction();
 
                             // 添加日志

@@ -52,10 +52,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetDataTable(fieldName, values, tFaPiaoUseRecordEntity.FieldSortCode);
+                            result = manager.GetDataTable(fieldName, values, tFaPiaoUseRecordEntity.FieldSortCode);
                             result.TableName = tFaPiaoUseRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -117,10 +117,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetDataTable(selectField, whereSql, sort);
+                            result = manager.GetDataTable(selectField, whereSql, sort);
                             result.TableName = tFaPiaoUseRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -182,10 +182,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetDataTable(selectField, parameters, sort);
+                            result = manager.GetDataTable(selectField, parameters, sort);
                             result.TableName = tFaPiaoUseRecordEntity.TableName;
                         }
                         catch (Exception ex)
@@ -422,10 +422,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), tFaPiaoUseRecordEntity.FieldId);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), tFaPiaoUseRecordEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -480,10 +480,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), tFaPiaoUseRecordEntity.FieldName);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), tFaPiaoUseRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -538,10 +538,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldId, Id), tFaPiaoUseRecordEntity.FieldName);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldId, Id), tFaPiaoUseRecordEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -599,10 +599,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldId, id), targetField);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -658,10 +658,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(parameter, targetField);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -717,10 +717,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperty(parameters, targetField);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -774,9 +774,9 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            string updateLog = dataObject.GetUpdateLog(id, parameters);
-                            result = dataObject.SetProperty(id, parameters);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -831,10 +831,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            string Id = dataObject.GetProperty(whereParameter, tFaPiaoUseRecordEntity.FieldId);
-                            string updateLog = dataObject.GetUpdateLog(Id, parameters);
-                            result = dataObject.SetProperty(Id, parameters);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            string Id = manager.GetProperty(whereParameter, tFaPiaoUseRecordEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(Id, parameters);
+                            result = manager.SetProperty(Id, parameters);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + Id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -889,12 +889,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            string[] Ids = dataObject.GetProperties(whereParameters, tFaPiaoUseRecordEntity.FieldId);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            string[] Ids = manager.GetProperties(whereParameters, tFaPiaoUseRecordEntity.FieldId);
                             foreach (string id in Ids)
                             {
-                                string updateLog = dataObject.GetUpdateLog(id, parameters);
-                                result += dataObject.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -954,12 +954,12 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
 
                             // 表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            string[] Ids = dataObject.GetProperties(name, values, tFaPiaoUseRecordEntity.FieldId);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            string[] Ids = manager.GetProperties(name, values, tFaPiaoUseRecordEntity.FieldId);
                             foreach (string id in Ids)
                             {
-                                string updateLog = dataObject.GetUpdateLog(id, parameter);
-                                result += dataObject.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             // 提交事务
@@ -1023,11 +1023,11 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
 
                             // 表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
-                                ids = dataObject.GetProperties(name, values, tFaPiaoUseRecordEntity.FieldId);
+                                ids = manager.GetProperties(name, values, tFaPiaoUseRecordEntity.FieldId);
                             }
                             else
                             {
@@ -1036,8 +1036,8 @@ namespace DotNet.Business.OneCard
                             // 每个Id单独写日志
                             foreach (string id in ids)
                             {
-                                string updateLog = dataObject.GetUpdateLog(id, parameters);
-                                result += dataObject.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1101,7 +1101,7 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             if (ids.Length != updateValues.Length)
                             {
@@ -1114,8 +1114,8 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = dataObject.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                result += dataObject.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1174,12 +1174,12 @@ namespace DotNet.Business.OneCard
                             // 打开系统数据库
                             dbHelper.Open(BusinessDbConnection);
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                result += dataObject.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[i]);
                                 i++;
                             }
@@ -1243,10 +1243,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperties(fieldName, values, targetField);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1302,10 +1302,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
 
                             // 调用业务方法
-                            result = dataObject.GetProperties(whereParameters, targetField);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1361,10 +1361,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            result = dataObject.AddEntity(entity);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            result = manager.AddEntity(entity);
                             statusCode = StatusCode.OK.ToString();
-                            statusMessage = dataObject.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
                         catch (Exception ex)
@@ -1420,11 +1420,11 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            updateLog = dataObject.GetUpdateLog(entity);
-                            result = dataObject.UpdateEntity(entity);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OK.ToString();
-                            statusMessage = dataObject.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
                         }
                         catch (Exception ex)
@@ -1480,8 +1480,8 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            result = dataObject.SetDeleted(id, false);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
@@ -1536,8 +1536,8 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            result = dataObject.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
                         {
@@ -1592,8 +1592,8 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            result = dataObject.SetDeleted(parameters, false);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
@@ -1646,8 +1646,8 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            result = dataObject.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code) });
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tFaPiaoUseRecordEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
@@ -1707,14 +1707,14 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             foreach (tFaPiaoUseRecordEntity entity in entities)
                             {
-                                result = dataObject.AddEntity(entity);
+                                result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OK.ToString();
-                            statusMessage = dataObject.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 提交事务
                             dbHelper.CommitTransaction();
                         }
@@ -1774,15 +1774,15 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             foreach (tFaPiaoUseRecordEntity entity in entities)
                             {
-                                string updateLog = dataObject.GetUpdateLog(entity);
-                                result += dataObject.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OK.ToString();
-                            statusMessage = dataObject.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 提交事务
                             dbHelper.CommitTransaction();
                         }
@@ -1840,9 +1840,9 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
-                            result = dataObject.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1898,10 +1898,10 @@ namespace DotNet.Business.OneCard
                             dbHelper.Open(BusinessDbConnection);
 
                             // 创建表业务对象实例
-                            tFaPiaoUseRecordManager dataObject = new tFaPiaoUseRecordManager(dbHelper, userInfo);
-                            ids = dataObject.GetProperties(tFaPiaoUseRecordEntity.FieldCode, codes, tFaPiaoUseRecordEntity.FieldId);
+                            tFaPiaoUseRecordManager manager = new tFaPiaoUseRecordManager(dbHelper, userInfo);
+                            ids = manager.GetProperties(tFaPiaoUseRecordEntity.FieldCode, codes, tFaPiaoUseRecordEntity.FieldId);
                             dbHelper.BeginTransaction();
-                            result = dataObject.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }

@@ -59,8 +59,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            dt = prop.GetDataTable(fieldName, values, tPlaceAdminEntity.FieldSortCode);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(fieldName, values, tPlaceAdminEntity.FieldSortCode);
                             dt.TableName = tPlaceAdminEntity.TableName;
                         }
                         catch (Exception ex)
@@ -118,8 +118,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            dt = prop.GetDataTable(selectField, whereSql, sort);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = tPlaceAdminEntity.TableName;
                         }
                         catch (Exception ex)
@@ -178,8 +178,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            dt = prop.GetDataTable(selectField, parameters, sort);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = tPlaceAdminEntity.TableName;
                         }
                         catch (Exception ex)
@@ -290,8 +290,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            entity = prop.GetEntity(id);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -343,8 +343,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            entity = prop.GetEntityByCode(code);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -395,8 +395,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), tPlaceAdminEntity.FieldId);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), tPlaceAdminEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -448,8 +448,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), tPlaceAdminEntity.FieldName);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), tPlaceAdminEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -500,8 +500,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldId, Id), tPlaceAdminEntity.FieldName);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldId, Id), tPlaceAdminEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -557,8 +557,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldId, id), targetField);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -610,8 +610,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(parameter, targetField);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -663,8 +663,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperty(parameters, targetField);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -714,9 +714,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            string newValues = prop.GetUpdateLog(id, parameters);
-                            result = prop.SetProperty(id, parameters);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            string newValues = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + newValues);
                         }
@@ -770,10 +770,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            string strId = prop.GetProperty(whereParameter, tPlaceAdminEntity.FieldId);
-                            string newValues = prop.GetUpdateLog(strId, parameters);
-                            result = prop.SetProperty(strId, parameters);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            string strId = manager.GetProperty(whereParameter, tPlaceAdminEntity.FieldId);
+                            string newValues = manager.GetUpdateLog(strId, parameters);
+                            result = manager.SetProperty(strId, parameters);
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + strId + ")：" + newValues);
                         }
@@ -827,12 +827,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            string[] strIds = prop.GetProperties(whereParameters, tPlaceAdminEntity.FieldId);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            string[] strIds = manager.GetProperties(whereParameters, tPlaceAdminEntity.FieldId);
                             foreach (string id in strIds)
                             {
-                                string newValues = prop.GetUpdateLog(id, parameters);
-                                result += prop.SetProperty(id, parameters);
+                                string newValues = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -889,12 +889,12 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(this.BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            string[] strIds = prop.GetProperties(name, values, tPlaceAdminEntity.FieldId);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            string[] strIds = manager.GetProperties(name, values, tPlaceAdminEntity.FieldId);
                             foreach (string id in strIds)
                             {
-                                string newValues = prop.GetUpdateLog(id, parameter);
-                                result += prop.SetProperty(id, parameter);
+                                string newValues = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -953,16 +953,16 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(this.BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             string[] strIds = null;
                             if (name.ToLower() != "id")
-                                strIds = prop.GetProperties(name, values, tPlaceAdminEntity.FieldId);
+                                strIds = manager.GetProperties(name, values, tPlaceAdminEntity.FieldId);
                             else
                                 strIds = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in strIds)
                             {
-                                string newValues = prop.GetUpdateLog(id, parameters);
-                                result += prop.SetProperty(id, parameters);
+                                string newValues = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                             }
@@ -1021,7 +1021,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1032,8 +1032,8 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string id in ids)
                             {
-                                string newValues = prop.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                result += prop.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                string newValues = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager log1 = BaseLogManager.Instance;
                                 log1.Add(dbHelperUserCenter, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + newValues);
                                 index++;
@@ -1092,12 +1092,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string code in codes)
                             {
-                                result += prop.SetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                         "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1160,8 +1160,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperties(fieldName, values, targetField);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1213,8 +1213,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.GetProperties(whereParameters, targetField);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1270,10 +1270,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.AddEntity(entity);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = prop.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                         }
@@ -1328,12 +1328,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            strLog = prop.GetUpdateLog(entity);
-                            result = prop.UpdateEntity(entity);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            strLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = prop.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + strLog);
                         }
@@ -1387,8 +1387,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.SetDeleted(id, false);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
@@ -1439,8 +1439,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.SetDeleted(parameter);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
@@ -1491,8 +1491,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.SetDeleted(parameters, false);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
@@ -1541,8 +1541,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            result = prop.SetDeleted(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code));
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>(tPlaceAdminEntity.FieldCode, code));
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -1597,15 +1597,15 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(this.BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             foreach (tPlaceAdminEntity entity in entities)
                             {
-                                result = prop.AddEntity(entity);
+                                result = manager.AddEntity(entity);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = prop.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1660,16 +1660,16 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(this.BusinessDbConnection);
                             dbHelper.BeginTransaction();
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             foreach (tPlaceAdminEntity entity in entities)
                             {
-                                string strLog = prop.GetUpdateLog(entity);
-                                result += prop.UpdateEntity(entity);
+                                string strLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager log = BaseLogManager.Instance;
                                 log.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + strLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = prop.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1722,9 +1722,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
-                            result = prop.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1777,10 +1777,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             dbHelper.Open(this.BusinessDbConnection);
-                            tPlaceAdminManager prop = new tPlaceAdminManager(dbHelper, userInfo);
-                            ids = prop.GetProperties(tPlaceAdminEntity.FieldCode, codes, tPlaceAdminEntity.FieldId);
+                            tPlaceAdminManager manager = new tPlaceAdminManager(dbHelper, userInfo);
+                            ids = manager.GetProperties(tPlaceAdminEntity.FieldCode, codes, tPlaceAdminEntity.FieldId);
                             dbHelper.BeginTransaction();
-                            result = prop.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
                             BaseLogManager log = BaseLogManager.Instance;
                             log.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));

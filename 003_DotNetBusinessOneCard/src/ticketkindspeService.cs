@@ -56,8 +56,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            dt = bllWork.GetDataTable(fieldName, values, ticketkindspeEntity.FieldSortCode);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(fieldName, values, ticketkindspeEntity.FieldSortCode);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -113,8 +113,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            dt = bllWork.GetDataTable(selectField, whereSql, sort);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -172,8 +172,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            dt = bllWork.GetDataTable(selectField, parameters, sort);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = ticketkindspeEntity.TableName;
                         }
                         catch (Exception ex)
@@ -289,9 +289,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            entity = bllWork.GetEntity(id);
+                            entity = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -340,9 +340,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            entity = bllWork.GetEntityByCode(code);
+                            entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -393,8 +393,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldId);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -445,8 +445,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldName);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), ticketkindspeEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -496,9 +496,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, Id), ticketkindspeEntity.FieldName);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, Id), ticketkindspeEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -551,8 +551,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValue = bllWork.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, id), targetField);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -604,8 +604,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValue = bllWork.GetProperty(parameter, targetField);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -657,8 +657,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValue = bllWork.GetProperty(parameters, targetField);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -708,9 +708,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            string updateLog = bllWork.GetUpdateLog(id, parameters);
-                            result = bllWork.SetProperty(id, parameters);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -761,10 +761,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            string id = bllWork.GetProperty(whereParameter, ticketkindspeEntity.FieldId);
-                            string updateLog = bllWork.GetUpdateLog(id, parameters);
-                            result = bllWork.SetProperty(id, parameters);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, ticketkindspeEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -815,12 +815,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            string[] ids = bllWork.GetProperties(whereParameters, ticketkindspeEntity.FieldId);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, ticketkindspeEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = bllWork.GetUpdateLog(id, parameters);
-                                result += bllWork.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
@@ -874,12 +874,12 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            string[] ids = bllWork.GetProperties(name, values, ticketkindspeEntity.FieldId);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, ticketkindspeEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = bllWork.GetUpdateLog(id, parameter);
-                                result += bllWork.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
 
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
@@ -938,11 +938,11 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
-                                ids = bllWork.GetProperties(name, values, ticketkindspeEntity.FieldId);
+                                ids = manager.GetProperties(name, values, ticketkindspeEntity.FieldId);
                             }
                             else
                             {
@@ -951,8 +951,8 @@ namespace DotNet.Business.OneCard
 
                             foreach (string id in ids)
                             {
-                                string updateLog = bllWork.GetUpdateLog(id, parameters);
-                                result += bllWork.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
@@ -1009,7 +1009,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1021,8 +1021,8 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string id in ids)
                             {
-                                string updateLog = bllWork.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                result += bllWork.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index = index + 1;
                             }
@@ -1078,14 +1078,14 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string code in codes)
                             {
 
-                                result += bllWork.SetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(ticketkindspeEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index = index + 1;
 
@@ -1144,8 +1144,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValues = bllWork.GetProperties(fieldName, values, targetField);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValues = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1196,8 +1196,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            propertyValues = bllWork.GetProperties(whereParameters, targetField);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            propertyValues = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1254,11 +1254,11 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            result = bllWork.AddEntity(entity);
+                            result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = bllWork.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + result + ")");
                     
                         }
@@ -1315,12 +1315,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
-                            updateLog = bllWork.GetUpdateLog(entity);
-                            result = bllWork.UpdateEntity(entity);
+                            updateLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = bllWork.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog );
                         }
                         catch (Exception ex)
@@ -1372,8 +1372,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            result = bllWork.SetDeleted(id, false);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(id, false);
 
                         }
                         catch (Exception ex)
@@ -1423,8 +1423,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            result = bllWork.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception ex)
                         {
@@ -1473,8 +1473,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            result = bllWork.SetDeleted(parameters, false);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(parameters, false);
 
                         }
                         catch (Exception ex)
@@ -1522,8 +1522,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            result = bllWork.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string,object>(ticketkindspeEntity.FieldCode,code) });
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string,object>(ticketkindspeEntity.FieldCode,code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
@@ -1579,15 +1579,15 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
 
                             foreach (ticketkindspeEntity entity in entities)
                             {
-                                result=bllWork.AddEntity(entity);
+                                result=manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（"+ result+"）" );
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = bllWork.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1644,15 +1644,15 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
                             foreach (ticketkindspeEntity entity in entities)
                             {
-                                string updateLog = bllWork.GetUpdateLog(entity);
-                                result += bllWork.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id："+ entity.Id + "，" +updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = bllWork.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1705,9 +1705,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
                             businessDbHelper.BeginTransaction();
-                            result = bllWork.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1761,10 +1761,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            ticketkindspeManager bllWork = new ticketkindspeManager(businessDbHelper, userInfo);
-                            ids = bllWork.GetProperties(ticketkindspeEntity.FieldCode, codes, ticketkindspeEntity.FieldId);
+                            ticketkindspeManager manager = new ticketkindspeManager(businessDbHelper, userInfo);
+                            ids = manager.GetProperties(ticketkindspeEntity.FieldCode, codes, ticketkindspeEntity.FieldId);
                             businessDbHelper.BeginTransaction();
-                            result = bllWork.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                       

@@ -63,9 +63,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetDataTable(fieldName, values, tpaidforlistEntity.FieldSortCode);
+                            returnValue = manager.GetDataTable(fieldName, values, tpaidforlistEntity.FieldSortCode);
                             returnValue.TableName = tpaidforlistEntity.TableName;
                         }
                         catch (Exception ex)
@@ -137,9 +137,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetDataTable(selectField, whereSql, sort);
+                            returnValue = manager.GetDataTable(selectField, whereSql, sort);
                             returnValue.TableName = tpaidforlistEntity.TableName;
                         }
                         catch (Exception ex)
@@ -213,9 +213,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetDataTable(selectField, parameters, sort);
+                            returnValue = manager.GetDataTable(selectField, parameters, sort);
                             returnValue.TableName = tpaidforlistEntity.TableName;
                         }
                         catch (Exception ex)
@@ -358,9 +358,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetEntity(id);
+                            returnValue = manager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -425,9 +425,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetEntityByCode(code);
+                            returnValue = manager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -492,9 +492,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code), tpaidforlistEntity.FieldId);
+                            returnValue = manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code), tpaidforlistEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -559,9 +559,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code), tpaidforlistEntity.FieldName);
+                            returnValue = manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code), tpaidforlistEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -626,9 +626,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldId, Id), tpaidforlistEntity.FieldName);
+                            returnValue = manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldId, Id), tpaidforlistEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -693,9 +693,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldId, id), targetField);
+                            returnValue = manager.GetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -761,9 +761,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(parameter, targetField);
+                            returnValue = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -829,9 +829,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperty(parameters, targetField);
+                            returnValue = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -899,10 +899,10 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            string logText = Manager.GetUpdateLog(id, parameters);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            string logText = manager.GetUpdateLog(id, parameters);
                             // 调用业务函数
-                            returnValue = Manager.SetProperty(id, parameters);
+                            returnValue = manager.SetProperty(id, parameters);
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logText);
                         }
@@ -970,12 +970,12 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            string id = Manager.GetProperty(whereParameter, tpaidforlistEntity.FieldId);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, tpaidforlistEntity.FieldId);
 
-                            string logText = Manager.GetUpdateLog(id, parameters);
+                            string logText = manager.GetUpdateLog(id, parameters);
                             // 调用业务函数
-                            returnValue = Manager.SetProperty(id, parameters);
+                            returnValue = manager.SetProperty(id, parameters);
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + logText);
                         }
@@ -1043,13 +1043,13 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            string[] ids = Manager.GetProperties(whereParameters, tpaidforlistEntity.FieldId);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, tpaidforlistEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string logText = Manager.GetUpdateLog(id, parameters);
+                                string logText = manager.GetUpdateLog(id, parameters);
                                 // 调用业务函数
-                                returnValue += Manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1118,13 +1118,13 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             businessDBHelper.BeginTransaction();
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            string[] ids = Manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string logText = Manager.GetUpdateLog(id, parameter);
+                                string logText = manager.GetUpdateLog(id, parameter);
                                 // 调用业务函数
-                                returnValue += Manager.SetProperty(id, parameter);
+                                returnValue += manager.SetProperty(id, parameter);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1196,17 +1196,17 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             businessDBHelper.BeginTransaction();
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = Manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
+                                ids = manager.GetProperties(name, values, tpaidforlistEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
-                                string logText = Manager.GetUpdateLog(id, parameters);
+                                string logText = manager.GetUpdateLog(id, parameters);
                                 // 调用业务函数
-                                returnValue += Manager.SetProperty(id, parameters);
+                                returnValue += manager.SetProperty(id, parameters);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                             }
@@ -1280,7 +1280,7 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception ex = new Exception("源键值数组与更新键值数组数量不符");
@@ -1293,8 +1293,8 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string id in ids)
                             {
-                                string logText = Manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                returnValue += Manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 index++;
                             }
@@ -1367,12 +1367,12 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             businessDBHelper.BeginTransaction();
                             int index = 0;
                             foreach (string id in codes)
                             {
-                                returnValue += Manager.SetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                returnValue += manager.SetProperty(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, id), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(),
                                     "更新：Code(" + id + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
@@ -1450,9 +1450,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperties(fieldName, values, targetField);
+                            returnValue = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1519,9 +1519,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.GetProperties(whereParameters, targetField);
+                            returnValue = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1589,11 +1589,11 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.AddEntity(entity);
+                            returnValue = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                         }
@@ -1661,12 +1661,12 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            logText = Manager.GetUpdateLog(entity);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            logText = manager.GetUpdateLog(entity);
                             // 调用业务函数
-                            returnValue = Manager.UpdateEntity(entity);
+                            returnValue = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
                         }
@@ -1735,9 +1735,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(id, false);
+                            returnValue = manager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
@@ -1802,9 +1802,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(parameter);
+                            returnValue = manager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
@@ -1870,9 +1870,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(parameters, false);
+                            returnValue = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
@@ -1933,9 +1933,9 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code));
+                            returnValue = manager.SetDeleted(new KeyValuePair<string, object>(tpaidforlistEntity.FieldCode, code));
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "按编号置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
@@ -2005,16 +2005,16 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             businessDBHelper.BeginTransaction();
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
                             foreach (tpaidforlistEntity entity in entities)
                             {
-                                returnValue = Manager.AddEntity(entity);
+                                returnValue = manager.AddEntity(entity);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDBHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2082,17 +2082,17 @@ namespace DotNet.Business.OneCard
                             businessDBHelper.Open(BusinessDbConnection);
                             businessDBHelper.BeginTransaction();
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             // 调用业务函数
                             foreach (tpaidforlistEntity entity in entities)
                             {
-                                string logText = Manager.GetUpdateLog(entity);
-                                returnValue += Manager.UpdateEntity(entity);
+                                string logText = manager.GetUpdateLog(entity);
+                                returnValue += manager.UpdateEntity(entity);
                                 // 记录SQL日志
                                 BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = Manager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDBHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2160,10 +2160,10 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
                             businessDBHelper.BeginTransaction();
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             businessDBHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2228,11 +2228,11 @@ namespace DotNet.Business.OneCard
                             // 打开业务数据库连接
                             businessDBHelper.Open(BusinessDbConnection);
                             // 实例化业务对象
-                            tpaidforlistManager Manager = new tpaidforlistManager(businessDBHelper, userInfo);
-                            ids = Manager.GetProperties(tpaidforlistEntity.FieldCode, codes, tpaidforlistEntity.FieldId);
+                            tpaidforlistManager manager = new tpaidforlistManager(businessDBHelper, userInfo);
+                            ids = manager.GetProperties(tpaidforlistEntity.FieldCode, codes, tpaidforlistEntity.FieldId);
                             businessDBHelper.BeginTransaction();
                             // 调用业务函数
-                            returnValue = Manager.SetDeleted(ids, false);
+                            returnValue = manager.SetDeleted(ids, false);
                             businessDBHelper.CommitTransaction();
                             // 记录SQL日志
                             BaseLogManager.Instance.Add(userCenterDBHelper, userInfo, serviceName, "批量置删除状态", System.Reflection.MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));

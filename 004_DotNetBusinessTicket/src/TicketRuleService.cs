@@ -56,8 +56,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            dataTable = dataBaseLogLogic.GetDataTable(fieldName, values, TicketRuleEntity.FieldSortCode);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            dataTable = manager.GetDataTable(fieldName, values, TicketRuleEntity.FieldSortCode);
                             dataTable.TableName = TicketRuleEntity.TableName;
                         }
                         catch (Exception exception)
@@ -117,8 +117,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            dataTable = dataBaseLogLogic.GetDataTable(selectField, whereSql, sort);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            dataTable = manager.GetDataTable(selectField, whereSql, sort);
                             dataTable.TableName = TicketRuleEntity.TableName;
                         }
                         catch (Exception exception)
@@ -177,8 +177,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            dataTable = dataBaseLogLogic.GetDataTable(selectField, parameters, sort);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            dataTable = manager.GetDataTable(selectField, parameters, sort);
                             dataTable.TableName = TicketRuleEntity.TableName;
                         }
                         catch (Exception exception)
@@ -295,8 +295,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            ticketRuleEntity = dataBaseLogLogic.GetEntity(id);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            ticketRuleEntity = manager.GetEntity(id);
                         }
                         catch (Exception exception)
                         {
@@ -349,8 +349,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            ticketRuleEntity = dataBaseLogLogic.GetEntityByCode(code);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            ticketRuleEntity = manager.GetEntityByCode(code);
                         }
                         catch (Exception exception)
                         {
@@ -403,8 +403,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), TicketRuleEntity.FieldId);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), TicketRuleEntity.FieldId);
                         }
                         catch (Exception exception)
                         {
@@ -458,8 +458,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldId, id), targetField);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldId, id), targetField);
                         }
                         catch (Exception exception)
                         {
@@ -513,8 +513,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperty(parameter, targetField);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception exception)
                         {
@@ -568,8 +568,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperty(parameters, targetField);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception exception)
                         {
@@ -621,9 +621,9 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                            result = dataBaseLogLogic.SetProperty(id, parameters);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty01，更新数据 (Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception)
@@ -674,10 +674,10 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string id = dataBaseLogLogic.GetProperty(whereParameter, TicketRuleEntity.FieldId);
-                            string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                            result = dataBaseLogLogic.SetProperty(id, parameters);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, TicketRuleEntity.FieldId);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty02，更新(Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception)
@@ -728,12 +728,12 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string[] ids = dataBaseLogLogic.GetProperties(whereParameters, TicketRuleEntity.FieldId);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, TicketRuleEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                                result += dataBaseLogLogic.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty03，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
@@ -787,12 +787,12 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string[] ids = dataBaseLogLogic.GetProperties(name, values, TicketRuleEntity.FieldId);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, TicketRuleEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameter);
-                                result += dataBaseLogLogic.SetProperty(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty04，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
@@ -848,11 +848,11 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
                             {
-                                ids = dataBaseLogLogic.GetProperties(name, values, TicketRuleEntity.FieldId);
+                                ids = manager.GetProperties(name, values, TicketRuleEntity.FieldId);
                             }
                             else
                             {
@@ -860,8 +860,8 @@ namespace DotNet.Business.Ticket
                             }
                             foreach (string id in ids)
                             {
-                                string updateLog = dataBaseLogLogic.GetUpdateLog(id, parameters);
-                                result += dataBaseLogLogic.SetProperty(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetProperty05，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
@@ -916,7 +916,7 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
@@ -929,8 +929,8 @@ namespace DotNet.Business.Ticket
                                 int i = 0;
                                 foreach (string id in ids)
                                 {
-                                    string updateLog = dataBaseLogLogic.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                    result += dataBaseLogLogic.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                    result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                     i++;
                                 }
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -987,13 +987,13 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
 
                             businessDbHelper.BeginTransaction();
                             int i = 0;
                             foreach (string code in codes)
                             {
-                                result += dataBaseLogLogic.SetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(TicketRuleEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 i++;
                             }
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
@@ -1055,8 +1055,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperties(fieldName, values, targetField);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception exception)
                         {
@@ -1110,8 +1110,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.GetProperties(whereParameters, targetField);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception exception)
                         {
@@ -1166,10 +1166,10 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.AddEntity(entity);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "Add，新增实体(Id:" + result + ")", MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception)
@@ -1223,11 +1223,11 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            updateLog = dataBaseLogLogic.GetUpdateLog(entity);
-                            result = dataBaseLogLogic.UpdateEntity(entity);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            updateLog = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                         }
                         catch (Exception exception)
                         {
@@ -1281,8 +1281,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.SetDeleted(id, false);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(id, false);
                         }
                         catch (Exception exception)
                         {
@@ -1333,8 +1333,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception exception)
                         {
@@ -1385,8 +1385,8 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            result = dataBaseLogLogic.SetDeleted(parameters, false);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception exception)
                         {
@@ -1435,9 +1435,9 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string id = dataBaseLogLogic.GetIdByCode(code);
-                            result = dataBaseLogLogic.SetDeleted(id, false);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string id = manager.GetIdByCode(code);
+                            result = manager.SetDeleted(id, false);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "SetDeletedByCode，设置删除标志(Id:" + id + ")", MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception)
@@ -1494,14 +1494,14 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
                             foreach (TicketRuleEntity entity in entities)
                             {
-                                result = dataBaseLogLogic.AddEntity(entity);
+                                result = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchAdd，批量新增实体(Id:" + result + ")", MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
@@ -1558,15 +1558,15 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
                             foreach (TicketRuleEntity entity in entities)
                             {
-                                string updateLog = dataBaseLogLogic.GetUpdateLog(entity);
-                                result += dataBaseLogLogic.UpdateEntity(entity);
+                                string updateLog = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = dataBaseLogLogic.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
@@ -1623,9 +1623,9 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
                             businessDbHelper.BeginTransaction();
-                            result = dataBaseLogLogic.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
@@ -1676,10 +1676,10 @@ namespace DotNet.Business.Ticket
                         try
                         {
                             businessDbHelper.Open(BusinessDbConnection);
-                            TicketRuleManager dataBaseLogLogic = new TicketRuleManager(businessDbHelper, userInfo);
-                            string[] ids = dataBaseLogLogic.GetProperties(TicketRuleEntity.FieldCode, codes, TicketRuleEntity.FieldId);
+                            TicketRuleManager manager = new TicketRuleManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(TicketRuleEntity.FieldCode, codes, TicketRuleEntity.FieldId);
                             businessDbHelper.BeginTransaction();
-                            result = dataBaseLogLogic.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "BatchDeleteByCodes，批量设置删除标志 Ids：" + String.Join(",", ids), MethodBase.GetCurrentMethod());
                         }
