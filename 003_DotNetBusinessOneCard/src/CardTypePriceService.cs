@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
         /// <returns>ADO.NET DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01，"
                 + " 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dt = new DataTable(CardTypePriceEntity.TableName);
@@ -72,7 +72,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
         /// <returns>ADO.NET DataTable</returns>		
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：获取数据表02，返回DT：" + selectField
@@ -137,7 +137,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -153,7 +153,7 @@ namespace DotNet.Business.OneCard
         /// <returns>ADO.NET DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：获取数据表03，返回DT：" + selectField
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -224,7 +224,7 @@ namespace DotNet.Business.OneCard
         /// <returns>ADO.NET DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：取分页数据表01，分页取DT：" + selectField
@@ -269,7 +269,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
 
@@ -286,7 +286,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CardTypePriceEntity</returns>
         public CardTypePriceEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：取实体01，获取实体 Id：" + id);
@@ -328,7 +328,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -344,7 +344,7 @@ namespace DotNet.Business.OneCard
         /// <returns>CardTypePriceEntity</returns>
         public CardTypePriceEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetEntityByCode，获取实体 Code：" + code);
@@ -386,7 +386,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
         #endregion
@@ -407,7 +407,7 @@ namespace DotNet.Business.OneCard
         /// <returns>编号</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
@@ -449,7 +449,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -463,7 +463,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
@@ -505,7 +505,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -519,7 +519,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -576,7 +576,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -635,7 +635,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
@@ -677,7 +677,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetProperty03，根据条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValue;
         }
         #endregion
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
@@ -797,7 +797,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -812,7 +812,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetProperty02，条件：（" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameter)
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -873,7 +873,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetProperty03，条件（：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters)
@@ -922,7 +922,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -938,7 +938,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values)
@@ -990,7 +990,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1006,7 +1006,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values)
@@ -1062,7 +1062,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1078,7 +1078,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("
@@ -1141,7 +1141,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1157,7 +1157,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in ("
@@ -1210,7 +1210,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1230,7 +1230,7 @@ namespace DotNet.Business.OneCard
         /// <returns>目标属性（目标属性数组）</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
@@ -1272,7 +1272,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValues;
         }
         #endregion
@@ -1287,7 +1287,7 @@ namespace DotNet.Business.OneCard
         /// <returns>目标属性（目标属性数组）</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：GetProperties02，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -1329,7 +1329,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return propertyValues;
         }
         #endregion
@@ -1350,7 +1350,7 @@ namespace DotNet.Business.OneCard
         /// <returns>编号</returns>
         public string Add(BaseUserInfo userInfo, CardTypePriceEntity entity, out string statusCode, out string statusMessage)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：Add");
@@ -1397,7 +1397,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1413,7 +1413,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(BaseUserInfo userInfo, CardTypePriceEntity entity, out string statusCode, out string statusMessage)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：Update");
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1482,7 +1482,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetDeleted01，Id（" + id + "）");
@@ -1524,7 +1524,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1538,7 +1538,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -1580,7 +1580,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1594,7 +1594,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetDeleted03，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
@@ -1636,7 +1636,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1650,7 +1650,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：SetDeletedByCode，Code（" + code + "）");
@@ -1692,7 +1692,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1712,7 +1712,7 @@ namespace DotNet.Business.OneCard
         /// <returns>编号</returns>
         public string BatchAdd(BaseUserInfo userInfo, CardTypePriceEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：BatchAdd");
@@ -1763,7 +1763,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
         #endregion
@@ -1779,7 +1779,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, CardTypePriceEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：BatchUpdate");
@@ -1832,7 +1832,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1846,7 +1846,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
@@ -1891,7 +1891,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1905,7 +1905,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            var debugEndTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，服务：" + this.serviceName
                 + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
@@ -1952,7 +1952,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugEndTime);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

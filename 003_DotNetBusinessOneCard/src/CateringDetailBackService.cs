@@ -41,7 +41,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>DataTable</returns>
 		public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",",values)+ ")");
             var dataTable = new DataTable(CateringDetailBackEntity.TableName);
 
@@ -84,7 +84,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return dataTable;
 		
 		}
@@ -103,7 +103,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null,
             string whereSql = null, string sort = null)
         {
-            var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" +  selectField + "，条件：" +  whereSql + "，排序：" +  sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -166,7 +166,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" +  selectField + "，条件：" +  ConvertUtil.ParametersToString(parameters) + "，排序：" +  sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -213,7 +213,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 	
@@ -237,7 +237,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>分页数据表</returns>
 		public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" +  selectField + "，条件：" +  whereSql + "，排序：" +  sort + "，页：" +  pageIndex);
 			
 			DataTable result = new DataTable(CateringDetailBackEntity.TableName);
@@ -278,7 +278,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -296,7 +296,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public CateringDetailBackEntity GetEntity(BaseUserInfo userInfo, string id)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" +  id);
 
             CateringDetailBackEntity result = null;
@@ -337,7 +337,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;	
 		}
 		
@@ -352,7 +352,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>实体</returns>
 		public CateringDetailBackEntity GetEntityByCode(BaseUserInfo userInfo, string code)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			
 			CateringDetailBackEntity result = null;
@@ -393,7 +393,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Id</returns>
 		public string GetIdByCode(BaseUserInfo userInfo, string code)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string result;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -448,7 +448,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -463,7 +463,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Name</returns>
 		public string GetNameByCode(BaseUserInfo userInfo, string code)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			string result;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -503,7 +503,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>Name</returns>
 		public string GetNameById(BaseUserInfo userInfo, string Id)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string result;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -577,7 +577,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性</returns>
 		public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
 			string result;
@@ -618,7 +618,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -634,7 +634,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string result;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -674,7 +674,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
         #endregion
@@ -689,7 +689,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string result;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -729,7 +729,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
         }
         #endregion
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
 			int result = 0;			
@@ -789,7 +789,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -804,7 +804,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
 			int result = 0;			
@@ -847,7 +847,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响记录数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 			
 			int result = 0;			
@@ -908,7 +908,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -924,7 +924,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
 			var result = 0;
@@ -972,7 +972,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -988,7 +988,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
 			var result = 0;
@@ -1040,7 +1040,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1056,7 +1056,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
 		public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{		 
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());							
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());							
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("  + string.Join(",", ids) + "），对应更新（列"  +  updateField + "的值 " + string.Join(",", updateValues) + "）");
 
 			int result = 0;			
@@ -1114,7 +1114,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}		
 		#endregion		
@@ -1130,7 +1130,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>影响行数</returns>
 		public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{		 
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());							
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());							
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in ("  + string.Join(",",codes) + "），对应更新（列"  +  updateField + "的值 "  + string.Join(",", updateValues) + "）");
 
 			int result = 0;			
@@ -1177,7 +1177,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1197,7 +1197,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",",values)+ ")，获取列数组：" +  targetField);
 			string[] result;					
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1237,7 +1237,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.OneCard
 		/// <returns>属性数组</returns>
 		public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" +  ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] result;					
 			using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1293,7 +1293,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1312,7 +1312,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
 		public string Add(BaseUserInfo userInfo, CateringDetailBackEntity entity, out string statusCode, out string statusMessage)
         {
-        	var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        	var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
         	var result = string.Empty;
@@ -1357,7 +1357,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}        
 		#endregion		
@@ -1372,7 +1372,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
 		public int Update(BaseUserInfo userInfo, CateringDetailBackEntity entity, out string statusCode, out string statusMessage)
         {
-        	var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        	var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
 			var result = 0;
@@ -1419,7 +1419,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}        
 		#endregion
@@ -1433,7 +1433,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, string id)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int result = 0;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1473,7 +1473,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1487,7 +1487,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int result = 0;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1527,7 +1527,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1541,7 +1541,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 			int result = 0;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1581,7 +1581,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1595,7 +1595,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int SetDeletedByCode(BaseUserInfo userInfo, string code)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int result = 0;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1635,7 +1635,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion		
@@ -1650,7 +1650,7 @@ namespace DotNet.Business.OneCard
         /// <returns>最后新增的主键</returns>
 		public string BatchAdd(BaseUserInfo userInfo, CateringDetailBackEntity[] entities, out string statusCode, out string statusMessage)
         {
-        	var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        	var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
         	var result = string.Empty;
@@ -1699,7 +1699,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}       
 		#endregion
@@ -1714,7 +1714,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
 		public int BatchUpdate(BaseUserInfo userInfo, CateringDetailBackEntity[] entities, out string statusCode, out string statusMessage)
         {
-        	var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+        	var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
 			var result = 0;
@@ -1764,7 +1764,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",",ids));            
 			int result = 0;
             using (IDbHelper dbHelperUserCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1821,7 +1821,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion
@@ -1835,7 +1835,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
 		public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
 		{
-			var beginTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",",codes));
 			int result = 0;
 			string[] ids = null;
@@ -1880,7 +1880,7 @@ namespace DotNet.Business.OneCard
 					dbHelperUserCenter.Close();
 				}
 			}
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), beginTime);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		#endregion

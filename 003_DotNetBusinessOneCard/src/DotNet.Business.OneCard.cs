@@ -18,7 +18,7 @@ namespace DotNet.Business.OneCard
 		/// 查询内容
 		public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 			System.Data.DataTable dtResult = new System.Data.DataTable(tFaceFingerInfoDownLoadEntity.TableName);
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -57,7 +57,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return dtResult;
 		}
 
@@ -68,7 +68,7 @@ namespace DotNet.Business.OneCard
 		/// 排序，不含Order by 关键字
 		public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort)) { sort = tFaceFingerInfoDownLoadEntity.FieldSortCode; }
 			System.Data.DataTable dtResult = new System.Data.DataTable(tFaceFingerInfoDownLoadEntity.TableName);
@@ -108,7 +108,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return dtResult;
 		}
 
@@ -119,7 +119,7 @@ namespace DotNet.Business.OneCard
 		/// 排序，不含Order by 关键字
 		public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 			if (string.IsNullOrEmpty(sort)) { sort = tFaceFingerInfoDownLoadEntity.FieldSortCode; }
 			System.Data.DataTable dtResult = new System.Data.DataTable(tFaceFingerInfoDownLoadEntity.TableName);
@@ -159,7 +159,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return dtResult;
 		}
 
@@ -173,7 +173,7 @@ namespace DotNet.Business.OneCard
 		/// 页大小
 		public System.Data.DataTable GetDataTableByPage(DotNet.Utilities.BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 			System.Data.DataTable dtResult = new System.Data.DataTable(tFaceFingerInfoDownLoadEntity.TableName);
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -211,7 +211,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return dtResult;
 		}
 
@@ -220,7 +220,7 @@ namespace DotNet.Business.OneCard
 		/// 编号
 		public tFaceFingerInfoDownLoadEntity GetEntity(DotNet.Utilities.BaseUserInfo userInfo, string id)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 			tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity = null;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -258,7 +258,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return tFaceFingerInfoDownLoadEntity;
 		}
 
@@ -268,7 +268,7 @@ namespace DotNet.Business.OneCard
 		/// 编号
 		public tFaceFingerInfoDownLoadEntity GetEntityByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 			tFaceFingerInfoDownLoadEntity tFaceFingerInfoDownLoadEntity = null;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -306,7 +306,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return tFaceFingerInfoDownLoadEntity;
 		}
 
@@ -314,7 +314,7 @@ namespace DotNet.Business.OneCard
 		/// 用户登录信息
 		public string GetIdByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -352,7 +352,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -360,7 +360,7 @@ namespace DotNet.Business.OneCard
 		/// 用户登录信息
 		public string GetNameByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -398,7 +398,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
 		/// 用户登录信息
 		public string GetNameById(DotNet.Utilities.BaseUserInfo userInfo, string Id)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -444,7 +444,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -455,7 +455,7 @@ namespace DotNet.Business.OneCard
 		/// 数据值
 		public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, string targetField)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -493,7 +493,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -504,7 +504,7 @@ namespace DotNet.Business.OneCard
 		/// 数据值
 		public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.KeyValuePair<string, object> parameter, string targetField)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -542,7 +542,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -553,7 +553,7 @@ namespace DotNet.Business.OneCard
 		/// 数据值
 		public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters, string targetField)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 			string result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -591,7 +591,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -601,7 +601,7 @@ namespace DotNet.Business.OneCard
 		/// 更新列键值对
 		public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -640,7 +640,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -650,7 +650,7 @@ namespace DotNet.Business.OneCard
 		/// 更新列
 		public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.KeyValuePair<string, object> whereParameter, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -690,7 +690,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -700,7 +700,7 @@ namespace DotNet.Business.OneCard
 		/// 更新列
 		public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> whereParameters, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -743,7 +743,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -754,7 +754,7 @@ namespace DotNet.Business.OneCard
 		/// 更新的列
 		public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, object[] values, System.Collections.Generic.KeyValuePair<string, object> parameter)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameter) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -800,7 +800,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -811,7 +811,7 @@ namespace DotNet.Business.OneCard
 		/// 更新键值列表
 		public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, object[] values, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -858,7 +858,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -870,7 +870,7 @@ namespace DotNet.Business.OneCard
 		/// 影响行数
 		public int SetBatchProperties(DotNet.Utilities.BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -924,7 +924,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -936,7 +936,7 @@ namespace DotNet.Business.OneCard
 		/// 影响行数
 		public int SetBatchPropertiesByCode(DotNet.Utilities.BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper UserCenterDB = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -983,7 +983,7 @@ namespace DotNet.Business.OneCard
 					UserCenterDB.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -996,7 +996,7 @@ namespace DotNet.Business.OneCard
 		/// 数据数组
 		public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
 			string[] result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1034,7 +1034,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1045,7 +1045,7 @@ namespace DotNet.Business.OneCard
 		/// 数据数组
 		public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> whereParameters, string targetField)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 			string[] result;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1083,7 +1083,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
 		/// 主键
 		public string Add(DotNet.Utilities.BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 			string result = string.Empty;
 			statusCode = string.Empty;
@@ -1137,7 +1137,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1149,7 +1149,7 @@ namespace DotNet.Business.OneCard
 		/// 影响行数
 		public int Update(DotNet.Utilities.BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity entity, out string statusCode, out string statusMessage)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int result = 0;
 			statusCode = string.Empty;
@@ -1192,7 +1192,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1202,7 +1202,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, string id)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1240,7 +1240,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.KeyValuePair<string, object> parameter)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1288,7 +1288,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1298,7 +1298,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, object>> parameters)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1336,7 +1336,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1346,7 +1346,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int SetDeletedByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1384,7 +1384,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1396,7 +1396,7 @@ namespace DotNet.Business.OneCard
 		/// 主键
 		public string BatchAdd(DotNet.Utilities.BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 			string result = string.Empty;
 			statusCode = string.Empty;
@@ -1443,7 +1443,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1455,7 +1455,7 @@ namespace DotNet.Business.OneCard
 		/// 影响行数
 		public int BatchUpdate(DotNet.Utilities.BaseUserInfo userInfo, tFaceFingerInfoDownLoadEntity[] entities, out string statusCode, out string statusMessage)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 			int result = 0;
 			statusCode = string.Empty;
@@ -1503,7 +1503,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1513,7 +1513,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int BatchSetDelete(DotNet.Utilities.BaseUserInfo userInfo, string[] ids)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
 			int result = 0;
 			using (DotNet.Utilities.IDbHelper userCenterDBHelper = DotNet.Utilities.DbHelperFactory.GetHelper(DotNet.Utilities.BaseSystemInfo.UserCenterDbType))
@@ -1554,7 +1554,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 
@@ -1565,7 +1565,7 @@ namespace DotNet.Business.OneCard
 		/// 删除的记录数
 		public int BatchSetDeleteByCodes(DotNet.Utilities.BaseUserInfo userInfo, string[] codes)
 		{
-			int startTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+			int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 			DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
 			int result = 0;
 			string[] ids = null;
@@ -1608,7 +1608,7 @@ namespace DotNet.Business.OneCard
 					userCenterDBHelper.Close();
 				}
 			}
-			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startTime);
+			DotNet.Utilities.BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 			return result;
 		}
 		/// 新增

@@ -28,7 +28,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
@@ -71,7 +71,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dt;
         }
         #endregion
@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
 
@@ -134,7 +134,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
 
@@ -198,7 +198,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
 
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dataTable;
         }
@@ -274,7 +274,7 @@ namespace DotNet.Business.OneCard
         /// <returns>LockerUseDetaiEntity</returns>
         public LockerUseDetaiEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
@@ -317,7 +317,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return entity;
         }
@@ -332,7 +332,7 @@ namespace DotNet.Business.OneCard
         /// <returns>LockerUseDetaiEntity</returns>
         public LockerUseDetaiEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
 
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             
             return entity;
         }
@@ -390,7 +390,7 @@ namespace DotNet.Business.OneCard
         /// <returns>主键</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
 
@@ -432,7 +432,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -446,7 +446,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
 
@@ -488,7 +488,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -496,7 +496,7 @@ namespace DotNet.Business.OneCard
         #region public string GetNameById(BaseUserInfo userInfo, string id)
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
 
@@ -538,7 +538,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -552,7 +552,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">数据列</param>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
@@ -594,7 +594,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -609,7 +609,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">数据列</param>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
@@ -651,7 +651,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -666,7 +666,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">数据列</param>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
@@ -708,7 +708,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -717,7 +717,7 @@ namespace DotNet.Business.OneCard
         #region public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -772,7 +772,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新属性</param>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -817,7 +817,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -832,7 +832,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">更新属性</param>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -897,7 +897,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
@@ -948,7 +948,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -964,7 +964,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
@@ -1020,7 +1020,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1036,7 +1036,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新列值数组</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids,string updateField,string[] updateValues)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + 
                 "），对应更新（列" + updateField + "的值 " + String.Join(",",updateValues) + "）");
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1111,7 +1111,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新列值数组</param>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) +
                 "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
@@ -1164,7 +1164,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1179,7 +1179,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">数据列</param>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
 
@@ -1221,7 +1221,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1236,7 +1236,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">数据列</param>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
 
@@ -1278,7 +1278,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">Web Service方法返回的错误消息</param>
         public string Add(BaseUserInfo userInfo, LockerUseDetaiEntity entity, out string statusCode, out string statusMessage)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Add");
 
@@ -1340,7 +1340,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;                            
         }
         #endregion
@@ -1355,7 +1355,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">Web Service方法返回的错误消息</param>
         public int Update(BaseUserInfo userInfo, LockerUseDetaiEntity entity, out string statusCode, out string statusMessage)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
 
@@ -1403,7 +1403,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1416,7 +1416,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">主键</param>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
 
@@ -1457,7 +1457,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1470,7 +1470,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">操作者信息</param>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
 
@@ -1512,7 +1512,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             
             return result;
         }
@@ -1526,7 +1526,7 @@ namespace DotNet.Business.OneCard
         /// <param name="userInfo">操作者信息</param>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
 
@@ -1568,7 +1568,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             
             return result;
         }
@@ -1582,7 +1582,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
 
@@ -1623,7 +1623,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1638,7 +1638,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">Web Service方法返回的错误消息</param>
         public string BatchAdd(BaseUserInfo userInfo, LockerUseDetaiEntity[] entities, out string statusCode, out string statusMessage)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchAdd");
 
@@ -1690,7 +1690,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1705,7 +1705,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">Web Service方法返回的错误消息</param>
         public int BatchUpdate(BaseUserInfo userInfo, LockerUseDetaiEntity[] entities, out string statusCode, out string statusMessage)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
 
@@ -1758,7 +1758,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1771,7 +1771,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ids">主键数组</param>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
 
@@ -1816,7 +1816,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1829,7 +1829,7 @@ namespace DotNet.Business.OneCard
         /// <param name="codes">编号数组</param>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            Int32 startDateTicks = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             
@@ -1875,7 +1875,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), startDateTicks);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -1663,7 +1663,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响记录数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            var callTimes = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             var result = 0;
             string[] ids = null;
@@ -1706,7 +1706,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), callTimes);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -42,7 +42,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
             DataTable dataTable = new DataTable(TicketBuPiaoEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -98,7 +98,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -142,7 +142,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -158,7 +158,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -202,7 +202,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -222,7 +222,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dataTable = new DataTable(TicketBuPiaoEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -261,7 +261,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
         #endregion
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据实体</returns>
         public TicketBuPiaoEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             TicketBuPiaoEntity resultEntity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -316,7 +316,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultEntity;
         }
         #endregion
@@ -330,7 +330,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据实体</returns>
         public TicketBuPiaoEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             TicketBuPiaoEntity resultEntity = null;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -369,7 +369,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultEntity;
         }
         #endregion
@@ -385,7 +385,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据实体</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string fieldId;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldId;
         }
         #endregion
@@ -439,7 +439,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据实体</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string fieldName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldName;
         }
         #endregion
@@ -492,7 +492,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据实体</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string fieldName;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -531,7 +531,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldName;
         }
         #endregion
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
         /// <returns>值</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string fieldValue;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -587,7 +587,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldValue;
         }
         #endregion
@@ -602,7 +602,7 @@ namespace DotNet.Business.OneCard
         /// <returns>单个属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string fieldValue;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -641,7 +641,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldValue;
         }
         #endregion
@@ -656,7 +656,7 @@ namespace DotNet.Business.OneCard
         /// <returns>单个属性值</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string fieldValue;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -695,7 +695,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return fieldValue;
         }
         #endregion
@@ -712,7 +712,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -753,7 +753,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -809,7 +809,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -824,7 +824,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -869,7 +869,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -885,7 +885,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -934,7 +934,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -950,7 +950,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1003,7 +1003,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1018,7 +1018,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新属性字段对应的字段值表</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1075,7 +1075,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1083,7 +1083,7 @@ namespace DotNet.Business.OneCard
         #region public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1136,7 +1136,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1155,7 +1155,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] resultValues;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1194,7 +1194,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultValues;
         }
         #endregion
@@ -1209,7 +1209,7 @@ namespace DotNet.Business.OneCard
         /// <returns>属性数组</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + DotNet.Utilities.ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] resultValues;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1248,7 +1248,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return resultValues;
         }
         #endregion
@@ -1265,7 +1265,7 @@ namespace DotNet.Business.OneCard
         /// <returns>Id标识</returns>
         public string Add(BaseUserInfo userInfo, TicketBuPiaoEntity entity, out string statusCode,out string statusMessage)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string result = string.Empty;
             statusCode = string.Empty;
@@ -1308,7 +1308,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1324,7 +1324,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int Update(BaseUserInfo userInfo, TicketBuPiaoEntity entity, out string statusCode, out string statusMessage)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int result = 0;
             statusCode = string.Empty;
@@ -1368,7 +1368,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1422,7 +1422,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1436,7 +1436,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1475,7 +1475,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1489,7 +1489,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + DotNet.Utilities.ConvertUtil.ParametersToString(parameters));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1528,7 +1528,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1542,7 +1542,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1581,7 +1581,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1599,7 +1599,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public string BatchAdd(BaseUserInfo userInfo, TicketBuPiaoEntity[] entities, out string statusCode,out string statusMessage)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string result = string.Empty;
             statusCode = string.Empty;
@@ -1648,7 +1648,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1664,7 +1664,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int BatchUpdate(BaseUserInfo userInfo, TicketBuPiaoEntity[] entities, out string statusCode,out string statusMessage)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int result = 0;
             statusCode = string.Empty;
@@ -1715,7 +1715,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1729,7 +1729,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1772,7 +1772,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -1786,7 +1786,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响的记录数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            int debugStart = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             DotNet.Utilities.LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] strIds = null;
@@ -1831,7 +1831,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

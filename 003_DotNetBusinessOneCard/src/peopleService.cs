@@ -33,7 +33,7 @@ namespace DotNet.Business.OneCard
 
     public System.Data.DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
     {
-       int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+       int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
      LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" +fieldName+" in (" + string.Join(",", values) + ")");
       DataTable dataTable = new DataTable(peopleEntity.TableName);
       using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -73,7 +73,7 @@ namespace DotNet.Business.OneCard
             }
         }
 
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
         return dataTable;
     }
 
@@ -87,7 +87,7 @@ namespace DotNet.Business.OneCard
     /// <returns></returns>
     public System.Data.DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
     {
-       int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+       int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
      LogUtil.WriteLog(" User: " + userInfo.RealName +  "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
       if (string.IsNullOrEmpty(sort))
       {
@@ -131,7 +131,7 @@ namespace DotNet.Business.OneCard
             }
         }
 
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
         return dataTable;
     }
 
@@ -145,7 +145,7 @@ namespace DotNet.Business.OneCard
     /// <returns></returns>
     public System.Data.DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
     {
-       int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+       int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
      LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName+ "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + parameters.ParametersToString() + "，排序：" + sort);
       if (string.IsNullOrEmpty(sort))
       {
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
             }
         }
 
-        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+        BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
         return dataTable;
     }
 
@@ -207,7 +207,7 @@ namespace DotNet.Business.OneCard
         /// <returns>DataTable</returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-         int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+         int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
              LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable dataTable = new DataTable(peopleEntity.TableName);
             using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -245,7 +245,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -414,7 +414,7 @@ namespace DotNet.Business.OneCard
     /// <returns>目标数据列</returns>
     public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName +  "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string property;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -453,7 +453,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
     }
 
@@ -466,7 +466,7 @@ namespace DotNet.Business.OneCard
     /// <returns>目标数据列</returns>
     public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key+"="+parameter.Value.ToString() + "，获取数据列：" + targetField);
             string property;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -505,7 +505,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
     }
 
@@ -518,7 +518,7 @@ namespace DotNet.Business.OneCard
     /// <returns>目标数据列</returns>
     public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + parameters.ParametersToString() + "，获取数据列：" + targetField);
             string property;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -557,7 +557,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return property;
     }
 
@@ -570,7 +570,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public  int SetProperty(BaseUserInfo userInfo,string id,  List<KeyValuePair<string, object>> parameters)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + parameters.ParametersToString());
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -611,7 +611,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -624,7 +624,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
          LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + whereParameter.ParametersToString() + "），更新：（" + parameters.ParametersToString() + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
     
@@ -678,7 +678,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
          LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + whereParameters.ParametersToString() + "），更新：（" + parameters.ParametersToString() + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -722,7 +722,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -736,7 +736,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, KeyValuePair<string, object> parameter)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
          LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + parameter.ParametersToString() + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -783,7 +783,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -797,7 +797,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, List<KeyValuePair<string, object>> parameters)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
          LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + parameters.ParametersToString() + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -848,7 +848,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField,  string[] updateValues)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" +string.Join(",",ids)+ "），对应更新（列" + updateField + "的值 " +string.Join(",",updateValues) + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -916,7 +916,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart); ;
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime); ;
             return returnValue;
     }
 
@@ -990,7 +990,7 @@ namespace DotNet.Business.OneCard
     /// <returns>目标列数组</returns>
     public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName+" in ("+ string.Join(",",values)  + ")，获取列数组：" + targetField);
             string[] properties;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1028,7 +1028,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return properties;
     }
 
@@ -1041,7 +1041,7 @@ namespace DotNet.Business.OneCard
     /// <returns>列值数组</returns>
     public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + whereParameters.ParametersToString() + "，获取列值数组：" + targetField);
             string[] properties;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1079,7 +1079,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return properties;
     }
 
@@ -1093,7 +1093,7 @@ namespace DotNet.Business.OneCard
     /// <returns>新的实体主键</returns>
         public string Add(BaseUserInfo userInfo, peopleEntity entity,  out string statusCode, out string statusMessage)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1134,7 +1134,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
          }
         }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
     }
 
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功</returns>
         public int Update(BaseUserInfo userInfo, peopleEntity entity,  out string statusCode, out string statusMessage)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 			int returnValue = 0;
 			statusCode = string.Empty;
@@ -1191,7 +1191,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
          }
         }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -1203,7 +1203,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetDeleted(BaseUserInfo userInfo, string id)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1243,7 +1243,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -1255,7 +1255,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1295,7 +1295,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -1307,7 +1307,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功，其他失败</returns>
     public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + parameters.ParametersToString());
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1347,7 +1347,7 @@ namespace DotNet.Business.OneCard
                     userCenterDbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -1411,7 +1411,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功</returns>
         public string BatchAdd(BaseUserInfo userInfo,  peopleEntity[] entities, out string statusCode, out string statusMessage)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1459,7 +1459,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
          }
         }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
              return id;
     }
 
@@ -1473,7 +1473,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功</returns>
         public int BatchUpdate(BaseUserInfo userInfo, peopleEntity[] entities,  out string statusCode, out string statusMessage)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnValue = 0;
             statusCode = string.Empty;
@@ -1521,7 +1521,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
          }
         }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.OneCard
     /// <returns>大于0成功</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
     {
-            int debugStart=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
+            int debugStartTime=BaseBusinessLogic.StartDebug(userInfo,MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："+ string.Join(",",ids));
             int returnValue = 0;
             using (IDbHelper userCenterDbHelper=DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType,null))
@@ -1576,7 +1576,7 @@ namespace DotNet.Business.OneCard
                 userCenterDbHelper.Close();
          }
         }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnValue;
     }
 

@@ -29,7 +29,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">关键列值数组</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             var dt = new DataTable(socialAddMoneyEntity.TableName);
@@ -69,7 +69,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -83,7 +83,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -126,7 +126,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null, string sort = null)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -183,7 +183,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -201,7 +201,7 @@ namespace DotNet.Business.OneCard
         /// <param name="group">分组</param>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             var dt = new DataTable(socialAddMoneyEntity.TableName);
 
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return dt;
         }
@@ -254,7 +254,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">关键字(主键)</param>
         public socialAddMoneyEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
             socialAddMoneyEntity socialAddMoneyEntity = null;
@@ -293,7 +293,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return socialAddMoneyEntity;
         }
@@ -305,7 +305,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">唯一编码</param>
         public socialAddMoneyEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             socialAddMoneyEntity socialAddMoneyEntity = null;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -343,7 +343,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return socialAddMoneyEntity;
         }
@@ -355,7 +355,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编码</param>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string propertyValue;
 
@@ -394,7 +394,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -406,7 +406,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编码</param>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string propertyValue;
 
@@ -445,7 +445,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -457,7 +457,7 @@ namespace DotNet.Business.OneCard
         /// <param name="Id">主键值</param>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string propertyValue;
 
@@ -496,7 +496,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -509,7 +509,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">获取列</param>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
 
             string propertyValue;
@@ -548,7 +548,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -561,7 +561,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">获取列</param>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
 
             string propertyValue;
@@ -600,7 +600,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -613,7 +613,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">获取列</param>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
 
             string propertyValue;
@@ -652,7 +652,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return propertyValue;
         }
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数值数组</param>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
 
             int k = 0;
@@ -706,7 +706,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -720,7 +720,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter,
             List<KeyValuePair<string, object>> parameters)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int k = 0;
@@ -762,7 +762,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -776,7 +776,7 @@ namespace DotNet.Business.OneCard
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters,
             List<KeyValuePair<string, object>> parameters)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int k = 0;
@@ -821,7 +821,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -835,7 +835,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">参数键值</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int k = 0;
@@ -882,7 +882,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -896,7 +896,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数键值列表</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int k = 0;
@@ -946,7 +946,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -961,7 +961,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">更新对应值</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
 
             int k = 0;
@@ -1016,7 +1016,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return k;
         }
@@ -1029,7 +1029,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">属性值</param>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
             int returnValue = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1075,7 +1075,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnValue;
         }
@@ -1089,7 +1089,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">获取列</param>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + string.Join(",", values) + ")，获取列数组：" + targetField);
             string[] targetValues;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1127,7 +1127,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return targetValues;
         }
@@ -1140,7 +1140,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">获取列</param>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] targetValues;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1178,7 +1178,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return targetValues;
         }
@@ -1192,7 +1192,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public string Add(BaseUserInfo userInfo, socialAddMoneyEntity entity, out string statusCode, out string statusMessage)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string id = string.Empty;
             statusCode = string.Empty;
@@ -1233,7 +1233,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return id;
         }
@@ -1247,7 +1247,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public int Update(BaseUserInfo userInfo, socialAddMoneyEntity entity, out string statusCode, out string statusMessage)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int result = 0;
             statusCode = string.Empty;
@@ -1290,7 +1290,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1302,7 +1302,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">序号</param>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int result = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1340,7 +1340,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1352,7 +1352,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">条件</param>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int result = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1390,7 +1390,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1402,7 +1402,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int result = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1440,7 +1440,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1452,7 +1452,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1490,7 +1490,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1504,7 +1504,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public string BatchAdd(BaseUserInfo userInfo, socialAddMoneyEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1555,7 +1555,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1569,7 +1569,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">返回状态信息</param>
         public int BatchUpdate(BaseUserInfo userInfo, socialAddMoneyEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1619,7 +1619,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1631,7 +1631,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ids">ids</param>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
             int result = 0;
             using (var dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1672,7 +1672,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }
@@ -1684,7 +1684,7 @@ namespace DotNet.Business.OneCard
         /// <param name="codes">code</param>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            var watch = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int result = 0;
             string[] ids = null;
@@ -1727,7 +1727,7 @@ namespace DotNet.Business.OneCard
                     dbHelper.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), watch);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return result;
         }

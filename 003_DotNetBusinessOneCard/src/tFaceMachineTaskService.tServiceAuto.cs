@@ -26,7 +26,7 @@ namespace DotNet.Business.OneCard
         /// <param name="values">值数组</param>
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName
                 + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             System.Data.DataTable dataTable = new System.Data.DataTable(tFaceMachineTaskEntity.TableName);
@@ -71,7 +71,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -84,7 +84,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, string selectField = null, string whereSql = null,string sort = null)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField
                 + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -133,7 +133,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
 
         }
@@ -148,7 +148,7 @@ namespace DotNet.Business.OneCard
         public System.Data.DataTable GetDataTable(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string selectField = null,
             string sort = null)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField
                 + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -214,7 +214,7 @@ namespace DotNet.Business.OneCard
         /// <param name="group">分组字段</param>
         public System.Data.DataTable GetDataTableByPage(DotNet.Utilities.BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField
                 + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             System.Data.DataTable dataTable = new System.Data.DataTable(tFaceMachineTaskEntity.TableName);
@@ -259,7 +259,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return dataTable;
         }
 
@@ -270,7 +270,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">自增字段</param>
         public tFaceMachineTaskEntity GetEntity(DotNet.Utilities.BaseUserInfo userInfo, string id)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tFaceMachineTaskEntity tFaceMachineTaskEntity = null;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -311,7 +311,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return tFaceMachineTaskEntity;
         }
 
@@ -322,7 +322,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public tFaceMachineTaskEntity GetEntityByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code："
                 + code);
             tFaceMachineTaskEntity tFaceMachineTaskEntity = null;
@@ -364,7 +364,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return tFaceMachineTaskEntity;
         }
 
@@ -375,7 +375,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public string GetIdByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code："
                 + code + "，获取 Id");
             string id;
@@ -416,7 +416,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return id;
         }
 
@@ -427,7 +427,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public string GetNameByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code："
                 + code + "，获取 Name");
             string name;
@@ -468,7 +468,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 
@@ -479,7 +479,7 @@ namespace DotNet.Business.OneCard
         /// <param name="Id">Id</param>
         public string GetNameById(DotNet.Utilities.BaseUserInfo userInfo, string Id)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id："
                 + Id + "，获取 Name");
             string name;
@@ -520,7 +520,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 
@@ -532,7 +532,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, string targetField)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ："
                 + id + " ，获取数据列：" + targetField);
             string name;
@@ -574,7 +574,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件："
                 + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string name;
@@ -628,7 +628,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 
@@ -640,7 +640,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">目标字段</param>
         public string GetProperty(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件："
                 + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string name;
@@ -682,7 +682,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return name;
         }
 		
@@ -694,7 +694,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" 
                 + id + ")："+  ConvertUtil.ParametersToString(parameters));
             int result = 0;
@@ -736,7 +736,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 		
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（"
                 + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -791,7 +791,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -803,7 +803,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（："
                 + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -849,7 +849,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -862,7 +862,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">参数</param>
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, Object[] values, KeyValuePair<string, object> parameter)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（"
                 + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int result = 0;
@@ -911,7 +911,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -924,7 +924,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetProperty(DotNet.Utilities.BaseUserInfo userInfo, string name, Object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values)
                 + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int result = 0;
@@ -977,14 +977,14 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
 
         public int SetBatchProperties(DotNet.Utilities.BaseUserInfo userInfo,string[] ids, string updateField,string[] updateValues)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in ("+String.Join(",", ids)
                 + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) 
                 + "）");
@@ -1044,13 +1044,13 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
         public int SetBatchPropertiesByCode(DotNet.Utilities.BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes)
                 + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues)
                 + "）");
@@ -1102,7 +1102,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1116,7 +1116,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件："
                 + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
             string[] result;
@@ -1158,7 +1158,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
 
         }
@@ -1172,7 +1172,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public string[] GetProperties(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件："
                 + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] result;
@@ -1214,7 +1214,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1227,7 +1227,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">执行状态描述</param>
         public string Add(DotNet.Utilities.BaseUserInfo userInfo, tFaceMachineTaskEntity entity, out string statusCode, out string statusMessage)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
 
             string result = string.Empty;
@@ -1271,7 +1271,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1284,7 +1284,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">执行状态描述</param>
         public int Update(DotNet.Utilities.BaseUserInfo userInfo, tFaceMachineTaskEntity entity, out string statusCode, out string statusMessage)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
 
             int result = 0;
@@ -1331,7 +1331,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1342,7 +1342,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">Id</param>
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, string id)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（"+ id + "）");
             int result = 0;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1383,7 +1383,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1394,7 +1394,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">参数</param>
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件："+ parameter.Key +"="+parameter.Value.ToString());
             int result = 0;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1435,7 +1435,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1446,7 +1446,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">参数数组</param>
         public int SetDeleted(DotNet.Utilities.BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数："+ ConvertUtil.ParametersToString(parameters));
             int result = 0;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1487,7 +1487,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1498,7 +1498,7 @@ namespace DotNet.Business.OneCard
         /// <param name="code">编号</param>
         public int SetDeletedByCode(DotNet.Utilities.BaseUserInfo userInfo, string code)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int result = 0;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1538,7 +1538,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1551,7 +1551,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">执行状态描述</param>
         public string BatchAdd(DotNet.Utilities.BaseUserInfo userInfo, tFaceMachineTaskEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
 
             string result = string.Empty;
@@ -1602,7 +1602,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1615,7 +1615,7 @@ namespace DotNet.Business.OneCard
         /// <param name="statusMessage">执行状态描述</param>
         public int BatchUpdate(DotNet.Utilities.BaseUserInfo userInfo, tFaceMachineTaskEntity[] entities, out string statusCode, out string statusMessage)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
 
             int result = 0;
@@ -1667,7 +1667,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1678,7 +1678,7 @@ namespace DotNet.Business.OneCard
         /// <param name="ids">Id数组</param>
         public int BatchSetDelete(DotNet.Utilities.BaseUserInfo userInfo, string[] ids)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids："+ String.Join(",", ids));
             int result = 0;
             using (IDbHelper ucDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1721,7 +1721,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 
@@ -1732,7 +1732,7 @@ namespace DotNet.Business.OneCard
         /// <param name="codes">Code数组</param>
         public int BatchSetDeleteByCodes(DotNet.Utilities.BaseUserInfo userInfo, string[] codes)
         {
-            int startDebugNo = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            int debugStartTime = DotNet.Utilities.BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code："+ String.Join(",", codes));
             int result = 0;
             string[] ids = null;
@@ -1778,7 +1778,7 @@ namespace DotNet.Business.OneCard
                     ucDbHelper.Close();
                 }
             }
-            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), startDebugNo);
+            DotNet.Utilities.BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
 

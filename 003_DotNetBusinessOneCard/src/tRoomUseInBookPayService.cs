@@ -32,7 +32,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
 
             DataTable returnDT = new DataTable(tRoomUseInBookPayEntity.TableName);
@@ -74,7 +74,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -132,7 +132,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
 
@@ -146,7 +146,7 @@ namespace DotNet.Business.OneCard
         /// <returns>数据表</returns>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             if (string.IsNullOrEmpty(sort))
             {
@@ -190,7 +190,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -211,7 +211,7 @@ namespace DotNet.Business.OneCard
         /// <returns></returns>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             DataTable returnDT = new DataTable(tRoomUseInBookPayEntity.TableName);
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -250,7 +250,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnDT;
         }
         #endregion
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回单实体</returns>
         public tRoomUseInBookPayEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             tRoomUseInBookPayEntity entity = null;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -304,7 +304,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -316,7 +316,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回单实体</returns>
         public tRoomUseInBookPayEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             tRoomUseInBookPayEntity entity = null;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -354,7 +354,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return entity;
         }
 
@@ -370,7 +370,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -408,7 +408,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -462,7 +462,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -478,7 +478,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回Name</returns>
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -516,7 +516,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -535,7 +535,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -573,7 +573,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -625,7 +625,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             string returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -677,7 +677,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -695,7 +695,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回自动增长列值</returns>
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -734,7 +734,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -751,7 +751,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回自动增长列值</returns>
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -792,7 +792,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -808,7 +808,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">并列的列</param>
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -851,7 +851,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -867,7 +867,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameter">更新的字段和值</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -914,7 +914,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -927,7 +927,7 @@ namespace DotNet.Business.OneCard
         /// <param name="parameters">并列的更新的列</param>
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -977,7 +977,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -993,7 +993,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">新值列表</param>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1050,7 +1050,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1063,7 +1063,7 @@ namespace DotNet.Business.OneCard
         /// <param name="updateValues">新值</param>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1128,7 +1128,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列表</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
             string[] returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1167,7 +1167,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
 
             return returnStr;
         }
@@ -1181,7 +1181,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回对应列</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             string[] returnStr;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1220,7 +1220,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -1243,7 +1243,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回新增记录的Id. -1:已存在相同的编号,-2:已存在相同的名称</returns>
         public string Add(BaseUserInfo userInfo, tRoomUseInBookPayEntity entity, out string statusCode, out string statusMessage)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             string returnStr = String.Empty;
             statusCode = string.Empty;
@@ -1285,7 +1285,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1303,7 +1303,7 @@ namespace DotNet.Business.OneCard
         /// <returns> -1:已存在相同的编号,-2:已存在相同的名称</returns>
         public int Update(BaseUserInfo userInfo, tRoomUseInBookPayEntity entity, out string statusCode, out string statusMessage)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             int returnStr = 0;
             statusCode = string.Empty;
@@ -1347,7 +1347,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -1366,7 +1366,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回成功数(1)</returns>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1404,7 +1404,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1420,7 +1420,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回成功数</returns>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1458,7 +1458,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1470,7 +1470,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回成功数</returns>
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1508,7 +1508,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
         #endregion
@@ -1523,7 +1523,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回成功（1）</returns>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1561,7 +1561,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1583,7 +1583,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回新增记录的Id.</returns>
         public string BatchAdd(BaseUserInfo userInfo, tRoomUseInBookPayEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             string returnStr = string.Empty;
             statusCode = string.Empty;
@@ -1631,7 +1631,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1649,7 +1649,7 @@ namespace DotNet.Business.OneCard
         /// <returns> -1:已存在相同的编号,-2:已存在相同的名称</returns>
         public int BatchUpdate(BaseUserInfo userInfo, tRoomUseInBookPayEntity[] entities, out string statusCode, out string statusMessage)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             int returnStr = 0;
             statusCode = string.Empty;
@@ -1697,7 +1697,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1713,7 +1713,7 @@ namespace DotNet.Business.OneCard
         /// <returns>成功个数</returns>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             int returnStr = 0;
             using (var dbHelperCenter = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1755,7 +1755,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 
@@ -1767,7 +1767,7 @@ namespace DotNet.Business.OneCard
         /// <returns>成功个数</returns>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-            var debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
             int returnStr = 0;
             string[] tempIds = null;
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
                     dbHelperCenter.Close();
                 }
             }
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return returnStr;
         }
 

@@ -30,7 +30,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, String fieldName, String[] values)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + String.Join(",", values) + ")");
             #endregion
             DataTable dataTable = new DataTable(tRoomUseInOrderEntity.TableName);
@@ -77,7 +77,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return dataTable;
         }
@@ -93,7 +93,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, String selectField = null, String whereSql = null, String sort = null)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表02，返回DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort);
             #endregion
 
@@ -145,7 +145,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return dataTable;
         }
@@ -161,7 +161,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> parameters, String selectField = null, String sort = null)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：获取数据表03，返回DT：" + selectField + "，条件：" + ConvertUtil.ParametersToString(parameters) + "，排序：" + sort);
             #endregion
             if (string.IsNullOrEmpty(sort))
@@ -212,7 +212,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return dataTable;
         }
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, String selectField = null, String whereSql = null, String group = null)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取分页数据表01，分页取DT：" + selectField + "，条件：" + whereSql + "，排序：" + sort + "，页：" + pageIndex);
             #endregion
             DataTable dataTable = new DataTable(tRoomUseInOrderEntity.TableName);
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return dataTable;
         }
@@ -293,7 +293,7 @@ namespace DotNet.Business.OneCard
         public tRoomUseInOrderEntity GetEntity(BaseUserInfo userInfo, String id)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
             #endregion
             tRoomUseInOrderEntity entity = null;
@@ -339,7 +339,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return entity;
         }
@@ -353,7 +353,7 @@ namespace DotNet.Business.OneCard
         public tRoomUseInOrderEntity GetEntityByCode(BaseUserInfo userInfo, String code)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetEntityByCode，获取实体 Code：" + code);
             #endregion
             tRoomUseInOrderEntity entity = null;
@@ -399,7 +399,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return entity;
         }
@@ -415,7 +415,7 @@ namespace DotNet.Business.OneCard
         public String GetIdByCode(BaseUserInfo userInfo, String code)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetIdByCode，根据 Code：" + code + "，获取 Id");
             #endregion
             String result;
@@ -461,7 +461,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -475,7 +475,7 @@ namespace DotNet.Business.OneCard
         public String GetNameByCode(BaseUserInfo userInfo, String code)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
             #endregion
             String result;
@@ -521,7 +521,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -535,7 +535,7 @@ namespace DotNet.Business.OneCard
         public String GetNameById(BaseUserInfo userInfo, String Id)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
             #endregion
             String result;
@@ -581,7 +581,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -596,7 +596,7 @@ namespace DotNet.Business.OneCard
         public String GetProperty(BaseUserInfo userInfo, String id, String targetField)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty01，根据 Id ：" + id + " ，获取数据列：" + targetField);
             #endregion
             String result;
@@ -642,7 +642,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -657,7 +657,7 @@ namespace DotNet.Business.OneCard
         public String GetProperty(BaseUserInfo userInfo, KeyValuePair<String, Object> parameter, String targetField)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty02，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列：" + targetField);
             #endregion
             String result;
@@ -704,7 +704,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -719,7 +719,7 @@ namespace DotNet.Business.OneCard
         public String GetProperty(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> parameters, String targetField)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperty03，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列：" + targetField);
             #endregion
             String result;
@@ -766,7 +766,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -780,7 +780,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, String id, List<KeyValuePair<String, Object>> parameters)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
             #endregion
             Int32 result = 0;
@@ -827,7 +827,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -842,7 +842,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, KeyValuePair<String, Object> whereParameter, List<KeyValuePair<String, Object>> parameters)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             #endregion
             Int32 result = 0;
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -905,7 +905,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> whereParameters, List<KeyValuePair<String, Object>> parameters)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             #endregion
             Int32 result = 0;
@@ -956,7 +956,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -972,7 +972,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, String name, object[] values, KeyValuePair<String, Object> parameter)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
             #endregion
             Int32 result = 0;
@@ -1027,7 +1027,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1043,7 +1043,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, String name, object[] values, List<KeyValuePair<String, Object>> parameters)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
             #endregion
             Int32 result = 0;
@@ -1102,7 +1102,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetBatchProperties(BaseUserInfo userInfo, String[] ids, String updateField, String[] updateValues)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             #endregion
             Int32 result = 0;
@@ -1182,7 +1182,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1198,7 +1198,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetBatchPropertiesByCode(BaseUserInfo userInfo, String[] codes, String updateField, String[] updateValues)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
             #endregion
             Int32 result = 0;
@@ -1253,7 +1253,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
         public String[] GetProperties(BaseUserInfo userInfo, String fieldName, String[] values, String targetField)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
             #endregion
             String[] result;
@@ -1315,7 +1315,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1330,7 +1330,7 @@ namespace DotNet.Business.OneCard
         public String[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> whereParameters, String targetField)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
             #endregion
             String[] result;
@@ -1378,7 +1378,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1396,7 +1396,7 @@ namespace DotNet.Business.OneCard
         public String Add(BaseUserInfo userInfo, tRoomUseInOrderEntity entity, out string statusCode, out string statusMessage)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
             #endregion
             String result = String.Empty;
@@ -1446,7 +1446,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1462,7 +1462,7 @@ namespace DotNet.Business.OneCard
         public Int32 Update(BaseUserInfo userInfo, tRoomUseInOrderEntity entity, out string statusCode, out string statusMessage)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
             #endregion
             Int32 result = 0;
@@ -1514,7 +1514,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1528,7 +1528,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetDeleted(BaseUserInfo userInfo, String id)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
             #endregion
             Int32 result = 0;
@@ -1574,7 +1574,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1588,7 +1588,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetDeleted(BaseUserInfo userInfo, KeyValuePair<String, Object> parameter)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
             #endregion
             Int32 result = 0;
@@ -1633,7 +1633,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1647,7 +1647,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<String, Object>> parameters)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
             #endregion
             Int32 result = 0;
@@ -1692,7 +1692,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1705,7 +1705,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetDeletedByCode(BaseUserInfo userInfo, String code)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
             #endregion
             Int32 result = 0;
@@ -1753,7 +1753,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1769,7 +1769,7 @@ namespace DotNet.Business.OneCard
         public String BatchAdd(BaseUserInfo userInfo, tRoomUseInOrderEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchAdd");
             #endregion
             String result = String.Empty;
@@ -1827,7 +1827,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1843,7 +1843,7 @@ namespace DotNet.Business.OneCard
         public Int32 BatchUpdate(BaseUserInfo userInfo, tRoomUseInOrderEntity[] entities, out string statusCode, out string statusMessage)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchUpdate");
             #endregion
             Int32 result = 0;
@@ -1902,7 +1902,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1916,7 +1916,7 @@ namespace DotNet.Business.OneCard
         public Int32 BatchSetDelete(BaseUserInfo userInfo, String[] ids)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + String.Join(",", ids));
             #endregion
             Int32 result = 0;
@@ -1963,7 +1963,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }
@@ -1977,7 +1977,7 @@ namespace DotNet.Business.OneCard
         public Int32 BatchSetDeleteByCodes(BaseUserInfo userInfo, String[] codes)
         {
             #region 系统级别信息
-            Int32 debugStart = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
+            Int32 debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：BatchSetDeleteByCodes，Code：" + String.Join(",", codes));
             #endregion
             Int32 result = 0;
@@ -2028,7 +2028,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             #region 系统级别信息
-            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStart);
+            BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
             #endregion
             return result;
         }

@@ -29,7 +29,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -89,7 +89,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, String name, Object[] values, KeyValuePair<string, object> parameter)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty04，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
@@ -172,7 +172,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -189,7 +189,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetProperty(BaseUserInfo userInfo, String name, Object[] values, List<KeyValuePair<string, object>> parameters)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetProperty05，条件：（" + name + ":" + String.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -282,7 +282,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + String.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
@@ -357,7 +357,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -374,7 +374,7 @@ namespace DotNet.Business.OneCard
         public Int32 SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + String.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + String.Join(",", updateValues) + "）");
 
@@ -439,7 +439,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -456,7 +456,7 @@ namespace DotNet.Business.OneCard
         public String[] GetProperties(BaseUserInfo userInfo, String fieldName, String[] values, string targetField)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties01，根据条件：" + fieldName + " in (" + String.Join(",", values) + ")，获取列数组：" + targetField);
@@ -510,7 +510,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -526,7 +526,7 @@ namespace DotNet.Business.OneCard
         public String[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, string targetField)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetProperties02，条件：" + ConvertUtil.ParametersToString(whereParameters) + "，获取列值数组：" + targetField);
@@ -580,7 +580,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -602,7 +602,7 @@ namespace DotNet.Business.OneCard
         public String Add(BaseUserInfo userInfo, tbticketsaleEntity entity, out string statusCode, out string statusMessage)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Add");
@@ -660,7 +660,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -677,7 +677,7 @@ namespace DotNet.Business.OneCard
         public int Update(BaseUserInfo userInfo, tbticketsaleEntity entity, out string statusCode, out string statusMessage)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：Update");
@@ -737,7 +737,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -752,7 +752,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted01，Id（" + id + "）");
@@ -806,7 +806,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -821,7 +821,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
@@ -875,7 +875,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion
@@ -890,7 +890,7 @@ namespace DotNet.Business.OneCard
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             //1.开始调试
-            var methodStart = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
+            var debugStartTime = BaseBusinessLogic.StartDebug(userInfo, System.Reflection.MethodBase.GetCurrentMethod());
 
             //2.调试参数。需根据实际情况来调整。如遇到参数非字符串时，需在这里增加判断与强制类型转换。
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
@@ -944,7 +944,7 @@ namespace DotNet.Business.OneCard
             }
 
             //4.强制结束调试
-            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), methodStart);
+            BaseBusinessLogic.EndDebug(System.Reflection.MethodBase.GetCurrentMethod(), debugStartTime);
             return result;
         }
         #endregion

@@ -21,7 +21,7 @@ namespace DotNet.Business.OneCard
 
         public DataTable GetDataTable(BaseUserInfo userInfo, string fieldName, string[] values)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，方法：获取数据表01， 返回数据：*，条件：" + fieldName + " in (" + string.Join(",", values) + ")");
 
             DataTable result = new DataTable(tcinfopushEntity.TableName);
@@ -63,7 +63,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, string selectField = null, string whereSql = null, string sort = null)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "获取数据表02" + "，返回DT：" + selectField + "，条件："+whereSql+"，排序："+ sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -128,7 +128,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
@@ -147,7 +147,7 @@ namespace DotNet.Business.OneCard
         /// <param name="sort">排序</param>
         public DataTable GetDataTable(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> parameters, string selectField = null, string sort = null)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "获取数据表03" + "，返回DT：" + selectField + "，条件："+ConvertUtil.ParametersToString(parameters)+"，排序："+ sort);
 			if (string.IsNullOrEmpty(sort))
 			{
@@ -193,7 +193,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
@@ -216,7 +216,7 @@ namespace DotNet.Business.OneCard
 		/// <param name="group">分组信息</param>
         public DataTable GetDataTableByPage(BaseUserInfo userInfo, out int recordCount, string sort, int pageIndex, int pageSize, string selectField = null, string whereSql = null, string group = null)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "取分页数据表01" + "，分页取DT：" + selectField + "，条件："+whereSql+"，排序："+sort+"，页："+pageIndex);
 
             DataTable result = new DataTable(tcinfopushEntity.TableName);
@@ -257,7 +257,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 #endregion
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public tcinfopushEntity GetEntity(BaseUserInfo userInfo, string id)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "取实体01" + "，获取实体 Id："+ id);
  
             tcinfopushEntity entity = null;
@@ -312,7 +312,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return entity;
         }
 
@@ -324,7 +324,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体</returns>
         public tcinfopushEntity GetEntityByCode(BaseUserInfo userInfo, string code)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "GetEntityByCode" + "，获取实体 Code：" + code);
 			tcinfopushEntity entity = null;
             using (IDbHelper userCenterHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -364,7 +364,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return entity;
         }
 
@@ -376,7 +376,7 @@ namespace DotNet.Business.OneCard
         /// <returns>实体主键的值</returns>
         public string GetIdByCode(BaseUserInfo userInfo, string code)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：" + "GetIdByCode" + "，根据 Code：" + code + "，获取 Id");
 
             string result;
@@ -417,7 +417,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
@@ -429,7 +429,7 @@ namespace DotNet.Business.OneCard
         /// <returns>名称</returns>
         public string GetNameByCode(BaseUserInfo userInfo, string code)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "GetNameByCode" + "，根据 Code：" + code + "，获取 Name");
 
             string result;
@@ -470,13 +470,13 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
         public string GetNameById(BaseUserInfo userInfo, string Id)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "GetNameById" + "，根据 Id：" + Id + "，获取 Name");
 
             string result;
@@ -517,7 +517,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -528,7 +528,7 @@ namespace DotNet.Business.OneCard
 
         public string GetProperty(BaseUserInfo userInfo, string id, string targetField)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "GetProperty01" + "，根据 Id ："+id+" ，获取数据列："+ targetField);
 
             string result;
@@ -569,7 +569,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
         /// <param name="targetField">返回字段</param>
         public string GetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> parameter, string targetField)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "GetProperty02" + "，根据条件：" + parameter.Key + "=" + parameter.Value.ToString() + "，获取数据列："+targetField);
 
             string result;
@@ -627,7 +627,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -645,7 +645,7 @@ namespace DotNet.Business.OneCard
         /// <returns>指定列的内容</returns>
         public string GetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters, string targetField)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "GetProperty03" + "，根据条件：" + ConvertUtil.ParametersToString(parameters) + "，获取数据列："+ targetField);
 
             string result;
@@ -686,7 +686,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -702,7 +702,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, Object>> parameters)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetProperty01" + "，根据id设置列值(Id:" + id +")："+ ConvertUtil.ParametersToString(parameters));
 
             int result = 0;
@@ -744,7 +744,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -759,7 +759,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, Object>> parameters)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetProperty02" + "，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -802,7 +802,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -817,7 +817,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
 		public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> whereParameters, List<KeyValuePair<string, Object>> parameters)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetProperty03" + "，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -863,7 +863,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -880,7 +880,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, KeyValuePair<string, Object> parameter)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetProperty04" + "，条件：（" + name + ":" + string.Join(",", values)+ "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
 
             int result = 0;
@@ -931,7 +931,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -947,7 +947,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
         public int SetProperty(BaseUserInfo userInfo, string name, Object[] values, List<KeyValuePair<string, Object>> parameters)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetProperty05" + "，条件：（" + name + ":" + string.Join(",", values)+ "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
 
             int result = 0;
@@ -1002,7 +1002,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1020,7 +1020,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "SetBatchProperties" + "，批量更新数据： 条件（ ids  in (" + string.Join(",",ids) + "），对应更新（列" + updateField+ "的值 " + string.Join(",", updateValues) + "）");
 
 			int result = 0;
@@ -1081,7 +1081,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
 
         }
@@ -1096,7 +1096,7 @@ namespace DotNet.Business.OneCard
         /// <returns>受影响的行数</returns>
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "SetBatchPropertiesByCode" + "，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField+ "的值 " + string.Join(",", updateValues) + "）");
 
 			int result = 0;
@@ -1148,7 +1148,7 @@ namespace DotNet.Business.OneCard
 
             }
 			
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
 
         }
@@ -1169,7 +1169,7 @@ namespace DotNet.Business.OneCard
         /// <returns>指定列的内容</returns>
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "GetProperties01" + "，根据条件：" + fieldName + " in (" + string.Join(",", values)+ ")，获取列数组：" + targetField);
 
 			string[] result;
@@ -1210,7 +1210,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1224,7 +1224,7 @@ namespace DotNet.Business.OneCard
         /// <returns>指定列的内容</returns>
         public string[] GetProperties(BaseUserInfo userInfo, List<KeyValuePair<string, Object>> whereParameters, string targetField)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "GetProperties02" + "，条件：" + ConvertUtil.ParametersToString(whereParameters)+ "，获取列值数组：" + targetField);
 
             string[] result;
@@ -1265,7 +1265,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1279,7 +1279,7 @@ namespace DotNet.Business.OneCard
         /// </summary>		
 		public string Add(BaseUserInfo userInfo, tcinfopushEntity entity, out string statusCode, out string statusMessage)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "Add");
 
             string result = string.Empty;
@@ -1323,7 +1323,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
@@ -1332,7 +1332,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
 		public int Update(BaseUserInfo userInfo, tcinfopushEntity entity, out string statusCode, out string statusMessage)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "Update");
 			
             int result = 0;
@@ -1378,7 +1378,7 @@ namespace DotNet.Business.OneCard
 				}
 			}
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
 		}
 #endregion
@@ -1389,7 +1389,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetDeleted01" + "，Id（"+ id + "）");
 			
 			int result = 0;
@@ -1431,7 +1431,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1441,7 +1441,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetDeleted02" + "，条件：" + parameter.Key + "=" + parameter.Value.ToString() );
 			
 			int result = 0;
@@ -1482,7 +1482,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1492,7 +1492,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
 		public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "SetDeleted03" + "，参数：" + ConvertUtil.ParametersToString(parameters));
 		
 			int result = 0;
@@ -1533,7 +1533,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
 
         }
@@ -1543,7 +1543,7 @@ namespace DotNet.Business.OneCard
 		/// </summary>
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "SetDeletedByCode" + "，Code（"+ code+"）");
 			
 			int result = 0;
@@ -1585,7 +1585,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 #endregion
@@ -1593,7 +1593,7 @@ namespace DotNet.Business.OneCard
 #region 批量新增/批量更新/批量置删除
         public string BatchAdd(BaseUserInfo userInfo, tcinfopushEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法："+ "BatchAdd");
 			
 			string result = string.Empty;
@@ -1646,13 +1646,13 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
             return result;
         }
 
 		public int BatchUpdate(BaseUserInfo userInfo, tcinfopushEntity[] entities, out string statusCode, out string statusMessage)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "BatchUpdate");
 			
 			int result = 0;
@@ -1707,7 +1707,7 @@ namespace DotNet.Business.OneCard
                 }
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
         }
 
@@ -1716,7 +1716,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "BatchSetDelete" + "，批量设置删除标志 ids："+ string.Join(",", ids));
 
             int result = 0;
@@ -1763,7 +1763,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
 
         }
@@ -1773,7 +1773,7 @@ namespace DotNet.Business.OneCard
         /// </summary>
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
-			int debugStart= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
+			int debugStartTime= BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
 			LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务："+serviceName+"，方法："+ "BatchSetDeleteByCodes" + "，Code：" + string.Join(",", codes));
 
             int result = 0;
@@ -1824,7 +1824,7 @@ namespace DotNet.Business.OneCard
 
             }
 
-			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStart);
+			BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(),debugStartTime);
 			return result;
 
         }
