@@ -38,9 +38,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -50,9 +49,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -101,9 +99,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -113,9 +110,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -164,9 +160,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -176,9 +171,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -224,9 +218,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -236,9 +229,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -270,9 +262,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -282,9 +273,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -316,9 +306,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -328,9 +317,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -362,9 +350,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -374,9 +361,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -408,9 +394,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -420,9 +405,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -454,9 +438,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -466,9 +449,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -500,9 +482,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -512,9 +493,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -546,9 +526,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -558,9 +537,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -592,9 +570,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -604,9 +581,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -639,9 +615,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -651,9 +626,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -687,9 +661,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -699,9 +672,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -740,9 +712,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -752,9 +723,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -795,10 +765,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -808,9 +777,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -859,10 +827,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -872,9 +839,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -923,10 +889,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -936,9 +901,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -992,10 +956,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1005,9 +968,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1039,9 +1001,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1051,9 +1012,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1085,9 +1045,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1097,9 +1056,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1134,9 +1092,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1146,9 +1103,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1185,9 +1141,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1197,9 +1152,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1231,9 +1185,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1243,9 +1196,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1280,9 +1232,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1292,9 +1243,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1326,9 +1276,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1338,9 +1287,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1375,9 +1323,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1387,9 +1334,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1431,10 +1377,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1444,9 +1389,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1489,10 +1433,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1502,9 +1445,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1538,10 +1480,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1551,9 +1492,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1589,10 +1529,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception ex)
 						{
-							Exception ex2 = ex;
 							dbHelperBiz.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-							throw ex2;
+							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+							throw ex;
 						}
 						finally
 						{
@@ -1602,9 +1541,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception ex2 = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, ex2);
-					throw ex2;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{

@@ -81,10 +81,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -94,10 +93,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -156,10 +154,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -169,10 +166,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -231,10 +227,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -244,10 +239,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -303,10 +297,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -316,10 +309,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -369,10 +361,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -382,10 +373,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -436,10 +426,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -449,10 +438,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -504,10 +492,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -517,10 +504,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -572,10 +558,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -585,10 +570,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -640,10 +624,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -653,10 +636,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -709,10 +691,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -722,10 +703,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -775,10 +755,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -788,10 +767,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -841,10 +819,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -854,10 +831,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -910,10 +886,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -923,10 +898,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -975,10 +949,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -988,10 +961,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1044,10 +1016,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1057,10 +1028,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1121,11 +1091,10 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1135,10 +1104,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1203,11 +1171,10 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1217,10 +1184,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1295,11 +1261,10 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 							// 回滚事务
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1309,10 +1274,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1379,10 +1343,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1392,10 +1355,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1450,10 +1412,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1463,10 +1424,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1516,9 +1476,8 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1528,9 +1487,8 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1588,10 +1546,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1601,10 +1558,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1663,10 +1619,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1676,10 +1631,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1732,10 +1686,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1745,10 +1698,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1798,10 +1750,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1811,10 +1762,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1864,10 +1814,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1877,10 +1826,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -1932,10 +1880,9 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -1945,10 +1892,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -2016,12 +1962,11 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							// 回滚事务
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -2031,10 +1976,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -2100,12 +2044,11 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							// 回滚事务
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -2115,10 +2058,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -2178,12 +2120,11 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							// 回滚事务
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -2193,10 +2134,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
@@ -2257,12 +2197,11 @@ namespace DotNet.Business.OneCard
 						}
 						catch (Exception innerException)
 						{
-							Exception exception = innerException;
 
 							// 回滚事务
 							bdbHelper.RollbackTransaction();
-							BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-							throw exception;
+							BaseExceptionManager.LogException(dbHelper, userInfo, innerException);
+							throw innerException;
 						}
 						finally
 						{
@@ -2272,10 +2211,9 @@ namespace DotNet.Business.OneCard
 				}
 				catch (Exception ex)
 				{
-					Exception exception = ex;
 
-					BaseExceptionManager.LogException(dbHelper, userInfo, exception);
-					throw exception;
+					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
+					throw ex;
 				}
 				finally
 				{
