@@ -48,12 +48,12 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-                            tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							table = manager.GetDataTable( fieldName, values, tFaPiaoStockEntity.FieldSortCode);
                             table.TableName = tFaPiaoStockEntity.TableName;
 						}
@@ -64,7 +64,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -105,12 +105,12 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-                            tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							table = manager.GetDataTable(selectField, whereSql, sort);
                             table.TableName = tFaPiaoStockEntity.TableName;
 						}
@@ -121,7 +121,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -162,12 +162,12 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-                            tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							table = manager.GetDataTable(selectField, parameters, sort);
                             table.TableName = tFaPiaoStockEntity.TableName;
 						}
@@ -178,7 +178,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -219,12 +219,12 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-                            table = DbLogic.GetDataTableByPage(dbHelper2, out recordCount, tFaPiaoStockEntity.TableName, tFaPiaoStockEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            table = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, tFaPiaoStockEntity.TableName, tFaPiaoStockEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             table.TableName = tFaPiaoStockEntity.TableName;
 						}
 						catch (Exception ex)
@@ -234,7 +234,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -273,12 +273,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open( this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取实体01", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							entity = manager.GetEntity(id );
 						}
 						catch (Exception ex)
@@ -288,7 +288,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -324,12 +324,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open( this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open( this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							entity = manager.GetEntityByCode(code);
 						}
 						catch (Exception ex)
@@ -339,7 +339,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -380,12 +380,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldCode, code), tFaPiaoStockEntity.FieldId);
 						}
 						catch (Exception ex)
@@ -395,7 +395,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -434,12 +434,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldCode, code), tFaPiaoStockEntity.FieldName);
 						}
 						catch (Exception ex)
@@ -449,7 +449,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -485,12 +485,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldId, Id), tFaPiaoStockEntity.FieldName);
 						}
 						catch (Exception ex)
@@ -500,7 +500,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -540,12 +540,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性01", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldId, id), targetField);
 						}
 						catch (Exception ex)
@@ -555,7 +555,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -592,12 +592,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性02", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(parameter, targetField);
 						}
 						catch (Exception ex)
@@ -607,7 +607,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -645,12 +645,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "获取属性03", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValue = manager.GetProperty(parameters, targetField);
 						}
 						catch (Exception ex)
@@ -660,7 +660,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -700,13 +700,13 @@ namespace DotNet.Business.OneCard
 				try
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-                            tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							string updateLog = manager.GetUpdateLog(id, parameters);
 							result = manager.SetProperty(id, parameters);
 							BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id +")：" + updateLog);
@@ -718,7 +718,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -757,12 +757,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							string idValue = manager.GetProperty(whereParameter, tFaPiaoStockEntity.FieldId);
 							string updateLog = manager.GetUpdateLog(idValue, parameters);
 							result = manager.SetProperty(idValue, parameters);
@@ -775,7 +775,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -813,12 +813,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							string[] idValues = manager.GetProperties(whereParameters, tFaPiaoStockEntity.FieldId);
                             foreach (string id in idValues)
                             {
@@ -834,7 +834,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -873,13 +873,13 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-                            dbHelper2.BeginTransaction();
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							string[] idValues = manager.GetProperties(name, values, tFaPiaoStockEntity.FieldId);
                             foreach (string id in idValues)
                             {
@@ -887,17 +887,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -937,13 +937,13 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-                            dbHelper2.BeginTransaction();
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							businessDbHelper.Open(this.BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
                             string[] idValues = null;
 							if(name.ToLower() != "id")
                                 idValues = manager.GetProperties(name, values, tFaPiaoStockEntity.FieldId);
@@ -955,17 +955,17 @@ namespace DotNet.Business.OneCard
                                 result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1006,19 +1006,19 @@ namespace DotNet.Business.OneCard
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-                            tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+                            tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							if (ids.Length != updateValues.Length)
 							{
                                 Exception exception = new Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, exception);
 								throw exception;
 							}
-                            dbHelper2.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int index = 0;
                             foreach (string id in ids)
                             {
@@ -1027,17 +1027,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 index++;
                             }
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -1075,13 +1075,13 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
-                            dbHelper2.BeginTransaction();
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
 							int index = 0;
 							foreach (string code in codes)
 							{
@@ -1091,17 +1091,17 @@ namespace DotNet.Business.OneCard
 									"更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
 								index++;
 							} 
-                            dbHelper2.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1141,12 +1141,12 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValues = manager.GetProperties(fieldName, values, targetField);
 						}
 						catch (Exception ex)
@@ -1156,7 +1156,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -1193,12 +1193,12 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							propertyValues = manager.GetProperties(whereParameters, targetField);
 						}
 						catch (Exception ex)
@@ -1208,7 +1208,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-                            dbHelper2.Close();
+                            businessDbHelper.Close();
 						}
 					}
 				}
@@ -1250,13 +1250,13 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
+                            businessDbHelper.Open(this.BusinessDbConnection);
 
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							id = manager.AddEntity(entity);
 							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1306,13 +1306,13 @@ namespace DotNet.Business.OneCard
 				try
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
+							businessDbHelper.Open(this.BusinessDbConnection);
 
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							updateLog = manager.GetUpdateLog(entity);
 							result = manager.UpdateEntity(entity);
 							statusCode = StatusCode.OKUpdate.ToString();
@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1364,12 +1364,12 @@ namespace DotNet.Business.OneCard
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), 
 						"Id（" + id + "）");
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(id, false);
 						}
 						catch (Exception ex)
@@ -1379,7 +1379,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1416,12 +1416,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), 
 						"条件：" + parameter.Key + "=" + parameter.Value.ToString());
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
 						}
 						catch (Exception ex)
@@ -1431,7 +1431,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1468,12 +1468,12 @@ namespace DotNet.Business.OneCard
 					dbHelper.Open(this.UserCenterDbConnection);
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), 
 						"参数：" + ConvertUtil.ParametersToString(parameters));
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(parameters, false);
 						}
 						catch (Exception ex)
@@ -1483,7 +1483,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1519,12 +1519,12 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tFaPiaoStockEntity.FieldCode, code) });
 							BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
 						}
@@ -1535,7 +1535,7 @@ namespace DotNet.Business.OneCard
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1576,13 +1576,13 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							dbHelper2.BeginTransaction();
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							businessDbHelper.BeginTransaction();
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							foreach (tFaPiaoStockEntity entity in entities)
 							{
 								id = manager.AddEntity(entity);
@@ -1590,17 +1590,17 @@ namespace DotNet.Business.OneCard
 							}
 							statusCode = StatusCode.OKAdd.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
-							dbHelper2.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1641,13 +1641,13 @@ namespace DotNet.Business.OneCard
 				{
 					dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							dbHelper2.BeginTransaction();
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							businessDbHelper.BeginTransaction();
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							foreach (tFaPiaoStockEntity entity in entities)
 							{
 								string updateLog = manager.GetUpdateLog(entity);
@@ -1656,17 +1656,17 @@ namespace DotNet.Business.OneCard
 							}
 							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = manager.GetStateMessage(statusCode);
-							dbHelper2.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-                            dbHelper2.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1706,25 +1706,25 @@ namespace DotNet.Business.OneCard
 					BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), 
 						"Id：" + string.Join(",", ids) );
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-							dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
-							dbHelper2.BeginTransaction();
+							businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
+							businessDbHelper.BeginTransaction();
 							result = manager.SetDeleted(ids, false);
-							dbHelper2.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
 						{
-							dbHelper2.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
@@ -1761,27 +1761,27 @@ namespace DotNet.Business.OneCard
 				{
                     dbHelper.Open(this.UserCenterDbConnection);
 
-					using (IDbHelper dbHelper2 = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
+					using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType ))
 					{
 						try
 						{
-                            dbHelper2.Open(this.BusinessDbConnection);
-							tFaPiaoStockManager manager = new tFaPiaoStockManager(dbHelper2, userInfo);
+                            businessDbHelper.Open(this.BusinessDbConnection);
+							tFaPiaoStockManager manager = new tFaPiaoStockManager(businessDbHelper, userInfo);
 							ids = manager.GetProperties(tFaPiaoStockEntity.FieldCode, codes, tFaPiaoStockEntity.FieldId);
-							dbHelper2.BeginTransaction();
+							businessDbHelper.BeginTransaction();
 							result = manager.SetDeleted(ids, false);
-							dbHelper2.CommitTransaction();
+							businessDbHelper.CommitTransaction();
 							BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids) );
 						}
 						catch (Exception ex)
 						{
-							dbHelper2.RollbackTransaction();
+							businessDbHelper.RollbackTransaction();
 							BaseExceptionManager.LogException(dbHelper, userInfo, ex);
 							throw ex;
 						}
 						finally
 						{
-							dbHelper2.Close();
+							businessDbHelper.Close();
 						}
 					}
 				}
