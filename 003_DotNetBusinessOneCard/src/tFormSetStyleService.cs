@@ -742,9 +742,9 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
 
                             tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
-                            string objectVal = tFormSetStyleManager.GetUpdateLog(id, parameters);
+                            string updateLog = tFormSetStyleManager.GetUpdateLog(id, parameters);
                             returnValue = tFormSetStyleManager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + objectVal);
+                            BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -800,10 +800,10 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
 
                             tFormSetStyleManager tFormSetStyleManager = new tFormSetStyleManager(businessDbHelper, userInfo);
-                            string objectVal = tFormSetStyleManager.GetProperty(whereParameter, tFormSetStyleEntity.FieldId);
-                            string objectVal2 = tFormSetStyleManager.GetUpdateLog(objectVal, parameters);
-                            returnValue = tFormSetStyleManager.SetProperty(objectVal, parameters);
-                            BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + objectVal + ")：" + objectVal2);
+                            string id = tFormSetStyleManager.GetProperty(whereParameter, tFormSetStyleEntity.FieldId);
+                            string updateLog = tFormSetStyleManager.GetUpdateLog(id, parameters);
+                            returnValue = tFormSetStyleManager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -862,10 +862,10 @@ namespace DotNet.Business.OneCard
                             string[] objectValArr = tFormSetStyleManager.GetProperties(whereParameters, tFormSetStyleEntity.FieldId);
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
-                                string value1 = objectValArr[i];
-                                string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameters);
-                                returnValue += tFormSetStyleManager.SetProperty(value1, parameters);
-                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
+                                string id = objectValArr[i];
+                                string updateLog = tFormSetStyleManager.GetUpdateLog(id, parameters);
+                                returnValue += tFormSetStyleManager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
@@ -926,10 +926,10 @@ namespace DotNet.Business.OneCard
                             string[] objectValArr = tFormSetStyleManager.GetProperties(name, values, tFormSetStyleEntity.FieldId);
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
-                                string value1 = objectValArr[i];
-                                string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameter);
-                                returnValue += tFormSetStyleManager.SetProperty(value1, parameter);
-                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
+                                string id = objectValArr[i];
+                                string updateLog = tFormSetStyleManager.GetUpdateLog(id, parameter);
+                                returnValue += tFormSetStyleManager.SetProperty(id, parameter);
+                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
                             businessDbHelper.CommitTransaction();
@@ -997,10 +997,10 @@ namespace DotNet.Business.OneCard
                                 objectValArr = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             for (int i = 0; i < objectValArr.Length; i++)
                             {
-                                string value1 = objectValArr[i];
-                                string value2 = tFormSetStyleManager.GetUpdateLog(value1, parameters);
-                                returnValue += tFormSetStyleManager.SetProperty(value1, parameters);
-                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + value1 + ")：" + value2);
+                                string id = objectValArr[i];
+                                string updateLog = tFormSetStyleManager.GetUpdateLog(id, parameters);
+                                returnValue += tFormSetStyleManager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
                             businessDbHelper.CommitTransaction();
@@ -1072,9 +1072,9 @@ namespace DotNet.Business.OneCard
                             int num = 0;
                             foreach (string value in ids)
                             {
-                                string value2 = tFormSetStyleManager.GetUpdateLog(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
+                                string updateLog = tFormSetStyleManager.GetUpdateLog(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
                                 returnValue += tFormSetStyleManager.SetProperty(value, new KeyValuePair<string, object>(updateField, updateValues[num]));
-                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + value + ")：" + value2);
+                                BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + value + ")：" + updateLog);
                                 num++;
                             }
                             businessDbHelper.CommitTransaction();
