@@ -844,11 +844,11 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelper.Open(BusinessDbConnection);
                             tequipdetailManager manager = new tequipdetailManager(dbHelper, userInfo);
-                            var getcode = manager.GetProperty(whereParameter, tequipdetailEntity.FieldId);
+                            var id = manager.GetProperty(whereParameter, tequipdetailEntity.FieldId);
 
-                            var strContent = manager.GetUpdateLog(getcode, parameters);
-                            intReturn = manager.SetProperty(getcode, parameters);
-                            BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(),"更新(Id:" + getcode + ")：" + strContent);
+                            var strContent = manager.GetUpdateLog(id, parameters);
+                            intReturn = manager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(),"更新(Id:" + id + ")：" + strContent);
                         }
                         catch (Exception exception)
                         {
