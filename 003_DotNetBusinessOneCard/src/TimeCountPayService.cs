@@ -2152,10 +2152,10 @@ namespace DotNet.Business.OneCard
                                         int PlanTime = (int)TimeCountPayEntity.SecondHour*60+(int)TimeCountPayEntity.SecondMinute;
                                         if (PlanTime > 0)
                                         {
-                                            int tianshu =Times % PlanTime;//余数（不足一个计时周期的按一个周期计）
-                                            int fenzhong = (Times / PlanTime);//整计时周期数
+                                            int remainder =Times % PlanTime;//余数（不足一个计时周期的按一个周期计）
+                                            int periods = (Times / PlanTime);//整计时周期数
 
-                                            SecondMony = SecondMony+(fenzhong  * (decimal)(TimeCountPayEntity.SecondeMoney) + (tianshu>0?(decimal)TimeCountPayEntity.SecondeMoney:0));
+                                            SecondMony = SecondMony+(periods  * (decimal)(TimeCountPayEntity.SecondeMoney) + (remainder>0?(decimal)TimeCountPayEntity.SecondeMoney:0));
                                        }
                                         FeeMony = FeeMony+SecondMony;
                                         if(Times>0)
