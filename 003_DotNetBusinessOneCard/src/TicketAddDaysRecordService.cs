@@ -1734,37 +1734,37 @@ namespace DotNet.Business.OneCard
                                 manager.Add(TicketAddDaysRecordEntityLst[i]);
                             }
 
-                            cardManager cService = new cardManager(dbHelper, userInfo);
-                            ticketkindManager tService = new ticketkindManager(dbHelper, userInfo);
+                            cardManager cardManager = new cardManager(dbHelper, userInfo);
+                            ticketkindManager ticketkindManager = new ticketkindManager(dbHelper, userInfo);
                             for (int i = 0; i < cardEntityLst.Count; i++)
                             {
-                                cService.Update(cardEntityLst[i]);
+                                cardManager.Update(cardEntityLst[i]);
                                 dbHelper.ExecuteNonQuery("update t_CardNoAndPeople set BeginDate=" + dbHelper.GetParameter("BeginDate") + ",EndDate=" + dbHelper.GetParameter("EndDate") + " where cardno =" + dbHelper.GetParameter("Cardno") + " and Orderno=" + dbHelper.GetParameter("Orderno"),
                                     new IDbDataParameter[] { dbHelper.MakeParameter("BeginDate", cardEntityLst[i].Starttime), dbHelper.MakeParameter("EndDate", cardEntityLst[i].Endtime), dbHelper.MakeParameter("Cardno", cardEntityLst[i].Cardno), dbHelper.MakeParameter("Orderno", cardEntityLst[i].Orderno) });
-                                ticketkindEntity key = tService.GetEntity(cardEntityLst[i].Kind_no.ToString());
-                                if (key.VIPMode == 1 || key.VIPMode == 9)
+                                ticketkindEntity ticketkindEntity = ticketkindManager.GetEntity(cardEntityLst[i].Kind_no.ToString());
+                                if (ticketkindEntity.VIPMode == 1 || ticketkindEntity.VIPMode == 9)
                                 {
                                     dbHelper.ExecuteNonQuery("update tVIPMemberCard set bdate=" + dbHelper.GetParameter("bdate") + ",edate=" + dbHelper.GetParameter("edate") + " where cardno =" + dbHelper.GetParameter("Cardno") + " and Orderno=" + dbHelper.GetParameter("Orderno"),
                                         new IDbDataParameter[] { dbHelper.MakeParameter("bdate", cardEntityLst[i].Starttime), dbHelper.MakeParameter("edate", cardEntityLst[i].Endtime), dbHelper.MakeParameter("Cardno", cardEntityLst[i].Cardno), dbHelper.MakeParameter("Orderno", cardEntityLst[i].Orderno) });
                                 }
                             }
 
-                            tCardResCountManager rService = new tCardResCountManager(dbHelper, userInfo);
+                            tCardResCountManager tCardResCountManager = new tCardResCountManager(dbHelper, userInfo);
                             for (int i = 0; i < tCardResCountEntityLst.Count; i++)
                             {
                                 if (string.IsNullOrEmpty(tCardResCountEntityLst[i].Id.ToString()) || tCardResCountEntityLst[i].Id.ToString() == "0")
                                 {
-                                    rService.Add(tCardResCountEntityLst[i]);
+                                    tCardResCountManager.Add(tCardResCountEntityLst[i]);
                                 }
                                 else
                                 {
-                                    rService.Update(tCardResCountEntityLst[i]);
+                                    tCardResCountManager.Update(tCardResCountEntityLst[i]);
                                 }
                             }
-                            tCardResCountHisManager hService = new tCardResCountHisManager(dbHelper, userInfo);
+                            tCardResCountHisManager tCardResCountHisManager = new tCardResCountHisManager(dbHelper, userInfo);
                             for (int i = 0; i < tCardResCountHisEntityLst.Count; i++)
                             {
-                                hService.Delete(tCardResCountHisEntityLst[i].Id.ToString());
+                                tCardResCountHisManager.Delete(tCardResCountHisEntityLst[i].Id.ToString());
                             }
 
                             statusCode = StatusCode.OKAdd.ToString();
