@@ -399,8 +399,8 @@ namespace DotNet.Business.OneCard
                         DataTable dtb = helper.Fill(sqlb);
                         foreach (DataRow item in dtb.Rows)
                         {
-                            var suaha = new tbticketsaledetailEntity(item);
-                            tbticketsaledetailEntityLst.Add(suaha);
+                            var detail = new tbticketsaledetailEntity(item);
+                            tbticketsaledetailEntityLst.Add(detail);
                         }
                     }
 
@@ -2053,7 +2053,7 @@ namespace DotNet.Business.OneCard
                         }
 
                         //更新库存
-                        ticketkindShopStockManager ticketmoeyListCurManager = new ticketkindShopStockManager(helper, UserInfo);
+                        ticketkindShopStockManager shopStockManager = new ticketkindShopStockManager(helper, UserInfo);
                         cardManager tcardManager = new cardManager(helper, UserInfo);
                         cardBiaoXianManager tcardBiaoXianManager = new cardBiaoXianManager(helper, UserInfo);
                         for (int i = 0; i < cardEntityLst.Count; i++)
@@ -2142,8 +2142,8 @@ namespace DotNet.Business.OneCard
                                         biaoxian.Birthday = dateandage.Birthday;
                                         biaoxian.Idtype = "O";
                                         biaoxian.Age = dateandage.Age;
-                                        int ssssmmmm = StringUtil.GetRandomSeed(30, 1000);
-                                        biaoxian.Idvalidate = DateTime.Now.AddDays(ssssmmmm).ToString("yyyy-MM-dd");
+                                        int randomDays = StringUtil.GetRandomSeed(30, 1000);
+                                        biaoxian.Idvalidate = DateTime.Now.AddDays(randomDays).ToString("yyyy-MM-dd");
                                     }
 
                                     biaoxian.Idname2 = idpnm;
@@ -2170,8 +2170,8 @@ namespace DotNet.Business.OneCard
                                         biaoxian.Birthday2 = dateandage.Birthday;
                                         biaoxian.Idtype2 = "O";
                                         biaoxian.Age2 = dateandage.Age;
-                                        int ssssmmmm = StringUtil.GetRandomSeed(30, 1000);
-                                        biaoxian.Idvalidate2 = DateTime.Now.AddDays(ssssmmmm).ToString("yyyy-MM-dd");
+                                        int randomDays = StringUtil.GetRandomSeed(30, 1000);
+                                        biaoxian.Idvalidate2 = DateTime.Now.AddDays(randomDays).ToString("yyyy-MM-dd");
                                     }
                                     if (biaoxian.Idno == biaoxian.Idno2)
                                     {
@@ -2282,8 +2282,8 @@ namespace DotNet.Business.OneCard
                                         biaoxian.Birthday = dateandage.Birthday;
                                         biaoxian.Idtype = "O";
                                         biaoxian.Age = dateandage.Age;
-                                        int ssssmmmm = StringUtil.GetRandomSeed(30, 1000);
-                                        biaoxian.Idvalidate = DateTime.Now.AddDays(ssssmmmm).ToString("yyyy-MM-dd");
+                                        int randomDays = StringUtil.GetRandomSeed(30, 1000);
+                                        biaoxian.Idvalidate = DateTime.Now.AddDays(randomDays).ToString("yyyy-MM-dd");
                                     }
 
                                     biaoxian.Idname2 = idpnm;
@@ -2310,8 +2310,8 @@ namespace DotNet.Business.OneCard
                                         biaoxian.Birthday2 = dateandage.Birthday;
                                         biaoxian.Idtype2 = "O";
                                         biaoxian.Age2 = dateandage.Age;
-                                        int ssssmmmm = StringUtil.GetRandomSeed(30, 1000);
-                                        biaoxian.Idvalidate2 = DateTime.Now.AddDays(ssssmmmm).ToString("yyyy-MM-dd");
+                                        int randomDays = StringUtil.GetRandomSeed(30, 1000);
+                                        biaoxian.Idvalidate2 = DateTime.Now.AddDays(randomDays).ToString("yyyy-MM-dd");
                                     }
                                     if (biaoxian.Idno == biaoxian.Idno2)
                                     {
@@ -2368,20 +2368,20 @@ namespace DotNet.Business.OneCard
                                 int intx = helper.ExecuteNonQuery(sql3433);
                                 if (intx == 0)
                                 {
-                                    ticketkindShopStockEntity temp = new ticketkindShopStockEntity();
-                                    temp.SalePrice = tkind.TicketPrice;
-                                    temp.ShopID = UserInfo.MerchantID;
-                                    temp.StockCountAll = cardEntityLst[i].Saletimes;
-                                    temp.StockCountBad = 0;
-                                    temp.StockCountValid = cardEntityLst[i].Saletimes;
+                                    ticketkindShopStockEntity shopStockEntity = new ticketkindShopStockEntity();
+                                    shopStockEntity.SalePrice = tkind.TicketPrice;
+                                    shopStockEntity.ShopID = UserInfo.MerchantID;
+                                    shopStockEntity.StockCountAll = cardEntityLst[i].Saletimes;
+                                    shopStockEntity.StockCountBad = 0;
+                                    shopStockEntity.StockCountValid = cardEntityLst[i].Saletimes;
 
-                                    temp.Kindno = tkind.Id;
-                                    temp.KindNM = tkind.Name;
-                                    temp.StockAlert = 0;
-                                    temp.UsePrice = 0;
-                                    temp.DeletionStateCode = 0;
-                                    temp.Enabled = 1;
-                                    ticketmoeyListCurManager.Add(temp);
+                                    shopStockEntity.Kindno = tkind.Id;
+                                    shopStockEntity.KindNM = tkind.Name;
+                                    shopStockEntity.StockAlert = 0;
+                                    shopStockEntity.UsePrice = 0;
+                                    shopStockEntity.DeletionStateCode = 0;
+                                    shopStockEntity.Enabled = 1;
+                                    shopStockManager.Add(shopStockEntity);
                                 }
                             }
                         }
@@ -2395,11 +2395,11 @@ namespace DotNet.Business.OneCard
                         }
 
                         //生成交易卡的表
-                        tcardsaledManager ttcardsaledanager = new tcardsaledManager(helper, UserInfo);
+                        tcardsaledManager tcardsaledmanager = new tcardsaledManager(helper, UserInfo);
                         for (int i = 0; i < tcardsaledEntityLst.Count; i++)
                         {
                             tcardsaledEntityLst[i].Orderno = intret;
-                            ttcardsaledanager.Add(tcardsaledEntityLst[i]);
+                            tcardsaledmanager.Add(tcardsaledEntityLst[i]);
                         }
 
 
