@@ -51,37 +51,37 @@ namespace DotNet.Business.OneCard
         private static byte f_redgetfc(byte[] Pack, int len)
         {
             byte bReturn;
-            int RBAfor, R1sir, R2sir, R3sir, ifor, ConFor, R7sir;
-            int F_PASSWORD = 0xa001;
+            int crc_reg, lowByte, highByte, byteIndex, byteOrBit, lowBit;
+            int polynom = 0xa001;
 
-            RBAfor = 0xffff;
+            crc_reg = 0xffff;
             if (len < 1)
             {
                  bReturn = 0xff;
                  return bReturn;
             }
           
-            ifor = 1;
-            while (ifor <= len)
+            byteIndex = 1;
+            while (byteIndex <= len)
             {
-                ConFor = Pack[ifor - 1];
-                R1sir = RBAfor & 0xff;
-                R2sir = RBAfor >> 8;
-                RBAfor = (ConFor ^ R1sir) + R2sir * 256;
+                byteOrBit = Pack[byteIndex - 1];
+                lowByte = crc_reg & 0xff;
+                highByte = crc_reg >> 8;
+                crc_reg = (byteOrBit ^ lowByte) + highByte * 256;
 
-                ConFor = 1;
-                while (ConFor <= 8)
+                byteOrBit = 1;
+                while (byteOrBit <= 8)
                 {
-                    R7sir = RBAfor & 0x01;
-                    RBAfor = RBAfor >> 1;
-                    if (R7sir > 0)
-                        RBAfor = RBAfor ^ F_PASSWORD;
-                    ConFor += 1;
+                    lowBit = crc_reg & 0x01;
+                    crc_reg = crc_reg >> 1;
+                    if (lowBit > 0)
+                        crc_reg = crc_reg ^ polynom;
+                    byteOrBit += 1;
                 }
-                ifor += 1;
+                byteIndex += 1;
             }
             
-            bReturn = Convert.ToByte(RBAfor&0xff);
+            bReturn = Convert.ToByte(crc_reg&0xff);
             return bReturn;
         }
           /// <summary>
