@@ -983,7 +983,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             helper.Open(BusinessDbConnection);
-                            TicketGuiGeDetailManager activityManager = new TicketGuiGeDetailManager(helper, userInfo);
+                            TicketGuiGeDetailManager manager = new TicketGuiGeDetailManager(helper, userInfo);
                             //批处理数据组
                             if (ids.Length != updateValues.Length)
                             {
@@ -995,8 +995,8 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string log = activityManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                count += activityManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string log = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                count += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                                 i = i + 1;
                             }
