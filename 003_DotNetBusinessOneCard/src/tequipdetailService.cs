@@ -2002,8 +2002,8 @@ namespace DotNet.Business.OneCard
                             intReturn = manager.UpdateEntity(entity);
 
                             //更改无线卡
-                            cardManager managers = new cardManager(dbHelper, userInfo);
-                            intReturn = managers.UpdateEntity(cardEntity);
+                            cardManager cardManager = new cardManager(dbHelper, userInfo);
+                            intReturn = cardManager.UpdateEntity(cardEntity);
                             dbHelper.CommitTransaction();
 
                             statusCode = StatusCode.OKUpdate.ToString();
