@@ -172,8 +172,8 @@ namespace DotNet.Business.OneCard
                             if (string.IsNullOrEmpty(identityId))
                             {
                                 //获取主表ID
-                                BaseSequenceManager baseSerialNumber = new BaseSequenceManager(DbHelper, Identity);
-                                identityId = baseSerialNumber.GetSequence(CurrentTableName);
+                                BaseSequenceManager sequenceManager = new BaseSequenceManager(DbHelper, Identity);
+                                identityId = sequenceManager.GetSequence(CurrentTableName);
                             }
                             tFenSoldalixRecordEntity.Id = identityId;
                         }

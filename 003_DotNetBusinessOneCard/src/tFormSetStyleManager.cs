@@ -166,8 +166,8 @@ namespace DotNet.Business.OneCard
                             if (string.IsNullOrEmpty(identityId))
                             {
                                 //获取主表ID
-                                BaseSequenceManager baseSerialNumber = new BaseSequenceManager(DbHelper, Identity);
-                                identityId = baseSerialNumber.GetSequence(CurrentTableName);
+                                BaseSequenceManager sequenceManager = new BaseSequenceManager(DbHelper, Identity);
+                                identityId = sequenceManager.GetSequence(CurrentTableName);
                             }
                             tFormSetStyleEntity.Id = int.Parse(identityId);
                         }
