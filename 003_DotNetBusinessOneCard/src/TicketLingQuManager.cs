@@ -338,9 +338,9 @@ namespace DotNet.Business.OneCard
                     PropertyInfo[] pList = typeof(TicketLingQuEntity).GetProperties();
                     for (int i = 0; i < pList.Length; i++)
                     {
-                        object aa = pList[i].GetValue(oldEntity, null);
-                        object bb = pList[i].GetValue(newEntity, null);
-                        stringBuilder.Append(BuildUpdateLog(pList[i].Name, newEntity.GetPropertyName(pList[i].Name), aa, bb));
+                        object oldValue = pList[i].GetValue(oldEntity, null);
+                        object newValue = pList[i].GetValue(newEntity, null);
+                        stringBuilder.Append(BuildUpdateLog(pList[i].Name, newEntity.GetPropertyName(pList[i].Name), oldValue, newValue));
                     }
                 }
             }
@@ -362,9 +362,9 @@ namespace DotNet.Business.OneCard
             TicketLingQuEntity newEntity = new TicketLingQuEntity();
             // The old value is read from the stored row; the blank entity only supplies the
             // display name.
-            object aa = GetProperty(id, parameter.Key);
-            object bb = parameter.Value;
-            return BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), aa, bb);
+            object oldValue = GetProperty(id, parameter.Key);
+            object newValue = parameter.Value;
+            return BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         #endregion
@@ -380,15 +380,15 @@ namespace DotNet.Business.OneCard
         public string GetUpdateLog(string id, List<KeyValuePair<string, object>> parameters)
         {
             // This entity holds the stored values, used as the old side of each comparison.
-            TicketLingQuEntity newEntity = GetEntity(id);
+            TicketLingQuEntity oldEntity = GetEntity(id);
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             foreach (KeyValuePair<string, object> parameter in parameters)
             {
                 // An unknown property name makes GetProperty return null and the GetValue call
                 // throw.
-                object aa = newEntity.GetType().GetProperty(parameter.Key).GetValue(newEntity, null);
-                object bb = parameter.Value;
-                stringBuilder.Append(BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), aa, bb));
+                object oldValue = oldEntity.GetType().GetProperty(parameter.Key).GetValue(oldEntity, null);
+                object newValue = parameter.Value;
+                stringBuilder.Append(BuildUpdateLog(parameter.Key, oldEntity.GetPropertyName(parameter.Key), oldValue, newValue));
             }
             return stringBuilder.ToString();
         }

@@ -352,9 +352,9 @@ namespace DotNet.Business.OneCard
                     PropertyInfo[] pList = typeof(ticketkindspeEntity).GetProperties();
                     for (int i = 0; i < pList.Length; i++)
                     {
-                        object aa = pList[i].GetValue(oldEntity, null);
-                        object bb = pList[i].GetValue(newEntity, null);
-                        stringBuilder.Append(BuildUpdateLog(pList[i].Name, newEntity.GetPropertyName(pList[i].Name), aa, bb));
+                        object oldValue = pList[i].GetValue(oldEntity, null);
+                        object newValue = pList[i].GetValue(newEntity, null);
+                        stringBuilder.Append(BuildUpdateLog(pList[i].Name, newEntity.GetPropertyName(pList[i].Name), oldValue, newValue));
                     }
                 }
             }
@@ -376,9 +376,9 @@ namespace DotNet.Business.OneCard
             // This blank entity is used only to look up the display name of the property.
             ticketkindspeEntity newEntity = new ticketkindspeEntity();
             // The old value is read straight from the stored row, so no full entity is loaded.
-            object aa = GetProperty(id, parameter.Key);
-            object bb = parameter.Value;
-            return BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), aa, bb);
+            object oldValue = GetProperty(id, parameter.Key);
+            object newValue = parameter.Value;
+            return BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         #endregion
@@ -393,17 +393,17 @@ namespace DotNet.Business.OneCard
         /// <returns>返回与数据库中的记录不同的属性日志</returns>
         public string GetUpdateLog(string id, List<KeyValuePair<string, object>> parameters)
         {
-            // Despite its name, this entity holds the stored values, which serve as the old side
+            // This entity holds the stored values, which serve as the old side
             // of each comparison.
-            ticketkindspeEntity newEntity = GetEntity(id);
+            ticketkindspeEntity oldEntity = GetEntity(id);
             System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
             foreach (KeyValuePair<string, object> parameter in parameters)
             {
                 // The key must be a property name of the entity; an unknown name makes GetProperty
                 // return null and the GetValue call throw.
-                object aa = newEntity.GetType().GetProperty(parameter.Key).GetValue(newEntity, null);
-                object bb = parameter.Value;
-                stringBuilder.Append(BuildUpdateLog(parameter.Key, newEntity.GetPropertyName(parameter.Key), aa, bb));
+                object oldValue = oldEntity.GetType().GetProperty(parameter.Key).GetValue(oldEntity, null);
+                object newValue = parameter.Value;
+                stringBuilder.Append(BuildUpdateLog(parameter.Key, oldEntity.GetPropertyName(parameter.Key), oldValue, newValue));
             }
             return stringBuilder.ToString();
         }

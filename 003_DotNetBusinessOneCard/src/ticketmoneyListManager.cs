@@ -407,12 +407,12 @@ namespace DotNet.Business.OneCard
                 PropertyInfo[] p = typeof(ticketmoneyListEntity).GetProperties();
                 for (int i = 0; i < p.Length; i++)
                 {
-                    object v1 = p[i].GetValue(oldEntity, null);
-                    object v2 = p[i].GetValue(newEntity, null);
+                    object oldValue = p[i].GetValue(oldEntity, null);
+                    object newValue = p[i].GetValue(newEntity, null);
 
                     // BuildUpdateLog gets the raw property name plus the display name from the
                     // entity, for each pair of old and new values.
-                    updateLog.Append(BuildUpdateLog(p[i].Name, newEntity.GetPropertyName(p[i].Name), v1, v2));
+                    updateLog.Append(BuildUpdateLog(p[i].Name, newEntity.GetPropertyName(p[i].Name), oldValue, newValue));
                 }
             }
             return updateLog.ToString();
@@ -432,9 +432,9 @@ namespace DotNet.Business.OneCard
             ticketmoneyListEntity entity = new ticketmoneyListEntity();
             // The old value is read for this one field only, keyed by id, without loading the
             // whole entity.
-            object v1 = GetProperty(id, parameter.Key);
-            object v2 = parameter.Value;
-            return BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), v1, v2);
+            object oldValue = GetProperty(id, parameter.Key);
+            object newValue = parameter.Value;
+            return BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         /// <summary>
@@ -454,9 +454,9 @@ namespace DotNet.Business.OneCard
             {
                 // parameter.Key must be an exact property name of the entity. An unknown key makes
                 // GetProperty return null, and this line then throws.
-                object v1 = oldEntity.GetType().GetProperty(parameter.Key).GetValue(oldEntity, null);
-                object v2 = parameter.Value;
-                updateLog.Append(BuildUpdateLog(parameter.Key, oldEntity.GetPropertyName(parameter.Key), v1, v2));
+                object oldValue = oldEntity.GetType().GetProperty(parameter.Key).GetValue(oldEntity, null);
+                object newValue = parameter.Value;
+                updateLog.Append(BuildUpdateLog(parameter.Key, oldEntity.GetPropertyName(parameter.Key), oldValue, newValue));
             }
             return updateLog.ToString();
         }
