@@ -692,9 +692,9 @@ namespace DotNet.Business.OneCard
 							dbHelper.Open(BusinessDbConnection);
 
 							tbticketsalezuheListManager tbticketsalezuheListMgr = new tbticketsalezuheListManager(dbHelper,userInfo);
-							string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
+							string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
 							returnValue = tbticketsalezuheListMgr.SetProperty(id, parameters);
-							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性01",System.Reflection.MethodInfo.GetCurrentMethod(),"更新 (Id:" + id + ")："+temp);
+							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性01",System.Reflection.MethodInfo.GetCurrentMethod(),"更新 (Id:" + id + ")："+updateLog);
 
 						}
 						catch (Exception ex)
@@ -747,9 +747,9 @@ namespace DotNet.Business.OneCard
 
 							tbticketsalezuheListManager tbticketsalezuheListMgr = new tbticketsalezuheListManager(dbHelper,userInfo);
 							string id = tbticketsalezuheListMgr.GetProperty(whereParameter, tbticketsalezuheListEntity.FieldId);
-							string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
+							string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
 							returnValue = tbticketsalezuheListMgr.SetProperty(id, parameters);
-							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性02",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(Id:" + id + ")：" + temp);
+							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性02",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(Id:" + id + ")：" + updateLog);
 						}
 						catch (Exception ex)
 						{
@@ -804,9 +804,9 @@ namespace DotNet.Business.OneCard
 							string[] ids = tbticketsalezuheListMgr.GetProperties(whereParameters, tbticketsalezuheListEntity.FieldId);
 							foreach (string id in ids)
 							{
-								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
+								string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
 								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameters);
-								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性03",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
+								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性03",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 						}
 						catch (Exception ex)
@@ -863,9 +863,9 @@ namespace DotNet.Business.OneCard
 							string[] ids = tbticketsalezuheListMgr.GetProperties(name, values, tbticketsalezuheListEntity.FieldId);
 							foreach (string id in ids)
 							{
-								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameter);
+								string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, parameter);
 								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameter);
-								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性04",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
+								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性04",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
 						}
@@ -929,9 +929,9 @@ namespace DotNet.Business.OneCard
 
 							foreach (string id in ids)
 							{
-								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
+								string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, parameters);
 								returnValue += tbticketsalezuheListMgr.SetProperty(id, parameters);
-								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性05",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
+								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置属性05",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
 						}
@@ -1001,9 +1001,9 @@ namespace DotNet.Business.OneCard
 
 							foreach (string id in ids)
 							{
-								string temp = tbticketsalezuheListMgr.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+								string updateLog = tbticketsalezuheListMgr.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
 								returnValue += tbticketsalezuheListMgr.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置批量属性",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + temp);
+								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"设置批量属性",System.Reflection.MethodInfo.GetCurrentMethod(),"更新(id:" + id + ")：" + updateLog);
 								index++;
 							}
 
@@ -1282,7 +1282,7 @@ namespace DotNet.Business.OneCard
 				try
 				{
 					userCenterDbHelper.Open(UserCenterDbConnection);
-					string temp = string.Empty;
+					string updateLog = string.Empty;
 
 					using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 					{
@@ -1292,11 +1292,11 @@ namespace DotNet.Business.OneCard
 
 							tbticketsalezuheListManager tbticketsalezuheListMgr = new tbticketsalezuheListManager(dbHelper,userInfo);
 
-							temp = tbticketsalezuheListMgr.GetUpdateLog(entity);
+							updateLog = tbticketsalezuheListMgr.GetUpdateLog(entity);
 							returnValue = tbticketsalezuheListMgr.UpdateEntity(entity);
 							statusCode = StatusCode.OKUpdate.ToString();
 							statusMessage = tbticketsalezuheListMgr.GetStateMessage(statusCode);
-							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"更新",System.Reflection.MethodInfo.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() + "），" + temp);
+							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"更新",System.Reflection.MethodInfo.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() + "），" + updateLog);
 						}
 						catch (Exception ex)
 						{
@@ -1614,7 +1614,7 @@ namespace DotNet.Business.OneCard
 				try
 				{
 					userCenterDbHelper.Open(UserCenterDbConnection);
-					string temp = string.Empty;
+					string updateLog = string.Empty;
 
 					using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 					{
@@ -1626,9 +1626,9 @@ namespace DotNet.Business.OneCard
 
 							foreach (tbticketsalezuheListEntity entity in entities)
 							{
-								temp = tbticketsalezuheListMgr.GetUpdateLog(entity);
+								updateLog = tbticketsalezuheListMgr.GetUpdateLog(entity);
 								result += tbticketsalezuheListMgr.UpdateEntity(entity);
-								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"批量更新实体",System.Reflection.MethodInfo.GetCurrentMethod(),"Id：" + entity.Id + "，" + temp);
+								BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName,"批量更新实体",System.Reflection.MethodInfo.GetCurrentMethod(),"Id：" + entity.Id + "，" + updateLog);
 							}
 
 							statusCode = StatusCode.OKUpdate.ToString();
