@@ -280,13 +280,13 @@ namespace DotNet.Business.OneCard
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：取实体01，获取实体 Id：" + id);
 
 			tbticketsaleListIDEntity entity = null;
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"取实体01", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"取实体01", MethodBase.GetCurrentMethod());
                     
 					using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -298,7 +298,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -309,12 +309,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -339,13 +339,13 @@ namespace DotNet.Business.OneCard
 
 
 			tbticketsaleListIDEntity entity = null;
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
 					
-					BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"按编号取实体", MethodBase.GetCurrentMethod());
+					BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"按编号取实体", MethodBase.GetCurrentMethod());
                     
 					using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
@@ -357,7 +357,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex)
                         {
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -368,12 +368,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1363,11 +1363,11 @@ namespace DotNet.Business.OneCard
 
             string result = string.Empty;
             statusCode = string.Empty;
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
                         try 
@@ -1378,10 +1378,10 @@ namespace DotNet.Business.OneCard
 							
 						    statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-							BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"新增实体", MethodBase.GetCurrentMethod(),"新增，Id（" + result +  ")");
+							BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"新增实体", MethodBase.GetCurrentMethod(),"新增，Id（" + result +  ")");
                         }
                         catch (Exception ex) {
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1392,12 +1392,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1425,11 +1425,11 @@ namespace DotNet.Business.OneCard
 			statusCode = string.Empty;
 			string updateLog  = string.Empty;
 			
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 					{
                         try 
@@ -1442,11 +1442,11 @@ namespace DotNet.Business.OneCard
 							
 						    statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
-							BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"更新", MethodBase.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() +  "），" + updateLog);
+							BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"更新", MethodBase.GetCurrentMethod(),"更新：Id（" + entity.Id.ToString() +  "），" + updateLog);
                         }
                         catch (Exception ex) 
 						{
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1457,12 +1457,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1724,11 +1724,11 @@ namespace DotNet.Business.OneCard
 
 			string result = string.Empty;
             statusCode = string.Empty;
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType)) 
 					{
                         try 
@@ -1740,7 +1740,7 @@ namespace DotNet.Business.OneCard
 							foreach(tbticketsaleListIDEntity entity in entities)
 							{
                                 result = manager.AddEntity(entity);
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"批量新增实体", MethodBase.GetCurrentMethod(),"Id（" + result +  "）");
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"批量新增实体", MethodBase.GetCurrentMethod(),"Id（" + result +  "）");
 							}
 							
 						    statusCode = StatusCode.OKAdd.ToString();
@@ -1749,7 +1749,7 @@ namespace DotNet.Business.OneCard
                         }
                         catch (Exception ex) {
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1760,12 +1760,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
@@ -1793,11 +1793,11 @@ namespace DotNet.Business.OneCard
 			statusCode = string.Empty;
 			string updateLog  = string.Empty;
 			
-            using(IDbHelper currentDb = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using(IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
 			{
                 try 
 				{
-                    currentDb.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
 					{
                         try 
@@ -1810,7 +1810,7 @@ namespace DotNet.Business.OneCard
 							{
 					            updateLog  = manager.GetUpdateLog(entity);
                                 result += manager.UpdateEntity(entity);
-							    BaseLogManager.Instance.Add(currentDb,userInfo, serviceName,"批量更新实体", MethodBase.GetCurrentMethod(),"Id：" + entity.Id + "，" + updateLog);
+							    BaseLogManager.Instance.Add(userCenterDbHelper,userInfo, serviceName,"批量更新实体", MethodBase.GetCurrentMethod(),"Id：" + entity.Id + "，" + updateLog);
 							}
 							
 						    statusCode = StatusCode.OKUpdate.ToString();
@@ -1820,7 +1820,7 @@ namespace DotNet.Business.OneCard
                         catch (Exception ex) 
 						{
                             helper.RollbackTransaction();
-                            BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                            BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                             throw ex;
                         }
                         finally 
@@ -1831,12 +1831,12 @@ namespace DotNet.Business.OneCard
                 }
                 catch (Exception ex) 
 				{
-                    BaseExceptionManager.LogException(currentDb,userInfo, ex);
+                    BaseExceptionManager.LogException(userCenterDbHelper,userInfo, ex);
                     throw ex;
                 }
                 finally 
 				{
-                    currentDb.Close();
+                    userCenterDbHelper.Close();
                 }
             }
 			
