@@ -67,39 +67,39 @@ namespace DotNet.Business.OneCard
         }
         #endregion
 
-        #region public string Add(Merchant_TicketEntity merchantInfoEntity) 添加馆
+        #region public string Add(Merchant_TicketEntity merchant_TicketEntity) 添加馆
         /// <summary>
         /// 添加馆
         /// </summary>
-        /// <param name="merchantInfoEntity">馆</param>
-        public string Add(Merchant_TicketEntity merchantInfoEntity)
+        /// <param name="merchant_TicketEntity">馆</param>
+        public string Add(Merchant_TicketEntity merchant_TicketEntity)
         {
-            return this.AddEntity(merchantInfoEntity);
+            return this.AddEntity(merchant_TicketEntity);
         }
         #endregion
 
-        #region public string Add(Merchant_TicketEntity merchantInfoEntity, bool identity, bool returnId) 添加馆(True)
+        #region public string Add(Merchant_TicketEntity merchant_TicketEntity, bool identity, bool returnId) 添加馆(True)
         /// <summary>
         /// 添加馆
         /// </summary>
-        /// <param name="merchantInfoEntity">馆</param>
-        public string Add(Merchant_TicketEntity merchantInfoEntity, bool identity, bool returnId)
+        /// <param name="merchant_TicketEntity">馆</param>
+        public string Add(Merchant_TicketEntity merchant_TicketEntity, bool identity, bool returnId)
         {
             // These flags stay on the instance and apply to every later Add on it.
             this.Identity = identity;
             this.ReturnId = returnId;
-            return this.AddEntity(merchantInfoEntity);
+            return this.AddEntity(merchant_TicketEntity);
         }
         #endregion
 
-        #region public int Update(Merchant_TicketEntity merchantInfoEntity) 更新馆
+        #region public int Update(Merchant_TicketEntity merchant_TicketEntity) 更新馆
         /// <summary>
         /// 更新馆
         /// </summary>
-        /// <param name="merchantInfoEntity">馆</param>
-        public int Update(Merchant_TicketEntity merchantInfoEntity)
+        /// <param name="merchant_TicketEntity">馆</param>
+        public int Update(Merchant_TicketEntity merchant_TicketEntity)
         {
-            return this.UpdateEntity(merchantInfoEntity);
+            return this.UpdateEntity(merchant_TicketEntity);
         }
         #endregion
 
@@ -123,8 +123,8 @@ namespace DotNet.Business.OneCard
         public Merchant_TicketEntity GetEntity(int id)
         {
             // Filters on Id only; the entity is built from whatever rows GetDataTable returns.
-            Merchant_TicketEntity merchantInfoEntity = new Merchant_TicketEntity(this.GetDataTable(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldId, id), 0, null));
-            return merchantInfoEntity;
+            Merchant_TicketEntity merchant_TicketEntity = new Merchant_TicketEntity(this.GetDataTable(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldId, id), 0, null));
+            return merchant_TicketEntity;
         }
 
         /// <summary>
@@ -135,27 +135,27 @@ namespace DotNet.Business.OneCard
         public Merchant_TicketEntity GetEntityByCode(string code)
         {
             // If several rows share a code, the entity is built from the table as returned.
-            Merchant_TicketEntity merchantInfoEntity = new Merchant_TicketEntity(this.GetDataTable(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldCode, code), 0, null));
-            return merchantInfoEntity;
+            Merchant_TicketEntity merchant_TicketEntity = new Merchant_TicketEntity(this.GetDataTable(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldCode, code), 0, null));
+            return merchant_TicketEntity;
         }
         #endregion
 
-        #region public string AddEntity(Merchant_TicketEntity merchantInfoEntity) 添加商户信息
+        #region public string AddEntity(Merchant_TicketEntity merchant_TicketEntity) 添加商户信息
         /// <summary>
         /// 添加馆
         /// </summary>
-        /// <param name="merchantInfoEntity">馆</param>
-        public string AddEntity(Merchant_TicketEntity merchantInfoEntity)
+        /// <param name="merchant_TicketEntity">馆</param>
+        public string AddEntity(Merchant_TicketEntity merchant_TicketEntity)
         {
             // Stays empty unless the sequence branch or the SqlServer/OleDb identity insert fills
             // it.
             string returnValue = string.Empty;
 
             // 如果数据库中不支持自动增列，则此处为自动增加编号赋值
-            if (merchantInfoEntity.SortCode == null || (merchantInfoEntity.SortCode == 0))
+            if (merchant_TicketEntity.SortCode == null || (merchant_TicketEntity.SortCode == 0))
             {
                 // A SortCode of 0 counts as unset and is replaced by the next sequence value.
-                merchantInfoEntity.SortCode = BaseClass.GetSequence(this.CurrentTableName);
+                merchant_TicketEntity.SortCode = BaseClass.GetSequence(this.CurrentTableName);
             }
 
             SQLBuilder sqlBuilder = new SQLBuilder(this.DbHelper, this.Identity, this.ReturnId);
@@ -163,7 +163,7 @@ namespace DotNet.Business.OneCard
             if (!this.Identity)
             {
                 // With Identity off, the caller must supply Id.
-                sqlBuilder.SetValue(Merchant_TicketEntity.FieldId, merchantInfoEntity.Id);
+                sqlBuilder.SetValue(Merchant_TicketEntity.FieldId, merchant_TicketEntity.Id);
             }
             else
             {
@@ -187,7 +187,7 @@ namespace DotNet.Business.OneCard
                     if (this.Identity && (this.DbHelper.CurrentDbType == CurrentDbType.Oracle || this.DbHelper.CurrentDbType == CurrentDbType.SQLite))
                     {
                         // Only a null Id is filled from the sequence; a caller's Id is kept.
-                        if (merchantInfoEntity.Id == null)
+                        if (merchant_TicketEntity.Id == null)
                         {
                             // 重新取编号
                             if (string.IsNullOrEmpty(returnValue))
@@ -195,16 +195,16 @@ namespace DotNet.Business.OneCard
                                 BaseSequenceManager baseSequenceManager = new BaseSequenceManager(this.DbHelper, this.Identity);
                                 returnValue = baseSequenceManager.GetSequence(this.CurrentTableName);
                             }
-                            merchantInfoEntity.Id = int.Parse(returnValue);
+                            merchant_TicketEntity.Id = int.Parse(returnValue);
                         }
-                        sqlBuilder.SetValue(MerchantInfoEntity.FieldId, merchantInfoEntity.Id);
+                        sqlBuilder.SetValue(MerchantInfoEntity.FieldId, merchant_TicketEntity.Id);
                     }
                 }
             }
 
             // Business columns first, audit columns after, so caller values cannot replace the
             // stamps.
-            this.SetEntity(sqlBuilder, merchantInfoEntity);
+            this.SetEntity(sqlBuilder, merchant_TicketEntity);
             if (this.UserInfo != null)
             {
                 sqlBuilder.SetValue(Merchant_TicketEntity.FieldCreateUserId, UserInfo.Id);
@@ -232,18 +232,18 @@ namespace DotNet.Business.OneCard
         }
         #endregion
 
-        #region public int UpdateEntity(Merchant_TicketEntity merchantInfoEntity) 更新馆
+        #region public int UpdateEntity(Merchant_TicketEntity merchant_TicketEntity) 更新馆
         /// <summary>
         /// 更新馆
         /// </summary>
-        /// <param name="merchantInfoEntity">馆</param>
-        public int UpdateEntity(Merchant_TicketEntity merchantInfoEntity)
+        /// <param name="merchant_TicketEntity">馆</param>
+        public int UpdateEntity(Merchant_TicketEntity merchant_TicketEntity)
         {
             // Writes the SetEntity columns and the modifier stamp only; creator columns stay as
             // inserted.
             SQLBuilder sqlBuilder = new SQLBuilder(this.DbHelper);
             sqlBuilder.BeginUpdate(this.CurrentTableName);
-            this.SetEntity(sqlBuilder, merchantInfoEntity);
+            this.SetEntity(sqlBuilder, merchant_TicketEntity);
             if (this.UserInfo != null)
             {
                 sqlBuilder.SetValue(Merchant_TicketEntity.FieldModifiedUserId, UserInfo.Id);
@@ -251,28 +251,28 @@ namespace DotNet.Business.OneCard
             }
             sqlBuilder.SetDBNow(Merchant_TicketEntity.FieldModifiedOn);
             // Returns the rows affected, 0 when no row has this Id.
-            sqlBuilder.SetWhere(Merchant_TicketEntity.FieldId, merchantInfoEntity.Id);
+            sqlBuilder.SetWhere(Merchant_TicketEntity.FieldId, merchant_TicketEntity.Id);
             return sqlBuilder.EndUpdate();
         }
         #endregion
 
-        #region private void SetEntity(SQLBuilder sqlBuilder, Merchant_TicketEntity merchantInfoEntity) 设置Entity的值
+        #region private void SetEntity(SQLBuilder sqlBuilder, Merchant_TicketEntity merchant_TicketEntity) 设置Entity的值
         /// <summary>
         /// 设置Entity的值
         /// </summary>
         /// <param name="sqlBuilder"></param>
-        /// <param name="merchantInfoEntity"></param>
-        private void SetEntity(SQLBuilder sqlBuilder, Merchant_TicketEntity merchantInfoEntity)
+        /// <param name="merchant_TicketEntity"></param>
+        private void SetEntity(SQLBuilder sqlBuilder, Merchant_TicketEntity merchant_TicketEntity)
         {
             // Shared by insert and update; a column missing here is never written.
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldCode, merchantInfoEntity.Code);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldName, merchantInfoEntity.Name);
-            sqlBuilder.SetValue(Merchant_TicketEntity.Fieldkind_no, merchantInfoEntity.kind_no);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldSortCode, merchantInfoEntity.SortCode);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldDeletionStateCode, merchantInfoEntity.DeletionStateCode);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldEnabled, merchantInfoEntity.Enabled);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldDescription, merchantInfoEntity.Description);
-            sqlBuilder.SetValue(Merchant_TicketEntity.FieldParentid, merchantInfoEntity.Parentid);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldCode, merchant_TicketEntity.Code);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldName, merchant_TicketEntity.Name);
+            sqlBuilder.SetValue(Merchant_TicketEntity.Fieldkind_no, merchant_TicketEntity.kind_no);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldSortCode, merchant_TicketEntity.SortCode);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldDeletionStateCode, merchant_TicketEntity.DeletionStateCode);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldEnabled, merchant_TicketEntity.Enabled);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldDescription, merchant_TicketEntity.Description);
+            sqlBuilder.SetValue(Merchant_TicketEntity.FieldParentid, merchant_TicketEntity.Parentid);
         }
         #endregion
 
