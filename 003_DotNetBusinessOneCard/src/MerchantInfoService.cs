@@ -2205,12 +2205,12 @@ namespace DotNet.Business.OneCard
                             DataTable dt = dbHelper.Fill(sql, new IDbDataParameter[] { dbHelper.MakeParameter("ParentId", id) });
                             dbHelper.BeginTransaction();
                             MerchantInfoManager dbManager = new MerchantInfoManager(dbHelper, userInfo);
-                            Merchant_TicketManager dbManager1 = new Merchant_TicketManager(dbHelper, userInfo);
+                            Merchant_TicketManager ticketManager = new Merchant_TicketManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
                             rev = dbManager.SetDeleted(id);
                             foreach (DataRow dr in dt.Rows)
                             {
-                                dbManager1.SetDeleted(dr["id"].ToString());
+                                ticketManager.SetDeleted(dr["id"].ToString());
                             }
                             dbHelper.CommitTransaction();
                         }
