@@ -1981,10 +1981,10 @@ namespace DotNet.Business.OneCard
                             //按Id计算顾客产品总价
                             System.Data.DataTable priceDt = dataLogic.GetDataTableBySql(@"select isnull(sum(PosPrice),0) price from product_detail where ParentID =" + entity.ParentID.ToString() + " and Enabled =1 and DeletionStateCode =0 ");
                             //取顾客产品实体
-                            ProductEntity proEntiyt = prodataLogic.GetEntity(entity.ParentID.ToString());
-                            proEntiyt.Price = System.Convert.ToDecimal(priceDt.Rows[0]["price"].ToString());
+                            ProductEntity productEntity = prodataLogic.GetEntity(entity.ParentID.ToString());
+                            productEntity.Price = System.Convert.ToDecimal(priceDt.Rows[0]["price"].ToString());
                             //更新顾客产品总价
-                            prodataLogic.Update(proEntiyt);
+                            prodataLogic.Update(productEntity);
 
                             dbHelperBus.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
@@ -2120,10 +2120,10 @@ namespace DotNet.Business.OneCard
                             //按Id计算顾客产品总价
                             System.Data.DataTable priceDt = dataLogic.GetDataTableBySql(@"select isnull(sum(PosPrice),0) price from product_detail where ParentID =" + en.ParentID.ToString() + " and Enabled =1 and DeletionStateCode =0 ");
                             //取顾客产品实体
-                            ProductEntity proEntiyt = prodataLogic.GetEntity(en.ParentID.ToString());
-                            proEntiyt.Price = System.Convert.ToDecimal(priceDt.Rows[0]["price"].ToString());
+                            ProductEntity productEntity = prodataLogic.GetEntity(en.ParentID.ToString());
+                            productEntity.Price = System.Convert.ToDecimal(priceDt.Rows[0]["price"].ToString());
                             //更新顾客产品总价
-                            returnValue += prodataLogic.Update(proEntiyt);
+                            returnValue += prodataLogic.Update(productEntity);
 
 
                             dbHelperBus.CommitTransaction();
