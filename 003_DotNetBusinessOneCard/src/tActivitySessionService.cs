@@ -2409,8 +2409,8 @@ namespace DotNet.Business.OneCard
                                 //增加缴费记录
                                 foreach (tRoomUseInPayBillEntity pay in HotelBook.缴费记录)
                                 {
-                                    tRoomUseInPayBillManager detail2 = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
-                                    detail2.Add(pay);
+                                    tRoomUseInPayBillManager payBillManager = new tRoomUseInPayBillManager(businessDbHelper, userInfo);
+                                    payBillManager.Add(pay);
                                 }
                             }
 
