@@ -1040,13 +1040,13 @@ namespace DotNet.Business.OneCard
 
                             businessDbHelper.BeginTransaction();
 
-                            int bh = 0;
+                            int index = 0;
                             foreach (string id in ids)
                             {
-                                string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[bh]));
-                                intReturn += tActivitySessionAreaManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[bh]));
+                                string strUpdateLog = tActivitySessionAreaManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                intReturn += tActivitySessionAreaManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(userCenterHelper, userInfo, serviceName, "设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + strUpdateLog);
-                                bh += 1;
+                                index += 1;
                             }
 
                             businessDbHelper.CommitTransaction();
@@ -1099,12 +1099,12 @@ namespace DotNet.Business.OneCard
 
                             businessDbHelper.BeginTransaction();
 
-                            int bh = 0;
+                            int index = 0;
                             foreach (string code in codes)
                             {
-                                intReturn += tActivitySessionAreaManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[bh]));
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[bh]);
-                                bh += 1;
+                                intReturn += tActivitySessionAreaManager.SetProperty(new KeyValuePair<string, object>(tActivitySessionAreaEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", System.Reflection.MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[index]);
+                                index += 1;
                             }
 
                             businessDbHelper.CommitTransaction();
