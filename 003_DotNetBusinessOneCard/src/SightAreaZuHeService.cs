@@ -2014,8 +2014,7 @@ namespace DotNet.Business.OneCard
                             //保存主表数据
                             sightareaZuHeManager manager = new sightareaZuHeManager(dbHelperBis, userInfo);
 
-                            int retuest = manager.Update(entity);
-                            result = retuest;
+                            result = manager.Update(entity);
 
                             //保存子表数据
                             sightareadetailManager SubManager = new sightareadetailManager(dbHelperBis, userInfo);
