@@ -39,13 +39,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表01", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            dt = mg.GetDataTable(fieldName, values, socialAddMoneyEntity.FieldSortCode);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(fieldName, values, socialAddMoneyEntity.FieldSortCode);
                             dt.TableName = socialAddMoneyEntity.TableName;
                         }
                         catch (System.Exception ex)
@@ -55,7 +55,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -96,13 +96,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表02", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            dt = mg.GetDataTable(selectField, whereSql, sort);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = socialAddMoneyEntity.TableName;
                         }
                         catch (System.Exception ex)
@@ -112,7 +112,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -153,13 +153,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取数据表03", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            dt = mg.GetDataTable(selectField, parameters, sort);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = socialAddMoneyEntity.TableName;
                         }
                         catch (System.Exception ex)
@@ -169,7 +169,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -211,13 +211,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取分页数据表01", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             // 调用逻辑层方法
-                            dt = DbLogic.GetDataTableByPage(dbHelperBusinessDbType, out recordCount, socialAddMoneyEntity.TableName
+                            dt = DbLogic.GetDataTableByPage(businessDbHelper, out recordCount, socialAddMoneyEntity.TableName
                                 , socialAddMoneyEntity.FieldId, sort, pageIndex, pageSize, selectField, whereSql, group);
                             dt.TableName = socialAddMoneyEntity.TableName;
                         }
@@ -228,7 +228,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -264,13 +264,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取实体01", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            socialAddMoneyEntity = mg.GetEntity(id);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            socialAddMoneyEntity = manager.GetEntity(id);
                         }
                         catch (System.Exception ex)
                         {
@@ -279,7 +279,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -314,13 +314,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号取实体", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            socialAddMoneyEntity = mg.GetEntityByCode(code);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            socialAddMoneyEntity = manager.GetEntityByCode(code);
                         }
                         catch (System.Exception ex)
                         {
@@ -329,7 +329,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -365,13 +365,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取编号", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), socialAddMoneyEntity.FieldId);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), socialAddMoneyEntity.FieldId);
                         }
                         catch (System.Exception ex)
                         {
@@ -380,7 +380,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -416,13 +416,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), socialAddMoneyEntity.FieldName);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code), socialAddMoneyEntity.FieldName);
                         }
                         catch (System.Exception ex)
                         {
@@ -431,7 +431,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -467,13 +467,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按Id取Name", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldId, Id), socialAddMoneyEntity.FieldName);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldId, Id), socialAddMoneyEntity.FieldName);
                         }
                         catch (System.Exception ex)
                         {
@@ -482,7 +482,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -519,13 +519,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性01", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldId, id), targetField);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(new KeyValuePair<string, object>(socialAddMoneyEntity.FieldId, id), targetField);
                         }
                         catch (System.Exception ex)
                         {
@@ -534,7 +534,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -571,13 +571,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性02", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(parameter, targetField);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(parameter, targetField);
                         }
                         catch (System.Exception ex)
                         {
@@ -586,7 +586,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -623,13 +623,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "获取属性03", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            propertyValue = mg.GetProperty(parameters, targetField);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            propertyValue = manager.GetProperty(parameters, targetField);
                         }
                         catch (System.Exception ex)
                         {
@@ -638,7 +638,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -674,15 +674,15 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             // 调用逻辑层方法
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            string logInfo = mg.GetUpdateLog(id, parameters);
-                            k = mg.SetProperty(id, parameters);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            string logInfo = manager.GetUpdateLog(id, parameters);
+                            k = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logInfo);
                         }
                         catch (System.Exception ex)
@@ -692,7 +692,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -729,16 +729,16 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            string id = mg.GetProperty(whereParameter, socialAddMoneyEntity.FieldId);
-                            string logInfo = mg.GetUpdateLog(id, parameters);
-                            k = mg.SetProperty(id, parameters);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            string id = manager.GetProperty(whereParameter, socialAddMoneyEntity.FieldId);
+                            string logInfo = manager.GetUpdateLog(id, parameters);
+                            k = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + logInfo);
                         }
                         catch (System.Exception ex)
@@ -748,7 +748,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -785,18 +785,18 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
 
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            string[] ids = mg.GetProperties(whereParameters, socialAddMoneyEntity.FieldId);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(whereParameters, socialAddMoneyEntity.FieldId);
                             foreach (var id in ids)
                             {
-                                string logInfo = mg.GetUpdateLog(id, parameters);
-                                k += mg.SetProperty(id, parameters);
+                                string logInfo = manager.GetUpdateLog(id, parameters);
+                                k += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
                         }
@@ -807,7 +807,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -844,31 +844,31 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            dbHelperBusinessDbType.BeginTransaction();
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            string[] ids = mg.GetProperties(name, values, socialAddMoneyEntity.FieldId);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            string[] ids = manager.GetProperties(name, values, socialAddMoneyEntity.FieldId);
                             foreach (var id in ids)
                             {
-                                string logInfo = mg.GetUpdateLog(id, parameter);
-                                k += mg.SetProperty(id, parameter);
+                                string logInfo = manager.GetUpdateLog(id, parameter);
+                                k += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -905,34 +905,34 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            dbHelperBusinessDbType.BeginTransaction();
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = mg.GetProperties(name, values, socialAddMoneyEntity.FieldId);
+                                ids = manager.GetProperties(name, values, socialAddMoneyEntity.FieldId);
                             else ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (var id in ids)
                             {
-                                string logInfo = mg.GetUpdateLog(id, parameters);
-                                k += mg.SetProperty(id, parameters);
+                                string logInfo = manager.GetUpdateLog(id, parameters);
+                                k += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                             }
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -971,38 +971,38 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性-开始", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
                             {
                                 System.Exception exception = new System.Exception("源键值数组与更新键值数组数量不符");
                                 BaseExceptionManager.LogException(dbHelper, userInfo, exception);
                                 throw exception;
                             }
-                            dbHelperBusinessDbType.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             int j = 0;
                             foreach (var id in ids)
                             {
-                                string logInfo = mg.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
-                                k += mg.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                string logInfo = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
+                                k += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[j]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logInfo);
                                 j += 1;
                             }
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1037,13 +1037,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var manager = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            dbHelperBusinessDbType.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
                             int j = 0;
                             foreach (var code in codes)
                             {
@@ -1051,17 +1051,17 @@ namespace DotNet.Business.OneCard
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[j]);
                                 j += 1;
                             }
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1098,13 +1098,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性01", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            targetValues = mg.GetProperties(fieldName, values, targetField);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            targetValues = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (System.Exception ex)
                         {
@@ -1113,7 +1113,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1149,13 +1149,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "取多属性02", MethodBase.GetCurrentMethod());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            targetValues = mg.GetProperties(whereParameters, targetField);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            targetValues = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (System.Exception ex)
                         {
@@ -1164,7 +1164,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1201,15 +1201,15 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            id = mg.AddEntity(entity);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            id = manager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = mg.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
                         }
                         catch (System.Exception ex)
@@ -1219,7 +1219,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1257,16 +1257,16 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            logInfo = mg.GetUpdateLog(entity);
-                            result = mg.UpdateEntity(entity);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            logInfo = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = mg.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logInfo);
                         }
                         catch (System.Exception ex)
@@ -1276,7 +1276,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1311,13 +1311,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态01", MethodBase.GetCurrentMethod(), "Id（" + id + "）");
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            result = mg.SetDeleted(id, false); // id关键字
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(id, false); // id关键字
                         }
                         catch (System.Exception ex)
                         {
@@ -1326,7 +1326,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1361,13 +1361,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态02", MethodBase.GetCurrentMethod(), "条件：" + parameter.Key + "=" + parameter.Value.ToString());
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            result = mg.SetDeleted(new[] { parameter });
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(new[] { parameter });
                         }
                         catch (System.Exception ex)
                         {
@@ -1376,7 +1376,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1411,13 +1411,13 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "置删除状态03", MethodBase.GetCurrentMethod(), "参数：" + ConvertUtil.ParametersToString(parameters));
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            result = mg.SetDeleted(parameters, false);
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (System.Exception ex)
                         {
@@ -1426,7 +1426,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1460,13 +1460,13 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            result = mg.SetDeleted(new[] { new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code) });
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            result = manager.SetDeleted(new[] { new KeyValuePair<string, object>(socialAddMoneyEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (System.Exception ex)
@@ -1476,7 +1476,7 @@ namespace DotNet.Business.OneCard
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1514,34 +1514,34 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            dbHelperBusinessDbType.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
 
                             // 调用逻辑层方法
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
 
                             foreach (socialAddMoneyEntity socialAddMoneyEntity in entities)
                             {
-                                result = mg.AddEntity(socialAddMoneyEntity);
+                                result = manager.AddEntity(socialAddMoneyEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + result + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = mg.GetStateMessage(statusCode);
-                            dbHelperBusinessDbType.CommitTransaction();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1579,33 +1579,33 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            dbHelperBusinessDbType.BeginTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            businessDbHelper.BeginTransaction();
                             // 调用逻辑层方法
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
                             foreach (socialAddMoneyEntity socialAddMoneyEntity in entities)
                             {
-                                string logInfo = mg.GetUpdateLog(socialAddMoneyEntity);
-                                result += mg.UpdateEntity(socialAddMoneyEntity);
+                                string logInfo = manager.GetUpdateLog(socialAddMoneyEntity);
+                                result += manager.UpdateEntity(socialAddMoneyEntity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + socialAddMoneyEntity.Id + "，" + logInfo);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-                            statusMessage = mg.GetStateMessage(statusCode);
-                            dbHelperBusinessDbType.CommitTransaction();
+                            statusMessage = manager.GetStateMessage(statusCode);
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1640,25 +1640,25 @@ namespace DotNet.Business.OneCard
                 {
                     dbHelper.Open(UserCenterDbConnection);
                     BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            dbHelperBusinessDbType.BeginTransaction();
-                            result = mg.SetDeleted(ids, false);
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            businessDbHelper.BeginTransaction();
+                            result = manager.SetDeleted(ids, false);
+                            businessDbHelper.CommitTransaction();
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
@@ -1693,27 +1693,27 @@ namespace DotNet.Business.OneCard
                 try
                 {
                     dbHelper.Open(UserCenterDbConnection);
-                    using (var dbHelperBusinessDbType = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (var businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            dbHelperBusinessDbType.Open(BusinessDbConnection);
-                            var mg = new socialAddMoneyManager(dbHelperBusinessDbType, userInfo);
-                            ids = mg.GetProperties(socialAddMoneyEntity.FieldCode, codes, socialAddMoneyEntity.FieldId);
-                            dbHelperBusinessDbType.BeginTransaction();
-                            result = mg.SetDeleted(ids, false);
-                            dbHelperBusinessDbType.CommitTransaction();
+                            businessDbHelper.Open(BusinessDbConnection);
+                            var manager = new socialAddMoneyManager(businessDbHelper, userInfo);
+                            ids = manager.GetProperties(socialAddMoneyEntity.FieldCode, codes, socialAddMoneyEntity.FieldId);
+                            businessDbHelper.BeginTransaction();
+                            result = manager.SetDeleted(ids, false);
+                            businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
                         catch (System.Exception ex)
                         {
-                            dbHelperBusinessDbType.RollbackTransaction();
+                            businessDbHelper.RollbackTransaction();
                             BaseExceptionManager.LogException(dbHelper, userInfo, ex);
                             throw ex;
                         }
                         finally
                         {
-                            dbHelperBusinessDbType.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
