@@ -733,10 +733,10 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
-                            string bpId = tActivityManager.GetProperty(whereParameter, tActivityEntity.FieldId);
-                            string log = tActivityManager.GetUpdateLog(bpId, parameters);
-                            returnValue = tActivityManager.SetProperty(bpId, parameters);
-                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + bpId + ")：" + log);
+                            string id = tActivityManager.GetProperty(whereParameter, tActivityEntity.FieldId);
+                            string log = tActivityManager.GetUpdateLog(id, parameters);
+                            returnValue = tActivityManager.SetProperty(id, parameters);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + log);
                         }
                         catch (System.Exception ex)
                         {
@@ -786,12 +786,12 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(BusinessDbConnection);
                             tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
-                            string[] arrbpId = tActivityManager.GetProperties(whereParameters, tActivityEntity.FieldId);
-                            foreach (string bpId in arrbpId)
+                            string[] ids = tActivityManager.GetProperties(whereParameters, tActivityEntity.FieldId);
+                            foreach (string id in ids)
                             {
-                                string log = tActivityManager.GetUpdateLog(bpId, parameters);
-                                returnValue += tActivityManager.SetProperty(bpId, parameters);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                string log = tActivityManager.GetUpdateLog(id, parameters);
+                                returnValue += tActivityManager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                         }
                         catch (System.Exception ex)
@@ -844,12 +844,12 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
-                            string[] arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
-                            foreach (string bpId in arrbpId)
+                            string[] ids = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
+                            foreach (string id in ids)
                             {
-                                string log = tActivityManager.GetUpdateLog(bpId, parameter);
-                                returnValue += tActivityManager.SetProperty(bpId, parameter);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                string log = tActivityManager.GetUpdateLog(id, parameter);
+                                returnValue += tActivityManager.SetProperty(id, parameter);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
                         }
@@ -904,16 +904,16 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             tActivityManager tActivityManager = new tActivityManager(businessDbHelper, userInfo);
-                            string[] arrbpId = null;
+                            string[] ids = null;
                             if (name.ToLower() != "id")
-                                arrbpId = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
+                                ids = tActivityManager.GetProperties(name, values, tActivityEntity.FieldId);
                             else
-                                arrbpId = Array.ConvertAll(values, value => value == null ? null : value.ToString());
-                            foreach (string bpId in arrbpId)
+                                ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
+                            foreach (string id in ids)
                             {
-                                string log = tActivityManager.GetUpdateLog(bpId, parameters);
-                                returnValue += tActivityManager.SetProperty(bpId, parameters);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + bpId + ")：" + log);
+                                string log = tActivityManager.GetUpdateLog(id, parameters);
+                                returnValue += tActivityManager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + log);
                             }
                             businessDbHelper.CommitTransaction();
                         }
