@@ -1060,12 +1060,12 @@ namespace DotNet.Business.OneCard
                             bussinessDbHelper.BeginTransaction();
 
                             tAllcardManager tAllcardManager = new tAllcardManager(bussinessDbHelper, userInfo);
-                            string[] names = tAllcardManager.GetProperties(name, values, tAllcardEntity.FieldId);
-                            foreach (string name1 in names)
+                            string[] ids = tAllcardManager.GetProperties(name, values, tAllcardEntity.FieldId);
+                            foreach (string id in ids)
                             {
-                                string vUpdateLog = tAllcardManager.GetUpdateLog(name1, parameter);
-                                vResult += tAllcardManager.SetProperty(name1, parameter);
-                                BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + name1 + ")：" + vUpdateLog);
+                                string vUpdateLog = tAllcardManager.GetUpdateLog(id, parameter);
+                                vResult += tAllcardManager.SetProperty(id, parameter);
+                                BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + vUpdateLog);
                             }
 
                             bussinessDbHelper.CommitTransaction();
