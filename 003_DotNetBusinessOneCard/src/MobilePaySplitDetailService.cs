@@ -806,16 +806,16 @@ namespace DotNet.Business.OneCard
 							dbHelperBiz.Open(BusinessDbConnection);
 							dbHelperBiz.BeginTransaction();
 							MobilePaySplitDetailManager manager = new MobilePaySplitDetailManager(dbHelperBiz, userInfo);
-							string[] values2 = null;
+							string[] ids = null;
 							if (name.ToLower() != "id")
 							{
-								values2 = manager.GetProperties(name, values, MobilePaySplitDetailEntity.FieldId);
+								ids = manager.GetProperties(name, values, MobilePaySplitDetailEntity.FieldId);
 							}
 							else
 							{
-								values2 = Array.ConvertAll(values, value => value == null ? null : value.ToString());
+								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							}
-							string[] array = values2;
+							string[] array = ids;
 							for (int i = 0; i < array.Length; i++)
 							{
 								string id = array[i];
