@@ -817,10 +817,10 @@ namespace DotNet.Business.OneCard
                             var ids = logHintManager.GetProperties(whereParameters, LogHintEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string result2 = logHintManager.GetUpdateLog(id, parameters);
+                                string updateLog = logHintManager.GetUpdateLog(id, parameters);
                                 result += logHintManager.SetProperty(id, parameters);
                                 //　记录操作日志
-                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
+                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
@@ -879,9 +879,9 @@ namespace DotNet.Business.OneCard
                             // 设置
                             foreach (string id in ids)
                             {
-                                string result2 = logHintManager.GetUpdateLog(id, parameter);
+                                string updateLog = logHintManager.GetUpdateLog(id, parameter);
                                 result += logHintManager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
+                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
                         }
@@ -951,9 +951,9 @@ namespace DotNet.Business.OneCard
                             // 设置
                             foreach (string id in ids)
                             {
-                                string result2 = logHintManager.GetUpdateLog(id, parameters);
+                                string updateLog = logHintManager.GetUpdateLog(id, parameters);
                                 result += logHintManager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result2);
+                                BaseLogManager.Instance.Add(dbHelperCenter, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             dbHelper.CommitTransaction();
                         }
