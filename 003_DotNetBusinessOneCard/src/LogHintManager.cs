@@ -194,11 +194,11 @@ namespace DotNet.Business.OneCard
                     {
                         // The sequence name is "SEQ_" plus the upper-cased table name; a table
                         // "LogHint" uses SEQ_LOGHINT.NEXTVAL, so that sequence must exist.
-                        sqlBuilder.SetFormula(LogHintEntity.FieldId, "SEQ_" + ((string)CurrentTableName).ToUpper() + ".NEXTVAL ");
+                        sqlBuilder.SetFormula(LogHintEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
                     if (DbHelper.CurrentDbType == CurrentDbType.DB2)
                     {
-                        sqlBuilder.SetFormula(LogHintEntity.FieldId, "NEXT VALUE FOR SEQ_" + ((string)CurrentTableName).ToUpper());
+                        sqlBuilder.SetFormula(LogHintEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else//其他数据库

@@ -193,11 +193,11 @@ namespace DotNet.Business.OneCard
                     {
                         // The sequence name is "SEQ_" plus the upper-cased table name; a table
                         // "LogRecord" uses SEQ_LOGRECORD.NEXTVAL.
-                        sqlBuilder.SetFormula(LogRecordEntity.FieldId, "SEQ_" + ((string)CurrentTableName).ToUpper() + ".NEXTVAL ");
+                        sqlBuilder.SetFormula(LogRecordEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
                     if (DbHelper.CurrentDbType == CurrentDbType.DB2)
                     {
-                        sqlBuilder.SetFormula(LogRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + ((string)CurrentTableName).ToUpper());
+                        sqlBuilder.SetFormula(LogRecordEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
                     }
                 }
                 else//其他数据库

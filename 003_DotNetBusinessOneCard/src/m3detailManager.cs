@@ -192,11 +192,11 @@ namespace DotNet.Business.OneCard
                     {
                         // The sequence name is "SEQ_" plus the upper-cased table name; a table
                         // "m3detail" uses SEQ_M3DETAIL.NEXTVAL.
-                        sqlBuilder.SetFormula(m3detailEntity.FieldId, "SEQ_" + ((string)CurrentTableName).ToUpper() + ".NEXTVAL ");
+                        sqlBuilder.SetFormula(m3detailEntity.FieldId, "SEQ_" + CurrentTableName.ToUpper() + ".NEXTVAL ");
                     }
 					if (DbHelper.CurrentDbType == CurrentDbType.DB2)
 					{
-						sqlBuilder.SetFormula(m3detailEntity.FieldId, "NEXT VALUE FOR SEQ_" + ((string)CurrentTableName).ToUpper());
+						sqlBuilder.SetFormula(m3detailEntity.FieldId, "NEXT VALUE FOR SEQ_" + CurrentTableName.ToUpper());
 					}
 				}
 				else//其他数据库
