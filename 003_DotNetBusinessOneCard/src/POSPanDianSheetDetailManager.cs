@@ -88,7 +88,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回Id</returns>
         public string Add(POSPanDianSheetDetailEntity pOSPanDianSheetDetailEntity)
         {
-            return (string)AddEntity(pOSPanDianSheetDetailEntity);
+            return AddEntity(pOSPanDianSheetDetailEntity);
         }
 		#endregion
 
@@ -106,7 +106,7 @@ namespace DotNet.Business.OneCard
 			// effect on the insert.
 			this.Identity = identity;
 			this.ReturnId = returnId;
-			return (string)AddEntity(pOSPanDianSheetDetailEntity);
+			return AddEntity(pOSPanDianSheetDetailEntity);
 		} 
         #endregion
 
@@ -118,7 +118,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(POSPanDianSheetDetailEntity pOSPanDianSheetDetailEntity)
         {
-            return (int)UpdateEntity(pOSPanDianSheetDetailEntity);
+            return UpdateEntity(pOSPanDianSheetDetailEntity);
         }
 		#endregion
 

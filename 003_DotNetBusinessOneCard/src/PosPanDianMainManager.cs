@@ -96,7 +96,7 @@ namespace DotNet.Business.OneCard
         /// <returns>返回Id</returns>
         public string Add(PosPanDianMainEntity posPanDianMainEntity)
         {
-            return (string)AddEntity(posPanDianMainEntity);
+            return AddEntity(posPanDianMainEntity);
         }
 		#endregion
 
@@ -114,7 +114,7 @@ namespace DotNet.Business.OneCard
 			// same instance inherits them.
 			this.Identity = identity;
 			this.ReturnId = returnId;
-			return (string)AddEntity(posPanDianMainEntity);
+			return AddEntity(posPanDianMainEntity);
 		} 
         #endregion
 
@@ -126,7 +126,7 @@ namespace DotNet.Business.OneCard
         /// <returns>影响行数</returns>
         public int Update(PosPanDianMainEntity posPanDianMainEntity)
         {
-            return (int)UpdateEntity(posPanDianMainEntity);
+            return UpdateEntity(posPanDianMainEntity);
         }
 		#endregion
 
