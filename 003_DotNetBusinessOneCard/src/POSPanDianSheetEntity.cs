@@ -390,21 +390,21 @@ namespace DotNet.Business.OneCard
 			// Every column named by the Field constants must exist in the row, or the indexer
 			// throws, so a query selecting fewer columns cannot be bound here. Properties are set
 			// one after another, so a throw partway leaves the earlier ones already overwritten.
-			Id = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldId]);
-			Code = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldCode]);
-			Name = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldName]);
+			Id = BaseBusinessLogic.ConvertToString(dataRow[FieldId]);
+			Code = BaseBusinessLogic.ConvertToString(dataRow[FieldCode]);
+			Name = BaseBusinessLogic.ConvertToString(dataRow[FieldName]);
 			CanKuID = (int?)BaseBusinessLogic.ConvertToInt(dataRow[FieldCanKuID]);
 			Operator = (int?)BaseBusinessLogic.ConvertToInt(dataRow[FieldOperator]);
-			Description = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldDescription]);
+			Description = BaseBusinessLogic.ConvertToString(dataRow[FieldDescription]);
 			Enabled = (int?)BaseBusinessLogic.ConvertToInt(dataRow[FieldEnabled]);
 			DeletionStateCode = (int?)BaseBusinessLogic.ConvertToInt(dataRow[FieldDeletionStateCode]);
 			SortCode = (int?)BaseBusinessLogic.ConvertToInt(dataRow[FieldSortCode]);
 			CreateOn = (DateTime?)BaseBusinessLogic.ConvertToDateTime(dataRow[FieldCreateOn]);
-			CreateUserId = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldCreateUserId]);
-			CreateBy = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldCreateBy]);
+			CreateUserId = BaseBusinessLogic.ConvertToString(dataRow[FieldCreateUserId]);
+			CreateBy = BaseBusinessLogic.ConvertToString(dataRow[FieldCreateBy]);
 			ModifiedOn = (DateTime?)BaseBusinessLogic.ConvertToDateTime(dataRow[FieldModifiedOn]);
-			ModifiedUserId = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldModifiedUserId]);
-			ModifiedBy = (string)BaseBusinessLogic.ConvertToString(dataRow[FieldModifiedBy]);
+			ModifiedUserId = BaseBusinessLogic.ConvertToString(dataRow[FieldModifiedUserId]);
+			ModifiedBy = BaseBusinessLogic.ConvertToString(dataRow[FieldModifiedBy]);
 			// Returning this lets GetSingle and callers chain the fill onto the same instance.
 			return this;
 		}
@@ -418,21 +418,21 @@ namespace DotNet.Business.OneCard
 			// Reads only the reader's current record and never calls Read itself. The caller must
 			// already have moved the reader onto a row, and must advance it between calls. The
 			// same full set of columns as the DataRow overload is required.
-			Id = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldId]);
-			Code = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldCode]);
-			Name = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldName]);
+			Id = BaseBusinessLogic.ConvertToString(dataReader[FieldId]);
+			Code = BaseBusinessLogic.ConvertToString(dataReader[FieldCode]);
+			Name = BaseBusinessLogic.ConvertToString(dataReader[FieldName]);
 			CanKuID = (int?)BaseBusinessLogic.ConvertToInt(dataReader[FieldCanKuID]);
 			Operator = (int?)BaseBusinessLogic.ConvertToInt(dataReader[FieldOperator]);
-			Description = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldDescription]);
+			Description = BaseBusinessLogic.ConvertToString(dataReader[FieldDescription]);
 			Enabled = (int?)BaseBusinessLogic.ConvertToInt(dataReader[FieldEnabled]);
 			DeletionStateCode = (int?)BaseBusinessLogic.ConvertToInt(dataReader[FieldDeletionStateCode]);
 			SortCode = (int?)BaseBusinessLogic.ConvertToInt(dataReader[FieldSortCode]);
 			CreateOn = (DateTime?)BaseBusinessLogic.ConvertToDateTime(dataReader[FieldCreateOn]);
-			CreateUserId = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldCreateUserId]);
-			CreateBy = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldCreateBy]);
+			CreateUserId = BaseBusinessLogic.ConvertToString(dataReader[FieldCreateUserId]);
+			CreateBy = BaseBusinessLogic.ConvertToString(dataReader[FieldCreateBy]);
 			ModifiedOn = (DateTime?)BaseBusinessLogic.ConvertToDateTime(dataReader[FieldModifiedOn]);
-			ModifiedUserId = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldModifiedUserId]);
-			ModifiedBy = (string)BaseBusinessLogic.ConvertToString(dataReader[FieldModifiedBy]);
+			ModifiedUserId = BaseBusinessLogic.ConvertToString(dataReader[FieldModifiedUserId]);
+			ModifiedBy = BaseBusinessLogic.ConvertToString(dataReader[FieldModifiedBy]);
 			return this;
 		}
 		#endregion
