@@ -2076,8 +2076,7 @@ namespace DotNet.Business.OneCard
                                     //更新库存
                                     foreach (tActivitySessionLockEntity info in list[i].locklist)
                                     {
-                                        var dd = info;
-                                        tActivitySessionLock.AddEntity(dd);
+                                        tActivitySessionLock.AddEntity(info);
                                     }
                                 }
                             }
@@ -2131,8 +2130,7 @@ namespace DotNet.Business.OneCard
                                     //更新库存
                                     foreach (tActivitySessionLockEntity info in list[i].locklist)
                                     {
-                                        var dd = info;
-                                        tActivitySessionLock.AddEntity(dd);
+                                        tActivitySessionLock.AddEntity(info);
                                     }
                                 }
                             }
@@ -2184,8 +2182,7 @@ namespace DotNet.Business.OneCard
                                     //更新库存
                                     foreach (tActivitySessionLockEntity info in list[i].locklist)
                                     {
-                                        var dd = info;
-                                        tActivitySessionLock.AddEntity(dd);
+                                        tActivitySessionLock.AddEntity(info);
                                     }
                                 }
                             }
@@ -2298,8 +2295,7 @@ namespace DotNet.Business.OneCard
                                     //更新库存
                                     foreach (tActivitySessionLockEntity info in 时段请求[i].locklist)
                                     {
-                                        var dd = info;
-                                        tActivitySessionLock.AddEntity(dd);
+                                        tActivitySessionLock.AddEntity(info);
                                     }
                                 }
                             }
@@ -2360,8 +2356,7 @@ namespace DotNet.Business.OneCard
                                     //更新库存
                                     foreach (tActivitySessionLockEntity info in 座位请求[i].locklist)
                                     {
-                                        var dd = info;
-                                        tActivitySessionLock.AddEntity(dd);
+                                        tActivitySessionLock.AddEntity(info);
                                     }
                                 }
                             }
