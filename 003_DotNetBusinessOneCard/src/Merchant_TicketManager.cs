@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
                             }
                             merchant_TicketEntity.Id = int.Parse(returnValue);
                         }
-                        sqlBuilder.SetValue(MerchantInfoEntity.FieldId, merchant_TicketEntity.Id);
+                        sqlBuilder.SetValue(Merchant_TicketEntity.FieldId, merchant_TicketEntity.Id);
                     }
                 }
             }
@@ -283,7 +283,7 @@ namespace DotNet.Business.OneCard
         /// <param name="id">标识</param>
         public int Delete(int id)
         {
-            return this.Delete(new KeyValuePair<string, object>(MerchantInfoEntity.FieldId, id));
+            return this.Delete(new KeyValuePair<string, object>(Merchant_TicketEntity.FieldId, id));
         }
         #endregion
 
