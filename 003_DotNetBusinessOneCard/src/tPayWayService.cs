@@ -558,7 +558,7 @@ namespace DotNet.Business.OneCard
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty01，根据id设置列值(Id:" + id + ")：" + ConvertUtil.ParametersToString(parameters));
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -571,7 +571,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string updateLog = manager.GetUpdateLog(id, parameters);
-                            num2 = manager.SetProperty(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception exception)
@@ -596,14 +596,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty02，条件：（" + ConvertUtil.ParametersToString(whereParameter) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -617,7 +617,7 @@ namespace DotNet.Business.OneCard
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, tPayWayEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);
-                            num2 = manager.SetProperty(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception exception)
@@ -642,14 +642,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty03，条件（：" + ConvertUtil.ParametersToString(whereParameters) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -665,7 +665,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameters);
-                                num2 += manager.SetProperty(str, parameters);
+                                result += manager.SetProperty(str, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                         }
@@ -691,14 +691,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty04，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameter) + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -715,7 +715,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameter);
-                                num2 += manager.SetProperty(str, parameter);
+                                result += manager.SetProperty(str, parameter);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -743,14 +743,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetProperty05，条件：（" + name + ":" + string.Join(",", values) + "），更新：（" + ConvertUtil.ParametersToString(parameters) + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -775,7 +775,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in properties)
                             {
                                 string updateLog = manager.GetUpdateLog(str, parameters);
-                                num2 += manager.SetProperty(str, parameters);
+                                result += manager.SetProperty(str, parameters);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
@@ -803,14 +803,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -834,7 +834,7 @@ namespace DotNet.Business.OneCard
                             foreach (string str in ids)
                             {
                                 string updateLog = manager.GetUpdateLog(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                num2 += manager.SetProperty(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(str, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + str + ")：" + updateLog);
                                 index++;
                             }
@@ -863,14 +863,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(string.Concat(new object[] { " User: ", userInfo.RealName, "，服务：", this.serviceName, "，方法：SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (", string.Join(",", codes), "），对应更新（列", updateField, "的值 ", string.Join(",", updateValues), "）" }));
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -886,7 +886,7 @@ namespace DotNet.Business.OneCard
                             int index = 0;
                             foreach (string str in codes)
                             {
-                                num2 += manager.SetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(tPayWayEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + str + ")，字段（" + updateField + "）：" + updateValues[index]);
                                 index++;
                             }
@@ -915,7 +915,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
@@ -1057,7 +1057,7 @@ namespace DotNet.Business.OneCard
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：Update");
-            int num2 = 0;
+            int result = 0;
             statusCode = string.Empty;
             string str = string.Empty;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
@@ -1072,7 +1072,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             str = manager.GetUpdateLog(entity);
-                            num2 = manager.UpdateEntity(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + str);
@@ -1099,14 +1099,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted01，Id（" + id + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1119,7 +1119,7 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(id, false);
+                            result = manager.SetDeleted(id, false);
                         }
                         catch (Exception exception)
                         {
@@ -1143,14 +1143,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted02，条件：" + parameter.Key + "=" + parameter.Value.ToString());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1163,7 +1163,7 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception exception)
                         {
@@ -1187,14 +1187,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeleted03，参数：" + ConvertUtil.ParametersToString(parameters));
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1207,7 +1207,7 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(parameters, false);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception exception)
                         {
@@ -1231,14 +1231,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：SetDeletedByCode，Code（" + code + "）");
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1250,7 +1250,7 @@ namespace DotNet.Business.OneCard
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tPayWayEntity.FieldCode, code) });
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { new KeyValuePair<string, object>(tPayWayEntity.FieldCode, code) });
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception exception)
@@ -1275,7 +1275,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public string BatchAdd(BaseUserInfo userInfo, tPayWayEntity[] entities, out string statusCode, out string statusMessage)
@@ -1335,7 +1335,7 @@ namespace DotNet.Business.OneCard
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchUpdate");
-            int num2 = 0;
+            int result = 0;
             statusCode = string.Empty;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -1352,7 +1352,7 @@ namespace DotNet.Business.OneCard
                             foreach (tPayWayEntity entity in entities)
                             {
                                 string updateLog = manager.GetUpdateLog(entity);
-                                num2 += manager.UpdateEntity(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1382,14 +1382,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDelete，批量设置删除标志 ids：" + string.Join(",", ids));
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1403,7 +1403,7 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(this.BusinessDbConnection);
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             businessDbHelper.BeginTransaction();
-                            num2 = manager.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception)
@@ -1429,14 +1429,14 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
             LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + this.serviceName + "，方法：BatchSetDeleteByCodes，Code：" + string.Join(",", codes));
-            int num2 = 0;
+            int result = 0;
             string[] properties = null;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
@@ -1451,7 +1451,7 @@ namespace DotNet.Business.OneCard
                             tPayWayManager manager = new tPayWayManager(businessDbHelper, userInfo);
                             properties = manager.GetProperties(tPayWayEntity.FieldCode, codes, tPayWayEntity.FieldId);
                             businessDbHelper.BeginTransaction();
-                            num2 = manager.SetDeleted(properties, false);
+                            result = manager.SetDeleted(properties, false);
                             businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", properties));
                         }
@@ -1478,7 +1478,7 @@ namespace DotNet.Business.OneCard
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
     }
 }

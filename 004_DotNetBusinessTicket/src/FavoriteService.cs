@@ -488,7 +488,7 @@ namespace DotNet.Business.Ticket
         public int SetProperty(BaseUserInfo userInfo, string id, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -503,7 +503,7 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(id, parameters);
-                            num2 = manager.SetProperty(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty01，更新数据 (Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception2)
@@ -530,13 +530,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, KeyValuePair<string, object> whereParameter, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -551,7 +551,7 @@ namespace DotNet.Business.Ticket
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string id = manager.GetProperty(whereParameter, FavoriteEntity.FieldId);
                             string updateLog = manager.GetUpdateLog(id, parameters);
-                            num2 = manager.SetProperty(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty02，更新(Id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception2)
@@ -578,13 +578,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, List<KeyValuePair<string, object>> whereParameters, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -598,11 +598,11 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(whereParameters, FavoriteEntity.FieldId);
-                            foreach (string str2 in properties)
+                            foreach (string id in properties)
                             {
-                                string updateLog = manager.GetUpdateLog(str2, parameters);
-                                num2 += manager.SetProperty(str2, parameters);
-                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty03，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty03，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                         }
                         catch (Exception exception2)
@@ -629,13 +629,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, KeyValuePair<string, object> parameter)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -650,11 +650,11 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(name, values, FavoriteEntity.FieldId);
-                            foreach (string str2 in properties)
+                            foreach (string id in properties)
                             {
-                                string updateLog = manager.GetUpdateLog(str2, parameter);
-                                num2 += manager.SetProperty(str2, parameter);
-                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty04，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                                string updateLog = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty04，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
                         }
@@ -683,13 +683,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetProperty(BaseUserInfo userInfo, string name, object[] values, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -704,11 +704,11 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] ids = name.ToLower() != "id" ? manager.GetProperties(name, values, FavoriteEntity.FieldId) : (Array.ConvertAll(values, value => value == null ? null : value.ToString()));
-                            foreach (string str2 in ids)
+                            foreach (string id in ids)
                             {
-                                string updateLog = manager.GetUpdateLog(str2, parameters);
-                                num2 += manager.SetProperty(str2, parameters);
-                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty05，更新(id:" + str2 + ")：" + updateLog, MethodBase.GetCurrentMethod());
+                                string updateLog = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
+                                BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetProperty05，更新(id:" + id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             businessDbHelper.CommitTransaction();
                         }
@@ -737,13 +737,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetBatchProperties(BaseUserInfo userInfo, string[] ids, string updateField, string[] updateValues)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -754,7 +754,7 @@ namespace DotNet.Business.Ticket
                     {
                         try
                         {
-                            int num5;
+                            int index;
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             if (ids.Length != updateValues.Length)
@@ -764,11 +764,11 @@ namespace DotNet.Business.Ticket
                                 throw exception;
                             }
                             businessDbHelper.BeginTransaction();
-                            for (num5 = 0; num5 < ids.Length; num5++)
+                            for (index = 0; index < ids.Length; index++)
                             {
-                                string id = ids[num5];
-                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
-                                num2 += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[num5]));
+                                string id = ids[index];
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchProperties，批量更新数据： 条件（ ids  in (" + string.Join(",", ids) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
                             businessDbHelper.CommitTransaction();
@@ -798,13 +798,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetBatchPropertiesByCode(BaseUserInfo userInfo, string[] codes, string updateField, string[] updateValues)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -818,11 +818,11 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             businessDbHelper.BeginTransaction();
-                            int num4 = 0;
+                            int index = 0;
                             foreach (string str in codes)
                             {
-                                num2 += manager.SetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[num4]));
-                                num4++;
+                                result += manager.SetProperty(new KeyValuePair<string, object>(FavoriteEntity.FieldCode, str), new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                index++;
                             }
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetBatchPropertiesByCode，批量对应更新数据： 条件（ code  in (" + string.Join(",", codes) + "），对应更新（列" + updateField + "的值 " + string.Join(",", updateValues) + "）", MethodBase.GetCurrentMethod());
                             businessDbHelper.CommitTransaction();
@@ -852,7 +852,7 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public string[] GetProperties(BaseUserInfo userInfo, string fieldName, string[] values, string targetField)
@@ -999,7 +999,7 @@ namespace DotNet.Business.Ticket
         public int Update(BaseUserInfo userInfo, FavoriteEntity entity, out string statusCode, out string statusMessage)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             statusCode = string.Empty;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
@@ -1015,7 +1015,7 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             updateLog = manager.GetUpdateLog(entity);
-                            num2 = manager.UpdateEntity(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = manager.GetStateMessage(statusCode);
                         }
@@ -1044,13 +1044,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, string id)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1064,7 +1064,7 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(id, false);
+                            result = manager.SetDeleted(id, false);
                         }
                         catch (Exception exception2)
                         {
@@ -1090,13 +1090,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, KeyValuePair<string, object> parameter)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1110,7 +1110,7 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(parameter);
+                            result = manager.SetDeleted(parameter);
                         }
                         catch (Exception exception2)
                         {
@@ -1136,13 +1136,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeleted(BaseUserInfo userInfo, List<KeyValuePair<string, object>> parameters)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1156,7 +1156,7 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
-                            num2 = manager.SetDeleted(parameters, false);
+                            result = manager.SetDeleted(parameters, false);
                         }
                         catch (Exception exception2)
                         {
@@ -1182,13 +1182,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int SetDeletedByCode(BaseUserInfo userInfo, string code)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1202,7 +1202,7 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string idByCode = manager.GetIdByCode(code);
-                            num2 = manager.SetDeleted(idByCode, false);
+                            result = manager.SetDeleted(idByCode, false);
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "SetDeletedByCode，设置删除标志(Id:" + idByCode + ")", MethodBase.GetCurrentMethod());
                         }
                         catch (Exception exception2)
@@ -1229,7 +1229,7 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public string BatchAdd(BaseUserInfo userInfo, FavoriteEntity[] entities, out string statusCode, out string statusMessage)
@@ -1246,16 +1246,16 @@ namespace DotNet.Business.Ticket
                     using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         FavoriteEntity[] entityArray;
-                        int num3;
+                        int index;
                         try
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entityArray = entities;
-                            for (num3 = 0; num3 < entityArray.Length; num3++)
+                            for (index = 0; index < entityArray.Length; index++)
                             {
-                                FavoriteEntity entity = entityArray[num3];
+                                FavoriteEntity entity = entityArray[index];
                                 str = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchAdd，批量新增实体(Id:" + str + ")", MethodBase.GetCurrentMethod());
                             }
@@ -1294,7 +1294,7 @@ namespace DotNet.Business.Ticket
         public int BatchUpdate(BaseUserInfo userInfo, FavoriteEntity[] entities, out string statusCode, out string statusMessage)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             statusCode = string.Empty;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
@@ -1305,18 +1305,18 @@ namespace DotNet.Business.Ticket
                     using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType, null))
                     {
                         FavoriteEntity[] entityArray;
-                        int num3;
+                        int index;
                         try
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             entityArray = entities;
-                            for (num3 = 0; num3 < entityArray.Length; num3++)
+                            for (index = 0; index < entityArray.Length; index++)
                             {
-                                FavoriteEntity entity = entityArray[num3];
+                                FavoriteEntity entity = entityArray[index];
                                 string updateLog = manager.GetUpdateLog(entity);
-                                num2 += manager.UpdateEntity(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchUpdate，批量更新实体(Id:" + entity.Id + ")：" + updateLog, MethodBase.GetCurrentMethod());
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1348,13 +1348,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int BatchSetDelete(BaseUserInfo userInfo, string[] ids)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1369,7 +1369,7 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             businessDbHelper.BeginTransaction();
-                            num2 = manager.SetDeleted(ids, false);
+                            result = manager.SetDeleted(ids, false);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
@@ -1397,13 +1397,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int BatchSetDeleteByCodes(BaseUserInfo userInfo, string[] codes)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1418,7 +1418,7 @@ namespace DotNet.Business.Ticket
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
                             string[] properties = manager.GetProperties(FavoriteEntity.FieldCode, (string[]) codes, FavoriteEntity.FieldId);
                             businessDbHelper.BeginTransaction();
-                            num2 = manager.SetDeleted(properties, false);
+                            result = manager.SetDeleted(properties, false);
                             businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(helper, userInfo, this.serviceName, "BatchDeleteByCodes，批量设置删除标志 Ids：" + string.Join(",", properties), MethodBase.GetCurrentMethod());
                         }
@@ -1447,13 +1447,13 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
 
         public int BatchAdd(BaseUserInfo userInfo, string[] ids)
         {
             int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodBase.GetCurrentMethod());
-            int num2 = 0;
+            int result = 0;
             using (IDbHelper helper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, null))
             {
                 Exception exception;
@@ -1468,7 +1468,7 @@ namespace DotNet.Business.Ticket
                             businessDbHelper.Open(this.BusinessDbConnection);
                             businessDbHelper.BeginTransaction();
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
-                            num2 = manager.BatchAdd(ids);
+                            result = manager.BatchAdd(ids);
                             businessDbHelper.CommitTransaction();
                         }
                         catch (Exception exception2)
@@ -1496,7 +1496,7 @@ namespace DotNet.Business.Ticket
                 }
             }
             BaseBusinessLogic.EndDebug(MethodBase.GetCurrentMethod(), debugStartTime);
-            return num2;
+            return result;
         }
     }
 }
