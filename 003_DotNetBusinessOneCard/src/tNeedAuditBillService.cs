@@ -1278,7 +1278,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             tNeedAuditBillManager dataLogic = new tNeedAuditBillManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)dataLogic.AddEntity(entity);
+                            returnValue = dataLogic.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = dataLogic.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
@@ -1611,7 +1611,7 @@ namespace DotNet.Business.OneCard
                             tNeedAuditBillManager dataLogic = new tNeedAuditBillManager(dbHelperBusiness, userInfo);
                             foreach (tNeedAuditBillEntity entity in entities)
                             {
-                                returnValue = (string)dataLogic.AddEntity(entity);
+                                returnValue = dataLogic.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();

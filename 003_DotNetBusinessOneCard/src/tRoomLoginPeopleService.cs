@@ -768,7 +768,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             tRoomLoginPeopleManager currentManager = new tRoomLoginPeopleManager(dbHelperBusiness, userInfo);
                             string updateLog = currentManager.GetUpdateLog(id, parameters);
-                            count = currentManager.SetProperty((object)id, parameters);
+                            count = currentManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodInfo.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -829,7 +829,7 @@ namespace DotNet.Business.OneCard
                             tRoomLoginPeopleManager currentManager = new tRoomLoginPeopleManager(dbHelperBusiness, userInfo);
                             string id = currentManager.GetProperty(whereParameter, tRoomLoginPeopleEntity.FieldId); // 取得第一个Id
                             string updateLog = currentManager.GetUpdateLog(id, parameters);
-                            count = currentManager.SetProperty((object)id, parameters);
+                            count = currentManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性02", MethodInfo.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
-                                count += currentManager.SetProperty((object)id, parameters);
+                                count += currentManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性03", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
                         }
@@ -960,7 +960,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameter);
-                                count += currentManager.SetProperty((object)id, parameter);
+                                count += currentManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性04", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
 
@@ -1034,7 +1034,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids) // 记录设置属性日志
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, parameters);
-                                count += currentManager.SetProperty((object)id, parameters);
+                                count += currentManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性05", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" +updateLog);
                             }
                             dbHelperBusiness.CommitTransaction();
@@ -1108,7 +1108,7 @@ namespace DotNet.Business.OneCard
                             foreach(string id in ids)
                             {
                                 string updateLog = currentManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                count += currentManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField,  updateValues[i]));
+                                count += currentManager.SetProperty(id, new KeyValuePair<string, object>(updateField,  updateValues[i]));
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置批量属性", MethodInfo.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
@@ -1485,7 +1485,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             tRoomLoginPeopleManager currentManager = new tRoomLoginPeopleManager(dbHelperBusiness, userInfo);
-                            count = currentManager.SetDeleted((object)id, false);
+                            count = currentManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {

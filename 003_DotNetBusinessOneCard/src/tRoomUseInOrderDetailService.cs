@@ -1663,7 +1663,7 @@ namespace DotNet.Business.OneCard
 							dbHelper.Open(BusinessDbConnection);
 						    tRoomUseInOrderDetailManager manager = new tRoomUseInOrderDetailManager(dbHelper, userInfo);
 							dbHelper.BeginTransaction();
-							result = manager.SetDeleted((object[])ids, false);
+							result = manager.SetDeleted(ids, false);
 							dbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
@@ -1717,7 +1717,7 @@ namespace DotNet.Business.OneCard
 							tRoomUseInOrderDetailManager manager = new tRoomUseInOrderDetailManager(dbHelper, userInfo);
 							ids = manager.GetProperties(tRoomUseInOrderDetailEntity.FieldCode, codes, tRoomUseInOrderDetailEntity.FieldId);
 							dbHelper.BeginTransaction();
-							result = manager.SetDeleted((object[])ids, false);
+							result = manager.SetDeleted(ids, false);
 							dbHelper.CommitTransaction();
 							BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids)); 
 						}

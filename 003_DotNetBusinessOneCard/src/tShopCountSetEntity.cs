@@ -123,7 +123,7 @@ namespace DotNet.Business.OneCard
         public String Id
         {
             get { return this.id; }
-            set { this.id = (string)value; }
+            set { this.id = value; }
         }
 		[NonSerialized]
 		public static string FieldCode = "Code";
@@ -132,7 +132,7 @@ namespace DotNet.Business.OneCard
         public String Code
         {
             get { return this.code; }
-            set { this.code = (string)value; }
+            set { this.code = value; }
         }
 		[NonSerialized]
 		public static string FieldName = "Name";
@@ -141,7 +141,7 @@ namespace DotNet.Business.OneCard
         public String Name
         {
             get { return this.name; }
-            set { this.name = (string)value; }
+            set { this.name = value; }
         }
 		[NonSerialized]
 		public static string FieldCountID = "CountID";
@@ -150,7 +150,7 @@ namespace DotNet.Business.OneCard
         public String CountID
         {
             get { return this.countID; }
-            set { this.countID = (string)value; }
+            set { this.countID = value; }
         }
 		[NonSerialized]
 		public static string FieldCashRate = "CashRate";
@@ -217,7 +217,7 @@ namespace DotNet.Business.OneCard
         public String Description
         {
             get { return this.description; }
-            set { this.description = (string)value; }
+            set { this.description = value; }
         }
 		[NonSerialized]
 		public static string FieldCreateBy = "CreateBy";
@@ -226,7 +226,7 @@ namespace DotNet.Business.OneCard
         public String CreateBy
         {
             get { return this.createBy; }
-            set { this.createBy = (string)value; }
+            set { this.createBy = value; }
         }
 		[NonSerialized]
 		public static string FieldCreateOn = "CreateOn";
@@ -244,7 +244,7 @@ namespace DotNet.Business.OneCard
         public String CreateUserId
         {
             get { return this.createUserId; }
-            set { this.createUserId = (string)value; }
+            set { this.createUserId = value; }
         }
 		[NonSerialized]
 		public static string FieldModifiedOn = "ModifiedOn";
@@ -262,7 +262,7 @@ namespace DotNet.Business.OneCard
         public String ModifiedUserId
         {
             get { return this.modifiedUserId; }
-            set { this.modifiedUserId = (string)value; }
+            set { this.modifiedUserId = value; }
         }
 		[NonSerialized]
 		public static string FieldModifiedBy = "ModifiedBy";
@@ -271,7 +271,7 @@ namespace DotNet.Business.OneCard
         public String ModifiedBy
         {
             get { return this.modifiedBy; }
-            set { this.modifiedBy = (string)value; }
+            set { this.modifiedBy = value; }
         }
 		#endregion
 	

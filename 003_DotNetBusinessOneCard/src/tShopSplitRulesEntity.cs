@@ -131,7 +131,7 @@ namespace DotNet.Business.OneCard
         public String Code
         {
             get { return this.code; }
-            set { this.code = (string)value; }
+            set { this.code = value; }
         }
 		[NonSerialized]
 		public static string FieldName = "Name";
@@ -140,7 +140,7 @@ namespace DotNet.Business.OneCard
         public String Name
         {
             get { return this.name; }
-            set { this.name = (string)value; }
+            set { this.name = value; }
         }
 		[NonSerialized]
 		public static string FieldKindno = "Kindno";
@@ -247,7 +247,7 @@ namespace DotNet.Business.OneCard
         public String Description
         {
             get { return this.description; }
-            set { this.description = (string)value; }
+            set { this.description = value; }
         }
 		[NonSerialized]
 		public static string FieldCreateOn = "CreateOn";
@@ -265,7 +265,7 @@ namespace DotNet.Business.OneCard
         public String CreateUserId
         {
             get { return this.createUserId; }
-            set { this.createUserId = (string)value; }
+            set { this.createUserId = value; }
         }
 		[NonSerialized]
 		public static string FieldCreateBy = "CreateBy";
@@ -274,7 +274,7 @@ namespace DotNet.Business.OneCard
         public String CreateBy
         {
             get { return this.createBy; }
-            set { this.createBy = (string)value; }
+            set { this.createBy = value; }
         }
 		[NonSerialized]
 		public static string FieldModifiedOn = "ModifiedOn";
@@ -292,7 +292,7 @@ namespace DotNet.Business.OneCard
         public String ModifiedUserId
         {
             get { return this.modifiedUserId; }
-            set { this.modifiedUserId = (string)value; }
+            set { this.modifiedUserId = value; }
         }
 		[NonSerialized]
 		public static string FieldModifiedBy = "ModifiedBy";
@@ -301,7 +301,7 @@ namespace DotNet.Business.OneCard
         public String ModifiedBy
         {
             get { return this.modifiedBy; }
-            set { this.modifiedBy = (string)value; }
+            set { this.modifiedBy = value; }
         }
 		#endregion
 	

@@ -1995,7 +1995,7 @@ namespace DotNet.Business.OneCard
                                 else//支付金额大于付款金额
                                 {
                                     afterpaymoney = 0;
-                                    aftergivemoney = (decimal)VipCard.Givemoney - ((decimal)paymoney - (decimal)VipCard.Paymoney);
+                                    aftergivemoney = (decimal)VipCard.Givemoney - (paymoney - (decimal)VipCard.Paymoney);
                                     sql = "update tVIPMemberCard set Vn=Vn+1, paymoney=paymoney-" + VipCard.Paymoney + ",balancemoney=balancemoney-" + paymoney + ",givemoney=givemoney-" + (paymoney - VipCard.Paymoney) + " where id =" + VipCard.Id + " and vn=" + VipCard.Vn + " and balancemoney>=" + paymoney;
                                 }
                                 var restClub = dbHelperBusiness.ExecuteNonQuery(sql);

@@ -86,7 +86,7 @@ namespace DotNet.Business.OneCard
             // A SortCode of null or 0 counts as unset and takes the table's next sequence value.
             if (!nullable.HasValue || (nullable.GetValueOrDefault() == 0))
             {
-                tYunPosComsumeEquipmentEntity.SortCode = new int?((int) BaseClass.GetSequence(base.CurrentTableName));
+                tYunPosComsumeEquipmentEntity.SortCode = new int?(BaseClass.GetSequence(base.CurrentTableName));
             }
             SQLBuilder sqlBuilder = new SQLBuilder(base.DbHelper, base.Identity, base.ReturnId);
             sqlBuilder.BeginInsert(base.CurrentTableName, tYunPosComsumeEquipmentEntity.FieldId);

@@ -1711,7 +1711,7 @@ namespace DotNet.Business.OneCard
                         dbHelper.Open(this.BusinessDbConnection);
                         tYunPosComsumeEquipmentManager tYunPosComsumeEquipmentManager = new tYunPosComsumeEquipmentManager(dbHelper, userInfo);
                         dbHelper.BeginTransaction();
-                        returnValue = tYunPosComsumeEquipmentManager.SetDeleted((object[])ids, false);
+                        returnValue = tYunPosComsumeEquipmentManager.SetDeleted(ids, false);
                         dbHelper.CommitTransaction();
                     }
                     catch (Exception ex)
@@ -1764,9 +1764,9 @@ namespace DotNet.Business.OneCard
                     {
                         dbHelper.Open(this.BusinessDbConnection);
                         tYunPosComsumeEquipmentManager tYunPosComsumeEquipmentManager = new tYunPosComsumeEquipmentManager(dbHelper, userInfo);
-                        ids = tYunPosComsumeEquipmentManager.GetProperties(tYunPosComsumeEquipmentEntity.FieldCode, (object[])codes, tYunPosComsumeEquipmentEntity.FieldId);
+                        ids = tYunPosComsumeEquipmentManager.GetProperties(tYunPosComsumeEquipmentEntity.FieldCode, codes, tYunPosComsumeEquipmentEntity.FieldId);
                         dbHelper.BeginTransaction();
-                        returnValue = tYunPosComsumeEquipmentManager.SetDeleted((object[])ids, false);
+                        returnValue = tYunPosComsumeEquipmentManager.SetDeleted(ids, false);
                         dbHelper.CommitTransaction();
                         BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, this.serviceName, "批量置删除状态", method, "Id：" + string.Join(",", ids));
                     }

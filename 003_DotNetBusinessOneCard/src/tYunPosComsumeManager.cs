@@ -82,7 +82,7 @@ namespace DotNet.Business.OneCard
             // kept.
             if (!nullable.HasValue || (nullable.GetValueOrDefault() == 0))
             {
-                tYunPosComsumeEntity.SortCode = new int?((int) BaseClass.GetSequence(base.CurrentTableName));
+                tYunPosComsumeEntity.SortCode = new int?(BaseClass.GetSequence(base.CurrentTableName));
             }
             SQLBuilder sqlBuilder = new SQLBuilder(base.DbHelper, base.Identity, base.ReturnId);
             sqlBuilder.BeginInsert(base.CurrentTableName, tYunPosComsumeEntity.FieldId);

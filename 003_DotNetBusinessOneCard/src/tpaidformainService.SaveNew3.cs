@@ -50,7 +50,7 @@ namespace DotNet.Business.OneCard
             {
                 try
                 {
-                    dbHelperUserCenter.Open((string)UserCenterDbConnection);
+                    dbHelperUserCenter.Open(UserCenterDbConnection);
                     lock (payInfoLock)
                     using (IDbHelper dbHelperBusiness = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {

@@ -1416,7 +1416,7 @@ namespace DotNet.Business.Ticket
                         {
                             businessDbHelper.Open(this.BusinessDbConnection);
                             FavoriteManager manager = new FavoriteManager(businessDbHelper, userInfo);
-                            string[] properties = manager.GetProperties(FavoriteEntity.FieldCode, (string[]) codes, FavoriteEntity.FieldId);
+                            string[] properties = manager.GetProperties(FavoriteEntity.FieldCode, codes, FavoriteEntity.FieldId);
                             businessDbHelper.BeginTransaction();
                             result = manager.SetDeleted(properties, false);
                             businessDbHelper.CommitTransaction();

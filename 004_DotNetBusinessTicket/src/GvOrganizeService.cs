@@ -1613,7 +1613,7 @@ namespace DotNet.Business.Ticket
 						    dbHelperBusiness.Open(this.BusinessDbConnection);
 						    GvOrganizeManager manager = new GvOrganizeManager(dbHelperBusiness, userInfo);
 						    dbHelperBusiness.BeginTransaction();
-						    returnValue = manager.SetDeleted((object[])ids);
+						    returnValue = manager.SetDeleted(ids);
 
                             dbHelperBusiness.CommitTransaction();
 					    }
@@ -1670,7 +1670,7 @@ namespace DotNet.Business.Ticket
 						    GvOrganizeManager manager = new GvOrganizeManager(dbHelperBusiness, userInfo);
 						    string[] ids = manager.GetProperties(GvOrganizeEntity.FieldCode, codes, GvOrganizeEntity.FieldId);
 						    dbHelperBusiness.BeginTransaction();
-						    returnValue = manager.SetDeleted((object[])ids);
+						    returnValue = manager.SetDeleted(ids);
 						    dbHelperBusiness.CommitTransaction();
 
 							BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "BatchDeleteByCodes，批量设置删除标志 Ids：" + string.Join(",", ids), MethodBase.GetCurrentMethod());
