@@ -2081,13 +2081,13 @@ namespace DotNet.Business.OneCard
                             helper.Open(BusinessDbConnection);
                             var enti=  DBServiceHelper.MerchantInfoService.GetEntity(userInfo, userInfo.MerchantID.ToString());
                             helper.BeginTransaction();
-                            CanYinTableManager main = new CanYinTableManager(helper, userInfo);
+                            CanYinTableManager tableManager = new CanYinTableManager(helper, userInfo);
                             if (enti.ActModel == 0)//餐饮分开纯进销存
                             {
                                 CanYinTableEntityOld.State =0;
                                 CanYinTableEntityNew.State = 1;
-                                main.Update(CanYinTableEntityOld);
-                                main.Update(CanYinTableEntityNew);
+                                tableManager.Update(CanYinTableEntityOld);
+                                tableManager.Update(CanYinTableEntityNew);
                             }
                             if (enti.ActModel == 1)//餐饮
                             {
@@ -2098,8 +2098,8 @@ namespace DotNet.Business.OneCard
                                 CanYinTableEntityOld.State = 0;
                                 CanYinTableEntityOld.Peoplecount = 0;
                                 CanYinTableEntityOld.BatchBZ = "";
-                                main.Update(CanYinTableEntityOld);
-                                main.Update(CanYinTableEntityNew);
+                                tableManager.Update(CanYinTableEntityOld);
+                                tableManager.Update(CanYinTableEntityNew);
                                 
                                 helper.ExecuteNonQuery(string.Format("update tMobileBillMain set TableID={0} where BatchBZ={1}  and TableID={2}", CanYinTableEntityNew.Id, helper.GetParameter("BatchBZ"), CanYinTableEntityOld.Id),
                                     new IDbDataParameter[] { helper.MakeParameter("BatchBZ", CanYinTableEntityNew.BatchBZ ?? string.Empty) });

@@ -2050,11 +2050,11 @@ namespace DotNet.Business.OneCard
                                     Rec_moneyEntity.AllPaymoney = VipCard.AllPaymoney;
                                     Rec_moneyEntity.LastGiveMoney = aftergivemoney;
                                     Rec_moneyEntity.LastPayMoney = afterpaymoney;
-                                    var tAreaManager = new ticketmoneyListManager(dbHelperBusiness, UserInfo);
-                                    var after = tAreaManager.Add(Rec_moneyEntity);
+                                    var ticketmoneyListManager = new ticketmoneyListManager(dbHelperBusiness, UserInfo);
+                                    var after = ticketmoneyListManager.Add(Rec_moneyEntity);
                                     returnValue = Rec_moneyEntity.Id.ToString();
-                                    tAreaManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
-                                    tAreaManager.Add(Rec_moneyEntity);//小票在历史表和当前表同时添加
+                                    ticketmoneyListManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
+                                    ticketmoneyListManager.Add(Rec_moneyEntity);//小票在历史表和当前表同时添加
                                     pay.PayStatus = 3;
                                     pay.PayStatusDesc = "消费卡支付成功";
                                     pay.PayDate = DateTime.Now;
@@ -2259,11 +2259,11 @@ namespace DotNet.Business.OneCard
                                     Rec_moneyEntity.LastPayMoney = VipCard.Paymoney + canrefundpay;
                                     //添加小票
 
-                                    var tAreaManager = new ticketmoneyListManager(dbHelperBusiness, UserInfo);
-                                    var after = tAreaManager.Add(Rec_moneyEntity);//退款时在主表里加入一条新记录
-                                    tAreaManager.Update(Rec_moneyEntity_Old);
-                                    tAreaManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
-                                    tAreaManager.Add(Rec_moneyEntity);//小票在历史表和当前表同时添加
+                                    var ticketmoneyListManager = new ticketmoneyListManager(dbHelperBusiness, UserInfo);
+                                    var after = ticketmoneyListManager.Add(Rec_moneyEntity);//退款时在主表里加入一条新记录
+                                    ticketmoneyListManager.Update(Rec_moneyEntity_Old);
+                                    ticketmoneyListManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
+                                    ticketmoneyListManager.Add(Rec_moneyEntity);//小票在历史表和当前表同时添加
                                     //更新支付信息
                                     refundpay.PayStatus = 3;
                                     refundpay.PayStatusDesc = "消费卡退款成功";

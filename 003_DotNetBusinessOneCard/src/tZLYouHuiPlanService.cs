@@ -1820,11 +1820,11 @@ namespace DotNet.Business.OneCard
                                 tZLYouHuiPlanAllowTimesManager.AddEntity(tZLYouHuiPlanAllowTimesEntity);
                             }
 
-                            foreach (tZLYouHuiPlanDetailEntity tMoneyInChargeDetailEntity in tMoneyInChargeDetailEntityLst)
+                            foreach (tZLYouHuiPlanDetailEntity tZLYouHuiPlanDetailEntity in tMoneyInChargeDetailEntityLst)
                             {
-                                tMoneyInChargeDetailEntity.MainID  = ConvertUtil.ToInt32(value);
-                                tZLYouHuiPlanDetailManager tMoneyInChargeDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
-                                tMoneyInChargeDetailManager.AddEntity(tMoneyInChargeDetailEntity);
+                                tZLYouHuiPlanDetailEntity.MainID  = ConvertUtil.ToInt32(value);
+                                tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
+                                tZLYouHuiPlanDetailManager.AddEntity(tZLYouHuiPlanDetailEntity);
                             }
 
                             dbHelper.CommitTransaction();
@@ -1892,11 +1892,11 @@ namespace DotNet.Business.OneCard
 
                             tZLYouHuiPlanManager tZLYouHuiPlanManager = new tZLYouHuiPlanManager(dbHelper, userInfo);
                             tZLYouHuiPlanManager.Update(entity);
-                            foreach (tZLYouHuiPlanDetailEntity tMoneyInChargeDetailEntity in tMoneyInChargeDetailEntityLst)
+                            foreach (tZLYouHuiPlanDetailEntity tZLYouHuiPlanDetailEntity in tMoneyInChargeDetailEntityLst)
                             {
-                                tMoneyInChargeDetailEntity.MainID = entity.Id;
-                                tZLYouHuiPlanDetailManager tMoneyInChargeDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
-                                tMoneyInChargeDetailManager.AddEntity(tMoneyInChargeDetailEntity);
+                                tZLYouHuiPlanDetailEntity.MainID = entity.Id;
+                                tZLYouHuiPlanDetailManager tZLYouHuiPlanDetailManager = new tZLYouHuiPlanDetailManager(dbHelper, userInfo);
+                                tZLYouHuiPlanDetailManager.AddEntity(tZLYouHuiPlanDetailEntity);
                             }
 
 

@@ -719,11 +719,11 @@ namespace DotNet.Business.OneCard
                                         var c = Newtonsoft.Json.JsonConvert.DeserializeObject<RentRecord>(tMobileBillMain.OtherData);
                                         if (c != null)
                                         {
-                                            RentRecordManager Tuinb = new RentRecordManager(dbHelperBusiness, userInfo);
+                                            RentRecordManager RentRecordManager = new RentRecordManager(dbHelperBusiness, userInfo);
                                             if (cardEntityLst.Count > 0)
                                                 c.主表.YJCardNo = cardEntityLst[0].Cardno;
                                             c.主表.Orderno = gNO;
-                                            Tuinb.Add(c.主表);
+                                            RentRecordManager.Add(c.主表);
                                             var RentRecordDetailManager = new RentRecordDetailManager(dbHelperBusiness, userInfo);
                                             foreach (var p in c.物品明细)
                                             {
