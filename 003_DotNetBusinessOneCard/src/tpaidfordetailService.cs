@@ -1703,8 +1703,8 @@ namespace DotNet.Business.OneCard
 							
 							for(int i = 0;i<tpaidfordetailCode.Count;i++)
 							{
-								tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-								returnValue = dbManager2.SetDeleted(new KeyValuePair<string, object>(tpaidfordetailEntity.FieldCode, tpaidfordetailCode[i].ToString()));
+								tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+								returnValue = detailManager.SetDeleted(new KeyValuePair<string, object>(tpaidfordetailEntity.FieldCode, tpaidfordetailCode[i].ToString()));
 								if(returnValue != 1)
 								{
 									businessDB.RollbackTransaction();
@@ -1777,17 +1777,17 @@ namespace DotNet.Business.OneCard
 
                                 for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                                 {
-                                    ticketmoneyListManager dbManager2 = new ticketmoneyListManager(businessDB, userInfo);
+                                    ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                                     ticketmoneyListEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                    returnValue = dbManager2.AddEntity(ticketmoneyListEntityLst[i]);
+                                    returnValue = moneyListManager.AddEntity(ticketmoneyListEntityLst[i]);
                                     BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增发卡记录主表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                                 }
 
                                 for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                                 {
                                     ticketpaywayEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                    ticketpaywayManager dbManager2 = new ticketpaywayManager(businessDB, userInfo);
-                                    returnValue = dbManager2.AddEntity(ticketpaywayEntityLst[i]);
+                                    ticketpaywayManager paywayManager = new ticketpaywayManager(businessDB, userInfo);
+                                    returnValue = paywayManager.AddEntity(ticketpaywayEntityLst[i]);
                                     BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增付款记录实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                                 //判断是不是第三方支付方式
                                 System.Data.DataTable dt = businessDB.Fill("select 1 from ticketpayway a inner join t_PayWay b on a.tPayWayid = b.id  where b.id in (3,4,10) and a.code=" + businessDB.GetParameter("code"), new IDbDataParameter[] { businessDB.MakeParameter("code", ticketpaywayEntityLst[i].Code) });
@@ -1804,7 +1804,7 @@ namespace DotNet.Business.OneCard
                                             return returnValue;
                                        }
 
-                                        ticketpaywayEntity tpayWayEntity = dbManager2.GetEntityByCode(ticketpaywayEntityLst[i].Code);
+                                        ticketpaywayEntity tpayWayEntity = paywayManager.GetEntityByCode(ticketpaywayEntityLst[i].Code);
                                         if(tpayWayEntity is null)
                                         {
                                             businessDB.RollbackTransaction();
@@ -1813,10 +1813,10 @@ namespace DotNet.Business.OneCard
                                             return returnValue;
                                         }
 
-                                        tPayInfoManager dbManager3 = new tPayInfoManager(businessDB, userInfo);
+                                        tPayInfoManager payInfoManager = new tPayInfoManager(businessDB, userInfo);
                                         tPayInfoEntity.Orderno = tpaidformainEntity.Id;
                                         tPayInfoEntity.Payid = tpayWayEntity.Id;
-                                        int result = dbManager3.UpdateEntity(tPayInfoEntity);
+                                        int result = payInfoManager.UpdateEntity(tPayInfoEntity);
                                         if(result != 1)
                                         {
                                             businessDB.RollbackTransaction();
@@ -1832,8 +1832,8 @@ namespace DotNet.Business.OneCard
                                 for (int i = 0; i < tpaidfordetailEntityLst.Count; i++)
                                 {
                                     tpaidfordetailEntityLst[i].Parentid = tpaidformainEntity.Id;
-                                    tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-                                    returnValue = dbManager2.AddEntity(tpaidfordetailEntityLst[i]);
+                                    tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+                                    returnValue = detailManager.AddEntity(tpaidfordetailEntityLst[i]);
                                     BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增售票明细实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                                 }
                                 businessDB.CommitTransaction();
@@ -1900,30 +1900,30 @@ namespace DotNet.Business.OneCard
                             }
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
-                                ticketmoneyListManager dbManager2 = new ticketmoneyListManager(businessDB, userInfo);
+                                ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                                 ticketmoneyListEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                dbManager2.AddEntity(ticketmoneyListEntityLst[i]);
+                                moneyListManager.AddEntity(ticketmoneyListEntityLst[i]);
                             }
 
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
                                 ticketpaywayEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                ticketpaywayManager dbManager2 = new ticketpaywayManager(businessDB, userInfo);
-                                dbManager2.Update(ticketpaywayEntityLst[i]);
+                                ticketpaywayManager paywayManager = new ticketpaywayManager(businessDB, userInfo);
+                                paywayManager.Update(ticketpaywayEntityLst[i]);
                             }
 
                             for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                             {
                                 tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                tPayInfoManager dbManager2 = new tPayInfoManager(businessDB, userInfo);
-                                dbManager2.Update(tPayInfoEntityLst[i]);
+                                tPayInfoManager payInfoManager = new tPayInfoManager(businessDB, userInfo);
+                                payInfoManager.Update(tPayInfoEntityLst[i]);
                             }
 
                             for (int i = 0; i < tpaidfordetailEntityLst.Count; i++)
                             {
                                 tpaidfordetailEntityLst[i].Parentid = tpaidformainEntity.Id;
-                                tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-                                dbManager2.AddEntity(tpaidfordetailEntityLst[i]);
+                                tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+                                detailManager.AddEntity(tpaidfordetailEntityLst[i]);
                             }
                             businessDB.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
@@ -1981,8 +1981,8 @@ namespace DotNet.Business.OneCard
 
                             for (int i = 0; i < cardEntityLst.Count; i++)
                             {
-                                cardManager dbManager1 = new cardManager(businessDB, userInfo);
-                                int result = dbManager1.UpdateEntity(cardEntityLst[i]);
+                                cardManager cardManager = new cardManager(businessDB, userInfo);
+                                int result = cardManager.UpdateEntity(cardEntityLst[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -1994,44 +1994,44 @@ namespace DotNet.Business.OneCard
 
                             for (int i = 0; i < AllcardEntityLst.Count; i++)
                             {
-                                tAllcardManager dbManager1 = new tAllcardManager(businessDB, userInfo);
-                                returnValue = dbManager1.AddEntity(AllcardEntityLst[i]);
+                                tAllcardManager allcardManager = new tAllcardManager(businessDB, userInfo);
+                                returnValue = allcardManager.AddEntity(AllcardEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡记录表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
                             for (int i = 0; i < saledlist.Count; i++)
                             {
-                                tcardsaledManager dbManager2 = new tcardsaledManager(businessDB, userInfo);
-                                returnValue = dbManager2.AddEntity(saledlist[i]);
+                                tcardsaledManager cardsaledManager = new tcardsaledManager(businessDB, userInfo);
+                                returnValue = cardsaledManager.AddEntity(saledlist[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡检票准入区域表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
 
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
-                                ticketmoneyListManager dbManager2 = new ticketmoneyListManager(businessDB, userInfo);
-                                returnValue = dbManager2.AddEntity(ticketmoneyListEntityLst[i]);
+                                ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
+                                returnValue = moneyListManager.AddEntity(ticketmoneyListEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增发卡记录主表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
                                 ticketpaywayEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                ticketpaywayManager dbManager2 = new ticketpaywayManager(businessDB, userInfo);
-                                dbManager2.Update(ticketpaywayEntityLst[i]);
+                                ticketpaywayManager paywayManager = new ticketpaywayManager(businessDB, userInfo);
+                                paywayManager.Update(ticketpaywayEntityLst[i]);
                             }
 
                             for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                             {
                                 tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                tPayInfoManager dbManager2 = new tPayInfoManager(businessDB, userInfo);
-                                dbManager2.Update(tPayInfoEntityLst[i]);
+                                tPayInfoManager payInfoManager = new tPayInfoManager(businessDB, userInfo);
+                                payInfoManager.Update(tPayInfoEntityLst[i]);
                             }
 
                             for (int i = 0; i < tpaidfordetailEntityLst.Count; i++)
                             {
-                                tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-                                returnValue = dbManager2.AddEntity(tpaidfordetailEntityLst[i]);
+                                tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+                                returnValue = detailManager.AddEntity(tpaidfordetailEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增售票明细实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
                             businessDB.CommitTransaction();
@@ -2102,9 +2102,9 @@ namespace DotNet.Business.OneCard
                             //处理发卡记录表
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
-                                ticketmoneyListManager dbManager2 = new ticketmoneyListManager(businessDB, userInfo);
+                                ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                                 ticketmoneyListEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                dbManager2.AddEntity(ticketmoneyListEntityLst[i]);
+                                moneyListManager.AddEntity(ticketmoneyListEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增发卡记录主表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
@@ -2112,24 +2112,24 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
                                 ticketpaywayEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                ticketpaywayManager dbManager2 = new ticketpaywayManager(businessDB, userInfo);
-                                dbManager2.Update(ticketpaywayEntityLst[i]);
+                                ticketpaywayManager paywayManager = new ticketpaywayManager(businessDB, userInfo);
+                                paywayManager.Update(ticketpaywayEntityLst[i]);
                             }
 
                             //处理支付表
                             for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                             {
                                 tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                tPayInfoManager dbManager2 = new tPayInfoManager(businessDB, userInfo);
-                                dbManager2.Update(tPayInfoEntityLst[i]);
+                                tPayInfoManager payInfoManager = new tPayInfoManager(businessDB, userInfo);
+                                payInfoManager.Update(tPayInfoEntityLst[i]);
                             }
 
                             //处理售票明细表
                             for (int i = 0; i < tpaidfordetailEntityLst.Count; i++)
                             {
                                 tpaidfordetailEntityLst[i].Parentid = tpaidformainEntity.Id;
-                                tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-                                dbManager2.AddEntity(tpaidfordetailEntityLst[i]);
+                                tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+                                detailManager.AddEntity(tpaidfordetailEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增售票明细实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
@@ -2147,7 +2147,7 @@ namespace DotNet.Business.OneCard
                                     return returnValue;
                                 }
                                 //兑换数校验
-                                tbticketsaledetailManager dbManager3 = new tbticketsaledetailManager(businessDB, userInfo);
+                                tbticketsaledetailManager ticketsaleDetailManager = new tbticketsaledetailManager(businessDB, userInfo);
                                 int hadgetnum = tbticketsaledetailEntityLst[i].GetNum.Value + System.Convert.ToInt32(dt.Rows[0][0].ToString());
                                 if (hadgetnum > System.Convert.ToInt32(dt.Rows[0]["ChenkedNum"].ToString()))
                                 {
@@ -2159,7 +2159,7 @@ namespace DotNet.Business.OneCard
                                 }
                                 //累加兑换数
                                 tbticketsaledetailEntityLst[i].GetNum = hadgetnum;
-                                int result = dbManager3.UpdateEntity(tbticketsaledetailEntityLst[i]);
+                                int result = ticketsaleDetailManager.UpdateEntity(tbticketsaledetailEntityLst[i]);
                                 if (result != 1)
                                 {
                                     //拒绝或者提示，提供刷新
@@ -2170,8 +2170,8 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             // 处理平台售票单主表
-                            tbticketsaleManager dbManager4 = new tbticketsaleManager(businessDB, userInfo);
-                            int result2 = dbManager4.UpdateEntity(tbticketsaleEntity);
+                            tbticketsaleManager ticketsaleManager = new tbticketsaleManager(businessDB, userInfo);
+                            int result2 = ticketsaleManager.UpdateEntity(tbticketsaleEntity);
                             if (result2 != 1)
                             {
                                 //拒绝或者提示，提供刷新
@@ -2186,8 +2186,8 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < socialAddMoneyEntityLst.Count; i++)
                             {
                                 socialAddMoneyEntityLst[i].OrderNo = tpaidformainEntity.Id;
-                                socialAddMoneyManager dbManager5 = new socialAddMoneyManager(businessDB, userInfo);
-                                dbManager5.AddEntity(socialAddMoneyEntityLst[i]);
+                                socialAddMoneyManager socialMoneyManager = new socialAddMoneyManager(businessDB, userInfo);
+                                socialMoneyManager.AddEntity(socialAddMoneyEntityLst[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增单位团体预存使用记录", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
@@ -2255,10 +2255,10 @@ namespace DotNet.Business.OneCard
                                 return returnValue;
                             }
 
-                            ticketmoneyListManager dbManager1 = new ticketmoneyListManager(businessDB, userInfo);
+                            ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                             for (int i = 0; i < ticketmoneyListEntity.Count; i++)
                             {
-                                result = dbManager1.UpdateEntity(ticketmoneyListEntity[i]);
+                                result = moneyListManager.UpdateEntity(ticketmoneyListEntity[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2270,8 +2270,8 @@ namespace DotNet.Business.OneCard
 
                             if (memberInfoEntity != null)
                             {
-                                MemberInfoManager dbManager2 = new MemberInfoManager(businessDB, userInfo);
-                                result = dbManager2.UpdateEntity(memberInfoEntity);
+                                MemberInfoManager memberInfoManager = new MemberInfoManager(businessDB, userInfo);
+                                result = memberInfoManager.UpdateEntity(memberInfoEntity);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2344,10 +2344,10 @@ namespace DotNet.Business.OneCard
                                 return returnValue;
                             }
 
-                            ticketmoneyListManager dbManager1 = new ticketmoneyListManager(businessDB, userInfo);
+                            ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                             for (int i = 0; i < ticketmoneyListEntity.Count; i++)
                             {
-                                result = dbManager1.UpdateEntity(ticketmoneyListEntity[i]);
+                                result = moneyListManager.UpdateEntity(ticketmoneyListEntity[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2359,8 +2359,8 @@ namespace DotNet.Business.OneCard
 
                             if (memberInfoEntity != null)
                             {
-                                MemberInfoManager dbManager2 = new MemberInfoManager(businessDB, userInfo);
-                                result = dbManager2.UpdateEntity(memberInfoEntity);
+                                MemberInfoManager memberInfoManager = new MemberInfoManager(businessDB, userInfo);
+                                result = memberInfoManager.UpdateEntity(memberInfoEntity);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2373,15 +2373,15 @@ namespace DotNet.Business.OneCard
                             // 添加卡记录表
                             if (AllcardEntity != null)
                             {
-                                tAllcardManager dbManager3 = new tAllcardManager(businessDB, userInfo);
-                                returnValue = dbManager3.AddEntity(AllcardEntity);
+                                tAllcardManager allcardManager = new tAllcardManager(businessDB, userInfo);
+                                returnValue = allcardManager.AddEntity(AllcardEntity);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡记录表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
                             for (int i = 0; i < saledlist.Count; i++)
                             {
-                                tcardsaledManager dbManager2 = new tcardsaledManager(businessDB, userInfo);
-                                returnValue = dbManager2.AddEntity(saledlist[i]);
+                                tcardsaledManager cardsaledManager = new tcardsaledManager(businessDB, userInfo);
+                                returnValue = cardsaledManager.AddEntity(saledlist[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡检票准入区域表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
@@ -2450,10 +2450,10 @@ namespace DotNet.Business.OneCard
                                 return returnValue;
                             }
 
-                            tpaidfordetailManager dbManager3 = new tpaidfordetailManager(businessDB, userInfo);
+                            tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
                             for (int i = 0; i < tpaidfordetailEntitylist.Count; i++)
                             {
-                                result = dbManager3.UpdateEntity(tpaidfordetailEntitylist[i]);
+                                result = detailManager.UpdateEntity(tpaidfordetailEntitylist[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2462,10 +2462,10 @@ namespace DotNet.Business.OneCard
                                     return returnValue;
                                 }
                             }
-                            ticketmoneyListManager dbManager2 = new ticketmoneyListManager(businessDB, userInfo);
+                            ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
                             for (int i = 0; i < ticketmoneyListEntity.Count; i++)
                             {
-                                result = dbManager2.UpdateEntity(ticketmoneyListEntity[i]);
+                                result = moneyListManager.UpdateEntity(ticketmoneyListEntity[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2477,8 +2477,8 @@ namespace DotNet.Business.OneCard
 
                             if (memberInfoEntity != null)
                             {
-                                MemberInfoManager dbManager1 = new MemberInfoManager(businessDB, userInfo);
-                                result = dbManager1.UpdateEntity(memberInfoEntity);
+                                MemberInfoManager memberInfoManager = new MemberInfoManager(businessDB, userInfo);
+                                result = memberInfoManager.UpdateEntity(memberInfoEntity);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2498,8 +2498,8 @@ namespace DotNet.Business.OneCard
 
                             for (int i = 0; i < saledlist.Count; i++)
                             {
-                                tcardsaledManager dbManager4 = new tcardsaledManager(businessDB, userInfo);
-                                returnValue = dbManager4.AddEntity(saledlist[i]);
+                                tcardsaledManager cardsaledManager = new tcardsaledManager(businessDB, userInfo);
+                                returnValue = cardsaledManager.AddEntity(saledlist[i]);
                                 BaseLogManager.Instance.Add(userCenterDB, userInfo, this.serviceName, "新增卡检票准入区域表实体", MethodInfo.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
                             }
 
@@ -2561,8 +2561,8 @@ namespace DotNet.Business.OneCard
                             // 售票明细表作废
                             for (int i = 0; i < tpaidfordetailEntityLst.Count; i++)
                             {
-                                tpaidfordetailManager dbManager2 = new tpaidfordetailManager(businessDB, userInfo);
-                                result = dbManager2.UpdateEntity(tpaidfordetailEntityLst[i]);
+                                tpaidfordetailManager detailManager = new tpaidfordetailManager(businessDB, userInfo);
+                                result = detailManager.UpdateEntity(tpaidfordetailEntityLst[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2574,8 +2574,8 @@ namespace DotNet.Business.OneCard
                             // 购票买卡记录表
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
-                                ticketmoneyListManager dbManager3 = new ticketmoneyListManager(businessDB, userInfo);
-                                result = dbManager3.UpdateEntity(ticketmoneyListEntityLst[i]);
+                                ticketmoneyListManager moneyListManager = new ticketmoneyListManager(businessDB, userInfo);
+                                result = moneyListManager.UpdateEntity(ticketmoneyListEntityLst[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2588,8 +2588,8 @@ namespace DotNet.Business.OneCard
                             // 收付款方式表
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
-                                ticketpaywayManager dbManager4 = new ticketpaywayManager(businessDB, userInfo);
-                                result = dbManager4.UpdateEntity(ticketpaywayEntityLst[i]);
+                                ticketpaywayManager paywayManager = new ticketpaywayManager(businessDB, userInfo);
+                                result = paywayManager.UpdateEntity(ticketpaywayEntityLst[i]);
                                 if (result != 1)
                                 {
                                     businessDB.RollbackTransaction();
@@ -2600,8 +2600,8 @@ namespace DotNet.Business.OneCard
                             }
 
                             //充值使用记录表
-                            socialAddMoneyManager dbManager5 = new socialAddMoneyManager(businessDB, userInfo);
-                            result = dbManager5.UpdateEntity(socialAddMoneyEntity);
+                            socialAddMoneyManager socialMoneyManager = new socialAddMoneyManager(businessDB, userInfo);
+                            result = socialMoneyManager.UpdateEntity(socialAddMoneyEntity);
                             if (result != 1)
                             {
                                 businessDB.RollbackTransaction();
