@@ -268,9 +268,9 @@ namespace DotNet.Business.OneCard
                 PropertyInfo[] propertyInfoArray = typeof(tPlaceAreaEntity).GetProperties();
                 for (int i = 0; i < propertyInfoArray.Length; i++)
                 {
-                    object obj2 = propertyInfoArray[i].GetValue(oldEntity, null);
-                    object obj3 = propertyInfoArray[i].GetValue(newEntity, null);
-                    builder.Append(base.BuildUpdateLog(propertyInfoArray[i].Name, newEntity.GetPropertyName(propertyInfoArray[i].Name), obj2, obj3));
+                    object oldValue = propertyInfoArray[i].GetValue(oldEntity, null);
+                    object newValue = propertyInfoArray[i].GetValue(newEntity, null);
+                    builder.Append(base.BuildUpdateLog(propertyInfoArray[i].Name, newEntity.GetPropertyName(propertyInfoArray[i].Name), oldValue, newValue));
                 }
             }
             return builder.ToString();

@@ -231,9 +231,9 @@ namespace DotNet.Business.OneCard
         public string GetUpdateLog(string id, KeyValuePair<string, object> parameter)
         {
             tRoomUseInMainEntity entity = new tRoomUseInMainEntity();
-            object obj2 = base.GetProperty(id, parameter.Key);
-            object obj3 = parameter.Value;
-            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), obj2, obj3);
+            object oldValue = base.GetProperty(id, parameter.Key);
+            object newValue = parameter.Value;
+            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         /// <summary>
@@ -247,8 +247,8 @@ namespace DotNet.Business.OneCard
             foreach (KeyValuePair<string, object> pair in parameters)
             {
                 object oldValue = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
-                object obj3 = pair.Value;
-                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), oldValue, obj3));
+                object newValue = pair.Value;
+                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), oldValue, newValue));
             }
             return builder.ToString();
         }
