@@ -93,11 +93,11 @@ namespace DotNet.Business.OneCard
                                 // it (SellWithId equal to its Cardno) is listed. ticketkindEntity
                                 // is null here if the kind was not found, so the NeedParentID read
                                 // would throw.
-                                if (card主票号.VIPMode != 5 && ticketkindEntity.NeedParentID == 1)
+                                if (card主票号.VIPMode != (int)VIPMode.分账消费卡 && ticketkindEntity.NeedParentID == 1)
                                 {
                                     foreach (var cardinfo in listCard)
                                     {
-                                        if (card主票号.Cardno == cardinfo.SellWithId && cardinfo.VIPMode == 5)
+                                        if (card主票号.Cardno == cardinfo.SellWithId && cardinfo.VIPMode == (int)VIPMode.分账消费卡)
                                         {
                                             walkInInfoIdnol.Add(cardinfo.Cardno);
                                         }
@@ -277,7 +277,7 @@ namespace DotNet.Business.OneCard
                                 cardManager.Add(c);
                                 // Only self-service tickets that have ID numbers get identity
                                 // records, one for each comma-separated ID number.
-                                if (c.VIPMode == 5 && !string.IsNullOrEmpty(c.Idnolist))
+                                if (c.VIPMode == (int)VIPMode.分账消费卡 && !string.IsNullOrEmpty(c.Idnolist))
                                 {//自主取票核验录名单
                                     var ticketkindEntity = ticketkindEntityLst.FirstOrDefault(m => m.Id == c.Kind_no);
 

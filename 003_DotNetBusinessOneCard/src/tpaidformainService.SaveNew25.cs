@@ -74,7 +74,7 @@ namespace DotNet.Business.OneCard
                                     ticketkindEntityList.Add(ticketkindEntity);
                                 }
                             }
-                            if (item.VIPMode == 5)
+                            if (item.VIPMode == (int)VIPMode.分账消费卡)
                             {
                                 var ticketkindEntityExist2 = VIPkind_noList.FirstOrDefault(p => p.Id == item.Kind_no);
                                 if (ticketkindEntityExist2 == null)
@@ -100,13 +100,13 @@ namespace DotNet.Business.OneCard
                         {
                             //  门票主票类型（主票是否需要监护人）
                             ticketkindEntity ticketkindEntity = ticketkindEntityList.FirstOrDefault(p => p.Id == item.Kind_no);
-                            if (item.VIPMode != 5 && ticketkindEntity.NeedParentID == 1)
+                            if (item.VIPMode != (int)VIPMode.分账消费卡 && ticketkindEntity.NeedParentID == 1)
                             {
                                 foreach (var child in cardEntityLst2)
                                 {
                                     if (item.Cardno == child.SellWithId)
                                     {
-                                        if (child.VIPMode == 5)
+                                        if (child.VIPMode == (int)VIPMode.分账消费卡)
                                         {
                                             mainCardnoYes.Add(child.Cardno);
                                         }
@@ -155,7 +155,7 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < tMobileBillDetails.Count; i++)
                             {
                                 ticketkindEntity ticketkindEntity = ticketkindEntityList.FirstOrDefault(p => p.Id == tMobileBillDetails[i].Kind_no);
-                                if (ticketkindEntity.StockType == 3)
+                                if (ticketkindEntity.StockType == (int)ticketkind.StockType2.标签)
                                 {
                                     int rts2=dbHelperBusiness.ExecuteNonQuery(@"update ticket_kind_Shop_Stock set StockCountValid=StockCountValid-"+ tMobileBillDetails[i].Salenum+@",StockCountAll=StockCountAll- "+ tMobileBillDetails[i].Salenum+ @" where kindno="+ tMobileBillDetails[i].Kind_no+ @" and ShopID="+ userInfo.MerchantID);
                                     if(rts2==0)
@@ -176,7 +176,7 @@ namespace DotNet.Business.OneCard
                                         ticketkindShopStockManager.Add(ticketkindShopStockEntity);
                                     }
                                 }
-                                else if (ticketkindEntity.StockType == 1 || ticketkindEntity.StockType == 2)
+                                else if (ticketkindEntity.StockType == (int)ticketkind.StockType2.计时 || ticketkindEntity.StockType == (int)ticketkind.StockType2.次卡)
                                 {
                                     //预存非实名制的库存  增加销售数量
                                     int rts = dbHelperBusiness.ExecuteNonQuery(@"update t_daysale set salecount=salecount+" + tMobileBillDetails[i].Salenum + @" where saledate =convert(varchar(10),getdate(),21)  and DeletionStateCode=0 and  kindno=" + tMobileBillDetails[i].Kind_no + @"");
@@ -354,7 +354,7 @@ namespace DotNet.Business.OneCard
                             cardManager.Add(item);
 
                             //保存卡表cardBiaoXian
-                            if (item.VIPMode == 5 && !string.IsNullOrEmpty(item.Idnolist))
+                            if (item.VIPMode == (int)VIPMode.分账消费卡 && !string.IsNullOrEmpty(item.Idnolist))
                             {
                                 ticketkindEntity ticketkindEntity = VIPkind_noList.FirstOrDefault(p => p.Id == item.Kind_no);
 

@@ -95,11 +95,11 @@ namespace DotNet.Business.OneCard
                             foreach (var c in cardEntityLst)
                             {
                                 var ticketkindEntity = ticketKindLst.FirstOrDefault(p => p.Id == c.Kind_no);
-                                if (c.VIPMode != 5 && ticketkindEntity.NeedParentID == 1)
+                                if (c.VIPMode != (int)VIPMode.分账消费卡 && ticketkindEntity.NeedParentID == 1)
                                 {
                                     foreach (var c2 in tempCardEntity)
                                     {
-                                        if (c.Cardno == c2.SellWithId && c2.VIPMode == 5)
+                                        if (c.Cardno == c2.SellWithId && c2.VIPMode == (int)VIPMode.分账消费卡)
                                         {
                                             sFZList.Add(c2.Cardno);  //被监护人证件号码
                                         }
