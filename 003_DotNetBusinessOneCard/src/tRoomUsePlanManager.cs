@@ -288,8 +288,7 @@ namespace DotNet.Business.OneCard
             // Rows are matched on Id alone; the result is the affected row count, 0 when no row
             // has that Id.
             sqlBuilder.SetWhere(tRoomUsePlanEntity.FieldId, tRoomUsePlanEntity.Id);
-            int returnValue = sqlBuilder.EndUpdate();
-            return returnValue;
+            return sqlBuilder.EndUpdate();
         }
 
         /// <summary>

@@ -276,8 +276,7 @@ namespace DotNet.Business.OneCard
             sqlBuilder.SetDBNow(tSaleTicketkindEntity.FieldModifiedOn);
             // Rows are matched on Id alone; 0 is returned when no row has that Id.
             sqlBuilder.SetWhere(tSaleTicketkindEntity.FieldId, tSaleTicketkindEntity.Id);
-            int returnValue = sqlBuilder.EndUpdate();
-            return returnValue;
+            return sqlBuilder.EndUpdate();
         }
 
         /// <summary>
