@@ -33,16 +33,16 @@ namespace DotNet.Business.OneCard
                 {
                     userCenterDbHelperMySql.Open(UserCenterDbConnection);
                     lock (payInfoLock)
-                    using (IDbHelper businessDbHelperMySql = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
+                    using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
                         try
                         {
-                            businessDbHelperMySql.Open(BusinessDbConnection);
+                            businessDbHelper.Open(BusinessDbConnection);
                             #region 判断是否已完成移动支付，有记录时取消提交
                             if (tPayInfoEntity != null)
                             {
                                 //判断是否已经完成移动支付，以免重复支付
-                                var tPayInfoManager = new tPayInfoManager(businessDbHelperMySql, userInfo);
+                                var tPayInfoManager = new tPayInfoManager(businessDbHelper, userInfo);
                                 var payInfo = tPayInfoManager.GetEntity(tPayInfoEntity.Id.ToString());
                                 // A payment record that already has an order number has been used
                                 // by an earlier sale; the method returns before any transaction
@@ -61,7 +61,7 @@ namespace DotNet.Business.OneCard
                             List<string> walkInInfoIdnol = new List<string>();
 
                             var listCard = cardEntityLst.ToList();
-                            var ticketkindManager = new ticketkindManager(businessDbHelperMySql, userInfo);
+                            var ticketkindManager = new ticketkindManager(businessDbHelper, userInfo);
                             List<ticketkindEntity> ticketkindEntityLst = new List<ticketkindEntity>();
                             // Each distinct ticket kind is loaded once and cached, so later loops
                             // can look kinds up without further queries. Kinds not found, or
@@ -109,7 +109,7 @@ namespace DotNet.Business.OneCard
                                 // The query loads every ward-to-guardian link, not only those for
                                 // this order; matching by ID number happens later, for each
                                 // visitor.
-                                walkInInfo = businessDbHelperMySql.Fill(@"select a.IDNumber as 被监护人证件,b.IDNumber as 监护人证件,b.name as 监护人,b.Phone as 监护人手机
+                                walkInInfo = businessDbHelper.Fill(@"select a.IDNumber as 被监护人证件,b.IDNumber as 监护人证件,b.name as 监护人,b.Phone as 监护人手机
                                                                                 from BaseStaffNew(nolock)  a
                                                                                 left join BaseStaffNew(nolock)  b on a.ParentID=b.id    
                                                                                 where ISNULL(a.DeletionStateCode,0)=0 
@@ -123,9 +123,9 @@ namespace DotNet.Business.OneCard
                             // Everything from here to the commit is one transaction, so the order,
                             // seats, vouchers, tickets and commission rows are saved together or
                             // not at all.
-                            businessDbHelperMySql.BeginTransaction();
+                            businessDbHelper.BeginTransaction();
                             DateTime d = DateTime.Now;
-                            var tpaidformainManager = new tpaidformainManager(businessDbHelperMySql, userInfo);
+                            var tpaidformainManager = new tpaidformainManager(businessDbHelper, userInfo);
 
                             result = tpaidformainManager.AddEntity(tpaidformainEntity);
                             // The new order's key becomes the order number on every child row
@@ -135,7 +135,7 @@ namespace DotNet.Business.OneCard
                             if (tActivitySessionSeatLst.Count > 0)
                             {
                                 var activiyCountList = new List<ActivityCount>();
-                                var manager = new tActivitySessionSeatManager(businessDbHelperMySql, userInfo);
+                                var manager = new tActivitySessionSeatManager(businessDbHelper, userInfo);
                                 foreach (var entity in tActivitySessionSeatLst)
                                 {
                                     //如果是详细座位选择，则保存活动统计数据
@@ -178,14 +178,14 @@ namespace DotNet.Business.OneCard
                                 // All seat rows share one lock; the first row's StockCode
                                 // identifies it, and the lock is enabled and tied to the new order
                                 // number.
-                                businessDbHelperMySql.ExecuteNonQuery("update tActivitySessionLock set Enabled=1,orderno=" + id + " where orderID =" + businessDbHelperMySql.GetParameter("orderID"),
-                                    new IDbDataParameter[] { businessDbHelperMySql.MakeParameter("orderID", tActivitySessionSeatLst[0].StockCode) });
+                                businessDbHelper.ExecuteNonQuery("update tActivitySessionLock set Enabled=1,orderno=" + id + " where orderID =" + businessDbHelper.GetParameter("orderID"),
+                                    new IDbDataParameter[] { businessDbHelper.MakeParameter("orderID", tActivitySessionSeatLst[0].StockCode) });
                             }
 
                             /*保存现金抵扣券的信息，并保存起主ID*/
                             if (CardStockEntityLst.Count > 0)
                             {
-                                var cardStockManager = new CardStockManager(businessDbHelperMySql, userInfo);
+                                var cardStockManager = new CardStockManager(businessDbHelper, userInfo);
                                 foreach (CardStockEntity entity in CardStockEntityLst)
                                 {
                                     // Each voucher is marked with status 1 and tied to this order.
@@ -196,7 +196,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //保存多人票的需要填写有效证件信息
-                            var tCardNoAndPeopleManager = new tCardNoAndPeopleManager(businessDbHelperMySql, userInfo);
+                            var tCardNoAndPeopleManager = new tCardNoAndPeopleManager(businessDbHelper, userInfo);
                             for (int i = 0; i < tCardNoAndPeopleEntityEntityLst.Count; i++)//实体类型的集合数据
                             {
                                 tCardNoAndPeopleEntityEntityLst[i].Orderno = id;
@@ -206,7 +206,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //存储票量信息
-                            var cardcountmanager = new tCardResCountManager(businessDbHelperMySql, userInfo);
+                            var cardcountmanager = new tCardResCountManager(businessDbHelper, userInfo);
                             for (int i = 0; i < tCardResCountEntityLst.Count; i++)
                             {
                                 tCardResCountEntityLst[i].Orderno = id;
@@ -223,7 +223,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //返佣收益表
-                            var ticketmoneyListManager = new ticketmoneyListManager(businessDbHelperMySql, userInfo);
+                            var ticketmoneyListManager = new ticketmoneyListManager(businessDbHelper, userInfo);
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)//实体类型的集合数据  对公返佣收益组
                             {
                                 ticketmoneyListEntityLst[i].Orderno = id;
@@ -232,7 +232,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //暂存表
-                            var ticketmoneyListCurManager = new ticketmoneyListCurManager(businessDbHelperMySql, userInfo);
+                            var ticketmoneyListCurManager = new ticketmoneyListCurManager(businessDbHelper, userInfo);
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
                                 var entity = new ticketmoneyListCurEntity();
@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //保存当前结算方式
-                            var Manager = new ticketpaywayManager(businessDbHelperMySql, userInfo);
+                            var Manager = new ticketpaywayManager(businessDbHelper, userInfo);
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)//实体类型的集合数据
                             {
                                 ticketpaywayEntityLst[i].SaleDate = tpaidformainEntity.Dt;
@@ -262,15 +262,15 @@ namespace DotNet.Business.OneCard
                             //保存扫码信息
                             if (tPayInfoEntity != null)
                             {
-                                var tPayInfoManager = new tPayInfoManager(businessDbHelperMySql, userInfo);
+                                var tPayInfoManager = new tPayInfoManager(businessDbHelper, userInfo);
                                 tPayInfoEntity.Orderno = id;
                                 // The mobile payment is linked to this order, so the check at the
                                 // top refuses it on a later sale.
                                 tPayInfoManager.Update(tPayInfoEntity);
                             }
 
-                            var cardManager = new cardManager(businessDbHelperMySql, userInfo);
-                            var cardBiaos = new cardBiaoXianManager(businessDbHelperMySql, userInfo);
+                            var cardManager = new cardManager(businessDbHelper, userInfo);
+                            var cardBiaos = new cardBiaoXianManager(businessDbHelper, userInfo);
                             foreach (cardEntity c in cardEntityLst)
                             {
                                 c.Orderno = id;
@@ -412,7 +412,7 @@ namespace DotNet.Business.OneCard
 
 
                             //保存fast2000票核数信息
-                            var tCardFTInPosItemManager = new tCardFTInPosItemManager(businessDbHelperMySql, userInfo);
+                            var tCardFTInPosItemManager = new tCardFTInPosItemManager(businessDbHelper, userInfo);
                             for (int i = 0; i < tCardFTInPosItemEntityLst.Count; i++)
                             {
                                 tCardFTInPosItemEntityLst[i].SaleDate = tpaidformainEntity.Dt;
@@ -422,7 +422,7 @@ namespace DotNet.Business.OneCard
                             }
 
 
-                            var tcardsaledManager = new tcardsaledManager(businessDbHelperMySql, userInfo);
+                            var tcardsaledManager = new tcardsaledManager(businessDbHelper, userInfo);
                             for (int i = 0; i < tcardsaledEntityLst.Count; i++)
                             {
                                 tcardsaledEntityLst[i].SaleDate = tpaidformainEntity.Dt;
@@ -430,7 +430,7 @@ namespace DotNet.Business.OneCard
                                 tcardsaledManager.Add(tcardsaledEntityLst[i]);
                             }
                             // statusCode is set to OK only after a successful commit.
-                            businessDbHelperMySql.CommitTransaction();
+                            businessDbHelper.CommitTransaction();
                             statusCode = StatusCode.OK.ToString();
 
                             #endregion 保存信息
@@ -439,19 +439,19 @@ namespace DotNet.Business.OneCard
                         {
                             // The exception is rethrown after rollback; "throw ex" resets the
                             // stack trace.
-                            if (businessDbHelperMySql.InTransaction) businessDbHelperMySql.RollbackTransaction();
+                            if (businessDbHelper.InTransaction) businessDbHelper.RollbackTransaction();
                             throw ex;
                         }
                         finally
                         {
                             // A transaction still open here means the commit was not reached, so
                             // it is rolled back and a failure message is returned.
-                            if (businessDbHelperMySql.InTransaction)
+                            if (businessDbHelper.InTransaction)
                             {
-                                businessDbHelperMySql.RollbackTransaction();
+                                businessDbHelper.RollbackTransaction();
                                 statusMessage = "事务执行失败,请重新操作";
                             }
-                            businessDbHelperMySql.Close();
+                            businessDbHelper.Close();
                         }
                     }
                 }
