@@ -242,7 +242,7 @@ namespace DotNet.Business.OneCard
                             }
 
                             //保存当前结算方式
-                            var Manager = new ticketpaywayManager(businessDbHelper, userInfo);
+                            var ticketpaywayMgr = new ticketpaywayManager(businessDbHelper, userInfo);
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)//实体类型的集合数据
                             {
                                 ticketpaywayEntityLst[i].SaleDate = tpaidformainEntity.Dt;
@@ -251,11 +251,11 @@ namespace DotNet.Business.OneCard
                                 // updated; an empty or zero Id means a new row is added.
                                 if (ticketpaywayEntityLst[i].Id.ToString() != "" && ticketpaywayEntityLst[i].Id.ToString() != "0")
                                 {
-                                    Manager.Update(ticketpaywayEntityLst[i]);
+                                    ticketpaywayMgr.Update(ticketpaywayEntityLst[i]);
                                 }
                                 else
                                 {
-                                    Manager.Add(ticketpaywayEntityLst[i]);
+                                    ticketpaywayMgr.Add(ticketpaywayEntityLst[i]);
                                 }
                             }
 
