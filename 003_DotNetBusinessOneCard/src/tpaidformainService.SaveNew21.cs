@@ -27,11 +27,11 @@ namespace DotNet.Business.OneCard
             statusMessage = string.Empty;
             // 定义数据库
 
-            using (IDbHelper userCenterDbHelperMySql = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
+            using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
                 {
-                    userCenterDbHelperMySql.Open(UserCenterDbConnection);
+                    userCenterDbHelper.Open(UserCenterDbConnection);
                     lock (payInfoLock)
                     using (IDbHelper businessDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.BusinessDbType))
                     {
@@ -461,7 +461,7 @@ namespace DotNet.Business.OneCard
                 }
                 finally
                 {
-                    userCenterDbHelperMySql.Close();
+                    userCenterDbHelper.Close();
                 }
             }
             return result;
