@@ -6,7 +6,7 @@ namespace DotNet.Business.OneCard
     public enum VIPMode
     {
         /// <summary>
-        /// 会员卡,出票时按证件写入 card_BiaoXian,取票、退票时一并更新(各处以 VIPMode == 5 判断)
+        /// 会员卡,出票时按证件写入 card_BiaoXian,取票、退票时一并更新
         /// </summary>
         分账消费卡 = 5,
 

@@ -913,7 +913,7 @@ namespace DotNet.Business.OneCard
                                 {
                                     cardno = tVIPMemberCardEntity.Cardno;
                                 }
-                                else if (tVIPMemberCardEntity.Vctype == 3 && tticketkindEntity.VIPMode == 9 && opCard.optype == 0)
+                                else if (tVIPMemberCardEntity.Vctype == 3 && tticketkindEntity.VIPMode == (int)VIPMode.VIP充值卡 && opCard.optype == 0)
                                 {
                                     cardno = tVIPMemberCardEntity.Cardno;
                                 }
@@ -1813,7 +1813,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
                             //会员卡
-                            if (c.VIPMode == 5)
+                            if (c.VIPMode == (int)VIPMode.分账消费卡)
                             {
                                 cardnostr += ",'" + QuoteSqlText(c.Cardno) + "'";
                             }
@@ -2205,7 +2205,7 @@ namespace DotNet.Business.OneCard
                                 }
                             }
 
-                            if (cardEntityLst[i].VIPMode == 5 && !string.IsNullOrEmpty(cardEntityLst[i].Idnolist))//会员卡的
+                            if (cardEntityLst[i].VIPMode == (int)VIPMode.分账消费卡 && !string.IsNullOrEmpty(cardEntityLst[i].Idnolist))//会员卡的
                             {
                                 List<string> idplist = new List<string>();
                                 if (cardEntityLst[i].Idnolist.IndexOf(',') < 0)

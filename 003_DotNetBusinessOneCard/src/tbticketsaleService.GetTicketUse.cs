@@ -424,7 +424,7 @@ namespace DotNet.Business.OneCard
                                 cardEntity.UseUser = userInfo.RealName;
                                 cardManager.Update(cardEntity);
 
-                                if (cardEntity.VIPMode == 5 || cardEntity.BBaoXian == 1)
+                                if (cardEntity.VIPMode == (int)VIPMode.分账消费卡 || cardEntity.BBaoXian == 1)
                                 {
                                     //会员卡，保险拓展卡提取
                                     currentDB.ExecuteNonQuery("update card_BiaoXian set prtstate='已取票',Usedate =getdate(),bodate='" + dt.ToString("yyyy-MM-dd HH:mm:ss") + "'  where  prtstate='已售票'  and   cardno='" + cardEntity.Cardno + "'");
