@@ -229,16 +229,16 @@ namespace DotNet.Business.OneCard
             StringBuilder builder = new StringBuilder();
             if (entity.GetType() == newEntity.GetType())
             {
-                object obj2;
-                object obj3;
+                object oldValue;
+                object newValue;
                 if (!entity.Equals(newEntity))
                 {
                     PropertyInfo[] properties = typeof(CardStockEntity).GetProperties();
                     for (int i = 0; i < properties.Length; i++)
                     {
-                        obj2 = properties[i].GetValue(entity, null);
-                        obj3 = properties[i].GetValue(newEntity, null);
-                        builder.Append(base.BuildUpdateLog(properties[i].Name, newEntity.GetPropertyName(properties[i].Name), obj2, obj3));
+                        oldValue = properties[i].GetValue(entity, null);
+                        newValue = properties[i].GetValue(newEntity, null);
+                        builder.Append(base.BuildUpdateLog(properties[i].Name, newEntity.GetPropertyName(properties[i].Name), oldValue, newValue));
                     }
                 }
             }

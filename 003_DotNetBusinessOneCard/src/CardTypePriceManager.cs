@@ -320,9 +320,9 @@ namespace DotNet.Business.OneCard
                     PropertyInfo[] properties = typeof(CardTypePriceEntity).GetProperties();
                     for (int i = 0; i < properties.Length; i++)
                     {
-                        var property1 = properties[i].GetValue(entity, null);
-                        var property2 = properties[i].GetValue(newEntity, null);
-                        result.Append(BuildUpdateLog(properties[i].Name, newEntity.GetPropertyName(properties[i].Name), property1, property2));
+                        var oldValue = properties[i].GetValue(entity, null);
+                        var newValue = properties[i].GetValue(newEntity, null);
+                        result.Append(BuildUpdateLog(properties[i].Name, newEntity.GetPropertyName(properties[i].Name), oldValue, newValue));
                     }
                 }
             }
@@ -338,9 +338,9 @@ namespace DotNet.Business.OneCard
         public string GetUpdateLog(string id, KeyValuePair<string, object> parameter)
         {
             CardTypePriceEntity entityBase = new CardTypePriceEntity();
-            var property1 = GetProperty(id, parameter.Key);
-            var property2 = parameter.Value;
-            return BuildUpdateLog(parameter.Key, entityBase.GetPropertyName(parameter.Key), property1, property2);
+            var oldValue = GetProperty(id, parameter.Key);
+            var newValue = parameter.Value;
+            return BuildUpdateLog(parameter.Key, entityBase.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         /// <summary>

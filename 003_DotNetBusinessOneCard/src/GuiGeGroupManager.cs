@@ -234,9 +234,9 @@ namespace DotNet.Business.OneCard
             {
                 foreach (PropertyInfo info in typeof(GuiGeGroupEntity).GetProperties())
                 {
-                    object obj2 = info.GetValue(entity, null);
-                    object obj3 = info.GetValue(newEntity, null);
-                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), obj2, obj3));
+                    object oldValue = info.GetValue(entity, null);
+                    object newValue = info.GetValue(newEntity, null);
+                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), oldValue, newValue));
                 }
             }
             return builder.ToString();
@@ -249,9 +249,9 @@ namespace DotNet.Business.OneCard
         public string GetUpdateLog(string id, KeyValuePair<string, object> parameter)
         {
             GuiGeGroupEntity entity = new GuiGeGroupEntity();
-            object property = this.GetProperty(id, parameter.Key);
+            object oldValue = this.GetProperty(id, parameter.Key);
             object newValue = parameter.Value;
-            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), property, newValue);
+            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         /// <summary>
@@ -264,9 +264,9 @@ namespace DotNet.Business.OneCard
             StringBuilder builder = new StringBuilder();
             foreach (KeyValuePair<string, object> pair in parameters)
             {
-                object property = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
+                object oldValue = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
                 object newValue = pair.Value;
-                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), property, newValue));
+                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), oldValue, newValue));
             }
             return builder.ToString();
         }

@@ -228,9 +228,9 @@ namespace DotNet.Business.OneCard
             {
                 foreach (PropertyInfo info in typeof(GuiGeEntity).GetProperties())
                 {
-                    object obj2 = info.GetValue(entity, null);
-                    object obj3 = info.GetValue(newEntity, null);
-                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), obj2, obj3));
+                    object oldValue = info.GetValue(entity, null);
+                    object newValue = info.GetValue(newEntity, null);
+                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), oldValue, newValue));
                 }
             }
             return builder.ToString();
@@ -241,9 +241,9 @@ namespace DotNet.Business.OneCard
             // This entity is empty and only supplies display names. The old value comes from the
             // stored row.
             GuiGeEntity entity = new GuiGeEntity();
-            object property = this.GetProperty(id, parameter.Key);
+            object oldValue = this.GetProperty(id, parameter.Key);
             object newValue = parameter.Value;
-            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), property, newValue);
+            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         public string GetUpdateLog(string id, System.Collections.Generic.List<KeyValuePair<string, object>> parameters)
@@ -254,9 +254,9 @@ namespace DotNet.Business.OneCard
             {
                 // The key must be an exact public property name, because an unknown name makes
                 // GetProperty return null and the call throws.
-                object property = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
+                object oldValue = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
                 object newValue = pair.Value;
-                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), property, newValue));
+                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), oldValue, newValue));
             }
             return builder.ToString();
         }

@@ -234,9 +234,9 @@ namespace DotNet.Business.OneCard
             {
                 foreach (PropertyInfo info in typeof(LockerAutoRightEntity).GetProperties())
                 {
-                    object obj2 = info.GetValue(entity, null);
-                    object obj3 = info.GetValue(newEntity, null);
-                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), obj2, obj3));
+                    object oldValue = info.GetValue(entity, null);
+                    object newValue = info.GetValue(newEntity, null);
+                    builder.Append(base.BuildUpdateLog(info.Name, newEntity.GetPropertyName(info.Name), oldValue, newValue));
                 }
             }
             return builder.ToString();
@@ -247,9 +247,9 @@ namespace DotNet.Business.OneCard
             // Only property display names come from this blank entity, while the old value is read
             // from the database.
             LockerAutoRightEntity entity = new LockerAutoRightEntity();
-            object property = this.GetProperty(id, parameter.Key);
+            object oldValue = this.GetProperty(id, parameter.Key);
             object newValue = parameter.Value;
-            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), property, newValue);
+            return base.BuildUpdateLog(parameter.Key, entity.GetPropertyName(parameter.Key), oldValue, newValue);
         }
 
         public string GetUpdateLog(string id, System.Collections.Generic.List<KeyValuePair<string, object>> parameters)
@@ -260,9 +260,9 @@ namespace DotNet.Business.OneCard
             {
                 // A key that is not a public property name makes GetProperty return null, and the
                 // read then throws.
-                object property = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
+                object oldValue = entity.GetType().GetProperty(pair.Key).GetValue(entity, null);
                 object newValue = pair.Value;
-                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), property, newValue));
+                builder.Append(base.BuildUpdateLog(pair.Key, entity.GetPropertyName(pair.Key), oldValue, newValue));
             }
             return builder.ToString();
         }
