@@ -107,8 +107,7 @@ namespace DotNet.Business.OneCard
             string str = string.Empty;
             int? sortCode = cardStockEntity.SortCode;
             // Null and 0 both mean unset, so a fresh sort code is drawn for either.
-            bool flag = !sortCode.HasValue || (sortCode.GetValueOrDefault() == 0);
-            if (flag)
+            if (!sortCode.HasValue || (sortCode.GetValueOrDefault() == 0))
             {
                 cardStockEntity.SortCode = new int?(BaseClass.GetSequence(base.CurrentTableName));
             }

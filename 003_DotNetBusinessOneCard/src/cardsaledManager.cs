@@ -106,8 +106,7 @@ namespace DotNet.Business.OneCard
             int? sortCode = cardsaledEntity.SortCode;
             // A sort code of null or 0 both count as unset; 0 cannot be stored deliberately
             // through this path.
-            bool flag = !sortCode.HasValue || (sortCode.GetValueOrDefault() == 0);
-            if (flag)
+            if (!sortCode.HasValue || (sortCode.GetValueOrDefault() == 0))
             {
                 cardsaledEntity.SortCode = new int?(BaseClass.GetSequence(base.CurrentTableName));
             }
