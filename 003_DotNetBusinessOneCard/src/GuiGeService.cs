@@ -825,7 +825,7 @@ namespace DotNet.Business.OneCard
 
                             //获取目标对象
                             string objectId = objectManager.GetUpdateLog(id, parameters);
-                            result = objectManager.SetProperty((object)id, parameters);
+                            result = objectManager.SetProperty(id, parameters);
 
                             //操作日志，更新
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + objectId);
@@ -892,7 +892,7 @@ namespace DotNet.Business.OneCard
                             string objectId = objectManager.GetProperty(whereParameter, GuiGeEntity.FieldId);
                             string updateLog = objectManager.GetUpdateLog(objectId, parameters);
 
-                            result = objectManager.SetProperty((object)objectId, parameters);
+                            result = objectManager.SetProperty(objectId, parameters);
 
                             //操作日志，更新
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + objectId + ")：" + updateLog);
@@ -962,7 +962,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameters);
 
-                                result += objectManager.SetProperty((object)objectId, parameters);
+                                result += objectManager.SetProperty(objectId, parameters);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1035,7 +1035,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameter);
 
-                                result += objectManager.SetProperty((object)objectId, parameter);
+                                result += objectManager.SetProperty(objectId, parameter);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1118,7 +1118,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(objectId, parameters);
 
-                                result += objectManager.SetProperty((object)objectId, parameters);
+                                result += objectManager.SetProperty(objectId, parameters);
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + objectId + ")：" + updateLog);
@@ -1200,7 +1200,7 @@ namespace DotNet.Business.OneCard
                             {
                                 string updateLog = objectManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
-                                result += objectManager.SetProperty((object)id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                result += objectManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
 
                                 //操作日志，更新
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
@@ -1608,7 +1608,7 @@ namespace DotNet.Business.OneCard
 
                             GuiGeManager objectManager = new GuiGeManager(dbHelper, userInfo);
 
-                            result = objectManager.SetDeleted((object)id, false);
+                            result = objectManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {

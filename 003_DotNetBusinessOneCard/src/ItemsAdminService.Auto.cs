@@ -1008,7 +1008,7 @@ namespace DotNet.Business.OneCard
                             else
                                 resId = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
-                            var row = business.SetProperty((string[])resId, parameters);
+                            var row = business.SetProperty(resId, parameters);
                             #endregion
                             foreach (var id in resId)
                             {

@@ -49,7 +49,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            dt = (DataTable)cardsaledManager.GetDataTable(fieldName, values, cardsaledEntity.FieldSortCode);
+                            dt = cardsaledManager.GetDataTable(fieldName, values, cardsaledEntity.FieldSortCode);
                             dt.TableName = cardsaledEntity.TableName;
                         }
                         catch (Exception ex)
@@ -113,7 +113,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            dt = (DataTable)cardsaledManager.GetDataTable(selectField, whereSql, sort);
+                            dt = cardsaledManager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = cardsaledEntity.TableName;
                         }
                         catch (Exception ex)
@@ -176,7 +176,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            dt = (DataTable)cardsaledManager.GetDataTable(selectField, parameters, sort);
+                            dt = cardsaledManager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = cardsaledEntity.TableName;
                         }
                         catch (Exception ex)
@@ -299,7 +299,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            cardsaledEntity = (cardsaledEntity)cardsaledManager.GetEntity(id);
+                            cardsaledEntity = cardsaledManager.GetEntity(id);
                         }
                         catch (Exception ex)
                         {
@@ -356,7 +356,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            cardsaledEntity = (cardsaledEntity)cardsaledManager.GetEntityByCode(code);
+                            cardsaledEntity = cardsaledManager.GetEntityByCode(code);
                         }
                         catch (Exception ex)
                         {
@@ -413,7 +413,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), cardsaledEntity.FieldId);
+                            returnValue = cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), cardsaledEntity.FieldId);
                         }
                         catch (Exception ex)
                         {
@@ -469,7 +469,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), cardsaledEntity.FieldName);
+                            returnValue = cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code), cardsaledEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -527,7 +527,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldId, Id), cardsaledEntity.FieldName);
+                            returnValue = cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldId, Id), cardsaledEntity.FieldName);
                         }
                         catch (Exception ex)
                         {
@@ -585,7 +585,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldId, id), targetField);
+                            returnValue = cardsaledManager.GetProperty(new KeyValuePair<string, object>(cardsaledEntity.FieldId, id), targetField);
                         }
                         catch (Exception ex)
                         {
@@ -640,7 +640,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(parameter, targetField);
+                            returnValue = cardsaledManager.GetProperty(parameter, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -695,7 +695,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.GetProperty(parameters, targetField);
+                            returnValue = cardsaledManager.GetProperty(parameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -754,7 +754,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             string updateLog = cardsaledManager.GetUpdateLog(id, parameters);
-                            returnValue = (int)cardsaledManager.SetProperty(id, parameters);
+                            returnValue = cardsaledManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -813,9 +813,9 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             //（根据查询的 WHERE 条件 获取更新语句的日志）
-                            string id = (string)cardsaledManager.GetProperty(whereParameter, cardsaledEntity.FieldId);
+                            string id = cardsaledManager.GetProperty(whereParameter, cardsaledEntity.FieldId);
                             string updateLog = cardsaledManager.GetUpdateLog(id, parameters);
-                            returnValue = (int)cardsaledManager.SetProperty(id, parameters);
+                            returnValue = cardsaledManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
@@ -1215,7 +1215,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string[])cardsaledManager.GetProperties(fieldName, values, targetField);
+                            returnValue = cardsaledManager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1269,7 +1269,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string[])cardsaledManager.GetProperties(whereParameters, targetField);
+                            returnValue = cardsaledManager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception ex)
                         {
@@ -1327,7 +1327,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (string)cardsaledManager.AddEntity(entity);
+                            returnValue = cardsaledManager.AddEntity(entity);
                             statusCode = StatusCode.OKAdd.ToString();
                             statusMessage = cardsaledManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + returnValue + ")");
@@ -1391,7 +1391,7 @@ namespace DotNet.Business.OneCard
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
 
                             updateLog = cardsaledManager.GetUpdateLog(entity);
-                            returnValue = (int)cardsaledManager.UpdateEntity(entity);
+                            returnValue = cardsaledManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = cardsaledManager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + updateLog);
@@ -1452,7 +1452,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (int)cardsaledManager.SetDeleted(id, false);
+                            returnValue = cardsaledManager.SetDeleted(id, false);
                         }
                         catch (Exception ex)
                         {
@@ -1506,7 +1506,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (int)cardsaledManager.SetDeleted(parameter);
+                            returnValue = cardsaledManager.SetDeleted(parameter);
                         }
                         catch (Exception ex)
                         {
@@ -1560,7 +1560,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (int)cardsaledManager.SetDeleted(parameters, false);
+                            returnValue = cardsaledManager.SetDeleted(parameters, false);
                         }
                         catch (Exception ex)
                         {
@@ -1613,7 +1613,7 @@ namespace DotNet.Business.OneCard
                         {
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
-                            returnValue = (int)cardsaledManager.SetDeleted(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code));
+                            returnValue = cardsaledManager.SetDeleted(new KeyValuePair<string, object>(cardsaledEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception ex)
@@ -1675,7 +1675,7 @@ namespace DotNet.Business.OneCard
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             foreach (cardsaledEntity entity in entities)
                             {
-                                returnValue = (string)cardsaledManager.AddEntity(entity);
+                                returnValue = cardsaledManager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + returnValue + "）");
                             }
                             statusCode = StatusCode.OKAdd.ToString();
@@ -1744,7 +1744,7 @@ namespace DotNet.Business.OneCard
                             foreach (cardsaledEntity entity in entities)
                             {
                                 updateLog = cardsaledManager.GetUpdateLog(entity);
-                                returnValue += (int)cardsaledManager.UpdateEntity(entity);
+                                returnValue += cardsaledManager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
@@ -1809,7 +1809,7 @@ namespace DotNet.Business.OneCard
                             dbHelperBusiness.Open(BusinessDbConnection);
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             dbHelperBusiness.BeginTransaction();
-                            returnValue = (int)cardsaledManager.SetDeleted(ids, false);
+                            returnValue = cardsaledManager.SetDeleted(ids, false);
                             dbHelperBusiness.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -1870,7 +1870,7 @@ namespace DotNet.Business.OneCard
                             cardsaledManager cardsaledManager = new cardsaledManager(dbHelperBusiness, userInfo);
                             ids = cardsaledManager.GetProperties(cardsaledEntity.FieldCode, codes, cardsaledEntity.FieldId);
                             dbHelperBusiness.BeginTransaction();
-                            returnValue = (int)cardsaledManager.SetDeleted(ids, false);
+                            returnValue = cardsaledManager.SetDeleted(ids, false);
                             dbHelperBusiness.CommitTransaction();
 
                             BaseLogManager.Instance.Add(dbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
