@@ -401,7 +401,7 @@ public string GetNameByCode(BaseUserInfo userInfo, string code)
 {
     int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameByCode，根据 Code：" + code + "，获取 Name");
-    string id;
+    string name;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
         try
@@ -413,7 +413,7 @@ public string GetNameByCode(BaseUserInfo userInfo, string code)
 				try {
 					dbHelperBusinessDb.Open(BusinessDbConnection);
 					CardPreMakeRecordManager cardPreMakeRecordManager = new CardPreMakeRecordManager(dbHelperBusinessDb, userInfo);
-					id = cardPreMakeRecordManager.GetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldCode, code), CardPreMakeRecordEntity.FieldName);
+					name = cardPreMakeRecordManager.GetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldCode, code), CardPreMakeRecordEntity.FieldName);
 				}
 				catch (Exception ex) {
 					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -435,7 +435,7 @@ public string GetNameByCode(BaseUserInfo userInfo, string code)
         }
     } // end using dbHelper
     BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
-    return id;
+    return name;
 }
 #endregion
 
@@ -449,7 +449,7 @@ public string GetNameById(BaseUserInfo userInfo, string Id)
 {
     int debugStartTime = BaseBusinessLogic.StartDebug(userInfo, MethodInfo.GetCurrentMethod());
 	LogUtil.WriteLog(" User: " + userInfo.RealName + "，服务：" + serviceName + "，方法：GetNameById，根据 Id：" + Id + "，获取 Name");
-    string id;
+    string name;
     using (IDbHelper dbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType, UserCenterDbConnection))
     {
         try
@@ -461,7 +461,7 @@ public string GetNameById(BaseUserInfo userInfo, string Id)
 				try {
 					dbHelperBusinessDb.Open(BusinessDbConnection);
 					CardPreMakeRecordManager cardPreMakeRecordManager = new CardPreMakeRecordManager(dbHelperBusinessDb, userInfo);
-					id = cardPreMakeRecordManager.GetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldId, Id), CardPreMakeRecordEntity.FieldName);
+					name = cardPreMakeRecordManager.GetProperty(new KeyValuePair<string, object>(CardPreMakeRecordEntity.FieldId, Id), CardPreMakeRecordEntity.FieldName);
 				}
 				catch (Exception ex) {
 					BaseExceptionManager.LogException(dbHelper, userInfo, ex);
@@ -483,7 +483,7 @@ public string GetNameById(BaseUserInfo userInfo, string Id)
         }
     } // end using dbHelper
     BaseBusinessLogic.EndDebug(MethodInfo.GetCurrentMethod(), debugStartTime);
-    return id;
+    return name;
 }
 #endregion
 
