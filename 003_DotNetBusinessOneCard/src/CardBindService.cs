@@ -759,11 +759,11 @@ namespace DotNet.Business.OneCard{
                     businessDbHelper.Open(BusinessDbConnection);
                     CardBindManager manager = new CardBindManager(businessDbHelper, userInfo);
                     // read old value for write debug log
-                    string oldValue = manager.GetUpdateLog(id, parameters);
+                    string updateLog = manager.GetUpdateLog(id, parameters);
                     // set property
                     ret = manager.SetProperty(id, parameters);
                     // write debug log
-                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + oldValue);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
 
                 }
                 catch (Exception ex) {
@@ -821,11 +821,11 @@ namespace DotNet.Business.OneCard{
                     CardBindManager manager = new CardBindManager(businessDbHelper, userInfo);
                     string id = manager.GetProperty(whereParameter, CardBindEntity.FieldId);
                     // read old value for write debug log
-                    string oldValue = manager.GetUpdateLog(id, parameters);
+                    string updateLog = manager.GetUpdateLog(id, parameters);
                     // set property
                     ret = manager.SetProperty(id, parameters);
                     // write debug log
-                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + oldValue);
+                    BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                 }
                 catch (Exception ex) {
                     BaseExceptionManager.LogException(userCenterDbHelper, userInfo, ex);
@@ -884,11 +884,11 @@ namespace DotNet.Business.OneCard{
                     foreach (var id in ids)
                     {
                         // read old value for write debug log
-                        string oldValue = manager.GetUpdateLog(id, parameters);
+                        string updateLog = manager.GetUpdateLog(id, parameters);
                         // set property
                         ret += manager.SetProperty(id, parameters);
                         // write debug log
-                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
+                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                     }
                 }
                 catch (Exception ex) {
@@ -950,11 +950,11 @@ namespace DotNet.Business.OneCard{
                     foreach (var id in ids)
                     {
                         // read old value for write debug log
-                        string oldValue = manager.GetUpdateLog(id, parameter);
+                        string updateLog = manager.GetUpdateLog(id, parameter);
                         // set property
                         ret += manager.SetProperty(id, parameter);
                         // write debug log
-                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
+                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                     }
                     businessDbHelper.CommitTransaction();
                 }
@@ -1026,11 +1026,11 @@ namespace DotNet.Business.OneCard{
                     foreach (var id in ids)
                     {
                         // read old value for write debug log
-                        string oldValue = manager.GetUpdateLog(id, parameters);
+                        string updateLog = manager.GetUpdateLog(id, parameters);
                         // set property
                         ret += manager.SetProperty(id, parameters);
                         // write debug log
-                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
+                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                     }
                     businessDbHelper.CommitTransaction();
                 }
@@ -1102,11 +1102,11 @@ namespace DotNet.Business.OneCard{
                     foreach (var id in ids)
                     {
                         // read old value for write debug log
-                        string oldValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                        string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                         // set property
                         ret += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                         // write debug log
-                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldValue);
+                        BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                         i++;
                     }
                     businessDbHelper.CommitTransaction();

@@ -737,10 +737,10 @@ namespace DotNet.Business.OneCard
                         {
                             helper.Open(BusinessDbConnection);
                             CardStockManager cardStockManager = new CardStockManager(helper, userInfo);
-                            string result1 = cardStockManager.GetUpdateLog(id, parameters);
+                            string updateLog = cardStockManager.GetUpdateLog(id, parameters);
                             result = cardStockManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01",
-                                MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + result1);
+                                MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -797,10 +797,10 @@ namespace DotNet.Business.OneCard
                             helper.Open(BusinessDbConnection);
                             CardStockManager cardStockManager = new CardStockManager(helper, userInfo);
                             string id = cardStockManager.GetProperty(whereParameter, CardStockEntity.FieldId);
-                            string result1 = cardStockManager.GetUpdateLog(id, parameters);
+                            string updateLog = cardStockManager.GetUpdateLog(id, parameters);
                             result = cardStockManager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02",
-                                MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + result1);
+                                MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -859,10 +859,10 @@ namespace DotNet.Business.OneCard
                             string[] ids = cardStockManager.GetProperties(whereParameters, CardStockEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string result1 = cardStockManager.GetUpdateLog(id, parameters);
+                                string updateLog = cardStockManager.GetUpdateLog(id, parameters);
                                 result += cardStockManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(),
-                                    "更新(id:" + id + ")：" + result1);
+                                    "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
@@ -924,10 +924,10 @@ namespace DotNet.Business.OneCard
                             string[] ids = cardStockManager.GetProperties(name, values, CardStockEntity.FieldId);
                             foreach (string id in ids)
                             {
-                                string result1 = cardStockManager.GetUpdateLog(id, parameter);
+                                string updateLog = cardStockManager.GetUpdateLog(id, parameter);
                                 result += cardStockManager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(),
-                                    "更新(id:" + id + ")：" + result1);
+                                    "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
                         }
@@ -995,10 +995,10 @@ namespace DotNet.Business.OneCard
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
                             foreach (string id in ids)
                             {
-                                string result1 = cardStockManager.GetUpdateLog(id, parameters);
+                                string updateLog = cardStockManager.GetUpdateLog(id, parameters);
                                 result += cardStockManager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(),
-                                    "更新(id:" + id + ")：" + result1);
+                                    "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
                         }
@@ -1069,10 +1069,10 @@ namespace DotNet.Business.OneCard
                             int i = 0;
                             foreach (string id in ids)
                             {
-                                string result1 = cardStockManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                string updateLog = cardStockManager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 result += cardStockManager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性",
-                                    MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + result1);
+                                    MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
                             helper.CommitTransaction();
@@ -1362,7 +1362,7 @@ namespace DotNet.Business.OneCard
 
             int result = 0;
             statusCode = string.Empty;
-            string result1 = string.Empty;
+            string updateLog = string.Empty;
             using (IDbHelper userCenterDbHelper = DbHelperFactory.GetHelper(BaseSystemInfo.UserCenterDbType))
             {
                 try
@@ -1376,14 +1376,14 @@ namespace DotNet.Business.OneCard
                             helper.Open(BusinessDbConnection);
                             CardStockManager cardStockManager = new CardStockManager(helper, userInfo);
 
-                            result1 = cardStockManager.GetUpdateLog(entity);
+                            updateLog = cardStockManager.GetUpdateLog(entity);
                             result = cardStockManager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = cardStockManager.GetStateMessage(statusCode);
 
 
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(),
-                                "更新：Id（" + entity.Id.ToString() + "）" + "，" + result1);
+                                "更新：Id（" + entity.Id.ToString() + "）" + "，" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -1732,11 +1732,11 @@ namespace DotNet.Business.OneCard
                             CardStockManager cardStockManager = new CardStockManager(helper, userInfo);
                             foreach (CardStockEntity entity in entities)
                             {
-                                string result1 = cardStockManager.GetUpdateLog(entity);
+                                string updateLog = cardStockManager.GetUpdateLog(entity);
                                 result += cardStockManager.UpdateEntity(entity);
 
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(),
-                                    "Id：" + entity.Id + "，" + result1);
+                                    "Id：" + entity.Id + "，" + updateLog);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
                             statusMessage = cardStockManager.GetStateMessage(statusCode);

@@ -722,9 +722,9 @@ namespace DotNet.Business.OneCard
                             businessDbHelper.Open(BusinessDbConnection);
                             CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
                             // 记录更新日志
-                            string sUpdateValue = manager.GetUpdateLog(id, parameters);
+                            string updateLog = manager.GetUpdateLog(id, parameters);
                             value = manager.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + sUpdateValue);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -779,9 +779,9 @@ namespace DotNet.Business.OneCard
                             CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
                             string sResult = manager.GetProperty(whereParameter, CardTypeDiscountEntity.FieldId);
                             // 记录更新日志
-                            string sUpdateValue = manager.GetUpdateLog(sResult, parameters);
+                            string updateLog = manager.GetUpdateLog(sResult, parameters);
                             value = manager.SetProperty(sResult, parameters);
-                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + sResult  + ")：" + sUpdateValue);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + sResult  + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -838,9 +838,9 @@ namespace DotNet.Business.OneCard
                             foreach (string id in sResult)
                             {
                                 // 记录更新日志
-                                string sUpdateValue = manager.GetUpdateLog(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
                                 value += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
@@ -900,9 +900,9 @@ namespace DotNet.Business.OneCard
                             foreach (string id in sResult)
                             {
                                 // 记录更新日志
-                                string sUpdateValue = manager.GetUpdateLog(id, parameter);
+                                string updateLog = manager.GetUpdateLog(id, parameter);
                                 value += manager.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
                         }
@@ -973,9 +973,9 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 // 记录更新日志
-                                string sUpdateValue = manager.GetUpdateLog(id, parameters);
+                                string updateLog = manager.GetUpdateLog(id, parameters);
                                 value += manager.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + updateLog);
                             }
                             businessDbHelper.CommitTransaction();
                         }
@@ -1044,9 +1044,9 @@ namespace DotNet.Business.OneCard
                             foreach (string id in ids)
                             {
                                 // 记录更新日志
-                                string sUpdateValue = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
+                                string updateLog = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
                                 value += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[index]));
-                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + sUpdateValue);
+                                BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id  + ")：" + updateLog);
                                 index++;
                             }
                             businessDbHelper.CommitTransaction();

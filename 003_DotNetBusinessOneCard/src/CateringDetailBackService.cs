@@ -763,9 +763,9 @@ namespace DotNet.Business.OneCard
 						{
 							dbHelper.Open(BusinessDbConnection);
 							var cateringDetailBackManager = new CateringDetailBackManager(dbHelper, userInfo);						
-							var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
+							var updateLog = cateringDetailBackManager.GetUpdateLog(id, parameters);
 							result = cateringDetailBackManager.SetProperty(id, parameters);
-							BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + oldData);
+							BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
 						}
 						catch (Exception ex)
 						{
@@ -821,9 +821,9 @@ namespace DotNet.Business.OneCard
 							var cateringDetailBackManager = new CateringDetailBackManager(dbHelper, userInfo);
 							// 获取主键值
 							var id = cateringDetailBackManager.GetProperty(whereParameter, CateringDetailBackEntity.FieldId);																
-							var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
+							var updateLog = cateringDetailBackManager.GetUpdateLog(id, parameters);
 							result = cateringDetailBackManager.SetProperty(id, parameters);
-							BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + oldData);
+							BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
 						}
 						catch (Exception ex)
 						{
@@ -881,9 +881,9 @@ namespace DotNet.Business.OneCard
 							var ids = cateringDetailBackManager.GetProperties(whereParameters, CateringDetailBackEntity.FieldId);
 							foreach (var id in ids)
 							{
-								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
+								var updateLog = cateringDetailBackManager.GetUpdateLog(id, parameters);
 								result += cateringDetailBackManager.SetProperty(id, parameters);
-								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
+								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 						}
 						catch (Exception ex)
@@ -944,9 +944,9 @@ namespace DotNet.Business.OneCard
 							var ids = cateringDetailBackManager.GetProperties(name, values, CateringDetailBackEntity.FieldId);
 							foreach (var id in ids)
 							{
-								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameter);
+								var updateLog = cateringDetailBackManager.GetUpdateLog(id, parameter);
 								result += cateringDetailBackManager.SetProperty(id, parameter);
-								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
+								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
 						}
@@ -1012,9 +1012,9 @@ namespace DotNet.Business.OneCard
 								ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 							foreach (var id in ids)
 							{
-								var oldData = cateringDetailBackManager.GetUpdateLog(id, parameters);
+								var updateLog = cateringDetailBackManager.GetUpdateLog(id, parameters);
 								result += cateringDetailBackManager.SetProperty(id, parameters);
-								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + oldData);
+								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
 							}
 							dbHelper.CommitTransaction();
 						}
@@ -1085,9 +1085,9 @@ namespace DotNet.Business.OneCard
 							int i = 0;
 							foreach (var key in ids)
 							{
-								var oldData = manager.GetUpdateLog(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
+								var updateLog = manager.GetUpdateLog(key, new KeyValuePair<string, object>(updateField, updateValues[i]));
 								result += manager.SetProperty(key, new KeyValuePair<string, object>(updateField, updateValues[i]));                                                        
-								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + oldData);
+								BaseLogManager.Instance.Add(dbHelperUserCenter, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + key + ")：" + updateLog);
 								i++;
 							}
 							dbHelper.CommitTransaction();

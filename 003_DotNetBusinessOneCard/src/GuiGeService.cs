@@ -824,11 +824,11 @@ namespace DotNet.Business.OneCard
                             GuiGeManager objectManager = new GuiGeManager(dbHelper, userInfo);
 
                             //获取目标对象
-                            string objectId = objectManager.GetUpdateLog(id, parameters);
+                            string updateLog = objectManager.GetUpdateLog(id, parameters);
                             result = objectManager.SetProperty(id, parameters);
 
                             //操作日志，更新
-                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + objectId);
+                            BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {

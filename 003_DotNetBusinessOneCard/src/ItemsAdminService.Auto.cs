@@ -759,9 +759,9 @@ namespace DotNet.Business.OneCard
                         {
                             helper.Open(BusinessDbConnection);
                             var business = new ItemsAdminManager(helper, userInfo);
-                            var suc = business.GetUpdateLog(id, parameters);
+                            var updateLog = business.GetUpdateLog(id, parameters);
                             result = business.SetProperty(id, parameters);
-                            BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + suc);
+                            BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + updateLog);
                         }
                         catch (Exception ex)
                         {
@@ -816,11 +816,11 @@ namespace DotNet.Business.OneCard
                             var business = new ItemsAdminManager(helper, userInfo);
                             var id = business.GetProperty(whereParameter, ItemsAdminEntity.FieldId);
                             #region 获取操作后日志信息
-                            var suc = business.GetUpdateLog(id, parameters);
+                            var updateLog = business.GetUpdateLog(id, parameters);
                             #endregion
                             result = business.SetProperty(id, parameters);
                             #region 保存日志
-                            BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + suc);
+                            BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新(Id:" + id + ")：" + updateLog);
                             #endregion
                         }
                         catch (Exception ex)
@@ -877,10 +877,10 @@ namespace DotNet.Business.OneCard
                             foreach (var id in business.GetProperties(whereParameters, ItemsAdminEntity.FieldId))
                             {
                                 #region 获取操作后日志信息
-                                var suc = business.GetUpdateLog(id, parameters);
+                                var updateLog = business.GetUpdateLog(id, parameters);
                                 #endregion
                                 result += business.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
+                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                         }
                         catch (Exception ex)
@@ -939,10 +939,10 @@ namespace DotNet.Business.OneCard
                             foreach (var id in business.GetProperties(name, values, ItemsAdminEntity.FieldId))
                             {
                                 #region 获取操作后日志信息
-                                var suc = business.GetUpdateLog(id, parameter);
+                                var updateLog = business.GetUpdateLog(id, parameter);
                                 #endregion
                                 result += business.SetProperty(id, parameter);
-                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
+                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
                             helper.CommitTransaction();
                         }
@@ -1013,10 +1013,10 @@ namespace DotNet.Business.OneCard
                             foreach (var id in resId)
                             {
                                 #region 获取操作后日志信息
-                                var suc = business.GetUpdateLog(id, parameters);
+                                var updateLog = business.GetUpdateLog(id, parameters);
                                 #endregion
                                 result += business.SetProperty(id, parameters);
-                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
+                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                             }
 
                             helper.CommitTransaction();
@@ -1085,9 +1085,9 @@ namespace DotNet.Business.OneCard
                             var i = 0;
                             foreach (var id in ids)
                             {
-                                var suc = business.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
+                                var updateLog = business.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
                                 result += business.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[i]));
-                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + suc);
+                                BaseLogManager.Instance.Add(userCenterDb, userInfo, this.serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + updateLog);
                                 i++;
                             }
                             helper.CommitTransaction();
