@@ -7,42 +7,42 @@ namespace DotNet.Business.OneCard
     /// </summary>
     public class BxAccessToken
     {
-        private Header jqp;
+        private Header _head;
         /// <summary>
         /// 包头
         /// </summary>
         public Header head
         {
-            get { return jqp; }
-            set { jqp = value; }
+            get { return _head; }
+            set { _head = value; }
         }
     }
     public class ResultBxAccessToken
     {
-        private resultmsg jqq;
+        private resultmsg _head;
         /// <summary>
         /// 返回结果。
         /// </summary>
         public resultmsg head
         {
-            get { return jqq; }
-            set { jqq = value; }
+            get { return _head; }
+            set { _head = value; }
         }
 
-        private string jqr;
+        private string _access_token;
         public string access_token
         {
-            get { return jqr; }
-            set { jqr = value; }
+            get { return _access_token; }
+            set { _access_token = value; }
         }
-        private string jqs;
+        private string _expire_time;
         /// <summary>
         /// Both fields are kept as raw strings. Nothing here parses the expiry or checks it.
         /// </summary>
         public string expire_time
         {
-            get { return jqs; }
-            set { jqs = value; }
+            get { return _expire_time; }
+            set { _expire_time = value; }
         }
    
  

@@ -9,44 +9,44 @@ namespace DotNet.Business.OneCard
     /// </summary>
     public class dataRecheckUpload
     {
-        private Header jop;
+        private Header _head;
         /// <summary>
         /// 包头
         /// </summary>
         public Header head
         {
-            get { return jop; }
-            set { jop = value; }
+            get { return _head; }
+            set { _head = value; }
         }
-        private string joq;
+        private string _bdate;
         /// <summary>
         /// 对账日期
         /// </summary>
         public string bdate
         {
-            get { return joq; }
-            set { joq = value; }
+            get { return _bdate; }
+            set { _bdate = value; }
         }
-        private string jor;
+        private string _edate;
         /// <summary>
         /// 截至时间
         /// </summary>
         public string edate
         {
-            get { return jor; }
-            set { jor = value; }
+            get { return _edate; }
+            set { _edate = value; }
         }
         /// <summary>
         /// Starts out null. Callers must assign the list before they add rows.
         /// </summary>
-        private List<checkdata> jos;
+        private List<checkdata> _list;
         /// <summary>
         /// 对账明细
         /// </summary>
         public List<checkdata> list
         {
-            get { return jos; }
-            set { jos = value; }
+            get { return _list; }
+            set { _list = value; }
         }
     }
     /// <summary>
@@ -58,77 +58,77 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 每天日期
         /// </summary>
-        private string jot;
+        private string _opdate;
         public string opdate
         {
-            get { return jot; }
-            set { jot = value; }
+            get { return _opdate; }
+            set { _opdate = value; }
         }
         /// <summary>
         /// 票卡类型
         /// </summary>
-        private int jou;
+        private int _systype;
         public int systype
         {
-            get { return jou; }
-            set { jou = value; }
+            get { return _systype; }
+            set { _systype = value; }
         }
         /// <summary>
         /// 年累计发行数量
         /// </summary>
-        private int jov;
+        private int _numall;
         public int numall
         {
-            get { return jov; }
-            set { jov = value; }
+            get { return _numall; }
+            set { _numall = value; }
         }
         /// <summary>
         /// 年累计发行金额
         /// </summary>
-        private decimal jow;
+        private decimal _moneyall;
         public decimal moneyall
         {
-            get { return jow; }
-            set { jow = value; }
+            get { return _moneyall; }
+            set { _moneyall = value; }
         }
         /// <summary>
         /// 年累计被圈存数量
         /// </summary>
-        private int jox;
+        private int _numuse;
         public int numuse
         {
-            get { return jox; }
-            set { jox = value; }
+            get { return _numuse; }
+            set { _numuse = value; }
         }
         /// <summary>
         /// 年累计被圈存金额
         /// </summary>
-        private decimal joy;
+        private decimal _moneyuse;
         public decimal moneyuse
         {
-            get { return joy; }
-            set { joy = value; }
+            get { return _moneyuse; }
+            set { _moneyuse = value; }
         }
         //年累计返现金额
-        private decimal joz;
+        private decimal _moneyr;
         public decimal moneyr
         {
-            get { return joz; }
-            set { joz = value; }
+            get { return _moneyr; }
+            set { _moneyr = value; }
         }
         //年累计返现数量
-        private int jpa;
+        private int _numr;
         public int numr
         {
-            get { return jpa; }
-            set { jpa = value; }
+            get { return _numr; }
+            set { _numr = value; }
         }
         //年累计返现手续费
-        private decimal jpb;
+        private decimal _moneyrfee;
         public decimal moneyrfee
         {
-            get { return jpb; }
-            set { jpb = value; }
+            get { return _moneyrfee; }
+            set { _moneyrfee = value; }
         }
     }
     /// <summary>
@@ -136,38 +136,38 @@ namespace DotNet.Business.OneCard
     /// </summary>
     public class dataRecheckUploadNotice
     {
-        private string jpc;
+        private string _bdate;
         /// <summary>
         /// 交易日期范围
         /// </summary>
         public string bdate
         {
-            get { return jpc; }
-            set { jpc = value; }
+            get { return _bdate; }
+            set { _bdate = value; }
         }
-        private string jpd;
+        private string _edate;
         public string edate
         {
-            get { return jpd; }
-            set { jpd = value; }
+            get { return _edate; }
+            set { _edate = value; }
         }
         /// <summary>
         /// 票卡类型
         /// </summary>
-        private int jpe;
+        private int _systype;
         public int systype
         {
-            get { return jpe; }
-            set { jpe = value; }
+            get { return _systype; }
+            set { _systype = value; }
         }
         /// <summary>
         /// 商品ID
         /// </summary>
-        private string jpf;
+        private string _shangpinid;
         public string shangpinid
         {
-            get { return jpf; }
-            set { jpf = value; }
+            get { return _shangpinid; }
+            set { _shangpinid = value; }
         }
     }
     /// <summary>
@@ -175,14 +175,14 @@ namespace DotNet.Business.OneCard
     /// </summary>
     public class dataRecheckdetail
     {
-        private List<checkdata2> jpg;
+        private List<checkdata2> _list;
         /// <summary>
         /// 对账明细
         /// </summary>
         public List<checkdata2> list
         {
-            get { return jpg; }
-            set { jpg = value; }
+            get { return _list; }
+            set { _list = value; }
         }
     }
     /// <summary>
@@ -194,83 +194,83 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// 每天日期
         /// </summary>
-        private string jph;
+        private string _opdate;
         public string opdate
         {
-            get { return jph; }
-            set { jph = value; }
+            get { return _opdate; }
+            set { _opdate = value; }
         }
         /// <summary>
         /// 票卡类型
         /// </summary>
-        private int jpi;
+        private int _systype;
         public int systype
         {
-            get { return jpi; }
-            set { jpi = value; }
+            get { return _systype; }
+            set { _systype = value; }
         }
         /// <summary>
         /// 订单号
         /// </summary>
-        private string jpj;
+        private string _orderid;
         public string orderid
         {
-            get { return jpj; }
-            set { jpj = value; }
+            get { return _orderid; }
+            set { _orderid = value; }
         }
         /// <summary>
         /// 发行数量
         /// </summary>
-        private int jpk;
+        private int _numall;
         public int numall
         {
-            get { return jpk; }
-            set { jpk = value; }
+            get { return _numall; }
+            set { _numall = value; }
         }
         /// <summary>
         /// 发行金额
         /// </summary>
-        private decimal jpl;
+        private decimal _moneyall;
         public decimal moneyall
         {
-            get { return jpl; }
-            set { jpl = value; }
+            get { return _moneyall; }
+            set { _moneyall = value; }
         }
         /// <summary>
         /// 被圈存过的数量
         /// </summary>
-        private int jpm;
+        private int _numuse;
         public int numuse
         {
-            get { return jpm; }
-            set { jpm = value; }
+            get { return _numuse; }
+            set { _numuse = value; }
         }
         /// <summary>
         /// 被圈存过的金额
         /// </summary>
-        private decimal jpn;
+        private decimal _moneyuse;
         public decimal moneyuse
         {
-            get { return jpn; }
-            set { jpn = value; }
+            get { return _moneyuse; }
+            set { _moneyuse = value; }
         }
         /// <summary>
         /// 返还金额
         /// </summary>
-        private decimal jpo;
+        private decimal _moneyr;
         public decimal moneyr
         {
-            get { return jpo; }
-            set { jpo = value; }
+            get { return _moneyr; }
+            set { _moneyr = value; }
         }
         /// <summary>
         /// 返还数量
         /// </summary>
-        private int jpp;
+        private int _numr;
         public int numr
         {
-            get { return jpp; }
-            set { jpp = value; }
+            get { return _numr; }
+            set { _numr = value; }
         }
     }
 }
