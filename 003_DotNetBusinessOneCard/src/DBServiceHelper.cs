@@ -19,11 +19,9 @@ namespace DotNet.Business.OneCard
         private static IAreaAdminService _AreaAdminService = null;
         private static IBaseStaffNewService _BaseStaffNewService = null;
         /// <summary>
-        /// The name of this field does not match its property, businessDbHelper, or the concrete
-        /// type it holds, BusinessDbHelperService. Search for the property name, not the field
-        /// name, when tracing where it is used.
+        /// Backs the businessDbHelper property and holds its BusinessDbHelperService.
         /// </summary>
-        private static IDbHelperService _DotNetService = null;
+        private static IDbHelperService _businessDbHelper = null;
         private static ICaiDanModulePicService _CaiDanModulePicService = null;
         private static ICanYinTableService _CanYinTableService = null;
         private static IcardBiaoXianService _cardBiaoXianService = null;
@@ -114,10 +112,9 @@ namespace DotNet.Business.OneCard
         private static ItActivitySessionTicketGroupService _tActivitySessionTicketGroupService = null;
         private static ItActivitySessionTicketInUseService _tActivitySessionTicketInUseService = null;
         /// <summary>
-        /// This field's name drops "Session", but it backs the tActivitySessionTicketService
-        /// property. Renaming it means changing only that getter.
+        /// Backs the tActivitySessionTicketService property.
         /// </summary>
-        private static ItActivitySessionTicketService _tActivityTicketService = null;
+        private static ItActivitySessionTicketService _tActivitySessionTicketService = null;
         private static ItActivitySessionService _tActivitySessionService = null;
         private static ItAddMoneyService _tAddMoneyService = null;
         private static ItAllcardService _tAllcardService = null;
@@ -296,19 +293,17 @@ namespace DotNet.Business.OneCard
         /// <summary>
         /// This property's name starts with a lower-case letter and does not follow the other
         /// "...Service" names. It still returns the shared IDbHelperService instance held in
-        /// _DotNetService.
+        /// _businessDbHelper.
         /// </summary>
         public static IDbHelperService businessDbHelper
         {
             get
             {
-                // This getter reads and writes _DotNetService, not a field named after the
-                // property.
-                if (_DotNetService == null)
+                if (_businessDbHelper == null)
                 {
-                    _DotNetService = new BusinessDbHelperService();
+                    _businessDbHelper = new BusinessDbHelperService();
                 }
-                return _DotNetService;
+                return _businessDbHelper;
             }
         }
 
@@ -1381,8 +1376,7 @@ namespace DotNet.Business.OneCard
         }
 
         /// <summary>
-        /// This property is backed by _tActivityTicketService, so its null check and assignment use
-        /// that field rather than one named after the property.
+        /// This property is backed by _tActivitySessionTicketService.
         /// </summary>
         public static ItActivitySessionTicketService tActivitySessionTicketService
         {
@@ -1391,11 +1385,11 @@ namespace DotNet.Business.OneCard
                 // The check and the assignment must use the same field as the return below. If
                 // only one of them were renamed, a new instance would be created on every call, or
                 // null would be returned.
-                if (_tActivityTicketService == null)
+                if (_tActivitySessionTicketService == null)
                 {
-                    _tActivityTicketService = new tActivitySessionTicketService();
+                    _tActivitySessionTicketService = new tActivitySessionTicketService();
                 }
-                return _tActivityTicketService;
+                return _tActivitySessionTicketService;
             }
         }
 
