@@ -42,8 +42,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            dt = bsnEntity.GetDataTable(fieldName, values, LockerLocalTaskEntity.FieldSortCode);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            dt = manager.GetDataTable(fieldName, values, LockerLocalTaskEntity.FieldSortCode);
                             dt.TableName = LockerLocalTaskEntity.TableName;
                         }
                         catch (Exception exBsnDb)
@@ -98,8 +98,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            dt = bsnEntity.GetDataTable(selectField, whereSql, sort);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            dt = manager.GetDataTable(selectField, whereSql, sort);
                             dt.TableName = LockerLocalTaskEntity.TableName;
                         }
                         catch (Exception exBsnDb)
@@ -154,8 +154,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            dt = bsnEntity.GetDataTable(selectField, parameters, sort);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            dt = manager.GetDataTable(selectField, parameters, sort);
                             dt.TableName = LockerLocalTaskEntity.TableName;
                         }
                         catch (Exception exBsnDb)
@@ -267,8 +267,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            entity = bsnEntity.GetEntity(id);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            entity = manager.GetEntity(id);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -319,8 +319,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            entity = bsnEntity.GetEntityByCode(code);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            entity = manager.GetEntityByCode(code);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -373,8 +373,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), LockerLocalTaskEntity.FieldId);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), LockerLocalTaskEntity.FieldId);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -424,8 +424,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), LockerLocalTaskEntity.FieldName);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), LockerLocalTaskEntity.FieldName);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -475,8 +475,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldId, Id), LockerLocalTaskEntity.FieldName);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldId, Id), LockerLocalTaskEntity.FieldName);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -527,8 +527,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldId, id), targetField);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldId, id), targetField);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -579,8 +579,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(parameter, targetField);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(parameter, targetField);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -630,8 +630,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperty(parameters, targetField);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperty(parameters, targetField);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -681,10 +681,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             // 写日志，在更新前写日志
-                            string logText = bsnEntity.GetUpdateLog(id, parameters);
-                            result = bsnEntity.SetProperty(id, parameters);
+                            string logText = manager.GetUpdateLog(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性01", MethodBase.GetCurrentMethod(), "更新 (Id:" + id + ")：" + logText);
                         }
                         catch (Exception exBsnDb)
@@ -735,12 +735,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            string id = bsnEntity.GetProperty(whereParameter, LockerLocalTaskEntity.FieldId);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            string id = manager.GetProperty(whereParameter, LockerLocalTaskEntity.FieldId);
                             // 写日志，在更新前写日志
-                            string logText = bsnEntity.GetUpdateLog(id, parameters);
+                            string logText = manager.GetUpdateLog(id, parameters);
 
-                            result = bsnEntity.SetProperty(id, parameters);
+                            result = manager.SetProperty(id, parameters);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性02", MethodBase.GetCurrentMethod(), "更新" + "(Id:" + id + ")：" + logText);
                         }
                         catch (Exception exBsnDb)
@@ -790,14 +790,14 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
 
-                            string[] ids = bsnEntity.GetProperties(whereParameters, LockerLocalTaskEntity.FieldId);
+                            string[] ids = manager.GetProperties(whereParameters, LockerLocalTaskEntity.FieldId);
                             // 写日志，在更新前写日志
                             foreach (string id in ids)
                             {
-                                string logText = bsnEntity.GetUpdateLog(id, parameters);
-                                result += bsnEntity.SetProperty(id, parameters);
+                                string logText = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性03", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
 
@@ -851,14 +851,14 @@ namespace DotNet.Business.OneCard
                         {
                             bsnDb.Open(BusinessDbConnection);
                             bsnDb.BeginTransaction();
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
 
-                            string[] ids = bsnEntity.GetProperties(name, values, LockerLocalTaskEntity.FieldId);
+                            string[] ids = manager.GetProperties(name, values, LockerLocalTaskEntity.FieldId);
                             // 写日志，在更新前写日志
                             foreach (string id in ids)
                             {
-                                string logText = bsnEntity.GetUpdateLog(id, parameter);
-                                result += bsnEntity.SetProperty(id, parameter);
+                                string logText = manager.GetUpdateLog(id, parameter);
+                                result += manager.SetProperty(id, parameter);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性04", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
@@ -913,18 +913,18 @@ namespace DotNet.Business.OneCard
                         {
                             bsnDb.Open(BusinessDbConnection);
                             bsnDb.BeginTransaction();
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             // 写日志，在更新前写日志
                             string[] ids = null;
                             if (name.ToLower() != "id")
-                                ids = bsnEntity.GetProperties(name, values, LockerLocalTaskEntity.FieldId);
+                                ids = manager.GetProperties(name, values, LockerLocalTaskEntity.FieldId);
                             else
                                 ids = Array.ConvertAll(values, value => value == null ? null : value.ToString());
 
                             foreach (string id in ids)
                             {
-                                string logText = bsnEntity.GetUpdateLog(id, parameters);
-                                result += bsnEntity.SetProperty(id, parameters);
+                                string logText = manager.GetUpdateLog(id, parameters);
+                                result += manager.SetProperty(id, parameters);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置属性05", MethodBase.GetCurrentMethod(), "更新" + "(id:" + id + ")：" + logText);
                             }
                             bsnDb.CommitTransaction();
@@ -982,7 +982,7 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             // 更新数据
                             if (ids.Length != updateValues.Length)
                             {
@@ -994,8 +994,8 @@ namespace DotNet.Business.OneCard
                             int count = 0;
                             foreach (string id in ids)
                             {
-                                string logText = bsnEntity.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
-                                result += bsnEntity.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                string logText = manager.GetUpdateLog(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += manager.SetProperty(id, new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "设置批量属性", MethodBase.GetCurrentMethod(), "更新(id:" + id + ")：" + logText);
                                 count++;
                             }
@@ -1052,13 +1052,13 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             // 更新数据
                             bsnDb.BeginTransaction();
                             int count = 0;
                             foreach (string code in codes)
                             {
-                                result += bsnEntity.SetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
+                                result += manager.SetProperty(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code), new KeyValuePair<string, object>(updateField, updateValues[count]));
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号设置批量属性", MethodBase.GetCurrentMethod(), "更新：Code(" + code + ")，字段（" + updateField + "）：" + updateValues[count]);
                                 count++;
                             }
@@ -1117,8 +1117,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperties(fieldName, values, targetField);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperties(fieldName, values, targetField);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -1169,8 +1169,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.GetProperties(whereParameters, targetField);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.GetProperties(whereParameters, targetField);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -1225,10 +1225,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            id = bsnEntity.AddEntity(entity);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            id = manager.AddEntity(entity);
                             statusCode = StatusCode.OK.ToString();
-            		        statusMessage = bsnEntity.GetStateMessage(statusCode);
+            		        statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "新增实体", MethodBase.GetCurrentMethod(), "新增，Id（" + id + ")");
                         }
                         catch (Exception exBsnDb)
@@ -1283,12 +1283,12 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             // 写日志，在更新前写日志
-                            logText = bsnEntity.GetUpdateLog(entity);
-                            result = bsnEntity.UpdateEntity(entity);
+                            logText = manager.GetUpdateLog(entity);
+                            result = manager.UpdateEntity(entity);
                             statusCode = StatusCode.OKUpdate.ToString();
-            		        statusMessage = bsnEntity.GetStateMessage(statusCode);
+            		        statusMessage = manager.GetStateMessage(statusCode);
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "更新", MethodBase.GetCurrentMethod(), "更新：Id（" + entity.Id.ToString() + "），" + logText);
                         }
                         catch (Exception exBsnDb)
@@ -1338,8 +1338,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.SetDeleted(id);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.SetDeleted(id);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -1388,8 +1388,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.SetDeleted(new KeyValuePair<string, object>[] { parameter });
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>[] { parameter });
                         }
                         catch (Exception exBsnDb)
                         {
@@ -1438,8 +1438,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.SetDeleted(parameters);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.SetDeleted(parameters);
                         }
                         catch (Exception exBsnDb)
                         {
@@ -1488,8 +1488,8 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            result = bsnEntity.SetDeleted(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code));
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            result = manager.SetDeleted(new KeyValuePair<string, object>(LockerLocalTaskEntity.FieldCode, code));
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "按编号置删除状态", MethodBase.GetCurrentMethod(), "编号：" + code);
                         }
                         catch (Exception exBsnDb)
@@ -1541,14 +1541,14 @@ namespace DotNet.Business.OneCard
                         {
                             bsnDb.Open(BusinessDbConnection);
                             bsnDb.BeginTransaction();
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             foreach (LockerLocalTaskEntity entity in entities)
                             {
-                                primaryKey = bsnEntity.AddEntity(entity);
+                                primaryKey = manager.AddEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量新增实体", MethodBase.GetCurrentMethod(), "Id（" + primaryKey + "）");
                             }
                             statusCode = StatusCode.OK.ToString();
-            		        statusMessage = bsnEntity.GetStateMessage(statusCode);
+            		        statusMessage = manager.GetStateMessage(statusCode);
                             bsnDb.CommitTransaction();
                         }
                         catch (Exception exBsnDb)
@@ -1604,16 +1604,16 @@ namespace DotNet.Business.OneCard
                         {
                             bsnDb.Open(BusinessDbConnection);
                             bsnDb.BeginTransaction();
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             foreach (LockerLocalTaskEntity entity in entities)
                             {
                                 // 写日志，在更新前写日志
-                                logText = bsnEntity.GetUpdateLog(entity);
-                                result += bsnEntity.UpdateEntity(entity);
+                                logText = manager.GetUpdateLog(entity);
+                                result += manager.UpdateEntity(entity);
                                 BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量更新实体", MethodBase.GetCurrentMethod(), "Id：" + entity.Id + "，" + logText);
                             }
                             statusCode = StatusCode.OKUpdate.ToString();
-            		        statusMessage = bsnEntity.GetStateMessage(statusCode);
+            		        statusMessage = manager.GetStateMessage(statusCode);
                             bsnDb.CommitTransaction();
                         }
                         catch (Exception exBsnDb)
@@ -1665,9 +1665,9 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
                             bsnDb.BeginTransaction();
-                            result = bsnEntity.SetDeleted(ids);
+                            result = manager.SetDeleted(ids);
                             bsnDb.CommitTransaction();
                         }
                         catch (Exception exBsnDb)
@@ -1718,10 +1718,10 @@ namespace DotNet.Business.OneCard
                         try
                         {
                             bsnDb.Open(BusinessDbConnection);
-                            LockerLocalTaskManager bsnEntity = new LockerLocalTaskManager(bsnDb, userInfo);
-                            ids = bsnEntity.GetProperties(LockerLocalTaskEntity.FieldCode,codes,LockerLocalTaskEntity.FieldId);
+                            LockerLocalTaskManager manager = new LockerLocalTaskManager(bsnDb, userInfo);
+                            ids = manager.GetProperties(LockerLocalTaskEntity.FieldCode,codes,LockerLocalTaskEntity.FieldId);
                             bsnDb.BeginTransaction();
-                            result = bsnEntity.SetDeleted(ids);
+                            result = manager.SetDeleted(ids);
                             bsnDb.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", ids));
                         }
