@@ -2380,25 +2380,25 @@ namespace DotNet.Business.OneCard
                             dbHelper.BeginTransaction();
 
                             tpaidformainManager tpaidformainmanager = new tpaidformainManager(dbHelper, userInfo);
-                            string returnValue2 = tpaidformainmanager.Add(tpaidformainEntity);
+                            string orderno = tpaidformainmanager.Add(tpaidformainEntity);
 
                             cardManager manager = new cardManager(dbHelper, userInfo);
-                            entity.Orderno = ConvertUtil.ToInt32(returnValue2);
+                            entity.Orderno = ConvertUtil.ToInt32(orderno);
                             manager.Update(entity);
 
                             tpaidfordetailManager tpaidfordetailmanager = new tpaidfordetailManager(dbHelper, userInfo);
-                            tpaidfordetailEntity.Parentid = ConvertUtil.ToInt32(returnValue2);
+                            tpaidfordetailEntity.Parentid = ConvertUtil.ToInt32(orderno);
                             tpaidfordetailmanager.Add(tpaidfordetailEntity);
 
                             tAllcardManager tAllcarmanager = new tAllcardManager(dbHelper, userInfo);
-                            tAllcardEntity.Orderno = ConvertUtil.ToInt32(returnValue2);
+                            tAllcardEntity.Orderno = ConvertUtil.ToInt32(orderno);
                             tAllcarmanager.Add(tAllcardEntity);
 
 
                             tcardsaledManager tcardsaledmanager = new tcardsaledManager(dbHelper, userInfo);
                             for (int i = 0; i < tcardsaledEntityLst.Count; i++)
                             {
-                                tcardsaledEntityLst[i].Orderno = ConvertUtil.ToInt32(returnValue2);
+                                tcardsaledEntityLst[i].Orderno = ConvertUtil.ToInt32(orderno);
                                 tcardsaledmanager.Add(tcardsaledEntityLst[i]);
                             }
 
