@@ -2513,7 +2513,7 @@ namespace DotNet.Business.OneCard
                             // 打开数据库
                             db.Open(BusinessDbConnection);
                             tequipdetailManager tequipdetailManager = new tequipdetailManager(db, userInfo);
-                            tequipdetailEntity returntequipdetailEntity = tequipdetailManager.GetEntity(LockersRightEntity.Tequip_detail_Id.ToString());
+                            tequipdetailEntity tequipdetailEntity = tequipdetailManager.GetEntity(LockersRightEntity.Tequip_detail_Id.ToString());
 
                             db.BeginTransaction();
 
@@ -2523,45 +2523,45 @@ namespace DotNet.Business.OneCard
 
                             // 售票主表现金订单
                             tpaidformainManager tpaidformainManager = new tpaidformainManager(db, userInfo);
-                            string strRurn = tpaidformainManager.AddEntity(tpaidformainEntity);
+                            string orderno = tpaidformainManager.AddEntity(tpaidformainEntity);
 
                             //支付信息
                             if (tPayInfoEntity!=null)
                             {
-                                tPayInfoManager jeffManager = new tPayInfoManager(db, userInfo);
-                                tPayInfoEntity.Orderno = ConvertUtil.ToInt32(strRurn);
-                                jeffManager.Add(tPayInfoEntity);
+                                tPayInfoManager tPayInfoManager = new tPayInfoManager(db, userInfo);
+                                tPayInfoEntity.Orderno = ConvertUtil.ToInt32(orderno);
+                                tPayInfoManager.Add(tPayInfoEntity);
                             }
                            
                             //售票子表现金订单支付列表
                             ticketpaywayManager ticketpaywayManager = new ticketpaywayManager(db, userInfo);
                             for (int i = 0; i < ticketpaywayEntityLst.Count; i++)
                             {
-                                ticketpaywayEntityLst[i].Orderno = ConvertUtil.ToInt32(strRurn);
+                                ticketpaywayEntityLst[i].Orderno = ConvertUtil.ToInt32(orderno);
                                 ticketpaywayManager.Add(ticketpaywayEntityLst[i]);
                             }
 
                             //插入租赁订单
-                            LockersRightEntity.Orderno = ConvertUtil.ToInt32(strRurn);
-                            string strtRurn = LockersRightManager.AddEntity(LockersRightEntity);
+                            LockersRightEntity.Orderno = ConvertUtil.ToInt32(orderno);
+                            string lockersRightId = LockersRightManager.AddEntity(LockersRightEntity);
 
                             //更新设备信息
-                            returntequipdetailEntity.Status = 1;
-                            returntequipdetailEntity.Cardno = LockersRightEntity.Cardno;
-                            returntequipdetailEntity.RentPlanID = ConvertUtil.ToInt32(strtRurn);
-                            returntequipdetailEntity.BControlDevno = "";
-                            tequipdetailManager.Update(returntequipdetailEntity);
+                            tequipdetailEntity.Status = 1;
+                            tequipdetailEntity.Cardno = LockersRightEntity.Cardno;
+                            tequipdetailEntity.RentPlanID = ConvertUtil.ToInt32(lockersRightId);
+                            tequipdetailEntity.BControlDevno = "";
+                            tequipdetailManager.Update(tequipdetailEntity);
                             
                             //插入租赁下发
-                            tPosDownTaskEntity tequipfortentity = new tPosDownTaskEntity();
-                            tequipfortentity.Equipid = returntequipdetailEntity.ParentId;
-                            tequipfortentity.TequipdetailID = returntequipdetailEntity.Id;
-                            tequipfortentity.Cardno = LockersRightEntity.Cardno;
-                            tequipfortentity.DownType = 1;
-                            tequipfortentity.IsDown = 0;
-                            tequipfortentity.Trytimes = 0;
-                            tequipfortentity.Enabled = ConvertUtil.ToInt32(strtRurn);
-                            tPosDownTaskManager.Add(tequipfortentity);
+                            tPosDownTaskEntity tPosDownTaskEntity = new tPosDownTaskEntity();
+                            tPosDownTaskEntity.Equipid = tequipdetailEntity.ParentId;
+                            tPosDownTaskEntity.TequipdetailID = tequipdetailEntity.Id;
+                            tPosDownTaskEntity.Cardno = LockersRightEntity.Cardno;
+                            tPosDownTaskEntity.DownType = 1;
+                            tPosDownTaskEntity.IsDown = 0;
+                            tPosDownTaskEntity.Trytimes = 0;
+                            tPosDownTaskEntity.Enabled = ConvertUtil.ToInt32(lockersRightId);
+                            tPosDownTaskManager.Add(tPosDownTaskEntity);
  
 
                             statusCode = StatusCode.OKAdd.ToString();
@@ -2650,16 +2650,16 @@ namespace DotNet.Business.OneCard
                             }
 
                             //跟新状态
-                            tequipdetailManager jtequipdetailtManager = new tequipdetailManager(db, userInfo);
-                            if (jtequipdetailtManager.Update(tequipdetailEntity) < 1)
+                            tequipdetailManager tequipdetailManager = new tequipdetailManager(db, userInfo);
+                            if (tequipdetailManager.Update(tequipdetailEntity) < 1)
                             {
                                 db.RollbackTransaction();
                                 return 0;
                             }
 
                             //更新租赁订单
-                            LockersRightManager jxzManager = new LockersRightManager(db, userInfo);
-                            if (jxzManager.Update(entity) < 1)
+                            LockersRightManager manager = new LockersRightManager(db, userInfo);
+                            if (manager.Update(entity) < 1)
                             {
                                 db.RollbackTransaction();
                                 return 0;
@@ -2671,7 +2671,7 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
-                            statusMessage = jxzManager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
 
                             //提交事务
                             db.CommitTransaction();
@@ -2746,11 +2746,11 @@ namespace DotNet.Business.OneCard
 
                             //余额提取
                             ticketmoneyListManager ticketmoneyListManager = new ticketmoneyListManager(db, userInfo);
-                            string ticketmoneyListMr = ticketmoneyListManager.Add(ticketmoneyList);
+                            string ticketmoneyListId = ticketmoneyListManager.Add(ticketmoneyList);
 
                             // 新增
                             LockersRightManager manager = new LockersRightManager(db, userInfo);
-                            entity.TicketmoneyList_Id = ConvertUtil.ToInt32(ticketmoneyListMr);
+                            entity.TicketmoneyList_Id = ConvertUtil.ToInt32(ticketmoneyListId);
                             returnValue = manager.AddEntity(entity);
 
                             //状态码
@@ -2834,24 +2834,24 @@ namespace DotNet.Business.OneCard
                             ticketmoneyListManager ticketmoneyListManager = new ticketmoneyListManager(db, userInfo);
 
                             //插入押金充值记录
-                            string ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList);
-                            entity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListTemp);
+                            string ticketmoneyListId = ticketmoneyListManager.Add(ticketmoneyList);
+                            entity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListId);
 
                             //插入押金消费记录
-                            ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList2);
-                            entity.TicketmoneyList_Id3 = ConvertUtil.ToInt32(ticketmoneyListTemp);
+                            ticketmoneyListId = ticketmoneyListManager.Add(ticketmoneyList2);
+                            entity.TicketmoneyList_Id3 = ConvertUtil.ToInt32(ticketmoneyListId);
 
                             //更新卡号
                             cardManager cardManager = new cardManager(db, userInfo);
                             cardManager.Update(card);
 
                             //更新设备
-                            tequipdetailManager jtequipdetailtManager = new tequipdetailManager(db, userInfo);
-                            jtequipdetailtManager.Update(tequipdetailEntity);
+                            tequipdetailManager tequipdetailManager = new tequipdetailManager(db, userInfo);
+                            tequipdetailManager.Update(tequipdetailEntity);
 
                             //更新租赁记录
-                            LockersRightManager jxzManager = new LockersRightManager(db, userInfo);
-                            int jxzTemp = jxzManager.Update(entity);
+                            LockersRightManager manager = new LockersRightManager(db, userInfo);
+                            manager.Update(entity);
                            
 
                             #region 状态信息
@@ -2859,7 +2859,7 @@ namespace DotNet.Business.OneCard
                             statusCode = StatusCode.OKUpdate.ToString();
 
                             //状态信息
-                            statusMessage = jxzManager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
 
                             //提交事务
                             db.CommitTransaction();
@@ -2940,33 +2940,33 @@ namespace DotNet.Business.OneCard
                             ticketmoneyListManager ticketmoneyListManager = new ticketmoneyListManager(db, userInfo);
 
                             //插入押金充值记录
-                            string ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList);
-                            LockersRightBackDetailEntity.TicketmoneyList_Id1 = ConvertUtil.ToInt32(ticketmoneyListTemp);
+                            string ticketmoneyListId = ticketmoneyListManager.Add(ticketmoneyList);
+                            LockersRightBackDetailEntity.TicketmoneyList_Id1 = ConvertUtil.ToInt32(ticketmoneyListId);
 
                             //插入押金消费记录
-                            ticketmoneyListTemp = ticketmoneyListManager.Add(ticketmoneyList2);
-                            LockersRightBackDetailEntity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListTemp);
+                            ticketmoneyListId = ticketmoneyListManager.Add(ticketmoneyList2);
+                            LockersRightBackDetailEntity.TicketmoneyList_Id2 = ConvertUtil.ToInt32(ticketmoneyListId);
 
                             //更新卡号
                             cardManager cardManager = new cardManager(db, userInfo);
                             cardManager.Update(card);
 
                             //更新设备
-                            tequipdetailManager jtequipdetailtManager = new tequipdetailManager(db, userInfo);
-                            jtequipdetailtManager.Update(tequipdetailEntity);
+                            tequipdetailManager tequipdetailManager = new tequipdetailManager(db, userInfo);
+                            tequipdetailManager.Update(tequipdetailEntity);
 
                             //更新租赁记录
-                            LockersRightManager jxzManager = new LockersRightManager(db, userInfo);
-                            int jxzTemp = jxzManager.Update(entity);
+                            LockersRightManager manager = new LockersRightManager(db, userInfo);
+                            manager.Update(entity);
 
-                            LockersRightBackDetailManager jxzbManager = new LockersRightBackDetailManager(db, userInfo);
-                            jxzbManager.Add(LockersRightBackDetailEntity);
+                            LockersRightBackDetailManager LockersRightBackDetailManager = new LockersRightBackDetailManager(db, userInfo);
+                            LockersRightBackDetailManager.Add(LockersRightBackDetailEntity);
                             #region 状态信息
                             //状态码
                             statusCode = StatusCode.OKAdd.ToString();
 
                             //状态信息
-                            statusMessage = jxzManager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
 
                             //提交事务
                             db.CommitTransaction();
@@ -3077,8 +3077,8 @@ namespace DotNet.Business.OneCard
                             for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                             {
                                 tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                tPayInfoManager jeffManager = new tPayInfoManager(db, userInfo);
-                                jeffManager.Update(tPayInfoEntityLst[i]);
+                                tPayInfoManager tPayInfoManager = new tPayInfoManager(db, userInfo);
+                                tPayInfoManager.Update(tPayInfoEntityLst[i]);
                             }
 
 
@@ -3090,15 +3090,15 @@ namespace DotNet.Business.OneCard
 
                             //储物柜基础数据
                             entity.Orderno = tpaidformainEntity.Id;
-                            LockersRightManager jxzManager = new LockersRightManager(db, userInfo);
-                            returnValue = jxzManager.AddEntity(entity);
+                            LockersRightManager manager = new LockersRightManager(db, userInfo);
+                            returnValue = manager.AddEntity(entity);
 
                             #region 状态信息
                             //状态码
                             statusCode = StatusCode.OKAdd.ToString();
 
                             //状态信息
-                            statusMessage = jxzManager.GetStateMessage(statusCode);
+                            statusMessage = manager.GetStateMessage(statusCode);
 
                             //提交事务
                             db.CommitTransaction();
@@ -3212,8 +3212,8 @@ namespace DotNet.Business.OneCard
                                 for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                                 {
                                     tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                    tPayInfoManager jeffManager = new tPayInfoManager(db, userInfo);
-                                    jeffManager.Update(tPayInfoEntityLst[i]);
+                                    tPayInfoManager tPayInfoManager = new tPayInfoManager(db, userInfo);
+                                    tPayInfoManager.Update(tPayInfoEntityLst[i]);
                                 }
 
 
@@ -3357,8 +3357,8 @@ namespace DotNet.Business.OneCard
                                 for (int i = 0; i < tPayInfoEntityLst.Count; i++)
                                 {
                                     tPayInfoEntityLst[i].Orderno = tpaidformainEntity.Id;
-                                    tPayInfoManager jeffManager = new tPayInfoManager(db, userInfo);
-                                    jeffManager.Update(tPayInfoEntityLst[i]);
+                                    tPayInfoManager tPayInfoManager = new tPayInfoManager(db, userInfo);
+                                    tPayInfoManager.Update(tPayInfoEntityLst[i]);
                                 }
 
 
@@ -3370,10 +3370,10 @@ namespace DotNet.Business.OneCard
 
                                 LockersRightBackDetailEntity.Orderno = tpaidformainEntity.Id;
                             }
-                            LockersRightBackDetailManager jxzbManager = new LockersRightBackDetailManager(db, userInfo);
-                            returnValue = jxzbManager.Add(LockersRightBackDetailEntity);
+                            LockersRightBackDetailManager LockersRightBackDetailManager = new LockersRightBackDetailManager(db, userInfo);
+                            returnValue = LockersRightBackDetailManager.Add(LockersRightBackDetailEntity);
 
-                            statusMessage = jxzbManager.GetStateMessage(statusCode);
+                            statusMessage = LockersRightBackDetailManager.GetStateMessage(statusCode);
 
                             if (TicketZLYHRecordEntity !=null)
                             {
@@ -3491,10 +3491,10 @@ namespace DotNet.Business.OneCard
                             LockersRightBackDetailEntity.TbackticketMainid = tbackTicketMainid;
 
                             //退租详情
-                            LockersRightBackDetailManager jxzbManager = new LockersRightBackDetailManager(db, userInfo);
-                            returnValue = jxzbManager.Add(LockersRightBackDetailEntity);
+                            LockersRightBackDetailManager LockersRightBackDetailManager = new LockersRightBackDetailManager(db, userInfo);
+                            returnValue = LockersRightBackDetailManager.Add(LockersRightBackDetailEntity);
 
-                            statusMessage = jxzbManager.GetStateMessage(statusCode);
+                            statusMessage = LockersRightBackDetailManager.GetStateMessage(statusCode);
 
                             if (TicketZLYHRecordEntity != null)
                             {
