@@ -2013,13 +2013,13 @@ namespace DotNet.Business.OneCard
 
                             businessDbHelper.BeginTransaction();
                             CateringDetailManager manager = new CateringDetailManager(businessDbHelper, userInfo);
-                            foreach (CateringDetailEntity entity1 in CateringDetailEntityLst)
+                            foreach (CateringDetailEntity entity in CateringDetailEntityLst)
                             {
-                                manager.Add(entity1);
+                                manager.Add(entity);
                             }
-                            foreach (string entity1 in UpdateSql)
+                            foreach (string sql in UpdateSql)
                             {
-                                businessDbHelper.ExecuteNonQuery(entity1);
+                                businessDbHelper.ExecuteNonQuery(sql);
                             }
 
                             businessDbHelper.CommitTransaction();
@@ -2081,13 +2081,13 @@ namespace DotNet.Business.OneCard
 
                             businessDbHelper.BeginTransaction();
                             CateringDetailManager manager = new CateringDetailManager(businessDbHelper, userInfo);
-                            foreach (CateringDetailEntity entity1 in CateringDetailEntityLst)
+                            foreach (CateringDetailEntity entity in CateringDetailEntityLst)
                             {
-                                manager.Update(entity1);
+                                manager.Update(entity);
                             }
-                            foreach (string entity1 in UpdateSql)
+                            foreach (string sql in UpdateSql)
                             {
-                                businessDbHelper.ExecuteNonQuery(entity1);
+                                businessDbHelper.ExecuteNonQuery(sql);
                             }
 
                             businessDbHelper.CommitTransaction();
