@@ -363,8 +363,8 @@ namespace DotNet.Business.OneCard
         static byte f_redgetfc( byte[] Pack, int len)
         {
             byte a;
-            int i2;
-            int i, t1, t2, Count3;
+            int byteIndex;
+            int lowBit, t1, t2, bitIndex;
             int crc_reg, check;
 
             int polynom = 0xA001;//CRC-16-ANSI 低位反转后为A001
@@ -377,19 +377,19 @@ namespace DotNet.Business.OneCard
                 return a;
             }
 
-            for (i2 = 1; i2 <= len; i2++)
+            for (byteIndex = 1; byteIndex <= len; byteIndex++)
             {
-                check = Pack[i2 - 1];
+                check = Pack[byteIndex - 1];
 
                 t1 = crc_reg & 0xff;
                 t2 = crc_reg >> 8;
                 crc_reg = (check ^ t1) + t2 * 256;
-                for (Count3 = 1; Count3 <= 8; Count3++)
+                for (bitIndex = 1; bitIndex <= 8; bitIndex++)
                 {
                     //从低位开始
-                    i = crc_reg & 0x0001;
+                    lowBit = crc_reg & 0x0001;
                     crc_reg = crc_reg >> 1;       //右移一位
-                    if (i > 0)
+                    if (lowBit > 0)
                     {
                         crc_reg = crc_reg ^ polynom;
                     }
