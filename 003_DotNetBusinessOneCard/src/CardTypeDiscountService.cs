@@ -1731,7 +1731,7 @@ namespace DotNet.Business.OneCard
 							businessDbHelper.Open(BusinessDbConnection);
 							CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
 							businessDbHelper.BeginTransaction();
-							value = manager.SetDeleted((object[])ids, false);
+							value = manager.SetDeleted(ids, false);
 							businessDbHelper.CommitTransaction();
 						}
 						catch (Exception ex)
@@ -1788,7 +1788,7 @@ namespace DotNet.Business.OneCard
                             CardTypeDiscountManager manager = new CardTypeDiscountManager(businessDbHelper, userInfo);
                             sIds = manager.GetProperties(CardTypeDiscountEntity.FieldCode, codes, CardTypeDiscountEntity.FieldId);
                             businessDbHelper.BeginTransaction();
-                            value = manager.SetDeleted((object[])sIds, false);
+                            value = manager.SetDeleted(sIds, false);
                             businessDbHelper.CommitTransaction();
                             BaseLogManager.Instance.Add(userCenterDbHelper, userInfo, serviceName, "批量置删除状态", MethodBase.GetCurrentMethod(), "Id：" + string.Join(",", sIds));
                         }

@@ -2004,7 +2004,7 @@ namespace DotNet.Business.OneCard
 
                             GuiGeManager objectManager = new GuiGeManager(dbHelper, userInfo);
                             dbHelper.BeginTransaction();
-                            result = objectManager.SetDeleted((object[])ids, false);
+                            result = objectManager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
                         }
                         catch (Exception ex)
@@ -2067,7 +2067,7 @@ namespace DotNet.Business.OneCard
 
                             ids = objectManager.GetProperties(GuiGeEntity.FieldCode, codes, GuiGeEntity.FieldId);
                             dbHelper.BeginTransaction();
-                            result = objectManager.SetDeleted((object[])ids, false);
+                            result = objectManager.SetDeleted(ids, false);
                             dbHelper.CommitTransaction();
 
                             //操作日志，访问
