@@ -1944,6 +1944,7 @@ namespace DotNet.Business.OneCard
                             if (PosPanDianMainEntity.Id == null || PosPanDianMainEntity.Id == 0)
                             {
                                 //产生新的SEQ_ID
+                                PosPanDianMainEntity.Id = null;
                                 servicePrimaryKey = PosPanDianMainManager.Add(PosPanDianMainEntity);
                             }
                             else
@@ -2017,6 +2018,7 @@ namespace DotNet.Business.OneCard
                             if (PosPanDianMainEntity.Id == null || PosPanDianMainEntity.Id == 0)
                             {
                                 //产生新的SEQ_ID
+                                PosPanDianMainEntity.Id = null;
                                 servicePrimaryKey = PosPanDianMainManager.Add(PosPanDianMainEntity);
                             }
                             else

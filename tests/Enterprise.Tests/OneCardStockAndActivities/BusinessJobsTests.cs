@@ -85,7 +85,7 @@ namespace Enterprise.Tests.OneCardStockAndActivities
             Func<PosPanDianMainEntity, List<PosPanDianDetailEntity>, string> save = (m, lines) => throughSave
                 ? client.盘点保存(host.User, m, lines, out statusCode, out statusMessage)
                 : client.Add(host.User, m, lines, out statusCode, out statusMessage);
-            PosPanDianMainEntity main = new PosPanDianMainEntity { Code = Unique("P"), Name = "月末盘点", Amount = 2, AuditState = 0, DeletionStateCode = 0, Enabled = 1 };
+            PosPanDianMainEntity main = new PosPanDianMainEntity { Id = 0, Code = Unique("P"), Name = "月末盘点", Amount = 2, AuditState = 0, DeletionStateCode = 0, Enabled = 1 };
 
             string id = save(main, new List<PosPanDianDetailEntity> { TakingLine(5, 8), TakingLine(6, 12) });
 
