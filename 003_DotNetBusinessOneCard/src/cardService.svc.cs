@@ -2462,7 +2462,7 @@ namespace DotNet.Business.OneCard
 
                             dbHelper.CommitTransaction();
                             statusCode = StatusCode.OKAdd.ToString();
-                            statusMessage = "绑定卡[" + cardStock.Cardno + "]失败";
+                            statusMessage = cardManager.GetStateMessage(statusCode);
                         }
                         catch (Exception ex)
                         {

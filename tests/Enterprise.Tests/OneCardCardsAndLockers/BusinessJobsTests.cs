@@ -481,6 +481,7 @@ namespace Enterprise.Tests.OneCardCardsAndLockers
             client.BindICCard(user, new cardEntity { Id = id, Code = cardno, Cardno = cardno, MediumType = 1, Orderno = 42 }, new CardStockEntity { Id = stockId, Code = stockno, Cardno = stockno, Status = 0 }, out statusCode, out statusMessage);
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
+            Assert.DoesNotContain("失败", statusMessage);
             Assert.Equal(0, Convert.ToInt32(Row("SELECT MediumType FROM card WHERE Id = @p0", id)[0]));
             DataRow stock = Row("SELECT Status, Orderno FROM CardStock WHERE Id = @p0", stockId);
             Assert.Equal(1, Convert.ToInt32(stock["Status"]));
