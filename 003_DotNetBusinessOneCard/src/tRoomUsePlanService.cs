@@ -2866,15 +2866,14 @@ namespace DotNet.Business.OneCard
                                 {
                                     ticketpaywayEntity entity = pair.Key;
                                     entity.Orderno = billid;
-                                    result = ticketpaywayProvider.Add(entity);
-                                    entity.Id = Convert.ToInt32(result);
+                                    string payId = ticketpaywayProvider.Add(entity);
+                                    entity.Id = Convert.ToInt32(payId);
                                     tPayInfoEntity entry = pair.Value;
                                     if (entry != null)
                                     {
                                         entry.Orderno = billid;
-                                        entry.Payid = DotNet.Utilities.ConvertUtil.ToInt32(result);
-                                        result = tPayInfoProvider.Add(entry);
-                                        entry.Id =  Convert.ToInt32(result);
+                                        entry.Payid = DotNet.Utilities.ConvertUtil.ToInt32(payId);
+                                        entry.Id =  Convert.ToInt32(tPayInfoProvider.Add(entry));
 
                                     }
                                 }

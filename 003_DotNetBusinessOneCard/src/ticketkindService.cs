@@ -2278,11 +2278,13 @@ namespace DotNet.Business.OneCard
                                 if (item.ticketkindEntity.Id==null)
                                 {
                                     int NewCode = ConvertUtil.ToInt32(code);
+                                    code = (NewCode + 1).ToString();
                                     if (item.ticketkindEntity.Code == null || (item.ticketkindEntity.Code != null && item.ticketkindEntity.Code.ToString() == "0"))
                                     {
                                         item.ticketkindEntity.Code = NewCode; 
                                     }
                                     item.ticketkindEntity.SortCode = ConvertUtil.ToInt32(sortCode);
+                                    sortCode = (item.ticketkindEntity.SortCode + 1).ToString();
                                     returnValue = manager.AddEntity(item.ticketkindEntity);
                                     item.ticketkindShopEntity.Kindno = ConvertUtil.ToInt32(returnValue);
                                     ticketkindShopManager.AddEntity(item.ticketkindShopEntity);

@@ -2029,7 +2029,7 @@ namespace DotNet.Business.OneCard
                                         return result;
                                     }
                                      var payManager = new tPayInfoManager(dbHelper, userInfo);
-                                    tPayInfoEntity.Payid = ticketPayway.Id;
+                                    tPayInfoEntity.Payid = ConvertUtil.ToInt32(result);
                                   upResult = payManager.UpdateEntity(tPayInfoEntity);
                                     if (upResult != 1)
                                     {

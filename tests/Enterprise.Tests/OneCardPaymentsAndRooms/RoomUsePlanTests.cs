@@ -533,7 +533,7 @@ namespace Enterprise.Tests.OneCardPaymentsAndRooms
             Stock(merchant, "2026-03-02", 1);
             string statusCode, statusMessage;
 
-            Client().BackBookRoomBackMoney(userInfo, new tpaidformainEntity { Code = code, Totalmoney = -100m },
+            string orderId = Client().BackBookRoomBackMoney(userInfo, new tpaidformainEntity { Code = code, Totalmoney = -100m },
                 new Dictionary<ticketpaywayEntity, tPayInfoEntity> { { new ticketpaywayEntity { Code = code, Name = "现金" }, null } },
                 new tbackticketEntity { Code = code, Cardno = code },
                 new HotelBackBook
@@ -548,6 +548,7 @@ namespace Enterprise.Tests.OneCardPaymentsAndRooms
 
             Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
             object order = Row("tpaidfor_main", code)["Id"];
+            Assert.Equal(order.ToString(), orderId);
             Assert.Equal(new[] { order, order, order }, new[] { Row("ticketpayway", code)["Orderno"], Row("tbackticket", code)["OperateID"], Row("tRoomUseInBookPay", code)["OrderNo"] });
             DataRow book = Row("tRoomUseInBook", code);
             Assert.Equal(new object[] { 3, 100m }, new[] { book["State"], book["BackMoney"] });

@@ -291,7 +291,8 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
                 string statusCode, statusMessage, code = Unique("K");
                 Func<string, ticketkindEntity> kind = name => new ticketkindEntity { Name = name, Description = code };
                 string room = client.Add(User, kind("房型"), new List<RoomTypeSpecialPriceEntity> { new RoomTypeSpecialPriceEntity { Code = code, Name = "周末价" } }, out statusCode, out statusMessage);
-                string goods = client.Add(User, new List<零售商品导入> { new 零售商品导入 { ticketkindEntity = kind("零售"), ticketkindShopEntity = new ticketkindShopEntity { Code = code, Name = "一店" },
+                string goods = client.Add(User, new List<零售商品导入> { new 零售商品导入 { ticketkindEntity = kind("零售"), ticketkindShopEntity = new ticketkindShopEntity { Code = Unique("K"), Name = "二店" },
+                    ticketkindShopStockEntity = new ticketkindShopStockEntity { Id = Unique("S"), Code = Unique("K"), Name = "库存" } }, new 零售商品导入 { ticketkindEntity = kind("零售"), ticketkindShopEntity = new ticketkindShopEntity { Code = code, Name = "一店" },
                     ticketkindShopStockEntity = new ticketkindShopStockEntity { Id = Unique("S"), Code = code, Name = "库存" } } }, out statusCode, out statusMessage);
                 string ticket = client.AddNew(User, kind("门票"), new List<sightareadetailEntity>(), new List<CardTypePriceEntity>(), new List<CardTypeDiscountEntity>(), new List<tTicketControlRoleEntity>(),
                     new List<ticketkindspeEntity> { new ticketkindspeEntity { Code = code, Name = "属性" } }, null, new List<tShopCountSetEntity>(), new List<string>(), out statusCode, out statusMessage);
@@ -302,6 +303,9 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
                 // Each kind takes the next code of ticket_kind (ISNULL(MAX(…))+1).
                 int[] codes = new[] { room, goods, ticket, dish }.Select(id => client.GetEntity(User, id).Code.Value).ToArray();
                 Assert.True(codes[0] > 0 && codes[1] > codes[0] && codes[2] > codes[1] && codes[3] > codes[2], string.Join(",", codes));
+                // So does each new kind of one import, with a sort code of its own.
+                DataRow imported = FrameworkDb.Query("SELECT COUNT(DISTINCT Code), COUNT(DISTINCT SortCode) FROM ticket_kind WHERE Description = @p0 AND Name = '零售'", code).Rows[0];
+                Assert.Equal("2,2", imported[0] + "," + imported[1]);
                 Func<string, string> under = sql => FrameworkDb.Query(sql + " WHERE Code = @p0", code).Rows[0][0].ToString();
                 Assert.Equal(room, under("SELECT RoomTypeID FROM RoomTypeSpecialPrice"));
                 Assert.Equal(goods, under("SELECT Kindno FROM ticket_kind_Shop"));
@@ -344,17 +348,23 @@ namespace Enterprise.Tests.OneCardTicketsAndMoney
             string code = Unique("A"), cardno = Unique("C");
             int formId = InsertPaidForm(code), cardId = InsertCard(cardno);
             FrameworkDb.Query("INSERT INTO ticketpayway (Code, Name, Orderno, OperateOrder, DeletionStateCode) VALUES (@p0, '首次', @p1, 2, 0)", code, formId);
+            FrameworkDb.Query("INSERT INTO t_PayWay (Code, Name) VALUES (@p0, '微信')", code);
+            FrameworkDb.Query("INSERT INTO t_PayInfo (Code, Orderno, PayStatus) VALUES (@p0, 0, 3)", code);
+            int weChat = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_PayWay WHERE Code = @p0", code).Rows[0][0]), payInfoId = Convert.ToInt32(FrameworkDb.Query("SELECT Id FROM t_PayInfo WHERE Code = @p0", code).Rows[0][0]);
             using (TicketsAndMoneyHost host = new TicketsAndMoneyHost(typeof(ticketmoneyListService)))
             {
                 string statusCode, statusMessage;
                 string payWayId = host.Client<IticketmoneyListService>().CardAddMoney(User, new tpaidformainEntity { Id = formId, Code = code, Name = "续费" }, new cardEntity { Id = cardId, Cardno = cardno, Name = "续费卡", Enabled = 1 },
                     new List<ticketmoneyListEntity> { new ticketmoneyListEntity { Code = code, Name = "充值", Cardno = cardno, Rec_money = 50m } },
-                    new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "现金", Orderno = formId, TPayWayid = -1, Rec_money = 50m } }, new tPayInfoEntity(), out statusCode, out statusMessage);
+                    new List<ticketpaywayEntity> { new ticketpaywayEntity { Code = code, Name = "现金", Orderno = formId, TPayWayid = -1, Rec_money = 30m }, new ticketpaywayEntity { Code = code, Name = "微信", Orderno = formId, TPayWayid = weChat, Rec_money = 20m } },
+                    new tPayInfoEntity { Id = payInfoId, Code = code, Orderno = 0, PayStatus = 3 }, out statusCode, out statusMessage);
 
                 Assert.Equal(StatusCode.OKAdd.ToString(), statusCode);
                 // The round after the form's last (ISNULL(max(operateOrder),1)+1).
                 Assert.Equal(3, Convert.ToInt32(FrameworkDb.Query("SELECT OperateOrder FROM ticketpayway WHERE Id = @p0", payWayId).Rows[0][0]));
                 Assert.Equal(3, Convert.ToInt32(FrameworkDb.Query("SELECT OperateOrder FROM ticketmoneyList WHERE Code = @p0", code).Rows[0][0]));
+                // The mobile payment's record points at the pay way just added, not at the form's earlier one.
+                Assert.Equal(payWayId, FrameworkDb.Query("SELECT Payid FROM t_PayInfo WHERE Id = @p0", payInfoId).Rows[0][0].ToString());
                 Assert.Equal("续费卡", FrameworkDb.Query("SELECT Name FROM card WHERE Id = @p0", cardId).Rows[0][0]);
                 Assert.Equal("续费", FrameworkDb.Query("SELECT Name FROM tpaidfor_main WHERE Id = @p0", formId).Rows[0][0]);
             }
