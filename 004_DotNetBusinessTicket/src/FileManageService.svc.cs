@@ -80,6 +80,7 @@ namespace DotNet.Business.Ticket
 
                     BaseLogManager.Instance.Add(dbHelper, userInfo, this.serviceName, "删除文件", MethodBase.GetCurrentMethod());
 
+                    fileName = FileUtil.GetFullPath(fileName);
                     string bakDir = Path.Combine(Path.GetDirectoryName(fileName), "bak"); ;
                     //判断该目录目录是否存在 
                     if (!Directory.Exists(bakDir))

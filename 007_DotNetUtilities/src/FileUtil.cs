@@ -4,13 +4,19 @@ using System.Web;
 namespace DotNet.Utilities
 {
     /// <summary>
-    /// 文件的保存与读取(相对路径以程序目录为准)
+    /// 文件的保存与读取(相对路径以程序目录为准,只限程序目录之内)
     /// </summary>
     public class FileUtil
     {
-        private static string GetFullPath(string fileName)
+        public static string GetFullPath(string fileName)
         {
-            return Path.GetFullPath(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, fileName));
+            string folder = Path.GetFullPath(System.AppDomain.CurrentDomain.BaseDirectory).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string fullPath = Path.GetFullPath(Path.Combine(folder, fileName));
+            if (!fullPath.StartsWith(folder, System.StringComparison.OrdinalIgnoreCase))
+            {
+                throw new System.UnauthorizedAccessException(fileName);
+            }
+            return fullPath;
         }
 
         /// <summary>

@@ -59,12 +59,12 @@ namespace Enterprise.Tests.Ticket
                 Assert.Equal("on", options.CreateChannel().GetEntityByCode(TicketDatabase.User, code).OptionValue);
                 options.Close();
 
-                string file = Path.Combine(Path.GetTempPath(), "ticket-host-" + Guid.NewGuid().ToString("N") + ".txt");
-                File.WriteAllBytes(file, new byte[] { 9, 8, 7 });
+                string file = "ticket-host-" + Guid.NewGuid().ToString("N") + ".txt";
+                File.WriteAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), new byte[] { 9, 8, 7 });
                 var files = new ChannelFactory<IFileManageService>(ServiceHosting.CreateBinding(), new EndpointAddress(root + "FileManageService/IFileManageService"));
                 Assert.Equal(new byte[] { 9, 8, 7 }, files.CreateChannel().GetFile(TicketDatabase.User, file));
                 files.Close();
-                File.Delete(file);
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file));
             }
             finally
             {

@@ -97,17 +97,18 @@ namespace Enterprise.Tests.Ticket
         [Fact]
         public void FileIsStoredReturnedAndMovedAside()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "ticket-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            string fileName = Path.Combine(folder, "photo.jpg");
+            // a name is taken inside the program's folder; a file outside it is refused
+            string name = "ticket-" + Guid.NewGuid().ToString("N"), folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+            string fileName = Path.Combine(name, "photo.jpg"), outside = Path.GetTempFileName();
             byte[] content = { 1, 2, 3, 250, 0, 42 };
             IFileManageService service = Tickets.FileManageService;
 
             Assert.True(service.UploadFile(TicketDatabase.User, PostedFile.Of("photo.jpg", content), fileName));
             Assert.Equal(content, service.GetFile(TicketDatabase.User, fileName));
+            Assert.Throws<UnauthorizedAccessException>(() => service.GetFile(TicketDatabase.User, outside));
 
             Assert.True(service.DeleteFile(TicketDatabase.User, fileName));
-            Assert.False(File.Exists(fileName));
+            Assert.False(File.Exists(Path.Combine(folder, "photo.jpg")));
             Assert.Equal(content, File.ReadAllBytes(Path.Combine(folder, "bak", "photo.jpg")));
             // a file of the same name, stored and deleted again, takes the place of the one set aside before
             byte[] second = { 7, 8 };
@@ -115,6 +116,7 @@ namespace Enterprise.Tests.Ticket
             Assert.True(service.DeleteFile(TicketDatabase.User, fileName));
             Assert.Equal(second, File.ReadAllBytes(Path.Combine(folder, "bak", "photo.jpg")));
             Directory.Delete(folder, true);
+            File.Delete(outside);
         }
     }
 }
