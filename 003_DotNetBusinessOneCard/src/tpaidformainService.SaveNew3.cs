@@ -197,7 +197,7 @@ namespace DotNet.Business.OneCard
                                 tCardNoAndPeopleEntityEntityLst[i].Orderno = gNO;
                                 tCardNoAndPeopleEntityEntityLst[i].DeletionStateCode = 0;
                                 tCardNoAndPeopleEntityEntityLst[i].Enabled = 1;
-                                returnValue = tCardNoAndPeopleManager.Add(tCardNoAndPeopleEntityEntityLst[i]);
+                                tCardNoAndPeopleManager.Add(tCardNoAndPeopleEntityEntityLst[i]);
                             }
                             for (int i = 0; i < ticketmoneyListEntityLst.Count; i++)
                             {
@@ -205,22 +205,22 @@ namespace DotNet.Business.OneCard
                                 if (ticketmoneyListEntityLst[i].Orderno == null || ticketmoneyListEntityLst[i].Orderno == 0)
                                     ticketmoneyListEntityLst[i].Orderno = gNO;
                                 ticketmoneyListEntityLst[i].OperateID = gNO;
-                                returnValue = tickManager.Add(ticketmoneyListEntityLst[i]);
+                                string moneyListId = tickManager.Add(ticketmoneyListEntityLst[i]);
                                 tickManager.CurrentTableName = ticketmoneyListCurEntity.TableName;
                                 tickManager.Add(ticketmoneyListEntityLst[i]);
-                                ticketmoneyListEntityLst[i].Id = Convert.ToInt32(returnValue);
+                                ticketmoneyListEntityLst[i].Id = Convert.ToInt32(moneyListId);
                             }
                             tCardResCountManager tCardResCountManager = new tCardResCountManager(dbHelperBusiness, userInfo);
                             for (int i = 0; i < tCardResCountEntityLst.Count; i++)
                             {
                                 tCardResCountEntityLst[i].Orderno = gNO;
-                                var tempEntity = cardEntityLst.FirstOrDefault(p => p.Kind_no == tCardResCountEntityLst[i].KindNo);
+                                var tempEntity = cardEntityLst.FirstOrDefault(p => p.Cardno == tCardResCountEntityLst[i].Cardno);
                                 if (tempEntity != null)
                                 {
                                     tCardResCountEntityLst[i].Idnolist = tempEntity.Idnolist;
                                     tCardResCountEntityLst[i].Idnamelist = tempEntity.Idnamelist;
                                 }
-                                returnValue = tCardResCountManager.Add(tCardResCountEntityLst[i]);
+                                tCardResCountManager.Add(tCardResCountEntityLst[i]);
                             }
                             /*------------------------------------------支付方式记录------------------------------------------*/
                             ticketpaywayManager ticketpaywayManager = new ticketpaywayManager(dbHelperBusiness, userInfo);
@@ -280,7 +280,7 @@ namespace DotNet.Business.OneCard
                                         tVIPMemberCardEntityLst[i].LastOrderno = gNO;
                                         var Appids = tVIPMemberCardManager2.Add(tVIPMemberCardEntityLst[i]);
                                         var cardsEnity = cardEntityLst.ToList();
-                                        var cardEntity = cardsEnity.FirstOrDefault(p => p.Kind_no == tVIPMemberCardEntityLst[i].Kind_no);
+                                        var cardEntity = cardsEnity.FirstOrDefault(p => p.Cardno == tVIPMemberCardEntityLst[i].Cardno);
                                         if (cardEntity != null)
                                             cardEntity.APPID = Appids;
                                     }

@@ -382,7 +382,7 @@ namespace Enterprise.Tests.OneCardPaymentsAndRooms
         }
 
         [Fact]
-        public void TicketSaleOfAnInsuredCardNeedingAGuardianInsuresTheGuardianAndCountsTheDaysSale()
+        public void TicketSaleOfAnInsuredCardNeedingAGuardianInsuresTheGuardianCountsTheDaysSaleAndLinksEachCardsOwnRecords()
         {
             string code = NewCode(), ward = code + "w", guardian = code + "g", today = DateTime.Now.ToString("yyyy-MM-dd");
             FrameworkDb.Query("INSERT INTO ticket_kind (Name, NeedParentID, StockType) VALUES (@p0, 1, 1), (@p1, 1, 2)", code, code + "2");
@@ -393,18 +393,25 @@ namespace Enterprise.Tests.OneCardPaymentsAndRooms
             DateTime day = new DateTime(2026, 6, 1);
             string statusCode, statusMessage;
 
-            host.Client<ItpaidformainService>("tpaidformainService").SaveNew3(new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 },
+            string saleId = host.Client<ItpaidformainService>("tpaidformainService").SaveNew3(new BaseUserInfo { Id = userInfo.Id, RealName = userInfo.RealName, MerchantID = 1 },
                 new tpaidformainEntity { Code = code, Totalmoney = 100m, Dt = day }, new List<ticketpaywayEntity>(), null,
                 new List<cardEntity>
                 {
                     new cardEntity { Code = code, Cardno = code, Kind_no = kinds[0], BBaoXian = 1, Idnolist = ward, Idnamelist = "孩子", Price = 60m, Usedate = day, Bodate = day, Makedate = day },
                     new cardEntity { Code = code + "2", Cardno = code + "2", Kind_no = kinds[1], Price = 40m },
+                    new cardEntity { Code = code + "3", Cardno = code + "3", Kind_no = kinds[0], Idnolist = code + "i", Idnamelist = "成人", Price = 60m },
                 },
-                new List<tCardFTInPosItemEntity>(), new List<ticketmoneyListEntity>(), new List<tCardNoAndPeopleEntity>(), new List<CardStockEntity>(), new List<tCardResCountEntity>(), new List<tcardsaledEntity>(), null, null, null,
+                new List<tCardFTInPosItemEntity>(), new List<ticketmoneyListEntity>(), new List<tCardNoAndPeopleEntity>(), new List<CardStockEntity>(),
+                new List<tCardResCountEntity> { new tCardResCountEntity { Code = code + "3", Cardno = code + "3", KindNo = kinds[0], AllowTimes1 = 1 } }, new List<tcardsaledEntity>(),
+                new List<tVIPMemberCardEntity> { new tVIPMemberCardEntity { Code = code + "3", Cardno = code + "3", Kind_no = kinds[0], Paymoney = 60m, Givemoney = 0m, Balancemoney = 60m, Vn = 0 } }, null, null,
                 new List<tMobileBillDetailEntity> { new tMobileBillDetailEntity { Kind_no = kinds[0], Salenum = 2 }, new tMobileBillDetailEntity { Kind_no = kinds[1], Salenum = 3 } },
                 null, null, null, new List<CardBindEntity>(), out statusCode, out statusMessage);
 
             Assert.Equal(StatusCode.OK.ToString(), statusCode);
+            Assert.Equal(Row("tpaidfor_main", code)["Id"].ToString(), saleId);
+            // the second card of the first kind keeps its own people on its count and its own new VIP card
+            Assert.Equal(code + "i", Row("t_Card_ResCount", code + "3")["Idnolist"]);
+            Assert.Equal(new[] { "", Row("tVIPMemberCard", code + "3")["Id"].ToString() }, new[] { Row("card", code)["APPID"].ToString(), Row("card", code + "3")["APPID"].ToString() });
             // the ward's guardian, found in BaseStaffNew(nolock), is insured in the ward's place
             DataRow insured = FrameworkDb.Query("SELECT * FROM card_BiaoXian WHERE Cardno = @p0", code).Rows[0];
             Assert.Equal(new object[] { guardian, "监护人", ward, "孩子" }, new[] { insured["Idno"], insured["Idname"], insured["Idno2"], insured["Idname2"] });
